@@ -1,0 +1,12 @@
+namespace Brividor.AppointmentClassLibrary
+{
+    /// <summary>
+    /// Booking states in order of increasing commitment.
+    /// </summary>
+    public enum BookingState : int
+    {
+        NotBooked,
+        Booked,
+        Confirmed
+    }
+}

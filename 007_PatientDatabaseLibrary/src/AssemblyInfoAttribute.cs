@@ -1,0 +1,1 @@
+internal class AssemblyInfoAttribute : System.Attribute { public AssemblyInfoAttribute(string str) {}}

@@ -1,0 +1,567 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.Outlook;
+using Brividor.Office;
+
+namespace Brividor.VelriTra.Office
+{
+    /// <summary>
+    /// This form is designed to provide users with the ability to synchronize Outlook appointments and contacts with their application data.
+    /// </summary>
+    public partial class OutlookSyncForm : Form
+    {
+        #region "Utility methods"
+
+        /// <summary>
+        /// Returns true when the two addresses differ after normalisation, and false when they
+        /// match.
+        /// </summary>
+        private bool OutlookSyncErrors(string storeAddress, string outlookAddress, bool IgnoreCase)
+        { //This function doesn't need OutlookSyncForm resources to do its job
+
+            // "~" is treated the same as an empty address, so "~" against null or "" counts as
+            // equal.
+            if (storeAddress == "~") storeAddress = null;
+            if (outlookAddress == "~") outlookAddress = null;
+
+            bool isStoreEmpty, isOutlookEmpty;
+            isStoreEmpty = string.IsNullOrEmpty(storeAddress);
+            isOutlookEmpty = string.IsNullOrEmpty(outlookAddress);
+
+            if (isStoreEmpty && isOutlookEmpty) return false;
+            // Exactly one side empty always counts as a difference.
+            if (isStoreEmpty != isOutlookEmpty) return true;
+
+            //Replacing whitespaces...
+            storeAddress = storeAddress.Trim().Replace(" ", string.Empty).Replace(((char)10).ToString(), string.Empty);
+            outlookAddress = outlookAddress.Trim().Replace(" ", string.Empty).Replace(((char)10).ToString(), string.Empty);
+
+            //Comparison...
+            return string.Compare(storeAddress, outlookAddress, IgnoreCase) != 0;
+
+        }
+
+        private bool OutlookSyncErrors(string storeAddress, string outlookAddress)
+        { //Same goes here
+            // Compares case-insensitively by default.
+            return OutlookSyncErrors(storeAddress, outlookAddress, true);
+        }
+
+        private double OutlookUDA_Double(_ContactItem outlookContact, string udaName)
+        {
+            try
+            {
+                // Anything that is not a boxed double, including null or a DateTime, becomes 0.0
+                // through the catch. Numeric properties come back from OutlookUDA as double, so
+                // they pass.
+                return (double)OutlookUDA(outlookContact, udaName);
+            }
+            catch { return 0.0d; }
+        }
+
+        /// <summary>
+        /// Reads a user property, converting number, text, date and yes/no types to .NET types;
+        /// other types return the raw value. A missing property or a failed conversion returns
+        /// null.
+        /// </summary>
+        private object OutlookUDA(_ContactItem outlookContact, string udaName)
+        {
+            try
+            {
+                // Indexing a property that does not exist throws, and the catch turns that into
+                // null.
+                object returnValue = outlookContact.UserProperties[udaName].Value;
+                switch (outlookContact.UserProperties[udaName].Type)
+                {
+                    case OlUserPropertyType.olCombination:
+                    case OlUserPropertyType.olCurrency:
+                        break;
+                    case OlUserPropertyType.olDateTime:
+                        return (DateTime)returnValue;
+                    case OlUserPropertyType.olDuration:
+                    case OlUserPropertyType.olFormula:
+                    case OlUserPropertyType.olKeywords:
+                        break;
+                    case OlUserPropertyType.olNumber:
+                        return double.Parse(returnValue.ToString());
+                    case OlUserPropertyType.olOutlookInternal:
+                    case OlUserPropertyType.olPercent:
+                        break;
+                    case OlUserPropertyType.olText:
+                        return returnValue.ToString();
+                    case OlUserPropertyType.olYesNo:
+                        return (bool)returnValue;
+                }
+                return returnValue;
+
+            }
+            catch { return null; }
+        }
+
+        private object OutlookUDA(_AppointmentItem outlookAppointment, string udaName)
+        {
+            try
+            {
+                object returnValue = outlookAppointment.UserProperties[udaName].Value;
+                switch (outlookAppointment.UserProperties[udaName].Type)
+                {
+                    case OlUserPropertyType.olCombination:
+                    case OlUserPropertyType.olCurrency:
+                        break;
+                    case OlUserPropertyType.olDateTime:
+                        return (DateTime)returnValue;
+                    case OlUserPropertyType.olDuration:
+                    case OlUserPropertyType.olFormula:
+                    case OlUserPropertyType.olKeywords:
+                        break;
+                    case OlUserPropertyType.olNumber:
+                        return double.Parse(returnValue.ToString());
+                    case OlUserPropertyType.olOutlookInternal:
+                    case OlUserPropertyType.olPercent:
+                        break;
+                    case OlUserPropertyType.olText:
+                        return returnValue.ToString();
+                    case OlUserPropertyType.olYesNo:
+                        return (bool)returnValue;
+                }
+                return returnValue;
+            }
+            catch { return null; }
+        }
+
+        /// <summary>
+        /// Returns the first linked contact only; later linked contacts are ignored.
+        /// </summary>
+        public static _ContactItem GetOutlookAppointmentContact(_AppointmentItem outlookAppointment)
+        {
+            foreach (Link curLink in outlookAppointment.Links)
+            {
+                if (curLink.Item is _ContactItem)
+                {
+                    return (_ContactItem)curLink.Item;
+                }
+            }
+            return null;
+        }
+
+        public static List<_ContactItem> GetOutlookAppointmentContacts(_AppointmentItem outlookAppointment)
+        {
+            List<_ContactItem> outlookContacts = new List<_ContactItem>();
+            foreach (Link curLink in outlookAppointment.Links)
+            {
+                if (curLink.Item is _ContactItem)
+                {
+                    outlookContacts.Add((_ContactItem)curLink.Item);
+                }
+            }
+            return outlookContacts;
+        }
+
+        private string GetAppointmentSubjectExtended(GenericAppointment appointment)
+        {
+            // Only the first linked contact is used. The in-memory list is searched first, then
+            // the other contact source; if neither finds it, "Inconnu" is prefixed.
+            if (c94ae5cf0fb9dcb81bbd44b793f934f9a.addContactInSubject && appointment.ContactIDs.Count > 0)
+            {
+                GenericContact contact = GetStoreContactByID(ce1c06163fcc547a74690fa20cda74133, appointment.ContactIDs[0]);
+                if (contact == null) contact = cc1626ddfb23d5ead96a51760e973a816.GetContactByID(appointment.ContactIDs[0]);
+
+                if (contact != null)
+                {
+                    return contact.FullName + " - " + appointment.Subject;
+                }
+                else
+                {
+                    return "Inconnu - " + appointment.Subject;
+                }
+
+
+            }
+            else
+            {
+                return appointment.Subject;
+            }
+        }
+
+        private string GetAppointmentContactString(GenericAppointment appointment)
+        {
+            // An appointment with no contacts, or with an unresolved first contact, gives
+            // "Inconnu".
+            if (appointment.ContactIDs.Count == 0) return "Inconnu";
+
+            GenericContact contact = GetStoreContactByID(ce1c06163fcc547a74690fa20cda74133, appointment.ContactIDs[0]);
+            if (contact == null) contact = cc1626ddfb23d5ead96a51760e973a816.GetContactByID(appointment.ContactIDs[0]);
+
+            if (contact != null)
+            {
+                return contact.FullName;
+            }
+            else
+            {
+                return "Inconnu";
+            }
+        }
+
+        private _ContactItem getOutlookContactByID(List<_ContactItem> outlookContacts, int ID)
+        {
+            // Cached hits return without scanning. An ID recorded in the second collection is
+            // treated as known-missing and returns null straight away.
+            if (cfa70a9cc4ffc90b392d07d091ff05108.ContainsKey(ID)) return cfa70a9cc4ffc90b392d07d091ff05108[ID];
+            if (c1d6fd93f07c64ee54879c40dfde21f34.Contains(ID)) return null;
+
+            foreach (_ContactItem outlookContact in outlookContacts)
+            {
+                try
+                {
+                    int outlookContactID = GetOutlookContactID(outlookContact);
+                    if (outlookContactID == 0)
+                    {
+                        // Items without an identifier (0) are skipped so that the scan can still
+                        // find a later item whose identifier matches.
+                        continue; // on continue car éventuellement, on découvre de la selection d'une valeur existante en parcourant la liste
+                    }
+                    if (outlookContactID == ID)
+                    {
+                        return outlookContact;
+                    }
+                }
+                catch { } //If the desired outlook contact is different from the current item in the list, leaving thrown exception. Enough...
+            }
+
+            return null;
+        }
+
+        private _AppointmentItem getOutlookAppointmentByID(List<_AppointmentItem> outlookAppointments, int ID)
+        {
+            // Same lookup order as getOutlookContactByID: the cache first, then the known-missing
+            // set, then a linear scan of the list.
+            if (c634ca04ad766fcc514c0000fdddbb504.ContainsKey(ID)) return c634ca04ad766fcc514c0000fdddbb504[ID];
+            if (cd12f0951f5d6e6fb2b05d196e71f3f92.Contains(ID)) return null;
+            foreach (_AppointmentItem outlookAppointment in outlookAppointments)
+            {
+                try
+                {
+                    int outlookContactID = GetOutlookAppointmentID(outlookAppointment);
+                    if (outlookContactID == 0)
+                    {
+                        continue; // on continue car éventuellement, on découvre de la selection d'une valeur existante en parcourant la liste
+                    }
+                    if (outlookContactID == ID)
+                    {
+                        return outlookAppointment;
+                    }
+                }
+                catch { } //If the desired outlook contact is different from the current item in the list, leaving thrown exception. Enough...
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Clears every identifier cache and negative set together; clearing only some would leave
+        /// them inconsistent with each other.
+        /// </summary>
+        private void PurgeOutlookCache()
+        {
+            cfa70a9cc4ffc90b392d07d091ff05108.Clear();
+            c634ca04ad766fcc514c0000fdddbb504.Clear();
+            cd12f0951f5d6e6fb2b05d196e71f3f92.Clear();
+            c1d6fd93f07c64ee54879c40dfde21f34.Clear();
+            ccd082b2aca567b466b9bc7cbb084f510.Clear();
+            cf18bc430777894b923d139603560ba36.Clear();
+
+        }
+
+        private int GetOutlookAppointmentID(_AppointmentItem outlookAppointment)
+        {
+            int id = 0;
+            // Items already known to carry no stored identifier return 0 without reading Outlook
+            // properties again. The known-item dictionary is checked next, using a reverse linear
+            // search over its values.
+            if (ccd082b2aca567b466b9bc7cbb084f510.Contains(outlookAppointment)) id = 0;
+            else if (c634ca04ad766fcc514c0000fdddbb504.ContainsValue(outlookAppointment))
+            {
+                foreach (KeyValuePair<int, _AppointmentItem> kv in c634ca04ad766fcc514c0000fdddbb504)
+                {
+                    if (kv.Value == outlookAppointment)
+                    {
+                        id = kv.Key;
+                        break;
+                    }
+                }
+            }
+            else
+            {
+                try
+                {
+                    // Any failure here (missing property, null value, text that is not an integer)
+                    // counts as "no identifier" and gives 0. A nonzero result is cached by ID,
+                    // replacing any earlier item with the same ID, so the newest item read wins.
+                    id = int.Parse(outlookAppointment.UserProperties[Definition.ITEMIDUDA].Value.ToString());
+                }
+                catch { id = 0; }
+
+                if (id != 0)
+                {
+                    if (c634ca04ad766fcc514c0000fdddbb504.ContainsKey(id))
+                    {
+                        c634ca04ad766fcc514c0000fdddbb504[id] = outlookAppointment;
+                    }
+                    else
+                    {
+                        c634ca04ad766fcc514c0000fdddbb504.Add(id, outlookAppointment);
+                    }
+                }
+                else
+                {
+                    // Remembering items without an identifier avoids a COM property read for the
+                    // same item on every later lookup. PurgeOutlookCache must be called when items
+                    // change, or stale results are returned.
+                    ccd082b2aca567b466b9bc7cbb084f510.Add(outlookAppointment);
+                }
+
+            }
+
+            return id;
+        }
+
+        private int GetOutlookContactID(_ContactItem outlookContact)
+        {
+            int id = 0;
+            // Same caching rules as GetOutlookAppointmentID: items without an identifier give 0,
+            // known items are found by reverse lookup, otherwise the property is parsed and the
+            // result cached.
+            if (cf18bc430777894b923d139603560ba36.Contains(outlookContact)) id = 0;
+            else if (cfa70a9cc4ffc90b392d07d091ff05108.ContainsValue(outlookContact))
+            {
+                foreach (KeyValuePair<int, _ContactItem> kv in cfa70a9cc4ffc90b392d07d091ff05108)
+                {
+                    if (kv.Value == outlookContact)
+                    {
+                        id = kv.Key;
+                        break;
+                    }
+                }
+            }
+            else
+            {
+                try
+                {
+                    id = int.Parse(outlookContact.UserProperties[Definition.ITEMIDUDA].Value.ToString());
+                }
+                catch { id = 0; }
+
+                if (id != 0)
+                {
+                    if (cfa70a9cc4ffc90b392d07d091ff05108.ContainsKey(id)) cfa70a9cc4ffc90b392d07d091ff05108[id] = outlookContact;
+                    else cfa70a9cc4ffc90b392d07d091ff05108.Add(id, outlookContact);
+                }
+                else
+                {
+                    cf18bc430777894b923d139603560ba36.Add(outlookContact);
+                }
+            }
+
+            return id;
+
+        }
+
+        private GenericContact GetStoreContactByID(List<GenericContact> storeContacts, int ID)
+        {
+            // ID 0 means "no identifier" and never matches.
+            if (ID == 0) return null;
+            foreach (GenericContact storeContact in storeContacts)
+            {
+                if (storeContact.ID == ID)
+                {
+                    return storeContact;
+                }
+            }
+            return null;
+        }
+
+        private GenericAppointment GetStoreAppointmentByID(List<GenericAppointment> storeAppointments, int ID)
+        {
+            if (ID == 0) return null;
+            foreach (GenericAppointment storeAppointment in storeAppointments)
+            {
+                if (storeAppointment.ID == ID)
+                {
+                    return storeAppointment;
+                }
+            }
+            return null;
+        }
+
+        private List<_AppointmentItem> GetOutlookAppointments(DateTime _strtDate, DateTime _endDate)
+        {
+            // The range is start-inclusive and end-exclusive, and only the Start time is compared.
+            // Every item in the calendar is enumerated and filtered in memory.
+            MAPIFolder folder = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder
+            (OlDefaultFolders.olFolderCalendar);
+            List<_AppointmentItem> outlookAppointments = new List<_AppointmentItem>();
+            foreach (_AppointmentItem outlookAppointment in folder.Items)
+            {
+
+                if (outlookAppointment.Start >= _strtDate
+                && outlookAppointment.Start < _endDate) outlookAppointments.Add(outlookAppointment);
+            }
+
+            return outlookAppointments;
+        }
+
+        private List<_ContactItem> GetOutlookContacts()
+        {
+            List<_ContactItem> outlookContacts = new List<_ContactItem>();
+            MAPIFolder oContacts = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            // The foreach cast assumes every item in the folder is a contact; any other item type
+            // in that folder throws InvalidCastException.
+            foreach (_ContactItem outlookContac in oContacts.Items)
+            {
+                outlookContacts.Add(outlookContac);
+            }
+
+            return outlookContacts;
+        }
+
+    	/// <summary>
+    	/// Collects only the first linked contact of each appointment. The same contact can appear
+    	/// more than once, and the contacts folder fetched here is not used.
+    	/// </summary>
+    	private List<_ContactItem> GetOutlookContacts(List<_AppointmentItem> outlookAppointments)
+        {
+            List<_ContactItem> outlookContacts = new List<_ContactItem>();
+            MAPIFolder oContacts = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            foreach (_AppointmentItem outlookAppointment in outlookAppointments)
+            {
+                _ContactItem outlookContact = GetOutlookAppointmentContact(outlookAppointment);
+                if(outlookContact != null)
+                {
+					outlookContacts.Add(outlookContact);
+                }
+            }
+
+            return outlookContacts;
+        }
+
+        private void SetOutlookAppointmentUDA(_AppointmentItem outlookAppointment, string udaName, object value)
+        {
+            OlUserPropertyType udaType = OlUserPropertyType.olText;
+            // A null value is not caught before value.ToString(), so it throws; the contact
+            // version below handles null. Integers are stored as olNumber, and anything else falls
+            // back to olText.
+            if (value is string) udaType = OlUserPropertyType.olText;
+            else if (value is DateTime) udaType = OlUserPropertyType.olDateTime;
+            else if (value is bool) udaType = OlUserPropertyType.olYesNo;
+            else
+            {
+                int n = 0;
+                if (int.TryParse(value.ToString(), out n)) udaType = OlUserPropertyType.olNumber;
+            }
+
+            SetOutlookAppointmentUDA(outlookAppointment, udaName, value, udaType);
+        }
+
+        private void SetOutlookAppointmentUDA(_AppointmentItem outlookAppointment, string udaName, object value, OlUserPropertyType udaType)
+        {
+            Microsoft.Office.Interop.Outlook.UserProperty uda = outlookAppointment.UserProperties[udaName];
+            // The type is applied only when the property is created; an existing property keeps
+            // its own type.
+            if (uda == null) uda = outlookAppointment.UserProperties.Add(udaName, udaType);
+
+            uda.Value = value;
+            // Each call saves the item, so setting several properties means several saves.
+            outlookAppointment.Save();
+        }
+
+        private void SetOutlookContactUDA(_ContactItem outlookContact, string udaName, object value)
+        {
+            OlUserPropertyType udaType = OlUserPropertyType.olText;
+            if (value is string) udaType = OlUserPropertyType.olText;
+            else if (value is DateTime) udaType = OlUserPropertyType.olDateTime;
+            else if (value is bool) udaType = OlUserPropertyType.olYesNo;
+            else if (value == null) {}
+            else
+            {
+                int n = 0;
+                if (int.TryParse(value.ToString(), out n)) udaType = OlUserPropertyType.olNumber;
+            }
+
+            SetOutlookContactUDA(outlookContact, udaName, value, udaType);
+        }
+
+        private void SetOutlookContactUDA(_ContactItem outlookContact, string udaName, object value, OlUserPropertyType udaType)
+        {
+            Microsoft.Office.Interop.Outlook.UserProperty uda = outlookContact.UserProperties[udaName];
+            if (uda == null) uda = outlookContact.UserProperties.Add(udaName, udaType);
+
+            uda.Value = value;
+            outlookContact.Save();
+        }
+
+        private void btn_SynchronizeAppointments_Click(object sender, EventArgs e)
+        {
+            c3f3babe02c079c4d354555160c43a542.Visible = false;
+            ce120d53a84d25723ac2f24ee557e0c1d.Visible = ca38da278c899bfed3574e650fbd7c0f3.Visible = true;
+            // Widens the panel to make room for the controls shown above.
+            c0aec3dfeadfe9e2fea90dfeb7d69e90f.Width = 940;
+        }
+
+        private void btn_SynchronizeContacts_Click(object sender, EventArgs e)
+        {
+            c3c4152dd71a7dfae90f5f2e1d6cc7646.Visible = false;
+            ce89cf0423f4d8d49194f50aebd375d03.Visible = c85f26fe78fee8695e050886db06d3a4a.Visible = true;
+            c27cb5734d12ab1bf16c9241f74400532.Width = 940;
+        }
+
+        private void btn_RunAppointmentSync_Click(object sender, EventArgs e)
+        {
+            ce41d5ee72cc2bf757443ed9b0831f5bc();
+        }
+
+        private void btn_RunContactSync_Click(object sender, EventArgs e)
+        {
+            c51c882f36a474f486ad56e01eb6408a4();
+        }
+
+        private void syncDateRange_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Re-entrancy guard: this handler edits the combo box items and sets SelectedIndex
+            // itself, which raises this event again; the flag is cleared for the duration and set
+            // back at the end so the nested call returns at once.
+            if (!c381d2c704ad40c440016fa971aea3735) return;
+            c381d2c704ad40c440016fa971aea3735 = false;
+
+            cf0a6ee9148f45f51b06466746483e24e.Enabled = true;
+
+            if (cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex == 9)
+            {
+                DateDialog frmDate = new DateDialog();
+                DialogResult dialogResult = frmDate.ShowDialog();
+
+                // The new caption is inserted at index 9 before the old entry is removed, so the
+                // old one moves to 10 and RemoveAt(10) drops it; the option count stays the same
+                // and index 10 keeps meaning the same option. The chosen date is used whatever the
+                // dialog result was.
+                cd7b4c76027a5c626b1232d44c4bb4e43.Items.Insert(9, Properties.Resources.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
+                cb8ad2a207b3a1b6e1862f25d928b6c3f = frmDate.Date;
+                cd7b4c76027a5c626b1232d44c4bb4e43.Items.RemoveAt(10);
+                cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex = 9;
+
+                frmDate.Dispose();
+            }
+            else if (cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex == 10)
+            {
+                // Index 10 disables the control enabled above; every other selection leaves it
+                // enabled.
+                cf0a6ee9148f45f51b06466746483e24e.Enabled = false;
+            }
+
+            c381d2c704ad40c440016fa971aea3735 = true;
+        }
+
+        #endregion
+
+    }
+}

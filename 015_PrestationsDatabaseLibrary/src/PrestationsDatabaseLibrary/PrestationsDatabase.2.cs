@@ -1,0 +1,515 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.Common;
+using Brividor.Prestations.PanelLibrary;
+using Brividor.Prestations;
+using Brividor.VelriTra;
+using Brividor.GenericDatabaseLibrary;
+using System.Windows.Forms;
+using AutoCallbackStorage;
+
+namespace PrestationsDatabaseLibrary
+{
+  public partial class PrestationsDatabase : IPrestationsDatabase, IPrestationsSupplier, ICustomListsDatabase, ICustomListSupplier
+  {
+    private void BuildPrestationsInAppointmentsInsertText()
+    {
+      // The table name is spliced into the text because SQL identifiers cannot be passed as
+      // parameters. The SELECT after the INSERT puts the new identity into the @PID output
+      // parameter. @@IDENTITY is the last identity created in the session, including any created
+      // by triggers.
+      this.prestationsInAppointmentsInsert.CommandText =
+        String.Format(
+        @"INSERT INTO {0} (AppointmentID, PrestationID, OtherPrestation, PrestationPrice, DiscountedPrice, TaxFree, Done)
+                VALUES (@AppointmentID, @PrestationID, @OtherPrestation, @PrestationPrice, @DiscountedPrice, @TaxFree, @Done);
+                SELECT @PID = @@IDENTITY;",
+                appointmentsTableName);
+    }
+
+    private void BuildPrestationsInAppointmentsDeleteText()
+    {
+      this.prestationsInAppointmentsDelete.CommandText =
+        String.Format(
+            @"DELETE FROM {0}
+                  WHERE PID = @PID",
+             appointmentsTableName);
+
+    }
+
+    private void BuildPrestationsInAppointmentsUpdateText()
+    {
+      this.prestationsInAppointmentsUpdate.CommandText =
+        String.Format(
+            @"UPDATE {0}
+                 SET AppointmentId = @AppointmentId,
+                     PrestationID = @PrestationID,
+                     OtherPrestation = @OtherPrestation,
+                     PrestationPrice = @PrestationPrice,
+                     DiscountedPrice = @DiscountedPrice,
+                     TaxFree = @TaxFree,
+                     Done = @Done
+                 WHERE PID = @PID",
+            appointmentsTableName);
+    }
+
+    private void BuildPrestationsInAppointmentsSelectText()
+    {
+      this.prestationsInAppointmentsSelect.CommandText =
+        string.Format(@"SELECT PID,
+                               AppointmentID, 
+                               PrestationID,
+                               OtherPrestation,
+                               PrestationPrice,
+                               DiscountedPrice,
+                               TaxFree,
+                               Done
+                        FROM {0}
+                        WHERE AppointmentID=@AppointmentID",
+                      appointmentsTableName);
+    }
+
+    private void CreatePrestationsInAppointmentsSelect()
+    {
+      prestationsInAppointmentsSelect = mainDatabase.NewSqlCommand();
+      prestationsInAppointmentsSelect.Connection = connection;
+
+      // The Build methods only assign CommandText, so they can run again without recreating the
+      // parameter collection.
+      this.BuildPrestationsInAppointmentsSelectText();
+
+      // No SourceColumn is set. The caller fills in the appointment id before each select, and
+      // only rows of that appointment load.
+      SqlParameter param = new SqlParameter();
+      param.ParameterName = "@AppointmentID";
+      param.DbType = System.Data.DbType.Int32;
+      int a = prestationsInAppointmentsSelect.Parameters.Add(param);
+    }
+
+    private void CreatePrestationsInAppointmentsInsert()
+    {
+      this.prestationsInAppointmentsInsert = mainDatabase.NewSqlCommand();
+
+      this.BuildPrestationsInAppointmentsInsertText();
+      this.prestationsInAppointmentsInsert.Connection = connection;
+
+      // SqlClient binds parameters by name, so the order of Add calls does not have to match the
+      // column list in the text. Each SourceColumn must name a column of the adapter's table.
+      SqlParameter param = new SqlParameter();
+      param.SourceColumn = "PrestationID";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@PrestationID";
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "AppointmentID";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@AppointmentID";
+
+      int b = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "OtherPrestation";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@OtherPrestation";
+
+      int c = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "PrestationPrice";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@PrestationPrice";
+
+      int d = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "DiscountedPrice";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@DiscountedPrice";
+
+      int e = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "TaxFree";
+      param.DbType = System.Data.DbType.String;
+      param.ParameterName = "@TaxFree";
+
+      int f = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "Done";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@Done";
+
+      int g = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+
+      // Output parameter bound to the PID column. After each inserted row the adapter copies the
+      // generated key back into that row, so later updates and deletes can find it by PID.
+      param = new SqlParameter();
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@PID";
+      param.SourceColumn = "PID";
+      param.Direction = ParameterDirection.Output;
+
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
+    }
+
+    private void CreatePrestationsInAppointmentsDelete()
+    {
+      this.prestationsInAppointmentsDelete = mainDatabase.NewSqlCommand();
+      this.prestationsInAppointmentsDelete.Connection = connection;
+
+      this.BuildPrestationsInAppointmentsDeleteText();
+
+      // Delete matches on PID only, so a row already removed elsewhere also shows up as a
+      // concurrency conflict.
+      SqlParameter param = new SqlParameter();
+      param.ParameterName = "@PID";
+      param.DbType = System.Data.DbType.Int32;
+      param.SourceColumn = "PID";
+      int a = this.prestationsInAppointmentsDelete.Parameters.Add(param);
+    }
+
+    private void CreatePrestationsInAppointmentsUpdate()
+    {
+      this.prestationsInAppointmentsUpdate = mainDatabase.NewSqlCommand();
+      this.prestationsInAppointmentsUpdate.Connection = connection;
+
+      this.BuildPrestationsInAppointmentsUpdateText();
+
+      SqlParameter param = new SqlParameter();
+      param.SourceColumn = "AppointmentID";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@AppointmentID";
+
+      int a = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "OtherPrestation";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@OtherPrestation";
+
+      int b = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "PrestationPrice";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@PrestationPrice";
+
+      int c = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "DiscountedPrice";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@DiscountedPrice";
+
+      int d = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "TaxFree";
+      param.DbType = System.Data.DbType.String;
+      param.ParameterName = "@TaxFree";
+
+      int e = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
+      param = new SqlParameter();
+      param.SourceColumn = "Done";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@Done";
+
+      int f = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
+      // Key used in the WHERE clause. If no row has this PID, zero rows change and the adapter
+      // reports a concurrency conflict, which the commit methods handle.
+      param = new SqlParameter();
+      param.SourceColumn = "PID";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@PID";
+
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+    }
+
+    private void BuildDiscountedPricesInsertText()
+    {
+      // As with the appointments insert, the closing SELECT returns the new identity through @ID.
+      this.discountedPricesInsert.CommandText =
+        String.Format(
+@"INSERT INTO {0} (PrestationID, WebserviceID, PriceCardID, PackageID, DiscountGroupID, Price,
+                    Price1, Price2, Price3, PackageQty, WindowsFormName, ColumnSortingKey) ", discountedPricesSource) +
+"VALUES (@PrestationID, @WebserviceID, @PriceCardID, @PackageID, @DiscountGroupID, @Price, " +
+"@Price1, @Price2, @Price3, @PackageQty, @WindowsFormName, @ColumnSortingKey);" +
+"SELECT @ID = @@Identity;";
+    }
+
+    private void BuildDiscountedPricesDeleteText()
+    {
+      this.discountedPricesDelete.CommandText =
+        String.Format(
+        @"DELETE FROM {0} WHERE ID = @ID",
+             discountedPricesSource);
+    }
+    private void BuildDiscountedPricesUpdateText()
+    {
+      this.discountedPricesUpdate.CommandText =
+      String.Format(
+      @"UPDATE {0} " +
+         "SET PrestationID = @PrestationID, " +
+         "WebServiceID = @WebserviceID, " +
+         "PriceCardID = @PriceCardID, " +
+         "PackageID = @PackageID, " +
+         "DiscountGroupID = @DiscountGroupID, " +
+         "Price = @Price, " +
+         "Price1 = @Price1, " +
+         "Price2 = @Price2, " +
+         "Price3 = @Price3, " +
+         "PackageQty = @PackageQty, " +
+         "WindowsFormName = @WindowsFormName, " +
+         "ColumnSortingKey = @ColumnSortingKey " +
+     "WHERE ID = @ID;",
+    discountedPricesSource);
+    }
+
+    private void BuildDiscountedPricesSelectText()
+    {
+      // No WHERE clause: every row of the source loads at once.
+      this.discountedPricesSelect.CommandText =
+        string.Format(
+          @"SELECT ID, PrestationID, PackageID, WebserviceID, DiscountGroupID, PriceCardID, Price,
+                                   Price1, Price2, Price3, PackageQty,
+                                   WindowsFormName, ColumnSortingKey
+                   FROM {0}",
+          discountedPricesSource);
+    }
+
+    /// <summary>
+    /// The select takes no parameters, so none are added.
+    /// </summary>
+    private void CreateDiscountedPricesSelect()
+    {
+      this.discountedPricesSelect = mainDatabase.NewSqlCommand();
+
+      this.discountedPricesSelect.Connection = connection;
+
+      this.BuildDiscountedPricesSelectText();
+    }
+
+    private void CreateDiscountedPricesInsert()
+    {
+      this.discountedPricesInsert = mainDatabase.NewSqlCommand();
+
+      this.BuildDiscountedPricesInsertText();
+
+      this.discountedPricesInsert.Connection = connection;
+
+      // The four-argument constructor gives name, type, size and source column. For Int the size
+      // is the 4-byte width of the type.
+      SqlParameter param = new SqlParameter("@PrestationID", System.Data.SqlDbType.Int, 4, "PrestationID");
+      SqlParameter param1 = this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@WebserviceID", System.Data.SqlDbType.Int, 4, "WebserviceID");
+      SqlParameter param2 = this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@PriceCardID", System.Data.SqlDbType.Int, 4, "PriceCardID");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@Price", System.Data.SqlDbType.Float, 4, "Price");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@Price1", System.Data.SqlDbType.Float, 4, "Price1");
+      SqlParameter param3 = this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@Price2", System.Data.SqlDbType.Float, 4, "Price2");
+      SqlParameter param4 = this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@PackageID", System.Data.SqlDbType.Int, 4, "PackageID");
+      SqlParameter param7 = this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@PackageQty", System.Data.SqlDbType.Float, 4, "PackageQty");
+      SqlParameter param8 = this.discountedPricesInsert.Parameters.Add(param);
+
+      // VarChar values longer than the declared size do not fit the parameter. The insert allows
+      // 1024 characters here.
+      param = new SqlParameter("@WindowsFormName", System.Data.SqlDbType.VarChar, 1024, "WindowsFormName");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      // TinyInt holds 0 to 255. A sort key outside that range fails when the row is sent.
+      param = new SqlParameter("@ColumnSortingKey", System.Data.SqlDbType.TinyInt, 1, "ColumnSortingKey");
+      SqlParameter param9 = this.discountedPricesInsert.Parameters.Add(param);
+
+      // Output parameter mapped to the ID column, so each inserted price row gets its database key
+      // written back after the update.
+      param = new SqlParameter();
+      param.SqlDbType = System.Data.SqlDbType.Int;
+      param.ParameterName = "@ID";
+      param.SourceColumn = "ID";
+      param.Direction = ParameterDirection.Output;
+
+      SqlParameter param10 = this.discountedPricesInsert.Parameters.Add(param);
+    }
+
+    private void CreateDiscountedPricesDelete()
+    {
+      this.discountedPricesDelete = mainDatabase.NewSqlCommand();
+
+      this.discountedPricesDelete.Connection = connection;
+
+      this.BuildDiscountedPricesDeleteText();
+
+      // Delete matches on ID alone. A missing row counts as zero affected and raises
+      // DBConcurrencyException.
+      SqlParameter param = new SqlParameter("@ID", System.Data.SqlDbType.Int, 4, "ID");
+      SqlParameter param1 = this.discountedPricesDelete.Parameters.Add(param);
+    }
+
+    private void CreateDiscountedPricesUpdate()
+    {
+      this.discountedPricesUpdate = mainDatabase.NewSqlCommand();
+
+      this.discountedPricesUpdate.Connection = connection;
+
+      this.BuildDiscountedPricesUpdateText();
+
+      SqlParameter param = new SqlParameter("@WebserviceID", System.Data.SqlDbType.Int, 4, "WebserviceID");
+      SqlParameter param2 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@PriceCardID", System.Data.SqlDbType.Int, 4, "PriceCardID");
+      SqlParameter param1 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@Price", System.Data.SqlDbType.Float, 4, "Price");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@Price1", System.Data.SqlDbType.Float, 4, "Price1");
+      SqlParameter param3 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@Price2", System.Data.SqlDbType.Float, 4, "Price2");
+      SqlParameter param4 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@PackageID", System.Data.SqlDbType.Int, 4, "PackageID");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@PackageQty", System.Data.SqlDbType.Float, 4, "PackageQty");
+      SqlParameter param7 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      // The update declares 255 characters for this column.
+      param = new SqlParameter("@WindowsFormName", System.Data.SqlDbType.VarChar, 255, "WindowsFormName");
+      SqlParameter param8 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@ColumnSortingKey", System.Data.SqlDbType.TinyInt, 1, "ColumnSortingKey");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      // The WHERE clause uses @ID, so it must match the row's key as loaded. A row with no ID
+      // affects nothing, and the adapter then raises a concurrency exception.
+      param = new SqlParameter("@ID", System.Data.SqlDbType.Int, 4, "ID");
+      SqlParameter param9 = this.discountedPricesUpdate.Parameters.Add(param);
+    }
+
+    public object GetNullableTypeFromDB(object dbObject)
+    {
+      // Returns the raw value unchanged apart from turning DBNull into a C# null, so callers still
+      // cast it themselves.
+      if (dbObject == DBNull.Value)
+        return null;
+      return dbObject;
+    }
+
+    public string GetNullableStringFromDB(object dbObject)
+    {
+      if (dbObject == DBNull.Value)
+        return null;
+      return (String)dbObject;
+    }
+
+    public bool GetNullableBoolFromDB(object dbObject)
+    {
+      // DBNull maps to false, the same result as a stored false.
+      if (dbObject == DBNull.Value)
+        return false;
+      else if (dbObject is Boolean)
+        return (Boolean)dbObject;
+      // Columns that arrive as a byte count as true only when the value is exactly 1, so 2 yields
+      // false. Any type other than Boolean or byte throws InvalidCastException.
+      return ((byte)dbObject == 1);
+    }
+
+    public int GetNullableIntFromDB(object dbObject)
+    {
+      // DBNull maps to 0, so callers cannot tell a missing value from a stored zero.
+      if (dbObject == DBNull.Value)
+        return 0;
+      // Unboxing needs an exact Int32. A smallint or bigint column arrives as short or long and
+      // throws here.
+      return (int)dbObject;
+    }
+
+    public bool CommitPrestationChanges()
+    {
+      try
+      {
+        this.prestationsDataAdapter.Update(this.prestationsTable);
+        return true;
+      }
+      catch (DBConcurrencyException dbcExc)
+      {
+        // A conflict shows an OK/Cancel prompt. Cancel leaves the table unsaved and returns false.
+        // OK drops the conflicting row locally and retries the whole update.
+        if (MessageBox.Show
+            (MessageResources.ConcurrencyErrorString, "Grunddaten:" +
+                          MessageResources.ConcurrencyCaptionString,
+                          MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) ==
+                          DialogResult.Cancel)
+          return false;
+
+        // The row may already be gone from the table, so a failed Remove is ignored and the retry
+        // still runs.
+        try { prestationsTable.Rows.Remove(dbcExc.Row); }
+        catch { }
+        // Each further conflict recurses once more, so the call ends only when an update succeeds,
+        // the user cancels, or a non-concurrency exception is reported.
+        if (CommitPrestationChanges())
+          return true;
+        return false;
+      }
+      catch (Exception exc)
+      {
+        mainDatabase.DataExceptionCaught(exc);
+        return false;
+      }
+    }
+
+    public bool CommitPrestationsInAppointmentsChanges()
+    {
+      try
+      {
+        this.prestationsInAppointmentsDataAdapter.Update
+            (this.prestationsInAppointmentsTable);
+        return true;
+      }
+      catch (DBConcurrencyException dbcExc)
+      {
+        // Same conflict handling as for the prestations table. Cancel returns false with pending
+        // changes kept. OK drops the row and retries.
+        if (MessageBox.Show
+            (MessageResources.ConcurrencyErrorString, "Grunddaten:" +
+                          MessageResources.ConcurrencyCaptionString,
+                          MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) ==
+                          DialogResult.Cancel)
+          return false;
+
+        // A failed Remove is ignored, because the row may already be detached.
+        try { this.prestationsInAppointmentsTable.Rows.Remove(dbcExc.Row); }
+        catch { }
+        // Recursion repeats until the update succeeds or the user cancels. Each conflict costs one
+        // dialog.
+        if (this.CommitPrestationsInAppointmentsChanges())
+          return true;
+        return false;
+      }
+      catch (Exception exc)
+      {
+        this.mainDatabase.DataExceptionCaught(exc);
+        return false;
+      }
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace Brividor.GenericDatabaseLibrary
+{
+	/// <summary>
+	/// Kind of action recorded in the database log.
+	/// </summary>
+	[Serializable()]
+	public enum Action
+	{
+		/// <summary>
+		/// Written into the log by number; changing values misreads old entries.
+		/// </summary>
+		Create = 0,
+		Modify = 1,
+		Delete = 2,
+		Access = 3
+	}
+}

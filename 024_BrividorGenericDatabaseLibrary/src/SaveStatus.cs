@@ -1,0 +1,16 @@
+using System;
+
+namespace Brividor.GenericDatabaseLibrary
+{
+	[Serializable()]
+	public enum SaveStatus
+	{
+		/// <summary>
+		/// None means no change is waiting to be written.
+		/// </summary>
+		None = 0,
+		PendingCreation = 1,
+		PendingUpdate = 2,
+		PendingDelete = 3
+	}
+}

@@ -1,0 +1,10 @@
+namespace Brividor.SmsProviderGateway {
+	/// <summary>
+	/// Unknown is the default until a response is evaluated.
+	/// </summary>
+	public enum SmsRequestStatus {
+		Unknown,
+		Ok,
+		Error
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Brividor.ClientListingControlLibrary
+{
+    public partial class ClientInfoControl : UserControl
+    {
+    }
+}

@@ -1,0 +1,124 @@
+namespace Brividor.DorriVio {
+    using ComponentResourceManager = global::System.ComponentModel.ComponentResourceManager;
+    using Icon = global::System.Drawing.Icon;
+    using Point = global::System.Drawing.Point;
+    using Size = global::System.Drawing.Size;
+    partial class BrushDialog {
+        private global::System.ComponentModel.IContainer components = null;
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent() {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(global::Brividor.DorriVio.BrushDialog));
+            this.backLabel = new global::System.Windows.Forms.Label();
+            this.opacityLabel = new global::System.Windows.Forms.Label();
+            this.label1 = new global::System.Windows.Forms.Label();
+            this.patternLabel = new global::System.Windows.Forms.Label();
+            this.groupBox1 = new global::System.Windows.Forms.GroupBox();
+            this.previewPanel = new global::Brividor.DorriVio.BrushPreview();
+            this.patternCombo = new global::System.Windows.Forms.ComboBox();
+            this.parameterLabel = new global::System.Windows.Forms.Label();
+            this.alphaBackTrackbar = new global::System.Windows.Forms.TrackBar();
+            this.okButton = new global::System.Windows.Forms.Button();
+            this.cancelButton = new global::System.Windows.Forms.Button();
+            this.alphaForeButton = new global::Brividor.DorriVio.ColourButton();
+            this.alphaBackButton = new global::Brividor.DorriVio.ColourButton();
+            this.groupBox1.SuspendLayout();
+            ((global::System.ComponentModel.ISupportInitialize)(this.previewPanel)).BeginInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.alphaBackTrackbar)).BeginInit();
+            this.SuspendLayout();
+            resources.ApplyResources(this.backLabel, "backLabel");
+            this.backLabel.Name = "backLabel";
+            resources.ApplyResources(this.opacityLabel, "label4");
+            this.opacityLabel.Name = "label4";
+            resources.ApplyResources(this.label1, "label40");
+            this.label1.Name = "label40";
+            resources.ApplyResources(this.patternLabel, "patternLabel");
+            this.patternLabel.Name = "patternLabel";
+            this.groupBox1.Controls.Add(this.previewPanel);
+            resources.ApplyResources(this.groupBox1, "groupBox1");
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.TabStop = false;
+            this.previewPanel.AlphaBackColour = global::System.Drawing.Color.Black;
+            this.previewPanel.AlphaForeColour = global::System.Drawing.Color.Black;
+            resources.ApplyResources(this.previewPanel, "previewPanel");
+            this.previewPanel.HatchStyle = null;
+            this.previewPanel.Name = "previewPanel";
+            this.previewPanel.TabStop = false;
+            this.patternCombo.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            resources.ApplyResources(this.patternCombo, "patternCombo");
+            this.patternCombo.FormattingEnabled = true;
+            this.patternCombo.Items.AddRange(new object[] {
+            resources.GetString("patternCombo.Items")});
+            this.patternCombo.Name = "patternCombo";
+            this.patternCombo.SelectedIndexChanged += new global::System.EventHandler(this.patternCombo_SelectedIndexChanged);
+            resources.ApplyResources(this.parameterLabel, "parameterLabel");
+            this.parameterLabel.Name = "parameterLabel";
+            resources.ApplyResources(this.alphaBackTrackbar, "alphaBackTrackbar");
+            this.alphaBackTrackbar.Maximum = 255;
+            this.alphaBackTrackbar.Name = "alphaBackTrackbar";
+            this.alphaBackTrackbar.TickFrequency = 10;
+            this.alphaBackTrackbar.Scroll += new global::System.EventHandler(this.alphaBackTrackbar_Scroll);
+            this.okButton.DialogResult = global::System.Windows.Forms.DialogResult.OK;
+            resources.ApplyResources(this.okButton, "okButton");
+            this.okButton.Name = "okButton";
+            this.okButton.UseVisualStyleBackColor = true;
+            this.cancelButton.DialogResult = global::System.Windows.Forms.DialogResult.Cancel;
+            resources.ApplyResources(this.cancelButton, "cancelButton");
+            this.cancelButton.Name = "cancelButton";
+            this.cancelButton.UseVisualStyleBackColor = true;
+            this.alphaForeButton.ColourDialogCustomColours = null;
+            resources.ApplyResources(this.alphaForeButton, "alphaForeButton");
+            this.alphaForeButton.HasAlpha = true;
+            this.alphaForeButton.Name = "alphaForeButton";
+            this.alphaForeButton.UseVisualStyleBackColor = true;
+            this.alphaForeButton.Click += new global::System.EventHandler(this.alphaBackButton_Click);
+            this.alphaBackButton.ColourDialogCustomColours = null;
+            resources.ApplyResources(this.alphaBackButton, "alphaBackButton");
+            this.alphaBackButton.HasAlpha = false;
+            this.alphaBackButton.Name = "alphaBackButton";
+            this.alphaBackButton.UseVisualStyleBackColor = true;
+            this.alphaBackButton.Click += new global::System.EventHandler(this.alphaBackButton_Click);
+            this.AcceptButton = this.okButton;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.alphaForeButton);
+            this.Controls.Add(this.cancelButton);
+            this.Controls.Add(this.alphaBackButton);
+            this.Controls.Add(this.backLabel);
+            this.Controls.Add(this.opacityLabel);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.patternLabel);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.patternCombo);
+            this.Controls.Add(this.parameterLabel);
+            this.Controls.Add(this.alphaBackTrackbar);
+            this.Controls.Add(this.okButton);
+            this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "BrushDialog";
+            this.groupBox1.ResumeLayout(false);
+            ((global::System.ComponentModel.ISupportInitialize)(this.previewPanel)).EndInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.alphaBackTrackbar)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        private global::System.Windows.Forms.Label backLabel;
+        private global::System.Windows.Forms.Label opacityLabel;
+        private global::System.Windows.Forms.Label label1;
+        private global::System.Windows.Forms.Label patternLabel;
+        private global::System.Windows.Forms.GroupBox groupBox1;
+        private global::System.Windows.Forms.ComboBox patternCombo;
+        private global::System.Windows.Forms.Label parameterLabel;
+        private global::System.Windows.Forms.TrackBar alphaBackTrackbar;
+        private global::System.Windows.Forms.Button okButton;
+        private global::Brividor.DorriVio.ColourButton alphaBackButton;
+        private global::System.Windows.Forms.Button cancelButton;
+        private global::Brividor.DorriVio.BrushPreview previewPanel;
+        private global::Brividor.DorriVio.ColourButton alphaForeButton;
+    }
+}
