@@ -1,0 +1,347 @@
+// The SQLite side: opens connections, splits batches into statements, runs them (IF EXISTS in
+// here, the rest through TSql.Translate) and types the result columns by the declared types.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    internal enum ColKind { Int, Bit, Float, Decimal, Money, DateTime, Guid, Binary, Text }
+
+    internal sealed class Column
+    {
+        public string Name;
+        public ColKind Kind;
+        public int Size = 4;
+        public int Precision = 38;
+        public int Scale;
+    }
+
+    internal sealed class Result
+    {
+        public List<Column> Columns;
+        public List<object[]> Rows = new List<object[]>();
+        public int RowsAffected = -1;
+    }
+
+    internal sealed class TSqlException : Exception
+    {
+        public readonly int Number;
+        public TSqlException(int number, string message) : base(message) { Number = number; }
+    }
+
+    internal sealed class Database
+    {
+        private readonly string connectionString;
+        private Dictionary<string, string> columnTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        public Database(string file)
+        {
+            connectionString = new SqliteConnectionStringBuilder { DataSource = file, DefaultTimeout = 30, Pooling = false }.ToString();
+        }
+
+        public SqliteConnection Open()
+        {
+            SqliteConnection c = new SqliteConnection(connectionString);
+            c.Open();
+            TSql.RegisterFunctions(c);
+            using (SqliteCommand cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000;";
+                cmd.ExecuteNonQuery();
+            }
+            return c;
+        }
+
+        public void CreateFromScript(string script)
+        {
+            using SqliteConnection c = Open();
+            Execute(c, script, new Dictionary<string, object>(), new List<Result>());
+        }
+
+        /// <summary>Declared type of every column by name, for typing computed result columns.</summary>
+        public void LoadColumnTypes()
+        {
+            Dictionary<string, string> map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            using SqliteConnection c = Open();
+            List<string> tables = new List<string>();
+            using (SqliteCommand cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table'";
+                using SqliteDataReader r = cmd.ExecuteReader();
+                while (r.Read())
+                    tables.Add(r.GetString(0));
+            }
+            foreach (string table in tables)
+            {
+                using SqliteCommand cmd = c.CreateCommand();
+                cmd.CommandText = "PRAGMA table_info([" + table + "])";
+                using SqliteDataReader r = cmd.ExecuteReader();
+                while (r.Read())
+                    if (!map.ContainsKey(r.GetString(1)))
+                        map[r.GetString(1)] = r.GetString(2);
+            }
+            columnTypes = map;
+        }
+
+        public static int ErrorNumber(SqliteException e)
+        {
+            string m = e.Message;
+            if (m.Contains("UNIQUE constraint")) return 2627;
+            if (m.Contains("NOT NULL constraint")) return 515;
+            if (m.Contains("FOREIGN KEY constraint")) return 547;
+            if (m.Contains("no such table")) return 208;
+            if (m.Contains("no such column")) return 207;
+            if (m.Contains("already exists")) return 2714;
+            if (m.Contains("syntax error")) return 102;
+            if (m.Contains("database is locked")) return 1205;
+            return 50000;
+        }
+
+        /// <summary>Runs every statement of the batch in order; stops at the first error.</summary>
+        public void Execute(SqliteConnection conn, string sql, Dictionary<string, object> parameters, List<Result> results)
+        {
+            bool schemaChanged = false;
+            foreach (string batch in TSql.SplitGo(sql))
+                foreach (string statement in TSql.SplitStatements(batch))
+                    schemaChanged |= ExecuteStatement(conn, statement, parameters, results);
+            if (schemaChanged)
+                LoadColumnTypes();
+        }
+
+        private static readonly Regex IfExists = new Regex(@"^IF\s+(NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
+        private static readonly Regex Ignored = new Regex(@"^(SET\s+(NOCOUNT|ANSI_\w+|QUOTED_IDENTIFIER|ARITHABORT|DATEFORMAT|XACT_ABORT|CONCAT_NULL_YIELDS_NULL|NUMERIC_ROUNDABORT|TRANSACTION\s+ISOLATION)\b|USE\s|PRINT\s)", RegexOptions.IgnoreCase);
+        private static readonly Regex Transaction = new Regex(@"^(BEGIN|COMMIT|ROLLBACK)(\s+TRAN(SACTION)?\b.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        private bool ExecuteStatement(SqliteConnection conn, string statement, Dictionary<string, object> parameters, List<Result> results)
+        {
+            statement = statement.Trim();
+            if (statement.Length == 0 || Ignored.IsMatch(statement))
+                return false;
+            Match tx = Transaction.Match(statement);
+            if (tx.Success)
+            {
+                Run(conn, tx.Groups[1].Value.ToUpperInvariant(), parameters, null);
+                return false;
+            }
+            Match ifm = IfExists.Match(statement);
+            if (ifm.Success)
+            {
+                int close = TSql.MatchingParen(statement, ifm.Length - 1);
+                string query = statement.Substring(ifm.Length, close - ifm.Length);
+                Result test = new Result();
+                Run(conn, "SELECT EXISTS (" + TSql.Translate(query) + ")", parameters, test);
+                bool exists = Values.ToLong(test.Rows[0][0]) != 0;
+                string rest = statement.Substring(close + 1);
+                string elsePart = null;
+                int elseAt = TSql.TopLevelKeyword(rest, "ELSE");
+                if (elseAt >= 0)
+                {
+                    elsePart = rest.Substring(elseAt + 4);
+                    rest = rest.Substring(0, elseAt);
+                }
+                string chosen = exists != (ifm.Groups[1].Length > 0) ? rest : elsePart;
+                bool changed = false;
+                if (chosen != null)
+                    foreach (string s in TSql.SplitStatements(TSql.StripBeginEnd(chosen)))
+                        changed |= ExecuteStatement(conn, s, parameters, results);
+                return changed;
+            }
+
+            string translated = TSql.Translate(statement);
+            Result result = new Result();
+            Run(conn, translated, parameters, result);
+            results.Add(result);
+            return Regex.IsMatch(translated, @"^\s*(CREATE|ALTER|DROP)\s", RegexOptions.IgnoreCase);
+        }
+
+        private void Run(SqliteConnection conn, string sql, Dictionary<string, object> parameters, Result result)
+        {
+            using SqliteCommand cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            foreach (KeyValuePair<string, object> p in parameters)
+                if (sql.IndexOf(p.Key, StringComparison.OrdinalIgnoreCase) >= 0)
+                    cmd.Parameters.AddWithValue(p.Key, Values.ToSqlite(p.Value));
+            using SqliteDataReader r = cmd.ExecuteReader();
+            if (result == null)
+                return;
+            if (r.FieldCount == 0)
+            {
+                result.RowsAffected = r.RecordsAffected;
+                return;
+            }
+            List<string> items = TSql.SelectItems(sql);
+            string[] declared = new string[r.FieldCount];
+            for (int i = 0; i < r.FieldCount; i++)
+                declared[i] = SafeTypeName(r, i);
+            while (r.Read())
+            {
+                object[] row = new object[r.FieldCount];
+                for (int i = 0; i < row.Length; i++)
+                {
+                    row[i] = r.IsDBNull(i) ? null : r.GetValue(i);
+                    if (declared[i] == null && row[i] != null)
+                        declared[i] = SafeTypeName(r, i);
+                }
+                result.Rows.Add(row);
+            }
+            result.Columns = new List<Column>();
+            for (int i = 0; i < r.FieldCount; i++)
+            {
+                string expression = items != null && items.Count == r.FieldCount ? items[i] : null;
+                result.Columns.Add(TypeColumn(r.GetName(i), declared[i], expression, result.Rows, i));
+            }
+        }
+
+        private static string SafeTypeName(SqliteDataReader r, int i)
+        {
+            try { return r.GetDataTypeName(i); }
+            catch (InvalidOperationException) { return null; }
+        }
+
+        private static readonly HashSet<string> StorageClasses = new HashSet<string> { "INTEGER", "REAL", "TEXT", "BLOB" };
+
+        private Column TypeColumn(string name, string declared, string expression, List<object[]> rows, int index)
+        {
+            Column c = new Column { Name = name };
+            string type = declared;
+            if (type != null && StorageClasses.Contains(type) || type == null)
+            {
+                string guessed = expression == null ? null : ExpressionType(expression);
+                if (guessed != null)
+                    type = guessed;
+                else if (type == "INTEGER")
+                {
+                    bool wide = rows.Exists(row => row[index] != null && (Values.ToLong(row[index]) > int.MaxValue || Values.ToLong(row[index]) < int.MinValue));
+                    type = wide ? "bigint" : "int";
+                }
+            }
+            else if (columnTypes.TryGetValue(name, out string full) && full.StartsWith(type, StringComparison.OrdinalIgnoreCase))
+                type = full;
+            SetKind(c, type ?? "nvarchar");
+            return c;
+        }
+
+        /// <summary>Type of a computed column from its expression: SCOPE_IDENTITY, COUNT, CAST/CONVERT,
+        /// or the declared type of the first known column it names (SUM(price), ISNULL(total, 0)).</summary>
+        private string ExpressionType(string expression)
+        {
+            string e = expression.Trim();
+            if (e.IndexOf("last_insert_rowid()", StringComparison.OrdinalIgnoreCase) >= 0)
+                return "decimal(38,0)";
+            if (Regex.IsMatch(e, @"^COUNT\s*\(", RegexOptions.IgnoreCase))
+                return "int";
+            Match cast = Regex.Match(e, @"^CAST\s*\(.*\sAS\s+(\w+(\s*\(\s*\d+\s*(,\s*\d+\s*)?\))?)\s*\)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (cast.Success)
+                return cast.Groups[1].Value;
+            Match convert = Regex.Match(e, @"^CONVERT\s*\(\s*'([^']+)'", RegexOptions.IgnoreCase);
+            if (convert.Success)
+                return convert.Groups[1].Value;
+            foreach (Match m in Regex.Matches(e, @"\[([^\]]+)\]|\b([A-Za-z_]\w*)\b(?!\s*\()"))
+            {
+                string id = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
+                if (columnTypes.TryGetValue(id, out string t))
+                    return t == "INTEGER" ? "int" : t;
+            }
+            return null;
+        }
+
+        private static void SetKind(Column c, string type)
+        {
+            Match m = Regex.Match(type.Trim().ToLowerInvariant(), @"^(\w+)\s*(\(\s*(\d+|max)\s*(,\s*(\d+)\s*)?\))?");
+            string t = m.Groups[1].Value;
+            switch (t)
+            {
+                case "int": case "integer": c.Kind = ColKind.Int; c.Size = 4; break;
+                case "bigint": c.Kind = ColKind.Int; c.Size = 8; break;
+                case "smallint": c.Kind = ColKind.Int; c.Size = 2; break;
+                case "tinyint": c.Kind = ColKind.Int; c.Size = 1; break;
+                case "bit": c.Kind = ColKind.Bit; break;
+                case "float": case "real": case "double": c.Kind = ColKind.Float; break;
+                case "money": case "smallmoney": c.Kind = ColKind.Money; break;
+                case "decimal": case "numeric":
+                    c.Kind = ColKind.Decimal;
+                    c.Precision = m.Groups[3].Success ? int.Parse(m.Groups[3].Value) : 18;
+                    c.Scale = m.Groups[5].Success ? int.Parse(m.Groups[5].Value) : 0;
+                    break;
+                case "datetime": case "smalldatetime": case "date": case "datetime2": c.Kind = ColKind.DateTime; break;
+                case "uniqueidentifier": c.Kind = ColKind.Guid; break;
+                case "varbinary": case "binary": case "image": case "blob": case "timestamp": c.Kind = ColKind.Binary; break;
+                default: c.Kind = ColKind.Text; break;
+            }
+        }
+    }
+
+    /// <summary>Conversions between the values SqlClient sends, SQLite stores and TDS returns.</summary>
+    internal static class Values
+    {
+        public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
+
+        public static object ToSqlite(object v)
+        {
+            switch (v)
+            {
+                case null: return DBNull.Value;
+                case bool b: return b ? 1L : 0L;
+                case DateTime d: return d.ToString(DateFormat, CultureInfo.InvariantCulture);
+                case decimal m: return (double)m;
+                case float f: return (double)f;
+                case Guid g: return g.ToString("D").ToUpperInvariant();
+                default: return v;
+            }
+        }
+
+        public static long ToLong(object v)
+        {
+            switch (v)
+            {
+                case long l: return l;
+                case double d: return (long)Math.Round(d);
+                case string s: return (long)decimal.Parse(s, CultureInfo.InvariantCulture);
+                default: return Convert.ToInt64(v, CultureInfo.InvariantCulture);
+            }
+        }
+
+        public static bool ToBool(object v)
+        {
+            if (v is string s)
+                return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
+            return ToLong(v) != 0;
+        }
+
+        public static double ToDouble(object v)
+        {
+            return Convert.ToDouble(v, CultureInfo.InvariantCulture);
+        }
+
+        public static decimal ToDecimal(object v)
+        {
+            if (v is double d)
+                return Math.Round((decimal)d, 10);
+            return Convert.ToDecimal(v, CultureInfo.InvariantCulture);
+        }
+
+        public static DateTime ToDateTime(object v)
+        {
+            if (v is string s)
+                return DateTime.Parse(s, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces);
+            if (v is long l)
+                return new DateTime(1900, 1, 1).AddDays(l);
+            if (v is double d)
+                return new DateTime(1900, 1, 1).AddDays(d);
+            return Convert.ToDateTime(v, CultureInfo.InvariantCulture);
+        }
+
+        public static Guid ToGuid(object v)
+        {
+            return v is byte[] b ? new Guid(b) : Guid.Parse(Convert.ToString(v));
+        }
+
+        public static string ToText(object v)
+        {
+            return v is double d ? d.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
+        }
+    }
+}
