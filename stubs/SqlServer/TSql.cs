@@ -92,7 +92,7 @@ namespace SqlServerStandIn
                 }
                 else if (WordAt(batch, i, "VALUES") && Regex.IsMatch(batch.Substring(start), @"^\s*INSERT\b", I))
                     insertValues = true;
-                else if (insertValues && WordAt(batch, i, "SELECT"))
+                else if ((insertValues && WordAt(batch, i, "SELECT")) || StartsLineStatement(batch, start, i))
                 {
                     list.Add(batch.Substring(start, i - start));
                     start = i;
@@ -102,6 +102,27 @@ namespace SqlServerStandIn
             });
             list.Add(batch.Substring(start));
             return list;
+        }
+
+        private static readonly Regex LineStatement = new Regex(@"\G(INSERT|UPDATE|DELETE|SELECT|CREATE|DROP|ALTER|DECLARE|EXEC|TRUNCATE|IF)\b", I);
+
+        /// <summary>A statement keyword at the start of a line begins a new statement, unless the one so far
+        /// is an IF (its body follows) or an INSERT whose rows come from this SELECT.</summary>
+        private static bool StartsLineStatement(string batch, int start, int i)
+        {
+            if (!LineStatement.IsMatch(batch, i))
+                return false;
+            int k = i - 1;
+            while (k >= start && (batch[k] == ' ' || batch[k] == '\t'))
+                k--;
+            if (k < start || (batch[k] != '\n' && batch[k] != '\r'))
+                return false;
+            string sofar = batch.Substring(start, i - start).Trim();
+            if (sofar.Length == 0 || Regex.IsMatch(sofar, @"^(IF|CREATE\s+(TRIGGER|PROCEDURE|PROC|FUNCTION)|ALTER\s+(TRIGGER|PROCEDURE|PROC))\b", I))
+                return false;
+            if (Regex.IsMatch(sofar, @"(\bUNION(\s+ALL)?|\bEXCEPT|\bINTERSECT|\bAS)$", I))
+                return false;
+            return !(Regex.IsMatch(sofar, @"^INSERT\b", I) && !Regex.IsMatch(sofar, @"\bVALUES\b", I) && WordAt(batch, i, "SELECT"));
         }
 
         public static int MatchingParen(string s, int open)

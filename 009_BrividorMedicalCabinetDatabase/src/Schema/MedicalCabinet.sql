@@ -1,0 +1,593 @@
+-- MedicalCabinet: the tables and columns the suite reads and writes (T-SQL, SQL Server).
+-- Written from the code's own SQL and readers; tables whose SQL is hidden behind string
+-- readers are not known and are not here.
+
+CREATE TABLE [dbo].[Doctors] (
+	[DoctorIndex] int NOT NULL PRIMARY KEY,
+	[Title] nvarchar(255) NULL,
+	[Surname] nvarchar(255) NULL,
+	[Name] nvarchar(max) NULL,
+	[PrestationQueuesIndex] int NULL,
+	[BillsIndex] int NULL,
+	[ScheduleColoursIndex] int NULL,
+	[WarehouseItemsIndex] int NULL,
+	[username] nvarchar(255) NULL,
+	[Profession] nvarchar(255) NULL,
+	[BirthPlace] nvarchar(255) NULL,
+	[TaxID1] nvarchar(255) NULL,
+	[TaxID2] nvarchar(255) NULL,
+	[AddressStreet] nvarchar(255) NULL,
+	[AddressPostalCode] nvarchar(255) NULL,
+	[AddressCity] nvarchar(255) NULL,
+	[AddressProvince] nvarchar(255) NULL,
+	[Phone] nvarchar(255) NULL,
+	[Mobile] nvarchar(255) NULL,
+	[Email] nvarchar(255) NULL,
+	[Notes] nvarchar(255) NULL,
+	[Disabled] bit NULL,
+	[ExtraDetailsInBilling] bit NULL,
+	[Type] int NULL,
+	[IsFemale] bit NULL,
+	[BirthDate] datetime NULL,
+	[Colour] int NULL,
+	[ColoursTable] int NULL,
+	[BillsTable] int NULL,
+	[PrestationQueuesTable] int NULL,
+	[WarehouseItemsTable] int NULL,
+	[FeeMethod] nvarchar(255) NULL,
+	[FeeMethodAmount] int NULL,
+	[FestiveSurcharge] int NULL,
+	[FeeMethodUsesVAT] bit NULL
+)
+GO
+
+CREATE TABLE [dbo].[Users] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[NonSharedOptions] nvarchar(max) NULL,
+	[DoctorIndex] int NULL,
+	[LoginName] nvarchar(255) NULL,
+	[UserType] int NULL,
+	[VisitsPermission] bit NULL,
+	[ClientProfilePermission] bit NULL,
+	[ReportsPermission] bit NULL,
+	[BillingPermission] bit NULL,
+	[BillingRecapPermission] bit NULL,
+	[PrestationsEditPermission] bit NULL,
+	[FeesPermission] bit NULL,
+	[ScheduleEditPermission] bit NULL,
+	[DatabaseLogPermission] bit NULL,
+	[GenericExportPermission] bit NULL
+)
+GO
+
+CREATE TABLE [dbo].[Options] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL,
+	[UserType] int NULL,
+	[GeneralOptions] nvarchar(max) NULL,
+	[ScheduleOptions] nvarchar(max) NULL,
+	[ClientsOptions] nvarchar(max) NULL,
+	[VisitsOptions] nvarchar(max) NULL,
+	[DrugsOptions] nvarchar(max) NULL,
+	[UserID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[Clients] (
+	[ClientID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL,
+	[BirthDate] datetime NULL,
+	[CreationDate] datetime NULL,
+	[BirthPlace] nvarchar(255) NULL,
+	[Address] nvarchar(255) NULL,
+	[City] nvarchar(255) NULL,
+	[PostalCode] nvarchar(255) NULL,
+	[Province] nvarchar(255) NULL,
+	[PhoneNumber] int NULL,
+	[MobileNumber] nvarchar(255) NULL,
+	[OfficeNumber] int NULL,
+	[SSNumber] int NULL,
+	[OtherID] int NULL,
+	[TaxIDNumber] int NULL,
+	[TaxIDNumber2] nvarchar(255) NULL,
+	[Profile] nvarchar(max) NULL,
+	[Email] nvarchar(255) NULL,
+	[Profession] nvarchar(255) NULL,
+	[Referral] nvarchar(255) NULL,
+	[Category] nvarchar(max) NULL,
+	[Nationality] nvarchar(255) NULL,
+	[InsuranceAsl] nvarchar(255) NULL,
+	[InsuranceName] nvarchar(255) NULL,
+	[InsuranceType] int NULL,
+	[DefaultDiscountLevel] int NULL,
+	[Surname] nvarchar(255) NULL,
+	[PaintColour] int NULL,
+	[Gender] bit NULL,
+	[DoctorIndex] int NULL,
+	[Notes] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Appointments] (
+	[AppointmentID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[SmsScheduled] nvarchar(255) NULL,
+	[DoctorIndex] int NULL,
+	[ClientID] int NULL,
+	[DateAndTime] datetime NULL,
+	[DurationMinutes] smallint NULL,
+	[Description] nvarchar(max) NULL,
+	[LocationID] int NULL,
+	[Notes] nvarchar(255) NULL,
+	[CreationDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[PrestationsInAppointments] (
+	[PrestationInAppointmentID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[AppointmentID] int NULL,
+	[PrestationID] int NULL,
+	[SortOrder] int NULL,
+	[ParameterValues] nvarchar(255) NULL,
+	[DiscountPriceID_Used] nvarchar(255) NULL,
+	[Company_ID_Test_DiscountedPrice] int NULL,
+	[ScheduleTaskID] int NULL,
+	[DoctorIndex] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[Prestations] (
+	[PrestationID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[AssociatedLab] nvarchar(255) NULL,
+	[DoctorIndex] int NULL,
+	[Name] nvarchar(max) NULL,
+	[Code] nvarchar(max) NULL,
+	[BasePrice] float NULL,
+	[DurationOverride] float NULL,
+	[SpecialitiesNeeded] nvarchar(255) NULL,
+	[SpecialitiesRestricted] nvarchar(255) NULL,
+	[EquipmentNeeded] nvarchar(255) NULL,
+	[EquipmentRestricted] nvarchar(255) NULL,
+	[AllowOverlap] int NULL,
+	[RoomType] int NULL,
+	[ClientShouldWait] bit NULL,
+	[MaxTime] int NULL,
+	[Cost] float NULL,
+	[DoctorFee] float NULL,
+	[VAT] float NULL,
+	[DoctorFeePercentage] int NULL,
+	[DoctorFeeFixedCost] float NULL,
+	[Notes] nvarchar(255) NULL,
+	[Disabled] bit NULL
+)
+GO
+
+CREATE TABLE [dbo].[DiscountedPriceLists] (
+	[DiscountedPriceListID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL,
+	[Notes] nvarchar(255) NULL,
+	[DefaultDiscountPercent] int NULL,
+	[AgreementType] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[DiscountedPrices] (
+	[DiscountedPriceID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DiscountedPriceListId] int NULL,
+	[DoctorId] int NULL,
+	[Cost] float NULL,
+	[PrestationID] int NULL,
+	[DiscountLevel] int NULL,
+	[DoctorFeeModificationPercent] int NULL,
+	[DoctorIndex] int NULL,
+	[DoctorFee] float NULL,
+	[VAT] float NULL,
+	[Notes] nvarchar(255) NULL,
+	[Disabled] bit NULL,
+	[DoctorFeePercentage] int NULL,
+	[DoctorFeeFixedCost] float NULL
+)
+GO
+
+CREATE TABLE [dbo].[Locations] (
+	[LocationIndex] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ID] int NULL,
+	[Name] nvarchar(max) NULL,
+	[IconIndex] int NULL,
+	[LocationGroupID] int NULL,
+	[InternetBooking] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[LocationGroups] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Holidays] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Date] datetime NULL,
+	[Day] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Visits] (
+	[VisitID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL,
+	[ClientID] int NULL,
+	[VisitStart] datetime NULL,
+	[HelperC] nvarchar(255) NULL,
+	[HelperD] nvarchar(255) NULL,
+	[dottore] int NULL,
+	[Notes] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Bills] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[idCliente] int NULL,
+	[dottore] int NULL,
+	[numero] int NULL,
+	[suffisso] nvarchar(255) NULL,
+	[data] datetime NULL,
+	[idSede] int NULL,
+	[cognome] nvarchar(255) NULL,
+	[nome] nvarchar(255) NULL,
+	[noteCliente] nvarchar(max) NULL,
+	[dataNascita] datetime NULL,
+	[ClienteSocieta] bit NULL,
+	[pagato] bit NULL,
+	[blobRighe] varbinary(max) NULL,
+	[tipoPagamento] int NULL,
+	[tipoPagamentoConfigurazione] nvarchar(255) NULL,
+	[dataScadenzaPagamento] datetime NULL,
+	[rigaPreimpostata] nvarchar(255) NULL,
+	[codiceSospeso] int NULL,
+	[acconto] float NULL,
+	[tipo] int NULL,
+	[tipoRiferimento] int NULL,
+	[metodoPagamentoAcconto] int NULL,
+	[DoctorIndex] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[billItems] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[idfattura] int NULL,
+	[dottore] int NULL,
+	[codice] nvarchar(255) NULL,
+	[descrizione] nvarchar(255) NULL,
+	[unita] nvarchar(255) NULL,
+	[quantita] float NULL,
+	[prezzo unitario] float NULL,
+	[totale] float NULL,
+	[Importo Iva] float NULL,
+	[idPrestazioneListino] int NULL,
+	[idClientePrezziListino] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[billNumberings] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[billsTableIndex] int NULL,
+	[name] nvarchar(max) NULL,
+	[binaryOptions] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[GenericStickyNotes] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[doctorIndex] int NULL,
+	[privateOrPublic] nvarchar(255) NULL,
+	[userType] int NULL,
+	[text] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[GenericSubjects] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[category] nvarchar(max) NULL,
+	[name] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Thumbnails] (
+	[ImageID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL,
+	[ThumbnailID] varbinary(max) NULL,
+	[ThumbnailImage] varbinary(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[AutomationRules] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL,
+	[Enabled] bit NULL,
+	[TriggerPrestationID1] int NULL,
+	[TriggerPrestationInterval1] int NULL,
+	[TriggerPrestationPresent1] bit NULL,
+	[TriggerPrestationID2] int NULL,
+	[TriggerPrestationInterval2] int NULL,
+	[TriggerPrestationPresent2] bit NULL,
+	[TriggerPrestationID3] int NULL,
+	[TriggerPrestationInterval3] int NULL,
+	[TriggerPrestationPresent3] bit NULL,
+	[TriggerBirthdayToday] bit NULL,
+	[FilterPatientCategoryID1] int NULL,
+	[FilterPatientCategoryInclude1] bit NULL,
+	[FilterPatientCategoryID2] int NULL,
+	[FilterPatientCategoryInclude2] bit NULL,
+	[FilterPatientCategoryID3] int NULL,
+	[FilterPatientCategoryInclude3] bit NULL,
+	[ActionSendSms] bit NULL,
+	[ActionSendEmail] bit NULL,
+	[FixedSendTime] datetime NULL,
+	[ActionEmailContent] nvarchar(255) NULL,
+	[ActionEmailSubject] nvarchar(255) NULL,
+	[ActionEmailMessageInterval] int NULL,
+	[ActionSmsContent] nvarchar(255) NULL,
+	[ActionSmsMessageInterval] int NULL,
+	[LastChecked] datetime NULL,
+	[CooldownInterval] int NULL,
+	[MemoStyleTrigger] bit NULL,
+	[Notes] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[AutomationSchedule] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[SentOn] datetime NULL,
+	[Result] nvarchar(255) NULL,
+	[SentOk] bit NULL,
+	[AutomationRuleID] int NULL,
+	[ClientID] int NULL,
+	[AutomationRuleDate] datetime NULL,
+	[ScheduledDateTime] datetime NULL,
+	[TextToSend] nvarchar(255) NULL,
+	[Subject] nvarchar(255) NULL,
+	[Recipient] nvarchar(255) NULL,
+	[IsEmail] bit NULL
+)
+GO
+
+CREATE TABLE [dbo].[PatientCategories] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[PatientCategoryLinks] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ClientID] int NULL,
+	[CategoryID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[Categories] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL,
+	[Notes] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[ContactLinks] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[FirstContactID] int NULL,
+	[SecondContactID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[DoctorFees] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[referenceID] int NULL,
+	[feeType] int NULL,
+	[DoctorIndex] int NULL,
+	[Amount] float NULL,
+	[ReferenceType] int NULL,
+	[DiscountedPriceID] int NULL,
+	[ExtraValue] int NULL,
+	[VATPercent] float NULL
+)
+GO
+
+CREATE TABLE [dbo].[Operators] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[LoginName] nvarchar(255) NULL,
+	[RecipesSettings] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[GenericAssignments] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[loginName] nvarchar(255) NULL,
+	[UserDoctorIndex] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[InstalledCustomForms] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[IconsParams] (
+	[IconID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[IconIndex] int NULL,
+	[BaseResourceName] nvarchar(255) NULL,
+	[Meaning] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[counters] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[value] nvarchar(255) NULL,
+	[name] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Referrals] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[name] nvarchar(max) NULL,
+	[parent] nvarchar(255) NULL,
+	[parentID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[TextPresets] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[type] int NULL,
+	[text] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Comunications] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[name] nvarchar(max) NULL,
+	[text] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[Connection] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ComputerName] nvarchar(255) NULL,
+	[IPAddress] nvarchar(255) NULL,
+	[Port] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[PATIENTS] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[discountedPriceListID] int NULL,
+	[discountedPriceListExpiration] datetime NULL,
+	[PEC] nvarchar(255) NULL,
+	[billingAddress] nvarchar(255) NULL,
+	[paintColour] int NULL,
+	[FATHER] nvarchar(255) NULL,
+	[surname] nvarchar(255) NULL,
+	[name] nvarchar(max) NULL,
+	[birthDate] datetime NULL,
+	[creationDate] datetime NULL,
+	[notes] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[PATIENT_CATEGORIES] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[name] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[PATIENT_CATEGORIES_LINKS] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[patientID] int NULL,
+	[category] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[CLIENT_LINKS] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[firstContactID] int NULL,
+	[secondContactId] int NULL,
+	[relationName] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[CLIENT_EXTRA_LETTER] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[parentid] int NULL,
+	[name] nvarchar(max) NULL,
+	[letterCategory] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[COMPANY_COLLABORATORS] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[patientID] int NULL,
+	[companyID] int NULL,
+	[notes] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[CustomLists] (
+	[CustomListId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL,
+	[Notes] nvarchar(255) NULL,
+	[SystemListType] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[CustomListAvailabilities] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[CustomListId] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[PrestationAvailabilities] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[PrestationID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[SetOfPricesPoints] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[PrestationPriceId] int NULL,
+	[DiscountedPriceListId] int NULL,
+	[DiscountedPriceId] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[tblAppointments] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[SignatureData] varbinary(max) NULL,
+	[PatID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[tblSignaturesRequests] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ClientId] int NULL,
+	[ClientName] nvarchar(255) NULL,
+	[ClientBirthDate] datetime NULL,
+	[Date] datetime NULL,
+	[Content] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[GrupuriMedici] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[nume] nvarchar(255) NULL,
+	[observatii] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[rel_grupmedic_medic] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[idGrup] int NULL,
+	[index_medic] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[rel_grupmedic_locatie] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[idGrup] int NULL,
+	[index_locatie] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[log] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[tableID] int NULL,
+	[actionID] int NULL,
+	[IDValue] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[SharedAppointments] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Appuntamento_ID] int NULL,
+	[Data_Prestazione] datetime NULL,
+	[Data_Sharing] datetime NULL,
+	[Medico_ID] int NULL,
+	[Nome_Medico] nvarchar(255) NULL
+)
+GO
