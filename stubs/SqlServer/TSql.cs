@@ -232,7 +232,7 @@ namespace SqlServerStandIn
                 s = Regex.Replace(s, @"(\[[^\]]+\]|\w+)\s+(int|bigint)\s+IDENTITY\s*(\(\s*\d+\s*,\s*\d+\s*\))?(\s+NOT\s+NULL)?(\s+PRIMARY\s+KEY)?(\s+(NON)?CLUSTERED)?",
                     "$1 INTEGER PRIMARY KEY AUTOINCREMENT", I);
                 s = Regex.Replace(s, @"\b(NON)?CLUSTERED\b", "", I);
-                s = Regex.Replace(s, @"\b(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", "$0 COLLATE NOCASE", I);
+                s = Regex.Replace(s, @"(?<![\[\w])(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?(?!\])", "$0 COLLATE NOCASE", I);
             }
 
             Match output = Regex.Match(s, @"\bOUTPUT\s+(INSERTED\.[\[\w][^\s,]*(\s+AS\s+[\[\w][^\s,]*)?(\s*,\s*INSERTED\.[\[\w][^\s,]*(\s+AS\s+[\[\w][^\s,]*)?)*)", I);
@@ -254,7 +254,7 @@ namespace SqlServerStandIn
                 });
                 string limit = "\nLIMIT " + m.Groups[2].Value + " ";
                 s = text.Substring(0, close) + limit + text.Substring(close);
-                s = s.Remove(m.Index, m.Length).Insert(m.Index, "SELECT" + m.Groups[1].Value);
+                s = s.Remove(m.Index, m.Length).Insert(m.Index, "SELECT" + m.Groups[1].Value + " ");
             }
 
             return Regex.Replace(s, @"\u0001(\d+)\u0001", lit => literals[int.Parse(lit.Groups[1].Value)]);

@@ -12,6 +12,10 @@ CREATE TABLE [dbo].[Doctors] (
 	[ScheduleColoursIndex] int NULL,
 	[WarehouseItemsIndex] int NULL,
 	[username] nvarchar(255) NULL,
+	[type] int NULL,
+	[MyIndex] int NULL,
+	[autoRegister] bit NULL,
+	[hostname] nvarchar(255) NULL,
 	[Profession] nvarchar(255) NULL,
 	[BirthPlace] nvarchar(255) NULL,
 	[TaxID1] nvarchar(255) NULL,
@@ -26,7 +30,6 @@ CREATE TABLE [dbo].[Doctors] (
 	[Notes] nvarchar(255) NULL,
 	[Disabled] bit NULL,
 	[ExtraDetailsInBilling] bit NULL,
-	[Type] int NULL,
 	[IsFemale] bit NULL,
 	[BirthDate] datetime NULL,
 	[Colour] int NULL,
@@ -124,6 +127,7 @@ GO
 
 CREATE TABLE [dbo].[PrestationsInAppointments] (
 	[PrestationInAppointmentID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ID] int NULL,
 	[AppointmentID] int NULL,
 	[PrestationID] int NULL,
 	[SortOrder] int NULL,
@@ -138,6 +142,7 @@ GO
 CREATE TABLE [dbo].[Prestations] (
 	[PrestationID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[AssociatedLab] nvarchar(255) NULL,
+	[CategoryId] int NULL,
 	[DoctorIndex] int NULL,
 	[Name] nvarchar(max) NULL,
 	[Code] nvarchar(max) NULL,
@@ -199,7 +204,7 @@ CREATE TABLE [dbo].[Locations] (
 GO
 
 CREATE TABLE [dbo].[LocationGroups] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[LocationGroupID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL
 )
 GO
@@ -287,7 +292,8 @@ GO
 CREATE TABLE [dbo].[GenericSubjects] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[category] nvarchar(max) NULL,
-	[name] nvarchar(max) NULL
+	[name] nvarchar(max) NULL,
+	[shared] nvarchar(255) NULL
 )
 GO
 
@@ -364,7 +370,7 @@ CREATE TABLE [dbo].[PatientCategoryLinks] (
 GO
 
 CREATE TABLE [dbo].[Categories] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[CategoryId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,
 	[Notes] nvarchar(255) NULL
 )
@@ -374,6 +380,132 @@ CREATE TABLE [dbo].[ContactLinks] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[FirstContactID] int NULL,
 	[SecondContactID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[Doctor] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL,
+	[Surname] nvarchar(255) NULL,
+	[Name] nvarchar(max) NULL,
+	[Title] nvarchar(255) NULL,
+	[Profession] nvarchar(255) NULL,
+	[BirthPlace] nvarchar(255) NULL,
+	[TaxID1] nvarchar(255) NULL,
+	[TaxID2] nvarchar(255) NULL,
+	[AddressStreet] nvarchar(255) NULL,
+	[AddressPostalCode] nvarchar(255) NULL,
+	[AddressCity] nvarchar(255) NULL,
+	[AddressProvince] nvarchar(255) NULL,
+	[Phone] nvarchar(255) NULL,
+	[Mobile] nvarchar(255) NULL,
+	[Email] nvarchar(255) NULL,
+	[Notes] nvarchar(255) NULL,
+	[Disabled] bit NULL,
+	[ExtraDetailsInBilling] bit NULL,
+	[Type] int NULL,
+	[IsFemale] bit NULL,
+	[BirthDate] datetime NULL,
+	[Colour] int NULL,
+	[ColoursTable] int NULL,
+	[BillsTable] int NULL,
+	[PrestationQueuesTable] int NULL,
+	[WarehouseItemsTable] int NULL,
+	[FeeMethod] nvarchar(255) NULL,
+	[FeeMethodAmount] int NULL,
+	[FestiveSurcharge] int NULL,
+	[FeeMethodUsesVAT] bit NULL,
+	[DoctorFeeModification] float NULL
+)
+GO
+
+CREATE TABLE [dbo].[DiscountedPrice] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorId] int NULL,
+	[Cost] float NULL,
+	[PrestationID] int NULL,
+	[DiscountLevel] int NULL,
+	[DoctorFeeModificationPercent] int NULL,
+	[DateStart] datetime NULL,
+	[DoctorFeeModification] float NULL
+)
+GO
+
+CREATE TABLE [dbo].[DiscountedPricesLists] (
+	[DiscountedPriceListID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(max) NULL,
+	[Notes] nvarchar(255) NULL,
+	[DefaultDiscountPercent] int NULL,
+	[AgreementType] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[CalculatedPrices] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[PrestationPriceId] int NULL,
+	[DiscountedPriceListId] int NULL,
+	[DiscountedPriceId] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[Artisan_Acts] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[overridePrice] money NULL,
+	[cod_Visita] nvarchar(255) NULL,
+	[cod_PrestazioneTariffa] nvarchar(255) NULL,
+	[dateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[Configuration] (
+	[ConfigurationId] int NOT NULL PRIMARY KEY
+)
+GO
+
+CREATE TABLE [dbo].[BillNumberingConfig] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY
+)
+GO
+
+CREATE TABLE [dbo].[BILLED_WORK] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[patientID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[CustomEntries] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY
+)
+GO
+
+CREATE TABLE [dbo].[Sab_Parametres] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ParametreNom] nvarchar(255) NULL,
+	[ParametreEnum] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[rel_sablon_medic] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[idGrup] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[Surcharges] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DiscountedPriceListId] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[InternetBookings] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY
+)
+GO
+
+CREATE TABLE [dbo].[Warehouse] (
+	[WarehouseIndex] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Code] nvarchar(max) NULL,
+	[Category] nvarchar(max) NULL
 )
 GO
 
@@ -393,6 +525,7 @@ GO
 CREATE TABLE [dbo].[Operators] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[LoginName] nvarchar(255) NULL,
+	[UserType] int NULL,
 	[RecipesSettings] nvarchar(max) NULL
 )
 GO
@@ -451,7 +584,8 @@ CREATE TABLE [dbo].[Connection] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[ComputerName] nvarchar(255) NULL,
 	[IPAddress] nvarchar(255) NULL,
-	[Port] int NULL
+	[Port] int NULL,
+	[LoginName] nvarchar(255) NULL
 )
 GO
 
@@ -467,7 +601,8 @@ CREATE TABLE [dbo].[PATIENTS] (
 	[name] nvarchar(max) NULL,
 	[birthDate] datetime NULL,
 	[creationDate] datetime NULL,
-	[notes] nvarchar(255) NULL
+	[LASTNAME] nvarchar(255) NULL,
+	[FIRSTNAME] nvarchar(255) NULL
 )
 GO
 
@@ -578,7 +713,8 @@ CREATE TABLE [dbo].[log] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[tableID] int NULL,
 	[actionID] int NULL,
-	[IDValue] int NULL
+	[IDValue] int NULL,
+	[date] datetime NULL
 )
 GO
 
