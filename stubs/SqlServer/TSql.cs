@@ -257,7 +257,18 @@ namespace SqlServerStandIn
                 s = s.Remove(m.Index, m.Length).Insert(m.Index, "SELECT" + m.Groups[1].Value + " ");
             }
 
-            return Regex.Replace(s, @"\u0001(\d+)\u0001", lit => literals[int.Parse(lit.Groups[1].Value)]);
+            return Regex.Replace(s, @"\u0001(\d+)\u0001", lit => DateLiteral(literals[int.Parse(lit.Groups[1].Value)]));
+        }
+
+        private static readonly Regex IsoDate = new Regex(@"^'\d{4}-\d{2}-\d{2}([T ]\d{2}:\d{2}(:\d{2}(\.\d{1,7})?)?)?'$");
+
+        /// <summary>ISO date literals ('2024-03-04', '2024-03-04T10:30:00') take the stored form, so they compare as dates.</summary>
+        private static string DateLiteral(string literal)
+        {
+            if (!IsoDate.IsMatch(literal))
+                return literal;
+            DateTime d = DateTime.Parse(literal.Trim('\''), CultureInfo.InvariantCulture);
+            return "'" + d.ToString(Values.DateFormat, CultureInfo.InvariantCulture) + "'";
         }
 
         // ---- functions SQLite lacks ----

@@ -54,6 +54,10 @@ namespace SqlServerStandIn
             }
             catch (IOException) { }
             catch (SocketException) { }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("Session ended: " + e);
+            }
             finally
             {
                 if (transactionId != 0)
@@ -181,8 +185,16 @@ namespace SqlServerStandIn
                 proc = r.Text(nameLength);
             r.U16(); // option flags
             List<KeyValuePair<string, object>> args = new List<KeyValuePair<string, object>>();
-            while (!r.AtEnd)
-                args.Add(r.Parameter());
+            try
+            {
+                while (!r.AtEnd)
+                    args.Add(r.Parameter());
+            }
+            catch (TSqlException e)
+            {
+                Send(Error(e.Number, e.Message), Done(0xFE, 0x02, 0, 0));
+                return;
+            }
 
             if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) && args.Count > 0)
             {
@@ -270,13 +282,30 @@ namespace SqlServerStandIn
                 error = e.Message;
                 errorNumber = e.Number;
             }
+            catch (InvalidOperationException e)
+            {
+                // Microsoft.Data.Sqlite refuses a statement naming a parameter that was not sent.
+                error = e.Message;
+                errorNumber = 137;
+            }
             for (int i = 0; i < results.Count; i++)
             {
                 Result r = results[i];
                 bool more = inProc || i < results.Count - 1 || error != null;
                 if (r.Columns != null)
                 {
-                    WriteResult(t, r);
+                    try
+                    {
+                        Tokens rows = new Tokens();
+                        WriteResult(rows, r);
+                        t.Bytes(rows.ToArray());
+                    }
+                    catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+                    {
+                        t.Bytes(Error(245, "Conversion failed: " + e.Message));
+                        t.Bytes(Done(doneToken, (ushort)(0x02 | (inProc ? 1 : 0)), 0, 0));
+                        return t;
+                    }
                     t.Bytes(Done(doneToken, (ushort)(0x10 | (more ? 1 : 0)), 0xC1, r.Rows.Count));
                 }
                 else
