@@ -113,6 +113,7 @@ namespace SqlServerStandIn
 
         private static readonly Regex IfExists = new Regex(@"^IF\s+(NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
         private static readonly Regex Ignored = new Regex(@"^(SET\s+(NOCOUNT|ANSI_\w+|QUOTED_IDENTIFIER|ARITHABORT|DATEFORMAT|XACT_ABORT|CONCAT_NULL_YIELDS_NULL|NUMERIC_ROUNDABORT|TRANSACTION\s+ISOLATION)\b|USE\s|PRINT\s)", RegexOptions.IgnoreCase);
+        private static readonly Regex Assignment = new Regex(@"^(?:SELECT|SET)\s+(@\w+)\s*=\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex Transaction = new Regex(@"^(BEGIN|COMMIT|ROLLBACK)(\s+TRAN(SACTION)?\b.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         private bool ExecuteStatement(SqliteConnection conn, string statement, Dictionary<string, object> parameters, List<Result> results)
@@ -148,6 +149,19 @@ namespace SqlServerStandIn
                     foreach (string s in TSql.SplitStatements(TSql.StripBeginEnd(chosen)))
                         changed |= ExecuteStatement(conn, s, parameters, results);
                 return changed;
+            }
+
+            Match assign = Assignment.Match(statement);
+            if (assign.Success)
+            {
+                // SELECT @x = expr / SET @x = expr: the variable is a parameter (an output one to be sent back).
+                Result value = new Result();
+                Run(conn, TSql.Translate("SELECT " + assign.Groups[2].Value), parameters, value);
+                if (value.Rows.Count > 0)
+                    parameters[assign.Groups[1].Value] = value.Rows[value.Rows.Count - 1][0];
+                else if (assign.Value.StartsWith("SET", StringComparison.OrdinalIgnoreCase))
+                    parameters[assign.Groups[1].Value] = null;
+                return false;
             }
 
             string translated = TSql.Translate(statement);

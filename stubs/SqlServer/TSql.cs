@@ -281,6 +281,9 @@ namespace SqlServerStandIn
             c.CreateFunction("YEAR", (object d) => Part("year", Date(d)), true);
             c.CreateFunction("MONTH", (object d) => Part("month", Date(d)), true);
             c.CreateFunction("DAY", (object d) => Part("day", Date(d)), true);
+            c.CreateFunction("DB_NAME", () => "MedicalCabinet", true);
+            // Real servers give NULL for a property name DATABASEPROPERTYEX does not know.
+            c.CreateFunction("DATABASEPROPERTYEX", (object database, object property) => (string)null, true);
             c.CreateFunction("NEWID", () => Guid.NewGuid().ToString("D").ToUpperInvariant(), false);
             c.CreateFunction("CHARINDEX", (string find, string text) => text == null || find == null ? (long?)null : text.IndexOf(find, StringComparison.OrdinalIgnoreCase) + 1, true);
             c.CreateFunction("CONVERT", (string type, object v) => ConvertTo(type, v, null), true);

@@ -184,7 +184,7 @@ namespace SqlServerStandIn
             else
                 proc = r.Text(nameLength);
             r.U16(); // option flags
-            List<KeyValuePair<string, object>> args = new List<KeyValuePair<string, object>>();
+            List<RpcParam> args = new List<RpcParam>();
             try
             {
                 while (!r.AtEnd)
@@ -200,9 +200,18 @@ namespace SqlServerStandIn
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 for (int i = 2; i < args.Count; i++)
-                    parameters[args[i].Key] = args[i].Value;
+                    parameters[args[i].Name] = args[i].Value;
                 Tokens t = Run(Convert.ToString(args[0].Value), parameters, true);
                 t.U8(0x79).I32(0);
+                // Output parameters go back as RETURNVALUE tokens, with what the batch assigned them.
+                for (int i = 2; i < args.Count; i++)
+                {
+                    if (!args[i].Output)
+                        continue;
+                    t.U8(0xAC).U16(i - 2).BVarChar(args[i].Name).U8(1);
+                    WriteTypeInfo(t, args[i].Type);
+                    WriteValue(t, args[i].Type, parameters[args[i].Name]);
+                }
                 t.Bytes(Done(0xFE, 0, 0, 0));
                 Send(t.ToArray());
             }
@@ -326,6 +335,19 @@ namespace SqlServerStandIn
             t.U8(0x81).U16(r.Columns.Count);
             foreach (Column c in r.Columns)
             {
+                WriteTypeInfo(t, c);
+                t.BVarChar(c.Name);
+            }
+            foreach (object[] row in r.Rows)
+            {
+                t.U8(0xD1);
+                for (int i = 0; i < row.Length; i++)
+                    WriteValue(t, r.Columns[i], row[i]);
+            }
+        }
+
+        private static void WriteTypeInfo(Tokens t, Column c)
+        {
                 t.I32(0).U16(0x0001); // user type, nullable
                 switch (c.Kind)
                 {
@@ -339,14 +361,6 @@ namespace SqlServerStandIn
                     case ColKind.Binary: t.U8(0xA5).U16(0xFFFF); break;
                     default: t.U8(0xE7).U16(0xFFFF).Bytes(Collation); break;
                 }
-                t.BVarChar(c.Name);
-            }
-            foreach (object[] row in r.Rows)
-            {
-                t.U8(0xD1);
-                for (int i = 0; i < row.Length; i++)
-                    WriteValue(t, r.Columns[i], row[i]);
-            }
         }
 
         private static void WriteValue(Tokens t, Column c, object v)
@@ -473,6 +487,14 @@ namespace SqlServerStandIn
         public byte[] ToArray() { return ms.ToArray(); }
     }
 
+    internal sealed class RpcParam
+    {
+        public string Name;
+        public object Value;
+        public bool Output;
+        public Column Type;
+    }
+
     /// <summary>Reads the parameters of an RPC request (name, status, TYPE_INFO, value).</summary>
     internal sealed class RpcReader
     {
@@ -487,12 +509,25 @@ namespace SqlServerStandIn
         public string Text(int chars) { string s = Encoding.Unicode.GetString(b, p, chars * 2); p += chars * 2; return s; }
         private byte[] Take(int n) { byte[] r = new byte[n]; Buffer.BlockCopy(b, p, r, 0, n); p += n; return r; }
 
-        public KeyValuePair<string, object> Parameter()
+        public RpcParam Parameter()
         {
             string name = Text(U8());
-            U8(); // status
+            bool output = (U8() & 0x01) != 0;
             int type = U8();
             object value;
+            Column column = new Column { Name = name, Kind = ColKind.Text };
+            switch (type)
+            {
+                case 0x30: case 0x34: case 0x38: case 0x7F: column.Kind = ColKind.Int; column.Size = type == 0x30 ? 1 : type == 0x34 ? 2 : type == 0x38 ? 4 : 8; break;
+                case 0x26: column.Kind = ColKind.Int; column.Size = b[p]; break;
+                case 0x32: case 0x68: column.Kind = ColKind.Bit; break;
+                case 0x3E: case 0x6D: column.Kind = ColKind.Float; break;
+                case 0x6E: column.Kind = ColKind.Money; break;
+                case 0x6F: case 0x28: case 0x2A: case 0x2B: column.Kind = ColKind.DateTime; break;
+                case 0x24: column.Kind = ColKind.Guid; break;
+                case 0x6A: case 0x6C: column.Kind = ColKind.Decimal; column.Precision = b[p + 1]; column.Scale = b[p + 2]; break;
+                case 0xA5: case 0xAD: case 0x22: column.Kind = ColKind.Binary; break;
+            }
             switch (type)
             {
                 case 0x30: value = (long)U8(); break;
@@ -578,7 +613,7 @@ namespace SqlServerStandIn
                 default:
                     throw new TSqlException(8016, "Unsupported parameter type 0x" + type.ToString("X2") + " for " + name);
             }
-            return new KeyValuePair<string, object>(name, value);
+            return new RpcParam { Name = name, Value = value, Output = output, Type = column };
         }
 
         private byte[] ReadShort()
