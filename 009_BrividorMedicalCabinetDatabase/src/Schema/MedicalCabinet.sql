@@ -18,16 +18,16 @@ CREATE TABLE [dbo].[Doctors] (
 	[hostname] nvarchar(255) NULL,
 	[Profession] nvarchar(255) NULL,
 	[BirthPlace] nvarchar(255) NULL,
-	[TaxID1] nvarchar(255) NULL,
-	[TaxID2] nvarchar(255) NULL,
+	[TaxID1] nvarchar(50) NULL,
+	[TaxID2] nvarchar(50) NULL,
 	[AddressStreet] nvarchar(255) NULL,
-	[AddressPostalCode] nvarchar(255) NULL,
+	[AddressPostalCode] nvarchar(50) NULL,
 	[AddressCity] nvarchar(255) NULL,
 	[AddressProvince] nvarchar(255) NULL,
-	[Phone] nvarchar(255) NULL,
-	[Mobile] nvarchar(255) NULL,
+	[Phone] nvarchar(50) NULL,
+	[Mobile] nvarchar(50) NULL,
 	[Email] nvarchar(255) NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[Disabled] bit NULL,
 	[ExtraDetailsInBilling] bit NULL,
 	[IsFemale] bit NULL,
@@ -84,15 +84,15 @@ CREATE TABLE [dbo].[Clients] (
 	[BirthPlace] nvarchar(255) NULL,
 	[Address] nvarchar(255) NULL,
 	[City] nvarchar(255) NULL,
-	[PostalCode] nvarchar(255) NULL,
+	[PostalCode] nvarchar(50) NULL,
 	[Province] nvarchar(255) NULL,
-	[PhoneNumber] int NULL,
-	[MobileNumber] nvarchar(255) NULL,
-	[OfficeNumber] int NULL,
-	[SSNumber] int NULL,
-	[OtherID] int NULL,
-	[TaxIDNumber] int NULL,
-	[TaxIDNumber2] nvarchar(255) NULL,
+	[PhoneNumber] nvarchar(50) NULL,
+	[MobileNumber] nvarchar(50) NULL,
+	[OfficeNumber] nvarchar(50) NULL,
+	[SSNumber] nvarchar(50) NULL,
+	[OtherID] nvarchar(50) NULL,
+	[TaxIDNumber] nvarchar(50) NULL,
+	[TaxIDNumber2] nvarchar(50) NULL,
 	[Profile] nvarchar(max) NULL,
 	[Email] nvarchar(255) NULL,
 	[Profession] nvarchar(255) NULL,
@@ -107,20 +107,20 @@ CREATE TABLE [dbo].[Clients] (
 	[PaintColour] int NULL,
 	[Gender] bit NULL,
 	[DoctorIndex] int NULL,
-	[Notes] nvarchar(255) NULL
+	[Notes] nvarchar(max) NULL
 )
 GO
 
 CREATE TABLE [dbo].[Appointments] (
 	[AppointmentID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[SmsScheduled] nvarchar(255) NULL,
+	[SmsScheduled] bit NULL,
 	[DoctorIndex] int NULL,
 	[ClientID] int NULL,
 	[DateAndTime] datetime NULL,
 	[DurationMinutes] smallint NULL,
 	[Description] nvarchar(max) NULL,
 	[LocationID] int NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[CreationDateTime] datetime NULL
 )
 GO
@@ -131,7 +131,7 @@ CREATE TABLE [dbo].[PrestationsInAppointments] (
 	[AppointmentID] int NULL,
 	[PrestationID] int NULL,
 	[SortOrder] int NULL,
-	[ParameterValues] nvarchar(255) NULL,
+	[ParameterValues] nvarchar(max) NULL,
 	[DiscountPriceID_Used] nvarchar(255) NULL,
 	[Company_ID_Test_DiscountedPrice] int NULL,
 	[ScheduleTaskID] int NULL,
@@ -161,7 +161,7 @@ CREATE TABLE [dbo].[Prestations] (
 	[VAT] float NULL,
 	[DoctorFeePercentage] int NULL,
 	[DoctorFeeFixedCost] float NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[Disabled] bit NULL
 )
 GO
@@ -169,7 +169,7 @@ GO
 CREATE TABLE [dbo].[DiscountedPriceLists] (
 	[DiscountedPriceListID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[DefaultDiscountPercent] int NULL,
 	[AgreementType] int NULL
 )
@@ -186,7 +186,7 @@ CREATE TABLE [dbo].[DiscountedPrices] (
 	[DoctorIndex] int NULL,
 	[DoctorFee] float NULL,
 	[VAT] float NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[Disabled] bit NULL,
 	[DoctorFeePercentage] int NULL,
 	[DoctorFeeFixedCost] float NULL
@@ -224,7 +224,7 @@ CREATE TABLE [dbo].[Visits] (
 	[HelperC] nvarchar(255) NULL,
 	[HelperD] nvarchar(255) NULL,
 	[dottore] int NULL,
-	[Notes] nvarchar(255) NULL
+	[Notes] nvarchar(max) NULL
 )
 GO
 
@@ -285,7 +285,7 @@ CREATE TABLE [dbo].[GenericStickyNotes] (
 	[doctorIndex] int NULL,
 	[privateOrPublic] nvarchar(255) NULL,
 	[userType] int NULL,
-	[text] nvarchar(255) NULL
+	[text] nvarchar(max) NULL
 )
 GO
 
@@ -328,15 +328,15 @@ CREATE TABLE [dbo].[AutomationRules] (
 	[ActionSendSms] bit NULL,
 	[ActionSendEmail] bit NULL,
 	[FixedSendTime] datetime NULL,
-	[ActionEmailContent] nvarchar(255) NULL,
+	[ActionEmailContent] nvarchar(max) NULL,
 	[ActionEmailSubject] nvarchar(255) NULL,
 	[ActionEmailMessageInterval] int NULL,
-	[ActionSmsContent] nvarchar(255) NULL,
+	[ActionSmsContent] nvarchar(max) NULL,
 	[ActionSmsMessageInterval] int NULL,
 	[LastChecked] datetime NULL,
 	[CooldownInterval] int NULL,
 	[MemoStyleTrigger] bit NULL,
-	[Notes] nvarchar(255) NULL
+	[Notes] nvarchar(max) NULL
 )
 GO
 
@@ -349,7 +349,7 @@ CREATE TABLE [dbo].[AutomationSchedule] (
 	[ClientID] int NULL,
 	[AutomationRuleDate] datetime NULL,
 	[ScheduledDateTime] datetime NULL,
-	[TextToSend] nvarchar(255) NULL,
+	[TextToSend] nvarchar(max) NULL,
 	[Subject] nvarchar(255) NULL,
 	[Recipient] nvarchar(255) NULL,
 	[IsEmail] bit NULL
@@ -372,7 +372,7 @@ GO
 CREATE TABLE [dbo].[Categories] (
 	[CategoryId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,
-	[Notes] nvarchar(255) NULL
+	[Notes] nvarchar(max) NULL
 )
 GO
 
@@ -391,16 +391,16 @@ CREATE TABLE [dbo].[Doctor] (
 	[Title] nvarchar(255) NULL,
 	[Profession] nvarchar(255) NULL,
 	[BirthPlace] nvarchar(255) NULL,
-	[TaxID1] nvarchar(255) NULL,
-	[TaxID2] nvarchar(255) NULL,
+	[TaxID1] nvarchar(50) NULL,
+	[TaxID2] nvarchar(50) NULL,
 	[AddressStreet] nvarchar(255) NULL,
-	[AddressPostalCode] nvarchar(255) NULL,
+	[AddressPostalCode] nvarchar(50) NULL,
 	[AddressCity] nvarchar(255) NULL,
 	[AddressProvince] nvarchar(255) NULL,
-	[Phone] nvarchar(255) NULL,
-	[Mobile] nvarchar(255) NULL,
+	[Phone] nvarchar(50) NULL,
+	[Mobile] nvarchar(50) NULL,
 	[Email] nvarchar(255) NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[Disabled] bit NULL,
 	[ExtraDetailsInBilling] bit NULL,
 	[Type] int NULL,
@@ -434,7 +434,7 @@ GO
 CREATE TABLE [dbo].[DiscountedPricesLists] (
 	[DiscountedPriceListID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[DefaultDiscountPercent] int NULL,
 	[AgreementType] int NULL
 )
@@ -569,14 +569,14 @@ GO
 CREATE TABLE [dbo].[TextPresets] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[type] int NULL,
-	[text] nvarchar(255) NULL
+	[text] nvarchar(max) NULL
 )
 GO
 
 CREATE TABLE [dbo].[Comunications] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[name] nvarchar(max) NULL,
-	[text] nvarchar(255) NULL
+	[text] nvarchar(max) NULL
 )
 GO
 
@@ -639,14 +639,14 @@ CREATE TABLE [dbo].[COMPANY_COLLABORATORS] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[patientID] int NULL,
 	[companyID] int NULL,
-	[notes] nvarchar(255) NULL
+	[notes] nvarchar(max) NULL
 )
 GO
 
 CREATE TABLE [dbo].[CustomLists] (
 	[CustomListId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,
-	[Notes] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
 	[SystemListType] int NULL
 )
 GO
