@@ -245,8 +245,10 @@ namespace SqlServerStandIn
             string e = expression.Trim();
             if (e.IndexOf("last_insert_rowid()", StringComparison.OrdinalIgnoreCase) >= 0)
                 return "decimal(38,0)";
-            if (Regex.IsMatch(e, @"^COUNT\s*\(", RegexOptions.IgnoreCase))
+            if (Regex.IsMatch(e, @"^(COUNT|YEAR|MONTH|DAY|DATEDIFF|DATEPART|length|CHARINDEX)\s*\(", RegexOptions.IgnoreCase))
                 return "int";
+            if (Regex.IsMatch(e, @"^(DATEADD|strftime)\s*\(", RegexOptions.IgnoreCase))
+                return "datetime";
             Match cast = Regex.Match(e, @"^CAST\s*\(.*\sAS\s+(\w+(\s*\(\s*\d+\s*(,\s*\d+\s*)?\))?)\s*\)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (cast.Success)
                 return cast.Groups[1].Value;

@@ -222,6 +222,7 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"\bLEN\s*\(", "length(", I);
             s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF|DATEPART|DATENAME)\s*\(\s*(\w+)\s*,", "$1('$2',", I);
             s = Regex.Replace(s, @"\bCONVERT\s*\(\s*(\w+(\s*\(\s*(\d+|max)\s*(,\s*\d+\s*)?\))?)\s*,", "CONVERT('$1',", I);
+            s = CastToDate(s);
             s = Regex.Replace(s, @"^\s*DELETE\s+(?!FROM\b)", "DELETE FROM ", I);
             s = Regex.Replace(s, @"^\s*INSERT\s+(?!INTO\b)", "INSERT INTO ", I);
             s = Regex.Replace(s, @"^\s*TRUNCATE\s+TABLE\b", "DELETE FROM", I);
@@ -269,6 +270,26 @@ namespace SqlServerStandIn
                 return literal;
             DateTime d = DateTime.Parse(literal.Trim('\''), CultureInfo.InvariantCulture);
             return "'" + d.ToString(Values.DateFormat, CultureInfo.InvariantCulture) + "'";
+        }
+
+        /// <summary>CAST(x AS date/datetime) would give a number in SQLite: it becomes CONVERT('date', x).</summary>
+        private static string CastToDate(string s)
+        {
+            Regex cast = new Regex(@"\bCAST\s*\(", I);
+            int from = 0;
+            for (Match m = cast.Match(s, from); m.Success; m = cast.Match(s, from))
+            {
+                int open = m.Index + m.Length - 1;
+                int close = MatchingParen(s, open);
+                if (close >= s.Length)
+                    break;
+                string inner = s.Substring(open + 1, close - open - 1);
+                Match type = Regex.Match(inner, @"^(.*)\sAS\s+(date|datetime|smalldatetime|datetime2)\s*$", I | RegexOptions.Singleline);
+                if (type.Success)
+                    s = s.Substring(0, m.Index) + "CONVERT('" + type.Groups[2].Value + "', " + type.Groups[1].Value + ")" + s.Substring(close + 1);
+                from = m.Index + 1;
+            }
+            return s;
         }
 
         // ---- functions SQLite lacks ----
