@@ -28,7 +28,19 @@ namespace SqlServerStandIn
 
             Database db = new Database(data);
             if (!File.Exists(data))
-                db.CreateFromScript(File.ReadAllText(schema));
+            {
+                try
+                {
+                    db.CreateFromScript(File.ReadAllText(schema));
+                }
+                catch (Exception)
+                {
+                    // A half-made database would be taken as made on the next start.
+                    foreach (string f in new[] { data, data + "-wal", data + "-shm" })
+                        File.Delete(f);
+                    throw;
+                }
+            }
             db.LoadColumnTypes();
 
             CancellationTokenSource stop = new CancellationTokenSource();

@@ -717,13 +717,3 @@ CREATE TABLE [dbo].[log] (
 	[date] datetime NULL
 )
 GO
-
-CREATE TABLE [dbo].[SharedAppointments] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[Appuntamento_ID] int NULL,
-	[Data_Prestazione] datetime NULL,
-	[Data_Sharing] datetime NULL,
-	[Medico_ID] int NULL,
-	[Nome_Medico] nvarchar(255) NULL
-)
-GO
