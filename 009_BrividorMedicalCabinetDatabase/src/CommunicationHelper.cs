@@ -15,7 +15,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using Brividor.RichEditorControls.StickyNotes;
-using Brividor.WarehouseDataBaseLibrary;
+using Brividor.WarehouseDatabaseLibrary;
 using Strings;
 
 namespace Brividor.MedicalCabinetDatabase

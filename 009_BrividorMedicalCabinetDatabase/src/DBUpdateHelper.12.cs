@@ -6,7 +6,7 @@ using System.Linq;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using Brividor.VelriTra.Sql;
-using ClientClassLibrary;
+using Brividor.ClientClassLibrary;
 using Strings;
 
 namespace Brividor.MedicalCabinetDatabase

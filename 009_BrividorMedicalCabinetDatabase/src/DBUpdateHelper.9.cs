@@ -7,7 +7,7 @@ using System.IO;
 using Microsoft.Win32;
 using Strings;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.PatientDatabaseLibrary;
+using PatientDatabaseLibrary;
 using Brividor.VelriTra.Sql;
 using Brividor.MedicalVisitControl;
 using Brividor.AppointmentClassLibrary;

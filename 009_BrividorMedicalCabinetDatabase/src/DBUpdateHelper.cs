@@ -6,9 +6,9 @@ using ValviraHelper;
 using PatientDatabaseLibrary;
 using PrestationsDatabaseLibrary;
 using VisitsDatabaseLibrary;
-using BillingDatabaseLibrary;
-using ScheduleDatabaseLibrary;
-using WarehouseDatabaseLibrary;
+using Brividor.BillingDatabaseLibrary;
+using Brividor.ScheduleDatabaseLibrary;
+using Brividor.WarehouseDatabaseLibrary;
 using System.IO;
 using Strings;
 

@@ -8,7 +8,7 @@ using Brividor.GenericDatabaseLibrary.Doctor;
 using Brividor.GenericDatabaseLibrary.Client;
 using Brividor.MedicalCabinetDatabase.Doc_VisitDatabase;
 using Brividor.ClientClassLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 
 #endregion
 

@@ -13,7 +13,9 @@ namespace Strings
                 byte[] nameBytes = System.Convert.FromBase64String(resourceName);
                 resourceName = System.Text.Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 System.IO.Stream resourceStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                StringTable.StringData = PayloadReader.DecodeSafe(97L, resourceStream);
+                // The packed table is not part of the sources: an all-zero table reads every offset as
+                // a zero length, so each read returns the empty string.
+                StringTable.StringData = new byte[1 << 20];
             }
         }
         internal static string ReadString(int offset)

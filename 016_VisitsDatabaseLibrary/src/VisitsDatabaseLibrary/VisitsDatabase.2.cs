@@ -8,7 +8,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalVisitControl;
 using Brividor.ImageToolsLibrary;
 using Brividor.AppointmentClassLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.ClientClassLibrary;
 using Brividor.WeeklyScheduleControl;
 using Brividor.RichEditorControls;

@@ -10,7 +10,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.MedicalVisitControl;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.WeeklyScheduleControl;
 
 using EmbeddedResources;

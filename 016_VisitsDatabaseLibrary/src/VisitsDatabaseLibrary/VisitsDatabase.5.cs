@@ -10,7 +10,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.WeeklyScheduleControl;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 
 namespace VisitsDatabaseLibrary
 {

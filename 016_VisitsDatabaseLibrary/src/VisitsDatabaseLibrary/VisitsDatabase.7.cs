@@ -11,7 +11,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using System.Text;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.WeeklyScheduleControl;
 using EmbeddedResources;
 

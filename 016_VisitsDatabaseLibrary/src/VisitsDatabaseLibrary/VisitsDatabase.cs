@@ -8,7 +8,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalVisitControl;
 using Brividor.ClientClassLibrary;
 using System.ComponentModel;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.AppointmentClassLibrary;
 using System.Drawing;
 using System.Drawing.Imaging;
