@@ -128,11 +128,11 @@ namespace VisitsDatabaseLibrary
 
             if (details != null)
             {
-                // Only GetMediaRaw results are forwarded. Other actions are dropped without a
+                // Only LoadMedia results are forwarded. Other actions are dropped without a
                 // response.
                 switch (details.action)
                 {
-                    case MediaRequestType.GetMediaRaw:
+                    case MediaDBAction.LoadMedia:
                         SendVisitMediaResponse(details);
                         break;
                     default:
