@@ -2,7 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
-using ValviraHelper;
+using Brividor.VelriTra;
 using PatientDatabaseLibrary;
 using PrestationsDatabaseLibrary;
 using VisitsDatabaseLibrary;

@@ -4,8 +4,8 @@ using System;
 using System.Data.SqlClient;
 
 using Brividor.GenericDatabaseLibrary;
-using Brividor.GenericDatabaseLibrary.Doctor;
-using Brividor.GenericDatabaseLibrary.Client;
+using static Brividor.GenericDatabaseLibrary.Doctor;
+using Brividor.ClientClassLibrary;
 using Brividor.MedicalCabinetDatabase.Doc_VisitDatabase;
 using Brividor.ClientClassLibrary;
 using Brividor.Prestations;
