@@ -17,7 +17,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3570()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             // The admin password is prompted for at most once per run: the first step that needs
             // it fills adminPassword, and every later step reuses it. An empty answer aborts the
             // update.
@@ -65,7 +65,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             catch (Exception innerException)
             {
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, innerException);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, innerException);
             }
             finally
             {
@@ -82,7 +82,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3600()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -118,7 +118,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // Unlike UpdateTo3570, the full exception text is logged here before it is
                 // wrapped.
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -133,7 +133,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3610()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -163,7 +163,7 @@ namespace Brividor.MedicalCabinetDatabase
             catch (Exception ex)
             {
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -177,7 +177,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3620()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -207,7 +207,7 @@ namespace Brividor.MedicalCabinetDatabase
             catch (Exception ex)
             {
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -221,7 +221,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo4000()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -254,7 +254,7 @@ namespace Brividor.MedicalCabinetDatabase
             catch (Exception ex)
             {
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -270,7 +270,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateTo4010()
         {
             Version version = Update4010Version;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -320,7 +320,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateWithBatchQuery()
         {
             Version version = BatchQueryVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -357,7 +357,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateToDiscountedPrices()
         {
             Version version = DiscountedPricesVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -445,7 +445,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateToOptions()
         {
             Version version = OptionsVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -522,7 +522,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateToDatabaseLog()
         {
             Version version = DatabaseLogVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
