@@ -42,7 +42,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             try
             {
@@ -63,7 +63,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
                 script += StringTable.ReadString(39794);
 
-                Helpers.ExecuteBatchQuery(script);
+                Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(script);
 
                 PropertiesHelper.SetDatabaseVersion(Update2300Version, connection);
             }
@@ -104,7 +104,7 @@ namespace Brividor.MedicalCabinetDatabase
                 connection.Open();
 
                 // Get script.
-                object returnValue = Helpers.ExecuteBatchQuery(StringTable.ReadString(39897));
+                object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(StringTable.ReadString(39897));
 
                 bool result = PropertiesHelper.SetDatabaseVersion(
                     BatchUpdateVersion, connection);
@@ -142,7 +142,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             try
             {
@@ -156,7 +156,7 @@ namespace Brividor.MedicalCabinetDatabase
                         StringTable.ReadString(40347) + (i + 1).ToString());
                 }
 
-                object returnValue = Helpers.ExecuteBatchQuery(script);
+                object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(script);
 
                 bool result = PropertiesHelper.SetDatabaseVersion(
                     Update2302Version, connection);
@@ -196,7 +196,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             try
             {
@@ -230,7 +230,7 @@ namespace Brividor.MedicalCabinetDatabase
                     // Run update script.
                     string script = LocalizedResources.Update_2303.Replace(
                         StringTable.ReadString(39407), extension);
-                    Helpers.ExecuteBatchQuery(script);
+                    Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(script);
 
                     // Record the IDs after the update.
                     string query2 = StringTable.ReadString(40425);
@@ -259,7 +259,7 @@ namespace Brividor.MedicalCabinetDatabase
                             originalMedFolderIDs[j]);
                     }
 
-                    Helpers.ExecuteBatchQuery(correlationScript);
+                    Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(correlationScript);
                 }
 
                 PropertiesHelper.SetDatabaseVersion(DoctorRecordsVersion, connection);
@@ -345,7 +345,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             int doccount = (int)Registry.GetValue(Helpers.baseRegistryKey, StringTable.ReadString(15056), 1); 
 
@@ -369,7 +369,7 @@ namespace Brividor.MedicalCabinetDatabase
                         mfIDFieldExtension = String.Concat(StringTable.ReadString(41173), j.ToString());
                     }
 
-                    Helpers.ExecuteBatchQuery(LocalizedResources.Update_3330.Replace(
+                    Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3330.Replace(
                         StringTable.ReadString(41194), tableExtension));
 
                     SqlDataReader reader = null;
@@ -436,7 +436,7 @@ namespace Brividor.MedicalCabinetDatabase
                             double calculatedTotal = EvaluateTotalRows(pair.Value, op);
                             calculatedTotal = Math.Round(calculatedTotal, 2);
 
-                            object returnValue = Helpers.ExecuteBatchQuery(String.Format(
+                            object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(String.Format(
                                 StringTable.ReadString(41471), 
                                 new object[] { tableExtension, 
                                 pair.Value.ToString(ci), 
@@ -553,13 +553,13 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             try
             {
                 connection.Open();
 
-                object returnValue = Helpers.ExecuteBatchQuery(
+                object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(
                     LocalizedResources.Update_3200);
 
                 bool result = PropertiesHelper.SetDatabaseVersion(Update3200Version, 
@@ -598,13 +598,13 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             try
             {
                 connection.Open();
 
-                object returnValue = Helpers.ExecuteBatchQuery(
+                object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(
                     LocalizedResources.Update_3210);
 
                 PropertiesHelper.SetDatabaseVersion(Update3210Version, 
@@ -644,7 +644,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             // Get number of doctor directories (not really doctors)
             int doctorCount = 
@@ -675,13 +675,13 @@ namespace Brividor.MedicalCabinetDatabase
                         toReplace = String.Concat(StringTable.ReadString(40289), sub.ToString());
                     }
 
-                    object returnValue = Helpers.ExecuteBatchQuery(
+                    object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(
                         LocalizedResources.Update_3420_Tasks.Replace(StringTable.ReadString(41763), tableExtension).
                         Replace(StringTable.ReadString(41194), oldTableExtension).
                         Replace(StringTable.ReadString(41790), toReplace));
                 }
 
-                object returnValue2 = Helpers.ExecuteBatchQuery(
+                object returnValue2 = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(
                     LocalizedResources.Update_3420_Users);
 
                 bool result = PropertiesHelper.SetDatabaseVersion(Update3420Version,
@@ -720,7 +720,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
-            Helpers.DefaultConnection = connection;
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             // Get number of doctor directories (not really doctors)
             int doctorCount = 
@@ -745,7 +745,7 @@ namespace Brividor.MedicalCabinetDatabase
                         tableExtension = String.Concat(StringTable.ReadString(41738), sub.ToString());
                     }
 
-                    object returnValue = Helpers.ExecuteBatchQuery(
+                    object returnValue = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(
                         LocalizedResources.Update_3530.Replace(StringTable.ReadString(41763), tableExtension));
                 }
 

@@ -37,7 +37,7 @@ namespace Brividor.MedicalCabinetDatabase
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
             // The registry value is cast straight to int. With no value stored, the count defaults
             // to 1 and only the first database is updated.
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -93,7 +93,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -144,7 +144,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -188,7 +188,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -232,7 +232,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -281,7 +281,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -331,7 +331,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -368,7 +368,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -456,7 +456,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();

@@ -87,7 +87,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -223,7 +223,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -288,7 +288,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -343,7 +343,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -403,7 +403,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -459,7 +459,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -523,7 +523,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -567,7 +567,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);

@@ -47,7 +47,16 @@ namespace PatientDatabaseLibrary
 
 
 		
-		internal static void LogStatement(string statement)
+		/// <summary>
+		/// Logs the name of the calling method.
+		/// </summary>
+		internal static void LogIt()
+        {
+            LogIt(new System.Diagnostics.StackFrame(1).GetMethod().Name);
+        }
+
+
+		internal static void LogIt(string statement)
         {
 
             // When logging is off or the file could not be created, statements are dropped
