@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Brividor.VelriTra;
 using Strings;
 using XPBurn;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 {

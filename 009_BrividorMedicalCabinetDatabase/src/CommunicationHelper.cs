@@ -17,6 +17,7 @@ using Brividor.VelriTra;
 using Brividor.RichEditorControls.StickyNotes;
 using Brividor.WarehouseDatabaseLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 {

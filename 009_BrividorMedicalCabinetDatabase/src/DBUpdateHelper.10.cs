@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using Brividor.VelriTra.Sql;
 using Brividor.GenericDatabaseLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 namespace Brividor.MedicalCabinetDatabase
 {
     ///-------------------------------------------------------------------------------------------------

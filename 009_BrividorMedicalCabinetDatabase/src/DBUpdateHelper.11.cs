@@ -1,4 +1,5 @@
 using System.Data.SqlClient;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {
@@ -216,7 +217,7 @@ namespace Brividor.MedicalCabinetDatabase
 							string DialogLabel = string.Format("Please choose which image is attached to seetings named '{0}'?", name);
 							object[] RadioList = choices.ToArray();
 
-							Brividor.VelriTra.SimpleListInputDialog dlg = new CommonSabHelpers.SimpleListInputDialog(DialogTitle, DialogLabel, RadioList, "Import");
+							Brividor.VelriTra.SimpleListInputDialog dlg = new Brividor.VelriTra.SimpleListInputDialog(DialogTitle, DialogLabel, RadioList, "Import");
 							string retValue = null;
 							if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 							{

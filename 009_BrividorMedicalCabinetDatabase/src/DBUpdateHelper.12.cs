@@ -8,6 +8,7 @@ using Brividor.VelriTra;
 using Brividor.VelriTra.Sql;
 using Brividor.ClientClassLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -5,6 +5,8 @@ using Strings;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Brividor.CommonElleliaHelpers.Sql;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 {

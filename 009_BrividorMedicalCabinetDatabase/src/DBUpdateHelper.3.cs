@@ -13,6 +13,8 @@ using Strings;
 
 using Brividor.VelriTra;
 using Sql = Brividor.VelriTra.Sql;
+using Brividor.CommonElleliaHelpers.Sql;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.Security;
 using Brividor.Billing;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 #endregion
 
 namespace Brividor.MedicalCabinetDatabase

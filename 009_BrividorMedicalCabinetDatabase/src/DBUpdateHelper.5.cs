@@ -4,6 +4,7 @@ using Brividor.MedicalCabinetDatabase.Properties;
 using Strings;
 using System;
 using System.Data.SqlClient;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -1,3 +1,4 @@
+using Brividor.CommonElleliaHelpers.Sql;
 namespace Brividor.MedicalCabinetDatabase
 {
     public static partial class DBUpdateHelper

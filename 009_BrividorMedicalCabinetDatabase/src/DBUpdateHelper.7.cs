@@ -19,6 +19,7 @@ using Brividor.WarehouseDatabaseLibrary;
 using Brividor.WarehouseDatabaseLibrary;
 using Brividor.Prestations;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {

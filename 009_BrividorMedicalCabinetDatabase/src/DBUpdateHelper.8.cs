@@ -12,6 +12,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra.Sql;
 using Brividor.ClientListingControlLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -12,6 +12,7 @@ using Brividor.VelriTra.Sql;
 using Brividor.MedicalVisitControl;
 using Brividor.AppointmentClassLibrary;
 using Brividor.DorriVio;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -27,6 +27,7 @@ using Brividor.RichEditorControls.StickyNotes;
 using Brividor.RichEditorControls;
 using Strings;
 using Action = Brividor.GenericDatabaseLibrary.Action;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 

@@ -8,6 +8,7 @@ using Brividor.Prestations;
 using Brividor.AppointmentClassLibrary;
 using Brividor.VelriTra.Sql;
 using Action = Brividor.GenericDatabaseLibrary.Action;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Strings
 {

@@ -14,6 +14,7 @@ using System.Text;
 using Brividor.Prestations;
 using Brividor.WeeklyScheduleControl;
 using EmbeddedResources;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace VisitsDatabaseLibrary
