@@ -47,7 +47,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 // The version is written only after the script has run without throwing, so a
                 // failed script leaves the old version recorded.
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -88,7 +88,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object out_obj = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4510, false, null, 30);
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -146,7 +146,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // The version is recorded in ClinicDBPatient, not in master, so the database must
                 // be switched before the write.
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -196,7 +196,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // The database is switched again before the version write, so the version lands in
                 // ClinicDBPatient whatever the scripts did to the current database.
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -243,7 +243,7 @@ namespace Brividor.MedicalCabinetDatabase
                 BuildDoctorGrantScript("Doctor_01", true);
 
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -323,7 +323,7 @@ namespace Brividor.MedicalCabinetDatabase
                             LocalizedResources.Update_5111_Lab, false, null, 30);
 
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -496,7 +496,7 @@ namespace Brividor.MedicalCabinetDatabase
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
                 // The version is written through Client_Connection, after the database is switched
                 // back to ClinicDBPatient.
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -533,7 +533,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object out_obj = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_5300, false, null, 30);
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -578,7 +578,7 @@ namespace Brividor.MedicalCabinetDatabase
                         string.Format(StringTable.ReadString(102820), i + 1)), false, null, 30);
                 }
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -615,7 +615,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object out_obj = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_5351, false, null, 30);
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -665,7 +665,7 @@ namespace Brividor.MedicalCabinetDatabase
                         .Replace(StringTable.ReadString(39163), StringTable.ReadString(39176) + Doctor_Number.ToString()), false, null, 30);
                 }
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {

@@ -35,7 +35,7 @@ namespace Brividor.MedicalCabinetDatabase
 				// The version is recorded only after the batch has finished without throwing. A
 				// failed batch leaves the old version in place, so the step is attempted again
 				// next time.
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -72,7 +72,7 @@ namespace Brividor.MedicalCabinetDatabase
 				r = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.StringTable.ReadString(105781), false);
 
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -107,7 +107,7 @@ namespace Brividor.MedicalCabinetDatabase
 				r = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.StringTable.ReadString(105658), false);
 
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -303,7 +303,7 @@ namespace Brividor.MedicalCabinetDatabase
 					}
 				}
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -339,7 +339,7 @@ namespace Brividor.MedicalCabinetDatabase
 				r = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.LocalizedResources.Update_6437, false);
 				BuildDoctorGrantScript("dbo.Configuration", false);
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -406,7 +406,7 @@ namespace Brividor.MedicalCabinetDatabase
 					lookup.Dispose();
 				}
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -437,7 +437,7 @@ namespace Brividor.MedicalCabinetDatabase
 				// This call passes extra arguments that the other steps leave out.
 				object r = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.LocalizedResources.Update_6381, false, null, 30);
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -471,7 +471,7 @@ namespace Brividor.MedicalCabinetDatabase
 
 				object r = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.StringTable.ReadString(104195), false);
 				Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.StringTable.ReadString(104335), false);
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -512,7 +512,7 @@ namespace Brividor.MedicalCabinetDatabase
 			{
 				object r = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.LocalizedResources.Update_6380, false);
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -551,7 +551,7 @@ namespace Brividor.MedicalCabinetDatabase
 				BuildDoctorGrantScript("dbo.ClientMedication", false);
 				BuildDoctorGrantScript("dbo.Client", false);
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -583,7 +583,7 @@ namespace Brividor.MedicalCabinetDatabase
 				object r0 = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.LocalizedResources.Update_6200, false);
 
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{
@@ -617,7 +617,7 @@ namespace Brividor.MedicalCabinetDatabase
 				object r0 = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.LocalizedResources.Update_6100, false);
 				BuildDoctorGrantScript("dbo.ClientProblem", false);
 
-				Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
+				Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(ForVersion, cn);
 			}
 			catch (System.Exception ex)
 			{

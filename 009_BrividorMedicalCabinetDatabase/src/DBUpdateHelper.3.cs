@@ -190,7 +190,7 @@ namespace Brividor.MedicalCabinetDatabase
             DropCustomFormsTable();
             RunUpdates1_6Script();
             CreateRoles();
-            bool assignVersionRes = Sql.PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 0, 0), adminConnection2);
+            bool assignVersionRes = PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 0, 0), adminConnection2);
         }
 
 		private static void RunUpdates1_6Script()
@@ -328,7 +328,7 @@ namespace Brividor.MedicalCabinetDatabase
             RenumberDoctorUsers();
             RemoveLegacyObjects();
 
-            bool vAssignRes = Sql.PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 1, 5), adminConnection2);
+            bool vAssignRes = PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 1, 5), adminConnection2);
         }
 
         private static void RemoveLegacyObjects()
@@ -418,7 +418,7 @@ namespace Brividor.MedicalCabinetDatabase
 				}
 				object usersRes = Sql.Helpers.ExecuteBatchQuery(usersBatch, false, null, 30);
 				
-				bool assignRes = Sql.PropertiesHelper.SetDatabaseVersion(updated2100Version, conn);
+				bool assignRes = PropertiesHelper.SetDatabaseVersion(updated2100Version, conn);
 		     }
 			 catch (Exception e)
 			 {
@@ -450,7 +450,7 @@ namespace Brividor.MedicalCabinetDatabase
 				conn.Open();
 				object newViewScriptResult = Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_2210, false, null, 30);
 				
-				bool assignRes2210 = Sql.PropertiesHelper.SetDatabaseVersion(updated2210Version, conn);
+				bool assignRes2210 = PropertiesHelper.SetDatabaseVersion(updated2210Version, conn);
 			}
 			catch (Exception e)
 			{
@@ -489,7 +489,7 @@ namespace Brividor.MedicalCabinetDatabase
 			
 		        Sql.Helpers.ExecuteBatchQuery(splitTableSharesNotZeroIfNotFirstSqlCommandString, false, null, 30);
 				
-				bool assignRes = Sql.PropertiesHelper.SetDatabaseVersion(updated2220Version, conn);
+				bool assignRes = PropertiesHelper.SetDatabaseVersion(updated2220Version, conn);
 			}
 			catch (Exception e)
 			{
@@ -552,7 +552,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object batchRes = Sql.Helpers.ExecuteBatchQuery(guidesClinicInfoUpdateBatch, false, null, 30);
 
-				bool assignRes = Sql.PropertiesHelper.SetDatabaseVersion(updated2230Version, conn);
+				bool assignRes = PropertiesHelper.SetDatabaseVersion(updated2230Version, conn);
 			}
 			catch (Exception e)
 			{

@@ -62,7 +62,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 // The version is stamped on the same connection the scripts ran on, after the loop
                 // ends.
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3570Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3570Version, sqlConnection);
             }
             catch (Exception innerException)
             {
@@ -112,7 +112,7 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3600.Replace("<NOM_BASE_N>", str).Replace("<NOMBASEPARALELLE>", str2), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3600Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3600Version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -159,7 +159,7 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3610.Replace("<NOM_BASE_N>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3610Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3610Version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -203,7 +203,7 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3620.Replace("<NOM_BASE_N>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3620Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3620Version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -250,7 +250,7 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4000.Replace("<NOM_BASE_N>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update4000Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update4000Version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -300,7 +300,7 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4010.Replace("<NOMBASEPARALELLE>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception innerException)
             {
@@ -337,7 +337,7 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 sqlConnection.Open();
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.UpdatesBases_3_5_5_8_Etablissement, false, null, 30);
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -425,7 +425,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // reproducible.
                 LogHelper.LogMe(StringTable.ReadString(44531) + text);
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(text, false, null, 30);
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -464,7 +464,7 @@ namespace Brividor.MedicalCabinetDatabase
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4100_Options, false, null, 30);
                 // The version is stamped before the security batch, so the inner failure below
                 // cannot undo it, and the security step is not retried on a later run.
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
                 try
                 {
                     string text = LocalizedResources.Update_3_7_0_InsurancePrices;
@@ -538,7 +538,7 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 sqlConnection.Open();
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4110_DatabaseLog, false, null, 30);
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
             {

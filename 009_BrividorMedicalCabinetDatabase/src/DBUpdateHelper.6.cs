@@ -62,7 +62,7 @@ namespace Brividor.MedicalCabinetDatabase
                 object o = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(query, false, null);
                 // The version is written only after the batch returns without throwing. A failed
                 // batch leaves the stored version unchanged, so the step can be run again.
-                bool versionsaved = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c); //update dbversion
+                bool versionsaved = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c); //update dbversion
             }
             catch (System.Exception ex)
             {
@@ -109,7 +109,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // Unlike the other steps, this script runs once for the whole database. The
                 // tablescount value read above is not used here.
                 object o = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(Strings.LocalizedResources.Update_4131, false, null);
-                bool versionsaved = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c);
+                bool versionsaved = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c);
             }
             catch (System.Exception ex)
             {
@@ -169,7 +169,7 @@ namespace Brividor.MedicalCabinetDatabase
                     object o = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(query, false, null);
                 }
 
-                bool versionsaved = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c); //update dbversion
+                bool versionsaved = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c); //update dbversion
             }
             catch (System.Exception ex)
             {
@@ -255,7 +255,7 @@ namespace Brividor.MedicalCabinetDatabase
                 {
                 }
 
-                bool versionsaved = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c); //update dbversion
+                bool versionsaved = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c); //update dbversion
             }
             catch (System.Exception ex)
             {
@@ -316,7 +316,7 @@ namespace Brividor.MedicalCabinetDatabase
                 #endregion
 
                 object o = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(query, false, null);
-                bool versionsaved = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c);
+                bool versionsaved = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(newdbversion, c);
             }
             catch (System.Exception ex)
             {

@@ -616,7 +616,7 @@ namespace Brividor.MedicalCabinetDatabase
         LogHelper.LogMe("Setting new update number");
         // The version is set even when updateFailMessage holds problems, so this upgrade is not
         // attempted again.
-        var ok = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(dbVersion, sqlConnection);
+        var ok = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(dbVersion, sqlConnection);
 
         if (!string.IsNullOrEmpty(updateFailMessage))
         {

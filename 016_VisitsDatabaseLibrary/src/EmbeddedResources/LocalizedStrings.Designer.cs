@@ -156,5 +156,23 @@ namespace EmbeddedResources {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The visit was changed in the database while you were editing it. Do you want to see your changes before they are discarded?.
+        /// </summary>
+        internal static string DbModifiedWhileEdit {
+            get {
+                return ResourceManager.GetString("DbModifiedWhileEdit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Visit changed.
+        /// </summary>
+        internal static string DbModifiedWhileEditCaption {
+            get {
+                return ResourceManager.GetString("DbModifiedWhileEditCaption", resourceCulture);
+            }
+        }
     }
 }

@@ -324,7 +324,7 @@ namespace VisitsDatabaseLibrary
                 // Yes opens the user's unsaved notes so they can be copied before being discarded.
                 // No discards them directly. Cancel returns false and leaves the edited row in the
                 // table.
-                DialogResult yesNoCancel = MessageBox.Show(AppStrings.DbModifiedWhileEdit, AppStrings.DbModifiedWhileEditCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
+                DialogResult yesNoCancel = MessageBox.Show(LocalizedStrings.DbModifiedWhileEdit, LocalizedStrings.DbModifiedWhileEditCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                 if (yesNoCancel == DialogResult.Yes)
                 {
 

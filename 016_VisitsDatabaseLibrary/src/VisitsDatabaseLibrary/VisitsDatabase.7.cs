@@ -711,6 +711,13 @@ namespace VisitsDatabaseLibrary
             }
         }
 
+        protected void DeleteMediaInLocalDirectory(int mediaID)
+        {
+            // The same file name that AddMediaToLocalDirectory writes.
+            string filePath = visitsControl.Options.LocalMediaDirectory + "\\" + mediaID.ToString();
+            System.IO.File.Delete(filePath);
+        }
+
         protected byte[] GetMediaFromLocalDirectory(int mediaID)
         {
             byte[] result = null;

@@ -20,6 +20,7 @@ using Brividor.VelriTra.Sql;
 
 using LogHelper = Brividor.VelriTra.LogHelper;
 using LanguageHelper = Brividor.GenericDatabaseLibrary.LanguageHelper;
+using Helpers = Brividor.WeeklyScheduleControl.Helpers;
 
 namespace Brividor.ScheduleDatabaseLibrary
 {
