@@ -331,7 +331,7 @@ namespace Brividor.MedicalCabinetDatabase
 			catch (Exception ex)
 			{
 				LogHelper.LogMe ("GetCurrentUserDetails exception " + ex.Message);
-				throw new Brividor.GenericDatabaseLibrary.MainDBException(
+				throw new MainDBException(
 					"Critical error encountered while loading user details\n", ex);
 			}
 			finally
