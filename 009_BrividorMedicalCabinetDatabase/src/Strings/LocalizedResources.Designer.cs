@@ -811,5 +811,113 @@ namespace Strings {
                 return ResourceManager.GetString(StringTable.ReadString(34307), resourceCulture);
             }
         }
+
+        internal static string CDNotPresentString {
+            get {
+                return ResourceManager.GetString("CDNotPresentString", resourceCulture);
+            }
+        }
+
+        internal static string CouldntSign {
+            get {
+                return ResourceManager.GetString("CouldntSign", resourceCulture);
+            }
+        }
+
+        internal static string DicomError {
+            get {
+                return ResourceManager.GetString("DicomError", resourceCulture);
+            }
+        }
+
+        internal static string ErrorString {
+            get {
+                return ResourceManager.GetString("ErrorString", resourceCulture);
+            }
+        }
+
+        internal static string MedicalVisitControl_btnSignDocument {
+            get {
+                return ResourceManager.GetString("MedicalVisitControl_btnSignDocument", resourceCulture);
+            }
+        }
+
+        internal static string UnknownString {
+            get {
+                return ResourceManager.GetString("UnknownString", resourceCulture);
+            }
+        }
+
+        internal static string UpdateBase_3_5_57_0 {
+            get {
+                return ResourceManager.GetString("UpdateBase_3_5_57_0", resourceCulture);
+            }
+        }
+
+        internal static string UpdateBase_3_5_711_0 {
+            get {
+                return ResourceManager.GetString("UpdateBase_3_5_711_0", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_5_4_0_Prestations_Remedes_RemisesPoids {
+            get {
+                return ResourceManager.GetString("Update_3_5_4_0_Prestations_Remedes_RemisesPoids", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_5_4_0_VisiteR {
+            get {
+                return ResourceManager.GetString("Update_3_5_4_0_VisiteR", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_5_6_0_Inscriptions_Etablissement {
+            get {
+                return ResourceManager.GetString("Update_3_5_6_0_Inscriptions_Etablissement", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_7_0_InsurancePrices {
+            get {
+                return ResourceManager.GetString("Update_3_7_0_InsurancePrices", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_7_0_InsuranceTypesUpdate {
+            get {
+                return ResourceManager.GetString("Update_3_7_0_InsuranceTypesUpdate", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_7_0_Prices_CompareMoneyTypesCases {
+            get {
+                return ResourceManager.GetString("Update_3_7_0_Prices_CompareMoneyTypesCases", resourceCulture);
+            }
+        }
+
+        internal static string Update_3_7_0_Prices_CompareMoneyTypesOperator {
+            get {
+                return ResourceManager.GetString("Update_3_7_0_Prices_CompareMoneyTypesOperator", resourceCulture);
+            }
+        }
+
+        internal static string UpdatesBases_3_5_5_0_Relances {
+            get {
+                return ResourceManager.GetString("UpdatesBases_3_5_5_0_Relances", resourceCulture);
+            }
+        }
+
+        internal static string UpdatesBases_3_5_5_8_Etablissement {
+            get {
+                return ResourceManager.GetString("UpdatesBases_3_5_5_8_Etablissement", resourceCulture);
+            }
+        }
+
+        internal static string UpdatesBases_3_5_6_0_Inscriptions {
+            get {
+                return ResourceManager.GetString("UpdatesBases_3_5_6_0_Inscriptions", resourceCulture);
+            }
+        }
     }
 }

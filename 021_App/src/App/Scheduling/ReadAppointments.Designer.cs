@@ -96,6 +96,96 @@ namespace App.Scheduling {
                 return ResourceManager.GetString(StringTable.GetString(475), resourceCulture);
             }
         }
+
+        internal static string ClientIDNotInDB {
+            get {
+                return ResourceManager.GetString("ClientIDNotInDB", resourceCulture);
+            }
+        }
+
+        internal static string ClientIDNotInDB_ConvertingToUnavailable {
+            get {
+                return ResourceManager.GetString("ClientIDNotInDB_ConvertingToUnavailable", resourceCulture);
+            }
+        }
+
+        internal static string DeleteAllLocationGroups {
+            get {
+                return ResourceManager.GetString("DeleteAllLocationGroups", resourceCulture);
+            }
+        }
+
+        internal static string DeleteLocationGroupsNotIn {
+            get {
+                return ResourceManager.GetString("DeleteLocationGroupsNotIn", resourceCulture);
+            }
+        }
+
+        internal static string Err_ClientNotSet {
+            get {
+                return ResourceManager.GetString("Err_ClientNotSet", resourceCulture);
+            }
+        }
+
+        internal static string ErrorString {
+            get {
+                return ResourceManager.GetString("ErrorString", resourceCulture);
+            }
+        }
+
+        internal static string InsertLocationGroupCommand {
+            get {
+                return ResourceManager.GetString("InsertLocationGroupCommand", resourceCulture);
+            }
+        }
+
+        internal static string LoadLocationGroupsCommand {
+            get {
+                return ResourceManager.GetString("LoadLocationGroupsCommand", resourceCulture);
+            }
+        }
+
+        internal static string LoadLocationsCommand {
+            get {
+                return ResourceManager.GetString("LoadLocationsCommand", resourceCulture);
+            }
+        }
+
+        internal static string NotEnoughInfoToProceed {
+            get {
+                return ResourceManager.GetString("NotEnoughInfoToProceed", resourceCulture);
+            }
+        }
+
+        internal static string PatientNotFoundCaption {
+            get {
+                return ResourceManager.GetString("PatientNotFoundCaption", resourceCulture);
+            }
+        }
+
+        internal static string TryingToSave0ColoursToDatabase {
+            get {
+                return ResourceManager.GetString("TryingToSave0ColoursToDatabase", resourceCulture);
+            }
+        }
+
+        internal static string UnknownTimeTypeAndData {
+            get {
+                return ResourceManager.GetString("UnknownTimeTypeAndData", resourceCulture);
+            }
+        }
+
+        internal static string UpdateLocationGroupCommand {
+            get {
+                return ResourceManager.GetString("UpdateLocationGroupCommand", resourceCulture);
+            }
+        }
+
+        internal static string WasCreatedFromPatientData {
+            get {
+                return ResourceManager.GetString("WasCreatedFromPatientData", resourceCulture);
+            }
+        }
     }
 }
 namespace App.Scheduling {
