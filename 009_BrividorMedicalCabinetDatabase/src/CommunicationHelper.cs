@@ -15,8 +15,9 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using Brividor.RichEditorControls.StickyNotes;
-using Brividor.WarehouseDataBaseLibrary;
+using Brividor.WarehouseDatabaseLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using Brividor.VelriTra.Sql;
 using Brividor.GenericDatabaseLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 namespace Brividor.MedicalCabinetDatabase
 {
     ///-------------------------------------------------------------------------------------------------
@@ -46,7 +47,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 // The version is written only after the script has run without throwing, so a
                 // failed script leaves the old version recorded.
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -87,7 +88,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object out_obj = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4510, false, null, 30);
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -145,7 +146,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // The version is recorded in ClinicDBPatient, not in master, so the database must
                 // be switched before the write.
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -195,7 +196,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // The database is switched again before the version write, so the version lands in
                 // ClinicDBPatient whatever the scripts did to the current database.
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -242,7 +243,7 @@ namespace Brividor.MedicalCabinetDatabase
                 BuildDoctorGrantScript("Doctor_01", true);
 
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -322,7 +323,7 @@ namespace Brividor.MedicalCabinetDatabase
                             LocalizedResources.Update_5111_Lab, false, null, 30);
 
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
 
             }
             catch (Exception ex)
@@ -495,7 +496,7 @@ namespace Brividor.MedicalCabinetDatabase
                 Client_Connection.ChangeDatabase("ClinicDBPatient");
                 // The version is written through Client_Connection, after the database is switched
                 // back to ClinicDBPatient.
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -532,7 +533,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object out_obj = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_5300, false, null, 30);
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -577,7 +578,7 @@ namespace Brividor.MedicalCabinetDatabase
                         string.Format(StringTable.ReadString(102820), i + 1)), false, null, 30);
                 }
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -614,7 +615,7 @@ namespace Brividor.MedicalCabinetDatabase
 
                 object out_obj = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_5351, false, null, 30);
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {
@@ -664,7 +665,7 @@ namespace Brividor.MedicalCabinetDatabase
                         .Replace(StringTable.ReadString(39163), StringTable.ReadString(39176) + Doctor_Number.ToString()), false, null, 30);
                 }
 
-                bool status = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
+                bool status = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update_Version, Client_Connection);
             }
             catch (Exception ex)
             {

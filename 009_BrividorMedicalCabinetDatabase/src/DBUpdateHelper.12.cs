@@ -6,8 +6,9 @@ using System.Linq;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using Brividor.VelriTra.Sql;
-using ClientClassLibrary;
+using Brividor.ClientClassLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {

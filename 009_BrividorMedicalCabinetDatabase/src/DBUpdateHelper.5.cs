@@ -4,6 +4,7 @@ using Brividor.MedicalCabinetDatabase.Properties;
 using Strings;
 using System;
 using System.Data.SqlClient;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {
@@ -17,7 +18,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3570()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             // The admin password is prompted for at most once per run: the first step that needs
             // it fills adminPassword, and every later step reuses it. An empty answer aborts the
             // update.
@@ -37,7 +38,7 @@ namespace Brividor.MedicalCabinetDatabase
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
             // The registry value is cast straight to int. With no value stored, the count defaults
             // to 1 and only the first database is updated.
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -61,11 +62,11 @@ namespace Brividor.MedicalCabinetDatabase
 
                 // The version is stamped on the same connection the scripts ran on, after the loop
                 // ends.
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3570Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3570Version, sqlConnection);
             }
             catch (Exception innerException)
             {
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, innerException);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, innerException);
             }
             finally
             {
@@ -82,7 +83,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3600()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -93,7 +94,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -111,14 +112,14 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3600.Replace("<NOM_BASE_N>", str).Replace("<NOMBASEPARALELLE>", str2), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3600Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3600Version, sqlConnection);
             }
             catch (Exception ex)
             {
                 // Unlike UpdateTo3570, the full exception text is logged here before it is
                 // wrapped.
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -133,7 +134,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3610()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -144,7 +145,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -158,12 +159,12 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3610.Replace("<NOM_BASE_N>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3610Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3610Version, sqlConnection);
             }
             catch (Exception ex)
             {
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -177,7 +178,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo3620()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -188,7 +189,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -202,12 +203,12 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3620.Replace("<NOM_BASE_N>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update3620Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3620Version, sqlConnection);
             }
             catch (Exception ex)
             {
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -221,7 +222,7 @@ namespace Brividor.MedicalCabinetDatabase
         /// </summary>
         private static void UpdateTo4000()
         {
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingEstablishmentDb);
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingEstablishmentDb);
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -232,7 +233,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -249,12 +250,12 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4000.Replace("<NOM_BASE_N>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(Update4000Version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update4000Version, sqlConnection);
             }
             catch (Exception ex)
             {
                 LogHelper.LogMe(LogHelper.FormatTextualException(ex));
-                throw new DBUpdateFailedException(global::Brividor.GenericDatabase.Language.WhileUpdatingTablesBackups, ex);
+                throw new DBUpdateFailedException(global::Brividor.GenericDatabaseLibrary.Language.WhileUpdatingTablesBackups, ex);
             }
             finally
             {
@@ -270,7 +271,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateTo4010()
         {
             Version version = Update4010Version;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -281,7 +282,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -299,7 +300,7 @@ namespace Brividor.MedicalCabinetDatabase
                     global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4010.Replace("<NOMBASEPARALELLE>", text), false, null, 30);
                 }
 
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception innerException)
             {
@@ -320,7 +321,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateWithBatchQuery()
         {
             Version version = BatchQueryVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -331,12 +332,12 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.UpdatesBases_3_5_5_8_Etablissement, false, null, 30);
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -357,7 +358,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateToDiscountedPrices()
         {
             Version version = DiscountedPricesVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -368,7 +369,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
@@ -424,7 +425,7 @@ namespace Brividor.MedicalCabinetDatabase
                 // reproducible.
                 LogHelper.LogMe(StringTable.ReadString(44531) + text);
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(text, false, null, 30);
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
             {
@@ -445,7 +446,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateToOptions()
         {
             Version version = OptionsVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -456,14 +457,14 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(global::Brividor.VelriTra.Sql.Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
             try
             {
                 sqlConnection.Open();
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4100_Options, false, null, 30);
                 // The version is stamped before the security batch, so the inner failure below
                 // cannot undo it, and the security step is not retried on a later run.
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
                 try
                 {
                     string text = LocalizedResources.Update_3_7_0_InsurancePrices;
@@ -522,7 +523,7 @@ namespace Brividor.MedicalCabinetDatabase
         private static void UpdateToDatabaseLog()
         {
             Version version = DatabaseLogVersion;
-            LogHelper.LogMe(global::Brividor.GenericDatabase.Language.UpdatingDatabasesTo + version.ToString(4));
+            LogHelper.LogMe(global::Brividor.GenericDatabaseLibrary.Language.UpdatingDatabasesTo + version.ToString(4));
             if (string.IsNullOrEmpty(adminPassword))
             {
                 PromptForAdminPassword();
@@ -537,7 +538,7 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 sqlConnection.Open();
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4110_DatabaseLog, false, null, 30);
-                global::Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
+                global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
             {

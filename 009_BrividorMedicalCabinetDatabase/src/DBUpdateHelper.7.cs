@@ -5,20 +5,21 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Brividor.BillingDatabaseLibrary.BillingEntry;
-using Brividor.BillingDatabaseLibrary.CashRegister;
-using Brividor.BillingDatabaseLibrary.CreditNotesLibrary;
-using Brividor.BillingDatabaseLibrary.CustomItemsLibrary;
+using Brividor.BillingDatabaseLibrary;
+using Brividor.BillingDatabaseLibrary;
+using Brividor.BillingDatabaseLibrary;
+using Brividor.BillingDatabaseLibrary;
 using Brividor.VelriTra.Sql;
 using Brividor.MedicalCabinetDatabase.Properties;
-using Brividor.PatientDatabaseLibrary.PatientInfos;
+using PatientDatabaseLibrary;
 using Brividor.ScheduleDatabaseLibrary;
 using Brividor.WarehouseDatabaseLibrary;
-using Brividor.WarehouseDatabaseLibrary.ArticlesLibrary;
-using Brividor.WarehouseDatabaseLibrary.OrderedArticleLibrary;
-using Brividor.WarehouseDatabaseLibrary.SuppliersLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.WarehouseDatabaseLibrary;
+using Brividor.WarehouseDatabaseLibrary;
+using Brividor.WarehouseDatabaseLibrary;
+using Brividor.Prestations;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {
@@ -615,7 +616,7 @@ namespace Brividor.MedicalCabinetDatabase
         LogHelper.LogMe("Setting new update number");
         // The version is set even when updateFailMessage holds problems, so this upgrade is not
         // attempted again.
-        var ok = Brividor.VelriTra.Sql.PropertiesHelper.SetDatabaseVersion(dbVersion, sqlConnection);
+        var ok = Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(dbVersion, sqlConnection);
 
         if (!string.IsNullOrEmpty(updateFailMessage))
         {

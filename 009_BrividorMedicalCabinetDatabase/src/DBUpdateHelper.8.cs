@@ -12,6 +12,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra.Sql;
 using Brividor.ClientListingControlLibrary;
 using Strings;
+using Brividor.CommonElleliaHelpers.Sql;
 
 namespace Brividor.MedicalCabinetDatabase
 {
@@ -87,7 +88,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -223,7 +224,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -288,7 +289,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -343,7 +344,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -403,7 +404,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -459,7 +460,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -523,7 +524,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);
@@ -567,7 +568,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
             }
 
-            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.Name + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
+            SqlConnection dbConnection = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + mainDatabase.DatabaseName + ";Persist Security Info=False;User ID=sa;Password=" + adminPassword);
             Brividor.VelriTra.Sql.Helpers.DefaultConnection = dbConnection;
 
             int count = (int)Registry.GetValue(Helpers.baseRegistryKey, "firstid", 1);

@@ -2,13 +2,13 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
-using ValviraHelper;
+using Brividor.VelriTra;
 using PatientDatabaseLibrary;
 using PrestationsDatabaseLibrary;
 using VisitsDatabaseLibrary;
-using BillingDatabaseLibrary;
-using ScheduleDatabaseLibrary;
-using WarehouseDatabaseLibrary;
+using Brividor.BillingDatabaseLibrary;
+using Brividor.ScheduleDatabaseLibrary;
+using Brividor.WarehouseDatabaseLibrary;
 using System.IO;
 using Strings;
 

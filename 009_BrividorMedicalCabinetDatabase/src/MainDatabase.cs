@@ -18,15 +18,16 @@ using Brividor.WarehousePanelLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.BillingDatabaseLibrary;
 using Brividor.ScheduleDatabaseLibrary;
-using Brividor.PatientDatabaseLibrary;
-using Brividor.VisitsDatabaseLibrary;
-using Brividor.PrestationsDatabaseLibrary;
+using PatientDatabaseLibrary;
+using VisitsDatabaseLibrary;
+using PrestationsDatabaseLibrary;
 using Brividor.WarehouseDatabaseLibrary;
 using Brividor.Prestations;
 using Brividor.RichEditorControls.StickyNotes;
 using Brividor.RichEditorControls;
 using Strings;
 using Action = Brividor.GenericDatabaseLibrary.Action;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.MedicalCabinetDatabase
 
@@ -330,7 +331,7 @@ namespace Brividor.MedicalCabinetDatabase
 			catch (Exception ex)
 			{
 				LogHelper.LogMe ("GetCurrentUserDetails exception " + ex.Message);
-				throw new Brividor.GenericDatabaseLibrary.MainDBException(
+				throw new MainDBException(
 					"Critical error encountered while loading user details\n", ex);
 			}
 			finally

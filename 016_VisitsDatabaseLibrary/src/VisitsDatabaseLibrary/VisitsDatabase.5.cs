@@ -10,7 +10,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.WeeklyScheduleControl;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 
 namespace VisitsDatabaseLibrary
 {
@@ -128,11 +128,11 @@ namespace VisitsDatabaseLibrary
 
             if (details != null)
             {
-                // Only GetMediaRaw results are forwarded. Other actions are dropped without a
+                // Only LoadMedia results are forwarded. Other actions are dropped without a
                 // response.
                 switch (details.action)
                 {
-                    case MediaRequestType.GetMediaRaw:
+                    case MediaDBAction.LoadMedia:
                         SendVisitMediaResponse(details);
                         break;
                     default:

@@ -11,9 +11,10 @@ using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using System.Text;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.WeeklyScheduleControl;
 using EmbeddedResources;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace VisitsDatabaseLibrary
@@ -708,6 +709,13 @@ namespace VisitsDatabaseLibrary
             {
                 DialogResult dlgResult = Win32MessageBox.Show(ex.Message, "Errore aggiunta media", true);
             }
+        }
+
+        protected void DeleteMediaInLocalDirectory(int mediaID)
+        {
+            // The same file name that AddMediaToLocalDirectory writes.
+            string filePath = visitsControl.Options.LocalMediaDirectory + "\\" + mediaID.ToString();
+            System.IO.File.Delete(filePath);
         }
 
         protected byte[] GetMediaFromLocalDirectory(int mediaID)
