@@ -71,14 +71,14 @@ namespace Brividor.GenericDatabaseLibrary
         /// </summary>
         public static string[] baseTableNames = 
             { 
-                PrestationsDataHandler.tableName, 
-                ClientsDataHandler.tableName, 
                 AppointmentDatabaseHandler.tableName, 
+                ClientsDataHandler.tableName, 
                 VisitsDataHandler.tableName,
                 BillsDataHandler.tableName, 
                 AppointmentColourDatabaseHandler.tableName, 
                 ThumbnailHandler.tableName, 
                 BillItemsDataHandler.tableName,
+                PrestationsDataHandler.tableName, 
                 PrestationsInAppointmentsDataHandler.tableName, 
                 PrestationQueueDataHandler.tableName,
                 LocationsDataHandler.tableName, 
@@ -411,7 +411,7 @@ namespace Brividor.GenericDatabaseLibrary
         {
             // Assigns the static field during its own initializer. The returned value is assigned
             // to it again.
-            allDoctors = new Doctor(AllDoctorsValue, Localisations.AllDoctorsString, "");
+            allDoctors = new Doctor(AllDoctorsValue, Properties.Resources.AllDoctorsString, "");
 
             allDoctors.objectIndexes.Clear();
             foreach (DoctorTables table in Enum.GetValues(typeof(DoctorTables)))
@@ -451,7 +451,7 @@ namespace Brividor.GenericDatabaseLibrary
         /// </summary>
         public static Doctor GetByDoctorIndex(int doctorIndexBase1)
         {
-            return List_Complete.GetByDoctorIndex(doctorIndexBase1);
+            return List_Complete.getDoctorByIndex(doctorIndexBase1);
         }
 
         public static bool MultiDoctorEnabled

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Xml.Serialization;
-using Brividor.DateTimeUtils;
 using System.Windows.Forms;
 using System.IO;
 
@@ -131,7 +130,7 @@ namespace Brividor.GenericDatabaseLibrary
 			{
                 // Media lives beside the database file, e.g. a database in C:\Data gives
                 // C:\Data\DoctorMedia\.
-                Doctor.MediaPath = System.IO.Path.GetDirectoryName(CommonSabHelpers.Sql.DatabaseHelper.GetDatabaseFile(connection)) + @"\DoctorMedia\";
+                Doctor.MediaPath = System.IO.Path.GetDirectoryName(Brividor.VelriTra.Sql.DatabaseHelper.GetDatabaseFile(connection)) + @"\DoctorMedia\";
 
 				if (!initiallyOpen)
 					connection.Open();

@@ -1,4 +1,3 @@
-using Brividor.HelperClasses;
 using System;
 
 namespace Brividor.ClientClassLibrary

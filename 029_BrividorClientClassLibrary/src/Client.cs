@@ -71,17 +71,17 @@ namespace Brividor.ClientClassLibrary
 		/// not handled.
 		/// </summary>
 		public Client(DataRow dataRow)
-			: this((int)dataRow[CN.ID],
-			(String)dataRow[CN.Surname], (String)dataRow[CN.Name],
-			(DateTime)dataRow[CN.BirthDate], (DateTime)dataRow[CN.CreationDate],
-			Color.FromArgb((int)dataRow[CN.Colour]))
+			: this((int)dataRow[Lang1ItalianClrStrings.DbID()],
+			(String)dataRow[Lang1ItalianClrStrings.DbSurname()], (String)dataRow[Lang1ItalianClrStrings.DbName()],
+			(DateTime)dataRow[Lang1ItalianClrStrings.DbBirthDate()], (DateTime)dataRow[Lang1ItalianClrStrings.DbRecordDate()],
+			Color.FromArgb((int)dataRow[Lang1ItalianClrStrings.DbColour()]))
 		{ }
 
 		public Client(SqlDataReader reader)
-			: this((int)reader[CN.ID],
-			(String)reader[CN.Surname], (String)reader[CN.Name],
-			(DateTime)reader[CN.BirthDate], (DateTime)reader[CN.CreationDate],
-			Color.FromArgb((int)reader[CN.Colour]))
+			: this((int)reader[Lang1ItalianClrStrings.DbID()],
+			(String)reader[Lang1ItalianClrStrings.DbSurname()], (String)reader[Lang1ItalianClrStrings.DbName()],
+			(DateTime)reader[Lang1ItalianClrStrings.DbBirthDate()], (DateTime)reader[Lang1ItalianClrStrings.DbRecordDate()],
+			Color.FromArgb((int)reader[Lang1ItalianClrStrings.DbColour()]))
 		{ }
 
 		public Color Colour { get; set; }

@@ -11,7 +11,7 @@ using System.Net.Security;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CommonElleliaHelpers;
+using Brividor.CommonElleliaHelpers;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 
 using Brividor.VelriTra.People;
-using Brividor.VelriTra.RemoteDataAccess;
 using System.Collections.Generic;
 
 namespace Brividor.ClientClassLibrary

@@ -314,11 +314,11 @@ namespace Brividor.ClientClassLibrary
 				switch (this.Gender)
 				{
 					case Gender.Male:
-						return Localized.MaleString;
+						return Properties.Resources.MaleString;
 					case Gender.Female:
-						return Localized.FemaleString;
+						return Properties.Resources.FemaleString;
 					case Gender.Unspecified:
-						return Localized.UndefinedString;
+						return Properties.Resources.UndefinedString;
 				}
 
 				return null;
@@ -442,7 +442,7 @@ namespace Brividor.ClientClassLibrary
 					return null;
 
 				//otherwise, build path
-				return r.GetReferralFullPath();
+				return r.GetFullPath();
 			}
 		}
 	}

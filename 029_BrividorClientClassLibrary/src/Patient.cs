@@ -4,10 +4,11 @@ using System.Data;
 using System.Drawing;
 using Brividor.VelriTra.Sql;
 using System.Data.SqlClient;
-using A = Brividor.ClientClassLibrary.Lang1ItalianClrStrings;
 
 namespace Brividor.ClientClassLibrary
 {
+	using A = Brividor.ClientClassLibrary.Lang1ItalianClrStrings;
+
 	/// <summary>
 	/// Un paziente è un cliente.
 	/// </summary>
