@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Brividor.VelriTra;
+using Brividor.VelriTra.Office;
 using System.Resources;
 using System.ComponentModel;
 using System.Drawing;

@@ -398,5 +398,41 @@ namespace Brividor.ClientClassLibrary.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static string Confirm {
+            get {
+                return ResourceManager.GetString("Confirm", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmRemoveLevelString {
+            get {
+                return ResourceManager.GetString("ConfirmRemoveLevelString", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmRenameLevelString {
+            get {
+                return ResourceManager.GetString("ConfirmRenameLevelString", resourceCulture);
+            }
+        }
+        
+        internal static string ReferralNameNotFound {
+            get {
+                return ResourceManager.GetString("ReferralNameNotFound", resourceCulture);
+            }
+        }
+        
+        internal static string SearchReferralString {
+            get {
+                return ResourceManager.GetString("SearchReferralString", resourceCulture);
+            }
+        }
+        
+        internal static string TooLongReferralString {
+            get {
+                return ResourceManager.GetString("TooLongReferralString", resourceCulture);
+            }
+        }
     }
 }
