@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Data;
-using Resources;
+using App.Resources;
 
 namespace Brividor.GenericDatabaseLibrary
 {
