@@ -114,5 +114,15 @@ namespace Brividor.Tests
                 GenericClient.Referrals = null;
             }
         }
+
+        [Fact]
+        public void FindFilterJoinsTheGivenCriteriaWithAndAndEscapesQuotes()
+        {
+            FindClientData data = new FindClientData { surname = "D'Amico", city = "Roma" };
+            Assert.Equal("surname LIKE 'D''Amico%' AND city LIKE 'Roma%' ", data.CreateFilterString());
+
+            FindClientData birthdays = new FindClientData { birthDateStart = new DateTime(1980, 3, 14), birthDateYear = false };
+            Assert.Equal("(dateBirth % 10000) = 314 ", birthdays.CreateFilterString());
+        }
     }
 }
