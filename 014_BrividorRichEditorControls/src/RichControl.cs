@@ -57,7 +57,6 @@ namespace Brividor.RichEditorControls
 	/// Returns the page width for the editor to use.
 	/// </summary>
 	public delegate int PageWidthRequestHandler();
-	public delegate bool FindTextHandler(string textToFind, RichTextBoxFinds flags);
 	public delegate bool ImageInsertionHandler(Image image);
 	public delegate bool RichTextControlHandler(string rtf);
 	public delegate void SabPrintEventHandler(object sender, SabPrintEventArgs e);

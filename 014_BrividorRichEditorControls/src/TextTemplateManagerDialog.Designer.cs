@@ -1,4 +1,3 @@
-using Brividor.AbsViews;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

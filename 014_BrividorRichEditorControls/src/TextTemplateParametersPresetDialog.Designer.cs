@@ -1,4 +1,3 @@
-using Brividor.AbsViews;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Brividor;

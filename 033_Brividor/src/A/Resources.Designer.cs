@@ -8,26 +8,25 @@ using System.Globalization;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
-using A;
 
 
-namespace A {
+namespace Brividor.Resources {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [DebuggerNonUserCode]
-    internal class Resources {
+    internal class ResourcesLibrary {
 
         private static ResourceManager resourceMan;
 
         private static CultureInfo resourceCulture;
 
-        internal Resources() {
+        internal ResourcesLibrary() {
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         internal static ResourceManager ResourceManager {
             get {
                 if ((ReferenceEquals(resourceMan, null))) {
-                    ResourceManager temp = new ResourceManager(cc079945ca350b46c7e6da194a0b50e39.c46a0ac037d845e9f1c6842f1c56435e2(6112), typeof(Resources).Assembly);
+                    ResourceManager temp = new ResourceManager(cc079945ca350b46c7e6da194a0b50e39.c46a0ac037d845e9f1c6842f1c56435e2(6112), typeof(ResourcesLibrary).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,3 +1,4 @@
+using Brividor.Resources.DorriVio;
 namespace Brividor.DorriVio
 {
     partial class CodeAndTextQuickSelectionDialog

@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
+using Brividor.Resources.DorriVio;
+using Brividor.ExtendedElleliaControls;
 
 namespace Brividor.DorriVio
 {
@@ -91,14 +93,14 @@ namespace Brividor.DorriVio
             }
             catch { }
 
-            toolTip.SetToolTip(penButton, Properties.Strings.String1);
-            toolTip.SetToolTip(brushButton, Properties.Strings.String2);
-            toolTip.SetToolTip(lineButton, Properties.Strings.String3);
-            toolTip.SetToolTip(bulletButton, Properties.Strings.String4);
-            toolTip.SetToolTip(colorButton, Properties.Strings.String5);
-            toolTip.SetToolTip(undoButton, Properties.Strings.String6);
-            toolTip.SetToolTip(eraseButton, Properties.Strings.String7);
-            toolTip.SetToolTip(textButton, Properties.Strings.String8);
+            toolTip.SetToolTip(penButton, Resources.ResourcesLibrary.String1);
+            toolTip.SetToolTip(brushButton, Resources.ResourcesLibrary.String2);
+            toolTip.SetToolTip(lineButton, Resources.ResourcesLibrary.String3);
+            toolTip.SetToolTip(bulletButton, Resources.ResourcesLibrary.String4);
+            toolTip.SetToolTip(colorButton, Resources.ResourcesLibrary.String5);
+            toolTip.SetToolTip(undoButton, Resources.ResourcesLibrary.String6);
+            toolTip.SetToolTip(eraseButton, Resources.ResourcesLibrary.String7);
+            toolTip.SetToolTip(textButton, Resources.ResourcesLibrary.String8);
 
             // Options load on Load rather than in the constructor because the settings path needs
             // the Parent, which is not yet set during construction.

@@ -1,4 +1,5 @@
 using System.Drawing;
+using Brividor.DorriVio;
 
 namespace Brividor.ExtendedElleliaControls
 {

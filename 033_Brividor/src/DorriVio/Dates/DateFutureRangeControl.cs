@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Brividor.ExtendedElleliaControls.Dates;
 
 namespace Brividor.DorriVio.Dates
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Brividor.Resources.DorriVio;
+using Brividor.AppointmentClassLibrary;
 
 namespace Brividor.DorriVio.Dates
 {
@@ -225,7 +226,7 @@ namespace Brividor.DorriVio.Dates
             this.lblEnd = new System.Windows.Forms.Label();
             this.dtpEnd = new System.Windows.Forms.DateTimePicker();
             this.dtpStart = new System.Windows.Forms.DateTimePicker();
-            this.btnPreferences = new Brividor.DorriVio.Dates.DropdownButton(this.components);
+            this.btnPreferences = new Brividor.DorriVio.DropdownButton(this.components);
             this.tsiToday = new System.Windows.Forms.ToolStripButton();
             this.tsiYesterday = new System.Windows.Forms.ToolStripButton();
             this.tsiTomorrow = new System.Windows.Forms.ToolStripButton();
@@ -400,7 +401,7 @@ namespace Brividor.DorriVio.Dates
         private Label lblEnd;
         private DateTimePicker dtpEnd;
         private DateTimePicker dtpStart;
-        private Dates.DropdownButton btnPreferences;
+        private DropdownButton btnPreferences;
         private ToolStripButton tsiToday;
         private ToolStripButton tsiYesterday;
         private ToolStripButton tsiTomorrow;

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using Brividor.Resources.DorriVio;
+using DateRangeStrings = Brividor.Resources.ResourcesLibrary;
 namespace Brividor.DorriVio.Dates
 {
 	public class DateRangeDropDownButton:DropdownButton
@@ -10,7 +12,7 @@ namespace Brividor.DorriVio.Dates
 		public DateRangeDropDownButton()
 		{
 			DateTime today=DateTime.Now.Date;
-			Image=Resources.calendar_preferences;
+			Image=Properties.Resources.calendar_preferences;
 			AddDropDownItem(DateRangeStrings.TodayString,today,0);
 			AddDropDownItem(DateRangeStrings.YesterdayString,today.AddDays(-1),0);
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Brividor.DorriVio.Dates.MonthCalendar;
+using Brividor.ExtendedElleliaControls.Dates;
 
 namespace Brividor.DorriVio.Dates
 {
