@@ -8,9 +8,11 @@ using System.Globalization;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
+using A;
 
 
-namespace Brividor.Resources {
+
+namespace Brividor.DorriVio.Resources {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [DebuggerNonUserCode]
     internal class ResourcesLibrary {

@@ -1,4 +1,3 @@
-using Brividor.Resources.DorriVio;
 namespace Brividor.DorriVio
 {
     partial class CodeAndTextQuickSelectionDialog

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Brividor.Resources.DorriVio;
 using Brividor.VelriTra.Office;
 
 namespace Brividor.DorriVio

@@ -1,4 +1,4 @@
-using Properties;
+using StringTable = A.cc079945ca350b46c7e6da194a0b50e39;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

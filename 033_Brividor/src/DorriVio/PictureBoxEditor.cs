@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Brividor.Resources.DorriVio;
 using Brividor.ExtendedElleliaControls;
 
 namespace Brividor.DorriVio

@@ -34,7 +34,7 @@ namespace Brividor.ExtendedElleliaControls
       // button1
       // 
       resources.ApplyResources(this.button1, "button1");
-      this.button1.Image = Resources.ResourcesLibrary.document_into;
+      this.button1.Image = Brividor.DorriVio.Resources.ResourcesLibrary.document_into;
       this.button1.Name = "button1";
       this.button1.UseVisualStyleBackColor = true;
       this.button1.Click += new System.EventHandler(this.button1_Click);

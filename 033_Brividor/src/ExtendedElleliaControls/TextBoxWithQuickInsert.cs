@@ -169,7 +169,7 @@ namespace Brividor.ExtendedElleliaControls
         if (value != null)
           button1.Image = value;
         else
-          button1.Image = Resources.ResourcesLibrary.document_into;
+          button1.Image = Brividor.DorriVio.Resources.ResourcesLibrary.document_into;
       }
     }
 
@@ -237,7 +237,7 @@ namespace Brividor.ExtendedElleliaControls
         }
         else
         {
-          button1.Text = Resources.ResourcesLibrary.QuickInsertString;
+          button1.Text = Brividor.DorriVio.Resources.ResourcesLibrary.QuickInsertString;
           button1.ImageAlign = ContentAlignment.MiddleLeft;
         }
       }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Properties;
+using Brividor.StickyNotesPanel.Properties;
 using Brividor.GenericDatabaseLibrary;
 
 namespace Brividor.StickyNotesPanel

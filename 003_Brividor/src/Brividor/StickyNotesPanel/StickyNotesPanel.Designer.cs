@@ -6,7 +6,7 @@ using Brividor.RichEditorControls;
 using Brividor.RichEditorControls.StickyNotes;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalCabinetDatabase;
-using Properties;
+using Brividor.StickyNotesPanel.Properties;
 
 namespace Brividor.StickyNotesPanel
 {

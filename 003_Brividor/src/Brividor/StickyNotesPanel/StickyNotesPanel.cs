@@ -7,7 +7,7 @@ using Brividor.MedicalCabinetDatabase;
 using Brividor.RichEditorControls.StickyNotes;
 using System.Drawing;
 using Brividor.GenericDatabaseLibrary;
-using Properties;
+using Brividor.StickyNotesPanel.Properties;
 
 namespace Brividor.StickyNotesPanel
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Brividor.Resources.DorriVio;
 using Brividor.AppointmentClassLibrary;
 
 namespace Brividor.DorriVio.Dates
@@ -293,7 +292,7 @@ namespace Brividor.DorriVio.Dates
             // button's Click event, so one handler serves all twelve items.
             this.btnPreferences.DropDown.ItemClicked += new ToolStripItemClickedEventHandler(DropDownItemClicked);
             resources.ApplyResources(this.btnPreferences, "btnPreferences");
-            this.btnPreferences.Image = Brividor.Resources.DorriVio.Properties.Resources.calendar_preferences;
+            this.btnPreferences.Image = Properties.Resources.calendar_preferences;
             this.btnPreferences.Name = "btnPreferences";
             // 
             // tsiToday

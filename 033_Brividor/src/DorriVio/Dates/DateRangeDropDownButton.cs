@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Brividor.Resources.DorriVio;
-using DateRangeStrings = Brividor.Resources.ResourcesLibrary;
+using DateRangeStrings = Brividor.DorriVio.Resources.ResourcesLibrary;
 namespace Brividor.DorriVio.Dates
 {
 	public class DateRangeDropDownButton:DropdownButton

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Brividor.ExtendedElleliaControls.Dates;
+using Brividor.DorriVio.Dates.MonthCalendar;
 
 namespace Brividor.DorriVio.Dates
 {
@@ -97,6 +97,28 @@ namespace Brividor.DorriVio.Dates
                     }
                 }
 
+            }
+            this.SelectedDaysOfTheYear = days;
+        }
+
+        /// <summary>
+        /// Adds every day of the month (1-12) to the selection, or removes them when select is false.
+        /// </summary>
+        public void SelectMonth(int month, bool select)
+        {
+            List<DateTime> days = this.SelectedDaysOfTheYear;
+            int daysInMonth = DateTime.DaysInMonth(_Year, month);
+            for (int i = 1; i <= daysInMonth; i++)
+            {
+                DateTime date = new DateTime(_Year, month, i);
+                if (select)
+                {
+                    if (!days.Contains(date)) days.Add(date);
+                }
+                else
+                {
+                    days.Remove(date);
+                }
             }
             this.SelectedDaysOfTheYear = days;
         }

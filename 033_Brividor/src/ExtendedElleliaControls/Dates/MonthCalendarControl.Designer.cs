@@ -1,4 +1,4 @@
-namespace Brividor.ExtendedElleliaControls.Dates
+namespace Brividor.DorriVio.Dates.MonthCalendar
 {
     partial class MonthCalendarControl
     {

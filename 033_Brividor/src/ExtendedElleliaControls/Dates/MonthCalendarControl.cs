@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Brividor.ExtendedElleliaControls.Dates
+namespace Brividor.DorriVio.Dates.MonthCalendar
 {
     public partial class MonthCalendarControl : UserControl
     {

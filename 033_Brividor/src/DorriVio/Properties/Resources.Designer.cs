@@ -1,4 +1,4 @@
-namespace Brividor.Resources.DorriVio.Properties {
+namespace Brividor.DorriVio.Properties {
     
     
     /// <summary>
@@ -21,7 +21,7 @@ namespace Brividor.Resources.DorriVio.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Brividor.Resources.DorriVio.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Brividor.DorriVio.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
