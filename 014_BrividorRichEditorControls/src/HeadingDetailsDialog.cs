@@ -126,7 +126,7 @@ namespace Brividor.RichEditorControls
 				try {
 					img = Image.FromFile(openFileDialog.FileName);
 				} catch (Exception ex) {
-					DialogResult result = MessageBox.Show(global::Brividor.RichEditorControls.Strings.ErrorLoadingImageString + ex.Message);
+					DialogResult result = MessageBox.Show(global::Brividor.RichEditorControls.Properties.Resources.ErrorLoadingImageString + ex.Message);
 				}
 			}
 			if (img == null) return;
@@ -171,7 +171,7 @@ namespace Brividor.RichEditorControls
 			imageHeightTextBox.Text = newHeight.ToString();
 			dontResetTextboxes = true;
 			SizeAllControlsBasedOnNewSize(newImageSize);
-			imageErrorProvider.SetError(imageWidthTextBox,global::Brividor.RichEditorControls.Strings.PleaseResizeImageString);
+			imageErrorProvider.SetError(imageWidthTextBox,global::Brividor.RichEditorControls.Properties.Resources.PleaseResizeImageString);
 		}
 
 		private void DialogSizeChanged(object sender, EventArgs e)
@@ -226,8 +226,8 @@ namespace Brividor.RichEditorControls
 				if (loadSaveButton == null)
 				{
 					loadSaveButton = new ToolStripSplitButton();
-					loadSaveButton.Image = Strings.disk_blue_edit;
-					loadSaveButton.Text = Strings.SaveSelectString;
+					loadSaveButton.Image = Properties.Resources.disk_blue_edit;
+					loadSaveButton.Text = Properties.Resources.SaveSelectString;
 					loadSaveButton.Visible = true;
 					loadSaveButton.ButtonClick += OnLoadSaveButtonClick;
 					int i = RichEditor.ButtonToolStrip.Items.Add(loadSaveButton);
@@ -350,7 +350,7 @@ namespace Brividor.RichEditorControls
 			// removeImageButton
 			// 
 			this.removeImageButton.BackColor = Color.Gainsboro;
-			this.removeImageButton.Image = global::Brividor.RichEditorControls.Properties.Resources.delete2medium;
+			this.removeImageButton.Image = global::Brividor.RichEditorControls.Properties.Presentation.delete2medium;
 			resources.ApplyResources(this.removeImageButton, "removeImageButton");
 			this.removeImageButton.Name = "removeImageButton";
 			this.removeImageButton.UseVisualStyleBackColor = false;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using StringList = Brividor.RichEditorControls.Properties.Resources;
 
 namespace Brividor.RichEditorControls
 {

@@ -705,7 +705,7 @@ namespace Brividor.RichEditorControls
 			// Determine whether the text was found
 			if (indx == -1)
 			{
-				DialogResult dlgRes = MessageBox.Show(Resources.TextNotFoundString + '\n' + searchText, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				DialogResult dlgRes = MessageBox.Show(Properties.Resources.TextNotFoundString + '\n' + searchText, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return false;
 			}
 			else
@@ -774,7 +774,7 @@ namespace Brividor.RichEditorControls
 			// click handler on it.
 			if (miManageTemplates == null)
 			{
-				miManageTemplates = new ToolStripMenuItem(Resources.ManageTemplatesString, Resources.form_blue_edit);
+				miManageTemplates = new ToolStripMenuItem(Properties.Resources.ManageTemplatesString, Properties.Resources.form_blue_edit);
 				miManageTemplates.Click += new EventHandler(miManageTemplates_Click);
 			}
 
@@ -1540,7 +1540,7 @@ namespace Brividor.RichEditorControls
 			// 
 			// insertPictureToolStripMenuItem
 			// 
-			this.insertPictureToolStripMenuItem.Image = global::Brividor.RichEditorControls.Properties.Resources.InsertPictureHS;
+			this.insertPictureToolStripMenuItem.Image = global::Brividor.RichEditorControls.Properties.Presentation.InsertPictureHS;
 			this.insertPictureToolStripMenuItem.Name = "insertPictureToolStripMenuItem";
 			resources.ApplyResources(this.insertPictureToolStripMenuItem, "insertPictureToolStripMenuItem");
 			this.insertPictureToolStripMenuItem.Click += new System.EventHandler(this.InsertPicture_Click);
@@ -2112,7 +2112,7 @@ namespace Brividor.RichEditorControls
 			}
 			catch (InvalidPrinterException ipe)
 			{
-				DialogResult result = MessageBox.Show(ipe.Message, Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				DialogResult result = MessageBox.Show(ipe.Message, Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			psDlg.Dispose();
 
@@ -2154,7 +2154,7 @@ namespace Brividor.RichEditorControls
 			}
 			catch (InvalidPrinterException ipe)
 			{
-				DialogResult result = MessageBox.Show(ipe.Message, Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				DialogResult result = MessageBox.Show(ipe.Message, Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 
 			bool bTfocus = this.AdvRichEditComponent.Focus();
@@ -2199,7 +2199,7 @@ namespace Brividor.RichEditorControls
 			}
 			catch (InvalidPrinterException ipe)
 			{
-				MessageBox.Show(ipe.Message, Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(ipe.Message, Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			bool bTfocus = this.AdvRichEditComponent.Focus();
 		}

@@ -70,7 +70,7 @@ namespace Brividor.RichEditorControls
 	_selectMode = value;
 	if(_selectMode)
 	{
-	  Text = Resources.PleaseSelectTextTemplateString;
+	  Text = Properties.Resources.PleaseSelectTextTemplateString;
 	}
       }
     }
@@ -154,8 +154,8 @@ namespace Brividor.RichEditorControls
 	ed.AskForSavingModifications = false;
 	if(_presetDialog == null && PresetParameters != null)
 	{
-	  ToolStripItem btn = ed.EditorControl.ButtonToolStrip.Items.Add(Resources.QuickParametersString);
-	  btn.Image = Resources.edit_copy2;
+	  ToolStripItem btn = ed.EditorControl.ButtonToolStrip.Items.Add(Properties.Resources.QuickParametersString);
+	  btn.Image = Properties.Resources.edit_copy2;
 	  btn.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
 	  btn.Click += new EventHandler(QuickParametersButtonClick);
 	}

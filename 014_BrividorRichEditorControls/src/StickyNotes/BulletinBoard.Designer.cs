@@ -100,7 +100,7 @@ namespace Brividor.RichEditorControls.StickyNotes
             this.menuShowImage.AccessibleName = null;
             resources.ApplyResources(this.menuShowImage, "menuShowImage");
             this.menuShowImage.BackgroundImage = null;
-            this.menuShowImage.Image = global::Brividor.RichEditorResources.ToolbarImages.InsertPictureHS;
+            this.menuShowImage.Image = global::Brividor.RichEditorControls.Properties.Presentation.InsertPictureHS;
             this.menuShowImage.Name = "menuShowImage";
             this.menuShowImage.ShortcutKeyDisplayString = null;
             this.menuShowImage.Click += new System.EventHandler(this.OnMenuImageBackgroundClick);

@@ -379,8 +379,8 @@ namespace Brividor.RichEditorControls.StickyNotes
 
 		private void CloseButtonClick(object sender, MouseEventArgs e)
 		{
-			if(MessageBox.Show(	Brividor.RichEditorControls.Resources.CloseNoteQuestionString, 
-								Brividor.RichEditorControls.Resources.ConfirmString,
+			if(MessageBox.Show(	Brividor.RichEditorControls.Properties.Resources.CloseNoteQuestionString, 
+								Brividor.RichEditorControls.Properties.Resources.ConfirmString,
 								MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 			{
 				DestroyMyself();
@@ -449,7 +449,7 @@ namespace Brividor.RichEditorControls.StickyNotes
                 // Stopped before the interval changes so an earlier countdown does not carry over.
                 this.alarmTimer.Enabled = false;
                 this.alarmTimer.Stop();
-                this.pic_alarm.Image = Resources.bell;
+                this.pic_alarm.Image = Properties.Resources.bell;
                 this.alarmTimer.Enabled = true;
                 this.alarmTimer.Tag = this;
                 this.alarmTimer.Interval = timeout;
@@ -541,7 +541,7 @@ namespace Brividor.RichEditorControls.StickyNotes
 			// 
 			this.pic_alarm.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.pic_alarm.BackColor = System.Drawing.Color.Transparent;
-			this.pic_alarm.Image = Resources.bell;
+			this.pic_alarm.Image = Properties.Resources.bell;
 			this.pic_alarm.Location = new System.Drawing.Point(89, -1);
 			this.pic_alarm.Name = "pic_alarm";
 			this.pic_alarm.Size = new System.Drawing.Size(16, 16);
