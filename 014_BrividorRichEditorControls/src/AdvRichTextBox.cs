@@ -362,15 +362,15 @@ namespace Brividor.RichEditorControls
 		/// </summary>
 		public int Print(int charFrom, int charTo, RectangleF rectTwips, PrintPageEventArgs e)
 		{
-			return Print(charFrom, charTo, rectTwips, e.Graphics, e.PageBounds);
+			return Print(charFrom, charTo, rectTwips, e.Graphics, (RectangleF)e.PageBounds);
 		}
 
 		public int Print(int charFrom, int charTo, Rectangle rectTwips, PrintPageEventArgs e)
 		{
-			return Print(charFrom, charTo, (RectangleF)rectTwips, e.Graphics, e.PageBounds);
+			return Print(charFrom, charTo, (RectangleF)rectTwips, e.Graphics, (RectangleF)e.PageBounds);
 		}
 
-		public int Print(int charFrom, int charTo, RectangleF rectTwips, Graphics g, Rectangle pageBounds)
+		public int Print(int charFrom, int charTo, RectangleF rectTwips, Graphics g, RectangleF pageBounds)
 		{
 			if (charFrom >= charTo || charFrom >= this.TextLength) return this.TextLength;
 			RectangleF rect = new RectangleF(rectTwips.X / 14.4f, rectTwips.Y / 14.4f, rectTwips.Width / 14.4f, rectTwips.Height / 14.4f);

@@ -415,22 +415,22 @@ namespace Brividor.RichEditorControls {
             printHere.Y += bigSpace;
 
             graphics.DrawString(
-                global::RichEditorControl.Properties.Resources.MrString + ": " + ClientNameTextbox.Text,
+                global::Brividor.RichEditorControls.Properties.Resources.MrString + ": " + ClientNameTextbox.Text,
                 printFont1, Brushes.Black, printHere);
 
             printHere.Y += bigSpace;
             graphics.DrawString(
-                global::RichEditorControl.Properties.Resources.DateString + ": ",
+                global::Brividor.RichEditorControls.Properties.Resources.DateString + ": ",
                 printFont1, Brushes.Black, printHere);
 
             printHere.Y += bigSpace;
             graphics.DrawString(
-                global::RichEditorControl.Properties.Resources.TimeString + ": ",
+                global::Brividor.RichEditorControls.Properties.Resources.TimeString + ": ",
                 printFont1, Brushes.Black, printHere);
 
             printHere.Y += bigSpace;
             graphics.DrawString(
-                global::RichEditorControl.Properties.Resources.PlaceString + ": ",
+                global::Brividor.RichEditorControls.Properties.Resources.PlaceString + ": ",
                 printFont1, Brushes.Black, printHere);
 
             //Back up a little
@@ -438,9 +438,9 @@ namespace Brividor.RichEditorControls {
 
             //Measure the length of each string - to make sure that they all start in the same place
             //Then add a smallspace so that it doesn't cut it too close
-            SizeF size1 = graphics.MeasureString(global::RichEditorControl.Properties.Resources.DateString, printFont1);
-            SizeF size2 = graphics.MeasureString(global::RichEditorControl.Properties.Resources.TimeString, printFont1);
-            SizeF size3 = graphics.MeasureString(global::RichEditorControl.Properties.Resources.PlaceString, printFont1);
+            SizeF size1 = graphics.MeasureString(global::Brividor.RichEditorControls.Properties.Resources.DateString, printFont1);
+            SizeF size2 = graphics.MeasureString(global::Brividor.RichEditorControls.Properties.Resources.TimeString, printFont1);
+            SizeF size3 = graphics.MeasureString(global::Brividor.RichEditorControls.Properties.Resources.PlaceString, printFont1);
             if (size2.Width > size1.Width) size1.Width = size2.Width;
             if (size3.Width > size1.Width) size1.Width = size3.Width;
 
@@ -548,7 +548,7 @@ namespace Brividor.RichEditorControls {
             if (NoteTextbox.Text.Trim().Length > 0)
             {
                 graphics.DrawString(
-                global::RichEditorControl.Properties.Resources.NotesString + ": " + NoteTextbox.Text,
+                global::Brividor.RichEditorControls.Properties.Resources.NotesString + ": " + NoteTextbox.Text,
                 printFont1, Brushes.Black, printHere);
             }
             // A new Font is created for each page and released here once drawing is done. An early
@@ -592,7 +592,7 @@ namespace Brividor.RichEditorControls {
             }
             catch (System.Drawing.Printing.InvalidPrinterException ex)
             {
-                DialogResult result = MessageBox.Show(ex.Message, global::RichEditorControl.Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                DialogResult result = MessageBox.Show(ex.Message, global::Brividor.RichEditorControls.Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
 
             psd.Dispose();
@@ -617,7 +617,7 @@ namespace Brividor.RichEditorControls {
             catch (System.Drawing.Printing.InvalidPrinterException ex)
             {
                 // If no valid printer is found, the preview closes and the error is shown instead.
-                result = MessageBox.Show(ex.Message, global::RichEditorControl.Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                result = MessageBox.Show(ex.Message, global::Brividor.RichEditorControls.Properties.Resources.PrinterErrorString, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             previewDlg.Dispose();
         }
@@ -776,7 +776,7 @@ namespace Brividor.RichEditorControls {
             btnPrint2.ForeColor = System.Drawing.Color.DarkRed;
             errorProvider1.SetIconAlignment(btnPrint2, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("btnPrint2.IconAlignment"))));
             errorProvider1.SetIconPadding(btnPrint2, ((int)(resources.GetObject("btnPrint2.IconPadding"))));
-            btnPrint2.Image = global::RichEditorControl.Properties.Resources.printer2;
+            btnPrint2.Image = global::Brividor.RichEditorControls.Properties.Resources.printer2;
             btnPrint2.Name = "btnPrint2";
             btnPrint2.UseVisualStyleBackColor = false;
             btnPrint2.Click += new System.EventHandler(btnPrint_Click);

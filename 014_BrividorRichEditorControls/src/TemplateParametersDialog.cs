@@ -137,15 +137,15 @@ namespace Brividor.RichEditorControls
                         string parameter = control.Tag as string;
                         // Relies on each box holding exactly its one input control, added in the
                         // constructor.
-                        Control field = box.Controls[0];
+                        Control @field = box.Controls[0];
                         string val = null;
 
-                        if (field is CheckBox)
-                            val = ((field as CheckBox).Checked) ? "True" : "False";
-                        else if (field is RichEditorControl)
-                            val = (field as RichEditorControl).AdvRichEditComponent.Rtf;
+                        if (@field is CheckBox)
+                            val = ((@field as CheckBox).Checked) ? "True" : "False";
+                        else if (@field is RichEditorControl)
+                            val = (@field as RichEditorControl).AdvRichEditComponent.Rtf;
                         else
-                            val = field.Text;
+                            val = @field.Text;
                         
                         
                         // Tag holds the full placeholder name including its prefix, which is the

@@ -38,6 +38,18 @@ namespace Brividor.RichEditorControls.Properties {
             }
         }
 
+        internal static string AskSaveString {
+            get {
+                return ResourceManager.GetString("AskSaveString", resourceCulture);
+            }
+        }
+
+        internal static string ContentModifiedString {
+            get {
+                return ResourceManager.GetString("ContentModifiedString", resourceCulture);
+            }
+        }
+
         internal static string CloseNoteQuestionString {
             get {
                 return ResourceManager.GetString("CloseNoteQuestionString", resourceCulture);

@@ -25,7 +25,7 @@ namespace Brividor.RichEditorControls.StickyNotes {
     public NoteAlarm alarmMode=NoteAlarm.None;
     public DateTime dateTime=DateTime.MinValue;
     public Importance importance=Importance.Normal;
-    internal void applyToStickyNote(StickyNote stickyNote) {
+    internal void ApplyToStickyNote(StickyNote stickyNote) {
       stickyNote.BackgroundColour=backColour;
       stickyNote.TitleBarColour=titleColour;
       if (bounds!=Rectangle.Empty)
@@ -40,15 +40,15 @@ namespace Brividor.RichEditorControls.StickyNotes {
       switch (alarmMode) {
         case NoteAlarm.None:
           //Don't show anything at all
-          stickyNote.HideBoth();
+          stickyNote.CancelAlarm();
           return;
       }
       if (dateTime.TimeOfDay!=TimeSpan.Zero&&dateTime>DateTime.Now)
-        stickyNote.showHideTimer();
+        stickyNote.SetAlarm();
       else
-        stickyNote.HideBoth();
+        stickyNote.CancelAlarm();
     }
-    internal void applyFormSettings(StickyNote stickyNote) {
+    internal void ApplyFromStickyNote(StickyNote stickyNote) {
       backColour=stickyNote.BackColor;
       titleColour=stickyNote.TitleBarColour;
       bounds=stickyNote.Bounds;
