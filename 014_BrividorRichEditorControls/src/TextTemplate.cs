@@ -102,16 +102,16 @@ namespace Brividor.RichEditorControls {
 
             while (true) {
                 // "[" پیدا کردن 
-                startPos = rtfText.IndexOf('[', counter);
+                startPos = rtfText.IndexOf("[#", counter);
                 if (startPos == -1) {
                     break;
                 }
 
                 // "["  انتقال بعد از 
-                startPos = startPos + 1;
+                startPos = startPos + 2;
 
                 // "]" پیدا کردن تگ پایانی 
-                endPos = rtfText.IndexOf(']', startPos);
+                endPos = rtfText.IndexOf("#]", startPos);
 
                 if (endPos == -1) {
                     break;
@@ -121,8 +121,7 @@ namespace Brividor.RichEditorControls {
                 string parameter = rtfText.Substring(startPos, endPos - startPos);
                 parameters.Add(parameter);
 
-                // Resumes at the closing bracket, so brackets inside a name split it, and any
-                // other bracketed text in the content is also returned as a parameter.
+                // Resumes at the closing marker; the name is returned without the markers.
                 counter = endPos;
             }
             return parameters;
@@ -131,8 +130,7 @@ namespace Brividor.RichEditorControls {
         /***************************************************************************/
         public static string FillParameters(string rtfText, Dictionary<string, string> parametersAndValues) {
             foreach (var paramAndVal in parametersAndValues) {
-                // Keys from the dialog already carry the inner "#", so this pattern gets doubled
-                // hashes, as in "[##name##]".
+                // Keys are the names between the markers, as GetParameters returns them.
                 string findParam = "[#" + paramAndVal.Key + "#]";
                 string replaceWith = paramAndVal.Value;
 
