@@ -18,14 +18,14 @@ namespace Brividor.DorriVio {
             this.label1 = new global::System.Windows.Forms.Label();
             this.patternLabel = new global::System.Windows.Forms.Label();
             this.groupBox1 = new global::System.Windows.Forms.GroupBox();
-            this.previewPanel = new global::Brividor.ExtendedElleliaControls.BrushPreview();
+            this.previewPanel = new global::Brividor.DorriVio.BrushPreview();
             this.patternCombo = new global::System.Windows.Forms.ComboBox();
             this.parameterLabel = new global::System.Windows.Forms.Label();
             this.alphaBackTrackbar = new global::System.Windows.Forms.TrackBar();
             this.okButton = new global::System.Windows.Forms.Button();
             this.cancelButton = new global::System.Windows.Forms.Button();
-            this.alphaForeButton = new global::Brividor.ExtendedElleliaControls.ColourButton();
-            this.alphaBackButton = new global::Brividor.ExtendedElleliaControls.ColourButton();
+            this.alphaForeButton = new global::Brividor.DorriVio.ColourButton();
+            this.alphaBackButton = new global::Brividor.DorriVio.ColourButton();
             this.groupBox1.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(this.previewPanel)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.alphaBackTrackbar)).BeginInit();
@@ -116,9 +116,9 @@ namespace Brividor.DorriVio {
         private global::System.Windows.Forms.Label parameterLabel;
         private global::System.Windows.Forms.TrackBar alphaBackTrackbar;
         private global::System.Windows.Forms.Button okButton;
-        private global::Brividor.ExtendedElleliaControls.ColourButton alphaBackButton;
+        private global::Brividor.DorriVio.ColourButton alphaBackButton;
         private global::System.Windows.Forms.Button cancelButton;
-        private global::Brividor.ExtendedElleliaControls.BrushPreview previewPanel;
-        private global::Brividor.ExtendedElleliaControls.ColourButton alphaForeButton;
+        private global::Brividor.DorriVio.BrushPreview previewPanel;
+        private global::Brividor.DorriVio.ColourButton alphaForeButton;
     }
 }

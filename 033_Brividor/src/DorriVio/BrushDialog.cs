@@ -5,7 +5,6 @@ namespace Brividor.DorriVio {
     using EventArgs = global::System.EventArgs;
     using Form = global::System.Windows.Forms.Form;
     using FormBorderStyle = global::System.Windows.Forms.FormBorderStyle;
-    using ColourButton = global::Brividor.ExtendedElleliaControls.ColourButton;
     public partial class BrushDialog : Form {
         /// <summary>
         /// Shows a fill brush editor seeded from the given values; read AlphaBackColour,

@@ -1,3 +1,4 @@
+using Brividor.DorriVio;
 namespace Brividor.ExtendedElleliaControls
 {
     public partial class AlphaColourDialog

@@ -1,8 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Brividor.ExtendedElleliaControls;
 
-namespace Brividor.ExtendedElleliaControls
+namespace Brividor.DorriVio
 {
     public class ColourButton: Button
     {

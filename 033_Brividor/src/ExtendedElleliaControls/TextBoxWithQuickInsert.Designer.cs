@@ -1,4 +1,4 @@
-namespace Brividor.ExtendedElleliaControls
+namespace Brividor.DorriVio
 {
   partial class TextBoxWithQuickInsert
   {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Brividor.ExtendedElleliaControls
+namespace Brividor.DorriVio
 {
   public delegate void QuickTextModifiedHandler(int insertID, Dictionary<string, string> dictReplacements);
 

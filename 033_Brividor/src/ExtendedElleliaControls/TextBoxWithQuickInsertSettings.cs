@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
 
-namespace Brividor.ExtendedElleliaControls
+namespace Brividor.DorriVio
 {
   [Serializable]
 	/// <summary>

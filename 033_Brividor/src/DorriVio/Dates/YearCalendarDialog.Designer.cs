@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Brividor;
-namespace Brividor.DorriVio.Dates
+using Brividor.DorriVio.Dates;
+namespace Brividor.ExtendedElleliaControls.Dates
 {
 	partial class YearCalendarDialog
 	{

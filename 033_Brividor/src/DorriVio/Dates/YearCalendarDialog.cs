@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-namespace Brividor.DorriVio.Dates
+using Brividor.DorriVio.Dates;
+namespace Brividor.ExtendedElleliaControls.Dates
 {
 	public partial class YearCalendarDialog : Form
 	{
