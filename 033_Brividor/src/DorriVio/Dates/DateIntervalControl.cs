@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Brividor.Resources.DorriVio;
+using Brividor.AppointmentClassLibrary;
 
 namespace Brividor.DorriVio.Dates
 {
@@ -225,7 +225,7 @@ namespace Brividor.DorriVio.Dates
             this.lblEnd = new System.Windows.Forms.Label();
             this.dtpEnd = new System.Windows.Forms.DateTimePicker();
             this.dtpStart = new System.Windows.Forms.DateTimePicker();
-            this.btnPreferences = new Brividor.DorriVio.Dates.DropdownButton(this.components);
+            this.btnPreferences = new Brividor.DorriVio.DropdownButton(this.components);
             this.tsiToday = new System.Windows.Forms.ToolStripButton();
             this.tsiYesterday = new System.Windows.Forms.ToolStripButton();
             this.tsiTomorrow = new System.Windows.Forms.ToolStripButton();
@@ -292,7 +292,7 @@ namespace Brividor.DorriVio.Dates
             // button's Click event, so one handler serves all twelve items.
             this.btnPreferences.DropDown.ItemClicked += new ToolStripItemClickedEventHandler(DropDownItemClicked);
             resources.ApplyResources(this.btnPreferences, "btnPreferences");
-            this.btnPreferences.Image = Brividor.Resources.DorriVio.Properties.Resources.calendar_preferences;
+            this.btnPreferences.Image = Properties.Resources.calendar_preferences;
             this.btnPreferences.Name = "btnPreferences";
             // 
             // tsiToday
@@ -400,7 +400,7 @@ namespace Brividor.DorriVio.Dates
         private Label lblEnd;
         private DateTimePicker dtpEnd;
         private DateTimePicker dtpStart;
-        private Dates.DropdownButton btnPreferences;
+        private DropdownButton btnPreferences;
         private ToolStripButton tsiToday;
         private ToolStripButton tsiYesterday;
         private ToolStripButton tsiTomorrow;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using DateRangeStrings = Brividor.DorriVio.Resources.ResourcesLibrary;
 namespace Brividor.DorriVio.Dates
 {
 	public class DateRangeDropDownButton:DropdownButton
@@ -10,7 +11,7 @@ namespace Brividor.DorriVio.Dates
 		public DateRangeDropDownButton()
 		{
 			DateTime today=DateTime.Now.Date;
-			Image=Resources.calendar_preferences;
+			Image=Properties.Resources.calendar_preferences;
 			AddDropDownItem(DateRangeStrings.TodayString,today,0);
 			AddDropDownItem(DateRangeStrings.YesterdayString,today.AddDays(-1),0);
 

@@ -101,6 +101,28 @@ namespace Brividor.DorriVio.Dates
             this.SelectedDaysOfTheYear = days;
         }
 
+        /// <summary>
+        /// Adds every day of the month (1-12) to the selection, or removes them when select is false.
+        /// </summary>
+        public void SelectMonth(int month, bool select)
+        {
+            List<DateTime> days = this.SelectedDaysOfTheYear;
+            int daysInMonth = DateTime.DaysInMonth(_Year, month);
+            for (int i = 1; i <= daysInMonth; i++)
+            {
+                DateTime date = new DateTime(_Year, month, i);
+                if (select)
+                {
+                    if (!days.Contains(date)) days.Add(date);
+                }
+                else
+                {
+                    days.Remove(date);
+                }
+            }
+            this.SelectedDaysOfTheYear = days;
+        }
+
 
         protected override void Dispose(bool disposing)
         {
