@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Brividor.RichEditorControls;
-using Brividor.CommonElleliaHelpers.Office;
+using Brividor.VelriTra.Office;
 
 namespace Brividor.LabClassLibrary
 {

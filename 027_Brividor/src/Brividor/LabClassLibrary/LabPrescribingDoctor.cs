@@ -1,6 +1,6 @@
 using System;
 using Brividor.ClientClassLibrary;
-using CommonSabHelpers;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.LabClassLibrary
 {
