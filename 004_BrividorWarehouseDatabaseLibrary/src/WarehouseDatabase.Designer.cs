@@ -294,7 +294,7 @@ namespace Brividor.WarehouseDatabaseLibrary
         public WarehousePanelControl WarehouseControl
         {
             set => 
-                (this.warehouseControl = value);
+                this.warehouseControl = value;
         }
 
         public virtual DataTable GetWarehouseTable() => 
