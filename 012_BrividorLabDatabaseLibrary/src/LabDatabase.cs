@@ -191,11 +191,11 @@ namespace Brividor.LabDatabaseLibrary
                     command.CommandText += "\r\nAND " + criteria[i];
                 }
             }
-            // Only PatientName has its own order. Every other SortField falls back to date, then
+            // Only PatientFullName has its own order. Every other SortField falls back to date, then
             // number.
             switch (findData.SortField)
             {
-                case LabFile.LabFileField.PatientName:
+                case LabFile.LabFileField.PatientFullName:
                     command.CommandText += "\r\nORDER BY patient.Surname, patient.Name, LabFiles.ReadyForPickup";
                     break;
                 default:
@@ -1735,7 +1735,7 @@ namespace Brividor.LabDatabaseLibrary
                 location = LabFile.LocationError;
             }
 
-            Client patient = new Patient(reader);
+            Patient patient = new Patient(reader);
 
             LabFile labFile = new LabFile((int)reader["Number"], (DateTime)reader["Date"], location, patient);
             labFile.ID = (int)reader["ID"];

@@ -17,8 +17,8 @@ namespace Brividor.LabClassLibrary
 			ID,
 			Number,
 			Date,
-			LabLocation,
-			Client,
+			Location,
+			PatientFullName,
 			Company,
 			PrescribingDoctor,
 			ReadyForPickup,
@@ -28,7 +28,9 @@ namespace Brividor.LabClassLibrary
 			Handed,
 			SendByEmail,
 			Bill,
-			PatientWorkplace
+			PatientWorkplace,
+			CompanyName,
+			LocationName
 		};
 
 		public LabFile(int number, DateTime date, LabLocation location, Patient patient)
