@@ -1277,7 +1277,7 @@ namespace Brividor.BillingDatabaseLibrary
 
             // Select returns a fixed array, so deleting a row while looping does not change what
             // is being looped over. Each deletion is sent at once through the item adapter.
-            foreach (DataRow row in billItemsTable.Select(String.Format("ID = {0}", bill.ID)))
+            foreach (DataRow row in billItemsTable.Select(String.Format("idFattura = {0}", bill.ID)))
             {
                 bool itemStillExists = false;
                 foreach (BillItem item in bill.Items)
@@ -2444,7 +2444,7 @@ namespace Brividor.BillingDatabaseLibrary
                 billItemsSelectAll.Parameters["@ID"].Value = bill.ID;
                 Int32 retCode = billItemsDataAdapter.Fill(billItemsTable);
             }
-            foreach (DataRow row in billItemsTable.Select(String.Format("ID = {0}", bill.ID)))
+            foreach (DataRow row in billItemsTable.Select(String.Format("idFattura = {0}", bill.ID)))
             {
                 BillItem newItem = GetBillItemFromRow(row);
                 bill.Items.Add(newItem);
@@ -2594,6 +2594,139 @@ namespace Brividor.BillingDatabaseLibrary
         }
 
         #region Common Bill Helpers
+
+        /// <summary>
+        /// Searches the bills: every criterion of data that is set narrows the search. The bills
+        /// come with their items, ordered by date and number, and their rows join the cache so
+        /// that they can be modified. referralIDs and amountLow/amountHigh are not looked at.
+        /// </summary>
+        protected List<Bill> FindBillsHelper(BillFindData data)
+        {
+            List<Bill> foundBills = new List<Bill>();
+
+            List<string> types = new List<string>();
+            if (data.findBills)
+                types.Add(((int)BillType.Bill).ToString());
+            if (data.findRefunds)
+                types.Add(((int)BillType.Refund).ToString());
+            if (data.findEstimates)
+                types.Add(((int)BillType.Estimate).ToString());
+            if (data.findAdvances)
+                types.Add(((int)BillType.AdvanceReceipt).ToString());
+            if (types.Count == 0)
+                return foundBills;
+
+            SqlCommand command = mainDB.NewSqlCommand();
+            command.Connection = connection;
+            string sql = String.Format("SELECT * FROM {0} WHERE tipo IN ({1}) AND data >= @dateLow AND data <= @dateHigh " +
+                "AND numero >= @numberLow AND numero <= @numberHigh", billsTableName, String.Join(",", types.ToArray()));
+            command.Parameters.AddWithValue("@dateLow", data.dateLow);
+            command.Parameters.AddWithValue("@dateHigh", data.dateHigh);
+            command.Parameters.AddWithValue("@numberLow", data.numberLow);
+            command.Parameters.AddWithValue("@numberHigh", data.numberHigh);
+            if (data.minFinalTotal != Single.MinValue)
+            {
+                sql += " AND sospeso >= @minTotal";
+                command.Parameters.AddWithValue("@minTotal", data.minFinalTotal);
+            }
+            if (data.maxFinalTotal != Single.MaxValue)
+            {
+                sql += " AND sospeso <= @maxTotal";
+                command.Parameters.AddWithValue("@maxTotal", data.maxFinalTotal);
+            }
+            if (data.locationGroupID.HasValue)
+            {
+                sql += " AND idSede = @idSede";
+                command.Parameters.AddWithValue("@idSede", data.locationGroupID.Value);
+            }
+            if (data.clientID != 0)
+            {
+                sql += " AND idCliente = @idCliente";
+                command.Parameters.AddWithValue("@idCliente", data.clientID);
+            }
+            if (!String.IsNullOrEmpty(data.surname))
+            {
+                sql += " AND cognome LIKE @cognome";
+                command.Parameters.AddWithValue("@cognome", "%" + data.surname + "%");
+            }
+            if (!String.IsNullOrEmpty(data.name))
+            {
+                sql += " AND nome LIKE @nome";
+                command.Parameters.AddWithValue("@nome", "%" + data.name + "%");
+            }
+            if (data.paid.HasValue)
+            {
+                sql += " AND pagato = @pagato";
+                command.Parameters.AddWithValue("@pagato", data.paid.Value);
+            }
+            if (data.advancePaid.HasValue)
+            {
+                sql += data.advancePaid.Value ? " AND acconto > 0" : " AND (acconto IS NULL OR acconto = 0)";
+            }
+            if (data.paymentDateLow != System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+            {
+                sql += " AND dataScadenzaPagamento >= @paymentDateLow";
+                command.Parameters.AddWithValue("@paymentDateLow", data.paymentDateLow);
+            }
+            if (data.paymentDateHigh != System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
+            {
+                sql += " AND dataScadenzaPagamento <= @paymentDateHigh";
+                command.Parameters.AddWithValue("@paymentDateHigh", data.paymentDateHigh);
+            }
+            if (data.paymentMethod.HasValue)
+            {
+                sql += " AND tipoPagamento = @tipoPagamento";
+                command.Parameters.AddWithValue("@tipoPagamento", data.paymentMethod.Value);
+            }
+            if (!String.IsNullOrEmpty(data.formatPresetName))
+            {
+                sql += " AND rigaPreimpostata = @rigaPreimpostata";
+                command.Parameters.AddWithValue("@rigaPreimpostata", data.formatPresetName);
+            }
+            if (data.taskCodes != null && data.taskCodes.Count > 0)
+            {
+                // A bill matches when one of its items has one of the codes.
+                List<string> codeParameters = new List<string>();
+                for (int i = 0; i < data.taskCodes.Count; i++)
+                {
+                    codeParameters.Add("@code" + i);
+                    command.Parameters.AddWithValue("@code" + i, data.taskCodes[i]);
+                }
+                sql += String.Format(" AND ID IN (SELECT idFattura FROM {0} WHERE codice IN ({1}))",
+                    billItemsTableName, String.Join(",", codeParameters.ToArray()));
+            }
+            command.CommandText = sql + " ORDER BY data, numero";
+
+            try
+            {
+                DataTable foundTable = billsTable.Clone();
+                using (SqlDataAdapter adapter = new SqlDataAdapter(command))
+                {
+                    adapter.Fill(foundTable);
+                }
+                billsTable.Merge(foundTable);
+
+                List<int> ids = new List<int>();
+                foreach (DataRow row in foundTable.Rows)
+                {
+                    Bill bill = GetBillFromRow(row);
+                    foundBills.Add(bill);
+                    ids.Add(bill.ID);
+                }
+                LoadBillItemsForBills(ids);
+                foreach (Bill bill in foundBills)
+                    AddItemsToBill(bill, true);
+            }
+            catch (Exception ex)
+            {
+                mainDB.DataExceptionCaught(ex);
+            }
+            finally
+            {
+                command.Dispose();
+            }
+            return foundBills;
+        }
 
         protected void FindBillsRequestWorker(object sender, DoWorkEventArgs e)
         {
