@@ -17,10 +17,10 @@ namespace Brividor.LabClassLibrary
 		{
 			this.SavedSearches = new List<FindLabFileData>();
 
-			// The two export settings use different modes, Export and Export2, so each keeps its
+			// The two export settings use different modes, Excel and OpenOffice, so each keeps its
 			// own configuration.
-			this.ExportLabFileTestsSettings1 = new ImportExportOptions(ImportExportMode.Export);
-			this.ExportLabFileTestsSettings2 = new ImportExportOptions(ImportExportMode.Export2);
+			this.ExportLabFileTestsSettings1 = new ImportExportOptions(ImportExportMode.Excel);
+			this.ExportLabFileTestsSettings2 = new ImportExportOptions(ImportExportMode.OpenOffice);
 		}
 
 		public List<FindLabFileData> SavedSearches { get; private set; }
