@@ -1,5 +1,5 @@
 using System;
-using XPBurnComponent;
+using XPBurn;
 
 namespace Brividor.MedicalCabinetDatabase
 {

@@ -7,7 +7,7 @@ using Brividor.Prestations;
 using Brividor.Prestations.PanelLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.Billing.BillingControlLibrary;
-using Brividor.NCNSAPI;
+using Cryptware.NCNSAPI;
 using Brividor.ClientClassLibrary;
 
 namespace Brividor.ClientListingControlLibrary
