@@ -25,7 +25,9 @@ namespace EmbeddedResources
 				resourceName = System.Text.Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
 				// The resource name is stored Base64-encoded and decoded to UTF-8 before lookup.
 				Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-				data = ResourceDecoder.DecodeWithFallback(0x61L, resourceStream);
+				// The string blob is not shipped, so without it every read returns the empty string.
+				if (resourceStream != null)
+					data = ResourceDecoder.DecodeWithFallback(0x61L, resourceStream);
 			}
 		}
 
@@ -33,6 +35,10 @@ namespace EmbeddedResources
 		internal static string GetString(int offset)
 		{
 			int length = 0;
+			if (data == null)
+			{
+				return string.Empty;
+			}
 			if ((data[offset] & 0x80) == 0)
 			{
 				length = data[offset + 0];

@@ -51,9 +51,9 @@ namespace Brividor.SmsProviderGateway {
 					break;
 				case SmsStatus.Cancelling: status = SmsStatus.Cancelled;
 					break;
-				case SmsStatus.Querying: status = SmsStatus.Modified;
+				case SmsStatus.Querying: status = SmsStatus.Queried;
 					break;
-				case SmsStatus.Modifying: status = SmsStatus.Scheduled;
+				case SmsStatus.Modifying: status = SmsStatus.Modified;
 					break;
 			}
 		}

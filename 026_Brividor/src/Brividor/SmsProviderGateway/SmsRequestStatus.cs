@@ -4,7 +4,7 @@ namespace Brividor.SmsProviderGateway {
 	/// </summary>
 	public enum SmsRequestStatus {
 		Unknown,
-		Ok,
-		Error
+		OK,
+		Failure
 	}
 }
