@@ -36,7 +36,7 @@ namespace Brividor.ClickATellProviderGateway
             : base()
         {
             thisDirectory = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            thisDirectory = thisDirectory.Remove(thisDirectory.LastIndexOf('\\'));
+            thisDirectory = Path.GetDirectoryName(thisDirectory);
 
             appDataDirectory = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ClickaTell";
             Directory.CreateDirectory(appDataDirectory);

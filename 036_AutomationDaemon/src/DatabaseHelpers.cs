@@ -1,5 +1,5 @@
 using Brividor.Prestations;
-using SmsProviderGateway;
+using Brividor.SmsProviderGateway;
 using Brividor.ClientClassLibrary;
 using System;
 using System.Collections.Generic;

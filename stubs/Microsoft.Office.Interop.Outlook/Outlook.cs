@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.Outlook
         olPromptForSave = 2
     }
 
-    public class Application
+    public class _Application
     {
         NameSpace session = new NameSpace();
 
@@ -89,6 +89,10 @@ namespace Microsoft.Office.Interop.Outlook
         public void Quit()
         {
         }
+    }
+
+    public class Application : _Application
+    {
     }
 
     public class ApplicationClass : Application
@@ -120,6 +124,12 @@ namespace Microsoft.Office.Interop.Outlook
     public class MAPIFolder
     {
         Items items;
+        Folders folders = new Folders();
+
+        public Folders Folders
+        {
+            get { return folders; }
+        }
 
         public MAPIFolder()
         {
@@ -129,6 +139,25 @@ namespace Microsoft.Office.Interop.Outlook
         public Items Items
         {
             get { return items; }
+        }
+    }
+
+    /// <summary>Subfolders by name; a name that is not there throws, as in Outlook.</summary>
+    public class Folders
+    {
+        Dictionary<string, MAPIFolder> folders = new Dictionary<string, MAPIFolder>();
+
+        public MAPIFolder this[object index]
+        {
+            get
+            {
+                MAPIFolder folder;
+                if (!folders.TryGetValue((string)index, out folder))
+                {
+                    throw new System.Runtime.InteropServices.COMException("The folder " + index + " could not be found.");
+                }
+                return folder;
+            }
         }
     }
 
@@ -235,6 +264,8 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class _AppointmentItem : OutlookItem
     {
+        public DateTime CreationTime { get; set; } = DateTime.Now;
+        public DateTime LastModificationTime { get; set; } = DateTime.Now;
         public DateTime Start { get; set; }
         public DateTime End
         {
@@ -300,7 +331,13 @@ namespace Microsoft.Office.Interop.Outlook
         Attachments attachments = new Attachments();
 
         public string To { get; set; }
+        public string CC { get; set; }
         public string HTMLBody { get; set; }
+
+        public Inspector GetInspector
+        {
+            get { return new Inspector(); }
+        }
 
         public Recipients Recipients
         {
@@ -320,6 +357,18 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class MailItem : _MailItem
     {
+    }
+
+    public class _PostItem : OutlookItem
+    {
+    }
+
+    public class Inspector
+    {
+        public void Display(object modal = null)
+        {
+            throw new InvalidOperationException("Outlook is not available.");
+        }
     }
 
     public class Recipient

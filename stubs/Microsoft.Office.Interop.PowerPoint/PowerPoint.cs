@@ -30,7 +30,14 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public class Presentations
     {
-        public _Presentation Add(MsoTriState WithWindow)
+        public int Count { get; set; }
+
+        public Presentation this[object index]
+        {
+            get { throw new System.Runtime.InteropServices.COMException("PowerPoint is not installed."); }
+        }
+
+        public Presentation Add(MsoTriState WithWindow)
         {
             throw new System.Runtime.InteropServices.COMException("PowerPoint is not installed.");
         }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using GenericDatabaseLibrary;
 using ClientClassLibrary;
 using Brividor.DorriVio;
-using SmsProviderGateway;
+using Brividor.SmsProviderGateway;
 using System.Resources;
 using AppointmentClassLibrary;
 
