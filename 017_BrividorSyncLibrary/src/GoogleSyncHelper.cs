@@ -285,7 +285,7 @@ namespace Brividor.SyncLibrary
             {
                 myEvent.Summary = appointment.ClientFullName;
                 myEvent.Location = appointment.LocationString;
-                myEvent.Description = mainDatabase.PrestationsSupplier.GetPrestationsString(appointment.Prestations, showDurationInsteadOfActualDuration: false) + "\r\n" + appointment.Description;
+                myEvent.Description = mainDatabase.PrestationsSupplier.GetPrestationsString(appointment.Prestations, false) + "\r\n" + appointment.Description;
 
                 // Stored apart from the visible Description so that reading it back does not pick
                 // up the prestation text.
