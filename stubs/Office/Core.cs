@@ -28,7 +28,7 @@ namespace Microsoft.Office.Core
     {
         public int get_LanguageID(MsoAppLanguageID id)
         {
-            return System.Globalization.CultureInfo.CurrentUICulture.LCID;
+            throw new System.Runtime.InteropServices.COMException("Office is not installed.");
         }
     }
 }
