@@ -1,6 +1,6 @@
 // Stand-in for Cryptware's smart-card libraries (NSCAPI: PC/SC readers; NCNSAPI: the Italian
 // health-service card, CNS): a device that cannot be had here. Only the members the project
-// calls. No PC/SC service is reachable, so listing the readers throws.
+// calls. No reader is plugged in here, so the list of readers is empty.
 using System;
 using System.Collections.Generic;
 
@@ -15,7 +15,7 @@ namespace Cryptware.NSCAPI
 
         public Readers PluggedReaders
         {
-            get { throw new InvalidOperationException("PC/SC Error: no smart card service."); }
+            get { return new Readers(); }
         }
     }
 
