@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CommonSabHelpers;
+using Brividor.CommonElleliaHelpers;
 using Brividor.ClientClassLibrary;
 
 namespace Brividor.Prestations

@@ -26,10 +26,7 @@ namespace PrestationsDatabaseLibrary
             Brividor.Prestations.PanelLibrary.PrestationListDialog d = new Brividor.Prestations.PanelLibrary.PrestationListDialog(patient, true);
             // The dialog runs its own queries through this class, so it needs no connection of its
             // own.
-            d.GetPrestationsDB += delegate(string query, System.Collections.Specialized.StringDictionary parameters)
-                {
-                    return GetDataTable(query, parameters);
-                };
+            d.GetPrestationsDB += new Brividor.Prestations.PanelLibrary.PrestationsDBHandler(GetDatabaseInterface);
 
             d.QueryParameterValue += delegate(string name) {
                 return PromptForParameterValue(name);

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using App;
-using Brividor.Prestations.ClassLibrary;
+using Brividor.Prestations;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 
@@ -640,7 +640,7 @@ namespace Brividor.Prestations.PanelLibrary
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(PrestationListControl));
             this.splitContainerPrestationList = new SplitContainer();
-            this.listViewExtendedPrestations = new ListViewExtended();
+            this.listViewExtendedPrestations = new ListViewEx();
             this.columnHeaderName = new ColumnHeader();
             this.columnHeaderTime = new ColumnHeader();
             this.columnHeaderCost = new ColumnHeader();
@@ -758,7 +758,7 @@ namespace Brividor.Prestations.PanelLibrary
             this.ResumeLayout(false);
         }
 
-        private ListViewExtended listViewExtendedPrestations;
+        private ListViewEx listViewExtendedPrestations;
         private ColumnHeader columnHeaderName;
         private ColumnHeader columnHeaderTime;
         private ColumnHeader columnHeaderCost;

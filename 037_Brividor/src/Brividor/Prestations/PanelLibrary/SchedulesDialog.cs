@@ -48,7 +48,7 @@ namespace Brividor.Prestations.PanelLibrary
             Schedule newSchedule = new Schedule();
             newSchedule.Name = "New Schedule";
             newSchedule.Description = "";
-            newSchedule.DatabaseAction = DatabaseAction.Insert;
+            newSchedule.DatabaseAction = DatabaseAction.INSERT;
             // Negative IDs mark schedules not yet stored, and they never collide with database
             // IDs. The counter is static, so IDs stay unique across every instance of this dialog
             // in the process: the first new schedule gets -1, the next -2, and so on.
@@ -103,7 +103,7 @@ namespace Brividor.Prestations.PanelLibrary
             listViewItem.SubItems[1].Text = schedule.Description;
             // This overwrites the action, so a schedule added in this session and then edited is
             // switched from Insert to Update.
-            schedule.DatabaseAction = DatabaseAction.Update;
+            schedule.DatabaseAction = DatabaseAction.UPDATE;
         }
         //============================================================================
         private void m_removeSchedule_Click(object sender, EventArgs e)
@@ -115,7 +115,7 @@ namespace Brividor.Prestations.PanelLibrary
                 {
                     // The schedule stays in the caller's list and is only flagged. Removing it
                     // from the list would lose the Delete action before it is saved.
-                    schedule.DatabaseAction = DatabaseAction.Delete;
+                    schedule.DatabaseAction = DatabaseAction.DELETE;
                     m_lv_SchedulesList.Items.Remove(m_lv_SchedulesList.SelectedItems[0]);
                 }
             }
