@@ -70,7 +70,7 @@ namespace Brividor.Prestations.PanelLibrary
 		private void tsAddCategory_Click(object sender, EventArgs e)
 		{
 			categoryUpdateChanges();
-			Category category = new Category { Name = Resources.NewCategory };
+			Category category = new Category { Name = Properties.Resources.NewCategory };
 			ListViewItem itm = lvCategories.Items.Add(category.Name);
 			itm.SubItems.Add(category.Notes);
 			itm.Tag = category;

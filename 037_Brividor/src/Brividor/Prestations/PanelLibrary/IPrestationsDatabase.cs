@@ -13,7 +13,7 @@ namespace Brividor.Prestations.PanelLibrary
         event EventHandler PrestationListModified;
 
         Doctor CurrentDoctor { get; set; }
-        PrestationsPanelControl PrestationsControl { get; set; }
+        PrestationsPanelControl PrestationsControl { set; }
 
         /// <summary>
         /// Returns the new prestation's ID; prices are saved with it.
