@@ -80,7 +80,7 @@ namespace Brividor.Prestations
                 this.isSelectingDoctorFeePercentage = false;
                 this.numMedicFee.Value = (decimal)this.selectedDiscountedPrice.DoctorFee;
                 this.numMedicFeePercentage.Value = this.selectedDiscountedPrice.DoctorFeePercentage;
-                this.numMedicFeeFixedCost.Value = this.selectedDiscountedPrice.DoctorFeeFixedCost;
+                this.numMedicFeeFixedCost.Value = (decimal)this.selectedDiscountedPrice.DoctorFeeFixedCost;
                 // The box is only ever checked here, never cleared; a zero percentage leaves it as
                 // it was.
                 if (this.selectedDiscountedPrice.DoctorFeePercentage != 0)
