@@ -11,6 +11,8 @@ namespace Brividor.Prestations
         None,
         LabLocations,
         LabPrescribingDoctors,
-        LabTestGroups
+        LabTestGroups,
+        Referrals,
+        NoSub
     }
 }

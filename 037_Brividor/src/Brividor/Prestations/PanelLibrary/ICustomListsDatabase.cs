@@ -1,5 +1,3 @@
-using Brividor.GenericDatabaseLibrary;
-
 namespace Brividor.Prestations.PanelLibrary
 {
     /// <summary>
