@@ -547,5 +547,13 @@ namespace PrestationsDatabaseLibrary
             return pInApp;
         }
 
+
+        /// <summary>
+        /// Handler of the dialogs' GetPrestationsDB event.
+        /// </summary>
+        private IPrestationsDatabase GetDatabaseInterface()
+        {
+            return this;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Brividor.RichEditorControls;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -555,7 +556,7 @@ namespace PrestationsDatabaseLibrary
 
             if (currentDoctor != Doctor.allDoctors)
             {
-                string commandText = command.CommandText.Replace("WHERE NAME = @Name", "WHERE NAME = @Name AND CustomListAvailabilities.DoctorIndex IN (0," + currentDoctor.DoctorIndex.ToString() + ")");
+                command.CommandText = command.CommandText.Replace("WHERE NAME = @Name", "WHERE NAME = @Name AND CustomListAvailabilities.DoctorIndex IN (0," + currentDoctor.DoctorIndex.ToString() + ")");
             }
 
             SqlParameter parameter1 = command.Parameters.AddWithValue("@Name", listName);
@@ -572,5 +573,194 @@ namespace PrestationsDatabaseLibrary
 
             return list;
         }
+
+        #region CustomList entries and text templates
+
+        public CustomList GetCustomList(SystemListType systemListType)
+        {
+            List<CustomList> lists = GetCustomLists(systemListType);
+            return lists.Count > 0 ? lists[0] : null;
+        }
+
+        /// <summary>
+        /// Inserts the list and gives it its new ID. A shared list is available to every doctor
+        /// (DoctorIndex 0), otherwise to the list's own doctor.
+        /// </summary>
+        public void CreateCustomList(CustomList customList, bool shared)
+        {
+            SqlConnection thisConnection = this.mainDatabase.CreateNewConnection();
+            SqlCommand command = new SqlCommand("INSERT INTO CustomLists (Name, Notes, SystemListType) VALUES (@Name, @Notes, @SystemListType); SELECT CAST(SCOPE_IDENTITY() AS int);", thisConnection);
+            command.Parameters.AddWithValue("@Name", customList.Name);
+            command.Parameters.AddWithValue("@Notes", (object)customList.Notes ?? DBNull.Value);
+            command.Parameters.AddWithValue("@SystemListType", (int)customList.SystemListType);
+            thisConnection.Open();
+            customList.ID = Convert.ToInt32(command.ExecuteScalar());
+            command.Dispose();
+
+            SqlCommand availabilityCommand = new SqlCommand("INSERT INTO CustomListAvailabilities (CustomListId, DoctorIndex) VALUES (@CustomListId, @DoctorIndex);", thisConnection);
+            availabilityCommand.Parameters.AddWithValue("@CustomListId", customList.ID);
+            availabilityCommand.Parameters.AddWithValue("@DoctorIndex", shared ? 0 : customList.DoctorIndex);
+            availabilityCommand.ExecuteNonQuery();
+            availabilityCommand.Dispose();
+            thisConnection.Dispose();
+        }
+
+        /// <summary>
+        /// Deletes the list with its entries and availabilities.
+        /// </summary>
+        public void DeleteCustomList(CustomList customList)
+        {
+            SqlConnection thisConnection = this.mainDatabase.CreateNewConnection();
+            SqlCommand command = new SqlCommand("DELETE FROM CustomListEntries WHERE CustomListId = @CustomListId; DELETE FROM CustomListAvailabilities WHERE CustomListId = @CustomListId; DELETE FROM CustomLists WHERE CustomListId = @CustomListId;", thisConnection);
+            command.Parameters.AddWithValue("@CustomListId", customList.ID);
+            thisConnection.Open();
+            command.ExecuteNonQuery();
+            command.Dispose();
+            thisConnection.Dispose();
+        }
+
+        public List<CustomListEntry> GetCustomListEntries(CustomList customList)
+        {
+            return GetCustomListEntries(customList.ID);
+        }
+
+        /// <summary>
+        /// The entries in the order they were added.
+        /// </summary>
+        public List<CustomListEntry> GetCustomListEntries(int customListID)
+        {
+            List<CustomListEntry> entries = new List<CustomListEntry>();
+            SqlConnection thisConnection = this.mainDatabase.CreateNewConnection();
+            SqlCommand command = new SqlCommand("SELECT * FROM CustomListEntries WHERE CustomListId = @CustomListId ORDER BY CustomListEntryId;", thisConnection);
+            command.Parameters.AddWithValue("@CustomListId", customListID);
+            thisConnection.Open();
+            SqlDataReader reader = command.ExecuteReader();
+            while (reader.Read())
+            {
+                entries.Add(new CustomListEntry
+                {
+                    ID = (int)reader["CustomListEntryId"],
+                    CustomListID = customListID,
+                    Text = GetNullableStringFromDB(reader["Text"]),
+                    Code = GetNullableStringFromDB(reader["Code"]),
+                    Notes = GetNullableStringFromDB(reader["Notes"])
+                });
+            }
+            reader.Close();
+            command.Dispose();
+            thisConnection.Dispose();
+            return entries;
+        }
+
+        /// <summary>
+        /// An unknown list name gives an empty array.
+        /// </summary>
+        public string[] GetCustomListEntriesAsString(string listName)
+        {
+            CustomList customList = GetCustomList(listName);
+            if (customList == null)
+            {
+                return new string[0];
+            }
+            return GetCustomListEntries(customList).ConvertAll(entry => entry.Text).ToArray();
+        }
+
+        /// <summary>
+        /// Inserts the entry in the list and gives it its new ID.
+        /// </summary>
+        public void AddCustomListEntry(CustomList customList, CustomListEntry customListEntry)
+        {
+            customListEntry.CustomListID = customList.ID;
+            SqlConnection thisConnection = this.mainDatabase.CreateNewConnection();
+            SqlCommand command = new SqlCommand("INSERT INTO CustomListEntries (CustomListId, Text, Code, Notes) VALUES (@CustomListId, @Text, @Code, @Notes); SELECT CAST(SCOPE_IDENTITY() AS int);", thisConnection);
+            command.Parameters.AddWithValue("@CustomListId", customList.ID);
+            command.Parameters.AddWithValue("@Text", (object)customListEntry.Text ?? DBNull.Value);
+            command.Parameters.AddWithValue("@Code", (object)customListEntry.Code ?? DBNull.Value);
+            command.Parameters.AddWithValue("@Notes", (object)customListEntry.Notes ?? DBNull.Value);
+            thisConnection.Open();
+            customListEntry.ID = Convert.ToInt32(command.ExecuteScalar());
+            command.Dispose();
+            thisConnection.Dispose();
+        }
+
+        /// <summary>
+        /// The current doctor's templates and the shared ones, cached per doctor until reload.
+        /// </summary>
+        public TextTemplate[] LoadTextTemplates(bool reload)
+        {
+            int doctorIndex = currentDoctor.DoctorIndex;
+            if (!reload && templateCache.ContainsKey(doctorIndex))
+            {
+                return templateCache[doctorIndex];
+            }
+
+            List<TextTemplate> templates = new List<TextTemplate>();
+            SqlConnection thisConnection = this.mainDatabase.CreateNewConnection();
+            SqlCommand command = new SqlCommand("SELECT * FROM TextTemplates WHERE Shared = 1 OR DoctorIndex = @DoctorIndex OR @DoctorIndex = @AllDoctors ORDER BY Name;", thisConnection);
+            command.Parameters.AddWithValue("@DoctorIndex", doctorIndex);
+            command.Parameters.AddWithValue("@AllDoctors", Doctor.allDoctors.DoctorIndex);
+            thisConnection.Open();
+            SqlDataReader reader = command.ExecuteReader();
+            while (reader.Read())
+            {
+                templates.Add(new TextTemplate
+                {
+                    ID = (int)reader["ID"],
+                    Name = GetNullableStringFromDB(reader["Name"]),
+                    Content = GetNullableStringFromDB(reader["Content"]),
+                    Shared = GetNullableBoolFromDB(reader["Shared"])
+                });
+            }
+            reader.Close();
+            command.Dispose();
+            thisConnection.Dispose();
+
+            templateCache[doctorIndex] = templates.ToArray();
+            return templateCache[doctorIndex];
+        }
+
+        /// <summary>
+        /// Created templates are inserted, deleted ones removed and the others updated; the
+        /// current doctor's cache is reloaded on the next read.
+        /// </summary>
+        public void SaveTextTemplates(TextTemplate[] templates)
+        {
+            SqlConnection thisConnection = this.mainDatabase.CreateNewConnection();
+            thisConnection.Open();
+            foreach (TextTemplate template in templates)
+            {
+                SqlCommand command;
+                if (template.Status == TemplateStatus.Deleted)
+                {
+                    command = new SqlCommand("DELETE FROM TextTemplates WHERE ID = @ID;", thisConnection);
+                    command.Parameters.AddWithValue("@ID", template.ID);
+                    command.ExecuteNonQuery();
+                }
+                else if (template.Status == TemplateStatus.Created)
+                {
+                    command = new SqlCommand("INSERT INTO TextTemplates (Name, Content, Shared, DoctorIndex) VALUES (@Name, @Content, @Shared, @DoctorIndex); SELECT CAST(SCOPE_IDENTITY() AS int);", thisConnection);
+                    command.Parameters.AddWithValue("@Name", (object)template.Name ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Content", (object)template.Content ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Shared", template.Shared);
+                    command.Parameters.AddWithValue("@DoctorIndex", currentDoctor.DoctorIndex);
+                    template.ID = Convert.ToInt32(command.ExecuteScalar());
+                }
+                else
+                {
+                    command = new SqlCommand("UPDATE TextTemplates SET Name = @Name, Content = @Content, Shared = @Shared WHERE ID = @ID;", thisConnection);
+                    command.Parameters.AddWithValue("@Name", (object)template.Name ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Content", (object)template.Content ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Shared", template.Shared);
+                    command.Parameters.AddWithValue("@ID", template.ID);
+                    command.ExecuteNonQuery();
+                }
+                template.Status = TemplateStatus.None;
+                command.Dispose();
+            }
+            thisConnection.Dispose();
+            templateCache.Remove(currentDoctor.DoctorIndex);
+        }
+
+        #endregion
     }
 }

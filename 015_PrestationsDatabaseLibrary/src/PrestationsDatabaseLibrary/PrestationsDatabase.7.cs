@@ -334,5 +334,79 @@ namespace PrestationsDatabaseLibrary
         {
             return MainDB.LoadAppointmentLocations();
         }
+
+        /// <summary>
+        /// All schedules with their task trees, cached until reload.
+        /// </summary>
+        public List<Schedule> LoadSchedules(bool reload)
+        {
+            return LoadSchedules(0, reload);
+        }
+
+        /// <summary>
+        /// scheduleID 0 loads every schedule; any other ID reloads that one schedule into the
+        /// cache. A missing cache is always loaded.
+        /// </summary>
+        public List<Schedule> LoadSchedules(int scheduleID, bool reload)
+        {
+            if (cachedSchedules != null && !reload)
+            {
+                return cachedSchedules;
+            }
+
+            List<Schedule> schedules = new List<Schedule>();
+            List<ScheduleTask> scheduleTasks = new List<ScheduleTask>();
+            SqlConnection thisConnection = mainDatabase.CreateNewConnection();
+            thisConnection.Open();
+            SqlCommand schedulesCommand = new SqlCommand(SQLStrings.LoadSchedules, thisConnection);
+            SqlDataReader reader = schedulesCommand.ExecuteReader();
+            while (reader.Read())
+            {
+                schedules.Add(new Schedule
+                {
+                    ID = (int)reader["ID"],
+                    Name = GetNullableStringFromDB(reader["Name"]),
+                    Description = GetNullableStringFromDB(reader["Description"]),
+                    DatabaseAction = DatabaseAction.NONE
+                });
+            }
+            reader.Close();
+            schedulesCommand.Dispose();
+
+            SqlCommand tasksCommand = new SqlCommand(SQLStrings.LoadScheduleTasks, thisConnection);
+            reader = tasksCommand.ExecuteReader();
+            while (reader.Read())
+            {
+                scheduleTasks.Add(new ScheduleTask
+                {
+                    ID = (int)reader["ID"],
+                    ScheduleID = (int)reader["ScheduleID"],
+                    PrestationID = (int)reader["PrestationID"],
+                    PreviousScheduleTaskID = GetNullableIntFromDB(reader["Temp1"]),
+                    IntervalDays = GetNullableIntFromDB(reader["Temp2"]),
+                    RepeatsInDays = GetNullableIntFromDB(reader["Temp3"]),
+                    Notes = GetNullableStringFromDB(reader["Notes"]),
+                    DoNotBill = GetNullableBoolFromDB(reader["DoNotBill"]),
+                    DatabaseAction = DatabaseAction.NONE
+                });
+            }
+            reader.Close();
+            tasksCommand.Dispose();
+            thisConnection.Dispose();
+
+            Schedule.RebuildSchedules(schedules, scheduleTasks);
+            if (scheduleID != 0 && cachedSchedules != null)
+            {
+                Schedule reloaded = schedules.Find(s => s.ID == scheduleID);
+                cachedSchedules.RemoveAll(s => s.ID == scheduleID);
+                if (reloaded != null)
+                {
+                    cachedSchedules.Add(reloaded);
+                }
+                return cachedSchedules;
+            }
+            cachedSchedules = schedules;
+            return cachedSchedules;
+        }
     }
 }
