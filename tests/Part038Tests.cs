@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
 using Brividor.Prestations;
 using Xunit;
 
@@ -139,6 +141,25 @@ namespace Brividor.Tests
             price.DayOfTheWeekSQLValue = 2;
             Assert.Equal(DayOfWeek.Tuesday, price.DayOfTheWeek);
             Assert.Equal(2, price.DayOfTheWeekSQLValue);
+        }
+
+        [Fact]
+        public void DiscountedPriceDialogRecomputesPercentageFeeAndSavesIt()
+        {
+            DiscountedPrice price = new DiscountedPrice(NewPrestation(1, 120, 0), null);
+            price.DoctorFeeFixedCost = 20;
+            price.DoctorFeePercentage = 30;
+
+            using (DiscountedPriceDialog dialog = new DiscountedPriceDialog())
+            {
+                dialog.SelectedDiscountedPrice = price;
+                ((NumericUpDown)dialog.Controls.Find("numCostValue", true)[0]).Value = 220;
+                typeof(DiscountedPriceDialog).GetMethod("btnConfirm_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(220, price.Cost);
+            Assert.Equal(60, price.DoctorFee);
         }
     }
 }
