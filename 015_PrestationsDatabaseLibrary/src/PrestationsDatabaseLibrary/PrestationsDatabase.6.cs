@@ -157,7 +157,7 @@ namespace PrestationsDatabaseLibrary
             {
                 // Find returns null when the duplicate list has no price for this prestation; that
                 // price is then left to the bulk move below.
-                DiscountedPrice duplicateDiscountedPrice = duplicate.DiscountedPrices.Find(dp => dp.PrestationPrice.Prestation == thisDiscountedPrice.PrestationPrice.Prestation);
+                DiscountedPrice duplicateDiscountedPrice = duplicate.DiscountedPrices.Find(dp => dp.Prestation == thisDiscountedPrice.Prestation);
                 if (duplicateDiscountedPrice != null)
                 {
                     // Remove local reference only.
@@ -223,7 +223,7 @@ namespace PrestationsDatabaseLibrary
 
             foreach (DiscountedPrice thisDiscountedPrice in listToMerge.DiscountedPrices)
             {
-                DiscountedPrice mainDiscountedPrice = mainList.DiscountedPrices.Find(dp => dp.PrestationPrice.Prestation == thisDiscountedPrice.PrestationPrice.Prestation);
+                DiscountedPrice mainDiscountedPrice = mainList.DiscountedPrices.Find(dp => dp.Prestation == thisDiscountedPrice.Prestation);
                 if(mainDiscountedPrice == null)
                 {
                     // If it doesn't exist, we don't have to delete SetOfPricesPoints and CalculatedPrices. We can move them.
