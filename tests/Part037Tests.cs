@@ -1,11 +1,20 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
 using Brividor.Prestations;
 using Brividor.Prestations.PanelLibrary;
 using Xunit;
 
 namespace Brividor.Tests
 {
+    [Collection("Forms")]
     public class Part037Tests
     {
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         [Fact]
         public void CategoriesDialogWritesItsListBackAndPrestationsFindTheirCategory()
         {
@@ -25,6 +34,26 @@ namespace Brividor.Tests
             Assert.Same(second, new Prestation(1, 1, "Cleaning") { CategoryID = 2 }.Category);
             Assert.Same(Category.NoCategory, new Prestation(2, 1, "Other") { CategoryID = 9 }.Category);
             Prestation.Categories.Clear();
+        }
+
+        [Fact]
+        public void QueuePersonDialogTakesQueueDurationAndDoorStepHasNoStartTime()
+        {
+            PrestationQueue queue = new PrestationQueue(1) { StandardDuration = new TimeSpan(1, 30, 0) };
+
+            using (PrestationQueuePersonDialog dialog = new PrestationQueuePersonDialog(queue))
+            {
+                Field<TextBox>(dialog, "txtFullName").Text = "Rossi";
+                PrestationQueuePerson person = dialog.PrestationQueuePerson;
+                Assert.Equal("Rossi", person.FullName);
+                Assert.Equal(new TimeSpan(1, 30, 0), person.Duration);
+                Assert.Equal(0, person.StartTime.Value.Second);
+
+                Field<CheckBox>(dialog, "ckDoorStep").Checked = true;
+                person = dialog.PrestationQueuePerson;
+                Assert.Null(person.StartTime);
+                Assert.Equal(TimeSpan.Zero, person.Duration);
+            }
         }
     }
 }

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
+    [Collection("Forms")]
     public class Part038Tests
     {
         private static Prestation NewPrestation(int id, double cost, double doctorFee)
