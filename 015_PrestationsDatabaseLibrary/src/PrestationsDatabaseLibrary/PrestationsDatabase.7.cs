@@ -86,7 +86,7 @@ namespace PrestationsDatabaseLibrary
         public Schedule SelectSchedule()
         {
             //with more than one doctor, a schedule can only be selected as all doctors
-            if (DatabaseHelper.DoctorCount > 1)
+            if (Doctor.DoctorCount > 1)
             {
                 // With more than one doctor, a schedule can only be picked while all doctors are
                 // shown. Otherwise the user is warned and null is returned.

@@ -131,16 +131,16 @@ namespace PrestationsDatabaseLibrary
                 // GetSqlTableName, after the old cache has already been committed and cleared.
                 this.currentDoctor = value;
                 // calculate table names
-                this.prestationsTableName = CurrentDoctor.GetSqlTableName(DoctorTables.Prestations);
-                this.appointmentsTableName = CurrentDoctor.GetSqlTableName(DoctorTables.PrestationsInAppointments);
-                this.discountedPricesSource = CurrentDoctor.GetSqlTableName(DoctorTables.CustomList);
+                this.prestationsTableName = CurrentDoctor.GetSqlTableName(DoctorTables.PrestationsTable);
+                this.appointmentsTableName = CurrentDoctor.GetSqlTableName(DoctorTables.PrestationsInAppointmentsTable);
+                this.discountedPricesSource = CurrentDoctor.GetSqlTableName(DoctorTables.DiscountedPricesTable);
 
                 // set the DataTableIndexes
-                this.prestationsTableIndex = currentDoctor.objectIndexes[DoctorTables.Prestations];
-                this.prestationsInAppointmentsTableIndex = currentDoctor.objectIndexes[DoctorTables.Appointments];
+                this.prestationsTableIndex = currentDoctor.objectIndexes[DoctorTables.PrestationsTable];
+                this.prestationsInAppointmentsTableIndex = currentDoctor.objectIndexes[DoctorTables.AppointmentsTable];
                 // This reuses the Prestations entry, so both index fields always hold the same
                 // number.
-                this.discountedPricesTableIndex = currentDoctor.objectIndexes[DoctorTables.Prestations];  // Prestation and DiscountedPrice have got the same index.
+                this.discountedPricesTableIndex = currentDoctor.objectIndexes[DoctorTables.PrestationsTable];  // Prestation and DiscountedPrice have got the same index.
 
                 // if the tables already exist, we can set table names and command texts
                 if (prestationsTable != null)

@@ -40,7 +40,7 @@ namespace Brividor.Prestations.PanelLibrary
             m_doctorColumnHeader.Text = "Praticien";
             m_doctorColumnHeader.Width = 100;
             m_doctorColumnHeader.TextAlign = HorizontalAlignment.Left;
-            m_doctorColumnHeader.Tag = AppointmentField.DoctorName;
+            m_doctorColumnHeader.Tag = AppointmentField.Doctor;
         }
 
         public void SetAppointmentList(List<Appointment> list)
