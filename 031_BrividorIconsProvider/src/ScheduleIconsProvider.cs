@@ -3,10 +3,11 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Brividor.IconsProvider.Properties;
 
 namespace Brividor.IconsProvider
 {
+    using Brividor.IconsProvider.Properties;
+
     public static class ScheduleIconsProvider
     {
         private static Image[] StandardIcons32;
