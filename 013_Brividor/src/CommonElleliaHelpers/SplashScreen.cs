@@ -44,7 +44,7 @@ namespace Brividor.CommonElleliaHelpers
         private static string _Status = "";
         private static string PreviousProgressStatus = "";
         private static string PreviousStatus = "";
-        private static Image splashbackgroundimage = Properties.Resources.splashdefaultbackground;
+        private static Image splashbackgroundimage = App.Resources.LocalizedStrings.splashdefaultbackground;
         private static int _Progress = 0;
         private static int _AutoAdvanceProgress = 0;
         private static bool _ProgressOverflowToZero = true;
@@ -420,7 +420,7 @@ namespace Brividor.CommonElleliaHelpers
         {
             // Only affects forms created after this call. A splash that is already showing keeps
             // its image.
-            SplashBackgroundImage = Properties.Resources.splashdefaultbackground;
+            SplashBackgroundImage = App.Resources.LocalizedStrings.splashdefaultbackground;
         }
 
 
@@ -603,7 +603,7 @@ namespace Brividor.CommonElleliaHelpers
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = Properties.Resources.splashdefaultbackground;
+            this.BackgroundImage = App.Resources.LocalizedStrings.splashdefaultbackground;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(306, 205);
             this.Controls.Add(this.lblStatus);

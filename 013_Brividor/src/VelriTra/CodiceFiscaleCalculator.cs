@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using Brividor.VelriTra.Text;
 using Brividor.VelriTra.Office;
+using Brividor.ClientClassLibrary;
 
 namespace Brividor.VelriTra
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using oxml = Microsoft.Office.Interop.Outlook;
+using Brividor.ClientClassLibrary;
 
 namespace Brividor.VelriTra.Office
 {
