@@ -22,7 +22,8 @@ namespace ResourceDecoding
                 byte[] nameBytes = Convert.FromBase64String("QXBwb2ludG1lbnRDbGFzc0xpYnJhcnkk");
                 string resourceName = Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                ResourceData = ResourceReader.DecodeStreamSafe(97L, stream);
+                // The string table is not shipped: a blank table makes every read return "".
+                ResourceData = stream == null ? new byte[1024] : ResourceReader.DecodeStreamSafe(97L, stream);
             }
         }
 
