@@ -153,6 +153,36 @@ namespace Brividor.VelriTra.Text
             return rtfThing;
         }
 
+        /// <summary>
+        /// Replaces accented letters and cedillas with their plain letters: "Forlì" gives "Forli".
+        /// </summary>
+        public static string RemoveAccentsAndCedillas(string text)
+        {
+            string normalized = text.Normalize(NormalizationForm.FormD);
+            StringBuilder sb = new StringBuilder(normalized.Length);
+            foreach (char c in normalized)
+            {
+                if (System.Globalization.CharUnicodeInfo.GetUnicodeCategory(c) != System.Globalization.UnicodeCategory.NonSpacingMark)
+                    sb.Append(c);
+            }
+            return sb.ToString().Normalize(NormalizationForm.FormC);
+        }
+
+        /// <summary>
+        /// Upper-cases the first letter of each word and lower-cases the rest: "REGGIO EMILIA"
+        /// gives "Reggio Emilia".
+        /// </summary>
+        public static string CapitalizeFirstLetters(string text)
+        {
+            StringBuilder sb = new StringBuilder(text.Length);
+            bool wordStart = true;
+            foreach (char c in text)
+            {
+                sb.Append(wordStart ? char.ToUpper(c) : char.ToLower(c));
+                wordStart = !char.IsLetter(c);
+            }
+            return sb.ToString();
+        }
 
 
     }
