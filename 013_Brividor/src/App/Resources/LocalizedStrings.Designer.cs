@@ -203,6 +203,15 @@ namespace App.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string (the status shown while appointments are compared).
+        /// </summary>
+        internal static string ComparingAppointmentsString {
+            get {
+                return ResourceManager.GetString("ComparingAppointmentsString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Comparing the patient&apos;s contact with the Filemaker Pro data..
         /// </summary>
         internal static string ComparingPatientsString {

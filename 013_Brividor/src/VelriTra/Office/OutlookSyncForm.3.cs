@@ -5,7 +5,8 @@ using Microsoft.Office.Interop.Outlook;
 using Exception = System.Exception;
 
 using Brividor.VelriTra;
-using Brividor.VelriTra.Dialogs;
+using Brividor.VelriTra.Office;
+using Strings = App.Resources.LocalizedStrings;
 
 namespace Brividor.VelriTra.Office {
 	public partial class OutlookSyncForm : Form {

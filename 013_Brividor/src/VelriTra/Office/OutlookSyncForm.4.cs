@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
-using Brividor.Office;
+using Brividor.VelriTra.Office;
 
 namespace Brividor.VelriTra.Office
 {
