@@ -6,6 +6,11 @@ namespace Brividor.VelriTra.Sql
 {
     public static class Helpers
     {
+        /// <summary>
+        /// The suite's settings key, as the installer writes it (SQLInstanceName, SqlServerPort...).
+        /// </summary>
+        public static string baseRegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\IxveLor\DoctorsOffice";
+
         public static string[] ConvertIntArrayToStringArray(int[] intArray)
         {
             string[] result = Array.ConvertAll<int, string>(intArray, delegate(int x) { return x.ToString(); });
