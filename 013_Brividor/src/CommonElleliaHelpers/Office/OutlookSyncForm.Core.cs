@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
-namespace Brividor.CommonElleliaHelpers.Office
+namespace Brividor.VelriTra.Office
 {
 	partial class OutlookSyncForm
 	{
