@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Brividor.VelriTra.Sql;
+using DatabaseHelper = Brividor.GenericDatabaseLibrary.DatabaseHelper;
 using Brividor.GenericDatabaseLibrary;
 using Strings;
 using Brividor.CommonElleliaHelpers.Sql;

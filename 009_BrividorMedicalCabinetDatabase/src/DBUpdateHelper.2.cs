@@ -1,5 +1,6 @@
 using Brividor.VelriTra;
 using Brividor.VelriTra.Sql;
+using DatabaseHelper = Brividor.GenericDatabaseLibrary.DatabaseHelper;
 using Brividor.GenericDatabaseLibrary;
 using Strings;
 using System;

@@ -502,25 +502,25 @@ namespace Brividor.MedicalCabinetDatabase
 
                 switch (totalRow.OperationToPerform)
                 {
-                    case Operation.NONE:
+                    case Operation.None:
                         runningTotal = secondOperand;
                         break;
-                    case Operation.PLUS:
+                    case Operation.Addiction:
                         runningTotal = firstOperand + secondOperand;
                         break;
-                    case Operation.MINUS:
+                    case Operation.Subtraction:
                         runningTotal = firstOperand - secondOperand;
                         break;
-                    case Operation.DIVIDE:
+                    case Operation.Division:
                         runningTotal = firstOperand / secondOperand;
                         break;
-                    case Operation.MULTIPLY:
+                    case Operation.Multiplication:
                         runningTotal = firstOperand * secondOperand;
                         break;
-                    case Operation.EXPONENT:
+                    case Operation.Power:
                         runningTotal = (Double)Math.Pow(firstOperand, secondOperand);
                         break;
-                    case Operation.PERCENT:
+                    case Operation.Percent:
                         runningTotal = firstOperand * (secondOperand / 100);
                         break;
                 }

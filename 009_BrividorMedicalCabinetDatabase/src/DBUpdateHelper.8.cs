@@ -134,25 +134,25 @@ namespace Brividor.MedicalCabinetDatabase
 
                             switch (preset)
                             {
-                                case TextPresetTypes.NationalityPresets:
+                                case TextPresetTypes.PatientNationality:
                                     stringsValues = options.NationalityPresets;
                                     break;
-                                case TextPresetTypes.CategoryPresets:
+                                case TextPresetTypes.PatientCategory:
                                     stringsValues = options.CategoryPresets;
                                     break;
-                                case TextPresetTypes.IniRefersPresets:
+                                case TextPresetTypes.PatientReferral:
                                     stringsValues = options.ReferralPresets;
                                     break;
-                                case TextPresetTypes.InsuranceASLPresets:
+                                case TextPresetTypes.PatientInsuranceAsl:
                                     stringsValues = options.InsuranceAslPresets;
                                     break;
-                                case TextPresetTypes.InsuranceTypePresets:
+                                case TextPresetTypes.PatientInsuranceType:
                                     stringsValues = options.InsuranceTypePresets;
                                     break;
-                                case TextPresetTypes.InsuranceNamePresets:
+                                case TextPresetTypes.PatientInsuranceName:
                                     stringsValues = options.InsuranceNamePresets;
                                     break;
-                                case TextPresetTypes.ProfessionPresets:
+                                case TextPresetTypes.PatientProfession:
                                     stringsValues = options.ProfessionPresets;
                                     break;
 

@@ -9,6 +9,7 @@ using Strings;
 using Brividor.GenericDatabaseLibrary;
 using PatientDatabaseLibrary;
 using Brividor.VelriTra.Sql;
+using DatabaseHelper = Brividor.GenericDatabaseLibrary.DatabaseHelper;
 using Brividor.MedicalVisitControl;
 using Brividor.AppointmentClassLibrary;
 using Brividor.DorriVio;

@@ -101,13 +101,13 @@ namespace Brividor.MedicalCabinetDatabase {
                 conn.Open();
                 foreach(DoctorGroup currentDoctorGroup in DoctorGroups) {
                     switch(currentDoctorGroup.SaveStatus) {
-                    case SaveStatus.New:
+                    case SaveStatus.PendingCreation:
                         InsertNewDoctorGroup(currentDoctorGroup, conn);
                         break;
-                    case SaveStatus.Updated:
+                    case SaveStatus.PendingUpdate:
                         UpdateExistingDoctorGroup(currentDoctorGroup, conn);
                         break;
-                    case SaveStatus.Deleted:
+                    case SaveStatus.PendingDelete:
                         DeleteDoctorGroup(currentDoctorGroup, conn);
                         break;
                     default:
@@ -120,27 +120,27 @@ namespace Brividor.MedicalCabinetDatabase {
                 conn.Dispose();
             }
 
-            // This runs even when saving failed, so New and Updated groups are marked Saved and
-            // Deleted ones are removed whether or not the database changed.
+            // This runs even when saving failed, so groups pending creation or update are marked
+            // saved (None) and those pending deletion are removed whether or not the database changed.
             for(int i = 0; i < DoctorGroups.Count; ++i) {
                 switch(DoctorGroups[i].SaveStatus) {
-                case SaveStatus.New:
-                    DoctorGroups[i].SaveStatus = SaveStatus.Saved;
+                case SaveStatus.PendingCreation:
+                    DoctorGroups[i].SaveStatus = SaveStatus.None;
                     break;
-                case SaveStatus.Updated:
-                    DoctorGroups[i].SaveStatus = SaveStatus.Saved;
+                case SaveStatus.PendingUpdate:
+                    DoctorGroups[i].SaveStatus = SaveStatus.None;
                     break;
-                case SaveStatus.Deleted:
+                case SaveStatus.PendingDelete:
                     DoctorGroups.RemoveAt(i);
                     // Steps the index back after RemoveAt so the item that moved into slot i is
                     // not skipped.
                     --i;
                     break;
-                case SaveStatus.Saved:
+                case SaveStatus.None:
                     break;
                 default:
                     // Any other status is treated as saved.
-                    DoctorGroups[i].SaveStatus = SaveStatus.Saved;
+                    DoctorGroups[i].SaveStatus = SaveStatus.None;
                     break;
                 }
             }

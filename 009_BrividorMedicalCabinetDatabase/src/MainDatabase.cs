@@ -770,7 +770,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             catch
             {
-                return Brividor.ClientClassLibrary.Gender.NotSpecified;
+                return Brividor.ClientClassLibrary.Gender.Unspecified;
             }
         }
 
@@ -1144,7 +1144,7 @@ namespace Brividor.MedicalCabinetDatabase
 						(string) reader ["name"],
 						(DateTime) reader ["insertDate"],
 						Color.Black,
-						Gender.NotSpecified,
+						Gender.Unspecified,
 						(string) GetNullableTypeFromDB (reader ["dummy"]),
 						"",
 						"",
@@ -1252,7 +1252,7 @@ namespace Brividor.MedicalCabinetDatabase
             log.LogAction(appSection, action, doctorIndex, itemDateTime, idOrNumber, clientFullName, tasks, moreDetails);
         }
 
-        public List<LogEntry> GetLog(DateTime startDateTime, DateTime endDateTime, AppSection appSection=AppSection.All,
+        public List<LogEntry> GetLog(DateTime startDateTime, DateTime endDateTime, AppSection appSection=AppSection.Any,
     int doctorIndex = 0, string patientFilter = null, List<Action> actionsFilter = null)
         {
             return log.GetLog(startDateTime, endDateTime, appSection, doctorIndex, patientFilter, actionsFilter);

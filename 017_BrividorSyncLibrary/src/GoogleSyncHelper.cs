@@ -5,6 +5,7 @@ using Google.Apis.Services;
 using Google.Apis.Util.Store;
 using Brividor.AppointmentClassLibrary;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalCabinetDatabase;
 using System;
@@ -354,7 +355,7 @@ namespace Brividor.SyncLibrary
             if (lastSyncTime.TotalSeconds > 2)
             {
                 showSplashScreen = true;
-                SplashScreen.StartSplashScreen(useFade: true, infiniteProgressBar: false, autoCloseWhenDone: false, wideStyle: true);
+                SplashScreen.StartSplashScreen(true, false, false, true);
                 SplashScreen.AutoAdvanceProgress = 1;
                 SplashScreen.StatusText = "Google Calendar Sync";
             }

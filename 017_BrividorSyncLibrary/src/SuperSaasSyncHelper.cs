@@ -645,9 +645,9 @@ namespace Brividor.SyncLibrary
             if (options.ShowSplashScreen)
             {
                 splashShowed = true;
-                VelriTra.SplashScreen.StartSplashScreen(true, false, false, true);
-                VelriTra.SplashScreen.AutoAdvanceProgress = 1;
-                VelriTra.SplashScreen.StatusText = "SuperSaas Calendar Sync";
+                CommonElleliaHelpers.SplashScreen.StartSplashScreen(true, false, false, true);
+                CommonElleliaHelpers.SplashScreen.AutoAdvanceProgress = 1;
+                CommonElleliaHelpers.SplashScreen.StatusText = "SuperSaas Calendar Sync";
             }
 
             DateTime startSyncTime = DateTime.Now;
@@ -682,7 +682,7 @@ namespace Brividor.SyncLibrary
             lastSyncTime = DateTime.Now - startSyncTime;
 
             if (splashShowed)
-                VelriTra.SplashScreen.CloseForm();
+                CommonElleliaHelpers.SplashScreen.CloseForm();
         }
 
         public static bool MainSyncDOToSuperSaasCalendar(DateTime minDate, DateTime maxDate, int doctorIndex, CalendarSyncConfig calendarSyncConfig)

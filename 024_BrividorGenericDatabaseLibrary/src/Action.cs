@@ -14,6 +14,7 @@ namespace Brividor.GenericDatabaseLibrary
 		Create = 0,
 		Modify = 1,
 		Delete = 2,
-		Access = 3
+		Access = 3,
+		SystemLocked = 4
 	}
 }

@@ -790,7 +790,7 @@ namespace PatientDatabaseLibrary
 				dataRow["gender"] = true;
 				break;
 
-			case Gender.NotDefined:
+			case Gender.Unspecified:
 				dataRow["gender"] = DBNull.Value;
 				break;
 			}
@@ -875,7 +875,7 @@ namespace PatientDatabaseLibrary
 					LogHelper.LogIt("Atttention: db write for " + fieldString + " / " + System.Environment.StackTrace);
 				}
 				if (((IDatabaseLogger)mainDB).LoggingEnabled)
-					((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.PatientChanged, currentDoctor.DoctorIndex, patient.BirthDate, patient.ID, patient.FullName, null, fieldString);
+					((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.Modify, currentDoctor.DoctorIndex, patient.BirthDate, patient.ID, patient.FullName, null, fieldString);
 			}
 
 			LogHelper.LogIt("finished schema client " + patient.FullName);
@@ -992,7 +992,7 @@ namespace PatientDatabaseLibrary
 			}
 
 			if (client != null)
-				((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.PatientDeleted, currentDoctor.DoctorIndex, client.BirthDate, client.ID, client.FullName, null, null);
+				((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.Delete, currentDoctor.DoctorIndex, client.BirthDate, client.ID, client.FullName, null, null);
 
 			return true;
 		}
@@ -1112,7 +1112,7 @@ namespace PatientDatabaseLibrary
 				string lastDBValues = null;
 				if (LogHelper.isDebuggingExtra)
 					lastDBValues = result.GetCompleteDetailsWithFullName(true).ToString();
-				((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.PatientLoaded, currentDoctor.DoctorIndex, result.BirthDate, result.ID, result.FullName, null, lastDBValues);
+				((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.Access, currentDoctor.DoctorIndex, result.BirthDate, result.ID, result.FullName, null, lastDBValues);
 			}
 
 			LogHelper.LogIt("}}} Client loaded from id: " + clientID.ToString());
@@ -1154,7 +1154,7 @@ namespace PatientDatabaseLibrary
 				}
 				if (LogHelper.isDebuggingExtra)
 					completeDetails = result.GetCompleteDetailsWithFullName(true).ToString();
-				((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.PatientLoaded, currentDoctor.DoctorIndex, result.BirthDate, result.ID, result.FullName, null, completeDetails);
+				((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.Access, currentDoctor.DoctorIndex, result.BirthDate, result.ID, result.FullName, null, completeDetails);
 			}
 
 			return result;
@@ -1380,11 +1380,11 @@ namespace PatientDatabaseLibrary
 		{
 			switch (mainDB.CacheLevel)
 			{
-			case CacheLevel.VeryHigh:
+			case CacheLevel.CacheEverything:
 				{
 					break;
 				}
-			case CacheLevel.High:
+			case CacheLevel.Big:
 				{
 					if (clientsTable.Rows.Count >= 500)
 						ClearCache();
@@ -1396,7 +1396,7 @@ namespace PatientDatabaseLibrary
 						ClearCache();
 					break;
 				}
-			case CacheLevel.Low:
+			case CacheLevel.Small:
 				{
 					if (clientsTable.Rows.Count >= 100)
 						ClearCache();
@@ -1694,10 +1694,10 @@ namespace PatientDatabaseLibrary
 		}
 		public void CreateDefaultTextPresets()
 		{
-			SaveTextPresets(TextPresetTypes.Nationality, Properties.Resources.Nationalities.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
-			SaveTextPresets(TextPresetTypes.InsuranceASL, Properties.Resources.InsuranceAsls.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
-			SaveTextPresets(TextPresetTypes.InsuranceType, Properties.Resources.InsuranceTypes.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
-			SaveTextPresets(TextPresetTypes.Profession, Properties.Resources.Professions.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
+			SaveTextPresets(TextPresetTypes.PatientNationality, Properties.Resources.Nationalities.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
+			SaveTextPresets(TextPresetTypes.PatientInsuranceAsl, Properties.Resources.InsuranceAsls.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
+			SaveTextPresets(TextPresetTypes.PatientInsuranceType, Properties.Resources.InsuranceTypes.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
+			SaveTextPresets(TextPresetTypes.PatientProfession, Properties.Resources.Professions.Split(new string[] { "*SEP*" }, StringSplitOptions.RemoveEmptyEntries));
 		}
 
 		protected void SaveClientsWorker(object sender, DoWorkEventArgs e)
@@ -1900,7 +1900,7 @@ namespace PatientDatabaseLibrary
 		protected Gender GetNullableSexFromDB(object obj)
 		{
 			if (obj == System.DBNull.Value)
-				return Gender.NotDefined;
+				return Gender.Unspecified;
 			if ((bool)GetNullableTypeFromDB(obj) == false)
 				return Gender.Male;
 			else
@@ -2109,7 +2109,7 @@ namespace PatientDatabaseLibrary
 			dataRow["paintColour"] = 0;
 
 			dataRow["referralID"] = GenericClient.Referrals.ID;
-			Gender gender = Gender.NotDefined;
+			Gender gender = Gender.Unspecified;
 			Patient p = client as Patient;
 			bool isCompany;
 			if (p != null)
@@ -2121,15 +2121,15 @@ namespace PatientDatabaseLibrary
 				isCompany = string.IsNullOrEmpty(client.Name);
 
 			// attempt to autodetect gender
-			if (clientsControl.Options.AutoDetectPatientGender && gender == Gender.NotDefined)
+			if (clientsControl.Options.AutoDetectPatientGender && gender == Gender.Unspecified)
 			{
 				if (isCompany)
-					gender = Gender.NotDefined;
+					gender = Gender.Unspecified;
 				else
 				{
 					bool? isFemale = NameHelper.IsNameFemale(client.Name);
 					if (isFemale == null)
-						gender = Gender.NotDefined;
+						gender = Gender.Unspecified;
 					else if (isFemale == true)
 						gender = Gender.Female;
 					else
@@ -2147,7 +2147,7 @@ namespace PatientDatabaseLibrary
 				dataRow["gender"] = true;
 				break;
 
-			case Gender.NotDefined:
+			case Gender.Unspecified:
 				dataRow["gender"] = DBNull.Value;
 				break;
 			}
@@ -2226,7 +2226,7 @@ namespace PatientDatabaseLibrary
 			if (client != null)
 			{
 				if (((IDatabaseLogger)mainDB).LoggingEnabled)
-					((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.PatientCreated, currentDoctor.DoctorIndex, client.BirthDate, client.ID, client.FullName, null, null);
+					((IDatabaseLogger)mainDB).LogAction(AppSection.Patients, Brividor.GenericDatabaseLibrary.Action.Create, currentDoctor.DoctorIndex, client.BirthDate, client.ID, client.FullName, null, null);
 			}
 
 			return true;
@@ -2236,22 +2236,22 @@ namespace PatientDatabaseLibrary
 		{
 			switch (clientsControl.Options.PatientCaps)
 			{
-			case PatientCapitalization.FirstUppercase:
+			case PatientCapitalization.FirstUpper:
 				dr["surname"] = NameHelper.MakeNameFirstUppercase(c.Surname);
 				dr["name"] = NameHelper.MakeNameFirstUppercase(c.Name);
 				break;
 
-			case PatientCapitalization.AllUppercase:
+			case PatientCapitalization.AllUpper:
 				dr["surname"] = NameHelper.MakeNameAllUppercase(c.Surname);
 				dr["name"] = NameHelper.MakeNameAllUppercase(c.Name);
 				break;
 
-			case PatientCapitalization.AllLowercase:
+			case PatientCapitalization.AllLower:
 				dr["surname"] = NameHelper.MakeNameAllLowercase(c.Surname);
 				dr["name"] = NameHelper.MakeNameAllLowercase(c.Name);
 				break;
 
-			case PatientCapitalization.AsTyped:
+			case PatientCapitalization.DontModify:
 				dr["surname"] = c.Surname;
 				dr["name"] = c.Name;
 				break;

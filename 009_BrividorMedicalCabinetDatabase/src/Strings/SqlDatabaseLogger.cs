@@ -50,7 +50,7 @@ namespace Strings
             connMain.Close();
             
             if (this.loggingActivated)
-                LogAction(AppSection.Unspecified, Action.SystemLocked, 0, DateTime.Now, 0, (string)null, (string)null, StringTable.ReadString(13067));
+                LogAction(AppSection.Any, Action.SystemLocked, 0, DateTime.Now, 0, (string)null, (string)null, StringTable.ReadString(13067));
         }
 
 
@@ -85,7 +85,7 @@ namespace Strings
             SqlCommand command = null;
 
             bool shouldUpdate = false;
-            if (action == Action.ItemCreated)
+            if (action == Action.Create)
             {
                 if (IsDuplicateOfLastEntry(appSection, doctorIndex, itemDateTime, idOrNumber, clientFullName, tasks, this.user))
                 {
@@ -233,7 +233,7 @@ namespace Strings
 
 
         public List<LogEntry> GetLog(DateTime startDateTime, DateTime endDateTime,
-                    AppSection appSection = AppSection.Unspecified, int doctorIndex = 0, 
+                    AppSection appSection = AppSection.Any, int doctorIndex = 0, 
                     string patientFilter = null, List<Action> actionsFilter = null)
         {
             List<LogEntry> entries = new List<LogEntry>();
@@ -243,7 +243,7 @@ namespace Strings
             SqlParameter pEnd = command.Parameters.AddWithValue(StringTable.ReadString(12239), startDateTime);
 
             // appsection
-            if (appSection != AppSection.Unspecified)
+            if (appSection != AppSection.Any)
             {
                 command.CommandText += StringTable.ReadString(12268);
                 SqlParameter pApp = command.Parameters.AddWithValue(StringTable.ReadString(11793), (int)appSection);

@@ -19,6 +19,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.VelriTra.Sql;
 
 using LogHelper = Brividor.VelriTra.LogHelper;
+using DatabaseHelper = Brividor.GenericDatabaseLibrary.DatabaseHelper;
 using LanguageHelper = Brividor.GenericDatabaseLibrary.LanguageHelper;
 using Helpers = Brividor.WeeklyScheduleControl.Helpers;
 
