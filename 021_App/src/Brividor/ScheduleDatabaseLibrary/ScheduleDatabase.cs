@@ -1712,7 +1712,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     }
                     else newL.IconIndex = (int)sqlReader["IconIndex"];
 
-                    newL.LocationGroupID = sqlReader["LocationGroupID"].GetNullableIntOrZeroFromDB();
+                    newL.LocationGroupID = DataRowHelper.GetNullableIntOrZeroFromDB(sqlReader["LocationGroupID"]);
                     newL.InternetBooking = GetBoolFromDB(sqlReader["InternetBooking"]);
                     loc.Add(newL);
                 }
@@ -1769,7 +1769,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     AppointmentLocationGroup newL = new AppointmentLocationGroup();
                     newL.ID = (int)sqlReader["LocationGroupID"];
                     newL.Name = (string)sqlReader["Name"];
-                    newL.Notes = sqlReader["Notes"].GetNullableStringFromDB();
+                    newL.Notes = DataRowHelper.GetNullableStringFromDB(sqlReader["Notes"]);
 
                     locGroups.Add(newL);
                 }
@@ -2587,9 +2587,9 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             #region get type
             if (time is UnavailableTime)
-                dataRow["TimeType"] = TimeSpanType.UnavailabilityType;
+                dataRow["TimeType"] = TimeSpanType.UnavailableTime;
             else
-                dataRow["TimeType"] = TimeSpanType.PreferredType;
+                dataRow["TimeType"] = TimeSpanType.PreferredTime;
             #endregion
             return dataRow;
         }
@@ -2702,7 +2702,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             }
             else
             {
-                if ((TimeSpanType)row["TimeType"] == TimeSpanType.UnavailabilityType)
+                if ((TimeSpanType)row["TimeType"] == TimeSpanType.UnavailableTime)
                 {
                     var unavailable = new UnavailableTime(
                           (int)row["ID"]
@@ -2713,7 +2713,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     unavailable.LocationID = (byte)row["LocationID"];
                     return unavailable;
                 }
-                if ((TimeSpanType)row["TimeType"] == TimeSpanType.PreferredType)
+                if ((TimeSpanType)row["TimeType"] == TimeSpanType.PreferredTime)
                 {
                     var preferred = new PreferredTime(
                           (int)row["ID"]
@@ -2758,15 +2758,15 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             #region get type
             if (appointment is UnavailableTime)
-                dataRow["TimeType"] = TimeSpanType.UnavailabilityType;
+                dataRow["TimeType"] = TimeSpanType.UnavailableTime;
             else if (appointment is PreferredTime)
-                dataRow["TimeType"] = TimeSpanType.PreferredType;
+                dataRow["TimeType"] = TimeSpanType.PreferredTime;
             else if (appointment.ClientID != 0)
-                dataRow["TimeType"] = TimeSpanType.PatientAppointmentType;
+                dataRow["TimeType"] = TimeSpanType.Appointment;
             else
             {//this means an appointment without a valid client ID. log it and mark as unavailable
                 mainDB.LogException(new Exception(ScheduleStrings.Err_ClientNotSet));
-                dataRow["TimeType"] = TimeSpanType.UnavailabilityType;
+                dataRow["TimeType"] = TimeSpanType.UnavailableTime;
             }
 
             #endregion
@@ -2856,7 +2856,7 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             bool deleted = DeleteAppointmentSynchronous(deleteThis);
 
-            CreateMarkedTimeSpanSynchronous(untime, TimeSpanType.UnavailabilityType, true);
+            CreateMarkedTimeSpanSynchronous(untime, TimeSpanType.UnavailableTime, true);
         }
 
         #endregion
