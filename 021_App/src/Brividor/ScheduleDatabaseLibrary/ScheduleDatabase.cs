@@ -885,7 +885,7 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             // prestationsSupplier is dereferenced here even though it is checked for null just
             // above, so the method needs a supplier to reach the end.
-            mainDB.LogAction(AppSection.Schedule, Brividor.GenericDatabaseLibrary.Action.Create
+            ((IDatabaseLogger)mainDB).LogAction(AppSection.Appointments, Brividor.GenericDatabaseLibrary.Action.Create
                 , appointmentsDatabaseIndex, appointment.DateTime,
                 appointment.ID, appointment.ClientFullName,
                 prestationsSupplier.GetPrestationsString(appointment.Prestations, false));
@@ -1027,7 +1027,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             // Only patient appointments are written to the action log; marked times are not
             // logged.
             if (!(app is UnavailableTime) && !(app is PreferredTime))
-                mainDB.LogAction(AppSection.Schedule, Brividor.GenericDatabaseLibrary.Action.Modify
+                ((IDatabaseLogger)mainDB).LogAction(AppSection.Appointments, Brividor.GenericDatabaseLibrary.Action.Modify
                 , appointmentsDatabaseIndex, app.DateTime,
                 app.ID, app.ClientFullName,
                 prestationsSupplier.GetPrestationsString(app.Prestations, false));
@@ -1070,7 +1070,7 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             CommitAppointmentsChanges();
             if (!(appointment is UnavailableTime) && !(appointment is PreferredTime))
-                mainDB.LogAction(AppSection.Schedule, Brividor.GenericDatabaseLibrary.Action.Delete
+                ((IDatabaseLogger)mainDB).LogAction(AppSection.Appointments, Brividor.GenericDatabaseLibrary.Action.Delete
                     , appointmentsDatabaseIndex, appointment.DateTime,
                     appointment.ID, appointment.ClientFullName,
                     prestationsSupplier.GetPrestationsString(appointment.Prestations, false));
@@ -2075,7 +2075,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     }
                     else
                     {
-                        app.InternetBooking = BookingState.NotInternetBooking;
+                        app.InternetBooking = BookingState.NotBooked;
                     }
                     if (findAppReader["BillID"] != DBNull.Value)
                     {
@@ -2678,7 +2678,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                 }
                 else
                 {
-                    app.InternetBooking = BookingState.NotInternetBooking;
+                    app.InternetBooking = BookingState.NotBooked;
                 }
 
                 
