@@ -107,7 +107,21 @@ CREATE TABLE [dbo].[Clients] (
 	[PaintColour] int NULL,
 	[Gender] bit NULL,
 	[DoctorIndex] int NULL,
-	[Notes] nvarchar(max) NULL
+	[Notes] nvarchar(max) NULL,
+	[isArchived] bit NULL,
+	[PEC] nvarchar(255) NULL,
+	[referralID] int NULL,
+	[privacyModule] bit NULL,
+	[DidNotCome] bit NULL,
+	[Registered] bit NULL,
+	[isSociety] bit NULL,
+	[isUnderTest] bit NULL,
+	[billingAddress] nvarchar(255) NULL,
+	[defaultPaymentMethod] int NULL,
+	[billLinkedWithCompany] bit NULL,
+	[scheduleID] int NULL,
+	[discountedPriceListID] int NULL,
+	[discountedPriceListExpiration] datetime NULL
 )
 GO
 
