@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using Brividor.GenericDatabaseLibrary;
 using static Brividor.GenericDatabaseLibrary.Doctor;
 using Brividor.ClientClassLibrary;
+using Brividor.MedicalCabinetDatabase.Doc_VisitDatabase;
 using Brividor.ClientClassLibrary;
 using Brividor.Prestations;
 
