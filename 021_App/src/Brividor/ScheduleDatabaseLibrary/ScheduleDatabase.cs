@@ -19,6 +19,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.VelriTra.Sql;
 
 using LogHelper = Brividor.VelriTra.LogHelper;
+using DatabaseHelper = Brividor.GenericDatabaseLibrary.DatabaseHelper;
 using LanguageHelper = Brividor.GenericDatabaseLibrary.LanguageHelper;
 using Helpers = Brividor.WeeklyScheduleControl.Helpers;
 
@@ -884,7 +885,7 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             // prestationsSupplier is dereferenced here even though it is checked for null just
             // above, so the method needs a supplier to reach the end.
-            mainDB.LogAction(AppSection.Schedule, Brividor.GenericDatabaseLibrary.Action.Create
+            ((IDatabaseLogger)mainDB).LogAction(AppSection.Appointments, Brividor.GenericDatabaseLibrary.Action.Create
                 , appointmentsDatabaseIndex, appointment.DateTime,
                 appointment.ID, appointment.ClientFullName,
                 prestationsSupplier.GetPrestationsString(appointment.Prestations, false));
@@ -1026,7 +1027,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             // Only patient appointments are written to the action log; marked times are not
             // logged.
             if (!(app is UnavailableTime) && !(app is PreferredTime))
-                mainDB.LogAction(AppSection.Schedule, Brividor.GenericDatabaseLibrary.Action.Modify
+                ((IDatabaseLogger)mainDB).LogAction(AppSection.Appointments, Brividor.GenericDatabaseLibrary.Action.Modify
                 , appointmentsDatabaseIndex, app.DateTime,
                 app.ID, app.ClientFullName,
                 prestationsSupplier.GetPrestationsString(app.Prestations, false));
@@ -1069,7 +1070,7 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             CommitAppointmentsChanges();
             if (!(appointment is UnavailableTime) && !(appointment is PreferredTime))
-                mainDB.LogAction(AppSection.Schedule, Brividor.GenericDatabaseLibrary.Action.Delete
+                ((IDatabaseLogger)mainDB).LogAction(AppSection.Appointments, Brividor.GenericDatabaseLibrary.Action.Delete
                     , appointmentsDatabaseIndex, appointment.DateTime,
                     appointment.ID, appointment.ClientFullName,
                     prestationsSupplier.GetPrestationsString(appointment.Prestations, false));
@@ -1711,7 +1712,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     }
                     else newL.IconIndex = (int)sqlReader["IconIndex"];
 
-                    newL.LocationGroupID = sqlReader["LocationGroupID"].GetNullableIntOrZeroFromDB();
+                    newL.LocationGroupID = DataRowHelper.GetNullableIntOrZeroFromDB(sqlReader["LocationGroupID"]);
                     newL.InternetBooking = GetBoolFromDB(sqlReader["InternetBooking"]);
                     loc.Add(newL);
                 }
@@ -1768,7 +1769,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     AppointmentLocationGroup newL = new AppointmentLocationGroup();
                     newL.ID = (int)sqlReader["LocationGroupID"];
                     newL.Name = (string)sqlReader["Name"];
-                    newL.Notes = sqlReader["Notes"].GetNullableStringFromDB();
+                    newL.Notes = DataRowHelper.GetNullableStringFromDB(sqlReader["Notes"]);
 
                     locGroups.Add(newL);
                 }
@@ -2074,7 +2075,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     }
                     else
                     {
-                        app.InternetBooking = BookingState.NotInternetBooking;
+                        app.InternetBooking = BookingState.NotBooked;
                     }
                     if (findAppReader["BillID"] != DBNull.Value)
                     {
@@ -2586,9 +2587,9 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             #region get type
             if (time is UnavailableTime)
-                dataRow["TimeType"] = TimeSpanType.UnavailabilityType;
+                dataRow["TimeType"] = TimeSpanType.UnavailableTime;
             else
-                dataRow["TimeType"] = TimeSpanType.PreferredType;
+                dataRow["TimeType"] = TimeSpanType.PreferredTime;
             #endregion
             return dataRow;
         }
@@ -2677,7 +2678,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                 }
                 else
                 {
-                    app.InternetBooking = BookingState.NotInternetBooking;
+                    app.InternetBooking = BookingState.NotBooked;
                 }
 
                 
@@ -2701,7 +2702,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             }
             else
             {
-                if ((TimeSpanType)row["TimeType"] == TimeSpanType.UnavailabilityType)
+                if ((TimeSpanType)row["TimeType"] == TimeSpanType.UnavailableTime)
                 {
                     var unavailable = new UnavailableTime(
                           (int)row["ID"]
@@ -2712,7 +2713,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                     unavailable.LocationID = (byte)row["LocationID"];
                     return unavailable;
                 }
-                if ((TimeSpanType)row["TimeType"] == TimeSpanType.PreferredType)
+                if ((TimeSpanType)row["TimeType"] == TimeSpanType.PreferredTime)
                 {
                     var preferred = new PreferredTime(
                           (int)row["ID"]
@@ -2757,15 +2758,15 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             #region get type
             if (appointment is UnavailableTime)
-                dataRow["TimeType"] = TimeSpanType.UnavailabilityType;
+                dataRow["TimeType"] = TimeSpanType.UnavailableTime;
             else if (appointment is PreferredTime)
-                dataRow["TimeType"] = TimeSpanType.PreferredType;
+                dataRow["TimeType"] = TimeSpanType.PreferredTime;
             else if (appointment.ClientID != 0)
-                dataRow["TimeType"] = TimeSpanType.PatientAppointmentType;
+                dataRow["TimeType"] = TimeSpanType.Appointment;
             else
             {//this means an appointment without a valid client ID. log it and mark as unavailable
                 mainDB.LogException(new Exception(ScheduleStrings.Err_ClientNotSet));
-                dataRow["TimeType"] = TimeSpanType.UnavailabilityType;
+                dataRow["TimeType"] = TimeSpanType.UnavailableTime;
             }
 
             #endregion
@@ -2855,7 +2856,7 @@ namespace Brividor.ScheduleDatabaseLibrary
 
             bool deleted = DeleteAppointmentSynchronous(deleteThis);
 
-            CreateMarkedTimeSpanSynchronous(untime, TimeSpanType.UnavailabilityType, true);
+            CreateMarkedTimeSpanSynchronous(untime, TimeSpanType.UnavailableTime, true);
         }
 
         #endregion
