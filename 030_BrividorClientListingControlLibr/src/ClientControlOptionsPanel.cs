@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using App.Resources;
 using Brividor.VelriTra;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using Brividor.GenericDatabaseLibrary;
 
 namespace Brividor.ClientListingControlLibrary

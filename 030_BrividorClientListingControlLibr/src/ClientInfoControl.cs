@@ -14,14 +14,11 @@ using System.Windows.Forms;
 
 using Brividor.GenericDatabaseLibrary;
 
-using Brividor.DateTimeExtension;
 
-using Brividor.DateTimeControls;
 
 using Brividor.VelriTra;
 using System.Web;
 
-using Brividor.NumericControls;
 
 namespace Brividor.ClientListingControlLibrary
 {

@@ -15,12 +15,10 @@ using Brividor.WeeklyScheduleControl;
 using Brividor.Billing.BillingControlLibrary;
 using SabRtfEditor=Brividor.RichEditorControls;
 
-using CommonSabHelpers;
+using Brividor.CommonElleliaHelpers;
 
 using System.Windows.Forms.VisualStyles;
 
-using BillClassLibrary = Brividor.Billing.BillClassLibrary;
-using appCL = Brividor.Appointments.AppointmentLibrary;
 
 #endregion
 
@@ -29,7 +27,6 @@ namespace Brividor.ClientListingControlLibrary
 	public partial class ClientListingControl : System.Windows.Forms.UserControl 
 	{
 		#region Events
-		public delegate void ClientInfoHandler( Patient cInfo );
 
 		public event ClientInfoHandler CustomAction5
 		{
@@ -49,7 +46,6 @@ namespace Brividor.ClientListingControlLibrary
 			remove { this.billingReportHandler -= value; }
 		}
 
-		public delegate void MultiPatientHandler( System.Collections.Generic.List<int> cids );
 
 		public event MultiPatientHandler OnPrintMultiLetter
 		{
@@ -69,7 +65,6 @@ namespace Brividor.ClientListingControlLibrary
 			remove { this.closeRequestedHandler -= value; }
 		}
 
-		public delegate void ClientIDListHandler( System.Collections.Generic.List<string> cids );
 
 		public event ClientIDListHandler FindPatientsWithUnpaidBills
 		{
@@ -77,7 +72,6 @@ namespace Brividor.ClientListingControlLibrary
 			remove { this.clientIdListHandler -= value; }
 		}
 
-		public delegate void ClientListHandler( System.Collections.Generic.List<Patient> cinfs );
 
 		public event ClientListHandler FindClientsWithoutAppointmentsSince
 		{
@@ -85,7 +79,6 @@ namespace Brividor.ClientListingControlLibrary
 			remove { this.clientListHandler -= value; }
 		}
 
-		public delegate void SaveMediaHandler( object sender, string path, string entryName, byte[] blob );
 
 		public event SaveMediaHandler SaveMediaToDatabase
 		{
@@ -93,7 +86,6 @@ namespace Brividor.ClientListingControlLibrary
 			remove { this.saveMediaHandler -= value; }
 		}
 
-		public delegate object LoadMediaHandler( object sender, string filename );
 
 		public event LoadMediaHandler LoadMediaFromDatabase
 		{

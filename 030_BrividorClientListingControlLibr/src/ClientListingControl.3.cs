@@ -9,7 +9,7 @@ using App.Resources;
 
 using Brividor;
 using Brividor.ClientClassLibrary;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.RichEditorControls;
 

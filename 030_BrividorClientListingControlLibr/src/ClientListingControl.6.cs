@@ -4,13 +4,12 @@ using Cryptware.NSCAPI;
 using Brividor.AppointmentClassLibrary;
 using Brividor.Billing;
 using Brividor.Billing.BillingControlLibrary;
-using Brividor.Billing.BillSettings;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations.PanelLibrary;
 using Brividor.RichEditorControls;
-using Brividor.Text;
+using Brividor.VelriTra.Text;
 using Brividor.WeeklyScheduleControl;
 using System;
 using System.Collections.Generic;
@@ -650,7 +649,7 @@ namespace Brividor.ClientListingControlLibrary
             string lOldPath = Path.Combine(lPath, lDocumentName);
 
             if (printingHelper == null)
-                printingHelper = new PrintingHelper();
+                printingHelper = new Brividor.GenericDatabaseLibrary.PrintingHelper();
 
             string LogInfo = printingHelper.PrintToPdf(lDocument, lDocumentName, lPath, true);
 

@@ -9,7 +9,7 @@ using Brividor.VelriTra;
 using Brividor.GenericDatabaseLibrary;
 using System.Data.Odbc;
 using System.Diagnostics;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using Brividor.ClientListingControlLibrary;
 namespace Brividor.ClientListingControlLibrary {
   public partial class ClientListingControl : UserControl {

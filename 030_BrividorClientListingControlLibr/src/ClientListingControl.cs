@@ -13,14 +13,10 @@ using App.Resources;
 using Brividor;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.SmsProviderGateway;
-using Brividor.BillClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.Billing;
 using Brividor.Billing.BillingControlLibrary;
-using Brividor.Prestations.Types;
-using Brividor.Prestations.Code;
 using Brividor.Prestations.PanelLibrary;
-using Brividor.Appointments.Code;
 using Brividor.RichEditorControls;
 using Brividor.WeeklyScheduleControl;
 using Cryptware.NSCAPI;
@@ -49,7 +45,7 @@ namespace Brividor.ClientListingControlLibrary
         /// Static, so it stays false for later instances once it has been cleared.
         /// </summary>
         private static bool isFirstLoad = true;
-        private static PrintingHelper printingHelper = null;
+        private static Brividor.GenericDatabaseLibrary.PrintingHelper printingHelper = null;
 
         /// <summary>
         /// One visibility flag per list column; six entries are fixed here, so a seventh column

@@ -10,7 +10,7 @@ namespace Brividor.ClientListingControlLibrary
   /// This dialog edits one preset list, chosen by TextPresetType. The caller sets the list through
   /// PresetList and reads it back after OK.
   /// </summary>
-  public class ComboboxPresetListDialog : Form
+  public partial class ComboboxPresetListDialog : Form
   {
     private int MaxEntryLength;
     private ClientControlOptions legacyOptions;

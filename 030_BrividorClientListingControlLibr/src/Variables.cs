@@ -9,6 +9,5 @@ namespace Brividor.ClientListingControlLibrary
     /// </summary>
     public delegate List<ContactLink> ContactLinksLoadingHandler(int clientID);
     public delegate List<Schedule> ScheduleListLoadingHandler();
-    public delegate Client FindClientHandler(string surnameStartsWith, string nameStartsWith);
     public delegate List<DiscountedPriceList> DiscountedPriceListLoadingHandler();
 }
