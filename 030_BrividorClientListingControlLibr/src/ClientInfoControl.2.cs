@@ -194,7 +194,7 @@ namespace Brividor.ClientListingControlLibrary
                 IHasCategory ihc = currentPatient as IHasCategory;
                 // The category links are reloaded by ID every time a client is shown, replacing
                 // whatever the record held.
-                ihc.Categories = categoryLinksLoader(currentPatient.ID);
+                ihc.Categories = GetPatientCategoriesLinks(currentPatient.ID);
                 categoriesListBox.Items.Clear();
                 categoriesListBox.Items.AddRange(ihc.Categories.ToArray());
             }
@@ -251,7 +251,7 @@ namespace Brividor.ClientListingControlLibrary
                 IHasContactLinks IHCL = currentPatient as IHasContactLinks;
                 // Contact links are also reloaded by ID on each display, so the record's list is
                 // always what the loader returns.
-                IHCL.ContactLinks = contactLinksLoader(currentPatient.ID);
+                IHCL.ContactLinks = LoadContactLinks(currentPatient.ID);
                 foreach (ContactLink cl in IHCL.ContactLinks)
                 {
                     int idx = contactLinksListBox.Items.Add(cl);
@@ -415,7 +415,7 @@ namespace Brividor.ClientListingControlLibrary
                     }
                 }
                 ihc.Categories = actuallyLoadedCategories;
-                categoryLinksSaver(ihc.Categories,toInsert);
+                SavePatientCategoriesLinks(ihc.Categories,toInsert);
             }
             if(currentPatient is IHasBillingAddress)
             {

@@ -122,7 +122,7 @@ namespace Brividor.ClientListingControlLibrary
 			// number just typed and that number is stored first.
 			GetClientInfo();
 
-			saveModificationsHandler.Invoke(this, null);
+			SaveModifications.Invoke(this, null);
 
 			try
 			{
@@ -173,7 +173,7 @@ namespace Brividor.ClientListingControlLibrary
 		{
 			// The Tag is cast directly, so it must be set before this runs. An undefined gender
 			// stops the calculation.
-			if ((Gender)genderButton.Tag == Gender.Undefined)
+			if ((Gender)genderButton.Tag == Gender.Unspecified)
 			{
 				DialogResult dr = MessageBox.Show(ResourceStrings.PleaseSelectGenderString);
 				return;
@@ -221,7 +221,7 @@ namespace Brividor.ClientListingControlLibrary
 
 				birthPlaceTextBox.Text = town[0];
 
-				if (fiscalCodeCalculator.GetGenderFromCF(taxIdTextBox.Text) == CommonSabHelpers.Office.Gender.Male)
+				if (fiscalCodeCalculator.GetGenderFromCF(taxIdTextBox.Text) == Gender.Male)
 				{
 					genderButton.Text = maleSexString;
 					genderButton.Tag = Gender.Male;
@@ -378,9 +378,9 @@ namespace Brividor.ClientListingControlLibrary
 					break;
 				case Gender.Female:
 					btn.Text = otherGenderLabel;
-					btn.Tag = Gender.Undefined;
+					btn.Tag = Gender.Unspecified;
 					break;
-				case Gender.Undefined:
+				case Gender.Unspecified:
 					btn.Text = maleSexString;
 					btn.Tag = Gender.Male;
 					break;
@@ -476,7 +476,7 @@ namespace Brividor.ClientListingControlLibrary
 				birthDatePicker.Value = Client.DefaultBirthDate;
 
 				genderButton.Text = otherGenderLabel;
-				genderButton.Tag = Gender.Undefined;
+				genderButton.Tag = Gender.Unspecified;
 			}
 			else
 			{
@@ -489,7 +489,7 @@ namespace Brividor.ClientListingControlLibrary
 		{
 			// Holding Ctrl reverses the button: birth data is filled from the code instead of
 			// computing the code.
-			if (CommonSabHelpers.KeyboardHelper.IsControlKeyPressed)
+			if (Brividor.VelriTra.KeyboardHelper.IsControlKeyPressed)
 			{
 				FillFromFiscalCode();
 			}
@@ -546,7 +546,7 @@ namespace Brividor.ClientListingControlLibrary
 				postalCode = billingPostalCodeTextBox;
 			}
 
-			CommonSabHelpers.CapFinderDialog cfd = new CommonSabHelpers.CapFinderDialog(province.Text, city.Text, address.Text);
+			Brividor.CommonElleliaHelpers.CapFinderDialog cfd = new Brividor.CommonElleliaHelpers.CapFinderDialog(province.Text, city.Text, address.Text);
 
 			// Fields are overwritten only on OK. The street address is passed in but never written
 			// back.

@@ -62,7 +62,7 @@ namespace Brividor.ClientListingControlLibrary
         }
         private Client FindClientForDialog(string last, string first)
         {
-            return findClientCallback(last, first);
+            return FindClient(last, first);
         }
         private void OnRemoveContactLinkClick(object sender, EventArgs e)
         {
@@ -87,9 +87,9 @@ namespace Brividor.ClientListingControlLibrary
             // The double-clicked link opens the contact on the other side of the relation from the
             // current client.
             if (sasName.RelativeToFirstContact)
-                clientSelectedCallback(sasName.SecondContact, true);
+                GoToClient(sasName.SecondContact, true);
             else
-                clientSelectedCallback(sasName.FirstContact, true);
+                GoToClient(sasName.FirstContact, true);
         }
 
         private void ValidateRequiredText(object sender, System.ComponentModel.CancelEventArgs e)
@@ -150,7 +150,7 @@ namespace Brividor.ClientListingControlLibrary
                 case 'x':
                 case 'X':
                     genderButton.Text = otherGenderLabel;
-                    genderButton.Tag = Gender.Undefined;
+                    genderButton.Tag = Gender.Unspecified;
                     break;
                 // S sets an undefined gender and also marks the document as verified, which lifts
                 // the requirement in ValidateTextUnlessExempt.
@@ -158,7 +158,7 @@ namespace Brividor.ClientListingControlLibrary
                 case 'S':
                     {
                         genderButton.Text = otherGenderLabel;
-                        genderButton.Tag = Gender.Undefined;
+                        genderButton.Tag = Gender.Unspecified;
                         checkBoxDocumentVerified.Checked = true;
                     }
                     break;
@@ -174,7 +174,7 @@ namespace Brividor.ClientListingControlLibrary
             // below, so choosing a list for the first time saves MinValue until a date is picked.
             currentPatient.DiscountedPriceListExpiration = GetDiscountExpiration();
             currentPatient.DiscountedPriceListID = GetSelectedDiscountListId();
-            patientSavedCallback(currentPatient);
+            SavePatientDiscountedPriceList(currentPatient);
             // An ID of 0 means no discount list; the expiry date only applies when one is
             // selected.
             if (currentPatient.DiscountedPriceListID != 0)
@@ -188,7 +188,7 @@ namespace Brividor.ClientListingControlLibrary
                 return;
             currentPatient.DiscountedPriceListExpiration = GetDiscountExpiration();
             currentPatient.DiscountedPriceListID = GetSelectedDiscountListId();
-            patientSavedCallback(currentPatient);
+            SavePatientDiscountedPriceList(currentPatient);
         }
         private void OnDiscountListRefreshClick(object sender, EventArgs e)
         {
@@ -197,7 +197,7 @@ namespace Brividor.ClientListingControlLibrary
 
         private void ReloadDiscountPriceLists()
         {
-            List<DiscountedPriceList> priceLists = discountListLoader();
+            List<DiscountedPriceList> priceLists = LoadDiscountedPriceLists();
 
             // isFiscalCodeValid is used here as an event-suppression flag: while true, the
             // discount change handlers return early, so clearing and refilling the combo box does
@@ -291,7 +291,7 @@ namespace Brividor.ClientListingControlLibrary
             if (refreshList)
             {
                 scheduleComboBox.Items.Clear();
-                foreach(Schedule s in scheduleListLoader())
+                foreach(Schedule s in LoadScheduleList())
                 {
                     int dummy = scheduleComboBox.Items.Add(s);
                 }
@@ -325,7 +325,7 @@ namespace Brividor.ClientListingControlLibrary
             // The list is reloaded each time it drops down so newly created schedules appear, then
             // the previous selection is restored by ID since the old objects are gone.
             scheduleComboBox.Items.Clear();
-            foreach (Schedule s in scheduleListLoader())
+            foreach (Schedule s in LoadScheduleList())
             {
                 int dummy = scheduleComboBox.Items.Add(s);
             }
@@ -484,7 +484,7 @@ namespace Brividor.ClientListingControlLibrary
                     // An ID of 0 marks a level created in the dialog, which must be stored through
                     // the callback before it is shown.
                     if (rcd.Selection.ID == 0)
-                        referralCreatedCallback(rcd.Selection);
+                        SaveNewReferral(rcd.Selection);
                 }
                 SetReferralComboBox(rcd.Selection);
             }
@@ -500,7 +500,7 @@ namespace Brividor.ClientListingControlLibrary
 
         private void AddPatientCategory(object sender, EventArgs e)
         {
-            List<PatientCategory> defaults = categoryListLoader();
+            List<PatientCategory> defaults = GetPatientCategories();
             SimpleListInputDialog sed = new SimpleListInputDialog("Select a category", "", defaults.ToArray());
             if (sed.ShowDialog() == DialogResult.OK)
             {

@@ -10,6 +10,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations.PanelLibrary;
 using Brividor.RichEditorControls;
 using Brividor.VelriTra.Text;
+using Brividor.CommonElleliaHelpers;
 using Brividor.WeeklyScheduleControl;
 using System;
 using System.Collections.Generic;

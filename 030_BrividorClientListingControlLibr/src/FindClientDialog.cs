@@ -245,7 +245,7 @@ namespace Brividor.ClientListingControlLibrary
 					internetNoRadioButton.Checked = true;
 				registrationCheckBox.Checked = true;
 			}
-			if (m_data.CreationRangePreset != DateRangePreset.None)
+			if (m_data.CreationRangePreset != DateRangePreset.Any)
 			{
 				registrationCheckBox.Checked = true;
 				if (m_data.CreationRangePreset == DateRangePreset.Custom)
@@ -422,7 +422,7 @@ namespace Brividor.ClientListingControlLibrary
 
 				// A preset picked from the dropdown survives here; only an untouched state becomes
 				// Custom, because any registration search always carries a creation range.
-				if (m_data.CreationRangePreset == DateRangePreset.None)
+				if (m_data.CreationRangePreset == DateRangePreset.Any)
 					m_data.CreationRangePreset = DateRangePreset.Custom;
 
 				m_data.creationDateStart = creationStartPicker.Value.Date;
@@ -435,7 +435,7 @@ namespace Brividor.ClientListingControlLibrary
 				dataEntered = true;
 			}
 			else // this must be always treated as a "status"
-				m_data.CreationRangePreset = DateRangePreset.None;
+				m_data.CreationRangePreset = DateRangePreset.Any;
 			if (professionCheckBox.Checked)
 			{
 				m_data.profession = MakeEmptyNull(professionComboBox.Text);
