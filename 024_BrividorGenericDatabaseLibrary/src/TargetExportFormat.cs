@@ -18,6 +18,7 @@ namespace Brividor.GenericDatabaseLibrary
 		Fattura730 = 128,
 		FatturaElettronica = 256,
 		CompleteData = 512,
-		GIS = 1024
+		GIS = 1024,
+		Html = 2048
 	}
 }

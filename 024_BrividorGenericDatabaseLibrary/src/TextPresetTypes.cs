@@ -18,6 +18,14 @@ namespace Brividor.GenericDatabaseLibrary
 		PatientInsuranceType = 4,
 		PatientInsuranceName = 5,
 		PatientProfession = 6,
-		PatientWorkplace = 7
+		PatientWorkplace = 7,
+		PatientCity = 8,
+		PatientRegularVisit = 9,
+		PatientDistrict = 10,
+		PatientAppointment = 11,
+		PatientDocumentType = 12,
+		PatientDocumentIssuer = 13,
+		PatientHabitationType = 14,
+		PatientHabitationDescription = 15
 	}
 }

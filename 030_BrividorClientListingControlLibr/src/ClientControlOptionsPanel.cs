@@ -218,11 +218,11 @@ namespace Brividor.ClientListingControlLibrary
 
 		void ManagePatientCities_Click(object sender, EventArgs e)
 		{
-			ShowPresetManage(TextPresetTypes.PatientCities);
+			ShowPresetManage(TextPresetTypes.PatientCity);
 		}
 		void ManageRegularlyVisits_Click(object sender, EventArgs e)
 		{
-			ShowPresetManage(TextPresetTypes.RegularlyVisits);
+			ShowPresetManage(TextPresetTypes.PatientRegularVisit);
 		}
 		void ManagePatientCategories_Click(object sender, System.EventArgs e)
 		{
@@ -234,11 +234,11 @@ namespace Brividor.ClientListingControlLibrary
 		}
 		void ManagerDistricts_Click(object sender, EventArgs e)
 		{
-			ShowPresetManage(TextPresetTypes.Districts);
+			ShowPresetManage(TextPresetTypes.PatientDistrict);
 		}
 		void ManageProfessions_Click(object sender, EventArgs e)
 		{
-			ShowPresetManage(TextPresetTypes.Professions);
+			ShowPresetManage(TextPresetTypes.PatientProfession);
 		}
 
 		/// <summary>
@@ -252,7 +252,7 @@ namespace Brividor.ClientListingControlLibrary
 				this.m_editedReferrals = Brividor.ClientClassLibrary.GenericClient.Referrals.Clone() as Brividor.ClientClassLibrary.ReferralLevel;
 
 			ReferralConfigurationDialog refD = new ReferralConfigurationDialog(this.m_editedReferrals,
-															 ReferralConfigurationDialog.EditLevel.PublicReferrals);
+															 ReferralConfigurationDialog.EditLevel.Full);
 
 			DialogResult dro = refD.ShowDialog();
 			// Both ID lists are taken from the dialog whatever result it returned.
@@ -263,7 +263,7 @@ namespace Brividor.ClientListingControlLibrary
 
 		void ManagePatientAppointments_Click(object sender, EventArgs e)
 		{
-			ShowPresetManage(TextPresetTypes.PatientAppointments);
+			ShowPresetManage(TextPresetTypes.PatientAppointment);
 		}
 
 		/// <summary>

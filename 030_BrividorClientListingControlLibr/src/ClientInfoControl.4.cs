@@ -372,7 +372,7 @@ namespace Brividor.ClientListingControlLibrary
             // Only levels with sublevels open the dialog; leaves have nothing further to choose.
             if (cur == null || cur.SubLevels.Count == 0)
                 return;
-            ReferralConfigurationDialog rcd = new ReferralConfigurationDialog(GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.EditReferrals);
+            ReferralConfigurationDialog rcd = new ReferralConfigurationDialog(GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.QuickInsert);
             rcd.GoToThisLevel(cur, null);
             if (rcd.ShowDialog() == DialogResult.OK)
             {
@@ -467,7 +467,7 @@ namespace Brividor.ClientListingControlLibrary
                 return;
             }
             
-            ReferralConfigurationDialog rcd = new ReferralConfigurationDialog(GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.EditReferrals);
+            ReferralConfigurationDialog rcd = new ReferralConfigurationDialog(GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.QuickInsert);
             ReferralLevel cur = referralComboBox.SelectedItem as ReferralLevel;
             if(cur != null)
             {

@@ -262,7 +262,7 @@ namespace Brividor.ClientListingControlLibrary
 			// it. A preset type with no case here is ignored, and no combo box changes.
 			switch (presetType)
 			{
-				case TextPresetTypes.Occupation:
+				case TextPresetTypes.PatientProfession:
 					// The "First" to "Fifth" names do not follow the enum order. Occupation fills
 					// First, Nationality fills Second, DocumentType fills Third, DocumentIssuer
 					// fills Fourth and ReferralSource fills Fifth.
@@ -273,22 +273,22 @@ namespace Brividor.ClientListingControlLibrary
 					comboBoxPresetFirst.Items.AddRange(presets);
 					break;
 
-				case TextPresetTypes.DocumentType:
+				case TextPresetTypes.PatientDocumentType:
 					comboBoxPresetThird.Items.Clear();
 					comboBoxPresetThird.Items.AddRange(presets);
 					break;
 
-				case TextPresetTypes.DocumentIssuer:
+				case TextPresetTypes.PatientDocumentIssuer:
 					comboBoxPresetFourth.Items.Clear();
 					comboBoxPresetFourth.Items.AddRange(presets);
 					break;
 
-				case TextPresetTypes.ReferralSource:
+				case TextPresetTypes.PatientReferral:
 					comboBoxPresetFifth.Items.Clear();
 					comboBoxPresetFifth.Items.AddRange(presets);
 					break;
 
-				case TextPresetTypes.Nationality:
+				case TextPresetTypes.PatientNationality:
 					comboBoxPresetSecond.Items.Clear();
 					comboBoxPresetSecond.Items.AddRange(presets);
 					break;

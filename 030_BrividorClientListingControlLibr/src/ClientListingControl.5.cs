@@ -148,9 +148,9 @@ namespace Brividor.ClientListingControlLibrary
 
             // The exporter returns updated settings, which are stored back so the next export of
             // the same format reuses them. Any other format writes nothing.
-            if (format == TargetExportFormat.XLS)
+            if (format == TargetExportFormat.Excel1)
                 clientOptions.PatientExportSettingsExcel = Brividor.VelriTra.Office.ExcelExporter.Export(data, col.ToArray(), clientOptions.PatientExportSettingsExcel);
-            else if (format == TargetExportFormat.CSV)
+            else if (format == TargetExportFormat.Excel2)
                 clientOptions.PatientExportSettingsCSV = Brividor.VelriTra.Office.ExcelExporter.Export(data, col.ToArray(), clientOptions.PatientExportSettingsCSV);
         }
 
@@ -170,20 +170,20 @@ namespace Brividor.ClientListingControlLibrary
             this.Enabled = true;
             switch (exportFormat)
             {
-                case TargetExportFormat.RTF:
+                case TargetExportFormat.PlainText:
                     this.ExportPatientsToRtf(patientList);
                     break;
-                case TargetExportFormat.HTML:
+                case TargetExportFormat.Html:
                     this.ExportClientsToCsv(patientList);
                     break;
-                case TargetExportFormat.XLS:
-                case TargetExportFormat.CSV:
+                case TargetExportFormat.Excel1:
+                case TargetExportFormat.Excel2:
                     this.ExportPatientsToSpreadsheet(patientList, exportFormat);
                     break;
-                case TargetExportFormat.ADDR_FORMAT:
+                case TargetExportFormat.DOSaveFile:
                     this.exportPatientsHandler(patientList);
                     break;
-                case TargetExportFormat.ADDRONLY:
+                case TargetExportFormat.CompleteData:
                     this.exportCompleteDataHandler(patientList);
                     break;
                 default:

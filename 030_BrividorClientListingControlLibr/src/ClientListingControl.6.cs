@@ -524,22 +524,22 @@ namespace Brividor.ClientListingControlLibrary
                 lClientFound = clientInfoEditor.Patient;
             }
 
-            LetterDialog tDialog = ShowPrivacyDialog();
+            LetterDialog tDialog = CreatePrivacyLetterDialog();
 
             // Holding Ctrl splits the privacy text into fragments before the template is
             // processed.
             if (KeyboardHelper.IsControlKeyPressed)
             {
-                bool tProces = FragmentPrivacyText();
+                bool tProces = SelectPrivacyFormTemplate();
             }
 
 
             tDialog.LetterControl.LetterEditorControl.ReloadTemplates();
-            // The loop retries until the template processes. It stops when FragmentPrivacyText
+            // The loop retries until the template processes. It stops when SelectPrivacyFormTemplate
             // returns false, and the dialog is closed without printing.
             while (!tDialog.LetterControl.LetterEditorControl.ProcessTextTemplate(clientOptions.PrivacyFormTemplateID))
             {
-                if (!FragmentPrivacyText())
+                if (!SelectPrivacyFormTemplate())
                 {
                     tDialog.Dispose();
                     return;
@@ -562,7 +562,7 @@ namespace Brividor.ClientListingControlLibrary
         public void ShowLetterDialog(int clientID, LetterDialog letterDialog = null, bool isPrivacy = false)
         {
             if (letterDialog == null)
-                letterDialog = ShowPrivacyDialog();
+                letterDialog = CreatePrivacyLetterDialog();
 
             // Tag carries the client ID. ArchiveLetterAsPdf reads it back with a cast to int.
             letterDialog.Tag = clientID;
@@ -570,7 +570,7 @@ namespace Brividor.ClientListingControlLibrary
             if (isPrivacy)
                 letterDialog.FormClosing += OnPrivacyFormClosing;
             else
-                letterDialog.FormClosing += OnLetterDialogClosing;
+                letterDialog.FormClosing += OnPrivacyLetterFormClosing;
 
             DialogResult result = letterDialog.ShowDialog();
 
@@ -619,7 +619,7 @@ namespace Brividor.ClientListingControlLibrary
             {
                 SplashScreen.StatusText = "Archiviazione del documento in corso...";
 
-                SimpleTextInputDialog tDialog = new SimpleTextInputDialog(ResourceStrings.PromptingForExtraLetter);
+                SimpleTextInputDialog tDialog = new SimpleTextInputDialog(ResourceStrings.PromptingForExtraLetter, null);
 
                 // Cancelling the description prompt skips archiving, and nothing is inserted.
                 if (tDialog.ShowDialog() == DialogResult.Cancel)

@@ -144,7 +144,7 @@ namespace Brividor.ClientListingControlLibrary
 			this.clientInfoPanel.Name = App.Resources.StringPool.ReadPooledString(6808);
 			this.clientInfoPanel.ReadOnly = false;
 			this.clientInfoPanel.SettingPatientIgnoreEvents = false;
-			this.clientInfoPanel.Load += new System.EventHandler(this.OnClientInfoLoad);
+			this.clientInfoPanel.Load += new System.EventHandler(this.IgnoreEvent);
 			//
 			//rightPanel
 			//
@@ -343,7 +343,7 @@ namespace Brividor.ClientListingControlLibrary
 			this.contextFilterMenuItem.Image = App.Resources.ResourceStrings.fileclose;
 			this.contextFilterMenuItem.Name = App.Resources.StringPool.ReadPooledString(11539);
 			resources.ApplyResources(this.contextFilterMenuItem, App.Resources.StringPool.ReadPooledString(11539));
-			this.contextFilterMenuItem.Click += new System.EventHandler(this.OnShowClientClosing);
+			this.contextFilterMenuItem.Click += new System.EventHandler(this.OnFindNonBilledClientsClick);
 			//
 			//accountingMenuItem
 			//
@@ -376,7 +376,7 @@ namespace Brividor.ClientListingControlLibrary
 			this.contextImportMenuItem.Image = App.Resources.ResourceStrings.medical_bag;
 			this.contextImportMenuItem.Name = App.Resources.StringPool.ReadPooledString(11918);
 			resources.ApplyResources(this.contextImportMenuItem, App.Resources.StringPool.ReadPooledString(11918));
-			this.contextImportMenuItem.Click += new System.EventHandler(this.OnGenerateBills);
+			this.contextImportMenuItem.Click += new System.EventHandler(this.OnFindPatientsForTasksClick);
 			//
 			//sixthToolSeparator
 			//
@@ -419,7 +419,7 @@ namespace Brividor.ClientListingControlLibrary
 			this.contextExportMenuItem.Image = App.Resources.ResourceStrings.id_cards;
 			this.contextExportMenuItem.Name = App.Resources.StringPool.ReadPooledString(12378);
 			resources.ApplyResources(this.contextExportMenuItem, App.Resources.StringPool.ReadPooledString(12378));
-			this.contextExportMenuItem.Click += new System.EventHandler(this.OnGenerateBVBills);
+			this.contextExportMenuItem.Click += new System.EventHandler(this.OnFindDuplicatesClick);
 			//
 			//printPreviewButton
 			//
@@ -751,19 +751,19 @@ namespace Brividor.ClientListingControlLibrary
 			//
 			this.contextPrintMenuItem.Name = App.Resources.StringPool.ReadPooledString(13666);
 			resources.ApplyResources(this.contextPrintMenuItem, App.Resources.StringPool.ReadPooledString(13666));
-			this.contextPrintMenuItem.Click += new System.EventHandler(this.OnContextPrintClick);
+			this.contextPrintMenuItem.Click += new System.EventHandler(this.OnPersonalBillType1Click);
 			//
 			//contextSendMenuItem
 			//
 			this.contextSendMenuItem.Name = App.Resources.StringPool.ReadPooledString(13747);
 			resources.ApplyResources(this.contextSendMenuItem, App.Resources.StringPool.ReadPooledString(13747));
-			this.contextSendMenuItem.Click += new System.EventHandler(this.OnContextSendClick);
+			this.contextSendMenuItem.Click += new System.EventHandler(this.OnPersonalBillType2Click);
 			//
 			//contextEmailMenuItem
 			//
 			this.contextEmailMenuItem.Name = App.Resources.StringPool.ReadPooledString(13830);
 			resources.ApplyResources(this.contextEmailMenuItem, App.Resources.StringPool.ReadPooledString(13830));
-			this.contextEmailMenuItem.Click += new System.EventHandler(this.OnContextEmailClick);
+			this.contextEmailMenuItem.Click += new System.EventHandler(this.OnBankStatementExportClick);
 			//
 			//seventeenthToolSeparator
 			//
@@ -861,8 +861,8 @@ namespace Brividor.ClientListingControlLibrary
 			//
 			this.contextRefreshMenuItem.Name = App.Resources.StringPool.ReadPooledString(14661);
 			resources.ApplyResources(this.contextRefreshMenuItem, App.Resources.StringPool.ReadPooledString(14661));
-			this.contextRefreshMenuItem.DropDownOpening += new System.EventHandler(this.OnContextRefreshDropDownOpening);
-			this.contextRefreshMenuItem.Click += new System.EventHandler(this.OnContextRefreshClick);
+			this.contextRefreshMenuItem.DropDownOpening += new System.EventHandler(this.OnExtraLettersOpening);
+			this.contextRefreshMenuItem.Click += new System.EventHandler(this.OnExtraLettersClick);
 			//
 			//ClientListingControl
 			//

@@ -165,7 +165,7 @@ namespace Brividor.ClientListingControlLibrary
             // An empty selection does nothing, so no export dialog or send action is started for
             // zero clients.
             if (myList.Count == 0) return;
-            ExportFormatDialog theExportFormatDialog = new ExportFormatDialog(TargetExportFormat.XlsOrCsvFile, null, null);
+            ExportFormatDialog theExportFormatDialog = new ExportFormatDialog(TargetExportFormat.Excel1 | TargetExportFormat.Excel2, null, null);
             DialogResult theResult = theExportFormatDialog.ShowDialog();
             // The export runs with the chosen format even when the format dialog was cancelled,
             // since its result is not checked.

@@ -36,22 +36,22 @@ namespace Brividor.ClientListingControlLibrary
       // listed in this switch keeps the field's default of 0.
       switch (textPresetType)
       {
-        case TextPresetTypes.HabitationTypes:
-        case TextPresetTypes.ClientProfessions:
+        case TextPresetTypes.PatientHabitationType:
+        case TextPresetTypes.PatientProfession:
         {
           MaxEntryLength = 255;
           break;
         }
-        case TextPresetTypes.ClientNationalities:
-        case TextPresetTypes.ClientCategories:
-        case TextPresetTypes.InsuranceAsls:
-        case TextPresetTypes.InsuranceTypes:
-        case TextPresetTypes.InsuranceNames:
+        case TextPresetTypes.PatientNationality:
+        case TextPresetTypes.PatientCategory:
+        case TextPresetTypes.PatientInsuranceAsl:
+        case TextPresetTypes.PatientInsuranceType:
+        case TextPresetTypes.PatientInsuranceName:
         {
           MaxEntryLength = 30;
           break;
         }
-        case TextPresetTypes.HabitationDescription:
+        case TextPresetTypes.PatientHabitationDescription:
         {
           MaxEntryLength = 128;
           break;
@@ -62,10 +62,10 @@ namespace Brividor.ClientListingControlLibrary
       this.PresetGroupBox.Text += String.Format("  -  Max. {0} " + Properties.Texts.CharactersPerLine, this.MaxEntryLength, ResourceStrings.LettersString);
       switch (textPresetType)
       {
-        case TextPresetTypes.ClientCategories:
-        case TextPresetTypes.HabitationTypes:
-        case TextPresetTypes.InsuranceNames:
-        case TextPresetTypes.HabitationDescription:
+        case TextPresetTypes.PatientCategory:
+        case TextPresetTypes.PatientHabitationType:
+        case TextPresetTypes.PatientInsuranceName:
+        case TextPresetTypes.PatientHabitationDescription:
         {
           // These types have no built-in text in the click handler below, so the button is hidden
           // rather than left doing nothing.
@@ -77,7 +77,7 @@ namespace Brividor.ClientListingControlLibrary
       {
         switch (textPresetType)
         {
-          case TextPresetTypes.ClientNationalities:
+          case TextPresetTypes.PatientNationality:
           {
             // The button is shown only when the older options hold at least one entry for this
             // list. This keeps the click handler from loading a null or empty array into the text
@@ -85,27 +85,27 @@ namespace Brividor.ClientListingControlLibrary
             this.ApplyPresetFromClientControlOptionsToolStripMenuItem.Visible = (legacyOptions.NationalityPresets != null && legacyOptions.NationalityPresets.Length > 0);
             break;
           }
-          case TextPresetTypes.ClientCategories:
+          case TextPresetTypes.PatientCategory:
           {
             this.ApplyPresetFromClientControlOptionsToolStripMenuItem.Visible = (legacyOptions.CategoryPresets != null && legacyOptions.CategoryPresets.Length > 0);
             break;
           }
-          case TextPresetTypes.InsuranceAsls:
+          case TextPresetTypes.PatientInsuranceAsl:
           {
             this.ApplyPresetFromClientControlOptionsToolStripMenuItem.Visible = (legacyOptions.InsuranceAslPresets != null && legacyOptions.InsuranceAslPresets.Length > 0);
             break;
           }
-          case TextPresetTypes.InsuranceTypes:
+          case TextPresetTypes.PatientInsuranceType:
           {
             this.ApplyPresetFromClientControlOptionsToolStripMenuItem.Visible = (legacyOptions.InsuranceTypePresets != null && legacyOptions.InsuranceTypePresets.Length > 0);
             break;
           }
-          case TextPresetTypes.InsuranceNames:
+          case TextPresetTypes.PatientInsuranceName:
           {
             this.ApplyPresetFromClientControlOptionsToolStripMenuItem.Visible = (legacyOptions.InsuranceNamePresets != null && legacyOptions.InsuranceNamePresets.Length > 0);
             break;
           }
-          case TextPresetTypes.ClientProfessions:
+          case TextPresetTypes.PatientProfession:
           {
             this.ApplyPresetFromClientControlOptionsToolStripMenuItem.Visible = (legacyOptions.ProfessionPresets != null && legacyOptions.ProfessionPresets.Length > 0);
             break;
@@ -155,24 +155,24 @@ namespace Brividor.ClientListingControlLibrary
     {
       switch (this.TextPresetType)
       {
-        case TextPresetTypes.ClientNationalities:
+        case TextPresetTypes.PatientNationality:
         {
           // Empty entries are removed, so blank lines in the built-in text never become preset
           // entries. The separator must match the one the text box uses.
           this.PresetList = ResourceStrings.Nationalities.Split(new String[] { CommonConfig.TextboxNewLine }, StringSplitOptions.RemoveEmptyEntries);
           break;
         }
-        case TextPresetTypes.InsuranceAsls:
+        case TextPresetTypes.PatientInsuranceAsl:
         {
           this.PresetList = ResourceStrings.InsuranceAsls.Split(new String[] { CommonConfig.TextboxNewLine }, StringSplitOptions.RemoveEmptyEntries);
           break;
         }
-        case TextPresetTypes.InsuranceTypes:
+        case TextPresetTypes.PatientInsuranceType:
         {
           this.PresetList = ResourceStrings.InsuranceTypes.Split(new String[] { CommonConfig.TextboxNewLine }, StringSplitOptions.RemoveEmptyEntries);
           break;
         }
-        case TextPresetTypes.ClientProfessions:
+        case TextPresetTypes.PatientProfession:
         {
           this.PresetList = ResourceStrings.Professions.Split(new String[] { CommonConfig.TextboxNewLine }, StringSplitOptions.RemoveEmptyEntries);
           break;
@@ -183,29 +183,29 @@ namespace Brividor.ClientListingControlLibrary
     {
       switch (this.TextPresetType)
       {
-        case TextPresetTypes.ClientNationalities:
+        case TextPresetTypes.PatientNationality:
         {
           // These are assigned straight to the text box without cutting. Cutting happens when
           // PresetList is read.
           this.PresetTextBox.Lines = this.legacyOptions.NationalityPresets; break;
         }
-        case TextPresetTypes.ClientCategories:
+        case TextPresetTypes.PatientCategory:
         {
           this.PresetTextBox.Lines = this.legacyOptions.CategoryPresets; break;
         }
-        case TextPresetTypes.InsuranceAsls:
+        case TextPresetTypes.PatientInsuranceAsl:
         {
           this.PresetTextBox.Lines = this.legacyOptions.InsuranceAslPresets; break;
         }
-        case TextPresetTypes.InsuranceTypes:
+        case TextPresetTypes.PatientInsuranceType:
         {
           this.PresetTextBox.Lines = this.legacyOptions.InsuranceTypePresets; break;
         }
-        case TextPresetTypes.InsuranceNames:
+        case TextPresetTypes.PatientInsuranceName:
         {
           this.PresetTextBox.Lines = this.legacyOptions.InsuranceNamePresets; break;
         }
-        case TextPresetTypes.ClientProfessions:
+        case TextPresetTypes.PatientProfession:
         {
           this.PresetTextBox.Lines = this.legacyOptions.ProfessionPresets; break;
         }

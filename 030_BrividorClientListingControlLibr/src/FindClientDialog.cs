@@ -556,11 +556,11 @@ namespace Brividor.ClientListingControlLibrary
 			birthDateEndPicker.Visible = false;
 
 			Dictionary<TextPresetTypes, ComboBox> presetComboMap = new Dictionary<TextPresetTypes, ComboBox>();
-			presetComboMap.Add(TextPresetTypes.nationality, nationalityComboBox);
-			presetComboMap.Add(TextPresetTypes.insuranceAsl, insuranceAslComboBox);
-			presetComboMap.Add(TextPresetTypes.insuranceType, insuranceTypeComboBox);
-			presetComboMap.Add(TextPresetTypes.insuranceName, insuranceNameComboBox);
-			presetComboMap.Add(TextPresetTypes.profession, professionComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientNationality, nationalityComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientInsuranceAsl, insuranceAslComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientInsuranceType, insuranceTypeComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientInsuranceName, insuranceNameComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientProfession, professionComboBox);
 
 			// categorie pazienti
 			categoryComboBox.Items.AddRange(clientListingControl.ClientDB.PatientCategories.ToArray());
@@ -595,7 +595,7 @@ namespace Brividor.ClientListingControlLibrary
 			if (rl.SubLevels.Count == 0)
 				return;
 			ReferralConfigurationDialog rcd = new ReferralConfigurationDialog(
-				GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.Category);
+				GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.None);
 			rcd.GoToThisLevel(rl, null);
 			if (rcd.ShowDialog() == DialogResult.OK)
 			{

@@ -72,11 +72,11 @@ namespace Brividor.ClientListingControlLibrary.Reports
 
 			// Si caricano i parametri relativi ai margini.
 			Dictionary<string, string> reportMargins = new Dictionary<string, string>();
-			// The margin order is top, bottom, left, right. Replacing the comma turns a culture
-			// decimal such as "0,5" into "0.5in".
-			reportMargins.Add("Top", settings.labelMargins[0].ToString().Replace(',', '.') + "in");
-			reportMargins.Add("Bottom", settings.labelMargins[1].ToString().Replace(',', '.') + "in");
-			reportMargins.Add("Left", settings.labelMargins[2].ToString().Replace(',', '.') + "in");
+			// The margin order is left, top, bottom, right, as LabelSettingsDialog stores them.
+			// Replacing the comma turns a culture decimal such as "0,5" into "0.5in".
+			reportMargins.Add("Top", settings.labelMargins[1].ToString().Replace(',', '.') + "in");
+			reportMargins.Add("Bottom", settings.labelMargins[2].ToString().Replace(',', '.') + "in");
+			reportMargins.Add("Left", settings.labelMargins[0].ToString().Replace(',', '.') + "in");
 			reportMargins.Add("Right", settings.labelMargins[3].ToString().Replace(',', '.') + "in");
 
 			// Applicazione delle modifiche al report.

@@ -1089,5 +1089,41 @@ namespace App.Resources {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static string BirthDateMask {
+            get {
+                return ResourceManager.GetString("BirthDateMask", resourceCulture);
+            }
+        }
+        
+        internal static string ExportReferralLevelHeaderNameIndexed {
+            get {
+                return ResourceManager.GetString("ExportReferralLevelHeaderNameIndexed", resourceCulture);
+            }
+        }
+        
+        internal static string NewClient {
+            get {
+                return ResourceManager.GetString("NewClient", resourceCulture);
+            }
+        }
+        
+        internal static string PrintProfileFooter {
+            get {
+                return ResourceManager.GetString("PrintProfileFooter", resourceCulture);
+            }
+        }
+        
+        internal static string PrintProfileHeader {
+            get {
+                return ResourceManager.GetString("PrintProfileHeader", resourceCulture);
+            }
+        }
+        
+        internal static string PromptingForExtraLetter {
+            get {
+                return ResourceManager.GetString("PromptingForExtraLetter", resourceCulture);
+            }
+        }
     }
 }
