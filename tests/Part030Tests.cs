@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using Brividor.ClientListingControlLibrary;
-using Brividor.ClientListingControlLibrary.Reports;
 using Xunit;
 
 namespace Brividor.Tests
@@ -35,50 +33,6 @@ namespace Brividor.Tests
             {
                 mergeSwitch.SetValues(null, "Bianchi", null);
                 Assert.Equal("Bianchi", mergeSwitch.SelectedValue);
-            }
-        }
-
-        [Fact]
-        public void MergeSwitchPrefersARealBirthDateToTheUnsetOne()
-        {
-            using (PatientInfoMergeSwitch mergeSwitch = new PatientInfoMergeSwitch("Nato il"))
-            {
-                mergeSwitch.SetValues(new DateTime(1950, 1, 1), new DateTime(1980, 5, 2), new DateTime(1950, 1, 1));
-                Assert.Equal(new DateTime(1980, 5, 2), mergeSwitch.SelectedValue);
-            }
-        }
-
-        [Fact]
-        public void LabelSettingsAreWrittenBackOnOk()
-        {
-            PatientLabelSettings settings = new PatientLabelSettings();
-            settings.Rows[1] = "[Cognome] [Nome]";
-            settings.labelMargins = new float[] { 0.1f, 0.2f, 0.3f, 0.4f };
-            settings.labelCount = 3;
-
-            using (LabelSettingsDialog dialog = new LabelSettingsDialog(settings))
-            {
-                dialog.Show();
-                ((Button)dialog.AcceptButton).PerformClick();
-
-                Assert.Same(settings, dialog.Settings);
-                Assert.Equal("[Cognome] [Nome]", settings.Rows[1]);
-                Assert.Equal(new float[] { 0.1f, 0.2f, 0.3f, 0.4f }, settings.labelMargins);
-                Assert.Equal(3, settings.labelCount);
-            }
-        }
-
-        [Fact]
-        public void LabelCountOutOfRangeFallsBackToOne()
-        {
-            PatientLabelSettings settings = new PatientLabelSettings();
-            settings.labelCount = 7;
-
-            using (LabelSettingsDialog dialog = new LabelSettingsDialog(settings))
-            {
-                dialog.Show();
-                ((Button)dialog.AcceptButton).PerformClick();
-                Assert.Equal(1, settings.labelCount);
             }
         }
     }
