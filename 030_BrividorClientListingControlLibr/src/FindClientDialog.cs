@@ -245,7 +245,7 @@ namespace Brividor.ClientListingControlLibrary
 					internetNoRadioButton.Checked = true;
 				registrationCheckBox.Checked = true;
 			}
-			if (m_data.CreationRangePreset != DateRangePreset.None)
+			if (m_data.CreationRangePreset != DateRangePreset.Any)
 			{
 				registrationCheckBox.Checked = true;
 				if (m_data.CreationRangePreset == DateRangePreset.Custom)
@@ -422,7 +422,7 @@ namespace Brividor.ClientListingControlLibrary
 
 				// A preset picked from the dropdown survives here; only an untouched state becomes
 				// Custom, because any registration search always carries a creation range.
-				if (m_data.CreationRangePreset == DateRangePreset.None)
+				if (m_data.CreationRangePreset == DateRangePreset.Any)
 					m_data.CreationRangePreset = DateRangePreset.Custom;
 
 				m_data.creationDateStart = creationStartPicker.Value.Date;
@@ -435,7 +435,7 @@ namespace Brividor.ClientListingControlLibrary
 				dataEntered = true;
 			}
 			else // this must be always treated as a "status"
-				m_data.CreationRangePreset = DateRangePreset.None;
+				m_data.CreationRangePreset = DateRangePreset.Any;
 			if (professionCheckBox.Checked)
 			{
 				m_data.profession = MakeEmptyNull(professionComboBox.Text);
@@ -556,11 +556,11 @@ namespace Brividor.ClientListingControlLibrary
 			birthDateEndPicker.Visible = false;
 
 			Dictionary<TextPresetTypes, ComboBox> presetComboMap = new Dictionary<TextPresetTypes, ComboBox>();
-			presetComboMap.Add(TextPresetTypes.nationality, nationalityComboBox);
-			presetComboMap.Add(TextPresetTypes.insuranceAsl, insuranceAslComboBox);
-			presetComboMap.Add(TextPresetTypes.insuranceType, insuranceTypeComboBox);
-			presetComboMap.Add(TextPresetTypes.insuranceName, insuranceNameComboBox);
-			presetComboMap.Add(TextPresetTypes.profession, professionComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientNationality, nationalityComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientInsuranceAsl, insuranceAslComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientInsuranceType, insuranceTypeComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientInsuranceName, insuranceNameComboBox);
+			presetComboMap.Add(TextPresetTypes.PatientProfession, professionComboBox);
 
 			// categorie pazienti
 			categoryComboBox.Items.AddRange(clientListingControl.ClientDB.PatientCategories.ToArray());
@@ -595,7 +595,7 @@ namespace Brividor.ClientListingControlLibrary
 			if (rl.SubLevels.Count == 0)
 				return;
 			ReferralConfigurationDialog rcd = new ReferralConfigurationDialog(
-				GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.Category);
+				GenericClient.Referrals, ReferralConfigurationDialog.EditLevel.None);
 			rcd.GoToThisLevel(rl, null);
 			if (rcd.ShowDialog() == DialogResult.OK)
 			{
