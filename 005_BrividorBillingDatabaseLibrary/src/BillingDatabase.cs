@@ -1243,7 +1243,7 @@ namespace Brividor.BillingDatabaseLibrary
             pickedRow[0][BillTableHandler.clientIsSocietyCol] = bill.ClientIsSociety;
             pickedRow[0][BillTableHandler.clientTaxIDCol] = (bill.ClientTaxIDType == TaxIDType.CF);
             pickedRow[0][BillTableHandler.paidCol] = bill.Paid;
-            pickedRow[0][BillTableHandler.totalRowsCol] = DatabaseHelper.SerializeToBinary(bill.TotalRows);
+            pickedRow[0][BillTableHandler.totalRowsCol] = Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(bill.TotalRows);
 
             // Out-of-range codes are reset to 0, and the Bill object is changed as well. The
             // accepted range is 0 to PaymentMethodsCount, with both ends included.
@@ -1415,7 +1415,7 @@ namespace Brividor.BillingDatabaseLibrary
 
             // The preset's total rows are serialized and stored in the new bill. From then on the
             // bill keeps its own copy, whatever happens to the preset later.
-            SqlParameter blobRowsParameter = command.Parameters.AddWithValue("@blobRighe", DatabaseHelper.SerializeToBinary(usedPreset.totalRows));
+            SqlParameter blobRowsParameter = command.Parameters.AddWithValue("@blobRighe", Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(usedPreset.totalRows));
 
             #endregion
 
@@ -1585,7 +1585,7 @@ namespace Brividor.BillingDatabaseLibrary
                 preset = new TotalRowsPreset();
             }
             newRow[BillTableHandler.formatPresetNameCol] = preset.name;
-            newRow[BillTableHandler.totalRowsCol] = DatabaseHelper.SerializeToBinary(preset.totalRows);
+            newRow[BillTableHandler.totalRowsCol] = Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(preset.totalRows);
 
             PaymentMethodType methodType = GetPaymentMethodForClient(client);
             // Negative enum values are reset to 0 before they are stored in either payment column.
@@ -2859,7 +2859,7 @@ namespace Brividor.BillingDatabaseLibrary
             // A NULL totals blob leaves TotalRows as the Bill constructor set it.
             if (row[BillTableHandler.totalRowsCol] != System.DBNull.Value)
             {
-                returnBill.TotalRows = (List<TotalRow>)DatabaseHelper.Deserialize((byte[])row[BillTableHandler.totalRowsCol]);
+                returnBill.TotalRows = (List<TotalRow>)Brividor.VelriTra.Serialization.SerializationHelper.Deserialize((byte[])row[BillTableHandler.totalRowsCol]);
             }
 
             returnBill.FormatPresetName = (string)GetNullableTypeFromDB(row[BillTableHandler.formatPresetNameCol]);

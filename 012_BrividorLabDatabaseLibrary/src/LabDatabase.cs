@@ -6,6 +6,7 @@ using System.Data;
 using Brividor.ClientClassLibrary;
 using System.IO;
 using Brividor.VelriTra.Sql;
+using Helpers = Brividor.VelriTra.Sql.Helpers;
 using System.Drawing;
 using Brividor.Billing;
 using Brividor.VelriTra.Serialization;
@@ -1935,7 +1936,7 @@ namespace Brividor.LabDatabaseLibrary
                     throw new Exception();
                 if(o==DBNull.Value)
                     throw new Exception();
-                labOptions = (LabOptions)DatabaseHelper.Deserialize((byte[])o);
+                labOptions = (LabOptions)SerializationHelper.Deserialize((byte[])o);
             }
             catch (Exception)
             {
@@ -1989,7 +1990,7 @@ namespace Brividor.LabDatabaseLibrary
             SqlParameter par = command.Parameters.AddWithValue("@doctorIndex", MainDB.CurrentUserDetails.DefaultUserDoctorIndex);
             par = command.Parameters.AddWithValue("@userType", (int)MainDB.CurrentUserDetails.UserType);
             par = command.Parameters.AddWithValue("@userID", MainDB.CurrentUserDetails.ID);
-            byte[] serialized = DatabaseHelper.SerializeToBinary(options);
+            byte[] serialized = SerializationHelper.SerializeToBinary(options);
             par = command.Parameters.AddWithValue("@data", serialized);
             try
             {

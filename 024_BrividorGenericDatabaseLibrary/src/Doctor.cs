@@ -505,6 +505,15 @@ namespace Brividor.GenericDatabaseLibrary
             ScheduledTasks = 1,
             ScheduleHourlyRate = 2,
             ScheduleHourlyDay = 3,
+            ScheduleDailyRate = ScheduleHourlyDay,
+            PrestationPrice = 4,
+            PrestationPriceWith80Percent = 5,
+            PerHourAndPerMinute = 6,
+            PrestationFee = 7,
+            HourlyRate = 8,
+            FeeForService = 9,
+            FeeByAct = 10,
+            MonthlyRate = 11,
         };
         public DoctorFeeMethod FeeMethod { get; set; }
         public int FeeAmount { get; set; }

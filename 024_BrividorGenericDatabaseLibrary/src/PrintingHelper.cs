@@ -19,7 +19,7 @@ namespace Brividor.GenericDatabaseLibrary
         /// Shared by all PrintingHelper instances, so the PDFCreator COM object is created at most
         /// once per process unless creation fails.
         /// </summary>
-        private static clsPDFCreator clsPDFCreatorInstance = null;
+        private static _clsPDFCreator clsPDFCreatorInstance = null;
         /// <summary>
         /// Tri-state cache: -1 means not yet checked, 0 no printers, 1 printers found.
         /// </summary>
@@ -40,7 +40,7 @@ namespace Brividor.GenericDatabaseLibrary
             {
                 // Throws if the COM class is not registered, which leaves the static instance
                 // null.
-                clsPDFCreatorInstance = (clsPDFCreator)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("{B4E825A9-3DDD-4996-B3C0-74DA9667D583}")));
+                clsPDFCreatorInstance = (_clsPDFCreator)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("{B4E825A9-3DDD-4996-B3C0-74DA9667D583}")));
 
                 try
                 {

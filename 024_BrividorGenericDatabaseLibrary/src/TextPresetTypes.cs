@@ -18,6 +18,7 @@ namespace Brividor.GenericDatabaseLibrary
 		PatientInsuranceType = 4,
 		PatientInsuranceName = 5,
 		PatientProfession = 6,
-		PatientWorkplace = 7
+		PatientWorkplace = 7,
+		LabPatientWorkplace = PatientWorkplace
 	}
 }

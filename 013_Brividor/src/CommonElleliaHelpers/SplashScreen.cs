@@ -13,7 +13,7 @@ namespace Brividor.CommonElleliaHelpers
 	{
 #region variable declarations
 
-        public enum PositionPresets { CenterScreen = 0, UpperCenterScreen = 1, LowerCenterScreen =2 }
+        public enum PositionPresets { CenterScreen = 0, UpperCenterScreen = 1, LowerCenterScreen =2, LowerRight = 3 }
         /// <summary>
         /// Added to Opacity on each tick while fading in, so going from 0 to 1 takes about 20
         /// ticks, or one second.
@@ -283,6 +283,11 @@ namespace Brividor.CommonElleliaHelpers
                     // Multiplying before dividing keeps the integer precision. With the same
                     // numbers, 835 * 3 / 4 = 626.
                     splashScreenForm.Top = (screen.WorkingArea.Height - splashScreenForm.Height) * 3/ 4;  //lower third of the screen
+                    break;
+                case PositionPresets.LowerRight:
+                    splashScreenForm.StartPosition = FormStartPosition.Manual;
+                    splashScreenForm.Left = screen.WorkingArea.Right - splashScreenForm.Width;
+                    splashScreenForm.Top = screen.WorkingArea.Bottom - splashScreenForm.Height;
                     break;
             }
             // Blocks this starter thread for the life of the form. The form and its timer belong

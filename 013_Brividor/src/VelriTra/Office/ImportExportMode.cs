@@ -7,6 +7,8 @@ namespace Brividor.VelriTra.Office
     {
         Excel,
         CSV,
-        OpenOffice
+        OpenOffice,
+        DialogNoEdit,
+        NoDialog
     }
 }

@@ -561,14 +561,14 @@ namespace Brividor.WarehousePanelLibrary
 			int counter = 0;
 			List<WarehouseItem> itemCollection = new List<WarehouseItem>();
 
-			VelriTra.SplashScreen.StatusText = "Importing...";
+			CommonElleliaHelpers.SplashScreen.StatusText = "Importing...";
 			int total = importArray.GetLength(0);
-			VelriTra.SplashScreen.StartSplashScreen(false, true, true);
+			CommonElleliaHelpers.SplashScreen.StartSplashScreen(false, true, true);
 			for (int index = 0; index < importArray.GetLength(0); index++)
 			{
 				if (index % 10 == 0)
 				{
-					VelriTra.SplashScreen.StatusText = "Importing " + index.ToString() + " / " + total.ToString();
+					CommonElleliaHelpers.SplashScreen.StatusText = "Importing " + index.ToString() + " / " + total.ToString();
 					Application.DoEvents();
 				}
 
@@ -603,14 +603,14 @@ namespace Brividor.WarehousePanelLibrary
 			{
 				if (counter2 % 10 == 0)
 				{
-					VelriTra.SplashScreen.StatusText = "Saving " + counter2.ToString() + " / " + total.ToString();
+					CommonElleliaHelpers.SplashScreen.StatusText = "Saving " + counter2.ToString() + " / " + total.ToString();
 					Application.DoEvents();
 				}
 				int newID = WarehouseDatabase.CreateWarehouseItem(newWarehouseItem, false);
 				counter2++;
 			}
-			VelriTra.SplashScreen.StatusText = "";
-			VelriTra.SplashScreen.CloseForm(true);
+			CommonElleliaHelpers.SplashScreen.StatusText = "";
+			CommonElleliaHelpers.SplashScreen.CloseForm(true);
 			this.ReloadWarehouse();	// Reload list of items	
 		}
 

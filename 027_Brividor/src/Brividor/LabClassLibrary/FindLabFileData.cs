@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Brividor.AppointmentClassLibrary;
 using Brividor.ExtendedElleliaControls.Dates;
 
 namespace Brividor.LabClassLibrary
@@ -15,7 +16,7 @@ namespace Brividor.LabClassLibrary
 			this.MaxDateReadyForPickup = this.MaxDate = DateTime.MaxValue;
 			// MinNumber stays at zero, so the default number range is 0 to int.MaxValue.
 			this.MaxNumber = int.MaxValue;
-			this.DateRangePreset = DateRangePreset.Giorno;
+			this.DateRangePreset = DateRangePreset.Today;
 			this.ReadyForPickupPreset = FutureRangePreset.Giorno;
 			this.SortField = LabFile.LabFileField.Date;
 		}

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using App;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations;
 
@@ -514,7 +515,7 @@ namespace Brividor.Prestations.PanelLibrary
             // Clearing the selection flushes the active list's view, so the comparison below sees
             // the current edits.
             this.mDiscountedPriceListCombobox.SelectedItem = null;
-            SplashScreen.Position = Brividor.VelriTra.SplashScreen.PositionPresets.LowerRight;
+            SplashScreen.Position = SplashScreen.PositionPresets.LowerRight;
             SplashScreen.AutoAdvanceProgress = 1;
             SplashScreen.StatusText = "database_check";
             SplashScreen.StartSplashScreen(true, true, true);
@@ -618,7 +619,7 @@ namespace Brividor.Prestations.PanelLibrary
                 if (allLists.Contains(newList))
                     allLists.Remove(newList);
 
-                SplashScreen.Position = Brividor.VelriTra.SplashScreen.PositionPresets.LowerRight;
+                SplashScreen.Position = SplashScreen.PositionPresets.LowerRight;
                 SplashScreen.ProgressBarMaximum= allLists.Count;
                 SplashScreen.AutoAdvanceProgress = 0;
                 SplashScreen.Progress = 0;

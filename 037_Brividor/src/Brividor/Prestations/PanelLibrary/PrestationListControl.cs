@@ -640,7 +640,7 @@ namespace Brividor.Prestations.PanelLibrary
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(PrestationListControl));
             this.splitContainerPrestationList = new SplitContainer();
-            this.listViewExtendedPrestations = new ListViewEx();
+            this.listViewExtendedPrestations = new ListViewExtended();
             this.columnHeaderName = new ColumnHeader();
             this.columnHeaderTime = new ColumnHeader();
             this.columnHeaderCost = new ColumnHeader();
@@ -758,7 +758,7 @@ namespace Brividor.Prestations.PanelLibrary
             this.ResumeLayout(false);
         }
 
-        private ListViewEx listViewExtendedPrestations;
+        private ListViewExtended listViewExtendedPrestations;
         private ColumnHeader columnHeaderName;
         private ColumnHeader columnHeaderTime;
         private ColumnHeader columnHeaderCost;
