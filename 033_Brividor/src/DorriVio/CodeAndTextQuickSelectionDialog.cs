@@ -10,6 +10,10 @@ namespace Brividor.DorriVio
     {
         #region Members
         private Dictionary<String, string> _CodeTextEntries = null;
+        // A text's line ends are written as endlineSaveToExcelSequence in exported files and turned
+        // back on import. It differs from the CSV separator '§' used on import.
+        private const string endlineCharacterSequence = "\n";
+        private const string endlineSaveToExcelSequence = "\u00b6";
         #endregion
 
         #region Eventes

@@ -7,6 +7,9 @@ using System.IO;
 using System.Text;
 using ExcelLibrary.SpreadSheet;
 using Excel = Microsoft.Office.Interop.Excel;
+using App.Resources;
+using Brividor.CommonElleliaHelpers;
+using Translations = App.Resources.LocalizedStrings;
 
 namespace Brividor.VelriTra.Office
 {

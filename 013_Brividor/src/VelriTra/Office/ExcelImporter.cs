@@ -9,6 +9,8 @@ using System.Globalization;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
+using Common = App.Resources.LocalizedStrings;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.VelriTra.Office
 {
