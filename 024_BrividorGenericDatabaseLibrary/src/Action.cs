@@ -14,6 +14,13 @@ namespace Brividor.GenericDatabaseLibrary
 		Create = 0,
 		Modify = 1,
 		Delete = 2,
-		Access = 3
+		Access = 3,
+		ItemCreated = Create,
+		PatientCreated = 4,
+		PatientChanged = 5,
+		PatientDeleted = 6,
+		PatientLoaded = 7,
+		SystemLocked = 8,
+		Schedule = 9
 	}
 }

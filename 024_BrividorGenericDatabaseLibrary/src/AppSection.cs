@@ -21,6 +21,18 @@ namespace Brividor.GenericDatabaseLibrary
 		Warehouse = 7,
 		Notes = 8,
 		Recipes = 9,
-		Management = 10
+		Management = 10,
+		ComputersConnector = 11,
+		/// <summary>
+		/// Other names callers use for the same sections; All and Unspecified are the no-filter
+		/// value.
+		/// </summary>
+		All = Any,
+		Unspecified = Any,
+		Aptms = Appointments,
+		Schedule = Appointments,
+		Clients = Patients,
+		Billing = Bills,
+		Receipts = Bills
 	}
 }

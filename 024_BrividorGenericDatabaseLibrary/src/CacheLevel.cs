@@ -15,6 +15,16 @@ namespace Brividor.GenericDatabaseLibrary
 		Small = 1,
 		Medium = 2,
 		Big = 3,
-		CacheEverything = 4
+		CacheEverything = 4,
+		/// <summary>
+		/// Other names callers use for the same levels.
+		/// </summary>
+		AlwaysClear = NoCache,
+		Low = Small,
+		Large = Medium,
+		High = Big,
+		VeryLarge = Big,
+		VeryHigh = CacheEverything,
+		AlwaysRetrieve = CacheEverything
 	}
 }

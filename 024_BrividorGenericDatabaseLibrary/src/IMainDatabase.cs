@@ -120,5 +120,6 @@ namespace Brividor.GenericDatabaseLibrary
         DoctorFee LoadDoctorFeeFromSchedule(PrestationInApp pInApp);
         DoctorFee LoadDoctorFeeFromBilling(Billing.BillItem item);
         List<string> LoadAppointmentLocations();
+        void LogAction(AppSection appSection, Action action, int doctorIndex, System.DateTime itemDateTime, int idOrNumber, string clientFullName, string tasks, string moreDetails = null);
     }
 }

@@ -11,6 +11,12 @@ namespace Brividor.GenericDatabaseLibrary
 		Manual = 0,
 		ManualWithNotification = 1,
 		SemiAutomatic = 2,
-		Automatic = 3
+		Automatic = 3,
+		Immediate = 4,
+		/// <summary>
+		/// Reloads when the window is activated or clicked.
+		/// </summary>
+		InterApplicationActivation = SemiAutomatic,
+		OnLoadAndMouseClick = SemiAutomatic
 	}
 }
