@@ -57,8 +57,8 @@ namespace Brividor.WarehouseDatabaseLibrary
             set
             {
                 this.currentDoctor = value;
-                this.tableName = this.currentDoctor.GetSqlTableName(DoctorTables.WarehouseItem);
-                this.warehouseTableIndex = this.currentDoctor.objectIndexes[DoctorTables.WarehouseItem];
+                this.tableName = this.currentDoctor.GetSqlTableName(DoctorTables.WarehouseItemsTable);
+                this.warehouseTableIndex = this.currentDoctor.objectIndexes[DoctorTables.WarehouseItemsTable];
                 if (this.warehouseTable != null)
                 {
                     this.warehouseTable.TableName = this.tableName;

@@ -1902,7 +1902,7 @@ namespace Brividor.LabDatabaseLibrary
         }
         public void ReloadPatientWorkplaces()
         {
-            PatientWorkplaces = MainDB.LoadTextPresets(TextPresetTypes.LabPatientWorkplace).ToArray();
+            PatientWorkplaces = MainDB.LoadTextPresets(TextPresetTypes.PatientWorkplace).ToArray();
         }
         #endregion
         #region Options

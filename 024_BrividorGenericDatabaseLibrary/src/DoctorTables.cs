@@ -24,20 +24,6 @@ namespace Brividor.GenericDatabaseLibrary
 		PrestationQueuesTable = 9,
 		LocationsTable = 10,
 		WarehouseItemsTable = 11,
-		DiscountedPricesTable = 12,
-		/// <summary>
-		/// Shorter names callers use for the same tables.
-		/// </summary>
-		Appointments = AppointmentsTable,
-		TableAppointments = AppointmentsTable,
-		Clients = ClientsTable,
-		Visits = VisitsTable,
-		Bills = BillsTable,
-		BillNumbering = BillsTable,
-		Colours = ColoursTable,
-		Thumbnails = ThumbnailsTable,
-		BillItems = BillItemsTable,
-		Locations = LocationsTable,
-		WarehouseItem = WarehouseItemsTable
+		DiscountedPricesTable = 12
 	}
 }

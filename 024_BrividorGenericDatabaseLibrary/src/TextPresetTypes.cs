@@ -18,7 +18,6 @@ namespace Brividor.GenericDatabaseLibrary
 		PatientInsuranceType = 4,
 		PatientInsuranceName = 5,
 		PatientProfession = 6,
-		PatientWorkplace = 7,
-		LabPatientWorkplace = PatientWorkplace
+		PatientWorkplace = 7
 	}
 }
