@@ -13,7 +13,9 @@ namespace Brividor.CommonElleliaHelpers
 	{
 #region variable declarations
 
-        public enum PositionPresets { CenterScreen = 0, UpperCenterScreen = 1, LowerCenterScreen =2, LowerRight = 3 }
+        public enum PositionPresets { CenterScreen = 0, UpperCenterScreen = 1, LowerCenterScreen =2, LowerRight = 3, BottomLeft = 4, LEFT = 5,
+            // Other names callers use for the same positions.
+            Center = CenterScreen, Centered = CenterScreen, CenterForm = CenterScreen, ParentCenter = CenterScreen, TopCenter = UpperCenterScreen }
         /// <summary>
         /// Added to Opacity on each tick while fading in, so going from 0 to 1 takes about 20
         /// ticks, or one second.
@@ -288,6 +290,16 @@ namespace Brividor.CommonElleliaHelpers
                     splashScreenForm.StartPosition = FormStartPosition.Manual;
                     splashScreenForm.Left = screen.WorkingArea.Right - splashScreenForm.Width;
                     splashScreenForm.Top = screen.WorkingArea.Bottom - splashScreenForm.Height;
+                    break;
+                case PositionPresets.BottomLeft:
+                    splashScreenForm.StartPosition = FormStartPosition.Manual;
+                    splashScreenForm.Left = screen.WorkingArea.Left;
+                    splashScreenForm.Top = screen.WorkingArea.Bottom - splashScreenForm.Height;
+                    break;
+                case PositionPresets.LEFT:
+                    splashScreenForm.StartPosition = FormStartPosition.Manual;
+                    splashScreenForm.Left = screen.WorkingArea.Left;
+                    splashScreenForm.Top = (screen.WorkingArea.Height - splashScreenForm.Height) / 2;
                     break;
             }
             // Blocks this starter thread for the life of the form. The form and its timer belong
