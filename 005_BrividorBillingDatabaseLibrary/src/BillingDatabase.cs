@@ -1331,7 +1331,7 @@ namespace Brividor.BillingDatabaseLibrary
                 // bill, bill-level changes stay pending in memory.
                 CommitToDatabase();
             }
-            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.EditRow, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
+            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Modify, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
             mainDB.BusyProcessingDataEnd(null);
 
         }
@@ -1485,7 +1485,7 @@ namespace Brividor.BillingDatabaseLibrary
             if (BillCreated != null)
                 BillCreated(returnBill);
             
-            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.AddRow, mainDB.CurrentDoctor.DoctorIndex, trimmedNow, returnBill.Number);
+            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Create, mainDB.CurrentDoctor.DoctorIndex, trimmedNow, returnBill.Number);
             return returnBill;
         }
 
@@ -1630,7 +1630,7 @@ namespace Brividor.BillingDatabaseLibrary
             if (BillCreated != null)
                 BillCreated(newBill);
 
-            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.AddRow, mainDB.CurrentDoctor.DoctorIndex, newBill.Date, newBill.Number, newBill.ClientFullName);
+            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Create, mainDB.CurrentDoctor.DoctorIndex, newBill.Date, newBill.Number, newBill.ClientFullName);
             return newBill;
         }
 
@@ -1741,7 +1741,7 @@ namespace Brividor.BillingDatabaseLibrary
                 {
                     logItemsStr += item.Code + ';';
                 }
-                ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.DeleteRow, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
+                ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Delete, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
             }
             catch (Exception ex)
             {
@@ -2351,14 +2351,14 @@ namespace Brividor.BillingDatabaseLibrary
         {
             switch (mainDB.CacheLevel)
             {
-                case CacheLevel.NoReset: break;
+                case CacheLevel.CacheEverything: break;
                 // Item rows are counted against the threshold of each cache level: 10, 50 or 200.
-                // Past it, both tables are cleared. MinimumSetting and any unknown level always
+                // Past it, both tables are cleared. NoCache and any unknown level always
                 // clear.
-                case CacheLevel.MinimumPlus: if (billItemsTable.Rows.Count >= 10) ClearCache(false); break;
-                case CacheLevel.MidSetting: if (billItemsTable.Rows.Count >= 50) ClearCache(false); break;
-                case CacheLevel.MidPlus: if (billItemsTable.Rows.Count >= 200) ClearCache(false); break;
-                case CacheLevel.MinimumSetting:
+                case CacheLevel.Small: if (billItemsTable.Rows.Count >= 10) ClearCache(false); break;
+                case CacheLevel.Medium: if (billItemsTable.Rows.Count >= 50) ClearCache(false); break;
+                case CacheLevel.Big: if (billItemsTable.Rows.Count >= 200) ClearCache(false); break;
+                case CacheLevel.NoCache:
                 default: ClearCache(false); break;
             }
         }

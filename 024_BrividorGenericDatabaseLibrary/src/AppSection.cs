@@ -32,7 +32,6 @@ namespace Brividor.GenericDatabaseLibrary
 		Aptms = Appointments,
 		Schedule = Appointments,
 		Clients = Patients,
-		Billing = Bills,
 		Receipts = Bills
 	}
 }

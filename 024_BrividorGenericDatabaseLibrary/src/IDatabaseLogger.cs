@@ -21,7 +21,7 @@ namespace Brividor.GenericDatabaseLibrary
         /// flattened to an index and strings.
         /// </summary>
         void LogAction(AppSection appSection, Action action, Doctor doctor, DateTime itemDateTime, int idOrNumber, Client client, List<Prestation> tasks, string moreDetails);
-        void LogAction(AppSection appSection, Action action, int doctorIndex, DateTime itemDateTime, int idOrNumber, string clientFullName, string tasks, string moreDetails);
+        void LogAction(AppSection appSection, Action action, int doctorIndex, DateTime itemDateTime, int idOrNumber, string clientFullName = null, string tasks = null, string moreDetails = null);
         #endregion
 
         #region Get log methods
