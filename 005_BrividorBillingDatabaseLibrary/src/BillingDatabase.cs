@@ -1243,7 +1243,7 @@ namespace Brividor.BillingDatabaseLibrary
             pickedRow[0][BillTableHandler.clientIsSocietyCol] = bill.ClientIsSociety;
             pickedRow[0][BillTableHandler.clientTaxIDCol] = (bill.ClientTaxIDType == TaxIDType.CF);
             pickedRow[0][BillTableHandler.paidCol] = bill.Paid;
-            pickedRow[0][BillTableHandler.totalRowsCol] = DatabaseHelper.SerializeToBinary(bill.TotalRows);
+            pickedRow[0][BillTableHandler.totalRowsCol] = Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(bill.TotalRows);
 
             // Out-of-range codes are reset to 0, and the Bill object is changed as well. The
             // accepted range is 0 to PaymentMethodsCount, with both ends included.
@@ -1331,7 +1331,7 @@ namespace Brividor.BillingDatabaseLibrary
                 // bill, bill-level changes stay pending in memory.
                 CommitToDatabase();
             }
-            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.EditRow, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
+            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Modify, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
             mainDB.BusyProcessingDataEnd(null);
 
         }
@@ -1415,7 +1415,7 @@ namespace Brividor.BillingDatabaseLibrary
 
             // The preset's total rows are serialized and stored in the new bill. From then on the
             // bill keeps its own copy, whatever happens to the preset later.
-            SqlParameter blobRowsParameter = command.Parameters.AddWithValue("@blobRighe", DatabaseHelper.SerializeToBinary(usedPreset.totalRows));
+            SqlParameter blobRowsParameter = command.Parameters.AddWithValue("@blobRighe", Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(usedPreset.totalRows));
 
             #endregion
 
@@ -1485,7 +1485,7 @@ namespace Brividor.BillingDatabaseLibrary
             if (BillCreated != null)
                 BillCreated(returnBill);
             
-            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.AddRow, mainDB.CurrentDoctor.DoctorIndex, trimmedNow, returnBill.Number);
+            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Create, mainDB.CurrentDoctor.DoctorIndex, trimmedNow, returnBill.Number);
             return returnBill;
         }
 
@@ -1585,7 +1585,7 @@ namespace Brividor.BillingDatabaseLibrary
                 preset = new TotalRowsPreset();
             }
             newRow[BillTableHandler.formatPresetNameCol] = preset.name;
-            newRow[BillTableHandler.totalRowsCol] = DatabaseHelper.SerializeToBinary(preset.totalRows);
+            newRow[BillTableHandler.totalRowsCol] = Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(preset.totalRows);
 
             PaymentMethodType methodType = GetPaymentMethodForClient(client);
             // Negative enum values are reset to 0 before they are stored in either payment column.
@@ -1630,7 +1630,7 @@ namespace Brividor.BillingDatabaseLibrary
             if (BillCreated != null)
                 BillCreated(newBill);
 
-            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.AddRow, mainDB.CurrentDoctor.DoctorIndex, newBill.Date, newBill.Number, newBill.ClientFullName);
+            ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Create, mainDB.CurrentDoctor.DoctorIndex, newBill.Date, newBill.Number, newBill.ClientFullName);
             return newBill;
         }
 
@@ -1741,7 +1741,7 @@ namespace Brividor.BillingDatabaseLibrary
                 {
                     logItemsStr += item.Code + ';';
                 }
-                ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Billing, Brividor.GenericDatabaseLibrary.Action.DeleteRow, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
+                ((IDatabaseLogger)mainDB).LogAction(Brividor.GenericDatabaseLibrary.AppSection.Bills, Brividor.GenericDatabaseLibrary.Action.Delete, mainDB.CurrentDoctor.DoctorIndex, bill.Date, bill.Number, bill.ClientFullName, logItemsStr);
             }
             catch (Exception ex)
             {
@@ -2351,14 +2351,14 @@ namespace Brividor.BillingDatabaseLibrary
         {
             switch (mainDB.CacheLevel)
             {
-                case CacheLevel.NoReset: break;
+                case CacheLevel.CacheEverything: break;
                 // Item rows are counted against the threshold of each cache level: 10, 50 or 200.
-                // Past it, both tables are cleared. MinimumSetting and any unknown level always
+                // Past it, both tables are cleared. NoCache and any unknown level always
                 // clear.
-                case CacheLevel.MinimumPlus: if (billItemsTable.Rows.Count >= 10) ClearCache(false); break;
-                case CacheLevel.MidSetting: if (billItemsTable.Rows.Count >= 50) ClearCache(false); break;
-                case CacheLevel.MidPlus: if (billItemsTable.Rows.Count >= 200) ClearCache(false); break;
-                case CacheLevel.MinimumSetting:
+                case CacheLevel.Small: if (billItemsTable.Rows.Count >= 10) ClearCache(false); break;
+                case CacheLevel.Medium: if (billItemsTable.Rows.Count >= 50) ClearCache(false); break;
+                case CacheLevel.Big: if (billItemsTable.Rows.Count >= 200) ClearCache(false); break;
+                case CacheLevel.NoCache:
                 default: ClearCache(false); break;
             }
         }
@@ -2859,7 +2859,7 @@ namespace Brividor.BillingDatabaseLibrary
             // A NULL totals blob leaves TotalRows as the Bill constructor set it.
             if (row[BillTableHandler.totalRowsCol] != System.DBNull.Value)
             {
-                returnBill.TotalRows = (List<TotalRow>)DatabaseHelper.Deserialize((byte[])row[BillTableHandler.totalRowsCol]);
+                returnBill.TotalRows = (List<TotalRow>)Brividor.VelriTra.Serialization.SerializationHelper.Deserialize((byte[])row[BillTableHandler.totalRowsCol]);
             }
 
             returnBill.FormatPresetName = (string)GetNullableTypeFromDB(row[BillTableHandler.formatPresetNameCol]);

@@ -15,6 +15,12 @@ namespace Brividor.GenericDatabaseLibrary
 		Modify = 1,
 		Delete = 2,
 		Access = 3,
-		SystemLocked = 4
+		ItemCreated = Create,
+		PatientCreated = 4,
+		PatientChanged = 5,
+		PatientDeleted = 6,
+		PatientLoaded = 7,
+		SystemLocked = 8,
+		Schedule = 9
 	}
 }

@@ -1,23 +1,20 @@
 using System;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 
 namespace Brividor.VelriTra
 {
     /// <summary>
-    /// Trace output of the database libraries: the calling method on entry, then messages.
+    /// Writes trace lines to the listeners of System.Diagnostics.Trace.
     /// </summary>
     public static class LogHelper
     {
         /// <summary>
         /// Traces the name of the calling method.
         /// </summary>
-        public static void TraceInMethod()
+        public static void TraceInMethod([CallerMemberName] string methodName = "")
         {
-            StackFrame frame = new StackFrame(1);
-            System.Reflection.MethodBase method = frame.GetMethod();
-            Trace.WriteLine(String.Format("{0:HH:mm:ss.fff} In {1}.{2}", DateTime.Now,
-                method != null && method.DeclaringType != null ? method.DeclaringType.Name : "?",
-                method != null ? method.Name : "?"));
+            Trace.WriteLine(String.Format("{0}  :   {1}", DateTime.Now.TimeOfDay, methodName));
         }
 
         /// <summary>
@@ -25,7 +22,7 @@ namespace Brividor.VelriTra
         /// </summary>
         public static void TraceMessage(string message)
         {
-            Trace.WriteLine(String.Format("{0:HH:mm:ss.fff} {1}", DateTime.Now, message));
+            Trace.WriteLine(String.Format("{0}  :   {1}", DateTime.Now.TimeOfDay, message));
         }
     }
 }
