@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Brividor.VelriTra;
 using Brividor.ClientClassLibrary;
 using Brividor.MedicalCabinetDatabase;
-using Brividor.ClientListingControl;
+using Brividor.ClientListingControlLibrary;
 using Brividor.RichEditorControls;
 using Brividor.VelriTra.Office;
 using Brividor.DoctorsOffice.Properties;

@@ -2,11 +2,11 @@ using MedicalVisitControl;
 using Brividor.DoctorsOffice;
 using Brividor.DoctorsOffice.Tools;
 using Brividor.MedicalCabinetDatabase;
-using Brividor.MedicalCabinetDatabase.ExportImport;
-using BrividorClientClassLibrary;
-using BrividorClientClassLibrary.BrividorClient.Helpers;
-using BrividorClientNETProjectClassLibrary;
-using SabsControls;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.ClientClassLibrary;
+using Brividor.ClientClassLibrary;
+using Brividor.ClientClassLibrary;
+using Brividor.ExtendedElleliaControls;
 using System;
 using System.Data;
 using System.Management;
@@ -16,7 +16,7 @@ using System.Timers;
 using System.Web;
 using System.Windows.Forms;
 using Timer = System.Timers.Timer;
-using Brividor.HospitalDatabase;
+using Brividor.MedicalCabinetDatabase;
 
 namespace OutlookSync {
     public partial class MainForm : System.Windows.Forms.Form {

@@ -8,16 +8,8 @@ using System.Windows.Forms;
 using Brividor.DoctorsOffice;
 
 using Brividor.VelriTra;
-using ClientDB = Brividor.ClientClassLibrary.ClientDB;
-using AppointmentDB = Brividor.AppointmentClassLibrary.AppointmentDB;
 using Patient = Brividor.ClientClassLibrary.Patient;
-using ClientPatient = Brividor.ClientClassLibrary.ClientPatient;
-using ColleaguePatient = Brividor.ClientClassLibrary.ColleaguePatient;
-using ColleagueClinic = Brividor.ClientClassLibrary.ColleagueClinic;
 using Client = Brividor.ClientClassLibrary.Client;
-using Colleague = Brividor.ClientClassLibrary.Colleague;
-using ClientTag = Brividor.ClientClassLibrary.ClientTag;
-using ClientTagCollection = Brividor.ClientClassLibrary.ClientTagCollection;
 using Appointment = Brividor.AppointmentClassLibrary.Appointment;
 using OutlookAppointmentItem = Microsoft.Office.Interop.Outlook._AppointmentItem;
 using OutlookContactItem = Microsoft.Office.Interop.Outlook._ContactItem;

@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
-using DrugsAndRecipes;
+using Brividor.DrugsAndRecipes;
 
 namespace OutlookSync
 {

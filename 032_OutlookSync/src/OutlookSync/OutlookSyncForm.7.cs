@@ -7,14 +7,14 @@ using Brividor;
 using Brividor.DoctorsOffice;
 using Brividor.VelriTra;
 using Brividor.WarehouseClassLibrary;
-using Brividor.DrugsAndRecipesLibrary;
-using Brividor.PrestationsPanelLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.DrugsAndRecipes;
+using Brividor.Prestations.PanelLibrary;
+using Brividor.Prestations;
 using Brividor.WarehousePanelLibrary;
 using Brividor.MedicalVisitControl;
-using Brividor.BillClassLibrary;
-using Brividor.BillingControl;
-using Brividor.StickyNotesPanelLibrary;
+using Brividor.Billing;
+using Brividor.Billing.BillingControlLibrary;
+using Brividor.StickyNotesPanel;
 using Brividor.LabClassLibrary;
 namespace OutlookSync
 {

@@ -1,6 +1,7 @@
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.DoctorsOffice;
+using Brividor.VelriTra.Office;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookSync

@@ -8,6 +8,7 @@ using Brividor;
 using System;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
+using OutlookSync;
 using Brividor.VelriTra.Office;
 using Brividor.DoctorsOffice.Properties;
 using Brividor.WeeklyScheduleControl;

@@ -25,7 +25,7 @@ using Brividor.WarehousePanelLibrary;
 using Brividor.DorriVio;
 using Brividor.Billing;
 using Brividor.ClientClassLibrary;
-using Brividor.AppointmentManagement;
+using Brividor.AppointmentClassLibrary;
 using Brividor.SyncLibrary;
 using Brividor.DoctorsOffice.Panels;
 using System.Xml.Serialization;
