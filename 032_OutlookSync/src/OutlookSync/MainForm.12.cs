@@ -14,16 +14,6 @@ namespace OutlookSync
 {
     public partial class MainForm : Form
     {
-        Options options;
-        LabInterface labInterface;
-        ToolStripButton clientsButton;
-        ToolStripDropDownButton communicationsButton;
-        ChatEventArgs chatEventArgs;
-        System.IAsyncResult asyncResult;
-        System.Windows.Forms.Timer pollTimer;
-        System.Random random;
-        int baseDelay;
-        private static bool isSubmitting;
 
         public void SubmitLogLoop() {
             // Each wait is baseDelay times a random factor from 10 to 29, so the checks are spread

@@ -21,9 +21,6 @@ using Brividor.MedicalCabinetDatabase;
 namespace OutlookSync {
     public partial class MainForm : System.Windows.Forms.Form {
 
-        private MainDatabase database;
-        private Brividor.DoctorsOffice.Configuration.Options options;
-        private static bool isStartupComplete = false;
         private static Brividor.DoctorsOffice.SharedLoginOptions sharedLoginOptions = null;
         public static string LookupText = ResourceStrings2.GetString(30584);
 

@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+
+namespace OutlookSync
+{
+    /// <summary>
+    /// The program's start: the login against the database, the licence check, then the main
+    /// window, built behind the loading splash. It sits in MainForm because the login options it
+    /// hands on are MainForm's own static field.
+    /// </summary>
+    public partial class MainForm
+    {
+        public MainForm()
+        {
+            InitializeDatabase();
+            LoadConfiguration();
+            InitializeComponents();
+            InitializeApplication();
+            InitializeCommunications();
+            InitializeSmsGateway();
+            Shown += OnFirstShown;
+        }
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            LoginForm loginForm = new LoginForm();
+            if (loginForm.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            sharedLoginOptions = loginForm.LoginOptions;
+            loginForm.Dispose();
+
+            if (!RegistrationForm.IsLicenseValid())
+            {
+                RegistrationForm registrationForm = new RegistrationForm();
+                registrationForm.ShowDialog();
+                registrationForm.Dispose();
+                return;
+            }
+
+            SplashForm.IsLoading = true;
+            SplashForm.ShowSplash(true, false, false);
+            MainForm mainForm = new MainForm();
+            SplashForm.CloseSplash();
+            Application.Run(mainForm);
+        }
+    }
+}
