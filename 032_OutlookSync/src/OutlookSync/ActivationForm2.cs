@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

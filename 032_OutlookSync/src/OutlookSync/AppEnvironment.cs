@@ -16,6 +16,7 @@ namespace OutlookSync
     using System.Web.Services.Protocols;
     using System.Windows.Forms;
     using System.Xml;
+    using Brividor.CommonElleliaHelpers;
 
     public static class AppEnvironment
     {

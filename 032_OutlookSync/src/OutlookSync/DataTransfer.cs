@@ -11,6 +11,7 @@ using Brividor.AppointmentClassLibrary;
 using System.IO;
 using Brividor.ClientClassLibrary;
 using Brividor.Prestations;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

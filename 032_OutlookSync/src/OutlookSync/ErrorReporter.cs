@@ -6,6 +6,7 @@ using Brividor.VelriTra;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.DoctorsOffice;
 using System.Diagnostics;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

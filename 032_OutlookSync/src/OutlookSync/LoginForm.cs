@@ -13,6 +13,7 @@ using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
 using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
+using Brividor.CommonElleliaHelpers;
 namespace OutlookSync
 {
 	/// <summary>

@@ -16,6 +16,7 @@ using Brividor.Prestations.PanelLibrary;
 using Brividor.WeeklyScheduleControl;
 using Brividor.LabClassLibrary;
 using Brividor.LabInterfaceLibrary;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Threading;
 using Microsoft.Win32;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

@@ -1,6 +1,5 @@
 using MedicalVisitControl;
 using Brividor.DoctorsOffice;
-using Brividor.DoctorsOffice.Tools;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.ClientClassLibrary;

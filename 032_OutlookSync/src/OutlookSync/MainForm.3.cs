@@ -21,8 +21,8 @@ namespace OutlookSync
             loaderState = new LoadingIndicator(statusMessageLabel, progressBar, UiStrings.ReadyString, this);
             loaderState.StatusText = UiStrings.SettingOptionsString;
 
-            Brividor.VelriTra.SplashScreen.ProgressBarColour1 = System.Drawing.Color.AliceBlue;
-            Brividor.VelriTra.SplashScreen.ProgressBarColour2 = System.Drawing.Color.Chartreuse;
+            Brividor.CommonElleliaHelpers.SplashScreen.ProgressBarColour1 = System.Drawing.Color.AliceBlue;
+            Brividor.CommonElleliaHelpers.SplashScreen.ProgressBarColour2 = System.Drawing.Color.Chartreuse;
 
             // The database's busy start and end events update the status bar while database work
             // is running.

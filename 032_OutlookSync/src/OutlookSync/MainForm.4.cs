@@ -35,13 +35,12 @@ using Brividor.ExtendedElleliaControls;
 using Brividor.AppointmentClassLibrary;
 using Brividor.Billing;
 using Brividor.DrugsAndRecipes;
-using Brividor.DoctorsOffice.Lab;
 using Brividor.LabClassLibrary;
 using Brividor.Prestations;
 using Brividor.WarehouseClassLibrary;
-using Brividor.DoctorsOffice.GeneralExtensions;
 using VisitsDatabaseLibrary;
 using Brividor.ScheduleDatabaseLibrary;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

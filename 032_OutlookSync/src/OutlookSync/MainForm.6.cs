@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.Prestations;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

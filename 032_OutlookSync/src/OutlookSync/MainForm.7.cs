@@ -26,6 +26,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.SyncLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.DoctorsOffice;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

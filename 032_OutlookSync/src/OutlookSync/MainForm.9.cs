@@ -17,6 +17,7 @@ using Brividor.WeeklyScheduleControl;
 using Brividor.VelriTra;
 using Brividor.DrugsAndRecipes;
 using Brividor.DoctorsOffice;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace OutlookSync

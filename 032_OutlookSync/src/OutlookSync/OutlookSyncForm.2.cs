@@ -18,6 +18,7 @@ using OutlookContactsItems = Microsoft.Office.Interop.Outlook.Items;
 using OutlookApplication = Microsoft.Office.Interop.Outlook.ApplicationClass;
 using OutlookPostingItem = Microsoft.Office.Interop.Outlook._PostItem;
 using MAPIFolder = Microsoft.Office.Interop.Outlook.MAPIFolder;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync {
     /// <summary>

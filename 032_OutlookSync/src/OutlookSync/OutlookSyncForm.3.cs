@@ -8,6 +8,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
 using Microsoft.Office.Interop.Outlook;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

@@ -122,7 +122,7 @@ namespace OutlookSync
         private void AddContactToOutlook(ContactSyncEntry link, MAPIFolder folder)
         {
             _ContactItem contactItem = (_ContactItem)folder.Items.Add(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);
-            Client client = link.SyncPatient;
+            Patient client = link.SyncPatient;
             contactItem.LastName = client.Surname;
             contactItem.FirstName = client.Name;
             contactItem.Birthday = client.BirthDate;
@@ -188,7 +188,7 @@ namespace OutlookSync
         private void UpdateOutlookContact(ContactSyncEntry link)
         {
             _ContactItem contactItem = link.Contact;
-            Client client = link.SyncPatient;
+            Patient client = link.SyncPatient;
             contactItem.LastName = client.Surname;
             contactItem.FirstName = client.Name;
             contactItem.Birthday = client.BirthDate;

@@ -130,7 +130,7 @@ namespace OutlookSync
 				{
 					if (contact.Gender == OlGender.olUnspecified)
 					{
-						oPatient.Gender = Gender.Unknown;
+						oPatient.Gender = Gender.Unspecified;
 					} //if
 				} //if
 			} //if
@@ -240,7 +240,7 @@ namespace OutlookSync
 				{
 					if (contact.Gender == OlGender.olUnspecified)
 					{
-						oPatient.Gender = Gender.Unknown;
+						oPatient.Gender = Gender.Unspecified;
 					} //if
 				} //if
 			} //if

@@ -55,7 +55,7 @@ namespace OutlookSync
                 if( p.Gender == Gender.Female && c.Gender != OlGender.olFemale) return true;
                 // For any gender value other than the three checked, gender is not compared at
                 // all.
-                if( p.Gender == Gender.NA)
+                if( p.Gender == Gender.Unspecified)
                 {
                     if( c.Gender != OlGender.olUnspecified) return true;
                 }

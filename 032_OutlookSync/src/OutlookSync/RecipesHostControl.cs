@@ -10,6 +10,7 @@ using Brividor.MedicalCabinetDatabase;
 using System.Data.SqlClient;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

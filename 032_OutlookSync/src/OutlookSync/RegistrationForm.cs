@@ -4,6 +4,7 @@ using Microsoft.Win32;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
 using Brividor.RichEditorControls;
+using Brividor.CommonElleliaHelpers;
 using Sender = OutlookSync.NoKeepAliveKeyGenerator;
 
 namespace OutlookSync

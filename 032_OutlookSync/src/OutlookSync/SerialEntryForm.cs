@@ -9,6 +9,7 @@ using Brividor;
 using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
 using Brividor.GenericDatabaseLibrary;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

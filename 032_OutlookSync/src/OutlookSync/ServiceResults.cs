@@ -103,7 +103,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -125,7 +125,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -147,7 +147,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -169,7 +169,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -191,7 +191,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -213,7 +213,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -235,7 +235,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -257,7 +257,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -279,7 +279,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -301,7 +301,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -323,7 +323,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int[])(this.results[0]));
             }
         }
@@ -345,7 +345,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -367,7 +367,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -389,7 +389,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -411,7 +411,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -433,7 +433,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -455,7 +455,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((bool)(this.results[0]));
             }
         }
@@ -477,7 +477,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }
@@ -499,7 +499,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
             }
         }
@@ -521,7 +521,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((bool)(this.results[0]));
             }
         }
@@ -543,7 +543,7 @@ namespace OutlookSync
         {
             get
             {
-                this.RaiseExceptionIfFailed();
+                this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
             }
         }

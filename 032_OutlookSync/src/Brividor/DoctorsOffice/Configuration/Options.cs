@@ -27,7 +27,6 @@ using Brividor.Billing;
 using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.SyncLibrary;
-using Brividor.DoctorsOffice.Panels;
 using System.Xml.Serialization;
 using OutlookSync;
 using static Brividor.DoctorsOffice.Embedded;
