@@ -197,7 +197,7 @@ namespace OutlookSync
             }
             catch (Exception ex)
             {
-                ErrorLog.LogException(ex, false);
+                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex, false);
             }
 
             billingControl.OptionsPermissionChanged(database.CurrentUserDetails.BillingRecapPermission);

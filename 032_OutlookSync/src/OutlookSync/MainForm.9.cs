@@ -292,7 +292,7 @@ namespace OutlookSync
             }
             catch (Exception e)
             {
-                ErrorLog.DataExceptionCaught(e);
+                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.DataExceptionCaught(e);
             }
 
             if (showProgress)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Brividor;
 using Brividor.DoctorsOffice;
+using Brividor.VelriTra.Office;
 using Microsoft.Office.Interop.Outlook;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;

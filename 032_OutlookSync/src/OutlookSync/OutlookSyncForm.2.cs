@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Brividor.DoctorsOffice;
+using Brividor.VelriTra.Office;
 
 using Brividor.VelriTra;
 using Patient = Brividor.ClientClassLibrary.Patient;
@@ -177,7 +178,7 @@ namespace OutlookSync {
             } catch (Exception ex) {
                 SplashScreen.CloseForm(true);
                 LogHelper.LogError(ex);
-                ErrorLog.LogException(ex);
+                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                 DialogResult mb = Win32MessageBox.Show(ResourceStrings.SyncFailedFromOutlookString, "", true);
                 return;
             }
@@ -229,7 +230,7 @@ namespace OutlookSync {
                 }
             } catch (Exception ex) {
                 SplashScreen.CloseForm(true);
-                ErrorLog.LogException(ex);
+                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                 DialogResult mb = Win32MessageBox.Show(ResourceStrings.SyncFailedFromDoString, "", true);
                 return;
             }
@@ -433,7 +434,7 @@ namespace OutlookSync {
                                 if(syncOptions.removeBirthdays)
                                     birthdays.Add(operation.SyncPatient.BirthDate.Date);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileCreatingContactString + customerAskText + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     // This continue leaves the current contact open; the break at
@@ -454,7 +455,7 @@ namespace OutlookSync {
                             try {
                                 UpdateOutlookContact(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileModifyingContactString + customerAskText1 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -473,7 +474,7 @@ namespace OutlookSync {
                             try {
                                 RemoveOutlookContact(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileDeletingContactString + customerAskText2 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -509,7 +510,7 @@ namespace OutlookSync {
                             try {
                                 AddAppointmentToOutlook(operation, calendarFolder);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileCreatingAppointmentString + customerAskText + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -531,7 +532,7 @@ namespace OutlookSync {
                             try {
                                 UpdateOutlookAppointment(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileModifyingAppointmentString + customerAskText1 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -552,7 +553,7 @@ namespace OutlookSync {
                             try {
                                 RemoveOutlookAppointment(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileDeletingAppointmentString + customerAskText2 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;

@@ -147,13 +147,13 @@ namespace OutlookSync
             // A Gender value outside these three cases leaves the contact's gender unchanged.
             switch (client.Gender)
             {
-                case Gender.FEMALE:
+                case Gender.Female:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olFemale;
                     break;
-                case Gender.MALE:
+                case Gender.Male:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olMale;
                     break;
-                case Gender.UNSPECIFIED:
+                case Gender.Unspecified:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olUnspecified;
                     break;
             }
@@ -212,13 +212,13 @@ namespace OutlookSync
 
             switch (client.Gender)
             {
-                case Gender.FEMALE:
+                case Gender.Female:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olFemale;
                     break;
-                case Gender.MALE:
+                case Gender.Male:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olMale;
                     break;
-                case Gender.UNSPECIFIED:
+                case Gender.Unspecified:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olUnspecified;
                     break;
             }

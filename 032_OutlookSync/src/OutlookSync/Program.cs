@@ -13,6 +13,7 @@ namespace OutlookSync
         public MainForm()
         {
             InitializeDatabase();
+            Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper = new ErrorReporter(this);
             LoadConfiguration();
             InitializeComponents();
             InitializeApplication();
