@@ -17,9 +17,9 @@ namespace OutlookSync
             // The counter i is added to the message and incremented after each use, so each stage
             // logs a different number: 0 here, then 1, 2 and so on. The calls inside the visit
             // block log without it and leave i unchanged.
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
-            loaderState = new LoadingIndicator(statusMessageLabel, progressBar, UiStrings.ReadyString, this);
-            loaderState.StatusText = UiStrings.SettingOptionsString;
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
+            loaderState = new LoadingIndicator(statusMessageLabel, progressBar, ResourceStrings.ReadyString, this);
+            loaderState.StatusText = ResourceStrings.SettingOptionsString;
 
             Brividor.CommonElleliaHelpers.SplashScreen.ProgressBarColour1 = System.Drawing.Color.AliceBlue;
             Brividor.CommonElleliaHelpers.SplashScreen.ProgressBarColour2 = System.Drawing.Color.Chartreuse;
@@ -59,7 +59,7 @@ namespace OutlookSync
             // just above do not override it.
             billingControl.OptionsPermissionChanged(database.CurrentUserDetails.BillingRecapPermission);
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
             // -----------------------------
             // set up the schedule database
             // -----------------------------
@@ -112,11 +112,11 @@ namespace OutlookSync
             ConfigureScheduleControl(true);
 
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
 
 
             // Wait here for the database to finish updating itself if the database is on a remote sql server.
-            SplashForm.StatusText = UiStrings.LoadingCurrentAppointmentString;
+            SplashForm.StatusText = ResourceStrings.LoadingCurrentAppointmentString;
             // This loop waits at most 10 seconds, checking once per second, and it stops at the
             // first check that finds the connection not Open. While the connection stays Open it
             // keeps sleeping on the UI thread, so an Open connection always costs the full 10
@@ -128,14 +128,14 @@ namespace OutlookSync
                 System.Threading.Thread.Sleep(1000);
             }
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
 
             // Simulates a click on the new button once the schedule and billing are ready and the
             // database wait above has finished.
             newButton.PerformClick();
 
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
             clientListing.ClientDB = database.ClientDB;
             clientListing.ScheduleControl = scheduleControl;
             clientListing.BillingControl = billingControl;
@@ -178,14 +178,14 @@ namespace OutlookSync
             ConfigureClientListing();
 
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
-            SplashForm.StatusText = UiStrings.LoadingMedicalVisitString;
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
+            SplashForm.StatusText = ResourceStrings.LoadingMedicalVisitString;
             // The whole visit control is wired only when this static permission is true. Otherwise
             // its events stay unsubscribed and its database is never attached.
             if (Brividor.MedicalVisitControl.MedicalVisitControl.VisitPermission)
             {
                 // Sets up the medical visit control
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 medicalVisitControl.ScheduleControl = scheduleControl;
                 medicalVisitControl.GoToClient += new Brividor.MedicalVisitControl.MedicalVisitControl.ClientHandler(SelectClientAndOpen);
                 medicalVisitControl.GoToAppointment += OpenAppointmentAndWait;
@@ -195,45 +195,45 @@ namespace OutlookSync
                 medicalVisitControl.ExportVisitsToDOSaveFile += new Brividor.MedicalVisitControl.VisitsHandler(ProcessMedicalVisits);
                 medicalVisitControl.SendEmailEvent += SendNotification;
 
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 medicalVisitControl.TextTemplatesChanged += new EventHandler(LoadAllTemplates);
 
                 // This is called once during start-up. The VisitsDB property used on the next
                 // lines relies on this call having run.
                 medicalVisitControl.InitVisitsDBOneTimeOnly(database.VisitsDB);
 
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 // The visit database gets the same schedule control instance that the client
                 // listing and the schedule panel use.
                 medicalVisitControl.VisitsDB.ScheduleControl = scheduleControl;
                 medicalVisitControl.ScheduleEditPermission = database.CurrentUserDetails.ScheduleEditPermission;
                 medicalVisitControl.GenericExportPermission = database.CurrentUserDetails.GenericExportPermission;
                 medicalVisitControl.WarehouseSupplier = database.WarehouseDB;
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 database.VisitsDB.VisitsControl = medicalVisitControl;
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 database.VisitsDB.PageChanged += new EventHandler(HandleNoOpChange);
                 database.VisitsDB.VisitDeleted += new Brividor.MedicalVisitControl.VisitIDHandler(MarkDataForReload);
 
-                 LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                 LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 ConfigureMedicalVisit();
 
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 // Drag and drop is turned on before the custom forms and editor templates are
                 // loaded.
                 medicalVisitControl.AllowDrop = true;
 
                 medicalVisitControl.InitializeVisitCustomForms();
 
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
                 medicalVisitControl.LoadEditorTemplates();
 
-                LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting);
+                LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting);
             }
 
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
-            SplashForm.StatusText = UiStrings.LoadingOthersString;
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
+            SplashForm.StatusText = ResourceStrings.LoadingOthersString;
             database.PrestationsDB.PrestationListModified += new EventHandler(MarkAppointmentsForReload);
             prestationsPanel.PrestationsDB = database.PrestationsDB;
             database.PrestationsDB.PrestationsControl = prestationsPanel;
@@ -273,7 +273,7 @@ namespace OutlookSync
 
 
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
             // Initialize the recipe control
             // ------------------------------
 
@@ -300,7 +300,7 @@ namespace OutlookSync
                 warehouseMenuItem.Visible = true;
 
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
             // Turn off stuffz
             billingEnabled = database.CurrentUserDetails.BillingPermission;
             // Without billing permission, the billing panel and its button are hidden. The
@@ -318,10 +318,10 @@ namespace OutlookSync
             clientListing.ClientProfileShown = database.CurrentUserDetails.ClientProfilePermission;
 
             communicationsButton.ToolTipText = "";
-            billingButton2.Image = UiStrings.nav_refresh_blue;
+            billingButton2.Image = ResourceStrings.nav_refresh_blue;
             billingButton2.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
 
-            LogHelper.LogApplicationStarting(DoctorsOfficeRes.ApplicationStarting + i++);
+            LogHelper.LogApplicationStarting(ResourceStrings.ApplicationStarting + i++);
         }
     }
 }

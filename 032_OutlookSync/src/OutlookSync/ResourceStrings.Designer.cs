@@ -1656,5 +1656,11 @@ namespace OutlookSync {
                 return ResourceManager.GetString(ResourceStrings2.GetString(63440), resourceCulture);
             }
         }
+        
+        internal static string ApplicationStarting {
+            get {
+                return ResourceManager.GetString("ApplicationStarting", resourceCulture);
+            }
+        }
     }
 }
