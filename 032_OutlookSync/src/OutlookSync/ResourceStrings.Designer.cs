@@ -1662,5 +1662,71 @@ namespace OutlookSync {
                 return ResourceManager.GetString("ApplicationStarting", resourceCulture);
             }
         }
+        
+        internal static string BackingUpDoctorsOfficeForContacts {
+            get {
+                return ResourceManager.GetString("BackingUpDoctorsOfficeForContacts", resourceCulture);
+            }
+        }
+        
+        internal static string BrividorTouchingHeaven {
+            get {
+                return ResourceManager.GetString("BrividorTouchingHeaven", resourceCulture);
+            }
+        }
+        
+        internal static string CannotSendEmailAllDoctors {
+            get {
+                return ResourceManager.GetString("CannotSendEmailAllDoctors", resourceCulture);
+            }
+        }
+        
+        internal static string ComparingAppointmentsString {
+            get {
+                return ResourceManager.GetString("ComparingAppointmentsString", resourceCulture);
+            }
+        }
+        
+        internal static string ConnectingToOutlook {
+            get {
+                return ResourceManager.GetString("ConnectingToOutlook", resourceCulture);
+            }
+        }
+        
+        internal static string ContinueAnyway {
+            get {
+                return ResourceManager.GetString("ContinueAnyway", resourceCulture);
+            }
+        }
+        
+        internal static string DoctorsMainWindowText {
+            get {
+                return ResourceManager.GetString("DoctorsMainWindowText", resourceCulture);
+            }
+        }
+        
+        internal static string ExplainForAppointments {
+            get {
+                return ResourceManager.GetString("ExplainForAppointments", resourceCulture);
+            }
+        }
+        
+        internal static string FinishedSynchronizingString {
+            get {
+                return ResourceManager.GetString("FinishedSynchronizingString", resourceCulture);
+            }
+        }
+        
+        internal static string GettingData {
+            get {
+                return ResourceManager.GetString("GettingData", resourceCulture);
+            }
+        }
+        
+        internal static string SplashScreenSynchronizeProgressString {
+            get {
+                return ResourceManager.GetString("SplashScreenSynchronizeProgressString", resourceCulture);
+            }
+        }
     }
 }
