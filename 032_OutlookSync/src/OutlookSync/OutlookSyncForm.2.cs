@@ -192,7 +192,7 @@ namespace OutlookSync {
             patients = new List<Patient>();
             try {
                 if (isFirstLoad) {
-                    appointments = dataContext.MainForm.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
+                    appointments = dataContext.ScheduleView.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
                 }
                 // Yes walks the letters A to Z, fromInt 0..25, and asks the client database for
                 // each letter's patients; for example, fromInt 2 gives 'A' + 2 = 'C'. Some takes
@@ -203,7 +203,7 @@ namespace OutlookSync {
                          char from;
                          from = 'A';
                          for (int fromInt = 0; fromInt < 26; fromInt++) {
-                            List<Patient> letterPatients = dataContext.MainForm.ClientDB.GetAllPatientsWithLetter((char)(((int)from) + fromInt), true);
+                            List<Patient> letterPatients = dataContext.ClientListing.ClientDB.GetAllPatientsWithLetter((char)(((int)from) + fromInt), true);
                             patients.AddRange(letterPatients.ToArray());
                         }
                         break;
@@ -216,7 +216,7 @@ namespace OutlookSync {
                                 continue;
                              int ID = app.ClientID;
 
-                             Patient patient = dataContext.MainForm.ClientDB.GetPatient(ID, true);
+                             Patient patient = dataContext.ClientListing.ClientDB.GetPatient(ID, true);
                              patients.Add(patient);
                         }
                         break;

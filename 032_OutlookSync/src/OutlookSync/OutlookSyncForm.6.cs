@@ -191,7 +191,7 @@ namespace OutlookSync
                 // unknown name or an error falls back to index 0, so it cannot be told apart from
                 // the first location.
                 byte lid = 0;
-                foreach( AppointmentLocation loc in dataContext.LocalDatabase.Options.Locations )
+                foreach( AppointmentLocation loc in dataContext.Configuration.ScheduleOptions.Locations )
                 {
                     if( loc.Name == a.Location)
                     {
@@ -212,7 +212,7 @@ namespace OutlookSync
             {
                 // An out-of-range LocationID or missing options gives the default name from
                 // resource 15794.
-                return dataContext.LocalDatabase.Options.Locations[appointment.LocationID].Name;
+                return dataContext.Configuration.ScheduleOptions.Locations[appointment.LocationID].Name;
             }
             catch
             {
