@@ -178,7 +178,7 @@ namespace OutlookSync {
             } catch (Exception ex) {
                 SplashScreen.CloseForm(true);
                 LogHelper.LogError(ex);
-                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                syncHost.LogException(ex);
                 DialogResult mb = Win32MessageBox.Show(ResourceStrings.SyncFailedFromOutlookString, "", true);
                 return;
             }
@@ -230,7 +230,7 @@ namespace OutlookSync {
                 }
             } catch (Exception ex) {
                 SplashScreen.CloseForm(true);
-                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                syncHost.LogException(ex);
                 DialogResult mb = Win32MessageBox.Show(ResourceStrings.SyncFailedFromDoString, "", true);
                 return;
             }
@@ -434,7 +434,7 @@ namespace OutlookSync {
                                 if(syncOptions.removeBirthdays)
                                     birthdays.Add(operation.SyncPatient.BirthDate.Date);
                             } catch (Exception ex) {
-                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileCreatingContactString + customerAskText + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     // This continue leaves the current contact open; the break at
@@ -455,7 +455,7 @@ namespace OutlookSync {
                             try {
                                 UpdateOutlookContact(operation);
                             } catch (Exception ex) {
-                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileModifyingContactString + customerAskText1 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -474,7 +474,7 @@ namespace OutlookSync {
                             try {
                                 RemoveOutlookContact(operation);
                             } catch (Exception ex) {
-                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileDeletingContactString + customerAskText2 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -510,7 +510,7 @@ namespace OutlookSync {
                             try {
                                 AddAppointmentToOutlook(operation, calendarFolder);
                             } catch (Exception ex) {
-                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileCreatingAppointmentString + customerAskText + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -532,7 +532,7 @@ namespace OutlookSync {
                             try {
                                 UpdateOutlookAppointment(operation);
                             } catch (Exception ex) {
-                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileModifyingAppointmentString + customerAskText1 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -553,7 +553,7 @@ namespace OutlookSync {
                             try {
                                 RemoveOutlookAppointment(operation);
                             } catch (Exception ex) {
-                                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileDeletingAppointmentString + customerAskText2 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;

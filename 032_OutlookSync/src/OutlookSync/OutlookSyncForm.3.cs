@@ -162,7 +162,7 @@ namespace OutlookSync
 			{
 				SplashScreen.CloseForm(true);
 				LogHelper.LogError(ex);
-				ErrorLog.LogException(ex);
+				syncHost.LogException(ex);
 				DialogResult result = Win32MessageBox.Show(ResourceStrings.SyncFailedFromOutlookString, "", true);
 				return;
 			}
@@ -194,7 +194,7 @@ namespace OutlookSync
 			catch (Exception ex)
 			{
 				SplashScreen.CloseForm(true);
-				ErrorLog.LogException(ex);
+				syncHost.LogException(ex);
 				Win32MessageBox.Show(ResourceStrings.SyncFailedFromDoString, "", true);
 				return;
 			}
@@ -367,7 +367,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									MessageBox.Show(this,ResourceStrings.ErrorWhileCreatingContactString + temp + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -389,7 +389,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									MessageBox.Show(this,ResourceStrings.ErrorWhileModifyingContactString + temp + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -413,7 +413,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									DialogResult result = MessageBox.Show(this,ResourceStrings.ErrorWhileDeletingContactString + temp + ": " + ex.Message );
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -450,7 +450,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									DialogResult result = MessageBox.Show(this, ResourceStrings.ErrorWhileCreatingAppointmentString + appointmentInfoString + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -473,7 +473,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									MessageBox.Show(this, ResourceStrings.ErrorWhileModifyingAppointmentString + appointmentInfoString + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -497,7 +497,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									DialogResult result = MessageBox.Show(this, ResourceStrings.ErrorWhileDeletingAppointmentString + appointmentInfoString + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
