@@ -440,22 +440,22 @@ namespace OutlookSync
 		{
 			LogHelper.LogMe( ResourceStrings2.GetString(17887) + message );
 			currentViewMode.IsUpdating = true;
-			if(loaderState.IsActive)
+			if(loaderState.IsRunning)
 			{
-				loaderState.Stop();	
+				loaderState.FinishWork();	
 			}
-			loaderState.Message = message;
-			loaderState.Start(duration);
+			loaderState.StatusText = message;
+			loaderState.StartWork(duration);
 		}
 
 		public void EndStatusUpdate(string message)
 		{
 			LogHelper.LogMe( ResourceStrings2.GetString(17904));
 			currentViewMode.IsUpdating = false;
-			loaderState.Reset();
+			loaderState.FinishWork();
 			if(message != null) 
 			{
-				loaderState.Message = message;
+				loaderState.StatusText = message;
 			}
 		}
 		#endregion

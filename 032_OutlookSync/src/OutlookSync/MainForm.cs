@@ -15,7 +15,7 @@ namespace OutlookSync
         Brividor.DoctorsOffice.Configuration.Options options = null;
         LoadingIndicator loaderState = null;
         ViewMode currentViewMode;
-        ReportKind currentReportKind;
+        ErrorReporter currentReportKind;
         
         bool isLoading = false;
         bool isDirty = false;

@@ -13,7 +13,8 @@ namespace OutlookSync
         public MainForm()
         {
             InitializeDatabase();
-            Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper = new ErrorReporter(this);
+            currentReportKind = new ErrorReporter(this);
+            Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper = currentReportKind;
             LoadConfiguration();
             InitializeComponents();
             InitializeApplication();
