@@ -178,7 +178,7 @@ namespace OutlookSync
 				{
 					// Date drops the time of day, so the local query covers whole days at both
 					// ends.
-					appointments = AppState.DBControl.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
+					appointments = dataContext.Database.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
 				}
 				if (contactLinkSetting != TriState.No)
 				{
@@ -186,7 +186,7 @@ namespace OutlookSync
 					// into a single list.
 					for (int i = 0; i < 26; i++)
 					{
-						List<Patient> temp = AppState.DBControl.ClientDB.GetAllPatientsWithLetter((char)('A' + i), true);
+						List<Patient> temp = dataContext.Database.ClientDB.GetAllPatientsWithLetter((char)('A' + i), true);
 						patients.AddRange(temp.ToArray());
 					}
 				}
