@@ -16,6 +16,7 @@ using Brividor.Prestations.PanelLibrary;
 using Brividor.WeeklyScheduleControl;
 using Brividor.LabClassLibrary;
 using Brividor.LabInterfaceLibrary;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {
@@ -196,7 +197,7 @@ namespace OutlookSync
             }
             catch (Exception ex)
             {
-                ErrorLog.LogException(ex, false);
+                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.LogException(ex, false);
             }
 
             billingControl.OptionsPermissionChanged(database.CurrentUserDetails.BillingRecapPermission);

@@ -21,7 +21,7 @@ using Brividor.DoctorsOffice;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.DoctorsOffice.Configuration;
 using Brividor.VelriTra;
-using Brividor.VelriTra.AppExtensions;
+using Brividor.VelriTra;
 using Brividor.SmsProviderGateway;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalVisitControl;
@@ -31,17 +31,16 @@ using Brividor.ClientListingControlLibrary;
 using Brividor.ImageToolsLibrary;
 using Brividor.Billing.BillingControlLibrary;
 using System.Security;
-using Brividor.ExtendedControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using Brividor.AppointmentClassLibrary;
-using Brividor.Billing.BillClassLibrary;
-using Brividor.RecipeLibrary;
-using Brividor.DoctorsOffice.Lab;
+using Brividor.Billing;
+using Brividor.DrugsAndRecipes;
 using Brividor.LabClassLibrary;
-using Brividor.PrestationClassLibraries;
+using Brividor.Prestations;
 using Brividor.WarehouseClassLibrary;
-using Brividor.DoctorsOffice.GeneralExtensions;
 using VisitsDatabaseLibrary;
 using Brividor.ScheduleDatabaseLibrary;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {

@@ -17,15 +17,16 @@ using Brividor.VelriTra;
 using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.WeeklyScheduleControl;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.LabClassLibrary;
 using Brividor.ScheduleDatabaseLibrary;
-using Brividor.VisitsDatabaseLibrary;
+using VisitsDatabaseLibrary;
 using Brividor.WarehouseClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.SyncLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.DoctorsOffice;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {
@@ -439,22 +440,22 @@ namespace OutlookSync
 		{
 			LogHelper.LogMe( ResourceStrings2.GetString(17887) + message );
 			currentViewMode.IsUpdating = true;
-			if(loaderState.IsActive)
+			if(loaderState.IsRunning)
 			{
-				loaderState.Stop();	
+				loaderState.FinishWork();	
 			}
-			loaderState.Message = message;
-			loaderState.Start(duration);
+			loaderState.StatusText = message;
+			loaderState.StartWork(duration);
 		}
 
 		public void EndStatusUpdate(string message)
 		{
 			LogHelper.LogMe( ResourceStrings2.GetString(17904));
 			currentViewMode.IsUpdating = false;
-			loaderState.Reset();
+			loaderState.FinishWork();
 			if(message != null) 
 			{
-				loaderState.Message = message;
+				loaderState.StatusText = message;
 			}
 		}
 		#endregion

@@ -17,6 +17,7 @@ using Brividor.WeeklyScheduleControl;
 using Brividor.VelriTra;
 using Brividor.DrugsAndRecipes;
 using Brividor.DoctorsOffice;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace OutlookSync
@@ -291,7 +292,7 @@ namespace OutlookSync
             }
             catch (Exception e)
             {
-                ErrorLog.DataExceptionCaught(e);
+                Brividor.MedicalCabinetDatabase.MainDatabase.ErrorHelper.DataExceptionCaught(e);
             }
 
             if (showProgress)

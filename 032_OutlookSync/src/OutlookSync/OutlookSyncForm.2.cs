@@ -6,18 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 
 using Brividor.DoctorsOffice;
+using Brividor.VelriTra.Office;
 
 using Brividor.VelriTra;
-using ClientDB = Brividor.ClientClassLibrary.ClientDB;
-using AppointmentDB = Brividor.AppointmentClassLibrary.AppointmentDB;
 using Patient = Brividor.ClientClassLibrary.Patient;
-using ClientPatient = Brividor.ClientClassLibrary.ClientPatient;
-using ColleaguePatient = Brividor.ClientClassLibrary.ColleaguePatient;
-using ColleagueClinic = Brividor.ClientClassLibrary.ColleagueClinic;
 using Client = Brividor.ClientClassLibrary.Client;
-using Colleague = Brividor.ClientClassLibrary.Colleague;
-using ClientTag = Brividor.ClientClassLibrary.ClientTag;
-using ClientTagCollection = Brividor.ClientClassLibrary.ClientTagCollection;
 using Appointment = Brividor.AppointmentClassLibrary.Appointment;
 using OutlookAppointmentItem = Microsoft.Office.Interop.Outlook._AppointmentItem;
 using OutlookContactItem = Microsoft.Office.Interop.Outlook._ContactItem;
@@ -26,6 +19,7 @@ using OutlookContactsItems = Microsoft.Office.Interop.Outlook.Items;
 using OutlookApplication = Microsoft.Office.Interop.Outlook.ApplicationClass;
 using OutlookPostingItem = Microsoft.Office.Interop.Outlook._PostItem;
 using MAPIFolder = Microsoft.Office.Interop.Outlook.MAPIFolder;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync {
     /// <summary>
@@ -184,7 +178,7 @@ namespace OutlookSync {
             } catch (Exception ex) {
                 SplashScreen.CloseForm(true);
                 LogHelper.LogError(ex);
-                ErrorLog.LogException(ex);
+                syncHost.LogException(ex);
                 DialogResult mb = Win32MessageBox.Show(ResourceStrings.SyncFailedFromOutlookString, "", true);
                 return;
             }
@@ -198,7 +192,7 @@ namespace OutlookSync {
             patients = new List<Patient>();
             try {
                 if (isFirstLoad) {
-                    appointments = dataContext.MainForm.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
+                    appointments = dataContext.ScheduleView.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
                 }
                 // Yes walks the letters A to Z, fromInt 0..25, and asks the client database for
                 // each letter's patients; for example, fromInt 2 gives 'A' + 2 = 'C'. Some takes
@@ -209,7 +203,7 @@ namespace OutlookSync {
                          char from;
                          from = 'A';
                          for (int fromInt = 0; fromInt < 26; fromInt++) {
-                            List<Patient> letterPatients = dataContext.MainForm.ClientDB.GetAllPatientsWithLetter((char)(((int)from) + fromInt), true);
+                            List<Patient> letterPatients = dataContext.ClientListing.ClientDB.GetAllPatientsWithLetter((char)(((int)from) + fromInt), true);
                             patients.AddRange(letterPatients.ToArray());
                         }
                         break;
@@ -222,7 +216,7 @@ namespace OutlookSync {
                                 continue;
                              int ID = app.ClientID;
 
-                             Patient patient = dataContext.MainForm.ClientDB.GetPatient(ID, true);
+                             Patient patient = dataContext.ClientListing.ClientDB.GetPatient(ID, true);
                              patients.Add(patient);
                         }
                         break;
@@ -236,7 +230,7 @@ namespace OutlookSync {
                 }
             } catch (Exception ex) {
                 SplashScreen.CloseForm(true);
-                ErrorLog.LogException(ex);
+                syncHost.LogException(ex);
                 DialogResult mb = Win32MessageBox.Show(ResourceStrings.SyncFailedFromDoString, "", true);
                 return;
             }
@@ -440,7 +434,7 @@ namespace OutlookSync {
                                 if(syncOptions.removeBirthdays)
                                     birthdays.Add(operation.SyncPatient.BirthDate.Date);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileCreatingContactString + customerAskText + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     // This continue leaves the current contact open; the break at
@@ -461,7 +455,7 @@ namespace OutlookSync {
                             try {
                                 UpdateOutlookContact(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileModifyingContactString + customerAskText1 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -480,7 +474,7 @@ namespace OutlookSync {
                             try {
                                 RemoveOutlookContact(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileDeletingContactString + customerAskText2 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -516,7 +510,7 @@ namespace OutlookSync {
                             try {
                                 AddAppointmentToOutlook(operation, calendarFolder);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileCreatingAppointmentString + customerAskText + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -538,7 +532,7 @@ namespace OutlookSync {
                             try {
                                 UpdateOutlookAppointment(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileModifyingAppointmentString + customerAskText1 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;
@@ -559,7 +553,7 @@ namespace OutlookSync {
                             try {
                                 RemoveOutlookAppointment(operation);
                             } catch (Exception ex) {
-                                ErrorLog.LogException(ex);
+                                syncHost.LogException(ex);
                                 if (MessageBox.Show(ResourceStrings.ErrorWhileDeletingAppointmentString + customerAskText2 + ResourceStrings2.GetString(1703) + ex.Message + ResourceStrings2.GetString(46799), ResourceStrings2.GetString(46828), MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No) {
                                     cancel = true;
                                     continue;

@@ -7,7 +7,9 @@ using Exception = System.Exception;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
+using Brividor.VelriTra.Office;
 using Microsoft.Office.Interop.Outlook;
+using Brividor.CommonElleliaHelpers;
 
 namespace OutlookSync
 {
@@ -160,7 +162,7 @@ namespace OutlookSync
 			{
 				SplashScreen.CloseForm(true);
 				LogHelper.LogError(ex);
-				ErrorLog.LogException(ex);
+				syncHost.LogException(ex);
 				DialogResult result = Win32MessageBox.Show(ResourceStrings.SyncFailedFromOutlookString, "", true);
 				return;
 			}
@@ -176,7 +178,7 @@ namespace OutlookSync
 				{
 					// Date drops the time of day, so the local query covers whole days at both
 					// ends.
-					appointments = AppState.DBControl.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
+					appointments = dataContext.Database.ScheduleDB.GetAppointmentsInInterval(windowStartDate.Date, windowEndDate.Date, true);
 				}
 				if (contactLinkSetting != TriState.No)
 				{
@@ -184,7 +186,7 @@ namespace OutlookSync
 					// into a single list.
 					for (int i = 0; i < 26; i++)
 					{
-						List<Patient> temp = AppState.DBControl.ClientDB.GetAllPatientsWithLetter((char)('A' + i), true);
+						List<Patient> temp = dataContext.Database.ClientDB.GetAllPatientsWithLetter((char)('A' + i), true);
 						patients.AddRange(temp.ToArray());
 					}
 				}
@@ -192,7 +194,7 @@ namespace OutlookSync
 			catch (Exception ex)
 			{
 				SplashScreen.CloseForm(true);
-				ErrorLog.LogException(ex);
+				syncHost.LogException(ex);
 				Win32MessageBox.Show(ResourceStrings.SyncFailedFromDoString, "", true);
 				return;
 			}
@@ -365,7 +367,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									MessageBox.Show(this,ResourceStrings.ErrorWhileCreatingContactString + temp + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -387,7 +389,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									MessageBox.Show(this,ResourceStrings.ErrorWhileModifyingContactString + temp + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -411,7 +413,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									DialogResult result = MessageBox.Show(this,ResourceStrings.ErrorWhileDeletingContactString + temp + ": " + ex.Message );
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -448,7 +450,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									DialogResult result = MessageBox.Show(this, ResourceStrings.ErrorWhileCreatingAppointmentString + appointmentInfoString + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -471,7 +473,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									MessageBox.Show(this, ResourceStrings.ErrorWhileModifyingAppointmentString + appointmentInfoString + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;
@@ -495,7 +497,7 @@ namespace OutlookSync
 								catch (Exception ex)
 								{
 									DialogResult result = MessageBox.Show(this, ResourceStrings.ErrorWhileDeletingAppointmentString + appointmentInfoString + ": " + ex.Message);
-									ErrorLog.LogException(ex);
+									syncHost.LogException(ex);
 								}
 							}
 							break;

@@ -122,7 +122,7 @@ namespace OutlookSync
         private void AddContactToOutlook(ContactSyncEntry link, MAPIFolder folder)
         {
             _ContactItem contactItem = (_ContactItem)folder.Items.Add(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);
-            Client client = link.SyncPatient;
+            Patient client = link.SyncPatient;
             contactItem.LastName = client.Surname;
             contactItem.FirstName = client.Name;
             contactItem.Birthday = client.BirthDate;
@@ -147,13 +147,13 @@ namespace OutlookSync
             // A Gender value outside these three cases leaves the contact's gender unchanged.
             switch (client.Gender)
             {
-                case Gender.FEMALE:
+                case Gender.Female:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olFemale;
                     break;
-                case Gender.MALE:
+                case Gender.Male:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olMale;
                     break;
-                case Gender.UNSPECIFIED:
+                case Gender.Unspecified:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olUnspecified;
                     break;
             }
@@ -188,7 +188,7 @@ namespace OutlookSync
         private void UpdateOutlookContact(ContactSyncEntry link)
         {
             _ContactItem contactItem = link.Contact;
-            Client client = link.SyncPatient;
+            Patient client = link.SyncPatient;
             contactItem.LastName = client.Surname;
             contactItem.FirstName = client.Name;
             contactItem.Birthday = client.BirthDate;
@@ -212,13 +212,13 @@ namespace OutlookSync
 
             switch (client.Gender)
             {
-                case Gender.FEMALE:
+                case Gender.Female:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olFemale;
                     break;
-                case Gender.MALE:
+                case Gender.Male:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olMale;
                     break;
-                case Gender.UNSPECIFIED:
+                case Gender.Unspecified:
                     contactItem.Gender = Microsoft.Office.Interop.Outlook.OlGender.olUnspecified;
                     break;
             }

@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
-using DrugsAndRecipes;
+using Brividor.DrugsAndRecipes;
 
 namespace OutlookSync
 {
@@ -130,7 +130,7 @@ namespace OutlookSync
 				{
 					if (contact.Gender == OlGender.olUnspecified)
 					{
-						oPatient.Gender = Gender.Unknown;
+						oPatient.Gender = Gender.Unspecified;
 					} //if
 				} //if
 			} //if
@@ -240,7 +240,7 @@ namespace OutlookSync
 				{
 					if (contact.Gender == OlGender.olUnspecified)
 					{
-						oPatient.Gender = Gender.Unknown;
+						oPatient.Gender = Gender.Unspecified;
 					} //if
 				} //if
 			} //if
