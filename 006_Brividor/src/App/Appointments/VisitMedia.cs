@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Brividor.CommonHelpers;
 using Brividor.AppointmentClassLibrary;
 using System.Collections;
 

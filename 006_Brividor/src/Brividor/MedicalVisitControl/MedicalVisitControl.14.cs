@@ -12,7 +12,6 @@ using Brividor.ImageToolsLibrary;
 using System.Collections.Generic;
 using Brividor.CommonHelpers.GeneralHelpers;
 using Brividor.Prestations;
-using PrestationsClassLibrary;
 using Brividor.WarehouseClassLibrary;
 using Brividor.DrugsAndRecipes;
 using Brividor.VisitCustomFormsLibrary;

@@ -8,7 +8,7 @@ using Brividor.RichEditorControls;
 using Brividor.VisitCustomFormsLibrary;
 using System.Drawing;
 using System.Drawing.Printing;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -9,13 +9,13 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 using App.Appointments;
-using DrugsAndRecipes;
+using Brividor.DrugsAndRecipes;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra.FileSystem;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.RichEditorControls;
 namespace Brividor.MedicalVisitControl
 {
@@ -481,10 +481,6 @@ namespace Brividor.MedicalVisitControl
 				}
 			}
 			return 0;
-		}
-		private void OnLetterDragDrop(object DropOntoObject, DragEventArgs DropOntoDragEvent)
-		{
-			int dropped = ProcessDroppedData(DropOntoDragEvent.Data);
 		}
 		private void OnLetterDragEnter(object DragIntoObject, DragEventArgs DragIntoDragEvent)
 		{

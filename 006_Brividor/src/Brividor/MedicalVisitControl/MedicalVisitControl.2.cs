@@ -7,7 +7,7 @@ using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
 using Brividor.ModuleTemplateInterface;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.VisitCustomFormsLibrary;
 using Brividor.WarehouseClassLibrary;
 using Microsoft.CSharp;
@@ -81,11 +81,6 @@ namespace Brividor.MedicalVisitControl
         }
 
         #region Handlers
-
-        /// <summary>
-        /// This is the client event handler
-        /// </summary>
-        public delegate void ClientHandler(ClientStub targetClient, object sender);
 
         /// <summary>
         /// This is the client event

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.WarehouseClassLibrary;
 using Brividor.WeeklyScheduleControl;
 using Brividor.RichEditorControls;

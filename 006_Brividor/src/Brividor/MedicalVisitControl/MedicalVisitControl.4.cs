@@ -7,13 +7,13 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using ClientClassLibrary;
-using PrestationsClassLibrary;
-using SabPrestations = PrestationsClassLibrary;
-using CommonSabHelpers;
+using Brividor.ClientClassLibrary;
+using Brividor.Prestations;
+using SabPrestations = Brividor.Prestations;
+using Brividor.CommonElleliaHelpers;
 
 using Brividor.AppointmentClassLibrary;
-using Brividor.DrugsAndRecipesClassLibrary;
+using Brividor.DrugsAndRecipes;
 using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ClientClassLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.WarehouseClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ImageToolsLibrary;

@@ -4,8 +4,6 @@ using Brividor.ClientClassLibrary;
 using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
-using Brividor.RichEditorControls.Lib.Helpers;
-using Brividor.RichEditorControls.Unselectables;
 using StaticClassLibrary.Logging;
 using StaticClassLibrary.SabExtensions;
 using System;

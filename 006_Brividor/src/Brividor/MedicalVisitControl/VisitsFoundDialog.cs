@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.RichEditorControls;
