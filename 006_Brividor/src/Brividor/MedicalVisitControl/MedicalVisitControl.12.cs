@@ -8,9 +8,6 @@ using System.Linq;
 
 using Brividor.DorriVio;
 using Brividor.ClientClassLibrary;
-using Brividor.PrestationsClassLibrary.Interventions;
-using Brividor.PrestationsClassLibrary.Tips;
-using Brividor.WeeklyScheduleControl.TimeSpans;
 using Brividor.AppointmentClassLibrary;
 using Brividor.VelriTra;
 using Brividor.RichEditorControls;
