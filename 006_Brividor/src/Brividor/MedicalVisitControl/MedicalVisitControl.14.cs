@@ -17,7 +17,7 @@ using Brividor.DrugsAndRecipes;
 using Brividor.VisitCustomFormsLibrary;
 using System.Reflection;
 using System.Drawing.Imaging;
-using Brividor.CommonHelpers;
+using Brividor.CommonElleliaHelpers;
 using Brividor.CommonHelpers.GraphicsHelpers;
 using Brividor.ModuleTemplateInterface;
 using Brividor.ModuleTemplateInterface.ImageHandoff;
