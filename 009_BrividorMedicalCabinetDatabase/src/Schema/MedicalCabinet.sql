@@ -717,3 +717,13 @@ CREATE TABLE [dbo].[log] (
 	[date] datetime NULL
 )
 GO
+
+CREATE TABLE [dbo].[DigitalSignatures] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Signature] nvarchar(36) NULL,
+	[DoctorIndex] int NULL,
+	[Section] int NULL,
+	[RecordID] int NULL,
+	[SignatureDate] datetime NULL
+)
+GO
