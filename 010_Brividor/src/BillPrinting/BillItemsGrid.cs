@@ -11,7 +11,7 @@ using System.Drawing.Imaging;
 using System.Text;
 using System.Windows.Forms;
 
-using Brividor.GenericDatabase;
+using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;

@@ -514,7 +514,7 @@ namespace BillPrinting
             //This allows us to have any hight that we need
             botHeadingRectangle.Y = (float)(printingBounds.Top + printingBounds.Height - this.BottomHeading.Height * coefficient);
 
-            if (bill.AdvancedPayment != 0 && bill.Type == BillType.Invoice)
+            if (bill.AdvancedPayment != 0 && bill.Type == BillType.Bill)
             {
                 string advPayString = BillingStrings.AdvancedPaymentString + " : " + this.bill.AdvancedPaymentString + configurationOptions.CurrencySymbol;
 

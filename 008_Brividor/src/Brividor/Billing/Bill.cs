@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using Brividor.ClientClassLibrary;
 using Brividor.Prestations;
 using Metadata;
+using BillPrinting;
 
 namespace Brividor.Billing
 {

@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using GenericDatabaseLibrary;
+using Brividor.GenericDatabaseLibrary;
 using System.Text;
-using CommonSabHelpers                             ;
-using ExtendedSabControlsLibrary;
+using Brividor.CommonElleliaHelpers                             ;
+using Brividor.ExtendedElleliaControls;
 namespace Brividor.Billing.BillingControlLibrary
 {
     public class AdvancedPaymentDialog : Form

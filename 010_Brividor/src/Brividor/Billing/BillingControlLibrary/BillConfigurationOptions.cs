@@ -11,7 +11,7 @@ using Brividor.RichEditorControls;
 using Brividor.VelriTra.Office;
 using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.Billing.BillClassLibrary.BillDataElements;
+using Brividor.Billing;
 using BillPrinting;
 
 namespace Brividor.Billing.BillingControlLibrary

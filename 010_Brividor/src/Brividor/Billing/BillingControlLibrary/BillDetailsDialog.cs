@@ -65,7 +65,7 @@ namespace Brividor.Billing.BillingControlLibrary
 				if (bill.ID == 0) Text = BillingStrings.NewBillDetailsString;
 				else Text = BillingStrings.BillDetailsString;
 			}
-			else if (bill.Type == BillType.Advance)
+			else if (bill.Type == BillType.AdvanceReceipt)
 				Text = BillingStrings.AdvanceReceiptString;
 			else if (bill.Type == BillType.Estimate)
 				Text = BillingStrings.EstimateString;
@@ -185,7 +185,7 @@ namespace Brividor.Billing.BillingControlLibrary
 				case BillType.Bill: labelBillOrRefundNr.Text = billingControl.Options.BillNumberLabel; break;
 				case BillType.Refund: labelBillOrRefundNr.Text = billingControl.Options.RefundNumberLabel; break;
 				case BillType.Estimate: labelBillOrRefundNr.Text = billingControl.Options.EstimateNumberLabel; break;
-				case BillType.Advance: labelBillOrRefundNr.Text = BillingStrings.AdvanceReceiptString; break;
+				case BillType.AdvanceReceipt: labelBillOrRefundNr.Text = BillingStrings.AdvanceReceiptString; break;
 			}
 
 			// Every assignment to a client field in this method raises TextChanged or

@@ -64,16 +64,16 @@ namespace Brividor.Billing.BillingControlLibrary
                         // here keeps the default index.
                         switch (current.Type)
                         {
-                            case BillType.Normal:
+                            case BillType.Bill:
                                 item.ImageIndex = (current.Paid ? 0 : 1);
                                 break;
-                            case BillType.InsuranceCompany:
+                            case BillType.Refund:
                                 item.ImageIndex = 2;
                                 break;
-                            case BillType.DiversoConAddebito:
+                            case BillType.Estimate:
                                 item.ImageIndex = 3;
                                 break;
-                            case BillType.DiversoSenzaAddebito:
+                            case BillType.AdvanceReceipt:
                                 item.ImageIndex = 4;
                                 break;
                         }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Brividor;
 using Brividor.ClientClassLibrary;
 using Brividor.Prestations;
-using Brividor.BillClassLibrary;
+using Brividor.Billing;
 using Brividor.GenericDatabaseLibrary;
 
 namespace Brividor.Billing.BillingControlLibrary;
@@ -86,7 +86,7 @@ public interface IBillingDatabase
     /// billNumber.
     /// </summary>
     Bill CreateProgressiveBill(string suffix, BillType billType);
-    Bill CreateBill(int billNumber, string suffix, DateTime date, BillingClient client, BillType billType = BillType.BILL);
+    Bill CreateBill(int billNumber, string suffix, DateTime date, BillingClient client, BillType billType = BillType.Bill);
     void DeleteBill(Bill bill);
     /// <summary>
     /// Returns a list even for a single number and year, so callers must handle zero or several

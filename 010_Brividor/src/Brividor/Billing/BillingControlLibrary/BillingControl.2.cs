@@ -274,7 +274,7 @@ namespace Brividor.Billing.BillingControlLibrary
 
 		#region CreateBillWithDetails
 		public IBillBaseInfo CreateBillWithDetails(DateTime date, Client client, List<Prestations.PrestationInApp> prestationsInApp,
-			Appointment appointment = null, BillType billType = BillType.Normal, AppointmentLocationGroup locationGroup = null,
+			Appointment appointment = null, BillType billType = BillType.Bill, AppointmentLocationGroup locationGroup = null,
 			bool askConfirmation = true, string emailPDF = null, bool markPaid = false, int paymentMethod = -1)
 		{
 			AppointmentBillFilter appointmentFilter = new AppointmentBillFilter();
@@ -337,7 +337,7 @@ namespace Brividor.Billing.BillingControlLibrary
 		}
 
 		public IBillBaseInfo CreateBillWithDetails(DateTime date, Client client, List<LabFileTest> labTests,
-			BillType billType = BillType.Normal, int forceNumber = 0)
+			BillType billType = BillType.Bill, int forceNumber = 0)
 		{
 			List<BillItem> billItems = BuildItemsFromLabTests(labTests);
 
@@ -345,7 +345,7 @@ namespace Brividor.Billing.BillingControlLibrary
 		}
 
 		public Bill CreateBillWithDetails(DateTime date, Client client, List<BillItem> billItems = null,
-			BillType billType = BillType.Normal, int preferredNumber = 0, AppointmentLocationGroup locationGroup = null,
+			BillType billType = BillType.Bill, int preferredNumber = 0, AppointmentLocationGroup locationGroup = null,
 			bool askConfirmation = true, bool markPaid = false, int paymentMethod = -1)
 		{
 
@@ -500,7 +500,7 @@ namespace Brividor.Billing.BillingControlLibrary
 
 		#region CreateBillByNumber
 
-		public bool CreateBillByNumber(int number, int year,BillType billType=BillType.Normal )
+		public bool CreateBillByNumber(int number, int year,BillType billType=BillType.Bill )
 		{
 			string billNumberSuffix = Options.BillNumberSuffix;
 
@@ -582,7 +582,7 @@ namespace Brividor.Billing.BillingControlLibrary
 
 
 			// Only a proforma can be turned into a corrected normal bill.
-			if (fatturaSelezionata == null || fatturaSelezionata.Type != BillType.Proforma)
+			if (fatturaSelezionata == null || fatturaSelezionata.Type != BillType.Estimate)
 				return false;
 
 
@@ -590,12 +590,12 @@ namespace Brividor.Billing.BillingControlLibrary
 			GetAndStoreCurrentBill();
 
 			//then follow the standard bill creation procedure
-			Bill aBill = billingDatabase.CreateProgressiveBill(Options.BillNumberSuffix, BillType.Normal);
+			Bill aBill = billingDatabase.CreateProgressiveBill(Options.BillNumberSuffix, BillType.Bill);
 
 			if (aBill == null || aBill.ID == 0)
 				return false;
 
-			List<DateTime> avail = billingDatabase.GetAvailableDateIntervalForNumber(aBill.Number, aBill.Date.Year, BillType.Normal);
+			List<DateTime> avail = billingDatabase.GetAvailableDateIntervalForNumber(aBill.Number, aBill.Date.Year, BillType.Bill);
 
 			// Client, preset, payment data and a back reference are copied before the dialog so
 			// the user sees them prefilled.
@@ -668,7 +668,7 @@ namespace Brividor.Billing.BillingControlLibrary
 		private bool CreateBillFromBill(Bill fatturaSelezionata)
 		{
 			// Credit notes are made only from normal bills.
-			if (fatturaSelezionata == null || fatturaSelezionata.Type != BillType.Normal)
+			if (fatturaSelezionata == null || fatturaSelezionata.Type != BillType.Bill)
 				return false;
 
 
@@ -676,12 +676,12 @@ namespace Brividor.Billing.BillingControlLibrary
 			GetAndStoreCurrentBill();
 
 			//then follow the standard bill creation procedure
-			Bill aBill = billingDatabase.CreateProgressiveBill(null, BillType.CreditNote);
+			Bill aBill = billingDatabase.CreateProgressiveBill(null, BillType.Refund);
 
 			if (aBill == null || aBill.ID == 0)
 				return false;
 
-			List<DateTime> avail = billingDatabase.GetAvailableDateIntervalForNumber(aBill.Number, aBill.Date.Year, BillType.CreditNote);
+			List<DateTime> avail = billingDatabase.GetAvailableDateIntervalForNumber(aBill.Number, aBill.Date.Year, BillType.Refund);
 
 			Bill.CopyClient(fatturaSelezionata, aBill);
 			aBill.FormatPresetName = fatturaSelezionata.FormatPresetName;

@@ -11,7 +11,7 @@ using Brividor.WarehouseClassLibrary;
 using Brividor.LabClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using BillPrinting;
 using Brividor.GenericDatabaseLibrary;
 
@@ -36,7 +36,7 @@ namespace Brividor.Billing.BillingControlLibrary
             GetAndStoreCurrentBill();
             // The bill is saved in the database before the dialog opens so it already has a number
             // and date. An ID of 0 means it was not stored.
-            Bill newbill = billingDatabase.CreateProgressiveBill(Options.BillNumberSuffix, BillType.Progressive);
+            Bill newbill = billingDatabase.CreateProgressiveBill(Options.BillNumberSuffix, BillType.AdvanceReceipt);
             if ((newbill == null) || (newbill.ID == 0))
             {
                 return returnstatement;
@@ -45,7 +45,7 @@ namespace Brividor.Billing.BillingControlLibrary
             // The date range allowed for this number is passed to the dialog so the user can only
             // pick a date that keeps the progressive numbering in order.
             List<DateTime> dates =
-                billingDatabase.GetAvailableDateIntervalForNumber(newbill.Number, newbill.Date.Year, BillType.Progressive);
+                billingDatabase.GetAvailableDateIntervalForNumber(newbill.Number, newbill.Date.Year, BillType.AdvanceReceipt);
 
 
             Bill.CopyClient(b, newbill);
@@ -263,16 +263,16 @@ namespace Brividor.Billing.BillingControlLibrary
             // progressive 4. Other types keep the current icon.
             switch (bill.Type)
             {
-                case BillType.Normal:
+                case BillType.Bill:
                     selTab.ImageIndex = bill.Paid ? 1 : 0;
                     break;
-                case BillType.Receipt:
+                case BillType.Estimate:
                     selTab.ImageIndex = 2;
                     break;
-                case BillType.CreditNote:
+                case BillType.Refund:
                     selTab.ImageIndex = 3;
                     break;
-                case BillType.Progressive:
+                case BillType.AdvanceReceipt:
                     selTab.ImageIndex = 4;
                     break;
             }

@@ -7,11 +7,11 @@ namespace Brividor.Billing.BillingControlLibrary
 
 	using Brividor.Prestations;
 	using Brividor.ClientClassLibrary;
-	using Brividor.Common;
-	using Brividor.Appointments;
+	using Brividor.CommonElleliaHelpers;
+	using App.Appointments;
 	using Brividor.AppointmentClassLibrary;
 	using Brividor.RichEditorControls;
-	using Brividor.Billing.BillClassLibrary;
+	using Brividor.Billing;
 
 	using BillPrinting;
 
@@ -85,7 +85,7 @@ namespace Brividor.Billing.BillingControlLibrary
 		/// </summary>
 		/// <param name="billList"></param>
 		/// <param name="selectionID"></param>
-        public void DisplayBills(List<Brividor.Billing.BillClassLibrary.Bill> billList, int selectionID)
+        public void DisplayBills(List<Brividor.Billing.Bill> billList, int selectionID)
         {
 			// footerEditable is cleared while tabs are filled, then restored, so that change
 			// handlers fed by programmatic updates do not mark bills as edited.
@@ -110,7 +110,7 @@ namespace Brividor.Billing.BillingControlLibrary
             TabPage tab = null;
             foreach (TabPage tp in this.billTabs.TabPages)
             {
-                Brividor.Billing.BillClassLibrary.Bill bill = tp.Tag as Brividor.Billing.BillClassLibrary.Bill;
+                Brividor.Billing.Bill bill = tp.Tag as Brividor.Billing.Bill;
                 if (bill != null && bill.ID == id)
                 {
                     tab = tp;
@@ -126,7 +126,7 @@ namespace Brividor.Billing.BillingControlLibrary
 		private void CloseCurrentBillTab()
 		{			
 			TabPage tp = billTabs.SelectedTab;
-            if (!(tp.Tag is Brividor.Billing.BillClassLibrary.Bill))
+            if (!(tp.Tag is Brividor.Billing.Bill))
                 return;
             // The last tab is never removed, because the control always keeps one page. Instead
             // that page is emptied and shows the "no bill" text.
@@ -156,7 +156,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 billTabs.SelectTab(tab);
             }
 
-            currentBill = (Brividor.Billing.BillClassLibrary.Bill)tab.Tag;
+            currentBill = (Brividor.Billing.Bill)tab.Tag;
             LoadSelectedBill();
             footerEditable = oldModified;
             // Loading fires change events, so the modified flag is reset after loading and a
@@ -215,7 +215,7 @@ namespace Brividor.Billing.BillingControlLibrary
 			
 			// This local shadows the field. The field is only updated once the tab is confirmed to
 			// hold a bill.
-			Brividor.Billing.BillClassLibrary.Bill currentBill = selectedPage.Tag as Brividor.Billing.BillClassLibrary.Bill;
+			Brividor.Billing.Bill currentBill = selectedPage.Tag as Brividor.Billing.Bill;
 			if (currentBill == null)
 				return false;
 
@@ -282,22 +282,22 @@ namespace Brividor.Billing.BillingControlLibrary
 
 			switch (currentBill.Type)
 			{
-				case Brividor.Billing.BillClassLibrary.BillType.Bill:
+				case Brividor.Billing.BillType.Bill:
 					backgroundPanel.BackColor = Options.BackgroundColour;
                     if (String.IsNullOrEmpty(currentBill.Suffix))
                         amountLabel.Text = string.Format("{0} {1}", Options.BillNumberLabel, currentBill.Number);
                     else
                         amountLabel.Text = string.Format("{0} {1}{2}", Options.BillNumberLabel, currentBill.Number, currentBill.Suffix);
 					break;
-				case Brividor.Billing.BillClassLibrary.BillType.Refund:
+				case Brividor.Billing.BillType.Refund:
 					backgroundPanel.BackColor = darkerBackground;
 					amountLabel.Text = string.Format("{0} {1}", Options.RefundNumberLabel, currentBill.Number);
                     break;
-                case Brividor.Billing.BillClassLibrary.BillType.Estimate:
+                case Brividor.Billing.BillType.Estimate:
                     backgroundPanel.BackColor = lighterBackground;
                     amountLabel.Text = string.Format("{0} {1}", Options.EstimateNumberLabel, currentBill.Number);
 					break;
-				case Brividor.Billing.BillClassLibrary.BillType.TakenPayment:
+				case Brividor.Billing.BillType.AdvanceReceipt:
 					backgroundPanel.BackColor = lighterBackground;
 					amountLabel.Text = string.Format("{0} {1}", BillingStrings.AdvanceReceiptString, currentBill.Number);
 					break;
@@ -363,8 +363,8 @@ namespace Brividor.Billing.BillingControlLibrary
 		private void LayoutBillControls()
 		{
             // current Bill
-            Brividor.Billing.BillClassLibrary.Bill bill = billTabs.SelectedTab.Tag 
-                                                    as Brividor.Billing.BillClassLibrary.Bill;
+            Brividor.Billing.Bill bill = billTabs.SelectedTab.Tag 
+                                                    as Brividor.Billing.Bill;
             if (bill == null)
                 return;
 
@@ -511,7 +511,7 @@ namespace Brividor.Billing.BillingControlLibrary
 		/// Lets the user correct the client addresses of the given bills whose address number needs fixing.
 		/// </summary>
 		/// <param name="bills"></param>
-		internal void FixClientAddresses(List<Brividor.Billing.BillClassLibrary.Bill> bills)
+		internal void FixClientAddresses(List<Brividor.Billing.Bill> bills)
 		{
 			foreach (var bill in bills)
 			{
@@ -579,7 +579,7 @@ namespace Brividor.Billing.BillingControlLibrary
             searchForm.Dispose();
 		}
 		
-		List<Brividor.Billing.BillClassLibrary.Bill> FindAndSelectBills()
+		List<Brividor.Billing.Bill> FindAndSelectBills()
 		{
 			GetAndStoreCurrentBill();
 			bool ok = billingDatabase.CommitToDatabase();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Brividor.VelriTra;
 using Brividor.ClientClassLibrary;
 using Brividor.WarehouseClassLibrary;
-using Brividor.Billing.BillClassLibrary;
+using Brividor.Billing;
 using Brividor.RichEditorControls;
 using Brividor.GenericDatabaseLibrary;
 using BillPrinting;
@@ -87,13 +87,13 @@ namespace Brividor.Billing.BillingControlLibrary
                 case BillType.Bill:
                     selectedTab.ImageIndex = bill.Paid ? 1 : 0;
                     break;
-                case BillType.ProformaBill:
+                case BillType.Estimate:
                     selectedTab.ImageIndex = 2;
                     break;
-                case BillType.CreditNote:
+                case BillType.Refund:
                     selectedTab.ImageIndex = 3;
                     break;
-                case BillType.DebitNote:
+                case BillType.AdvanceReceipt:
                     selectedTab.ImageIndex = 4;
                     break;
             }

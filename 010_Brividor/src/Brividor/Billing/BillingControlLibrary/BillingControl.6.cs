@@ -247,7 +247,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 // A zero number or year is refused with a message, and no bill is created.
                 if (n != 0 && y != 0)
                 {
-                    bool res = CreateBillByNumber(n, y, BillType.Normale);
+                    bool res = CreateBillByNumber(n, y, BillType.Bill);
                 }
                 else
                 //i invalidate result and show error if selection was erroneous
@@ -545,7 +545,7 @@ namespace Brividor.Billing.BillingControlLibrary
             // lets the user choose the number and year.
             if (Brividor.VelriTra.KeyboardHelper.IsControlKeyPressed == false)
             {
-                bool res = CreateProgressiveBillForCurrentYear(BillType.Generica);
+                bool res = CreateProgressiveBillForCurrentYear(BillType.Bill);
             }
             else
             {
@@ -557,7 +557,7 @@ namespace Brividor.Billing.BillingControlLibrary
                     int y = numForm.Year;
                     if (n != 0 && y != 0)
                     {
-                        bool res = CreateBillByNumber(n, y, BillType.Generica);
+                        bool res = CreateBillByNumber(n, y, BillType.Bill);
                     }
                     else
                     //i invalidate result and show error if selection was erroneous
@@ -572,12 +572,12 @@ namespace Brividor.Billing.BillingControlLibrary
 
         private void CreateBillTypeTwo(object sender, EventArgs e)
         {
-            bool res = CreateProgressiveBillForCurrentYear(BillType.Preventivo);
+            bool res = CreateProgressiveBillForCurrentYear(BillType.Estimate);
         }
 
         private void CreateBillTypeThree(object sender, EventArgs e)
         {
-            bool res = CreateProgressiveBillForCurrentYear(BillType.CntInSospesoSylaNix);
+            bool res = CreateProgressiveBillForCurrentYear(BillType.AdvanceReceipt);
         }
 
         // Method to free up a bill from its linked bill (IDREF),

@@ -152,7 +152,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 
                 // The overlay is removed only if the user answers Yes while holding Control; a Yes
                 // without Control leaves it in place.
-                removePanels &= CommonSabHelpers.KeyboardHelper.IsControlKeyPressed;
+                removePanels &= Brividor.VelriTra.KeyboardHelper.IsControlKeyPressed;
             }
             else
             {
@@ -189,17 +189,17 @@ namespace Brividor.Billing.BillingControlLibrary
 
             // The nine column types here, the nine names below and the nine values written per row
             // must stay in the same order and count as fields.
-            CommonSabHelpers.Office.ExcelExporter.ColumnType[] types = new CommonSabHelpers.Office.ExcelExporter.ColumnType[fields];
+            Brividor.VelriTra.Office.ExcelExporter.ColumnType[] types = new Brividor.VelriTra.Office.ExcelExporter.ColumnType[fields];
             int typeIndex = 0;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.DateTime;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.Text;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.String;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.Numeric;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.Text;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.Numeric;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.String;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.String;
-            types[typeIndex++] = CommonSabHelpers.Office.ExcelExporter.ColumnType.String;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.DateTime;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Text;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Numeric;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Text;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Numeric;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
 
             string[] columnNames = new string[fields];
             typeIndex = 0;
@@ -495,7 +495,7 @@ namespace Brividor.Billing.BillingControlLibrary
 
 
                 Bill newBill = billingDatabase.CreateBill(billNumber, billYear, 
-                    DateTime.Parse(myDate), pat, BillType.PatientBill);
+                    DateTime.Parse(myDate), pat, BillType.Bill);
 
                 // When CreateBill returns null the lines read from this file are dropped.
                 if (newBill != null)

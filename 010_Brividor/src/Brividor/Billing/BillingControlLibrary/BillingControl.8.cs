@@ -1,18 +1,18 @@
 using Brividor.AppointmentClassLibrary;
-using Brividor.Billing.PaymentsControlLibrary;
-using Brividor.Billing.PrintBillLibrary;
+using Brividor.Billing;
+using BillPrinting;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.GenericDatabaseLibrary.QueryString;
+using Brividor.GenericDatabaseLibrary;
 using System;
 using System.Data;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using System.Data.OleDb;
 using Brividor.WarehouseClassLibrary;
 using Brividor.LabClassLibrary;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using System.Reflection;
 
 namespace Brividor.Billing.BillingControlLibrary {

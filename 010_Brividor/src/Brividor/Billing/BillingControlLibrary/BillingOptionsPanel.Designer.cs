@@ -14,47 +14,47 @@ namespace Brividor.Billing.BillingControlLibrary {
 
             this.billOptions.BillColumnsToPrint = 0;
             if (this.printOrdinalCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.Ordinal;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Ordinal;
             }
             if (this.printCodeCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.Code;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Code;
             }
             if (this.printUnitNameCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.UnitName;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.UnitName;
             }
             if (this.printQuantityCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.Quantity;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Quantity;
             }
             if (this.printUnitPriceCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.UnitPrice;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.UnitPrice;
             }
             if (this.printVatCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.Vat;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Vat;
             }
             if (this.printAmountPlusVatCheck.Checked) {
-                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillClassLibrary.BillColumnFlags.AmountPlusVat;
+                this.billOptions.BillColumnsToPrint = this.billOptions.BillColumnsToPrint | Brividor.Billing.BillingControlLibrary.BillColumnFlags.AmountPlusVat;
             }
             this.billOptions.BillColumnsToShow = 0;
             if (this.showOrdinalCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.Ordinal;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Ordinal;
             }
             if (this.showCodeCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.Code;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Code;
             }
             if (this.showUnitNameCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.UnitName;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.UnitName;
             }
             if (this.showQuantityCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.Quantity;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Quantity;
             }
             if (this.showUnitPriceCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.UnitPrice;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.UnitPrice;
             }
             if (this.showVatCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.Vat;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.Vat;
             }
             if (this.showAmountPlusVatCheck.Checked) {
-                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillClassLibrary.BillColumnFlags.AmountPlusVat;
+                this.billOptions.BillColumnsToShow = this.billOptions.BillColumnsToShow | Brividor.Billing.BillingControlLibrary.BillColumnFlags.AmountPlusVat;
             }
             this.billOptions.ColumnStrings[0] = this.columnTitleBox0.Text;
             this.billOptions.ColumnStrings[1] = this.columnTitleBox1.Text;

@@ -1,14 +1,14 @@
-using BillClassLibrary;
+using Brividor.Billing;
 using Brividor.GenericDatabaseLibrary;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using System.Xml.XPath;
-using ClientClassLibrary;
-using AppointmentClassLibrary;
+using Brividor.ClientClassLibrary;
+using Brividor.AppointmentClassLibrary;
 using BillPrinting;
-using WarehouseClassLibrary;
+using Brividor.WarehouseClassLibrary;
 using System.Drawing;
 
 

@@ -250,7 +250,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 {
                     // The sign is flipped on the loaded item itself before it is summed, so credit
                     // lines reduce every total and breakdown below.
-                    if (bill.Type == BillType.Credit)
+                    if (bill.Type == BillType.Refund)
                         item.Amount *= -1;
                     #region discrimination par items
                     if (item.Description == null)

@@ -411,14 +411,14 @@ namespace Brividor.Billing.BillingControlLibrary
         {
             // The account settings are applied to _options right away, not on OK, so they persist
             // even if the main dialog is later cancelled.
-            Brividor.VelriTra.Mail.SimpleEmailAccountDialog dialog = new CommonSabHelpers.Mail.SimpleEmailAccountDialog(_options.EmailSettings);
+            Brividor.VelriTra.Mail.SimpleEmailAccountDialog dialog = new Brividor.VelriTra.Mail.SimpleEmailAccountDialog(_options.EmailSettings);
             // Cancelling the account dialog stops here, and neither the settings nor the recipient
             // is changed.
             if (dialog.ShowDialog() == DialogResult.Cancel) return;
             _options.EmailSettings = dialog.Settings;
             dialog.Dispose();
 
-            Brividor.VelriTra.SimpleTextInputDialog dialog1 = new CommonSabHelpers.SimpleTextInputDialog(ResourceStrings.GetString(31944), ResourceStrings.GetString(31975), null);
+            Brividor.VelriTra.SimpleTextInputDialog dialog1 = new Brividor.VelriTra.SimpleTextInputDialog(ResourceStrings.GetString(31944), ResourceStrings.GetString(31975), null);
             dialog1.TextInput = _options.EmailRecipient;
             // Cancelling the recipient prompt keeps the account settings that were just saved, and
             // the recipient stays as before.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Brividor.Billing.ClassLibrary;
+using Brividor.Billing;
 using Brividor.DorriVio;
 using Brividor.VelriTra;
 using Brividor.ClientClassLibrary;
@@ -23,7 +23,7 @@ namespace Brividor.Billing.BillingControlLibrary
         private ColumnHeader linkHeader;
 
         private TextBox editBox;
-        private ListViewItemComparer sorter = new ListViewItemComparer();
+        private BillPrinting.ListViewItemComparer sorter = new BillPrinting.ListViewItemComparer();
 
         public TeamSystemExportDialog(BillingControl billingControl, List<Bill> bills) {
             this.bills = bills;

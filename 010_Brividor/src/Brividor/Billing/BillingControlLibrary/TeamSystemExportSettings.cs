@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Brividor.Billing.BillClassLibrary;
+using Brividor.Billing;
 using Brividor.Billing.BillingControlLibrary;
 
 namespace Brividor.Billing.BillingControlLibrary

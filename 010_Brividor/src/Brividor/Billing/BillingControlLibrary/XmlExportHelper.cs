@@ -370,11 +370,11 @@ namespace Brividor.Billing.BillingControlLibrary
                     corpoFattura.AppendChild(xdg);
                         XmlElement doct = CreateElement(doc, xdg, "DatiGeneraliDocumento", null);
                         //BillType
-                        if (bill.Type == BillType.Invoice)
+                        if (bill.Type == BillType.Bill)
                         {
                             XmlElement td = CreateElement(doc, doct, "TipoDocumento", options.CodiceFattura);
                         }
-                        else if (bill.Type == BillType.CreditNote)
+                        else if (bill.Type == BillType.Refund)
                         {
                             XmlElement td = CreateElement(doc, doct, "TipoDocumento", "TD04");
                         }
