@@ -57,7 +57,7 @@ namespace BillPrinting
 				LayoutPanel.Controls.Add(totalNameLabel, 1, row.Index);
 
 				// RULE: Only Total with CustomValue is user-editable
-				if (row.OperationToPerform == Operation.CustomValue)
+				if (row.OperationToPerform == Operation.None)
 				{
 					totalValueBox.Text = 0.ToString("N2");
 					totalValueBox.ReadOnly = false;
@@ -299,13 +299,13 @@ namespace BillPrinting
 			double result = 0.0;
 			switch (total.OperationToPerform)
 			{
-				case Operation.SumBillVat:
+				case Operation.ShowTotalVAT:
 					result = getGridColumnTotals(BillColumnNames.Vat);
 					break;
-				case Operation.SumBillBuyOrSell:
+				case Operation.ShowTotalAmount:
 					result = getGridColumnTotals(BillColumnNames.Amount);
 					break;
-				case Operation.SumBillBuyOrSellPlusVat:
+				case Operation.ShowTotalAmountPlusVat:
 					result = getGridColumnTotals(BillColumnNames.AmountPlusVat);
 					break;
 				default:

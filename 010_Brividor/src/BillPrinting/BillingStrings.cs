@@ -930,5 +930,59 @@ namespace BillPrinting {
                 return ResourceManager.GetString(ResourceStrings.GetString(48193), resourceCulture);
             }
         }
+        
+        internal static string BillAlreadyExistsMessage {
+            get {
+                return ResourceManager.GetString("BillAlreadyExistsMessage", resourceCulture);
+            }
+        }
+        
+        internal static string BillNumberAlreadyExistingString2 {
+            get {
+                return ResourceManager.GetString("BillNumberAlreadyExistingString2", resourceCulture);
+            }
+        }
+        
+        internal static string BillNumberAlreadyTakenTitleString {
+            get {
+                return ResourceManager.GetString("BillNumberAlreadyTakenTitleString", resourceCulture);
+            }
+        }
+        
+        internal static string BillString {
+            get {
+                return ResourceManager.GetString("BillString", resourceCulture);
+            }
+        }
+        
+        internal static string ChooseBillNumberingTextString {
+            get {
+                return ResourceManager.GetString("ChooseBillNumberingTextString", resourceCulture);
+            }
+        }
+        
+        internal static string ChooseBillNumberingTitleString {
+            get {
+                return ResourceManager.GetString("ChooseBillNumberingTitleString", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmIncompleteBillDataString {
+            get {
+                return ResourceManager.GetString("ConfirmIncompleteBillDataString", resourceCulture);
+            }
+        }
+        
+        internal static string ReuseSuffixString {
+            get {
+                return ResourceManager.GetString("ReuseSuffixString", resourceCulture);
+            }
+        }
+        
+        internal static string UseClientNotInDatabase_IncompleteDataString {
+            get {
+                return ResourceManager.GetString("UseClientNotInDatabase_IncompleteDataString", resourceCulture);
+            }
+        }
     }
 }

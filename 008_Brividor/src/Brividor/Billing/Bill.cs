@@ -966,9 +966,9 @@ namespace Brividor.Billing
         {
             get
             {
-                // A payment counts as traced only when the method is neither None nor NotSet.
-                return paymentMethod != (int)PaymentMethodType.None &&
-                paymentMethod != (int)PaymentMethodType.NotSet;
+                // A payment counts as traced only when the method is neither unspecified nor cash.
+                return paymentMethod != (int)PaymentMethodType.NotSpecified &&
+                paymentMethod != (int)PaymentMethodType.Money;
             }
         }
 

@@ -36,7 +36,7 @@ namespace Brividor.Billing.BillingControlLibrary
 			// independently. Neither is serialized, so these defaults come back on every load.
 			this.billColumnsToPrint = this.billColumnsToShow = BillColumnFlags.Code |
 														   BillColumnFlags.UnitPrice |
-														   BillColumnFlags.NetAmount;
+														   BillColumnFlags.Quantity;
 
 			// Indices 0 to 4 are written here, so ClientLayout.nRows must be at least 5 or these
 			// lines throw IndexOutOfRangeException.
@@ -243,7 +243,7 @@ namespace Brividor.Billing.BillingControlLibrary
 			set { offsetTaxID = value; }
 		}
 
-		PaymentMethodType defaultPaymentMethod = PaymentMethodType.contanti;
+		PaymentMethodType defaultPaymentMethod = PaymentMethodType.Money;
 		public PaymentMethodType DefaultPaymentMethod
 		{
 			get { return defaultPaymentMethod; }
@@ -356,14 +356,14 @@ namespace Brividor.Billing.BillingControlLibrary
 			set { billColumnsToPrint = value; }
 		}
 
-		ImportExportOptions exportToExcel2Options = new ImportExportOptions(ImportExportMode.DialogNoEdit);
+		ImportExportOptions exportToExcel2Options = new ImportExportOptions(ImportExportMode.CSV);
 		public ImportExportOptions ExportToExcel2Options
 		{
 			get { return exportToExcel2Options; }
 			set { exportToExcel2Options = value; }
 		}
 
-		ImportExportOptions exportToExcel1Options = new ImportExportOptions(ImportExportMode.NoDialog);
+		ImportExportOptions exportToExcel1Options = new ImportExportOptions(ImportExportMode.Excel);
 		/// <summary>
 		/// Opzioni di esportazione su foglio excel
 		/// </summary>

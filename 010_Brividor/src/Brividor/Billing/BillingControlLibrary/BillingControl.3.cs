@@ -346,7 +346,7 @@ namespace Brividor.Billing.BillingControlLibrary
         /// </summary>
         public void ChangeDoctor(Doctor currentDoctor)
         {
-            int billindex = currentDoctor.objectIndexes[DoctorTables.BillNumbering];
+            int billindex = currentDoctor.objectIndexes[DoctorTables.BillsTable];
             ChangeBillNumbering(billindex);
         }
 

@@ -716,37 +716,37 @@ namespace Brividor.Billing.BillingControlLibrary
                     operable_2 = totalOperands[tr.SecondOperandRowIndex];
                 switch (tr.OperationToPerform)
                 {
-                    // Assign, NETWORK and NOVAT all take only the second operand and ignore the
+                    // None, Discount and Stamp all take only the second operand and ignore the
                     // first.
-                    case Operation.Assign:
+                    case Operation.None:
                         {
                             bill.FinalTotal = operable_2;
                         } break;
-                    case Operation.Add:
+                    case Operation.Addiction:
                         {
                             bill.FinalTotal = operable_1 + operable_2;
                         } break;
-                    case Operation.Subtract:
+                    case Operation.Subtraction:
                         {
                             bill.FinalTotal = operable_1 - operable_2;
                         } break;
                     // Division uses doubles, so a zero second operand gives Infinity or NaN rather
                     // than throwing, and that value carries into every later row that references
                     // it.
-                    case Operation.Divide:
+                    case Operation.Division:
                         {
                             bill.FinalTotal = operable_1 / operable_2;
                         } break;
-                    case Operation.Multiply:
+                    case Operation.Multiplication:
                         {
                             bill.FinalTotal = operable_1 * operable_2;
                         } break;
-                    case Operation.Pow:
+                    case Operation.Power:
                         {
                             bill.FinalTotal = Math.Pow(operable_1,operable_2);
                         } break;
                     // The second operand is read as a percentage: 100 with 22 gives 22, not 2200.
-                    case Operation.Rate:
+                    case Operation.Percent:
                         {
                             // Assuming the percentage in operable_2
                             bill.FinalTotal = operable_1 * (operable_2/100);
@@ -754,22 +754,22 @@ namespace Brividor.Billing.BillingControlLibrary
                     // The special rows ignore both operands and restart from the bill's own sums,
                     // so any rows before them affect the final total only through what they stored
                     // in the operand array.
-                    case Operation.SpecialTimesDeductions:
+                    case Operation.ShowTotalAmount:
                         bill.FinalTotal = bill.AmountsSum;
                         break;
-                    case Operation.SpecialTimesDeductionsPlusIva:
+                    case Operation.ShowTotalAmountPlusVat:
                         bill.FinalTotal = bill.AmountsPlusVatSum;
                         break;
-                    case Operation.SpecialTimesIva:
+                    case Operation.ShowTotalVAT:
                         bill.FinalTotal = bill.VatSum;
                         break;
                     #region NEWTOTALROWTYPES
 
-                    case Operation.NETWORK:
+                    case Operation.Discount:
                         bill.FinalTotal = operable_2;
                         break;
 
-                    case Operation.NOVAT:
+                    case Operation.Stamp:
                         bill.FinalTotal = operable_2;
                         break;
                     #endregion

@@ -183,7 +183,7 @@ namespace Brividor.Billing.BillingControlLibrary {
             this.billOptions.PrintAdvance = this.printAdvanceCheck.Checked;
             this.billOptions.CashWarningLimit = ((int)(this.cashWarningLimitBox.Value));
             if ((this.comboBox4.SelectedIndex != -1)) {
-                this.billOptions.DefaultPaymentMethod = ((Brividor.Hospital.PrestationsClassLibrary.PaymentMethodType)(this.comboBox4.SelectedIndex));
+                this.billOptions.DefaultPaymentMethod = ((Brividor.Billing.PaymentMethodType)(this.comboBox4.SelectedIndex));
             }
             else {
                 this.billOptions.DefaultPaymentMethod = 0;

@@ -12,6 +12,7 @@ using Brividor.ImageToolsLibrary;
 using Brividor.Prestations;
 using Brividor.RichEditorControls;
 using Brividor.ExtendedElleliaControls;
+using Brividor.DorriVio;
 
 namespace Brividor.Billing.BillingControlLibrary
 {

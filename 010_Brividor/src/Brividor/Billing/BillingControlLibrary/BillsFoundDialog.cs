@@ -129,31 +129,31 @@ namespace Brividor.Billing.BillingControlLibrary
         {
             // The two strings label the Excel export choices; the flags set which targets the
             // format dialog offers.
-            using (ExportFormatDialog exportFormatDialog = new ExportFormatDialog(TargetExportFormat.LocalPrinting | TargetExportFormat.CustomizableExcel | TargetExportFormat.ExcelOrCSV | TargetExportFormat.ExcelPrestations | TargetExportFormat.TeamSystems | TargetExportFormat.TXT730 | TargetExportFormat.FatturaElettronica | TargetExportFormat.ClientsCSV, BillsReportDialog.ReportTypeNames, new string[2] { BillingStrings.ExcelExport1String, BillingStrings.ExcelExport2String }))
+            using (ExportFormatDialog exportFormatDialog = new ExportFormatDialog(TargetExportFormat.Report | TargetExportFormat.PlainText | TargetExportFormat.Excel1 | TargetExportFormat.Excel2 | TargetExportFormat.TeamSystem | TargetExportFormat.Fattura730 | TargetExportFormat.FatturaElettronica | TargetExportFormat.CompleteData, BillsReportDialog.ReportTypeNames, new string[2] { BillingStrings.ExcelExport1String, BillingStrings.ExcelExport2String }))
             {
                 if (exportFormatDialog.ShowDialog() == DialogResult.OK)
                 {
                     switch (exportFormatDialog.TargetExportFormat)
                     {
-                        case TargetExportFormat.LocalPrinting:
+                        case TargetExportFormat.Report:
                             this.PrintResults(exportFormatDialog.ReportIndex);
                             break;
-                        case TargetExportFormat.CustomizableExcel:
+                        case TargetExportFormat.PlainText:
                             this.ShowBillListReport();
                             break;
-                        case TargetExportFormat.ExcelPrestations:
+                        case TargetExportFormat.Excel2:
                             ExportHelper.ExportToExcelOrCSV(ExportHelper.ExportLevel.BillItems, this.billListControl1.SortedBills, this.mBillingControl, false, null);
                             break;
-                        case TargetExportFormat.ExcelOrCSV:
+                        case TargetExportFormat.Excel1:
                             ExportHelper.ExportToExcelOrCSV(ExportHelper.ExportLevel.BillsOnly, this.billListControl1.SortedBills, this.mBillingControl, false, null);
                             break;
-                        case TargetExportFormat.TeamSystems:
+                        case TargetExportFormat.TeamSystem:
                             this.DoExportToTeamSystem();
                             break;
-                        case TargetExportFormat.ClientsCSV:
+                        case TargetExportFormat.CompleteData:
                             this.ExportClientsCsv();
                             break;
-                        case TargetExportFormat.TXT730:
+                        case TargetExportFormat.Fattura730:
                             this.Export730TXT();
                             break;
                         case TargetExportFormat.FatturaElettronica:

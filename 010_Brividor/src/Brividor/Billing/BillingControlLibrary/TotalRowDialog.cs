@@ -78,7 +78,7 @@ namespace Brividor.Billing.BillingControlLibrary
             customValueTextBox.Text = currentTotalRow.CustomValue.ToString();
 
             // control the visibility of the customValueGroupBox, depending on custom value input enabled
-            if (currentTotalRow.FirstOperandRowIndex == -1 || (currentTotalRow.SecondOperandRowIndex == -1 && currentTotalRow.OperationToPerform < Operation.ReverseDefaultTax))
+            if (currentTotalRow.FirstOperandRowIndex == -1 || (currentTotalRow.SecondOperandRowIndex == -1 && currentTotalRow.OperationToPerform < Operation.ShowTotalVAT))
                 customValueGroupBox.Visible = true;
             else
                 customValueGroupBox.Visible = false;
@@ -126,7 +126,7 @@ namespace Brividor.Billing.BillingControlLibrary
         {
             switch((Operation)operationComboBox.SelectedIndex)
             {
-                case Operation.DefaultTax:
+                case Operation.None:
                 {
                     // Forcing both operands to custom also raises OperandSelectedIndexChanged.
                     firstOperandComboBox.SelectedIndex = firstOperandComboBox.Items.Count - 1;
@@ -135,21 +135,21 @@ namespace Brividor.Billing.BillingControlLibrary
                     customValueGroupBox.Visible = true;
                     break;
                 }
-                case Operation.ReverseDefaultTax:
-                case Operation.DiscountDefaultTax:
-                case Operation.AdditionDefaultTax:
+                case Operation.ShowTotalVAT:
+                case Operation.ShowTotalAmount:
+                case Operation.ShowTotalAmountPlusVat:
                 {
                     customValueGroupBox.Visible = false;
                     firstOperandComboBox.Enabled = secondOperandComboBox.Enabled = false;
                     break;
                 }
                 // The Enabled state of the operands is left as it was.
-                case Operation.AdditionPercentual:
+                case Operation.Discount:
                 {
                     customValueGroupBox.Visible = true;
                     break;
                 }
-                case Operation.ReversePriceAfterTaxed:
+                case Operation.Stamp:
                 {
                     customValueGroupBox.Visible = true;
                     firstOperandComboBox.Enabled = secondOperandComboBox.Enabled = false;

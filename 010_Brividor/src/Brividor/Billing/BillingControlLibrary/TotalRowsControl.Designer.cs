@@ -136,7 +136,7 @@ namespace Brividor.Billing.BillingControlLibrary
             }
 
             if (localTotalRow.FirstOperandRowIndex == -1
-                || (localTotalRow.SecondOperandRowIndex == -1 && localTotalRow.OperationToPerform <= Operation.Subtract))
+                || (localTotalRow.SecondOperandRowIndex == -1 && localTotalRow.OperationToPerform <= Operation.Subtraction))
             {
                 if (localTotalRow.FirstOperandRowIndex == -1)
                 {

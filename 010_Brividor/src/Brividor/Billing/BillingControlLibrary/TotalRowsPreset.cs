@@ -105,7 +105,7 @@ namespace Brividor.Billing.BillingControlLibrary {
 		public bool ContainsDiscount {
 			get {
 				foreach (TotalRow tr in this.totalRows) {
-					if (tr.OperationToPerform == Operation.DiscountPercentage) {
+					if (tr.OperationToPerform == Operation.Discount) {
 						return true;
 					}
 				}
@@ -115,7 +115,7 @@ namespace Brividor.Billing.BillingControlLibrary {
 
 		public bool ContainsStamp {
 			get {
-				return this.totalRows.Find(tr => tr.OperationToPerform == Operation.FlagStamp) != null;
+				return this.totalRows.Find(tr => tr.OperationToPerform == Operation.Stamp) != null;
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace Brividor.Billing.BillingControlLibrary {
 		internal TotalRowsPreset CloneResettingDiscounts() {
 			TotalRowsPreset preset = (TotalRowsPreset)this.Clone();
 			foreach (TotalRow tr in preset.totalRows) {
-				if (tr.OperationToPerform == Operation.DiscountPercentage) {
+				if (tr.OperationToPerform == Operation.Discount) {
 					tr.CustomValue = 0;
 				}
 			}
@@ -149,8 +149,8 @@ namespace Brividor.Billing.BillingControlLibrary {
 			TotalRowsPreset preset = new TotalRowsPreset();
 			// Operand indexes are positions in totalRows, not the row's own number: row 2 sums
 			// position 0 and position 1 (the stamp row with value 2).
-			preset.totalRows.Add(new TotalRow(1, BillingStrings.StampString, Operation.FlagStamp, 2));
-			TotalRow tr = new TotalRow(2, BillingStrings.TotalToPayString, Operation.Sum);
+			preset.totalRows.Add(new TotalRow(1, BillingStrings.StampString, Operation.Stamp, 2));
+			TotalRow tr = new TotalRow(2, BillingStrings.TotalToPayString, Operation.Addiction);
 			tr.FirstOperandRowIndex = 0;
 			tr.SecondOperandRowIndex = 1;
 			preset.totalRows.Add(tr);
@@ -176,7 +176,7 @@ namespace Brividor.Billing.BillingControlLibrary {
 			TotalRowsPreset preset = new TotalRowsPreset();
 			// FlagRitenuta with value 20 on operand position 0; the subtraction below takes this
 			// row's result away from the amount at position 0.
-			TotalRow tr = new TotalRow(1, BillingStrings.RitenutaString, Operation.FlagRitenuta, 20);
+			TotalRow tr = new TotalRow(1, BillingStrings.RitenutaString, Operation.Percent, 20);
 			tr.FirstOperandRowIndex = 0;
 			preset.totalRows.Add(tr);
 
@@ -186,12 +186,12 @@ namespace Brividor.Billing.BillingControlLibrary {
 			preset.totalRows.Add(tr);
 
 			// The stamp row has no operands, so it keeps the defaults of 0 and -1.
-			tr = new TotalRow(3, BillingStrings.StampString, Operation.FlagStamp, 2);
+			tr = new TotalRow(3, BillingStrings.StampString, Operation.Stamp, 2);
 			preset.totalRows.Add(tr);
 
 			// Adds position 2 (total less ritenuta) and position 3 (stamp), so for example 1000
 			// with 20 gives 1000 - 200 + 2 = 802 to pay.
-			tr = new TotalRow(4, BillingStrings.TotalToPayString, Operation.Sum);
+			tr = new TotalRow(4, BillingStrings.TotalToPayString, Operation.Addiction);
 			tr.FirstOperandRowIndex = 2;
 			tr.SecondOperandRowIndex = 3;
 			preset.totalRows.Add(tr);
@@ -210,7 +210,7 @@ namespace Brividor.Billing.BillingControlLibrary {
 		public static TotalRowsPreset CreateSimpleRitenutaPreset() {
 			TotalRowsPreset preset = new TotalRowsPreset();
 
-			TotalRow tr = new TotalRow(1, BillingStrings.RitenutaString, Operation.FlagRitenuta, 20);
+			TotalRow tr = new TotalRow(1, BillingStrings.RitenutaString, Operation.Percent, 20);
 			tr.FirstOperandRowIndex = 0;
 			preset.totalRows.Add(tr);
 
@@ -224,15 +224,15 @@ namespace Brividor.Billing.BillingControlLibrary {
 
 		internal static TotalRowsPreset CreateVatByTaskPreset() {
 			TotalRowsPreset newTotalRowsPreset = new TotalRowsPreset();
-			// The chained assignment gives show and print the same Date, Contants and Total
+			// The chained assignment gives show and print the same Code, Vat and AmountPlusVat
 			// columns; neither setting is saved to XML.
-			newTotalRowsPreset.BillColumnsToPrint = newTotalRowsPreset.BillColumnsToShow = BillColumnFlags.Date | BillColumnFlags.Contants | BillColumnFlags.Total;
+			newTotalRowsPreset.BillColumnsToPrint = newTotalRowsPreset.BillColumnsToShow = BillColumnFlags.Code | BillColumnFlags.Vat | BillColumnFlags.AmountPlusVat;
 			newTotalRowsPreset.FirstTotalByAmount = true;
 			newTotalRowsPreset.FirstTotalString = BillingStrings.TotalString;
 
-			TotalRow totalRow = new TotalRow(1, BillingStrings.VatString, Operation.VatCalculation);
+			TotalRow totalRow = new TotalRow(1, BillingStrings.VatString, Operation.ShowTotalVAT);
 			newTotalRowsPreset.totalRows.Add(totalRow);
-			totalRow = new TotalRow(2, BillingStrings.TotalToPayString, Operation.Sum);
+			totalRow = new TotalRow(2, BillingStrings.TotalToPayString, Operation.Addiction);
 			totalRow.FirstOperandRowIndex = 0;
 			totalRow.SecondOperandRowIndex = 1;
 			newTotalRowsPreset.totalRows.Add(totalRow);
@@ -243,22 +243,22 @@ namespace Brividor.Billing.BillingControlLibrary {
 
 		internal static TotalRowsPreset CreateVatByTaskStampPreset() {
 			TotalRowsPreset newTotalRowsPreset = new TotalRowsPreset();
-			newTotalRowsPreset.BillColumnsToPrint = newTotalRowsPreset.BillColumnsToShow = BillColumnFlags.Date | BillColumnFlags.Contants | BillColumnFlags.Total;
+			newTotalRowsPreset.BillColumnsToPrint = newTotalRowsPreset.BillColumnsToShow = BillColumnFlags.Code | BillColumnFlags.Vat | BillColumnFlags.AmountPlusVat;
 			newTotalRowsPreset.FirstTotalByAmount = true;
 			newTotalRowsPreset.FirstTotalString = BillingStrings.TotalString;
 
-			TotalRow totalRow = new TotalRow(1, BillingStrings.VatString, Operation.VatCalculation);
+			TotalRow totalRow = new TotalRow(1, BillingStrings.VatString, Operation.ShowTotalVAT);
 			newTotalRowsPreset.totalRows.Add(totalRow);
-			totalRow = new TotalRow(2, BillingStrings.TotalPlusVATString, Operation.Sum);
+			totalRow = new TotalRow(2, BillingStrings.TotalPlusVATString, Operation.Addiction);
 			totalRow.FirstOperandRowIndex = 0;
 			totalRow.SecondOperandRowIndex = 1;
 			newTotalRowsPreset.totalRows.Add(totalRow);
 			// Here the stamp value is set through CustomValue after construction, while the other
 			// stamp layouts pass 2 to the constructor.
-			totalRow = new TotalRow(3, BillingStrings.StampString, Operation.FlagStamp);
+			totalRow = new TotalRow(3, BillingStrings.StampString, Operation.Stamp);
 			totalRow.CustomValue = 2;
 			newTotalRowsPreset.totalRows.Add(totalRow);
-			totalRow = new TotalRow(4, BillingStrings.TotalToPayString, Operation.Sum);
+			totalRow = new TotalRow(4, BillingStrings.TotalToPayString, Operation.Addiction);
 			// Position 2 is the stamp row and position 3 is this row itself once added.
 			totalRow.FirstOperandRowIndex = 2;
 			totalRow.SecondOperandRowIndex = 3;
@@ -271,14 +271,14 @@ namespace Brividor.Billing.BillingControlLibrary {
 		internal static TotalRowsPreset CreateNoExemptionPreset() {
 			TotalRowsPreset newTotalRowsPreset = new TotalRowsPreset();
 
-			newTotalRowsPreset.BillColumnsToPrint = newTotalRowsPreset.BillColumnsToShow = BillColumnFlags.Date | BillColumnFlags.Contants | BillColumnFlags.Total;
+			newTotalRowsPreset.BillColumnsToPrint = newTotalRowsPreset.BillColumnsToShow = BillColumnFlags.Code | BillColumnFlags.Vat | BillColumnFlags.AmountPlusVat;
 			newTotalRowsPreset.FirstTotalByAmount = true;
 			newTotalRowsPreset.FirstTotalString = BillingStrings.TotalString;
 
-			TotalRow toRet = new TotalRow(1, BillingStrings.VatString, Operation.VatCalculation);
+			TotalRow toRet = new TotalRow(1, BillingStrings.VatString, Operation.ShowTotalVAT);
 			newTotalRowsPreset.totalRows.Add(toRet);
 
-			toRet = new TotalRow(2, BillingStrings.TotalToPayString, Operation.Sum);
+			toRet = new TotalRow(2, BillingStrings.TotalToPayString, Operation.Addiction);
 			toRet.FirstOperandRowIndex = 0;
 			toRet.SecondOperandRowIndex = 1;
 			newTotalRowsPreset.totalRows.Add(toRet);

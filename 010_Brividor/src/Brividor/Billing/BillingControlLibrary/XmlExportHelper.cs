@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using System.Xml;
 using System.Net.Mail;
 using System.Web;
@@ -401,7 +402,7 @@ namespace Brividor.Billing.BillingControlLibrary
                     {
                         if (row.Name.ToUpper().Contains("RITENUTA"))
                         {
-                            if (row.OperationToPerform == Operation.PercentageOfTotal)
+                            if (row.OperationToPerform == Operation.Percent)
                             {
                                 ritenutaVal = row.CustomValue;
                                 break;
