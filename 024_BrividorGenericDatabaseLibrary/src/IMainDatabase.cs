@@ -12,7 +12,7 @@ namespace Brividor.GenericDatabaseLibrary
     /// <summary>
     /// Interface implemented by the main database.
     /// </summary>
-    public interface IMainDatabase
+    public interface IMainDatabase : IClientSupplier
     {
         /// <summary>
         /// Shared connection of the database. Connections for separate work come from

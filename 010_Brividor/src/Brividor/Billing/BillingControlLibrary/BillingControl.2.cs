@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Brividor.ExtendedElleliaControls;
 using Brividor.RichEditorControls;
 using Brividor.CommonElleliaHelpers;
+using Brividor.VelriTra;
 using Brividor.ClientClassLibrary;
 using Brividor.LabClassLibrary;
 using Brividor.AppointmentClassLibrary;
