@@ -54,7 +54,8 @@ namespace Brividor.Tests
                 Assert.Equal("8", options.ProgressivoInvio);
 
                 XmlDocument doc = new XmlDocument();
-                doc.Load(files[0]);
+                using (FileStream stream = File.OpenRead(files[0]))
+                    doc.Load(stream);
                 Assert.Equal("TD04", doc.SelectSingleNode("//TipoDocumento").InnerText);
                 Assert.Equal("42", doc.SelectSingleNode("//DatiGeneraliDocumento/Numero").InnerText);
                 Assert.Equal("RSSMRA80A01H501U", doc.SelectSingleNode("//CessionarioCommittente//CodiceFiscale").InnerText);
