@@ -59,6 +59,7 @@ public interface IBillingClientSupplier
     Client GetBaseClient(int clientID, bool forceReload);
     Client FindBaseClient(string surname, string name);
     Patient GetPatient(string surname, string name, DateTime birthDate, bool reload);
+    Patient GetPatient(int clientID, bool forceReload);
 
     void SaveClientBillingAddress(int clientID, string csvBillingAddress);
     List<Patient> LoadPatients(List<int> patientIDs);

@@ -489,8 +489,8 @@ namespace Brividor.Billing.BillingControlLibrary
                     {
                         continue;
                     }
-                    // The new Patient object itself is passed as the bill's client.
-                    pat = patCreation;
+                    // The new patient, as a billing client, becomes the bill's client.
+                    pat = (BillingClient)patCreation;
                 }
 
 

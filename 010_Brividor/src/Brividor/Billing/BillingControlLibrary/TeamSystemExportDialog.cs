@@ -6,6 +6,7 @@ using System.IO;
 using Brividor.Billing;
 using Brividor.DorriVio;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using Brividor.ClientClassLibrary;
 using BillPrinting;
 
