@@ -247,7 +247,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 // A zero number or year is refused with a message, and no bill is created.
                 if (n != 0 && y != 0)
                 {
-                    bool res = CreateBillByNumber(n, y, BillType.Normale);
+                    bool res = CreateBillByNumber(n, y, BillType.Bill);
                 }
                 else
                 //i invalidate result and show error if selection was erroneous
@@ -545,7 +545,7 @@ namespace Brividor.Billing.BillingControlLibrary
             // lets the user choose the number and year.
             if (Brividor.VelriTra.KeyboardHelper.IsControlKeyPressed == false)
             {
-                bool res = CreateProgressiveBillForCurrentYear(BillType.Generica);
+                bool res = CreateProgressiveBillForCurrentYear(BillType.Bill);
             }
             else
             {
@@ -557,7 +557,7 @@ namespace Brividor.Billing.BillingControlLibrary
                     int y = numForm.Year;
                     if (n != 0 && y != 0)
                     {
-                        bool res = CreateBillByNumber(n, y, BillType.Generica);
+                        bool res = CreateBillByNumber(n, y, BillType.Bill);
                     }
                     else
                     //i invalidate result and show error if selection was erroneous
@@ -572,12 +572,12 @@ namespace Brividor.Billing.BillingControlLibrary
 
         private void CreateBillTypeTwo(object sender, EventArgs e)
         {
-            bool res = CreateProgressiveBillForCurrentYear(BillType.Preventivo);
+            bool res = CreateProgressiveBillForCurrentYear(BillType.Estimate);
         }
 
         private void CreateBillTypeThree(object sender, EventArgs e)
         {
-            bool res = CreateProgressiveBillForCurrentYear(BillType.CntInSospesoSylaNix);
+            bool res = CreateProgressiveBillForCurrentYear(BillType.AdvanceReceipt);
         }
 
         // Method to free up a bill from its linked bill (IDREF),
@@ -716,37 +716,37 @@ namespace Brividor.Billing.BillingControlLibrary
                     operable_2 = totalOperands[tr.SecondOperandRowIndex];
                 switch (tr.OperationToPerform)
                 {
-                    // Assign, NETWORK and NOVAT all take only the second operand and ignore the
+                    // None, Discount and Stamp all take only the second operand and ignore the
                     // first.
-                    case Operation.Assign:
+                    case Operation.None:
                         {
                             bill.FinalTotal = operable_2;
                         } break;
-                    case Operation.Add:
+                    case Operation.Addiction:
                         {
                             bill.FinalTotal = operable_1 + operable_2;
                         } break;
-                    case Operation.Subtract:
+                    case Operation.Subtraction:
                         {
                             bill.FinalTotal = operable_1 - operable_2;
                         } break;
                     // Division uses doubles, so a zero second operand gives Infinity or NaN rather
                     // than throwing, and that value carries into every later row that references
                     // it.
-                    case Operation.Divide:
+                    case Operation.Division:
                         {
                             bill.FinalTotal = operable_1 / operable_2;
                         } break;
-                    case Operation.Multiply:
+                    case Operation.Multiplication:
                         {
                             bill.FinalTotal = operable_1 * operable_2;
                         } break;
-                    case Operation.Pow:
+                    case Operation.Power:
                         {
                             bill.FinalTotal = Math.Pow(operable_1,operable_2);
                         } break;
                     // The second operand is read as a percentage: 100 with 22 gives 22, not 2200.
-                    case Operation.Rate:
+                    case Operation.Percent:
                         {
                             // Assuming the percentage in operable_2
                             bill.FinalTotal = operable_1 * (operable_2/100);
@@ -754,22 +754,22 @@ namespace Brividor.Billing.BillingControlLibrary
                     // The special rows ignore both operands and restart from the bill's own sums,
                     // so any rows before them affect the final total only through what they stored
                     // in the operand array.
-                    case Operation.SpecialTimesDeductions:
+                    case Operation.ShowTotalAmount:
                         bill.FinalTotal = bill.AmountsSum;
                         break;
-                    case Operation.SpecialTimesDeductionsPlusIva:
+                    case Operation.ShowTotalAmountPlusVat:
                         bill.FinalTotal = bill.AmountsPlusVatSum;
                         break;
-                    case Operation.SpecialTimesIva:
+                    case Operation.ShowTotalVAT:
                         bill.FinalTotal = bill.VatSum;
                         break;
                     #region NEWTOTALROWTYPES
 
-                    case Operation.NETWORK:
+                    case Operation.Discount:
                         bill.FinalTotal = operable_2;
                         break;
 
-                    case Operation.NOVAT:
+                    case Operation.Stamp:
                         bill.FinalTotal = operable_2;
                         break;
                     #endregion

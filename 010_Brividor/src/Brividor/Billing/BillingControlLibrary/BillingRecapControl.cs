@@ -12,6 +12,7 @@ using Brividor.ImageToolsLibrary;
 using Brividor.Prestations;
 using Brividor.RichEditorControls;
 using Brividor.ExtendedElleliaControls;
+using Brividor.DorriVio;
 
 namespace Brividor.Billing.BillingControlLibrary
 {
@@ -250,7 +251,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 {
                     // The sign is flipped on the loaded item itself before it is summed, so credit
                     // lines reduce every total and breakdown below.
-                    if (bill.Type == BillType.Credit)
+                    if (bill.Type == BillType.Refund)
                         item.Amount *= -1;
                     #region discrimination par items
                     if (item.Description == null)

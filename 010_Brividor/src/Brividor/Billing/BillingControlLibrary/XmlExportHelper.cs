@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using System.Xml;
 using System.Net.Mail;
 using System.Web;
@@ -370,11 +371,11 @@ namespace Brividor.Billing.BillingControlLibrary
                     corpoFattura.AppendChild(xdg);
                         XmlElement doct = CreateElement(doc, xdg, "DatiGeneraliDocumento", null);
                         //BillType
-                        if (bill.Type == BillType.Invoice)
+                        if (bill.Type == BillType.Bill)
                         {
                             XmlElement td = CreateElement(doc, doct, "TipoDocumento", options.CodiceFattura);
                         }
-                        else if (bill.Type == BillType.CreditNote)
+                        else if (bill.Type == BillType.Refund)
                         {
                             XmlElement td = CreateElement(doc, doct, "TipoDocumento", "TD04");
                         }
@@ -401,7 +402,7 @@ namespace Brividor.Billing.BillingControlLibrary
                     {
                         if (row.Name.ToUpper().Contains("RITENUTA"))
                         {
-                            if (row.OperationToPerform == Operation.PercentageOfTotal)
+                            if (row.OperationToPerform == Operation.Percent)
                             {
                                 ritenutaVal = row.CustomValue;
                                 break;
