@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using Brividor.ClientClassLibrary;
 
 namespace Brividor.DrugsAndRecipes
 {
@@ -146,5 +147,25 @@ namespace Brividor.DrugsAndRecipes
 			pageSettings.Margins = new Margins(12, 12, 12, 12);
 			savedPageSettings.SetSavedPageSettings(pageSettings);
 		}
+	}
+
+	public delegate void DrugClickedHandler(Drug drug);
+
+	public delegate Drug OpenDrugsDBHandler();
+
+	public delegate Patient SelectPatientHandler(string searchString);
+
+	public delegate void NewLetterHandler(Patient patient, string description);
+
+	public delegate string CustomDescriptionHandler();
+
+	/// <summary>
+	/// Where a recipe form's contents are saved: a new recipe, the default recipe or a saved one.
+	/// </summary>
+	public enum RecipeStatus
+	{
+		New,
+		Default,
+		Saved
 	}
 }

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Reflection;
 
-using ExtendedSabControlsLibrary;
-using ClassLibrary;
+using Brividor.ExtendedElleliaControls;
+using Brividor.ClientClassLibrary;
 using System.Drawing;
 using Brividor.VelriTra;
-using Brividor.CommonTypes;
+using Brividor.CommonElleliaHelpers;
 using App.Resources;
 
 namespace Brividor.DrugsAndRecipes

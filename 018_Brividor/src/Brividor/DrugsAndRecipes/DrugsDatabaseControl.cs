@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using App.Resources;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.DrugsAndRecipes
 {

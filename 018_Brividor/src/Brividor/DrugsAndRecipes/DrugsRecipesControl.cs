@@ -8,7 +8,7 @@ using System.Reflection;
 using Brividor;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using System.Runtime.Serialization.Formatters.Binary;
 using App.Resources;
 
@@ -170,8 +170,8 @@ namespace Brividor.DrugsAndRecipes
 			{
 				options.SavedRecipes = new List<DrugRecipeFields>();
 				foreach (ListViewItem item in listViewSaved.Items) {
-					DrugRecipeFields field = item.Tag as DrugRecipeFields;
-					options.SavedRecipes.Add(field);
+					DrugRecipeFields @field = item.Tag as DrugRecipeFields;
+					options.SavedRecipes.Add(@field);
 				}
 				return options;
 			}
