@@ -8,8 +8,9 @@ using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.LabClassLibrary;
 using Brividor.LabDatabaseLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.DorriVio.Dates;
+using Brividor.ExtendedElleliaControls.Dates;
 
 namespace Brividor.LabInterfaceLibrary
 {

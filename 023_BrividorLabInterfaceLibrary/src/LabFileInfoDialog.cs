@@ -7,10 +7,10 @@ using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
 using Brividor.LabClassLibrary;
 using Brividor.LabDatabaseLibrary;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 using Brividor.GenericDatabaseLibrary;
 
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 
 namespace Brividor.LabInterfaceLibrary
 {

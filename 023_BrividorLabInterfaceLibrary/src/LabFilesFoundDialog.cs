@@ -2,7 +2,7 @@ using Brividor.VelriTra.Office;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.LabClassLibrary;
 using Brividor.LabDatabaseLibrary;
-using Brividor.LabInterfaceLibrary.Properties;
+using A;
 using Brividor.LabInterfaceLibrary.Reports;
 using Brividor.RichEditorControls;
 using System;
