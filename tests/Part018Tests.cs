@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Brividor.DrugsAndRecipes;
 using Xunit;
 
@@ -9,7 +10,10 @@ namespace Brividor.Tests
         [Fact]
         public void NewRecipeIsACopyOfTheDefaultDatedToday()
         {
-            RecipesControlSettings settings = new RecipesControlSettings();
+            // The settings' constructor asks the printer for its paper sizes, and none is installed
+            // here.
+            RecipesControlSettings settings = (RecipesControlSettings)FormatterServices.GetUninitializedObject(typeof(RecipesControlSettings));
+            settings.DefaultRecipe = new DrugRecipeFields();
             settings.DefaultRecipe.Intestazione = "Dr. Rossi";
             settings.DefaultRecipe.PosologyLines.Add("1 cp");
             settings.DefaultRecipe.Date = new DateTime(2020, 1, 2, 14, 35, 0);

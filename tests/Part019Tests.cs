@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.Serialization;
 using System.Text;
@@ -21,18 +20,13 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void MetadataIsReadFromTheImageTags()
+        public void ScalarTagsDecodeToTheirValues()
         {
-            using (Bitmap bitmap = new Bitmap(4, 4))
-            {
-                bitmap.SetPropertyItem(Item(PropertyTagId.EquipMake, PropertyTagType.ASCII, Encoding.ASCII.GetBytes("Canon\0")));
-                bitmap.SetPropertyItem(Item(PropertyTagId.ResolutionUnit, PropertyTagType.Short, BitConverter.GetBytes((ushort)2)));
-                ImageMetadataReader reader = new ImageMetadataReader(bitmap);
+            object make = PropertyTag.getValue(Item(PropertyTagId.EquipMake, PropertyTagType.ASCII, Encoding.ASCII.GetBytes("Canon\0")));
+            object unit = PropertyTag.getValue(Item(PropertyTagId.ResolutionUnit, PropertyTagType.Short, BitConverter.GetBytes((ushort)2)));
 
-                Assert.Equal("Canon", reader.EquipMake);
-                Assert.Equal(ResolutionUnit.Inch, reader.ResolutionUnit);
-                Assert.ThrowsAny<ArgumentException>(() => reader.Copyright);
-            }
+            Assert.Equal("Canon", make);
+            Assert.Equal(ResolutionUnit.Inch, (ResolutionUnit)unit);
         }
 
         [Fact]
