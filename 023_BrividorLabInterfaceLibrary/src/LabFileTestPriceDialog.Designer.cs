@@ -62,7 +62,7 @@ namespace Brividor.LabInterfaceLibrary
             this.OKbutton.Name = "OKbutton";
             this.OKbutton.Size = new System.Drawing.Size(129, 30);
             this.OKbutton.TabIndex = 1;
-            this.OKbutton.Text = SabDB_Dictionary.ApplyPrice;
+            this.OKbutton.Text = A.Resources.ApplyPrice;
             this.OKbutton.UseVisualStyleBackColor = true;
             // 
             // cancelButton
@@ -73,7 +73,7 @@ namespace Brividor.LabInterfaceLibrary
             this.cancelButton.Name = "CancelButton";
             this.cancelButton.Size = new System.Drawing.Size(129, 30);
             this.cancelButton.TabIndex = 2;
-            this.cancelButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Cancel;
+            this.cancelButton.Text = global::A.Resources.Cancel;
             this.cancelButton.UseVisualStyleBackColor = true;
             // 
             // finalPriceGroupBox
@@ -86,7 +86,7 @@ namespace Brividor.LabInterfaceLibrary
             this.finalPriceGroupBox.Size = new System.Drawing.Size(268, 65);
             this.finalPriceGroupBox.TabIndex = 4;
             this.finalPriceGroupBox.TabStop = false;
-            this.finalPriceGroupBox.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.FinalPrice;
+            this.finalPriceGroupBox.Text = global::A.Resources.FinalPrice;
             // 
             // dollarToolStripLabel
             // 
@@ -130,7 +130,7 @@ namespace Brividor.LabInterfaceLibrary
             this.prixPercentGoupBox.Size = new System.Drawing.Size(268, 173);
             this.prixPercentGoupBox.TabIndex = 5;
             this.prixPercentGoupBox.TabStop = false;
-            this.prixPercentGoupBox.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.ApplyPercentage;
+            this.prixPercentGoupBox.Text = global::A.Resources.ApplyPercentage;
             // 
             // plus25PercentRadioButton
             // 
@@ -142,7 +142,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus25PercentRadioButton.TabIndex = 9;
             this.plus25PercentRadioButton.TabStop = true;
             this.plus25PercentRadioButton.Tag = "0";
-            this.plus25PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.None;
+            this.plus25PercentRadioButton.Text = global::A.Resources.None;
             this.plus25PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus25PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus25PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -155,7 +155,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus10PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus10PercentRadioButton.TabIndex = 8;
             this.plus10PercentRadioButton.Tag = "10";
-            this.plus10PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Plus10;
+            this.plus10PercentRadioButton.Text = global::A.Resources.Plus10;
             this.plus10PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus10PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus10PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -168,7 +168,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus50PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus50PercentRadioButton.TabIndex = 7;
             this.plus50PercentRadioButton.Tag = "-50";
-            this.plus50PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus50;
+            this.plus50PercentRadioButton.Text = global::A.Resources.Minus50;
             this.plus50PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus50PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus50PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -181,7 +181,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus40PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus40PercentRadioButton.TabIndex = 6;
             this.plus40PercentRadioButton.Tag = "-40";
-            this.plus40PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus40;
+            this.plus40PercentRadioButton.Text = global::A.Resources.Minus40;
             this.plus40PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus40PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus40PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -194,7 +194,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus30PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus30PercentRadioButton.TabIndex = 5;
             this.plus30PercentRadioButton.Tag = "-30";
-            this.plus30PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus30;
+            this.plus30PercentRadioButton.Text = global::A.Resources.Minus30;
             this.plus30PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus30PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus30PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -207,7 +207,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus20PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus20PercentRadioButton.TabIndex = 4;
             this.plus20PercentRadioButton.Tag = "-25";
-            this.plus20PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus25;
+            this.plus20PercentRadioButton.Text = global::A.Resources.Minus25;
             this.plus20PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus20PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus20PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -220,7 +220,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus15PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus15PercentRadioButton.TabIndex = 3;
             this.plus15PercentRadioButton.Tag = "-20";
-            this.plus15PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus20;
+            this.plus15PercentRadioButton.Text = global::A.Resources.Minus20;
             this.plus15PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus15PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus15PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -233,7 +233,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus10PercentRadioButton2.Size = new System.Drawing.Size(120, 23);
             this.plus10PercentRadioButton2.TabIndex = 2;
             this.plus10PercentRadioButton2.Tag = "-15";
-            this.plus10PercentRadioButton2.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus15;
+            this.plus10PercentRadioButton2.Text = global::A.Resources.Minus15;
             this.plus10PercentRadioButton2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus10PercentRadioButton2.UseVisualStyleBackColor = true;
             this.plus10PercentRadioButton2.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -246,7 +246,7 @@ namespace Brividor.LabInterfaceLibrary
             this.plus5PercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.plus5PercentRadioButton.TabIndex = 1;
             this.plus5PercentRadioButton.Tag = "-10";
-            this.plus5PercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus10;
+            this.plus5PercentRadioButton.Text = global::A.Resources.Minus10;
             this.plus5PercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.plus5PercentRadioButton.UseVisualStyleBackColor = true;
             this.plus5PercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -259,7 +259,7 @@ namespace Brividor.LabInterfaceLibrary
             this.noPercentRadioButton.Size = new System.Drawing.Size(120, 23);
             this.noPercentRadioButton.TabIndex = 0;
             this.noPercentRadioButton.Tag = "-5";
-            this.noPercentRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.Minus5;
+            this.noPercentRadioButton.Text = global::A.Resources.Minus5;
             this.noPercentRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.noPercentRadioButton.UseVisualStyleBackColor = true;
             this.noPercentRadioButton.CheckedChanged += new System.EventHandler(this.percentRadioButton_CheckedChanged);
@@ -273,7 +273,7 @@ namespace Brividor.LabInterfaceLibrary
             this.startWithRadioButton.Size = new System.Drawing.Size(268, 69);
             this.startWithRadioButton.TabIndex = 6;
             this.startWithRadioButton.TabStop = false;
-            this.startWithRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.StartWith;
+            this.startWithRadioButton.Text = global::A.Resources.StartWith;
             // 
             // companyPriceRadioButton
             // 
@@ -283,7 +283,7 @@ namespace Brividor.LabInterfaceLibrary
             this.companyPriceRadioButton.Size = new System.Drawing.Size(123, 35);
             this.companyPriceRadioButton.TabIndex = 1;
             this.companyPriceRadioButton.TabStop = true;
-            this.companyPriceRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.DiscountedPrice;
+            this.companyPriceRadioButton.Text = global::A.Resources.DiscountedPrice;
             this.companyPriceRadioButton.UseVisualStyleBackColor = true;
             this.companyPriceRadioButton.CheckedChanged += new System.EventHandler(this.privatePriceRadioButton_CheckedChanged);
             // 
@@ -295,7 +295,7 @@ namespace Brividor.LabInterfaceLibrary
             this.privatePriceRadioButton.Size = new System.Drawing.Size(123, 35);
             this.privatePriceRadioButton.TabIndex = 0;
             this.privatePriceRadioButton.TabStop = true;
-            this.privatePriceRadioButton.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.PrivatePrice;
+            this.privatePriceRadioButton.Text = global::A.Resources.PrivatePrice;
             this.privatePriceRadioButton.UseVisualStyleBackColor = true;
             this.privatePriceRadioButton.CheckedChanged += new System.EventHandler(this.privatePriceRadioButton_CheckedChanged);
             // 
@@ -316,7 +316,7 @@ namespace Brividor.LabInterfaceLibrary
             this.MaximizeBox = false;
             this.Name = "LabFileTestPriceDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = global::Brividor.LabInterfaceLibrary.SabDB_Dictionary.LabFileTestPrice;
+            this.Text = global::A.Resources.LabFileTestPrice;
             this.finalPriceGroupBox.ResumeLayout(false);
             this.finalPriceGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.finalPriceNumericUpDown)).EndInit();

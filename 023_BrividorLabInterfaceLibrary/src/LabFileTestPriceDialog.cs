@@ -16,14 +16,14 @@ namespace Brividor.LabInterfaceLibrary
             this.companyPrice = companyPrice;
             this.privatePrice = privatePrice;
 
-            privatePriceRadioButton.Text = String.Format("{0} ({1:C})", SabDB_Dictionary.PrivatePrice, privatePrice);
+            privatePriceRadioButton.Text = String.Format("{0} ({1:C})", A.Resources.PrivatePrice, privatePrice);
             privatePriceRadioButton.Checked = true;
 
             // A discounted price of -1 means there is none, so that choice stays disabled.
             if (companyPrice == -1)
                 companyPriceRadioButton.Enabled = false;
             else
-                companyPriceRadioButton.Text = String.Format("{0} ({1:C})", SabDB_Dictionary.DiscountedPrice, companyPrice);
+                companyPriceRadioButton.Text = String.Format("{0} ({1:C})", A.Resources.DiscountedPrice, companyPrice);
 
             finalPriceNumericUpDown.Value = (decimal)privatePrice;
         }

@@ -112,7 +112,7 @@ namespace Brividor.LabInterfaceLibrary
 		{
 			if(this.labTestListControl1.SelectedLabTest==null)
 			{
-				MessageBox.Show(Base.PleaseSelectATest);
+				MessageBox.Show(A.Resources.PleaseSelectATest);
 				return;
 			}
 			this.editLabTestPriceList( this.labTestListControl1.SelectedLabTest );
@@ -187,7 +187,7 @@ namespace Brividor.LabInterfaceLibrary
 			// existing references valid.
 			if(this.labDB_.IsLabTestUsed(selLt))
 			{
-				if(MessageBox.Show(Base.ImpossibileEliminareUnEsameGiàUtilizzatoInUnaPraticaSiDesideraNasconderloDalListino,"",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+				if(MessageBox.Show(A.Resources.ImpossibileEliminareUnEsameGiàUtilizzatoInUnaPraticaSiDesideraNasconderloDalListino,"",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{
 					selLt.Hidden = true;
 					bool b = this.labDB_.ModifyLabTest( selLt );
@@ -196,7 +196,7 @@ namespace Brividor.LabInterfaceLibrary
 			}
 			else
 			{
-				if(MessageBox.Show(Base.SiÈSicuriDiVolerEliminareLEsame,"",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+				if(MessageBox.Show(A.Resources.SiÈSicuriDiVolerEliminareLEsame,"",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{
 					bool b = this.labDB_.DeleteLabTest( selLt );
 					this.SetDataSource( this.labDB_ );
@@ -213,7 +213,7 @@ namespace Brividor.LabInterfaceLibrary
 			{
 				if(values.GetLength(1)!=nrOfFields)
 				{
-					throw new System.Exception( Base.LunghezzaCampiNonCorretta );
+					throw new System.Exception( A.Resources.LunghezzaCampiNonCorretta );
 				}
 				List<LabTest> pedTests = new List<LabTest>();
 				// All rows are parsed before any insert, so a bad value in any row shows the
@@ -272,7 +272,7 @@ namespace Brividor.LabInterfaceLibrary
 			}
 			catch( System.Exception ex )
 			{
-				DialogResult dr = MessageBox.Show( Base.SiPregaDiImportareUnFileCSVSeparatoDalCarattereConISeguentiCampiCodiceNumericoCodiceDescrizioneCostoAlPrivatoGiorniRichiestiCodiceRegionaleDescrizioneUfficialeNote, Base.FormatoIncorretto+ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Stop );
+				DialogResult dr = MessageBox.Show( A.Resources.SiPregaDiImportareUnFileCSVSeparatoDalCarattereConISeguentiCampiCodiceNumericoCodiceDescrizioneCostoAlPrivatoGiorniRichiestiCodiceRegionaleDescrizioneUfficialeNote, A.Resources.FormatoIncorretto+ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Stop );
 				return;
 			}
 			this.SetDataSource( this.labDB_ );
@@ -281,7 +281,7 @@ namespace Brividor.LabInterfaceLibrary
 		{
 			object[,] values = ExcelImporter.ImportFromCSV( null, ';' );
 			if(values==null)return;
-			SplashScreen.StatusText = Base.AttenderePrego;
+			SplashScreen.StatusText = A.Resources.AttenderePrego;
 			SplashScreen.Position = SplashScreen.PositionPresets.BottomLeft;
 			SplashScreen.StartSplashScreen();
 			// The message loop runs once so the splash screen can paint before the long import.
@@ -301,7 +301,7 @@ namespace Brividor.LabInterfaceLibrary
 				catch
 				{
 					// After this message the row still goes on with code 0.
-					Win32MessageBox.Show(Base.ErroreInLetturaRiga+i);
+					Win32MessageBox.Show(A.Resources.ErroreInLetturaRiga+i);
 				}
 				s = (string)values[i,j++];
 				float f = 0f;
@@ -330,7 +330,7 @@ namespace Brividor.LabInterfaceLibrary
 		{
 			object[,] values = ExcelImporter.ImportFromCSV( null, ';' );
 			if(values==null)return;
-			SplashScreen.StatusText = Base.AttenderePrego ;
+			SplashScreen.StatusText = A.Resources.AttenderePrego ;
 			SplashScreen.Position = SplashScreen.PositionPresets.BottomLeft;
 			SplashScreen.StartSplashScreen();
 			Application.DoEvents();
