@@ -32,8 +32,8 @@ namespace Brividor.LabInterfaceLibrary
             ilItemImages.ColorDepth = ColorDepth.Depth32Bit;
             // The order of Add calls fixes the ImageIndex values used in MakeListViewItem and
             // UpdateListViewItem; inserting an image before these shifts the icons.
-            ilItemImages.Images.Add(Resources.potion_blue_16);              // Item 0 = Not Blood Sample
-            ilItemImages.Images.Add(Resources.injection_16);                // Item 1 = Blood Sample
+            ilItemImages.Images.Add(Brividor.IconsProvider.Properties.Resources.potion_blue_16);              // Item 0 = Not Blood Sample
+            ilItemImages.Images.Add(Brividor.IconsProvider.Properties.Resources.injection_16);                // Item 1 = Blood Sample
             lvLabFileTests.SmallImageList = ilItemImages;
         }
 
