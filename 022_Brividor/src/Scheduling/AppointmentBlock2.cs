@@ -9,7 +9,7 @@ using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.IconsProvider;
 using Brividor.Prestations;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 
 #endregion Using Directives
 

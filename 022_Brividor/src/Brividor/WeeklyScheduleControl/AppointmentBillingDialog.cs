@@ -64,7 +64,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 if (this.BillID == 0)
                 {
-                    this.billRefText.Text = Scheduling.AppResources.NotBilledString;
+                    this.billRefText.Text = Scheduling.SchedulerResources.NotBilledString;
                 }
                 else
                 {

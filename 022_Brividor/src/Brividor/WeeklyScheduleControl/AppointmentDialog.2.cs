@@ -38,7 +38,7 @@ namespace Brividor.WeeklyScheduleControl
 			{
 				item.ImageIndex = p.DiscountedPrice.AgreementType;
 
-				detailedPriceInfo = String.Format(Scheduling.LocalizedStrings.GetString(17107), Scheduling.AppResources.DiscountedPriceNameString,
+				detailedPriceInfo = String.Format(Scheduling.LocalizedStrings.GetString(17107), Scheduling.SchedulerResources.DiscountedPriceNameString,
 					p.DiscountedPrice.DiscountedPriceList.Name);
 			}
 
@@ -78,7 +78,7 @@ namespace Brividor.WeeklyScheduleControl
 					// it again.
 					selectedPrestationIndex = prestationsList.Columns.Count;
 
-					prestationsList.Columns.Add(Scheduling.AppResources.DiscountedPriceNameString, 250);
+					prestationsList.Columns.Add(Scheduling.SchedulerResources.DiscountedPriceNameString, 250);
 				}
 
 				item.SubItems.Add(p.DiscountedPrice.DiscountedPriceList.Name);
@@ -87,11 +87,11 @@ namespace Brividor.WeeklyScheduleControl
 			item.Tag = p;
 
 			item.ToolTipText = String.Format(Scheduling.LocalizedStrings.GetString(17135),
-				p.Name, Scheduling.AppResources.TimeString, p.TimeMinutes,
-				Scheduling.AppResources.CostString, cost, Prestation.CurrencySymbol,
-				Scheduling.AppResources.CodeString, p.Code,
-				Scheduling.AppResources.CallbackString, p.Callback,
-				Scheduling.AppResources.DescriptionString, p.Description, detailedPriceInfo);
+				p.Name, Scheduling.SchedulerResources.TimeString, p.TimeMinutes,
+				Scheduling.SchedulerResources.CostString, cost, Prestation.CurrencySymbol,
+				Scheduling.SchedulerResources.CodeString, p.Code,
+				Scheduling.SchedulerResources.CallbackString, p.Callback,
+				Scheduling.SchedulerResources.DescriptionString, p.Description, detailedPriceInfo);
 
 			// These icons replace the agreement type icon set above, so a service with auto
 			// callbacks shows icon 4 and one with a scheduled task shows icon 3 whatever its
@@ -273,11 +273,11 @@ namespace Brividor.WeeklyScheduleControl
 			{
 				if (nameTextBox.Text.Trim().Length == 0)
 				{
-					clientErrorProvider.SetError(nameTextBox, Scheduling.AppResources.WrongClientString);
+					clientErrorProvider.SetError(nameTextBox, Scheduling.SchedulerResources.WrongClientString);
 					return;
 				}
 
-				switch (MessageBox.Show(Scheduling.AppResources.CreateNewClientString, Scheduling.AppResources.ClientNotFoundString,
+				switch (MessageBox.Show(Scheduling.SchedulerResources.CreateNewClientString, Scheduling.SchedulerResources.ClientNotFoundString,
 					MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
 				{
 					case DialogResult.OK:
@@ -322,8 +322,8 @@ namespace Brividor.WeeklyScheduleControl
 					// as it is, and Cancel reopens the client lookup and reads the date again.
 					while (clientBirthDate == Client.DefaultBirthDate)
 					{
-						if (MessageBox.Show(Scheduling.AppResources.NoBirthdateEntered,
-							Scheduling.AppResources.WarningString, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+						if (MessageBox.Show(Scheduling.SchedulerResources.NoBirthdateEntered,
+							Scheduling.SchedulerResources.WarningString, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
 						{
 							break;
 						}
@@ -420,7 +420,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if ((int)durationUpDown.Value <= 0)
 			{
-				durationErrorProvider.SetError(durationUpDown, Scheduling.AppResources.WrongDurationString);
+				durationErrorProvider.SetError(durationUpDown, Scheduling.SchedulerResources.WrongDurationString);
 				e.Cancel = true;
 			}
 
@@ -430,7 +430,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if (endTime.Date > calendar.SelectionStart.Date)
 			{
-				durationErrorProvider.SetError(durationUpDown, Scheduling.AppResources.WrongDurationString);
+				durationErrorProvider.SetError(durationUpDown, Scheduling.SchedulerResources.WrongDurationString);
 				e.Cancel = true;
 			}
 		}
@@ -441,7 +441,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if (startPicker.Value.TimeOfDay < scheduleControl.Options.WorkStartTime)
 			{
-				durationErrorProvider.SetError(startPicker, Scheduling.AppResources.WrongStartTimeString);
+				durationErrorProvider.SetError(startPicker, Scheduling.SchedulerResources.WrongStartTimeString);
 
 				e.Cancel = true;
 				return;
@@ -449,7 +449,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if (startPicker.Value.TimeOfDay > endPicker.Value.TimeOfDay)
 			{
-				durationErrorProvider.SetError(startPicker, Scheduling.AppResources.WrongEndTimeString);
+				durationErrorProvider.SetError(startPicker, Scheduling.SchedulerResources.WrongEndTimeString);
 				e.Cancel = true;
 				
 			}
@@ -465,7 +465,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if (endPicker.Value.TimeOfDay > lastTimeOnSchedule)
 			{
-				durationErrorProvider.SetError(endPicker, Scheduling.AppResources.WrongEndTimeString);
+				durationErrorProvider.SetError(endPicker, Scheduling.SchedulerResources.WrongEndTimeString);
 
 				e.Cancel = true;
 			}
@@ -477,7 +477,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if (!ClientClassLibrary.Client.IsNameValid(nameTextBox2.Text))
 			{
-				this.nameErrorProvider.SetError(nameTextBox2, Scheduling.AppResources.WrongClientString);
+				this.nameErrorProvider.SetError(nameTextBox2, Scheduling.SchedulerResources.WrongClientString);
 				e.Cancel = true;
 			}
 		}
@@ -492,7 +492,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			if (!ClientClassLibrary.Client.IsNameValid(nameTextBox.Text))
 			{
-				this.clientErrorProvider.SetError(nameTextBox, Scheduling.AppResources.WrongClientString);
+				this.clientErrorProvider.SetError(nameTextBox, Scheduling.SchedulerResources.WrongClientString);
 				e.Cancel = true;
 			}
 		}
@@ -739,7 +739,7 @@ namespace Brividor.WeeklyScheduleControl
 			}
 			else
 			{
-				DialogResult res = MessageBox.Show(Scheduling.AppResources.ClientNotFoundString, "",
+				DialogResult res = MessageBox.Show(Scheduling.SchedulerResources.ClientNotFoundString, "",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}

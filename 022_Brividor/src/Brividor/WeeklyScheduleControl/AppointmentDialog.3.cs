@@ -85,7 +85,7 @@ namespace Brividor.WeeklyScheduleControl
 				// error and runs the lookup.
 				if (nameTextBox2.Text.Length > 0)
 				{
-					nameErrorProvider.SetError(nameTextBox2, Scheduling.AppResources.WrongClientString);
+					nameErrorProvider.SetError(nameTextBox2, Scheduling.SchedulerResources.WrongClientString);
 					return;
 				}
 			}
@@ -102,12 +102,12 @@ namespace Brividor.WeeklyScheduleControl
 			if (isCompany)
 			{
 				nameTextBox.Enabled = birthDatePicker.Enabled = false;
-				birthDateLabel.Text = Scheduling.AppResources.CompanyString;
+				birthDateLabel.Text = Scheduling.SchedulerResources.CompanyString;
 			}
 			else
 			{
 				nameTextBox.Enabled = birthDatePicker.Enabled = true;
-				birthDateLabel.Text = Scheduling.AppResources.SurnameString;
+				birthDateLabel.Text = Scheduling.SchedulerResources.SurnameString;
 			}
 		}
 		
@@ -193,13 +193,13 @@ namespace Brividor.WeeklyScheduleControl
 			// neither is set.
 			if (appointment.BillID != 0) {
 				string billDetails = scheduleControl.RequestBillDetails(appointment.BillID);
-				billedLabel.Text = Scheduling.AppResources.BilledString + Scheduling.LocalizedStrings.GetString(12465);
+				billedLabel.Text = Scheduling.SchedulerResources.BilledString + Scheduling.LocalizedStrings.GetString(12465);
 				billToValueLabel.Text = billDetails;
 			} else if (appointment.BillToClientID != 0) {
-				billedLabel.Text = Scheduling.AppResources.BillToClientString;
+				billedLabel.Text = Scheduling.SchedulerResources.BillToClientString;
 				billToValueLabel.Text = scheduleControl.RequestBillToClientDetails(appointment.BillToClientID);
 			} else {
-				billedLabel.Text = Scheduling.AppResources.BillToClientString;
+				billedLabel.Text = Scheduling.SchedulerResources.BillToClientString;
 				// Collect the companies that are billed for discounted prestations
 				string companies = null;
 				// A company is listed once even when several discounted prestations point to it:
@@ -220,7 +220,7 @@ namespace Brividor.WeeklyScheduleControl
 					}
 				}
 				if (string.IsNullOrEmpty(companies)) {
-					billToValueLabel.Text = Scheduling.AppResources.BillToClientDefaultString;
+					billToValueLabel.Text = Scheduling.SchedulerResources.BillToClientDefaultString;
 				} else {
 					billToValueLabel.Text = companies + Scheduling.LocalizedStrings.GetString(17320);
 				}
@@ -422,7 +422,7 @@ namespace Brividor.WeeklyScheduleControl
 			}
 			
 			if (lastUserLog != null) {
-				lastUpdateButton.Text = Scheduling.AppResources.LastUpdateString + Scheduling.LocalizedStrings.GetString(12465) + lastUserLog.User;
+				lastUpdateButton.Text = Scheduling.SchedulerResources.LastUpdateString + Scheduling.LocalizedStrings.GetString(12465) + lastUserLog.User;
 				lastUpdateButton.Enabled = true;
 			} else {
 				lastUpdateButton.Visible = false;

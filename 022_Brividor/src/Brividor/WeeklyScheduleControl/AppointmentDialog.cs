@@ -9,7 +9,7 @@ using Brividor.Prestations;
 using Brividor.VelriTra;
 using Brividor.AppointmentClassLibrary;
 using Brividor.GenericDatabaseLibrary;
-using Brividor.BillClassLibrary;
+using Brividor.Billing;
 using Brividor.DorriVio.NoStyleControls;
 
 using Brividor.ClientClassLibrary;

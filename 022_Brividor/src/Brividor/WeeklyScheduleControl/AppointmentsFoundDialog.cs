@@ -9,7 +9,7 @@ using System.Drawing;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra.Office;
-using Brividor.WeeklyScheduleControl.Scheduling;
+using Scheduling;
 using Scheduling;
 
 namespace Brividor.WeeklyScheduleControl
@@ -226,7 +226,7 @@ namespace Brividor.WeeklyScheduleControl
             // Overview mode
             if (scheduleControl.OverviewMode)
             {
-                exportColumns.Add(AppResources.DoctorString);
+                exportColumns.Add(SchedulerResources.DoctorString);
             }
 
 
@@ -375,7 +375,7 @@ namespace Brividor.WeeklyScheduleControl
             // leaves the dialog open.
             if (appointmentList.Count > 30)
             {
-                if (MessageBox.Show(String.Format(AppResources.SureToBillAppointmentsString, appointmentList.Count), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (MessageBox.Show(String.Format(SchedulerResources.SureToBillAppointmentsString, appointmentList.Count), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;
                 }
@@ -448,7 +448,7 @@ namespace Brividor.WeeklyScheduleControl
             // btnBillAppointments
             // 
             resources.ApplyResources(this.btnBillAppointments, LocalizedStrings.GetString(13178));
-            this.btnBillAppointments.Image = AppResources.currency_euro1;
+            this.btnBillAppointments.Image = SchedulerResources.currency_euro1;
             this.btnBillAppointments.Name = LocalizedStrings.GetString(13178);
             this.btnBillAppointments.UseVisualStyleBackColor = true;
             this.btnBillAppointments.Click += new EventHandler(this.btnBillAppointments_Click);
@@ -456,7 +456,7 @@ namespace Brividor.WeeklyScheduleControl
             // btnExport
             // 
             resources.ApplyResources(this.btnExport, LocalizedStrings.GetString(13201));
-            this.btnExport.Image = AppResources.printer2;
+            this.btnExport.Image = SchedulerResources.printer2;
             this.btnExport.Name = LocalizedStrings.GetString(13201);
             this.btnExport.UseVisualStyleBackColor = true;
             this.btnExport.Click += new EventHandler(this.btnExport_Click);
@@ -464,7 +464,7 @@ namespace Brividor.WeeklyScheduleControl
             // btnCreateLetter
             // 
             resources.ApplyResources(this.btnCreateLetter, LocalizedStrings.GetString(13226));
-            this.btnCreateLetter.Image = AppResources.note;
+            this.btnCreateLetter.Image = SchedulerResources.note;
             this.btnCreateLetter.Name = LocalizedStrings.GetString(13226);
             this.btnCreateLetter.UseVisualStyleBackColor = true;
             this.btnCreateLetter.Click += new EventHandler(this.btnCopy_Click);
@@ -480,14 +480,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             resources.ApplyResources(this.btnOK, LocalizedStrings.GetString(326));
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Image = AppResources.date_time32;
+            this.btnOK.Image = SchedulerResources.date_time32;
             this.btnOK.Name = LocalizedStrings.GetString(326);
             this.btnOK.UseVisualStyleBackColor = true;
             // 
             // btnCopy
             // 
             resources.ApplyResources(this.btnCopy, LocalizedStrings.GetString(13247));
-            this.btnCopy.Image = AppResources.delete;
+            this.btnCopy.Image = SchedulerResources.delete;
             this.btnCopy.Name = LocalizedStrings.GetString(13247);
             this.btnCopy.UseVisualStyleBackColor = true;
             this.btnCopy.Click += new EventHandler(this.btnEdit_Click);

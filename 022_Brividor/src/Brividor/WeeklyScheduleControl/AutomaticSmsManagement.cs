@@ -30,25 +30,25 @@ namespace Brividor.WeeklyScheduleControl
         // placeholders.
         public static SmsProviderGateway.Placeholder[] placeholders = new Brividor.SmsProviderGateway.Placeholder[]
         {
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.NameString, "{NOME}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.SurnameString, "{COGNOME}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AddressString, "{INDIRIZZO_RESIDENZA}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.BirthDateString, "{DATA_NASCITA}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.BirthPlaceString, "{LUOGO_NASCITA}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.NameString, "{NOME}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.SurnameString, "{COGNOME}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AddressString, "{INDIRIZZO_RESIDENZA}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.BirthDateString, "{DATA_NASCITA}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.BirthPlaceString, "{LUOGO_NASCITA}"),
             new Brividor.SmsProviderGateway.Placeholder(AppointmentClassLibrary.ScheduleTimeSpan.IDString, "{ID_APPUNTAMENTO_PER_CLIENTE}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.MobileString, "{CELLULARE}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.OfficeString, "{TELEFONO_UFFICIO}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.PhoneString, "{TELEFONO_ABITAZIONE}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.ProfessionString, "{PROFESSIONE}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.TaxIDNumberString, "{CODICE_FISCALE}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.TaxIDNumber2String, "{PARTITA_IVA}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentDateString, "{DATA_APPUNTAMENTO}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentTimeString, "{ORA_APPUNTAMENTO}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentDuration, "{DURATA}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentEndString, "{ORA_FINE}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentTasksString, "{PRESTAZIONI}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentLocationString, "{LUOGO}"),
-            new Brividor.SmsProviderGateway.Placeholder(Scheduling.AppResources.AppointmentDescriptionString, "{DESCRIZIONE}")
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.MobileString, "{CELLULARE}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.OfficeString, "{TELEFONO_UFFICIO}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.PhoneString, "{TELEFONO_ABITAZIONE}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.ProfessionString, "{PROFESSIONE}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.TaxIDNumberString, "{CODICE_FISCALE}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.TaxIDNumber2String, "{PARTITA_IVA}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentDateString, "{DATA_APPUNTAMENTO}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentTimeString, "{ORA_APPUNTAMENTO}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentDuration, "{DURATA}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentEndString, "{ORA_FINE}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentTasksString, "{PRESTAZIONI}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentLocationString, "{LUOGO}"),
+            new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AppointmentDescriptionString, "{DESCRIZIONE}")
         };
 
         /// <summary>

@@ -131,7 +131,7 @@ namespace Brividor.WeeklyScheduleControl
 
                 printButton = new ToolStripButton("Detalhado");
                 printButton.CheckOnClick = true;
-                printButton.Image = AppResources.navigate_plus;
+                printButton.Image = SchedulerResources.navigate_plus;
                 printButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 printButton.Alignment = ToolStripItemAlignment.Right;
                 printButton.Click += new System.EventHandler(this.printButton_Click);
@@ -139,14 +139,14 @@ namespace Brividor.WeeklyScheduleControl
                 int printButtonIndex = toolStrip.Items.Add(printButton);
 
                 ToolStripButton printButton2 = new ToolStripButton("Escolher moeda");
-                printButton2.Image = AppResources.form_blue;
+                printButton2.Image = SchedulerResources.form_blue;
                 printButton2.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 printButton2.Alignment = ToolStripItemAlignment.Right;
                 printButton2.Click += new System.EventHandler(this.printButton2_Click);
                 toolStrip.Items.Add(printButton2);
 
                 ToolStripButton printButton3 = new ToolStripButton("Mudar modo de faturação");
-                printButton3.Image = AppResources.printer2;
+                printButton3.Image = SchedulerResources.printer2;
                 printButton3.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 printButton3.Alignment = ToolStripItemAlignment.Right;
                 printButton3.Click += new System.EventHandler(this.printButton3_Click);
@@ -334,7 +334,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             resources.ApplyResources(this.buttonOK, "buttonOK");
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonOK.Image = AppResources.currency_euro1;
+            this.buttonOK.Image = SchedulerResources.currency_euro1;
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);

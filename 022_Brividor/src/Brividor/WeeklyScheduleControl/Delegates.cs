@@ -476,10 +476,10 @@ namespace Brividor.WeeklyScheduleControl
     public enum TimeFromPointMethod { InsideTimeStep, Nearest }
 
     /// <summary>
-    /// A three-way value where Maybe stands for neither yes nor no.
+    /// A three-way value where Some stands for neither yes nor no.
     /// </summary>
     [Serializable]
-    public enum TriState { Yes, No, Maybe }
+    public enum TriState { Yes, No, Some }
 
     /// <summary>
     /// Outcome of the appointment dialog; NotModified is the first member and so the default value.

@@ -3,9 +3,9 @@ using System.Data.Sql;
 using System.Data.SqlTypes;
 using Brividor.AppointmentClassLibrary;
 using System.Collections.Generic;
-using GenericDatabaseLibrary;
+using Brividor.GenericDatabaseLibrary;
 using System.Windows.Forms;
-using CommonSabHelpers;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.WeeklyScheduleControl
 {

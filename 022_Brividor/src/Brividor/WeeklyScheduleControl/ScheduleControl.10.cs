@@ -28,7 +28,7 @@ namespace Brividor.WeeklyScheduleControl
                 {
                     if (showWarning)
                     {
-                        MessageBox.Show(Scheduling.AppResources.DifferentDoctorColourString);
+                        MessageBox.Show(Scheduling.SchedulerResources.DifferentDoctorColourString);
                     }
                     return false;
                 }
@@ -104,11 +104,11 @@ namespace Brividor.WeeklyScheduleControl
             // is deleted.
             List<Appointment> list = this.GetDayAppointments(this.selectedDayIndex, true, false);
             // Both prompts default to No, so pressing Enter twice never deletes.
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayEventsString, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayEventsString, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayEventsString2, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayEventsString2, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
@@ -151,11 +151,11 @@ namespace Brividor.WeeklyScheduleControl
             // Unlike the events handler, this passes false so the day list is built differently,
             // and every entry goes through the delete handler.
             List<Appointment> list = this.GetDayAppointments(this.selectedDayIndex, false, false);
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayAppointmentsString, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayAppointmentsString, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayAppointmentsString2, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayAppointmentsString2, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
@@ -235,7 +235,7 @@ namespace Brividor.WeeklyScheduleControl
                 defaultTimespan = (UnavailableTime)timeSpanDialog.TimeSpanToModify;
                 int doctorIndex = defaultTimespan.DoctorIndex;
                 // Doctor 0 applies the block to all doctors, so it asks again, defaulting to No.
-                if (doctorIndex == 0 && MessageBox.Show(Scheduling.AppResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (doctorIndex == 0 && MessageBox.Show(Scheduling.SchedulerResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     // Returning here skips Dispose below, leaving the dialog undisposed on this
                     // path.
@@ -414,7 +414,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 // Asks before creating blocks for all doctors; a No here returns before Dispose is
                 // reached.
-                if (doctorIndex == 0 && MessageBox.Show(Scheduling.AppResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (doctorIndex == 0 && MessageBox.Show(Scheduling.SchedulerResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     return;
                 }
@@ -539,7 +539,7 @@ namespace Brividor.WeeklyScheduleControl
         {
             // Only an explicit No cancels; closing the prompt any other way continues to the
             // Control-key check.
-            if (MessageBox.Show(this, Scheduling.AppResources.DeleteAllFutureWarningString, Scheduling.AppResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            if (MessageBox.Show(this, Scheduling.SchedulerResources.DeleteAllFutureWarningString, Scheduling.SchedulerResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -554,7 +554,7 @@ namespace Brividor.WeeklyScheduleControl
 
         private void OnDeleteAllFutureAppointmentsClick(object sender, EventArgs e)
         {
-            if (MessageBox.Show(this, Scheduling.AppResources.DeleteAllFutureWarningString, Scheduling.AppResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            if (MessageBox.Show(this, Scheduling.SchedulerResources.DeleteAllFutureWarningString, Scheduling.SchedulerResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }

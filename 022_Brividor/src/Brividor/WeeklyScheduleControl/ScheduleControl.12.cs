@@ -515,11 +515,11 @@ namespace Brividor.WeeklyScheduleControl
             options.HideNonPreferredSchedule = shareEmailItem.Checked;
             if (shareEmailItem.Checked)
             {
-                shareSplitButton.Image = Scheduling.AppResources.star_grey1;
+                shareSplitButton.Image = Scheduling.SchedulerResources.star_grey1;
             }
             else
             {
-                shareSplitButton.Image = Scheduling.AppResources.star_yellow;
+                shareSplitButton.Image = Scheduling.SchedulerResources.star_yellow;
             }
             RefreshCurrentWeekView();
         }
@@ -534,11 +534,11 @@ namespace Brividor.WeeklyScheduleControl
             allowEditing2 = showGridLines;
             if (exportPrinterItem.Checked)
             {
-                shareSplitButton.Image = Scheduling.AppResources.star_blue1;
+                shareSplitButton.Image = Scheduling.SchedulerResources.star_blue1;
             }
             else
             {
-                shareSplitButton.Image = Scheduling.AppResources.star_yellow;
+                shareSplitButton.Image = Scheduling.SchedulerResources.star_yellow;
             }
             autoScroll = true;
             RefreshCurrentWeekView();

@@ -13,7 +13,7 @@ using Brividor.GenericDatabaseLibrary;
 using Scheduling;
 
 // Specific
-using CommonSabHelpers;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace Brividor.WeeklyScheduleControl

@@ -14,8 +14,8 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations.PanelLibrary;
 using Brividor.RichEditorControls;
 using Microsoft.Reporting.WinForms;
-using Reports;
-using Brividor.VelriTra.Xml;
+using Brividor.ClientListingControlLibrary.Reports;
+using Brividor.VelriTra.Serialization;
 using Action = Brividor.GenericDatabaseLibrary.Action;
 
 namespace Brividor.WeeklyScheduleControl

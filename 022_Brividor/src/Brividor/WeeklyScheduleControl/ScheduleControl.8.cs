@@ -111,14 +111,14 @@ namespace Brividor.WeeklyScheduleControl
 
             ToolStripMenuItem item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
-            item11.Text = Scheduling.AppResources.AllLocationsString;
+            item11.Text = Scheduling.SchedulerResources.AllLocationsString;
             item11.Tag = (byte)255;
             item11.Click += new EventHandler(this.OnClearColourClick);
             pasteMenuItem.DropDown.Items.Add(item11);
 
             item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
-            item11.Text = Scheduling.AppResources.AllLocationsString;
+            item11.Text = Scheduling.SchedulerResources.AllLocationsString;
             item11.Tag = (byte)255;
             item11.Click += new EventHandler(this.OnClearColourFromMenuClick);
             copyMenuItem.DropDown.Items.Add(item11);
@@ -247,7 +247,7 @@ namespace Brividor.WeeklyScheduleControl
             int iPresCatDropDown = mainToolStrip.Items.Add(locationDropDown);
 
             multiLocationMenuItem = new ToolStripMenuItem();
-            multiLocationMenuItem.Text = Scheduling.AppResources.MultiLocationsShownString;
+            multiLocationMenuItem.Text = Scheduling.SchedulerResources.MultiLocationsShownString;
 
             foreach (AppointmentLocation location in options.Locations)
             {
@@ -282,7 +282,7 @@ namespace Brividor.WeeklyScheduleControl
 
             Bitmap imgAll = (Bitmap)options.GetLocationIcon(255, IconSize.Small);
 
-            ToolStripMenuItem twAll = new ToolStripMenuItem(Scheduling.AppResources.MultiLocationsViewString);
+            ToolStripMenuItem twAll = new ToolStripMenuItem(Scheduling.SchedulerResources.MultiLocationsViewString);
             twAll.Image = imgAll;
             twAll.Tag = (byte)255;
             twAll.Click += new EventHandler(OnClearLocationClick);
@@ -347,8 +347,8 @@ namespace Brividor.WeeklyScheduleControl
             int iMenuSep = categoryButton.DropDown.Items.Add(new ToolStripSeparator());
             int iMenuSep2 = categoryButton.DropDown.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem menuShowAll = new ToolStripMenuItem(Scheduling.AppResources.AllString);
-            menuShowAll.Name = Scheduling.AppResources.AllString;
+            ToolStripMenuItem menuShowAll = new ToolStripMenuItem(Scheduling.SchedulerResources.AllString);
+            menuShowAll.Name = Scheduling.SchedulerResources.AllString;
             menuShowAll.Tag = int.MaxValue;
             menuShowAll.Click += new EventHandler(OnCategoryItemClick);
 
@@ -369,8 +369,8 @@ namespace Brividor.WeeklyScheduleControl
 
             int iMenuSep3 = categoryButton.DropDown.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem menuShowNone = new ToolStripMenuItem(Scheduling.AppResources.NoneString);
-            menuShowNone.Name = Scheduling.AppResources.NoneString;
+            ToolStripMenuItem menuShowNone = new ToolStripMenuItem(Scheduling.SchedulerResources.NoneString);
+            menuShowNone.Name = Scheduling.SchedulerResources.NoneString;
             menuShowNone.Tag = -int.MaxValue;
             menuShowNone.Click += new EventHandler(OnCategoryItemClick);
 
@@ -393,7 +393,7 @@ namespace Brividor.WeeklyScheduleControl
             // holds -1.
             if (options.CategoryFilter.Count >= Prestation.Categories.Count || options.CategoryFilter.Contains(-1))
             {
-                catCount = Scheduling.AppResources.AllString;
+                catCount = Scheduling.SchedulerResources.AllString;
                 
             }
             else
@@ -407,7 +407,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
                 else if (options.CategoryFilter.Count == 0)
                 {
-                    catCount = Scheduling.AppResources.NoneString;
+                    catCount = Scheduling.SchedulerResources.NoneString;
                 }
                 else
                 {
@@ -415,7 +415,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
             }
 
-            categoryButton.Text = string.Format(Scheduling.LocalizedStrings.GetString(68950), Scheduling.AppResources.CategoriesString, catCount);
+            categoryButton.Text = string.Format(Scheduling.LocalizedStrings.GetString(68950), Scheduling.SchedulerResources.CategoriesString, catCount);
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace Brividor.WeeklyScheduleControl
             if (iTag == int.MaxValue)
             {
                 twClicked.Checked = true;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.NoneString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.NoneString, true)[0]).Checked = false;
 
                 for (int i = 0; i < categoryButton.DropDownItems.Count; i++)
                 {
@@ -451,7 +451,7 @@ namespace Brividor.WeeklyScheduleControl
             else if (iTag == -int.MaxValue)
             {
                 twClicked.Checked = true;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.AllString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.AllString, true)[0]).Checked = false;
 
                 for (int i = 0; i < categoryButton.DropDownItems.Count; i++)
                 {
@@ -469,8 +469,8 @@ namespace Brividor.WeeklyScheduleControl
             else
             {
                 twClicked.Checked = !twClicked.Checked;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.AllString, true)[0]).Checked = false;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.NoneString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.AllString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.NoneString, true)[0]).Checked = false;
             }
 
             // The filter is rebuilt from the checked state of the real category items, so after
@@ -561,7 +561,7 @@ namespace Brividor.WeeklyScheduleControl
 
 
             locationSplitButton.Tag = (byte)255;
-            locationSplitButton.ToolTipText = Scheduling.AppResources.AllLocationsString;
+            locationSplitButton.ToolTipText = Scheduling.SchedulerResources.AllLocationsString;
 
             int locationIndex = mainToolStrip.Items.Add(locationSplitButton);
             locationItems.Add(locationSplitButton);

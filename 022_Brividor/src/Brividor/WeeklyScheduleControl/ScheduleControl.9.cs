@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using Brividor.VelriTra;
-using Brividor.ExtendedSabControlsLibrary;
+using Brividor.ExtendedElleliaControls;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ImageToolsLibrary;
 using Brividor.IconsProvider;

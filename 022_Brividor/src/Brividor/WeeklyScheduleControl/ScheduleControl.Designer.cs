@@ -189,7 +189,7 @@ namespace Brividor.WeeklyScheduleControl
             // printPreviewItem
             // 
             resources.ApplyResources(this.printPreviewItem, Scheduling.LocalizedStrings.GetString(71392));
-            this.printPreviewItem.Image = Scheduling.AppResources.calendar;
+            this.printPreviewItem.Image = Scheduling.SchedulerResources.calendar;
             this.printPreviewItem.Name = Scheduling.LocalizedStrings.GetString(71392);
             // 
             // exportXmlItem
@@ -204,14 +204,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // appointmentMenuEdit
             // 
-            this.appointmentMenuEdit.Image = Scheduling.AppResources.datetime;
+            this.appointmentMenuEdit.Image = Scheduling.SchedulerResources.datetime;
             this.appointmentMenuEdit.Name = Scheduling.LocalizedStrings.GetString(71577);
             resources.ApplyResources(this.appointmentMenuEdit, Scheduling.LocalizedStrings.GetString(71577));
             this.appointmentMenuEdit.Click += new System.EventHandler(this.OnEditAppointmentClick);
             // 
             // appointmentMenuMove
             // 
-            this.appointmentMenuMove.Image = Scheduling.AppResources.delete2;
+            this.appointmentMenuMove.Image = Scheduling.SchedulerResources.delete2;
             this.appointmentMenuMove.Name = Scheduling.LocalizedStrings.GetString(71654);
             resources.ApplyResources(this.appointmentMenuMove, Scheduling.LocalizedStrings.GetString(71654));
             this.appointmentMenuMove.Click += new System.EventHandler(this.OnDeleteAppointmentClick);
@@ -221,7 +221,7 @@ namespace Brividor.WeeklyScheduleControl
             this.filterMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.filterClearItem,
             this.filterSeparatorOne});
-            this.filterMenuItem.Image = Scheduling.AppResources.colors1;
+            this.filterMenuItem.Image = Scheduling.SchedulerResources.colors1;
             this.filterMenuItem.Name = Scheduling.LocalizedStrings.GetString(71723);
             resources.ApplyResources(this.filterMenuItem, Scheduling.LocalizedStrings.GetString(71723));
             // 
@@ -242,7 +242,7 @@ namespace Brividor.WeeklyScheduleControl
             this.renameMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.helpMenuItem,
             this.helpSeparator});
-            this.renameMenuItem.Image = Scheduling.AppResources.potion_blue1;
+            this.renameMenuItem.Image = Scheduling.SchedulerResources.potion_blue1;
             this.renameMenuItem.Name = Scheduling.LocalizedStrings.GetString(71898);
             resources.ApplyResources(this.renameMenuItem, Scheduling.LocalizedStrings.GetString(71898));
             // 
@@ -264,14 +264,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // printMenuItem
             // 
-            this.printMenuItem.Image = Scheduling.AppResources.user1;
+            this.printMenuItem.Image = Scheduling.SchedulerResources.user1;
             this.printMenuItem.Name = Scheduling.LocalizedStrings.GetString(72104);
             resources.ApplyResources(this.printMenuItem, Scheduling.LocalizedStrings.GetString(72104));
             this.printMenuItem.Click += new System.EventHandler(this.OnGoToClientClick);
             // 
             // contextSaveItem
             // 
-            this.contextSaveItem.Image = Scheduling.AppResources.note1;
+            this.contextSaveItem.Image = Scheduling.SchedulerResources.note1;
             this.contextSaveItem.Name = Scheduling.LocalizedStrings.GetString(72173);
             resources.ApplyResources(this.contextSaveItem, Scheduling.LocalizedStrings.GetString(72173));
             this.contextSaveItem.Click += new System.EventHandler(this.OnEditAppointmentClick2);
@@ -298,7 +298,7 @@ namespace Brividor.WeeklyScheduleControl
             this.contextHelpItem,
             this.contextSeparatorTwo,
             this.reportMenuItem});
-            this.contextCopyItem.Image = Scheduling.AppResources.alarmclock1;
+            this.contextCopyItem.Image = Scheduling.SchedulerResources.alarmclock1;
             this.contextCopyItem.Name = Scheduling.LocalizedStrings.GetString(72258);
             resources.ApplyResources(this.contextCopyItem, Scheduling.LocalizedStrings.GetString(72258));
             // 
@@ -417,27 +417,27 @@ namespace Brividor.WeeklyScheduleControl
             this.printOptionsItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.printRangeItem,
             this.printCopiesItem});
-            this.printOptionsItem.Image = Scheduling.AppResources.selection_view;
+            this.printOptionsItem.Image = Scheduling.SchedulerResources.selection_view;
             this.printOptionsItem.Name = Scheduling.LocalizedStrings.GetString(73472);
             resources.ApplyResources(this.printOptionsItem, Scheduling.LocalizedStrings.GetString(73472));
             // 
             // printRangeItem
             // 
-            this.printRangeItem.Image = Scheduling.AppResources.day;
+            this.printRangeItem.Image = Scheduling.SchedulerResources.day;
             this.printRangeItem.Name = Scheduling.LocalizedStrings.GetString(73543);
             resources.ApplyResources(this.printRangeItem, Scheduling.LocalizedStrings.GetString(73543));
             this.printRangeItem.Click += new System.EventHandler(this.OnShowClientClick);
             // 
             // printCopiesItem
             // 
-            this.printCopiesItem.Image = Scheduling.AppResources.nav_right_blue1;
+            this.printCopiesItem.Image = Scheduling.SchedulerResources.nav_right_blue1;
             this.printCopiesItem.Name = Scheduling.LocalizedStrings.GetString(73640);
             resources.ApplyResources(this.printCopiesItem, Scheduling.LocalizedStrings.GetString(73640));
             this.printCopiesItem.Click += new System.EventHandler(this.OnCopyAppointmentClick);
             // 
             // printHeaderItem
             // 
-            this.printHeaderItem.Image = Scheduling.AppResources.clock;
+            this.printHeaderItem.Image = Scheduling.SchedulerResources.clock;
             this.printHeaderItem.Name = Scheduling.LocalizedStrings.GetString(73717);
             resources.ApplyResources(this.printHeaderItem, Scheduling.LocalizedStrings.GetString(73717));
             this.printHeaderItem.Click += new System.EventHandler(this.OnFindClientAppointmentsClick);
@@ -469,14 +469,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // historyClearItem
             // 
-            this.historyClearItem.Image = Scheduling.AppResources.cut;
+            this.historyClearItem.Image = Scheduling.SchedulerResources.cut;
             this.historyClearItem.Name = Scheduling.LocalizedStrings.GetString(74032);
             resources.ApplyResources(this.historyClearItem, Scheduling.LocalizedStrings.GetString(74032));
             this.historyClearItem.Click += new System.EventHandler(this.OnCutMenuClick);
             // 
             // historyBackItem
             // 
-            this.historyBackItem.Image = Scheduling.AppResources.copy;
+            this.historyBackItem.Image = Scheduling.SchedulerResources.copy;
             this.historyBackItem.Name = Scheduling.LocalizedStrings.GetString(74095);
             resources.ApplyResources(this.historyBackItem, Scheduling.LocalizedStrings.GetString(74095));
             this.historyBackItem.Click += new System.EventHandler(this.OnCopyMenuClick);
@@ -488,21 +488,21 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // exportMenuItem
             // 
-            this.exportMenuItem.Image = Scheduling.AppResources.Week;
+            this.exportMenuItem.Image = Scheduling.SchedulerResources.Week;
             this.exportMenuItem.Name = Scheduling.LocalizedStrings.GetString(74201);
             resources.ApplyResources(this.exportMenuItem, Scheduling.LocalizedStrings.GetString(74201));
             this.exportMenuItem.Click += new System.EventHandler(this.OnToggleDayModeClick);
             // 
             // viewDayItem
             // 
-            this.viewDayItem.Image = Scheduling.AppResources.nav_left_green1;
+            this.viewDayItem.Image = Scheduling.SchedulerResources.nav_left_green1;
             this.viewDayItem.Name = Scheduling.LocalizedStrings.GetString(74268);
             resources.ApplyResources(this.viewDayItem, Scheduling.LocalizedStrings.GetString(74268));
             this.viewDayItem.Click += new System.EventHandler(this.OnRefreshViewClick);
             // 
             // viewWeekItem
             // 
-            this.viewWeekItem.Image = Scheduling.AppResources.nav_right_green1;
+            this.viewWeekItem.Image = Scheduling.SchedulerResources.nav_right_green1;
             this.viewWeekItem.Name = Scheduling.LocalizedStrings.GetString(74331);
             resources.ApplyResources(this.viewWeekItem, Scheduling.LocalizedStrings.GetString(74331));
             this.viewWeekItem.Click += new System.EventHandler(this.OnPasteClick);
@@ -538,7 +538,7 @@ namespace Brividor.WeeklyScheduleControl
             // todayButton
             // 
             this.todayButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.todayButton.Image = Scheduling.AppResources.New;
+            this.todayButton.Image = Scheduling.SchedulerResources.New;
             resources.ApplyResources(this.todayButton, Scheduling.LocalizedStrings.GetString(74392));
             this.todayButton.Name = Scheduling.LocalizedStrings.GetString(74392);
             this.todayButton.Click += new System.EventHandler(this.OnNewAppointmentClick);
@@ -552,21 +552,21 @@ namespace Brividor.WeeklyScheduleControl
             this.historySeparator,
             this.settingsItem,
             this.languageEnglishItem});
-            this.exportSplitButton.Image = Scheduling.AppResources.forbidden_3;
+            this.exportSplitButton.Image = Scheduling.SchedulerResources.forbidden_3;
             resources.ApplyResources(this.exportSplitButton, Scheduling.LocalizedStrings.GetString(74451));
             this.exportSplitButton.Name = Scheduling.LocalizedStrings.GetString(74451);
             this.exportSplitButton.ButtonClick += new System.EventHandler(this.OnCreateTimeSpansClick);
             // 
             // exportPdfItem
             // 
-            this.exportPdfItem.Image = Scheduling.AppResources.delete2;
+            this.exportPdfItem.Image = Scheduling.SchedulerResources.delete2;
             this.exportPdfItem.Name = Scheduling.LocalizedStrings.GetString(74494);
             resources.ApplyResources(this.exportPdfItem, Scheduling.LocalizedStrings.GetString(74494));
             this.exportPdfItem.Click += new System.EventHandler(this.OnDeleteAllFutureAppointmentsClick);
             // 
             // layoutResetItem
             // 
-            this.layoutResetItem.Image = Scheduling.AppResources.link;
+            this.layoutResetItem.Image = Scheduling.SchedulerResources.link;
             this.layoutResetItem.Name = Scheduling.LocalizedStrings.GetString(74591);
             resources.ApplyResources(this.layoutResetItem, Scheduling.LocalizedStrings.GetString(74591));
             this.layoutResetItem.Click += new System.EventHandler(this.OnJoinUnavailableTimesClick);
@@ -578,14 +578,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // settingsItem
             // 
-            this.settingsItem.Image = Scheduling.AppResources.palm;
+            this.settingsItem.Image = Scheduling.SchedulerResources.palm;
             this.settingsItem.Name = Scheduling.LocalizedStrings.GetString(74745);
             resources.ApplyResources(this.settingsItem, Scheduling.LocalizedStrings.GetString(74745));
             this.settingsItem.Click += new System.EventHandler(this.OnUnavailableTimesClick);
             // 
             // languageEnglishItem
             // 
-            this.languageEnglishItem.Image = Scheduling.AppResources.calendar;
+            this.languageEnglishItem.Image = Scheduling.SchedulerResources.calendar;
             this.languageEnglishItem.Name = Scheduling.LocalizedStrings.GetString(74856);
             resources.ApplyResources(this.languageEnglishItem, Scheduling.LocalizedStrings.GetString(74856));
             this.languageEnglishItem.Click += new System.EventHandler(this.OnYearCalendarClick);
@@ -598,7 +598,7 @@ namespace Brividor.WeeklyScheduleControl
             this.exportPrinterItem,
             this.exportSeparator,
             this.exportCsvItem});
-            this.shareSplitButton.Image = Scheduling.AppResources.star_yellow;
+            this.shareSplitButton.Image = Scheduling.SchedulerResources.star_yellow;
             resources.ApplyResources(this.shareSplitButton, Scheduling.LocalizedStrings.GetString(74921));
             this.shareSplitButton.Name = Scheduling.LocalizedStrings.GetString(74921);
             this.shareSplitButton.ButtonClick += new System.EventHandler(this.OnAddTimeSpanClick);
@@ -624,7 +624,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // exportCsvItem
             // 
-            this.exportCsvItem.Image = Scheduling.AppResources.delete2;
+            this.exportCsvItem.Image = Scheduling.SchedulerResources.delete2;
             this.exportCsvItem.Name = Scheduling.LocalizedStrings.GetString(75181);
             resources.ApplyResources(this.exportCsvItem, Scheduling.LocalizedStrings.GetString(75181));
             this.exportCsvItem.Click += new System.EventHandler(this.OnDeleteAllFutureEventsClick);
@@ -645,14 +645,14 @@ namespace Brividor.WeeklyScheduleControl
             this.languageFrenchItem,
             this.languageSeparatorFour,
             this.layoutItem});
-            this.savedSearchesButton.Image = Scheduling.AppResources.search;
+            this.savedSearchesButton.Image = Scheduling.SchedulerResources.search;
             resources.ApplyResources(this.savedSearchesButton, Scheduling.LocalizedStrings.GetString(75313));
             this.savedSearchesButton.Name = Scheduling.LocalizedStrings.GetString(75313);
             this.savedSearchesButton.ButtonClick += new System.EventHandler(this.OnClearFilterClick);
             // 
             // printSetupItem
             // 
-            this.printSetupItem.Image = Scheduling.AppResources.selection_view;
+            this.printSetupItem.Image = Scheduling.SchedulerResources.selection_view;
             this.printSetupItem.Name = Scheduling.LocalizedStrings.GetString(75352);
             resources.ApplyResources(this.printSetupItem, Scheduling.LocalizedStrings.GetString(75352));
             this.printSetupItem.Click += new System.EventHandler(this.OnRefreshCurrentViewClick);
@@ -664,7 +664,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // languageItem
             // 
-            this.languageItem.Image = Scheduling.AppResources.reload;
+            this.languageItem.Image = Scheduling.SchedulerResources.reload;
             this.languageItem.Name = Scheduling.LocalizedStrings.GetString(75470);
             resources.ApplyResources(this.languageItem, Scheduling.LocalizedStrings.GetString(75470));
             this.languageItem.Click += new System.EventHandler(this.OnApplyFilterClick);
@@ -676,7 +676,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // languageFrenchItem
             // 
-            this.languageFrenchItem.Image = Scheduling.AppResources.folder_time_small;
+            this.languageFrenchItem.Image = Scheduling.SchedulerResources.folder_time_small;
             this.languageFrenchItem.Name = Scheduling.LocalizedStrings.GetString(75598);
             resources.ApplyResources(this.languageFrenchItem, Scheduling.LocalizedStrings.GetString(75598));
             this.languageFrenchItem.Click += new System.EventHandler(this.OnPendingTasksClick);
@@ -688,7 +688,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // layoutItem
             // 
-            this.layoutItem.Image = Scheduling.AppResources.hourglass;
+            this.layoutItem.Image = Scheduling.SchedulerResources.hourglass;
             this.layoutItem.Name = Scheduling.LocalizedStrings.GetString(75722);
             resources.ApplyResources(this.layoutItem, Scheduling.LocalizedStrings.GetString(75722));
             this.layoutItem.Click += new System.EventHandler(this.OnForcedInternetBookingCheck);
@@ -696,7 +696,7 @@ namespace Brividor.WeeklyScheduleControl
             // refreshButton
             // 
             this.refreshButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.refreshButton.Image = Scheduling.AppResources.id_card_view;
+            this.refreshButton.Image = Scheduling.SchedulerResources.id_card_view;
             resources.ApplyResources(this.refreshButton, Scheduling.LocalizedStrings.GetString(75811));
             this.refreshButton.Name = Scheduling.LocalizedStrings.GetString(75811);
             this.refreshButton.Click += new System.EventHandler(this.OnFindAppointmentsResponse);
@@ -709,7 +709,7 @@ namespace Brividor.WeeklyScheduleControl
             // undoButton
             // 
             this.undoButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.undoButton.Image = Scheduling.AppResources.colors1;
+            this.undoButton.Image = Scheduling.SchedulerResources.colors1;
             resources.ApplyResources(this.undoButton, Scheduling.LocalizedStrings.GetString(75893));
             this.undoButton.Name = Scheduling.LocalizedStrings.GetString(75893);
             this.undoButton.Click += new System.EventHandler(this.OnShowColourLegendClick);
@@ -718,7 +718,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             this.navRightButton.Alignment = ToolStripItemAlignment.Right;
             this.navRightButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.navRightButton.Image = Scheduling.AppResources.nav_right_blue1;
+            this.navRightButton.Image = Scheduling.SchedulerResources.nav_right_blue1;
             resources.ApplyResources(this.navRightButton, Scheduling.LocalizedStrings.GetString(75942));
             this.navRightButton.Name = Scheduling.LocalizedStrings.GetString(75942);
             this.navRightButton.Overflow = ToolStripItemOverflow.Never;
@@ -728,7 +728,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             this.backButton.Alignment = ToolStripItemAlignment.Right;
             resources.ApplyResources(this.backButton, Scheduling.LocalizedStrings.GetString(75981));
-            this.backButton.Image = Scheduling.AppResources.Week;
+            this.backButton.Image = Scheduling.SchedulerResources.Week;
             this.backButton.Name = Scheduling.LocalizedStrings.GetString(75981);
             this.backButton.Overflow = ToolStripItemOverflow.Never;
             this.backButton.Click += new System.EventHandler(this.OnRefreshGridClick);
@@ -737,7 +737,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             this.exportButton.Alignment = ToolStripItemAlignment.Right;
             this.exportButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.exportButton.Image = Scheduling.AppResources.nav_left_blue1;
+            this.exportButton.Image = Scheduling.SchedulerResources.nav_left_blue1;
             resources.ApplyResources(this.exportButton, Scheduling.LocalizedStrings.GetString(76028));
             this.exportButton.Name = Scheduling.LocalizedStrings.GetString(76028);
             this.exportButton.Overflow = ToolStripItemOverflow.Never;
@@ -759,7 +759,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             this.headerLabel.Alignment = ToolStripItemAlignment.Right;
             resources.ApplyResources(this.headerLabel, Scheduling.LocalizedStrings.GetString(76149));
-            this.headerLabel.Image = Scheduling.AppResources.GoToDay;
+            this.headerLabel.Image = Scheduling.SchedulerResources.GoToDay;
             this.headerLabel.Name = Scheduling.LocalizedStrings.GetString(76149);
             this.headerLabel.Click += new System.EventHandler(this.OnGoToDateClick);
             // 
@@ -772,7 +772,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // columnToggleButton
             // 
-            this.columnToggleButton.Image = Scheduling.AppResources.table_selection_column;
+            this.columnToggleButton.Image = Scheduling.SchedulerResources.table_selection_column;
             resources.ApplyResources(this.columnToggleButton, Scheduling.LocalizedStrings.GetString(76217));
             this.columnToggleButton.Name = Scheduling.LocalizedStrings.GetString(76217);
             this.columnToggleButton.Click += new System.EventHandler(this.OnRefreshAfterChangeClick);
@@ -785,7 +785,7 @@ namespace Brividor.WeeklyScheduleControl
             // languageButton
             // 
             this.languageButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.languageButton.Image = Scheduling.AppResources.text_align_justified;
+            this.languageButton.Image = Scheduling.SchedulerResources.text_align_justified;
             resources.ApplyResources(this.languageButton, Scheduling.LocalizedStrings.GetString(76309));
             this.languageButton.Name = Scheduling.LocalizedStrings.GetString(76309);
             this.languageButton.Click += new System.EventHandler(this.OnToggleListClick);
@@ -797,7 +797,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // categoryButton
             // 
-            this.categoryButton.Image = Scheduling.AppResources.folder1;
+            this.categoryButton.Image = Scheduling.SchedulerResources.folder1;
             resources.ApplyResources(this.categoryButton, Scheduling.LocalizedStrings.GetString(76397));
             this.categoryButton.Name = Scheduling.LocalizedStrings.GetString(76397);
             // 
@@ -845,7 +845,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // slotMenuBlock
             // 
-            this.slotMenuBlock.Image = Scheduling.AppResources.GoToDay;
+            this.slotMenuBlock.Image = Scheduling.SchedulerResources.GoToDay;
             this.slotMenuBlock.Name = Scheduling.LocalizedStrings.GetString(76600);
             resources.ApplyResources(this.slotMenuBlock, Scheduling.LocalizedStrings.GetString(76600));
             this.slotMenuBlock.Click += new System.EventHandler(this.OnSelectDayClick);
@@ -857,14 +857,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // contextLoadItem
             // 
-            this.contextLoadItem.Image = Scheduling.AppResources.eraser;
+            this.contextLoadItem.Image = Scheduling.SchedulerResources.eraser;
             this.contextLoadItem.Name = Scheduling.LocalizedStrings.GetString(76690);
             resources.ApplyResources(this.contextLoadItem, Scheduling.LocalizedStrings.GetString(76690));
             this.contextLoadItem.Click += new System.EventHandler(this.OnDeleteDayEventsClick);
             // 
             // contextResetItem
             // 
-            this.contextResetItem.Image = Scheduling.AppResources.eraser;
+            this.contextResetItem.Image = Scheduling.SchedulerResources.eraser;
             this.contextResetItem.Name = Scheduling.LocalizedStrings.GetString(76753);
             resources.ApplyResources(this.contextResetItem, Scheduling.LocalizedStrings.GetString(76753));
             this.contextResetItem.Click += new System.EventHandler(this.OnDeleteDayAppointmentsClick);
@@ -876,14 +876,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // statusDetailItem
             // 
-            this.statusDetailItem.Image = Scheduling.AppResources.day;
+            this.statusDetailItem.Image = Scheduling.SchedulerResources.day;
             this.statusDetailItem.Name = Scheduling.LocalizedStrings.GetString(76869);
             resources.ApplyResources(this.statusDetailItem, Scheduling.LocalizedStrings.GetString(76869));
             this.statusDetailItem.Click += new System.EventHandler(this.OnShowDaysClick);
             // 
             // statusMenuItem
             // 
-            this.statusMenuItem.Image = Scheduling.AppResources.day;
+            this.statusMenuItem.Image = Scheduling.SchedulerResources.day;
             this.statusMenuItem.Name = Scheduling.LocalizedStrings.GetString(76930);
             resources.ApplyResources(this.statusMenuItem, Scheduling.LocalizedStrings.GetString(76930));
             this.statusMenuItem.Click += new System.EventHandler(this.OnHideDaysClick);
@@ -898,20 +898,20 @@ namespace Brividor.WeeklyScheduleControl
             this.redoMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.copyMenuItem,
             this.pasteMenuItem});
-            this.redoMenuItem.Image = Scheduling.AppResources.printer21;
+            this.redoMenuItem.Image = Scheduling.SchedulerResources.printer21;
             this.redoMenuItem.Name = Scheduling.LocalizedStrings.GetString(77044);
             resources.ApplyResources(this.redoMenuItem, Scheduling.LocalizedStrings.GetString(77044));
             // 
             // copyMenuItem
             // 
-            this.copyMenuItem.Image = Scheduling.AppResources.Week;
+            this.copyMenuItem.Image = Scheduling.SchedulerResources.Week;
             this.copyMenuItem.Name = Scheduling.LocalizedStrings.GetString(77121);
             resources.ApplyResources(this.copyMenuItem, Scheduling.LocalizedStrings.GetString(77121));
             this.copyMenuItem.Click += new System.EventHandler(this.OnClearColourFromMenuClick);
             // 
             // pasteMenuItem
             // 
-            this.pasteMenuItem.Image = Scheduling.AppResources.GoToDay;
+            this.pasteMenuItem.Image = Scheduling.SchedulerResources.GoToDay;
             this.pasteMenuItem.Name = Scheduling.LocalizedStrings.GetString(77210);
             resources.ApplyResources(this.pasteMenuItem, Scheduling.LocalizedStrings.GetString(77210));
             this.pasteMenuItem.Click += new System.EventHandler(this.OnClearColourClick);
@@ -921,20 +921,20 @@ namespace Brividor.WeeklyScheduleControl
             this.cutMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.selectAllMenuItem,
             this.deleteMenuItem});
-            this.cutMenuItem.Image = Scheduling.AppResources.printer21;
+            this.cutMenuItem.Image = Scheduling.SchedulerResources.printer21;
             this.cutMenuItem.Name = Scheduling.LocalizedStrings.GetString(77297);
             resources.ApplyResources(this.cutMenuItem, Scheduling.LocalizedStrings.GetString(77297));
             // 
             // selectAllMenuItem
             // 
-            this.selectAllMenuItem.Image = Scheduling.AppResources.Week;
+            this.selectAllMenuItem.Image = Scheduling.SchedulerResources.Week;
             this.selectAllMenuItem.Name = Scheduling.LocalizedStrings.GetString(77376);
             resources.ApplyResources(this.selectAllMenuItem, Scheduling.LocalizedStrings.GetString(77376));
             this.selectAllMenuItem.Click += new System.EventHandler(this.OnColourNameChanged);
             // 
             // deleteMenuItem
             // 
-            this.deleteMenuItem.Image = Scheduling.AppResources.GoToDay;
+            this.deleteMenuItem.Image = Scheduling.SchedulerResources.GoToDay;
             this.deleteMenuItem.Name = Scheduling.LocalizedStrings.GetString(77467);
             resources.ApplyResources(this.deleteMenuItem, Scheduling.LocalizedStrings.GetString(77467));
             this.deleteMenuItem.Click += new System.EventHandler(this.OnColourIndexChanged);
@@ -946,7 +946,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // settingsResetItem
             // 
-            this.settingsResetItem.Image = Scheduling.AppResources.mobilephone1;
+            this.settingsResetItem.Image = Scheduling.SchedulerResources.mobilephone1;
             this.settingsResetItem.Name = Scheduling.LocalizedStrings.GetString(77599);
             resources.ApplyResources(this.settingsResetItem, Scheduling.LocalizedStrings.GetString(77599));
             this.settingsResetItem.Click += new System.EventHandler(this.OnSendSmsClick);
@@ -958,14 +958,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // blockMenuCreate
             // 
-            this.blockMenuCreate.Image = Scheduling.AppResources.nav_left_blue1;
+            this.blockMenuCreate.Image = Scheduling.SchedulerResources.nav_left_blue1;
             this.blockMenuCreate.Name = Scheduling.LocalizedStrings.GetString(77745);
             resources.ApplyResources(this.blockMenuCreate, Scheduling.LocalizedStrings.GetString(77745));
             this.blockMenuCreate.Click += new System.EventHandler(this.OnRefreshViewClick);
             // 
             // blockMenuEdit
             // 
-            this.blockMenuEdit.Image = Scheduling.AppResources.nav_right_blue1;
+            this.blockMenuEdit.Image = Scheduling.SchedulerResources.nav_right_blue1;
             this.blockMenuEdit.Name = Scheduling.LocalizedStrings.GetString(77796);
             resources.ApplyResources(this.blockMenuEdit, Scheduling.LocalizedStrings.GetString(77796));
             this.blockMenuEdit.Click += new System.EventHandler(this.OnPasteClick);
@@ -1003,28 +1003,28 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // blockMenuDelete
             // 
-            this.blockMenuDelete.Image = Scheduling.AppResources.New;
+            this.blockMenuDelete.Image = Scheduling.SchedulerResources.New;
             this.blockMenuDelete.Name = Scheduling.LocalizedStrings.GetString(77990);
             resources.ApplyResources(this.blockMenuDelete, Scheduling.LocalizedStrings.GetString(77990));
             this.blockMenuDelete.Click += new System.EventHandler(this.OnRefreshColumnClick);
             // 
             // filterApplyItem
             // 
-            this.filterApplyItem.Image = Scheduling.AppResources.forbidden_3;
+            this.filterApplyItem.Image = Scheduling.SchedulerResources.forbidden_3;
             this.filterApplyItem.Name = Scheduling.LocalizedStrings.GetString(78067);
             resources.ApplyResources(this.filterApplyItem, Scheduling.LocalizedStrings.GetString(78067));
             this.filterApplyItem.Click += new System.EventHandler(this.OnAddUnavailableTimeClick);
             // 
             // printFooterItem
             // 
-            this.printFooterItem.Image = Scheduling.AppResources.star_yellow;
+            this.printFooterItem.Image = Scheduling.SchedulerResources.star_yellow;
             this.printFooterItem.Name = Scheduling.LocalizedStrings.GetString(78152);
             resources.ApplyResources(this.printFooterItem, Scheduling.LocalizedStrings.GetString(78152));
             this.printFooterItem.Click += new System.EventHandler(this.OnAddPreferredTimeClick);
             // 
             // historyForwardItem
             // 
-            this.historyForwardItem.Image = Scheduling.AppResources.paste;
+            this.historyForwardItem.Image = Scheduling.SchedulerResources.paste;
             this.historyForwardItem.Name = Scheduling.LocalizedStrings.GetString(78233);
             resources.ApplyResources(this.historyForwardItem, Scheduling.LocalizedStrings.GetString(78233));
             this.historyForwardItem.Click += new System.EventHandler(this.OnPasteMenuClick);
@@ -1036,28 +1036,28 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // blockMenuPrint
             // 
-            this.blockMenuPrint.Image = Scheduling.AppResources.Week;
+            this.blockMenuPrint.Image = Scheduling.SchedulerResources.Week;
             this.blockMenuPrint.Name = Scheduling.LocalizedStrings.GetString(78339);
             resources.ApplyResources(this.blockMenuPrint, Scheduling.LocalizedStrings.GetString(78339));
             this.blockMenuPrint.Click += new System.EventHandler(this.OnToggleDayModeClick);
             // 
             // shareFaxItem
             // 
-            this.shareFaxItem.Image = Scheduling.AppResources.clock;
+            this.shareFaxItem.Image = Scheduling.SchedulerResources.clock;
             this.shareFaxItem.Name = Scheduling.LocalizedStrings.GetString(78398);
             resources.ApplyResources(this.shareFaxItem, Scheduling.LocalizedStrings.GetString(78398));
             this.shareFaxItem.Click += new System.EventHandler(this.OnSelectDaySegmentClick);
             // 
             // slotMenuBook
             // 
-            this.slotMenuBook.Image = Scheduling.AppResources.nav_left_green1;
+            this.slotMenuBook.Image = Scheduling.SchedulerResources.nav_left_green1;
             this.slotMenuBook.Name = Scheduling.LocalizedStrings.GetString(78473);
             resources.ApplyResources(this.slotMenuBook, Scheduling.LocalizedStrings.GetString(78473));
             this.slotMenuBook.Click += new System.EventHandler(this.OnRefreshViewClick);
             // 
             // slotMenuRepeat
             // 
-            this.slotMenuRepeat.Image = Scheduling.AppResources.nav_right_green1;
+            this.slotMenuRepeat.Image = Scheduling.SchedulerResources.nav_right_green1;
             this.slotMenuRepeat.Name = Scheduling.LocalizedStrings.GetString(78534);
             resources.ApplyResources(this.slotMenuRepeat, Scheduling.LocalizedStrings.GetString(78534));
             this.slotMenuRepeat.Click += new System.EventHandler(this.OnPasteClick);
@@ -1087,14 +1087,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // dayMenuPrint
             // 
-            this.dayMenuPrint.Image = Scheduling.AppResources.forbidden_3;
+            this.dayMenuPrint.Image = Scheduling.SchedulerResources.forbidden_3;
             this.dayMenuPrint.Name = Scheduling.LocalizedStrings.GetString(78762);
             resources.ApplyResources(this.dayMenuPrint, Scheduling.LocalizedStrings.GetString(78762));
             this.dayMenuPrint.Click += new System.EventHandler(this.OnModifyUnavailableTimeClick);
             // 
             // dayMenuExport
             // 
-            this.dayMenuExport.Image = Scheduling.AppResources.delete2;
+            this.dayMenuExport.Image = Scheduling.SchedulerResources.delete2;
             this.dayMenuExport.Name = Scheduling.LocalizedStrings.GetString(78839);
             resources.ApplyResources(this.dayMenuExport, Scheduling.LocalizedStrings.GetString(78839));
             this.dayMenuExport.Click += new System.EventHandler(this.OnDeleteUnavailableTimeClick);
@@ -1166,21 +1166,21 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // printMenuEnd
             // 
-            this.printMenuEnd.Image = Scheduling.AppResources.star_yellow_edit;
+            this.printMenuEnd.Image = Scheduling.SchedulerResources.star_yellow_edit;
             this.printMenuEnd.Name = Scheduling.LocalizedStrings.GetString(79271);
             resources.ApplyResources(this.printMenuEnd, Scheduling.LocalizedStrings.GetString(79271));
             this.printMenuEnd.Click += new System.EventHandler(this.OnModifyPreferredTimeClick);
             // 
             // printMenuCancel
             // 
-            this.printMenuCancel.Image = Scheduling.AppResources.star_yellow_delete;
+            this.printMenuCancel.Image = Scheduling.SchedulerResources.star_yellow_delete;
             this.printMenuCancel.Name = Scheduling.LocalizedStrings.GetString(79336);
             resources.ApplyResources(this.printMenuCancel, Scheduling.LocalizedStrings.GetString(79336));
             this.printMenuCancel.Click += new System.EventHandler(this.OnDeletePreferredTimeClick);
             // 
             // settingsColourItem
             // 
-            this.settingsColourItem.Image = Scheduling.AppResources.paste;
+            this.settingsColourItem.Image = Scheduling.SchedulerResources.paste;
             this.settingsColourItem.Name = Scheduling.LocalizedStrings.GetString(79401);
             resources.ApplyResources(this.settingsColourItem, Scheduling.LocalizedStrings.GetString(79401));
             this.settingsColourItem.Click += new System.EventHandler(this.OnPasteMenuClick);

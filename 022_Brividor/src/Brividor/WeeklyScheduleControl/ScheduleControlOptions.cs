@@ -408,7 +408,7 @@ namespace Brividor.WeeklyScheduleControl
         {
             // A new instance starts with one default location at index base one 1, so Locations is
             // never empty by default.
-            locations.Add(new AppointmentLocation(1, Scheduling.AppResources.LocationString + " N. 1", 0));
+            locations.Add(new AppointmentLocation(1, Scheduling.SchedulerResources.LocationString + " N. 1", 0));
 
             savedPageSettings = new SavedPageSettings();
             System.Drawing.Printing.PageSettings pageSettings = new System.Drawing.Printing.PageSettings();
@@ -456,7 +456,7 @@ namespace Brividor.WeeklyScheduleControl
             // 255 is the value meaning all locations, checked before the list lookup.
             if (index == 255)
             {
-                return Scheduling.AppResources.AllLocationsString;
+                return Scheduling.SchedulerResources.AllLocationsString;
             }
 
             try
@@ -467,7 +467,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 // An out-of-range index still yields a numbered label, shown one-based: index 2
                 // gives "N. 3".
-                return Scheduling.AppResources.LocationString + " N. " + (index + 1);
+                return Scheduling.SchedulerResources.LocationString + " N. " + (index + 1);
             }
         }
 

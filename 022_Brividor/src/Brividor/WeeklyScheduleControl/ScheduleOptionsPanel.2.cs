@@ -1,12 +1,12 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using GenericDatabaseLibrary;
-using ClientClassLibrary;
+using Brividor.GenericDatabaseLibrary;
+using Brividor.ClientClassLibrary;
 using Brividor.DorriVio;
 using Brividor.SmsProviderGateway;
 using System.Resources;
-using AppointmentClassLibrary;
+using Brividor.AppointmentClassLibrary;
 
 namespace Brividor.WeeklyScheduleControl
 {

@@ -8,10 +8,10 @@ using Brividor.GenericDatabaseLibrary;
 
 
 using Brividor.DorriVio;
-using Brividor.PrestationsPanelLibrary;
+using Brividor.Prestations.PanelLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.IconsProvider;
-using Brividor.ImageTools;
+using Brividor.ImageToolsLibrary;
 
 using Brividor;
 

@@ -76,7 +76,7 @@ namespace Brividor.WeeklyScheduleControl
 
         private void UpdateExampleMessage()
         {
-            var temp1 = Scheduling.AppResources.AutoSmsExampleString;
+            var temp1 = Scheduling.SchedulerResources.AutoSmsExampleString;
             string temp2;
             temp2 = string.Format(temp1, 
                 (DateTime.Now.Date.AddDays((Int32)dayOffsetUpDown.Value)).ToShortDateString(), 
@@ -93,7 +93,7 @@ namespace Brividor.WeeklyScheduleControl
 
         private void ConfirmDelete(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 return;
 
             if (confirmedDeleteHandler != null)
@@ -211,7 +211,7 @@ namespace Brividor.WeeklyScheduleControl
 
         private void ShowTimeInfo(object sender, EventArgs e)
         {
-            MessageBox.Show(Scheduling.AppResources.DefaultTimeInfoString);
+            MessageBox.Show(Scheduling.SchedulerResources.DefaultTimeInfoString);
         }
 
         private void ApplyBirthdayAlertFilter(object sender, EventArgs e)

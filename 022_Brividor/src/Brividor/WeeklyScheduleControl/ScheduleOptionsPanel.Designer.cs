@@ -452,7 +452,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // customColourSetButton
             // 
-            this.customColourSetButton.Image = Scheduling.AppResources.Minus;
+            this.customColourSetButton.Image = Scheduling.SchedulerResources.Minus;
             resources.ApplyResources(this.customColourSetButton, "customColourSetButton");
             this.customColourSetButton.Name = "customColourSetButton";
             this.customColourSetButton.UseVisualStyleBackColor = true;
@@ -460,7 +460,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // customColourResetButton
             // 
-            this.customColourResetButton.Image = Scheduling.AppResources.pencil;
+            this.customColourResetButton.Image = Scheduling.SchedulerResources.pencil;
             resources.ApplyResources(this.customColourResetButton, "customColourResetButton");
             this.customColourResetButton.Name = "customColourResetButton";
             this.customColourResetButton.UseVisualStyleBackColor = true;
@@ -468,7 +468,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // customColourApplyButton
             // 
-            this.customColourApplyButton.Image = Scheduling.AppResources.add2;
+            this.customColourApplyButton.Image = Scheduling.SchedulerResources.add2;
             resources.ApplyResources(this.customColourApplyButton, "customColourApplyButton");
             this.customColourApplyButton.Name = "customColourApplyButton";
             this.customColourApplyButton.UseVisualStyleBackColor = true;
@@ -536,7 +536,7 @@ namespace Brividor.WeeklyScheduleControl
             // archiveRestoreButton
             // 
             resources.ApplyResources(this.archiveRestoreButton, "archiveRestoreButton");
-            this.archiveRestoreButton.Image = Scheduling.AppResources.information2;
+            this.archiveRestoreButton.Image = Scheduling.SchedulerResources.information2;
             this.archiveRestoreButton.Name = "archiveRestoreButton";
             this.archiveRestoreButton.UseVisualStyleBackColor = true;
             this.archiveRestoreButton.Click += new System.EventHandler(this.ShowTimeInfo);
@@ -642,7 +642,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // printButton
             // 
-            this.printButton.Image = Scheduling.AppResources.potion_blue;
+            this.printButton.Image = Scheduling.SchedulerResources.potion_blue;
             resources.ApplyResources(this.printButton, "printButton");
             this.printButton.Name = "printButton";
             this.printButton.UseVisualStyleBackColor = true;
@@ -853,7 +853,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // printResetButton
             // 
-            this.printResetButton.Image = Scheduling.AppResources.office_building1;
+            this.printResetButton.Image = Scheduling.SchedulerResources.office_building1;
             resources.ApplyResources(this.printResetButton, "printResetButton");
             this.printResetButton.Name = "printResetButton";
             this.printResetButton.UseVisualStyleBackColor = true;
@@ -885,7 +885,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // locationAddButton
             // 
-            this.locationAddButton.Image = Scheduling.AppResources.Minus;
+            this.locationAddButton.Image = Scheduling.SchedulerResources.Minus;
             resources.ApplyResources(this.locationAddButton, "locationAddButton");
             this.locationAddButton.Name = "locationAddButton";
             this.locationAddButton.UseVisualStyleBackColor = true;
@@ -893,7 +893,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // locationEditButton
             // 
-            this.locationEditButton.Image = Scheduling.AppResources.pencil;
+            this.locationEditButton.Image = Scheduling.SchedulerResources.pencil;
             resources.ApplyResources(this.locationEditButton, "locationEditButton");
             this.locationEditButton.Name = "locationEditButton";
             this.locationEditButton.UseVisualStyleBackColor = true;
@@ -901,7 +901,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // locationRemoveButton
             // 
-            this.locationRemoveButton.Image = Scheduling.AppResources.add2;
+            this.locationRemoveButton.Image = Scheduling.SchedulerResources.add2;
             resources.ApplyResources(this.locationRemoveButton, "locationRemoveButton");
             this.locationRemoveButton.Name = "locationRemoveButton";
             this.locationRemoveButton.UseVisualStyleBackColor = true;
@@ -1223,7 +1223,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // archiveDeleteButton
             // 
-            this.archiveDeleteButton.Image = Scheduling.AppResources.view1;
+            this.archiveDeleteButton.Image = Scheduling.SchedulerResources.view1;
             resources.ApplyResources(this.archiveDeleteButton, "archiveDeleteButton");
             this.archiveDeleteButton.Name = "archiveDeleteButton";
             this.archiveDeleteButton.UseVisualStyleBackColor = true;
@@ -1237,7 +1237,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // printSetupButton
             // 
-            this.printSetupButton.Image = Scheduling.AppResources.message;
+            this.printSetupButton.Image = Scheduling.SchedulerResources.message;
             resources.ApplyResources(this.printSetupButton, "printSetupButton");
             this.printSetupButton.Name = "printSetupButton";
             this.printSetupButton.UseVisualStyleBackColor = true;
@@ -1275,7 +1275,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // printPreviewButton
             // 
-            this.printPreviewButton.Image = Scheduling.AppResources.delete2;
+            this.printPreviewButton.Image = Scheduling.SchedulerResources.delete2;
             resources.ApplyResources(this.printPreviewButton, "printPreviewButton");
             this.printPreviewButton.Name = "printPreviewButton";
             this.printPreviewButton.UseVisualStyleBackColor = true;
@@ -1307,7 +1307,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // smsTemplateDeleteButton
             // 
-            this.smsTemplateDeleteButton.Image = Scheduling.AppResources.message;
+            this.smsTemplateDeleteButton.Image = Scheduling.SchedulerResources.message;
             resources.ApplyResources(this.smsTemplateDeleteButton, "smsTemplateDeleteButton");
             this.smsTemplateDeleteButton.Name = "smsTemplateDeleteButton";
             this.smsTemplateDeleteButton.UseVisualStyleBackColor = true;
@@ -1368,7 +1368,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // deleteButton
             // 
-            this.deleteButton.Image = Scheduling.AppResources.checkbox;
+            this.deleteButton.Image = Scheduling.SchedulerResources.checkbox;
             resources.ApplyResources(this.deleteButton, "deleteButton");
             this.deleteButton.Name = "deleteButton";
             this.deleteButton.UseVisualStyleBackColor = true;
@@ -1376,7 +1376,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // addButton
             // 
-            this.addButton.Image = Scheduling.AppResources.mobilephone1;
+            this.addButton.Image = Scheduling.SchedulerResources.mobilephone1;
             resources.ApplyResources(this.addButton, "addButton");
             this.addButton.Name = "addButton";
             this.addButton.UseVisualStyleBackColor = true;

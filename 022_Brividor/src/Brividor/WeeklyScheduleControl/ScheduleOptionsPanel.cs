@@ -315,7 +315,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (value == false)
                 {
                     locationsList.Items.Clear();
-                    locationsList.Items.Add(Scheduling.AppResources.CantModifyInOverviewString);
+                    locationsList.Items.Add(Scheduling.SchedulerResources.CantModifyInOverviewString);
                     customColoursChanged = false;
                 }
             }
@@ -339,7 +339,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (value == false)
                 {
                     locationGroupsList.Items.Clear();
-                    locationGroupsList.Items.Add(Scheduling.AppResources.LoginBeforeModifyString);
+                    locationGroupsList.Items.Add(Scheduling.SchedulerResources.LoginBeforeModifyString);
                     locationGroupsChanged = false;
                 }
             }

@@ -114,8 +114,8 @@ namespace Brividor.WeeklyScheduleControl
 
             if ( type == TimeSpanType.NotPreferred )
             {
-                Text	=	Scheduling.AppResources.PreferredTimeString;
-                Icon	=	Scheduling.AppResources.star_blue;
+                Text	=	Scheduling.SchedulerResources.PreferredTimeString;
+                Icon	=	Scheduling.SchedulerResources.star_blue;
             }
         }
         
@@ -319,7 +319,7 @@ namespace Brividor.WeeklyScheduleControl
 
                 if ( auxStartDate > auxEndDate )
                 {
-                    this.errorProvider.SetError ( this.monthStartDate, Scheduling.AppResources.StartDateAfterEndDateString );
+                    this.errorProvider.SetError ( this.monthStartDate, Scheduling.SchedulerResources.StartDateAfterEndDateString );
                     // Same as the other date-range checks: the error is marked on the start
                     // picker, and the form stays open with TimesCreated left empty.
                     this.DialogResult	=	DialogResult.None;
@@ -356,7 +356,7 @@ namespace Brividor.WeeklyScheduleControl
                 
                 if ( auxStartDate > auxEndDate )
                 {
-                    this.errorProvider.SetError ( this.weekStartDate, Scheduling.AppResources.StartDateAfterEndDateString );
+                    this.errorProvider.SetError ( this.weekStartDate, Scheduling.SchedulerResources.StartDateAfterEndDateString );
                     this.DialogResult	=	DialogResult.None;
                     return;
                 }
@@ -400,7 +400,7 @@ namespace Brividor.WeeklyScheduleControl
 
                 if ( auxStartDate > auxEndDate )
                 {
-                    this.errorProvider.SetError ( this.dailyStartDate, Scheduling.AppResources.StartDateAfterEndDateString );
+                    this.errorProvider.SetError ( this.dailyStartDate, Scheduling.SchedulerResources.StartDateAfterEndDateString );
                     this.DialogResult	=	DialogResult.None;
                     return;
                 }
@@ -435,18 +435,18 @@ namespace Brividor.WeeklyScheduleControl
 
             if ( this.endTimeSpanStartDate.Value.TimeOfDay < this.workStartHour )
             {
-                this.errorProvider.SetError ( this.endTimeSpanStartDate, Scheduling.AppResources.StartTimeOutOfRangeString );
+                this.errorProvider.SetError ( this.endTimeSpanStartDate, Scheduling.SchedulerResources.StartTimeOutOfRangeString );
                 return false;
             }
             else if ( this.endTimeSpanDatePicker.Value.TimeOfDay > this.workStartHour.Add ( new TimeSpan ( this.workHoursCount, 0, 0 ) ) )
             {
-                this.errorProvider.SetError ( this.endTimeSpanDatePicker, Scheduling.AppResources.EndTimeOutOfRangeString );
+                this.errorProvider.SetError ( this.endTimeSpanDatePicker, Scheduling.SchedulerResources.EndTimeOutOfRangeString );
                 return false;
             }
 
             if ( this.endTimeSpanDatePicker.Value.TimeOfDay <= this.endTimeSpanStartDate.Value.TimeOfDay )
             {
-                this.errorProvider.SetError ( this.endTimeSpanStartDate, Scheduling.AppResources.EndTimeBeforeStartTimeString );
+                this.errorProvider.SetError ( this.endTimeSpanStartDate, Scheduling.SchedulerResources.EndTimeBeforeStartTimeString );
                 return false;
             }
             
@@ -959,7 +959,7 @@ namespace Brividor.WeeklyScheduleControl
             this.errorProvider.SetError(this.location, resources.GetString("location.Error"));
             this.errorProvider.SetIconAlignment(this.location, ((ErrorIconAlignment)(resources.GetObject("location.IconAlignment"))));
             this.errorProvider.SetIconPadding(this.location, ((int)(resources.GetObject("location.IconPadding"))));
-            this.location.Image = Scheduling.AppResources.cabinet1;
+            this.location.Image = Scheduling.SchedulerResources.cabinet1;
             this.location.Name = "location";
             this.location.UseVisualStyleBackColor = true;
             this.location.Click += new EventHandler(this.addOneLocation_Click);
