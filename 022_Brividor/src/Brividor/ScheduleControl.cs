@@ -31,9 +31,9 @@ namespace Brividor
             /// Casts the prestations supplier; throws InvalidCastException if it does not implement
             /// IPrestationsDatabase.
             /// </summary>
-            private IPrestationsDatabase GetPrestationsDatabase()
+            private object GetPrestationsDatabase()
             {
-                return (IPrestationsDatabase)prestationsSupplier;
+                return (object)prestationsSupplier; //TMP022
             }
             
             #endregion Accessors

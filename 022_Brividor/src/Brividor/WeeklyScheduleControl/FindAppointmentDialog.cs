@@ -10,6 +10,7 @@ using Brividor.Prestations.PanelLibrary;
 using Brividor.Prestations;
 using Brividor.VelriTra;
 using Scheduling;
+using DateRangePreset = Brividor.AppointmentClassLibrary.DateRangePreset;
 
 
 namespace Brividor.WeeklyScheduleControl

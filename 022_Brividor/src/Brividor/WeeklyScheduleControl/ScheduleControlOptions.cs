@@ -488,7 +488,7 @@ namespace Brividor.WeeklyScheduleControl
             return locations[index];
         }
 
-        internal Image GetLocationIcon(byte locationIndex, IconSize iconSize = IconSize._32x32)
+        internal Image GetLocationIcon(byte locationIndex, IconSize iconSize = IconSize.Size32)
         {
             StandardIcon icon;
             // Icon choice: 255 gives the all-locations icon, a configured location uses its own

@@ -419,7 +419,7 @@ namespace Brividor.WeeklyScheduleControl
             // location's IconIndex must be 0 to 9.
             for (int i = 0; i < 10; i++)
             {
-                this.locationGroupsList.SmallImageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(i+1), IconSize._32x32));
+                this.locationGroupsList.SmallImageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(i+1), IconSize.Size32));
             }
 
             foreach (AppointmentLocation l in scheduleOptions.Locations)

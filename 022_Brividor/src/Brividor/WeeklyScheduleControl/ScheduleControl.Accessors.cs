@@ -1,0 +1,92 @@
+namespace Brividor.WeeklyScheduleControl
+{
+    using Brividor.AppointmentClassLibrary;
+    using Brividor.GenericDatabaseLibrary;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public partial class ScheduleControl : UserControl
+    {
+        private bool billingPermission;
+        private bool genericExportPermission;
+        private bool customAction1MenuStripItemVisible;
+        private string customAction1MenuStripItemText;
+        private Image customAction1MenuStripItemImage;
+
+        #region Accessors
+
+        public ScheduleControlOptions Options
+        {
+            get { return options; }
+            set { options = value; }
+        }
+
+        /// <summary>
+        /// The options shared by every schedule in the process (see defaultOptions).
+        /// </summary>
+        public static ScheduleControlOptions StaticOptions
+        {
+            get { return defaultOptions; }
+            set { defaultOptions = value; }
+        }
+
+        public IScheduleDatabase ScheduleDB
+        {
+            get { return database; }
+            set { database = value; }
+        }
+
+        public IPrestationsSupplier PrestationsSupplier
+        {
+            get { return prestationsSupplier; }
+            set { prestationsSupplier = value; }
+        }
+
+        public ScheduleDisplayMode DisplayMode
+        {
+            get { return displayMode; }
+            set { SetDisplayMode(value); }
+        }
+
+        /// <summary>
+        /// While set, appointments can be looked at but not created, moved or changed.
+        /// </summary>
+        public bool ReadOnly
+        {
+            get { return isLocked; }
+            set { isLocked = value; }
+        }
+
+        public bool BillingPermission
+        {
+            get { return billingPermission; }
+            set { billingPermission = value; }
+        }
+
+        public bool GenericExportPermission
+        {
+            get { return genericExportPermission; }
+            set { genericExportPermission = value; }
+        }
+
+        public bool CustomAction1MenuStripItemVisible
+        {
+            get { return customAction1MenuStripItemVisible; }
+            set { customAction1MenuStripItemVisible = value; }
+        }
+
+        public string CustomAction1MenuStripItemText
+        {
+            get { return customAction1MenuStripItemText; }
+            set { customAction1MenuStripItemText = value; }
+        }
+
+        public Image CustomAction1MenuStripItemImage
+        {
+            get { return customAction1MenuStripItemImage; }
+            set { customAction1MenuStripItemImage = value; }
+        }
+
+        #endregion Accessors
+    }
+}
