@@ -31,9 +31,9 @@ namespace Brividor
             /// Casts the prestations supplier; throws InvalidCastException if it does not implement
             /// IPrestationsDatabase.
             /// </summary>
-            private object GetPrestationsDatabase()
+            private IPrestationsDatabase GetPrestationsDatabase()
             {
-                return (object)prestationsSupplier; //TMP022
+                return (IPrestationsDatabase)prestationsSupplier;
             }
             
             #endregion Accessors

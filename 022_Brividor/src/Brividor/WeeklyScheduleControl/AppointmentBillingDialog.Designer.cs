@@ -73,7 +73,7 @@ namespace Brividor.WeeklyScheduleControl
             // radioBillToClient
             // 
             resources.ApplyResources(this.radioBillToClient, "radioBillToClient");
-            this.radioBillToClient.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.currency_euro;
+            this.radioBillToClient.Image = global::Scheduling.SchedulerResources.currency_euro;
             this.radioBillToClient.Name = "radioBillToClient";
             this.radioBillToClient.UseVisualStyleBackColor = true;
             this.radioBillToClient.CheckedChanged += new System.EventHandler(this.radioBillNo_CheckedChanged);
@@ -89,7 +89,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             resources.ApplyResources(this.okButton, "okButton");
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.okButton.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.checkbox;
+            this.okButton.Image = global::Scheduling.SchedulerResources.checkbox;
             this.okButton.Name = "okButton";
             this.okButton.UseVisualStyleBackColor = true;
             // 
@@ -116,7 +116,7 @@ namespace Brividor.WeeklyScheduleControl
             // buttonBill
             // 
             resources.ApplyResources(this.buttonBill, "buttonBill");
-            this.buttonBill.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.view;
+            this.buttonBill.Image = global::Scheduling.SchedulerResources.view;
             this.buttonBill.Name = "buttonBill";
             this.buttonBill.UseVisualStyleBackColor = true;
             this.buttonBill.Click += new System.EventHandler(this.buttonBill_Click);
@@ -141,7 +141,7 @@ namespace Brividor.WeeklyScheduleControl
             // buttonOtherOrg
             // 
             resources.ApplyResources(this.buttonOtherOrg, "buttonOtherOrg");
-            this.buttonOtherOrg.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.users21;
+            this.buttonOtherOrg.Image = global::Scheduling.SchedulerResources.users21;
             this.buttonOtherOrg.Name = "buttonOtherOrg";
             this.buttonOtherOrg.UseVisualStyleBackColor = true;
             this.buttonOtherOrg.Click += new System.EventHandler(this.buttonOtherOrg_Click);
@@ -149,7 +149,7 @@ namespace Brividor.WeeklyScheduleControl
             // buttonComissioner
             // 
             resources.ApplyResources(this.buttonComissioner, "buttonComissioner");
-            this.buttonComissioner.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.hospital;
+            this.buttonComissioner.Image = global::Scheduling.SchedulerResources.hospital;
             this.buttonComissioner.Name = "buttonComissioner";
             this.buttonComissioner.UseVisualStyleBackColor = true;
             this.buttonComissioner.Click += new System.EventHandler(this.buttonComissioner_Click);
@@ -157,7 +157,7 @@ namespace Brividor.WeeklyScheduleControl
             // buttonHospital
             // 
             resources.ApplyResources(this.buttonHospital, "buttonHospital");
-            this.buttonHospital.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.user11;
+            this.buttonHospital.Image = global::Scheduling.SchedulerResources.user11;
             this.buttonHospital.Name = "buttonHospital";
             this.buttonHospital.UseVisualStyleBackColor = true;
             this.buttonHospital.Click += new System.EventHandler(this.buttonHospital_Click);
@@ -165,7 +165,7 @@ namespace Brividor.WeeklyScheduleControl
             // buttonLinkedBillTo
             // 
             resources.ApplyResources(this.buttonLinkedBillTo, "buttonLinkedBillTo");
-            this.buttonLinkedBillTo.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.link;
+            this.buttonLinkedBillTo.Image = global::Scheduling.SchedulerResources.link;
             this.buttonLinkedBillTo.Name = "buttonLinkedBillTo";
             this.buttonLinkedBillTo.UseVisualStyleBackColor = true;
             this.buttonLinkedBillTo.Click += new System.EventHandler(this.buttonLinkedBillTo_Click);
@@ -174,7 +174,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             resources.ApplyResources(this.radioPatientBillTyp, "radioPatientBillTyp");
             this.radioPatientBillTyp.Checked = true;
-            this.radioPatientBillTyp.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.form_blue;
+            this.radioPatientBillTyp.Image = global::Scheduling.SchedulerResources.form_blue;
             this.radioPatientBillTyp.Name = "radioPatientBillTyp";
             this.radioPatientBillTyp.TabStop = true;
             this.radioPatientBillTyp.UseVisualStyleBackColor = true;
@@ -183,7 +183,7 @@ namespace Brividor.WeeklyScheduleControl
             // radioBillToClientTyp
             // 
             resources.ApplyResources(this.radioBillToClientTyp, "radioBillToClientTyp");
-            this.radioBillToClientTyp.Image = global::Brividor.WeeklyScheduleControl.Scheduling.SchedulerResources.user1_view1;
+            this.radioBillToClientTyp.Image = global::Scheduling.SchedulerResources.user1_view1;
             this.radioBillToClientTyp.Name = "radioBillToClientTyp";
             this.radioBillToClientTyp.UseVisualStyleBackColor = true;
             this.radioBillToClientTyp.CheckedChanged += new System.EventHandler(this.radioBillToClientTyp_CheckedChanged);

@@ -112,7 +112,7 @@ namespace Brividor.WeeklyScheduleControl
 		{
 			locationLabel.Text = scheduleControl.Options.GetLocationString(locationID);
 			locationButton.Tag = locationID;
-			locationButton.Image = scheduleControl.Options.GetLocationIcon(locationID, IconSize.Large);
+			locationButton.Image = scheduleControl.Options.GetLocationIcon(locationID, IconSize.Size32);
 		}
 
 		private void OnDurationChanged(object sender, EventArgs e)

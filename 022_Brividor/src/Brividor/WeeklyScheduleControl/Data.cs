@@ -8,6 +8,7 @@ using System.IO;
 using Microsoft.Reporting.WinForms;
 using System.Reflection;
 using Brividor.AppointmentClassLibrary;
+using Scheduling;
 using Brividor.Prestations;
 using System.Xml;
 using Brividor.Billing;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
 using System.Collections.Generic;
-using A = Scheduling;
 
 namespace Brividor.WeeklyScheduleControl
 {
@@ -48,7 +47,7 @@ namespace Brividor.WeeklyScheduleControl
 							item.SubItems.Add(appointment1.Description,
 								Color.Red, Color.Gainsboro, this.listView1.Font);
 						else
-							item.SubItems.Add(A.LocalizedStrings.GetString(1126) + A.SchedulerResources.UnavailableTimeString + A.LocalizedStrings.GetString(1129),
+							item.SubItems.Add(Scheduling.LocalizedStrings.GetString(1126) + Scheduling.SchedulerResources.UnavailableTimeString + Scheduling.LocalizedStrings.GetString(1129),
 								Color.Red, Color.Gainsboro, this.listView1.Font);
 					}
 					else
@@ -67,7 +66,7 @@ namespace Brividor.WeeklyScheduleControl
 							item.SubItems.Add(appointment2.Description,
 								Color.Red, Color.Gainsboro, this.listView1.Font);
 						else
-							item.SubItems.Add(A.LocalizedStrings.GetString(1126) + A.SchedulerResources.UnavailableTimeString + A.LocalizedStrings.GetString(1129),
+							item.SubItems.Add(Scheduling.LocalizedStrings.GetString(1126) + Scheduling.SchedulerResources.UnavailableTimeString + Scheduling.LocalizedStrings.GetString(1129),
 								Color.Red, Color.Gainsboro, this.listView1.Font);
 					}
 					else

@@ -45,7 +45,7 @@ namespace Brividor.WeeklyScheduleControl
             // The default range is today from 00:00:00 to 23:59:59.
             rangeEndPicker.Value = DateTime.Now.Date.Add(dayMaxDuration);
             creationRangeEndPicker.Value = creationRangeStartPicker.Value = DateTime.Now.Date;
-            locationCheckBox.Image = schedule.Options.GetLocationIcon(0, IconSize.Medium);
+            locationCheckBox.Image = schedule.Options.GetLocationIcon(0, IconSize.Size24);
             setLocation(0);
 
             ImageList32.Images.Clear();
@@ -507,7 +507,7 @@ namespace Brividor.WeeklyScheduleControl
 
         void setLocation(byte locationID)
         {
-            locationButton.Image = schedule.Options.GetLocationIcon(locationID, IconSize.Medium);
+            locationButton.Image = schedule.Options.GetLocationIcon(locationID, IconSize.Size24);
             locationLabel.Text = schedule.Options.GetLocationString(locationID);
             locationButton.Tag = locationID;
         }

@@ -70,7 +70,7 @@ namespace Brividor.WeeklyScheduleControl
 
                         b.BackColor = Color.Gainsboro;
                         b.ForeColor = Color.Red;
-                        b.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.TimeEditor,IconSize.Size32X32);
+                        b.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.TimeEditor,IconSize.Size32);
 
                     }
                     else if (a is PreferredTime)
@@ -93,7 +93,7 @@ namespace Brividor.WeeklyScheduleControl
                                                ((ScheduleTimeSpan)(a)).DateTime, a.ClientFullName, a.Description);
                         b.BackColor = Color.White;
                         b.ForeColor = Color.Blue;
-                        b.Image = sc.Options.GetLocationIcon(((ScheduleTimeSpan)(a)).LocationID, IconSize.Size32X32);
+                        b.Image = sc.Options.GetLocationIcon(((ScheduleTimeSpan)(a)).LocationID, IconSize.Size32);
                     }
                     b.Click += new EventHandler(button_Click);
                     b.Tag = a;

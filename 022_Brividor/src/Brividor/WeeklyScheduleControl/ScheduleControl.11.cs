@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using A = Scheduling;
+using A = PrestationsPanelLibrary.Lang;
 using Brividor.VelriTra;
 using Brividor.AppointmentClassLibrary;
 using System.IO;

@@ -84,7 +84,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 string name = location.Name;
 
-                Bitmap img = (Bitmap)options.GetLocationIcon(locationID, IconSize.Small);
+                Bitmap img = (Bitmap)options.GetLocationIcon(locationID, IconSize.Size16);
 
                 ToolStripMenuItem item1 = new ToolStripMenuItem();
                 item1.Image = img;
@@ -107,7 +107,7 @@ namespace Brividor.WeeklyScheduleControl
 
             // The all-locations entries carry the tag 255, the same value used for the
             // multi-location view elsewhere in this control.
-            Bitmap imgAll = (Bitmap)ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Small);
+            Bitmap imgAll = (Bitmap)ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size16);
 
             ToolStripMenuItem item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
@@ -253,7 +253,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 string name = location.Name;
 
-                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Small);
+                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Size16);
 
                 ToolStripMenuItem item = new ToolStripMenuItem();
 
@@ -280,7 +280,7 @@ namespace Brividor.WeeklyScheduleControl
             int iMenuSep = locationDropDown.DropDown.Items.Add(new ToolStripSeparator());
             int iMenuSep2 = locationDropDown.DropDown.Items.Add(new ToolStripSeparator());
 
-            Bitmap imgAll = (Bitmap)options.GetLocationIcon(255, IconSize.Small);
+            Bitmap imgAll = (Bitmap)options.GetLocationIcon(255, IconSize.Size16);
 
             ToolStripMenuItem twAll = new ToolStripMenuItem(Scheduling.SchedulerResources.MultiLocationsViewString);
             twAll.Image = imgAll;
@@ -523,7 +523,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 string name = location.Name;
 
-                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Small);
+                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Size16);
 
                 ToolStripButton item = new ToolStripButton();
 
@@ -550,12 +550,12 @@ namespace Brividor.WeeklyScheduleControl
             // shows only the single-location icon.
             if (callbackLocationId == 255)
             {
-                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Large);
+                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size32);
                 locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             }
             else
             {
-                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowSingleLocation, IconSize.Large);
+                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowSingleLocation, IconSize.Size32);
                 locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             }
 
@@ -568,7 +568,7 @@ namespace Brividor.WeeklyScheduleControl
 
             locationSplitButton.ButtonClick += new EventHandler(OnClearLocationClick);
 
-            ToolStripMenuItem showButton = new ToolStripMenuItem(Scheduling.LocalizedStrings.GetString(68912), ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Large));
+            ToolStripMenuItem showButton = new ToolStripMenuItem(Scheduling.LocalizedStrings.GetString(68912), ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size32));
             showButton.Click += new EventHandler(OnOpenLocationsDialog);
 
             int iMenuButton = locationSplitButton.DropDown.Items.Add(showButton);

@@ -227,7 +227,7 @@ namespace Brividor.WeeklyScheduleControl
         {
             this.locationString.Text	=	this.scheduleControl.Options.GetLocationString ( locationID );
             this.location.Tag			=	locationID;
-            this.location.Image			=	this.scheduleControl.Options.GetLocationIcon ( locationID, IconSize.Icons32 );
+            this.location.Image			=	this.scheduleControl.Options.GetLocationIcon ( locationID, IconSize.Size32 );
         }
 
         /// <summary>

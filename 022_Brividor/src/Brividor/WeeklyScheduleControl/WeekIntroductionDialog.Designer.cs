@@ -77,7 +77,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picTableSelection
             // 
-            this.picTableSelection.Image = Properties.SchedulerResources.table_selection_row;
+            this.picTableSelection.Image = Scheduling.SchedulerResources.table_selection_row;
             resources.ApplyResources(this.picTableSelection, "picTableSelection");
             this.picTableSelection.Name = "picTableSelection";
             this.picTableSelection.TabStop = false;
@@ -89,7 +89,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picCalendar
             // 
-            this.picCalendar.Image = Properties.SchedulerResources.calendar;
+            this.picCalendar.Image = Scheduling.SchedulerResources.calendar;
             resources.ApplyResources(this.picCalendar, "picCalendar");
             this.picCalendar.Name = "picCalendar";
             this.picCalendar.TabStop = false;
@@ -106,7 +106,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picView
             // 
-            this.picView.Image = Properties.SchedulerResources.view;
+            this.picView.Image = Scheduling.SchedulerResources.view;
             resources.ApplyResources(this.picView, "picView");
             this.picView.Name = "picView";
             this.picView.TabStop = false;
@@ -118,7 +118,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picCalendarPreferences
             // 
-            this.picCalendarPreferences.Image = Properties.SchedulerResources.calendar_preferences;
+            this.picCalendarPreferences.Image = Scheduling.SchedulerResources.calendar_preferences;
             resources.ApplyResources(this.picCalendarPreferences, "picCalendarPreferences");
             this.picCalendarPreferences.Name = "picCalendarPreferences";
             this.picCalendarPreferences.TabStop = false;
@@ -130,7 +130,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picNavRight
             // 
-            this.picNavRight.Image = Properties.SchedulerResources.nav_right_blue;
+            this.picNavRight.Image = Scheduling.SchedulerResources.nav_right_blue;
             resources.ApplyResources(this.picNavRight, "picNavRight");
             this.picNavRight.Name = "picNavRight";
             this.picNavRight.TabStop = false;
@@ -142,7 +142,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picRun
             // 
-            this.picRun.Image = Properties.SchedulerResources.run;
+            this.picRun.Image = Scheduling.SchedulerResources.run;
             resources.ApplyResources(this.picRun, "picRun");
             this.picRun.Name = "picRun";
             this.picRun.TabStop = false;
@@ -154,14 +154,14 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // picCabinet
             // 
-            this.picCabinet.Image = Properties.SchedulerResources.cabinet1_1;
+            this.picCabinet.Image = Scheduling.SchedulerResources.cabinet1_1;
             resources.ApplyResources(this.picCabinet, "picCabinet");
             this.picCabinet.Name = "picCabinet";
             this.picCabinet.TabStop = false;
             // 
             // btnManual
             // 
-            this.btnManual.Image = Properties.SchedulerResources.book_open2;
+            this.btnManual.Image = Scheduling.SchedulerResources.book_open2;
             resources.ApplyResources(this.btnManual, "btnManual");
             this.btnManual.Name = "btnManual";
             this.btnManual.UseVisualStyleBackColor = true;
@@ -169,7 +169,7 @@ namespace Brividor.WeeklyScheduleControl
             // 
             // lnkAMCTutorial
             // 
-            this.lnkAMCTutorial.Image = Properties.SchedulerResources.film;
+            this.lnkAMCTutorial.Image = Scheduling.SchedulerResources.film;
             resources.ApplyResources(this.lnkAMCTutorial, "lnkAMCTutorial");
             this.lnkAMCTutorial.Name = "lnkAMCTutorial";
             this.lnkAMCTutorial.UseVisualStyleBackColor = true;
