@@ -2,6 +2,8 @@ namespace Brividor.WeeklyScheduleControl
 {
     using Brividor.AppointmentClassLibrary;
     using Brividor.GenericDatabaseLibrary;
+    using System;
+    using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -87,6 +89,67 @@ namespace Brividor.WeeklyScheduleControl
             set { customAction1MenuStripItemImage = value; }
         }
 
+        /// <summary>
+        /// Base 1 index of the doctor whose schedule is shown; Doctor.AllDoctorsValue stands for
+        /// all doctors.
+        /// </summary>
+        public int DoctorIndex
+        {
+            get { return database.CurrentDoctor.DoctorIndex; }
+        }
+
+        /// <summary>
+        /// The overview shows the appointments of all doctors together.
+        /// </summary>
+        public bool OverviewMode
+        {
+            get { return DoctorIndex == Doctor.AllDoctorsValue; }
+        }
+
+        /// <summary>
+        /// Index of the location shown; 255 shows every location side by side.
+        /// </summary>
+        public byte CurrentLocation
+        {
+            get { return callbackLocationId; }
+        }
+
+        public DateTime WeekStartDate
+        {
+            get { return weekStart.Date; }
+        }
+
+        /// <summary>
+        /// The selected day of the week shown.
+        /// </summary>
+        public DateTime CurrentDay
+        {
+            get { return weekStart.Date.AddDays(selectedDayIndex); }
+        }
+
+        public TimeSpan WorkStartTime
+        {
+            get { return dayStartTime; }
+        }
+
+        public byte WorkHoursCount
+        {
+            get { return options.WorkHoursCount; }
+        }
+
+        public List<Appointment> CurrentWeekAppointments
+        {
+            get { return appointments; }
+        }
+
         #endregion Accessors
+
+        /// <summary>
+        /// Goes back one view: from a day segment to its day, from a day to its week.
+        /// </summary>
+        private void StepBackDisplayMode()
+        {
+            OnToggleDayModeClick(this, EventArgs.Empty);
+        }
     }
 }
