@@ -226,7 +226,7 @@ namespace Brividor.WeeklyScheduleControl
             }
             // The block is created for the location currently selected.
             defaultTimespan.LocationID = this.callbackLocationId;
-            timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.Unavailable, defaultTimespan.DoctorIndex);
+            timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.UnavailableTime, defaultTimespan.DoctorIndex);
             timeSpanDialog.TimeSpanToModify = defaultTimespan;
             if (timeSpanDialog.ShowDialog() == DialogResult.OK)
             {
@@ -241,7 +241,7 @@ namespace Brividor.WeeklyScheduleControl
                     // path.
                     return;
                 }
-                this.database.CreateMarkedTimeSpanSynchronous(defaultTimespan, TimeSpanType.Unavailable, true);
+                this.database.CreateMarkedTimeSpanSynchronous(defaultTimespan, TimeSpanType.UnavailableTime, true);
                 this.ReloadCurrentWeek(false);
             }
             timeSpanDialog.Dispose();
@@ -409,7 +409,7 @@ namespace Brividor.WeeklyScheduleControl
                     return;
                 }
             }
-            TimeSpanDialog timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.Unavailable, doctorIndex);
+            TimeSpanDialog timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.UnavailableTime, doctorIndex);
             if (timeSpanDialog.ShowDialog() == DialogResult.OK)
             {
                 // Asks before creating blocks for all doctors; a No here returns before Dispose is
@@ -419,7 +419,7 @@ namespace Brividor.WeeklyScheduleControl
                     return;
                 }
                 List<MarkedTimeSpan> timesCreated = timeSpanDialog.TimesCreated;
-                this.database.CreateMarkedTimeSpanList(timesCreated, TimeSpanType.Unavailable);
+                this.database.CreateMarkedTimeSpanList(timesCreated, TimeSpanType.UnavailableTime);
             }
             timeSpanDialog.Dispose();
         }
@@ -563,7 +563,7 @@ namespace Brividor.WeeklyScheduleControl
                 return;
             }
             // Removes every future entry of the Unavailable type after the same checks.
-            this.database.DeleteEvents(TimeSpanType.Unavailable, RelativeTime.Future);
+            this.database.DeleteEvents(TimeSpanType.UnavailableTime, RelativeTime.Future);
         }
 
         private void OnRefreshAfterChangeClick(object sender, EventArgs e)

@@ -383,13 +383,13 @@ namespace Brividor.WeeklyScheduleControl
                 }
             }
             TimeSpanDialog dlgTimeSpan = new TimeSpanDialog(dayStartTime, displayEndHour,
-                RoundToWorkHoursStep(CurrentDay), callbackLocationId, this, TimeSpanType.Busy, useDoctor);
+                RoundToWorkHoursStep(CurrentDay), callbackLocationId, this, TimeSpanType.PreferredTime, useDoctor);
             if (dlgTimeSpan.ShowDialog() == DialogResult.OK)
             {
-                // The dialog may create several spans, and all of them are stored as Busy in one
+                // The dialog may create several spans, and all of them are stored as preferred times in one
                 // call.
                 List<MarkedTimeSpan> createdSpans = dlgTimeSpan.TimesCreated;
-                database.CreateMarkedTimeSpanList(createdSpans, TimeSpanType.Busy);
+                database.CreateMarkedTimeSpanList(createdSpans, TimeSpanType.PreferredTime);
             }
             dlgTimeSpan.Dispose();
         }
@@ -412,7 +412,7 @@ namespace Brividor.WeeklyScheduleControl
 
             // Provide them with a dialog to edit the preferred time
             TimeSpanDialog dlgTimeSpan = new TimeSpanDialog(dayStartTime, displayEndHour,
-                RoundToWorkHoursStep(CurrentDay), time.LocationID, this, TimeSpanType.Busy, time.DoctorIndex);
+                RoundToWorkHoursStep(CurrentDay), time.LocationID, this, TimeSpanType.PreferredTime, time.DoctorIndex);
             dlgTimeSpan.TimeSpanToModify = time;
             try
             {
@@ -485,7 +485,7 @@ namespace Brividor.WeeklyScheduleControl
             preferred.LocationID = callbackLocationId;
 
             TimeSpanDialog dlgTimeSpan = new TimeSpanDialog(dayStartTime, displayEndHour,
-                RoundToWorkHoursStep(CurrentDay), callbackLocationId, this, TimeSpanType.Busy, preferred.DoctorIndex);
+                RoundToWorkHoursStep(CurrentDay), callbackLocationId, this, TimeSpanType.PreferredTime, preferred.DoctorIndex);
             dlgTimeSpan.TimeSpanToModify = preferred;
             if (dlgTimeSpan.ShowDialog() == DialogResult.OK)
             {
@@ -494,7 +494,7 @@ namespace Brividor.WeeklyScheduleControl
                 {
                     // Saved synchronously so that the week reload that follows already includes
                     // it.
-                    database.CreateMarkedTimeSpanSynchronous(preferred, TimeSpanType.Busy, true);
+                    database.CreateMarkedTimeSpanSynchronous(preferred, TimeSpanType.PreferredTime, true);
                     ReloadCurrentWeek(false);
                 }
             }

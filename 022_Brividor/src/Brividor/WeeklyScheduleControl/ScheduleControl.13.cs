@@ -423,7 +423,7 @@ namespace Brividor.WeeklyScheduleControl
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // Only saved when the dialog is confirmed with OK.
-                database.CreateMarkedTimeSpanList(frm.UnavailableTimes, TimeSpanType.Unavailable);
+                database.CreateMarkedTimeSpanList(frm.UnavailableTimes, TimeSpanType.UnavailableTime);
             }
             frm.Dispose();
         }

@@ -11,6 +11,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.CommonElleliaHelpers;
 using Brividor.ExtendedElleliaControls.Dates;
+using Brividor.VelriTra;
 using Brividor.Prestations;
 using Brividor.AppointmentClassLibrary;
 using Brividor.RichEditorControls.StickyNotes;

@@ -97,7 +97,7 @@ namespace Brividor.WeeklyScheduleControl
             FormBorderStyle	=	FormBorderStyle.FixedSingle;
 
             // if this dialog should add an setup a blocking time span:
-            if ( ( ( this.scheduleControl.OverviewMode && !this.scheduleControl.Options.ShowPreferredTimeInOverview && type == TimeSpanType.NotPreferred ) ) || ( !this.scheduleControl.Options.ShowUnavailableTimeInOverview && type == TimeSpanType.Unavailable ) )
+            if ( ( ( this.scheduleControl.OverviewMode && !this.scheduleControl.Options.ShowPreferredTimeInOverview && type == TimeSpanType.PreferredTime ) ) || ( !this.scheduleControl.Options.ShowUnavailableTimeInOverview && type == TimeSpanType.UnavailableTime ) )
             {
                 this.Height	+=	40;
 
@@ -107,12 +107,12 @@ namespace Brividor.WeeklyScheduleControl
                 label.BorderStyle=	BorderStyle.FixedSingle;
                 label.BackColor	=	SystemColors.ControlLightLight;
                 label.TextAlign	=	ContentAlignment.MiddleCenter;
-                label.Text		=	$"The schedule will not show this time-span ({ (type == TimeSpanType.NotPreferred ? "preferred" : "unavailability" ) })";
+                label.Text		=	$"The schedule will not show this time-span ({ (type == TimeSpanType.PreferredTime ? "preferred" : "unavailability" ) })";
                 
                 this.Controls.Add ( label );
             }
 
-            if ( type == TimeSpanType.NotPreferred )
+            if ( type == TimeSpanType.PreferredTime )
             {
                 Text	=	Scheduling.SchedulerResources.PreferredTimeString;
                 Icon	=	Scheduling.SchedulerResources.star_blue;
