@@ -21,7 +21,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 // Find returns null when no colour matches the index, so the next line assumes
                 // every non-zero index exists in the colour list.
-                AppointmentColour appointmentColour = this.database.GetAppointmentColours(false).Find((AppointmentColour x) => x.Colour == index);
+                AppointmentColour appointmentColour = this.database.GetAppointmentColours(false).Find((AppointmentColour x) => x.ID == index);
                 // DoctorIndex 0 on a colour means it is not tied to any doctor and can be used by
                 // anyone.
                 if (appointmentColour.DoctorIndex != 0 && appointmentColour.DoctorIndex != this.selectedAppointment.DoctorIndex)

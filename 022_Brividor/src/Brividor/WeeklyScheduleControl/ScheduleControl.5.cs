@@ -440,7 +440,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (appointment.DoctorIndex != 0)
                 {
                     AppointmentColour colour = database.GetAppointmentColours(false).Find(delegate (AppointmentColour item)
-                    { return item.ColourOnly == Color.WhiteSmoke; });
+                    { return item.BoxColourSetting.backFillColour.ToArgb() == Color.WhiteSmoke.ToArgb(); });
                     if (colour != null)
                     {
                         appointment.CustomColourID = (colour.ID);
@@ -475,7 +475,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (appointment.DoctorIndex != 0)
                 {
                     AppointmentColour colour = database.GetAppointmentColours(false).Find(delegate (AppointmentColour item)
-                    { return item.ColourOnly == Color.WhiteSmoke; });
+                    { return item.BoxColourSetting.backFillColour.ToArgb() == Color.WhiteSmoke.ToArgb(); });
                     if (colour != null)
                     {
                         appointment.CustomColourID = (colour.ID);
