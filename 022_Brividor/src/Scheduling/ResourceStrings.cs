@@ -10,5 +10,7 @@ namespace Scheduling
         {
             return string.Empty;
         }
+
+        internal static string InformationText_TahomaFontName { get { return string.Empty; } }
     }
 }

@@ -446,7 +446,7 @@ namespace Brividor.WeeklyScheduleControl
 
 			minutes = (int)date.TimeOfDay.TotalMinutes;
 
-			if (options.TimeFromPointMethod == ScheduleControlOptions.EventTimeFromPointDefinition.Floor)
+			if (options.TimeFromPointMethod == TimeFromPointMethod.InsideTimeStep)
 			{
 				int rest = minutes % step;
 

@@ -398,7 +398,7 @@ namespace Brividor.WeeklyScheduleControl
             List<ListViewItem> items = new List<ListViewItem>();
             foreach (Appointment ts in appointments)
             {
-                if ((DisplayMode == ScheduleDisplayMode.SelectExactDay && CurrentDay.Date != ts.DateTime.Date) || ts is MarkedTimeSpan)
+                if ((DisplayMode == ScheduleDisplayMode.Day && CurrentDay.Date != ts.DateTime.Date) || ts is MarkedTimeSpan)
                         continue;
 
                 // The helper supplies the leading columns; the taken-on and billed sub items are

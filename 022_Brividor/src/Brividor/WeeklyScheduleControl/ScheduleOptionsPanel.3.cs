@@ -140,7 +140,7 @@ namespace Brividor.WeeklyScheduleControl
             checkOverlappingsOnWeekChangeCheckBox.Checked = scheduleOptions.CheckOverlappingsOnWeekChange;
 
             // Any setting other than StartTime selects the second radio button.
-            if (scheduleOptions.TimeFromPointMethod == ScheduleControlOptions.TimePosSetting.StartTime)
+            if (scheduleOptions.TimeFromPointMethod == TimeFromPointMethod.InsideTimeStep)
             {
                 layoutDayRadio.Checked = true;
             }
