@@ -137,7 +137,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 try
                 {
-                    this.smsManager.CancelAppointmentsMessages(list);
+                    this.smsManager.CancelAppointmentsSms(list);
                 }
                 catch
                 {
@@ -176,7 +176,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 try
                 {
-                    this.smsManager.CancelAppointmentsMessages(list);
+                    this.smsManager.CancelAppointmentsSms(list);
                 }
                 catch
                 {

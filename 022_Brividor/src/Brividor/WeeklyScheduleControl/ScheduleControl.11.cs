@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using A = PrestationsPanelLibrary.Lang;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using Brividor.AppointmentClassLibrary;
 using System.IO;
 using System.Net;

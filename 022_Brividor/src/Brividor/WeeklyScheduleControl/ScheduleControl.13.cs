@@ -539,7 +539,7 @@ namespace Brividor.WeeklyScheduleControl
             Dictionary<int, Client> clientsToBill = new Dictionary<int, Client>();
             Dictionary<int, List<PrestationInApp>> prationsToBill = new Dictionary<int, List<PrestationInApp>>();
 
-            IClientSupplier clientSupplier = this.database.MainDB;
+            IClientSupplier clientSupplier = this.database.ClientSupplier;
 
             foreach (Appointment appointment in appointments)
             {

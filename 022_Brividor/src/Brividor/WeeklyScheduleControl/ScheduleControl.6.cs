@@ -375,7 +375,7 @@ namespace Brividor.WeeklyScheduleControl
 
         internal void DrawDayView(Graphics g, byte dayIndex)
         {
-            RectangleF cellBounds = new RectangleF(gridBounds.X, gridBounds.Y, AppointmentBlock.ColumnWidth, AppointmentBlock.PixelsPerMinute * 15f);
+            RectangleF cellBounds = new RectangleF(gridBounds.X, gridBounds.Y, (float)AppointmentBlock.ColumnWidth, (float)(AppointmentBlock.PixelsPerMinute * 15f));
             bool alt;
 
             if (options.HightlightLocations && options.LastSelectedLocation == 255)

@@ -144,7 +144,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 if (item.SubItems[1].Tag != null)
                 {
-                    AppointmentLocationGroup matchingGroup = PanelLocationGroups.Find(g => g.GroupID == (int)item.SubItems[1].Tag);
+                    AppointmentLocationGroup matchingGroup = PanelLocationGroups.Find(g => g.ID == (int)item.SubItems[1].Tag);
                     if (matchingGroup == null)
                     {
                         item.SubItems[1].Text = "";
