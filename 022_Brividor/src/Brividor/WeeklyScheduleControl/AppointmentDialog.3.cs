@@ -134,18 +134,18 @@ namespace Brividor.WeeklyScheduleControl
 		
 		void ChangeDateClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			GoToDateDialog goDiag = new GoToDateDialog();
+			DateDialog goDiag = new DateDialog();
 			// An appointment without a date opens the picker on today rather than on
 			// DateTime.MinValue.
 			if (appointment.DateTime != DateTime.MinValue)
-				goDiag.DateSelected = appointment.DateTime;
+				goDiag.Date = appointment.DateTime;
 			else
-				goDiag.DateSelected = DateTime.Now;
+				goDiag.Date = DateTime.Now;
 			
 			if (goDiag.ShowDialog() == DialogResult.OK)
 			{
 				// Se modifie l'event
-				appointment.CreationDateTime = goDiag.DateSelected;
+				appointment.CreationDateTime = goDiag.Date;
 				UpdateCreationDate();
 				// Changed
 				ApplyModifyState(null, null);

@@ -437,12 +437,12 @@ namespace Brividor.WeeklyScheduleControl
 
         private void OnGoToDateClick(object sender, EventArgs e)
         {
-            GoToDateDialog goToDateDialog = new GoToDateDialog();
+            DateDialog goToDateDialog = new DateDialog();
             // Dialog opens on the first day of the shown week.
-            goToDateDialog.DateSelected = this.weekStart;
+            goToDateDialog.Date = this.weekStart;
             if (goToDateDialog.ShowDialog() == DialogResult.OK)
             {
-                this.GoToDay(goToDateDialog.DateSelected, false);
+                this.GoToDay(goToDateDialog.Date, false);
             }
             goToDateDialog.Dispose();
         }

@@ -16,6 +16,7 @@ using Brividor.RichEditorControls;
 using Microsoft.Reporting.WinForms;
 using Brividor.ClientListingControlLibrary.Reports;
 using Brividor.VelriTra.Serialization;
+using Brividor.VelriTra;
 using Action = Brividor.GenericDatabaseLibrary.Action;
 
 namespace Brividor.WeeklyScheduleControl
@@ -166,8 +167,8 @@ namespace Brividor.WeeklyScheduleControl
             // When the chosen day has no matching appointments, no dialog is shown.
             if (appointments.Count == 0) return;
 
-            GoToDateDialog goToDateDialog = new GoToDateDialog();
-            goToDateDialog.DateSelected = appointments[0].DateTime.Date;
+            DateDialog goToDateDialog = new DateDialog();
+            goToDateDialog.Date = appointments[0].DateTime.Date;
 
             if (goToDateDialog.ShowDialog() == DialogResult.OK)
             {
@@ -175,7 +176,7 @@ namespace Brividor.WeeklyScheduleControl
                 {
                     // Only the date changes; each appointment keeps its own time of day on the new
                     // date.
-                    appointment.DateTime = goToDateDialog.DateSelected.Add(appointment.DateTime.TimeOfDay);
+                    appointment.DateTime = goToDateDialog.Date.Add(appointment.DateTime.TimeOfDay);
                     this.database.ModifyAppointmentSynchronous(appointment, false, null);
                     this.database.RefreshAppointments();
                     try
