@@ -96,7 +96,7 @@ namespace Brividor
 
                 List<Appointment> colApps;
                 // Doctors pass false to FindAppointments and every other user type passes true.
-                if (database.MainDB.CurrentUserDetails.UserType != UserType.DOCTOR)
+                if (database.MainDB.CurrentUserDetails.UserType != UserType.Doctor)
                     colApps = database.FindAppointments(data, true);
                 else
                     colApps = database.FindAppointments(data, false);
@@ -105,7 +105,7 @@ namespace Brividor
                 {
                     // Sends a CREATE notice for each appointment in the window; the result is not
                     // checked.
-                    var s = TrySendAppointmentNotice(app, GenericDatabaseLibrary.Action.CREATE);
+                    var s = TrySendAppointmentNotice(app, GenericDatabaseLibrary.Action.Create);
                 }
             }
         }

@@ -384,17 +384,17 @@ namespace Brividor.WeeklyScheduleControl
 			foreach (LogEntry entry in logEntries) {
 				string actionDescription;
 				switch (entry.Action) {
-					case Brividor.GenericDatabaseLibrary.Action.Created:
+					case Brividor.GenericDatabaseLibrary.Action.Create:
 						actionDescription = Scheduling.LocalizedStrings.GetString(17431);
 						// Only created and updated entries count as user changes; the last such
 						// entry in the returned order is the one shown on the last update button.
 						lastUserLog = entry;
 						break;
-					case Brividor.GenericDatabaseLibrary.Action.Updated:
+					case Brividor.GenericDatabaseLibrary.Action.Modify:
 						actionDescription = Scheduling.LocalizedStrings.GetString(17450);
 						lastUserLog = entry;
 						break;
-					case Brividor.GenericDatabaseLibrary.Action.Deleted:
+					case Brividor.GenericDatabaseLibrary.Action.Delete:
 						actionDescription = Scheduling.LocalizedStrings.GetString(17467);
 						break;
 					case Brividor.GenericDatabaseLibrary.Action.MovedToOtherDoctor:
@@ -439,9 +439,9 @@ namespace Brividor.WeeklyScheduleControl
 			// moved-to-other-doctor branch when displaying is reached only if the logger returns
 			// more than requested.
 			List<Brividor.GenericDatabaseLibrary.Action> actions = new List<Brividor.GenericDatabaseLibrary.Action>();
-			actions.Add(Brividor.GenericDatabaseLibrary.Action.Created);
-			actions.Add(Brividor.GenericDatabaseLibrary.Action.Updated);
-			actions.Add(Brividor.GenericDatabaseLibrary.Action.Deleted);
+			actions.Add(Brividor.GenericDatabaseLibrary.Action.Create);
+			actions.Add(Brividor.GenericDatabaseLibrary.Action.Modify);
+			actions.Add(Brividor.GenericDatabaseLibrary.Action.Delete);
 			IDatabaseLogger logger = scheduleControl.ScheduleDB.MainDB as IDatabaseLogger;
 			// The main database is cast with "as", so a database that does not implement
 			// IDatabaseLogger gives a null logger here.

@@ -485,5 +485,5 @@ namespace Brividor.WeeklyScheduleControl
     /// Outcome of the appointment dialog; NotModified is the first member and so the default value.
     /// </summary>
     [Serializable]
-    public enum AppointmentDialogAction { NotModified, Create, Modify, Delete, GoToClientDetails, CustomAction1 }
+    public enum AppointmentDialogAction { NotModified, Create, Modify, Delete, GoToClientDetails, CustomAction1, DryCall }
 }

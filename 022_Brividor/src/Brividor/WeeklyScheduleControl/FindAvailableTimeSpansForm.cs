@@ -783,14 +783,14 @@ namespace Brividor.WeeklyScheduleControl
             }
             else if (this.startThisWeek.Checked)
             {
-                ftsData.startDatePreset = FindDatePreset.ThisWeek;
+                ftsData.startDatePreset = FindDatePreset.NextWeek;
                 // The start is the first day of the week containing today plus 7 days, which is
                 // the first day of the following week.
                 ftsData.startCustomDate = ScheduleTimeSpan.GetFirstDayOfWeek(DateTime.Now.Date).AddDays(7);
             }
             else if (this.startThisMonth.Checked)
             {
-                ftsData.startDatePreset = FindDatePreset.ThisMonth;
+                ftsData.startDatePreset = FindDatePreset.NextMonth;
                 // The start is the first day of the month after the current one.
                 ftsData.startCustomDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1);
             }
@@ -810,12 +810,12 @@ namespace Brividor.WeeklyScheduleControl
             }
             else if (this.withinTwoMonths.Checked)
             {
-                ftsData.endDatePreset = FindDatePreset.NextTwoMonths;
+                ftsData.endDatePreset = FindDatePreset.TwoMonths;
                 ftsData.endCustomDate = ftsData.startCustomDate.AddMonths(2);
             }
             else if (this.withinSixMonths.Checked)
             {
-                ftsData.endDatePreset = FindDatePreset.NextSixMonths;
+                ftsData.endDatePreset = FindDatePreset.SixMonths;
                 ftsData.endCustomDate = ftsData.startCustomDate.AddMonths(6);
             }
             else if (this.endCustomDate.Checked)
@@ -883,10 +883,10 @@ namespace Brividor.WeeklyScheduleControl
                 case FindDatePreset.Today:
                     startToday.Checked = true;
                     break;
-                case FindDatePreset.ThisWeek:
+                case FindDatePreset.NextWeek:
                     startThisWeek.Checked = true;
                     break;
-                case FindDatePreset.ThisMonth:
+                case FindDatePreset.NextMonth:
                     startThisMonth.Checked = true;
                     break;
                 case FindDatePreset.CustomDate:
@@ -907,10 +907,10 @@ namespace Brividor.WeeklyScheduleControl
                 case FindDatePreset.NextMonth:
                     withinOneMonth.Checked = true;
                     break;
-                case FindDatePreset.NextTwoMonths:
+                case FindDatePreset.TwoMonths:
                     withinTwoMonths.Checked = true;
                     break;
-                case FindDatePreset.NextSixMonths:
+                case FindDatePreset.SixMonths:
                     withinSixMonths.Checked = true;
                     break;
                 case FindDatePreset.CustomDate:

@@ -199,7 +199,7 @@ namespace Brividor.WeeklyScheduleControl
             currentData.minimumDurationMinutes = appt.DurationMinutes;
             currentData.possibleLocationIDs.Clear();
             currentData.possibleLocationIDs.Add(appt.LocationID);
-            currentData.startDatePreset = FindDatePreset.SpecifiedDate;
+            currentData.startDatePreset = FindDatePreset.CustomDate;
 
             frm.FindData = currentData;
 

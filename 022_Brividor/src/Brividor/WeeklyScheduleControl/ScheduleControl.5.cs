@@ -506,7 +506,7 @@ namespace Brividor.WeeklyScheduleControl
                             // Super users are checked for overlaps with the relaxed flag set.
                             // Schedules with unavailable time use the strict check. All others
                             // leave the decision to the creation handler.
-                            if (this.database.MainDB.CurrentUserDetails.UserType == UserType.SuperUser)
+                            if (this.database.MainDB.CurrentUserDetails.UserType == UserType.Admin)
                             {
                                 apptIsOk = ScheduleChecker.CheckForOverlappings(appointment, this.database, true);
                             }
