@@ -9,7 +9,7 @@ using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.IconsProvider;
 using Brividor.Prestations;
-using Brividor.PrestationsClassLibrary;
+using Brividor.Prestations;
 
 #endregion Using Directives
 
@@ -152,7 +152,7 @@ namespace Scheduling
 				{
 					if (pia.DiscountedPrice != null)
 					{
-						if (pia.DiscountedPrice.AgreementType != Brividor.BillClassLibrary.Bill.AgreementType.None)
+						if (pia.DiscountedPrice.AgreementType != Brividor.Billing.Bill.AgreementType.None)
 						{
 							agreementType = (int) pia.DiscountedPrice.AgreementType;
 							break;

@@ -85,7 +85,7 @@ namespace Brividor.WeeklyScheduleControl
 				// error and runs the lookup.
 				if (nameTextBox2.Text.Length > 0)
 				{
-					nameErrorProvider.SetError(nameTextBox2, Scheduling.AppResources.WrongClientString);
+					nameErrorProvider.SetError(nameTextBox2, Scheduling.SchedulerResources.WrongClientString);
 					return;
 				}
 			}
@@ -102,12 +102,12 @@ namespace Brividor.WeeklyScheduleControl
 			if (isCompany)
 			{
 				nameTextBox.Enabled = birthDatePicker.Enabled = false;
-				birthDateLabel.Text = Scheduling.AppResources.CompanyString;
+				birthDateLabel.Text = Scheduling.SchedulerResources.CompanyString;
 			}
 			else
 			{
 				nameTextBox.Enabled = birthDatePicker.Enabled = true;
-				birthDateLabel.Text = Scheduling.AppResources.SurnameString;
+				birthDateLabel.Text = Scheduling.SchedulerResources.SurnameString;
 			}
 		}
 		
@@ -134,18 +134,18 @@ namespace Brividor.WeeklyScheduleControl
 		
 		void ChangeDateClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			GoToDateDialog goDiag = new GoToDateDialog();
+			DateDialog goDiag = new DateDialog();
 			// An appointment without a date opens the picker on today rather than on
 			// DateTime.MinValue.
 			if (appointment.DateTime != DateTime.MinValue)
-				goDiag.DateSelected = appointment.DateTime;
+				goDiag.Date = appointment.DateTime;
 			else
-				goDiag.DateSelected = DateTime.Now;
+				goDiag.Date = DateTime.Now;
 			
 			if (goDiag.ShowDialog() == DialogResult.OK)
 			{
 				// Se modifie l'event
-				appointment.CreationDateTime = goDiag.DateSelected;
+				appointment.CreationDateTime = goDiag.Date;
 				UpdateCreationDate();
 				// Changed
 				ApplyModifyState(null, null);
@@ -193,13 +193,13 @@ namespace Brividor.WeeklyScheduleControl
 			// neither is set.
 			if (appointment.BillID != 0) {
 				string billDetails = scheduleControl.RequestBillDetails(appointment.BillID);
-				billedLabel.Text = Scheduling.AppResources.BilledString + Scheduling.LocalizedStrings.GetString(12465);
+				billedLabel.Text = Scheduling.SchedulerResources.BilledString + Scheduling.LocalizedStrings.GetString(12465);
 				billToValueLabel.Text = billDetails;
 			} else if (appointment.BillToClientID != 0) {
-				billedLabel.Text = Scheduling.AppResources.BillToClientString;
+				billedLabel.Text = Scheduling.SchedulerResources.BillToClientString;
 				billToValueLabel.Text = scheduleControl.RequestBillToClientDetails(appointment.BillToClientID);
 			} else {
-				billedLabel.Text = Scheduling.AppResources.BillToClientString;
+				billedLabel.Text = Scheduling.SchedulerResources.BillToClientString;
 				// Collect the companies that are billed for discounted prestations
 				string companies = null;
 				// A company is listed once even when several discounted prestations point to it:
@@ -220,7 +220,7 @@ namespace Brividor.WeeklyScheduleControl
 					}
 				}
 				if (string.IsNullOrEmpty(companies)) {
-					billToValueLabel.Text = Scheduling.AppResources.BillToClientDefaultString;
+					billToValueLabel.Text = Scheduling.SchedulerResources.BillToClientDefaultString;
 				} else {
 					billToValueLabel.Text = companies + Scheduling.LocalizedStrings.GetString(17320);
 				}
@@ -384,17 +384,17 @@ namespace Brividor.WeeklyScheduleControl
 			foreach (LogEntry entry in logEntries) {
 				string actionDescription;
 				switch (entry.Action) {
-					case Brividor.GenericDatabaseLibrary.Action.Created:
+					case Brividor.GenericDatabaseLibrary.Action.Create:
 						actionDescription = Scheduling.LocalizedStrings.GetString(17431);
 						// Only created and updated entries count as user changes; the last such
 						// entry in the returned order is the one shown on the last update button.
 						lastUserLog = entry;
 						break;
-					case Brividor.GenericDatabaseLibrary.Action.Updated:
+					case Brividor.GenericDatabaseLibrary.Action.Modify:
 						actionDescription = Scheduling.LocalizedStrings.GetString(17450);
 						lastUserLog = entry;
 						break;
-					case Brividor.GenericDatabaseLibrary.Action.Deleted:
+					case Brividor.GenericDatabaseLibrary.Action.Delete:
 						actionDescription = Scheduling.LocalizedStrings.GetString(17467);
 						break;
 					case Brividor.GenericDatabaseLibrary.Action.MovedToOtherDoctor:
@@ -422,7 +422,7 @@ namespace Brividor.WeeklyScheduleControl
 			}
 			
 			if (lastUserLog != null) {
-				lastUpdateButton.Text = Scheduling.AppResources.LastUpdateString + Scheduling.LocalizedStrings.GetString(12465) + lastUserLog.User;
+				lastUpdateButton.Text = Scheduling.SchedulerResources.LastUpdateString + Scheduling.LocalizedStrings.GetString(12465) + lastUserLog.User;
 				lastUpdateButton.Enabled = true;
 			} else {
 				lastUpdateButton.Visible = false;
@@ -439,9 +439,9 @@ namespace Brividor.WeeklyScheduleControl
 			// moved-to-other-doctor branch when displaying is reached only if the logger returns
 			// more than requested.
 			List<Brividor.GenericDatabaseLibrary.Action> actions = new List<Brividor.GenericDatabaseLibrary.Action>();
-			actions.Add(Brividor.GenericDatabaseLibrary.Action.Created);
-			actions.Add(Brividor.GenericDatabaseLibrary.Action.Updated);
-			actions.Add(Brividor.GenericDatabaseLibrary.Action.Deleted);
+			actions.Add(Brividor.GenericDatabaseLibrary.Action.Create);
+			actions.Add(Brividor.GenericDatabaseLibrary.Action.Modify);
+			actions.Add(Brividor.GenericDatabaseLibrary.Action.Delete);
 			IDatabaseLogger logger = scheduleControl.ScheduleDB.MainDB as IDatabaseLogger;
 			// The main database is cast with "as", so a database that does not implement
 			// IDatabaseLogger gives a null logger here.

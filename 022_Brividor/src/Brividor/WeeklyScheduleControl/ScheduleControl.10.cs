@@ -21,14 +21,14 @@ namespace Brividor.WeeklyScheduleControl
             {
                 // Find returns null when no colour matches the index, so the next line assumes
                 // every non-zero index exists in the colour list.
-                AppointmentColour appointmentColour = this.database.GetAppointmentColours(false).Find((AppointmentColour x) => x.Colour == index);
+                AppointmentColour appointmentColour = this.database.GetAppointmentColours(false).Find((AppointmentColour x) => x.ID == index);
                 // DoctorIndex 0 on a colour means it is not tied to any doctor and can be used by
                 // anyone.
                 if (appointmentColour.DoctorIndex != 0 && appointmentColour.DoctorIndex != this.selectedAppointment.DoctorIndex)
                 {
                     if (showWarning)
                     {
-                        MessageBox.Show(Scheduling.AppResources.DifferentDoctorColourString);
+                        MessageBox.Show(Scheduling.SchedulerResources.DifferentDoctorColourString);
                     }
                     return false;
                 }
@@ -104,11 +104,11 @@ namespace Brividor.WeeklyScheduleControl
             // is deleted.
             List<Appointment> list = this.GetDayAppointments(this.selectedDayIndex, true, false);
             // Both prompts default to No, so pressing Enter twice never deletes.
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayEventsString, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayEventsString, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayEventsString2, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayEventsString2, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
@@ -137,7 +137,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 try
                 {
-                    this.smsManager.CancelAppointmentsMessages(list);
+                    this.smsManager.CancelAppointmentsSms(list);
                 }
                 catch
                 {
@@ -151,11 +151,11 @@ namespace Brividor.WeeklyScheduleControl
             // Unlike the events handler, this passes false so the day list is built differently,
             // and every entry goes through the delete handler.
             List<Appointment> list = this.GetDayAppointments(this.selectedDayIndex, false, false);
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayAppointmentsString, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayAppointmentsString, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
-            if (MessageBox.Show(Scheduling.AppResources.ConfirmDeleteDayAppointmentsString2, Scheduling.AppResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (MessageBox.Show(Scheduling.SchedulerResources.ConfirmDeleteDayAppointmentsString2, Scheduling.SchedulerResources.DeleteDayString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
                 return;
             }
@@ -176,7 +176,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 try
                 {
-                    this.smsManager.CancelAppointmentsMessages(list);
+                    this.smsManager.CancelAppointmentsSms(list);
                 }
                 catch
                 {
@@ -226,7 +226,7 @@ namespace Brividor.WeeklyScheduleControl
             }
             // The block is created for the location currently selected.
             defaultTimespan.LocationID = this.callbackLocationId;
-            timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.Unavailable, defaultTimespan.DoctorIndex);
+            timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.UnavailableTime, defaultTimespan.DoctorIndex);
             timeSpanDialog.TimeSpanToModify = defaultTimespan;
             if (timeSpanDialog.ShowDialog() == DialogResult.OK)
             {
@@ -235,13 +235,13 @@ namespace Brividor.WeeklyScheduleControl
                 defaultTimespan = (UnavailableTime)timeSpanDialog.TimeSpanToModify;
                 int doctorIndex = defaultTimespan.DoctorIndex;
                 // Doctor 0 applies the block to all doctors, so it asks again, defaulting to No.
-                if (doctorIndex == 0 && MessageBox.Show(Scheduling.AppResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (doctorIndex == 0 && MessageBox.Show(Scheduling.SchedulerResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     // Returning here skips Dispose below, leaving the dialog undisposed on this
                     // path.
                     return;
                 }
-                this.database.CreateMarkedTimeSpanSynchronous(defaultTimespan, TimeSpanType.Unavailable, true);
+                this.database.CreateMarkedTimeSpanSynchronous(defaultTimespan, TimeSpanType.UnavailableTime, true);
                 this.ReloadCurrentWeek(false);
             }
             timeSpanDialog.Dispose();
@@ -409,17 +409,17 @@ namespace Brividor.WeeklyScheduleControl
                     return;
                 }
             }
-            TimeSpanDialog timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.Unavailable, doctorIndex);
+            TimeSpanDialog timeSpanDialog = new TimeSpanDialog(this.dayStartTime, this.displayEndHour, this.RoundToWorkHoursStep(this.CurrentDay), this.callbackLocationId, this, TimeSpanType.UnavailableTime, doctorIndex);
             if (timeSpanDialog.ShowDialog() == DialogResult.OK)
             {
                 // Asks before creating blocks for all doctors; a No here returns before Dispose is
                 // reached.
-                if (doctorIndex == 0 && MessageBox.Show(Scheduling.AppResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (doctorIndex == 0 && MessageBox.Show(Scheduling.SchedulerResources.AllDoctorsWarningString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     return;
                 }
                 List<MarkedTimeSpan> timesCreated = timeSpanDialog.TimesCreated;
-                this.database.CreateMarkedTimeSpanList(timesCreated, TimeSpanType.Unavailable);
+                this.database.CreateMarkedTimeSpanList(timesCreated, TimeSpanType.UnavailableTime);
             }
             timeSpanDialog.Dispose();
         }
@@ -437,12 +437,12 @@ namespace Brividor.WeeklyScheduleControl
 
         private void OnGoToDateClick(object sender, EventArgs e)
         {
-            GoToDateDialog goToDateDialog = new GoToDateDialog();
+            DateDialog goToDateDialog = new DateDialog();
             // Dialog opens on the first day of the shown week.
-            goToDateDialog.DateSelected = this.weekStart;
+            goToDateDialog.Date = this.weekStart;
             if (goToDateDialog.ShowDialog() == DialogResult.OK)
             {
-                this.GoToDay(goToDateDialog.DateSelected, false);
+                this.GoToDay(goToDateDialog.Date, false);
             }
             goToDateDialog.Dispose();
         }
@@ -539,7 +539,7 @@ namespace Brividor.WeeklyScheduleControl
         {
             // Only an explicit No cancels; closing the prompt any other way continues to the
             // Control-key check.
-            if (MessageBox.Show(this, Scheduling.AppResources.DeleteAllFutureWarningString, Scheduling.AppResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            if (MessageBox.Show(this, Scheduling.SchedulerResources.DeleteAllFutureWarningString, Scheduling.SchedulerResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -554,7 +554,7 @@ namespace Brividor.WeeklyScheduleControl
 
         private void OnDeleteAllFutureAppointmentsClick(object sender, EventArgs e)
         {
-            if (MessageBox.Show(this, Scheduling.AppResources.DeleteAllFutureWarningString, Scheduling.AppResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            if (MessageBox.Show(this, Scheduling.SchedulerResources.DeleteAllFutureWarningString, Scheduling.SchedulerResources.WarningString, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -563,7 +563,7 @@ namespace Brividor.WeeklyScheduleControl
                 return;
             }
             // Removes every future entry of the Unavailable type after the same checks.
-            this.database.DeleteEvents(TimeSpanType.Unavailable, RelativeTime.Future);
+            this.database.DeleteEvents(TimeSpanType.UnavailableTime, RelativeTime.Future);
         }
 
         private void OnRefreshAfterChangeClick(object sender, EventArgs e)

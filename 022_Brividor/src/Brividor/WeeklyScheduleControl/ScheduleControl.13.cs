@@ -13,7 +13,7 @@ using Brividor.GenericDatabaseLibrary;
 using Scheduling;
 
 // Specific
-using CommonSabHelpers;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace Brividor.WeeklyScheduleControl
@@ -423,7 +423,7 @@ namespace Brividor.WeeklyScheduleControl
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // Only saved when the dialog is confirmed with OK.
-                database.CreateMarkedTimeSpanList(frm.UnavailableTimes, TimeSpanType.Unavailable);
+                database.CreateMarkedTimeSpanList(frm.UnavailableTimes, TimeSpanType.UnavailableTime);
             }
             frm.Dispose();
         }
@@ -539,7 +539,7 @@ namespace Brividor.WeeklyScheduleControl
             Dictionary<int, Client> clientsToBill = new Dictionary<int, Client>();
             Dictionary<int, List<PrestationInApp>> prationsToBill = new Dictionary<int, List<PrestationInApp>>();
 
-            IClientSupplier clientSupplier = this.database.MainDB;
+            IClientSupplier clientSupplier = this.database.ClientSupplier;
 
             foreach (Appointment appointment in appointments)
             {

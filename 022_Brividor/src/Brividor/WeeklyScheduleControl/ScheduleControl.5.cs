@@ -14,8 +14,9 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations.PanelLibrary;
 using Brividor.RichEditorControls;
 using Microsoft.Reporting.WinForms;
-using Reports;
-using Brividor.VelriTra.Xml;
+using Brividor.ClientListingControlLibrary.Reports;
+using Brividor.VelriTra.Serialization;
+using Brividor.VelriTra;
 using Action = Brividor.GenericDatabaseLibrary.Action;
 
 namespace Brividor.WeeklyScheduleControl
@@ -166,8 +167,8 @@ namespace Brividor.WeeklyScheduleControl
             // When the chosen day has no matching appointments, no dialog is shown.
             if (appointments.Count == 0) return;
 
-            GoToDateDialog goToDateDialog = new GoToDateDialog();
-            goToDateDialog.DateSelected = appointments[0].DateTime.Date;
+            DateDialog goToDateDialog = new DateDialog();
+            goToDateDialog.Date = appointments[0].DateTime.Date;
 
             if (goToDateDialog.ShowDialog() == DialogResult.OK)
             {
@@ -175,7 +176,7 @@ namespace Brividor.WeeklyScheduleControl
                 {
                     // Only the date changes; each appointment keeps its own time of day on the new
                     // date.
-                    appointment.DateTime = goToDateDialog.DateSelected.Add(appointment.DateTime.TimeOfDay);
+                    appointment.DateTime = goToDateDialog.Date.Add(appointment.DateTime.TimeOfDay);
                     this.database.ModifyAppointmentSynchronous(appointment, false, null);
                     this.database.RefreshAppointments();
                     try
@@ -440,7 +441,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (appointment.DoctorIndex != 0)
                 {
                     AppointmentColour colour = database.GetAppointmentColours(false).Find(delegate (AppointmentColour item)
-                    { return item.ColourOnly == Color.WhiteSmoke; });
+                    { return item.BoxColourSetting.backFillColour.ToArgb() == Color.WhiteSmoke.ToArgb(); });
                     if (colour != null)
                     {
                         appointment.CustomColourID = (colour.ID);
@@ -475,7 +476,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (appointment.DoctorIndex != 0)
                 {
                     AppointmentColour colour = database.GetAppointmentColours(false).Find(delegate (AppointmentColour item)
-                    { return item.ColourOnly == Color.WhiteSmoke; });
+                    { return item.BoxColourSetting.backFillColour.ToArgb() == Color.WhiteSmoke.ToArgb(); });
                     if (colour != null)
                     {
                         appointment.CustomColourID = (colour.ID);
@@ -505,7 +506,7 @@ namespace Brividor.WeeklyScheduleControl
                             // Super users are checked for overlaps with the relaxed flag set.
                             // Schedules with unavailable time use the strict check. All others
                             // leave the decision to the creation handler.
-                            if (this.database.MainDB.CurrentUserDetails.UserType == UserType.SuperUser)
+                            if (this.database.MainDB.CurrentUserDetails.UserType == UserType.Admin)
                             {
                                 apptIsOk = ScheduleChecker.CheckForOverlappings(appointment, this.database, true);
                             }

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
 using Brividor.IconsProvider;
 using Brividor.ClientClassLibrary;
-using Brividor.BillClassLibrary;
+using Brividor.Billing;
 using Microsoft.Reporting.WinForms;
 using Brividor.SmsProviderGateway;
-using Brividor.Templates;
-using RichEditorControl;
+using Brividor.ModuleTemplateInterface;
+using Brividor.RichEditorControls;
 using Scheduling;
 using Act = Brividor.GenericDatabaseLibrary.Action;
 using Brividor.GenericDatabaseLibrary;
@@ -375,7 +375,7 @@ namespace Brividor.WeeklyScheduleControl
 
         internal void DrawDayView(Graphics g, byte dayIndex)
         {
-            RectangleF cellBounds = new RectangleF(gridBounds.X, gridBounds.Y, AppointmentBlock.ColumnWidth, AppointmentBlock.PixelsPerMinute * 15f);
+            RectangleF cellBounds = new RectangleF(gridBounds.X, gridBounds.Y, (float)AppointmentBlock.ColumnWidth, (float)(AppointmentBlock.PixelsPerMinute * 15f));
             bool alt;
 
             if (options.HightlightLocations && options.LastSelectedLocation == 255)

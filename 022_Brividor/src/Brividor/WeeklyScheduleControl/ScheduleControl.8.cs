@@ -84,7 +84,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 string name = location.Name;
 
-                Bitmap img = (Bitmap)options.GetLocationIcon(locationID, IconSize.Small);
+                Bitmap img = (Bitmap)options.GetLocationIcon(locationID, IconSize.Size16);
 
                 ToolStripMenuItem item1 = new ToolStripMenuItem();
                 item1.Image = img;
@@ -107,18 +107,18 @@ namespace Brividor.WeeklyScheduleControl
 
             // The all-locations entries carry the tag 255, the same value used for the
             // multi-location view elsewhere in this control.
-            Bitmap imgAll = (Bitmap)ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Small);
+            Bitmap imgAll = (Bitmap)ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size16);
 
             ToolStripMenuItem item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
-            item11.Text = Scheduling.AppResources.AllLocationsString;
+            item11.Text = Scheduling.SchedulerResources.AllLocationsString;
             item11.Tag = (byte)255;
             item11.Click += new EventHandler(this.OnClearColourClick);
             pasteMenuItem.DropDown.Items.Add(item11);
 
             item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
-            item11.Text = Scheduling.AppResources.AllLocationsString;
+            item11.Text = Scheduling.SchedulerResources.AllLocationsString;
             item11.Tag = (byte)255;
             item11.Click += new EventHandler(this.OnClearColourFromMenuClick);
             copyMenuItem.DropDown.Items.Add(item11);
@@ -247,13 +247,13 @@ namespace Brividor.WeeklyScheduleControl
             int iPresCatDropDown = mainToolStrip.Items.Add(locationDropDown);
 
             multiLocationMenuItem = new ToolStripMenuItem();
-            multiLocationMenuItem.Text = Scheduling.AppResources.MultiLocationsShownString;
+            multiLocationMenuItem.Text = Scheduling.SchedulerResources.MultiLocationsShownString;
 
             foreach (AppointmentLocation location in options.Locations)
             {
                 string name = location.Name;
 
-                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Small);
+                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Size16);
 
                 ToolStripMenuItem item = new ToolStripMenuItem();
 
@@ -280,9 +280,9 @@ namespace Brividor.WeeklyScheduleControl
             int iMenuSep = locationDropDown.DropDown.Items.Add(new ToolStripSeparator());
             int iMenuSep2 = locationDropDown.DropDown.Items.Add(new ToolStripSeparator());
 
-            Bitmap imgAll = (Bitmap)options.GetLocationIcon(255, IconSize.Small);
+            Bitmap imgAll = (Bitmap)options.GetLocationIcon(255, IconSize.Size16);
 
-            ToolStripMenuItem twAll = new ToolStripMenuItem(Scheduling.AppResources.MultiLocationsViewString);
+            ToolStripMenuItem twAll = new ToolStripMenuItem(Scheduling.SchedulerResources.MultiLocationsViewString);
             twAll.Image = imgAll;
             twAll.Tag = (byte)255;
             twAll.Click += new EventHandler(OnClearLocationClick);
@@ -347,8 +347,8 @@ namespace Brividor.WeeklyScheduleControl
             int iMenuSep = categoryButton.DropDown.Items.Add(new ToolStripSeparator());
             int iMenuSep2 = categoryButton.DropDown.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem menuShowAll = new ToolStripMenuItem(Scheduling.AppResources.AllString);
-            menuShowAll.Name = Scheduling.AppResources.AllString;
+            ToolStripMenuItem menuShowAll = new ToolStripMenuItem(Scheduling.SchedulerResources.AllString);
+            menuShowAll.Name = Scheduling.SchedulerResources.AllString;
             menuShowAll.Tag = int.MaxValue;
             menuShowAll.Click += new EventHandler(OnCategoryItemClick);
 
@@ -369,8 +369,8 @@ namespace Brividor.WeeklyScheduleControl
 
             int iMenuSep3 = categoryButton.DropDown.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem menuShowNone = new ToolStripMenuItem(Scheduling.AppResources.NoneString);
-            menuShowNone.Name = Scheduling.AppResources.NoneString;
+            ToolStripMenuItem menuShowNone = new ToolStripMenuItem(Scheduling.SchedulerResources.NoneString);
+            menuShowNone.Name = Scheduling.SchedulerResources.NoneString;
             menuShowNone.Tag = -int.MaxValue;
             menuShowNone.Click += new EventHandler(OnCategoryItemClick);
 
@@ -393,7 +393,7 @@ namespace Brividor.WeeklyScheduleControl
             // holds -1.
             if (options.CategoryFilter.Count >= Prestation.Categories.Count || options.CategoryFilter.Contains(-1))
             {
-                catCount = Scheduling.AppResources.AllString;
+                catCount = Scheduling.SchedulerResources.AllString;
                 
             }
             else
@@ -407,7 +407,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
                 else if (options.CategoryFilter.Count == 0)
                 {
-                    catCount = Scheduling.AppResources.NoneString;
+                    catCount = Scheduling.SchedulerResources.NoneString;
                 }
                 else
                 {
@@ -415,7 +415,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
             }
 
-            categoryButton.Text = string.Format(Scheduling.LocalizedStrings.GetString(68950), Scheduling.AppResources.CategoriesString, catCount);
+            categoryButton.Text = string.Format(Scheduling.LocalizedStrings.GetString(68950), Scheduling.SchedulerResources.CategoriesString, catCount);
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace Brividor.WeeklyScheduleControl
             if (iTag == int.MaxValue)
             {
                 twClicked.Checked = true;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.NoneString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.NoneString, true)[0]).Checked = false;
 
                 for (int i = 0; i < categoryButton.DropDownItems.Count; i++)
                 {
@@ -451,7 +451,7 @@ namespace Brividor.WeeklyScheduleControl
             else if (iTag == -int.MaxValue)
             {
                 twClicked.Checked = true;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.AllString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.AllString, true)[0]).Checked = false;
 
                 for (int i = 0; i < categoryButton.DropDownItems.Count; i++)
                 {
@@ -469,8 +469,8 @@ namespace Brividor.WeeklyScheduleControl
             else
             {
                 twClicked.Checked = !twClicked.Checked;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.AllString, true)[0]).Checked = false;
-                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.AppResources.NoneString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.AllString, true)[0]).Checked = false;
+                ((ToolStripMenuItem)categoryButton.DropDownItems.Find(Scheduling.SchedulerResources.NoneString, true)[0]).Checked = false;
             }
 
             // The filter is rebuilt from the checked state of the real category items, so after
@@ -523,7 +523,7 @@ namespace Brividor.WeeklyScheduleControl
             {
                 string name = location.Name;
 
-                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Small);
+                Bitmap imgLocation = (Bitmap)options.GetLocationIcon(locationID, IconSize.Size16);
 
                 ToolStripButton item = new ToolStripButton();
 
@@ -550,25 +550,25 @@ namespace Brividor.WeeklyScheduleControl
             // shows only the single-location icon.
             if (callbackLocationId == 255)
             {
-                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Large);
+                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size32);
                 locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             }
             else
             {
-                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowSingleLocation, IconSize.Large);
+                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowSingleLocation, IconSize.Size32);
                 locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             }
 
 
             locationSplitButton.Tag = (byte)255;
-            locationSplitButton.ToolTipText = Scheduling.AppResources.AllLocationsString;
+            locationSplitButton.ToolTipText = Scheduling.SchedulerResources.AllLocationsString;
 
             int locationIndex = mainToolStrip.Items.Add(locationSplitButton);
             locationItems.Add(locationSplitButton);
 
             locationSplitButton.ButtonClick += new EventHandler(OnClearLocationClick);
 
-            ToolStripMenuItem showButton = new ToolStripMenuItem(Scheduling.LocalizedStrings.GetString(68912), ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Large));
+            ToolStripMenuItem showButton = new ToolStripMenuItem(Scheduling.LocalizedStrings.GetString(68912), ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size32));
             showButton.Click += new EventHandler(OnOpenLocationsDialog);
 
             int iMenuButton = locationSplitButton.DropDown.Items.Add(showButton);

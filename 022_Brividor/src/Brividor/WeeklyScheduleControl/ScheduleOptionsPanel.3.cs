@@ -8,10 +8,10 @@ using Brividor.GenericDatabaseLibrary;
 
 
 using Brividor.DorriVio;
-using Brividor.PrestationsPanelLibrary;
+using Brividor.Prestations.PanelLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.IconsProvider;
-using Brividor.ImageTools;
+using Brividor.ImageToolsLibrary;
 
 using Brividor;
 
@@ -140,7 +140,7 @@ namespace Brividor.WeeklyScheduleControl
             checkOverlappingsOnWeekChangeCheckBox.Checked = scheduleOptions.CheckOverlappingsOnWeekChange;
 
             // Any setting other than StartTime selects the second radio button.
-            if (scheduleOptions.TimeFromPointMethod == ScheduleControlOptions.TimePosSetting.StartTime)
+            if (scheduleOptions.TimeFromPointMethod == TimeFromPointMethod.InsideTimeStep)
             {
                 layoutDayRadio.Checked = true;
             }
@@ -419,7 +419,7 @@ namespace Brividor.WeeklyScheduleControl
             // location's IconIndex must be 0 to 9.
             for (int i = 0; i < 10; i++)
             {
-                this.locationGroupsList.SmallImageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(i+1), IconSize._32x32));
+                this.locationGroupsList.SmallImageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(i+1), IconSize.Size32));
             }
 
             foreach (AppointmentLocation l in scheduleOptions.Locations)
