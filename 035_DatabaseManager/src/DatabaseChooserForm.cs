@@ -1,4 +1,4 @@
-using VelriTra;
+using Brividor.VelriTra;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,11 +8,12 @@ using System.Data.SqlClient;
 using System.Data.Sql;
 
 
-using DatabaseManager.Properties;
 using Microsoft.Win32;
 
 namespace DatabaseManager
 {
+    using DatabaseManager.Properties;
+
 	/// <summary>
 	/// Form that detaches any old MedicalCabinet database, then creates a new one in a chosen
 	/// folder with one login set per doctor.

@@ -14,6 +14,9 @@ using System.ServiceProcess;
 using System.Data;
 using Brividor.VelriTra;
 using Brividor.VelriTra.Sql;
+using Brividor.AppointmentClassLibrary;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.CommonElleliaHelpers;
 
 namespace DatabaseManager
 {
@@ -229,7 +232,7 @@ namespace DatabaseManager
 		public static bool AskServerAdminPassword()
 		{
 			string pw = null;
-			var form = new saPasswordForm();
+			var form = new AdminPasswordDialog();
 
 			if (form.ShowDialog() == DialogResult.Cancel)
 			{
@@ -237,7 +240,7 @@ namespace DatabaseManager
 				return false;
 			}
 
-			pw = form.Password;
+			pw = form.AdminPassword;
 			form.Dispose();
 
 			string sqlComputerAndPort;
@@ -1164,7 +1167,7 @@ namespace DatabaseManager
 				catch (Exception ex)
 				{
 					SplashScreen.CloseForm(true);
-					string s = Helpers.MakeExceptionTextual(ex);
+					string s = ExceptionHelper.MakeExceptionTextual(ex);
 					LogHelper.LogMe(s);
 					exceptionText += s;
 					Win32MessageBox.Show("Errore backup\r\n\r\n" + s, "Errore", true);
@@ -1218,8 +1221,8 @@ namespace DatabaseManager
 			}
 			catch (Exception ex)
 			{
-				LogHelper.LogMe("Error in backup: " + Helpers.MakeExceptionTextual(ex));
-				exceptionText += Helpers.MakeExceptionTextual(ex);
+				LogHelper.LogMe("Error in backup: " + ExceptionHelper.MakeExceptionTextual(ex));
+				exceptionText += ExceptionHelper.MakeExceptionTextual(ex);
 			}
 			return exceptionText;
 		}
@@ -1325,7 +1328,7 @@ namespace DatabaseManager
 		internal static bool GetRemoteBackup()
 		{
 			SplashScreen.StatusText = "Attendere prego: la procedura può richiedere diverso tempo";
-			SplashScreen.Position = SplashScreen.PositionPresets.Centered;
+			SplashScreen.Position = SplashScreen.PositionPresets.CenterScreen;
 			SplashScreen.AutoAdvanceProgress = 1;
 			SplashScreen.StartSplashScreen(true, true, true);
 
@@ -1474,7 +1477,7 @@ INSERT INTO [MedicalCabinet].[dbo].[VisitDetailSettings]
 
 
 			// mostro la schermata di attesa
-			SplashScreen.Position = SplashScreen.PositionPresets.Centered;
+			SplashScreen.Position = SplashScreen.PositionPresets.CenterScreen;
 			SplashScreen.StatusText = Properties.Resources.PleaseWaitString;
 			SplashScreen.StartSplashScreen(false, true, true, false);
 
@@ -1816,7 +1819,7 @@ GO
 			List<AppointmentLocation> list = new List<AppointmentLocation>();
 			while (rdr.Read())
 			{
-				list.Add(new AppointmentLocation() { Index = (int)rdr[0], Name = (string)rdr[1] });
+				list.Add(new AppointmentLocation() { IndexBaseOne = (int)rdr[0], Name = (string)rdr[1] });
 			}
 			conn.Close();
 			conn.Dispose();

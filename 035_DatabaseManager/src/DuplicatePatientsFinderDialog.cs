@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
+using Brividor.ClientListingControlLibrary;
 
 namespace DatabaseManager {
     public partial class DuplicatePatientsFinderDialog : Form {
@@ -98,7 +100,7 @@ namespace DatabaseManager {
             }
             SplashScreen.StatusText = "Attendere prego, lettura in corso. Può richiedere alcuni minuti";
             SplashScreen.AutoAdvanceProgress = 1;
-            SplashScreen.Position = SplashScreen.PositionPresets.ParentCenter;
+            SplashScreen.Position = SplashScreen.PositionPresets.CenterScreen;
             SplashScreen.StartSplashScreen(true, true, true, true);
             dataReader.Close();
             dataReader.Dispose();
@@ -321,7 +323,7 @@ namespace DatabaseManager {
 
             SplashScreen.StatusText = "Attendere prego. I Pazienti stanno venendo elaborati. Ciò può richiedere qualche minuto se si ha selezionato diversi Pazienti.";
             SplashScreen.AutoAdvanceProgress = 1;
-            SplashScreen.Position = SplashScreen.PositionPresets.ParentCenter;
+            SplashScreen.Position = SplashScreen.PositionPresets.CenterScreen;
             SplashScreen.StartSplashScreen(true, true, true, true);
 
             // Only checked rows are merged. Unchecked couples are left as they are.

@@ -4,13 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DatabaseManager.Properties;
 using static DatabaseManager.Helpers;
 using static System.Windows.Forms.MessageBoxButtons;
 using static System.Windows.Forms.MessageBoxIcon;
 
 namespace DatabaseManager
 {
+    using DatabaseManager.Properties;
+
     public class UsersManagerForm : Form
     {
         PictureBox pictureBox2;
