@@ -18,9 +18,9 @@ namespace AutomationDaemon {
         /// </summary>
         public static int CheckAutomationRulesToTrigger(bool showSplash, int minutesLimit =60) {
             if (showSplash) {
-                Brividor.VelriTra.SplashScreen.StatusText = "Azionamento automazioni in corso";
-                Brividor.VelriTra.SplashScreen.AutoAdvanceProgress = 2;
-                Brividor.VelriTra.SplashScreen.StartSplashScreen();
+                Brividor.CommonElleliaHelpers.SplashScreen.StatusText = "Azionamento automazioni in corso";
+                Brividor.CommonElleliaHelpers.SplashScreen.AutoAdvanceProgress = 2;
+                Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen();
             }
             DatabaseHelpers.Connect();
             List<AutomationRule> automationRules = DatabaseHelpers.GetAutomationRules(true, minutesLimit);
@@ -54,7 +54,7 @@ namespace AutomationDaemon {
                 }
             }
             DatabaseHelpers.Disconnect();
-            if (showSplash) Brividor.VelriTra.SplashScreen.CloseForm(true);
+            if (showSplash) Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
             return nAutomations;
         }
 
@@ -268,9 +268,9 @@ namespace AutomationDaemon {
         /// </summary>
         public static int CheckScheduledAutomations(bool showSplash, Options options, bool reload) {
             if (showSplash) {
-                Brividor.VelriTra.SplashScreen.StatusText = "Azionamento automazioni in corso";
-                Brividor.VelriTra.SplashScreen.AutoAdvanceProgress = 2;
-                Brividor.VelriTra.SplashScreen.StartSplashScreen();
+                Brividor.CommonElleliaHelpers.SplashScreen.StatusText = "Azionamento automazioni in corso";
+                Brividor.CommonElleliaHelpers.SplashScreen.AutoAdvanceProgress = 2;
+                Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen();
             }
             int nSent = 0;
             if (reload) ReloadScheduledAutomations(options);
@@ -311,7 +311,7 @@ namespace AutomationDaemon {
                 }
             }
             DatabaseHelpers.Disconnect();
-            if (showSplash) Brividor.VelriTra.SplashScreen.CloseForm(true);
+            if (showSplash) Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
             return nSent;
         }
     }

@@ -323,9 +323,9 @@ namespace AutomationDaemon
         {
             if (showSplash)
             {
-                Brividor.VelriTra.SplashScreen.StatusText = "Aggiornamento...";
-                Brividor.VelriTra.SplashScreen.AutoAdvanceProgress = 2;
-                Brividor.VelriTra.SplashScreen.StartSplashScreen(true, true, true);
+                Brividor.CommonElleliaHelpers.SplashScreen.StatusText = "Aggiornamento...";
+                Brividor.CommonElleliaHelpers.SplashScreen.AutoAdvanceProgress = 2;
+                Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen(true, true, true);
             }
 
             // The list is hidden while it is cleared and refilled, so it is not redrawn once per
@@ -365,7 +365,7 @@ namespace AutomationDaemon
             listView1.Visible = true;
 
             if (showSplash)
-                Brividor.VelriTra.SplashScreen.CloseForm(true);
+                Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
         }
 
         private void deleteToolStripButton_Click(object sender, EventArgs e)

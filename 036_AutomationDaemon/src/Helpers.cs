@@ -7,7 +7,7 @@ using System.Web;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
-using Brividor.Clients;
+using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.Prestations;
 using Brividor.SmsProviderGateway;

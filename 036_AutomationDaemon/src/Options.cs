@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Brividor.VelriTra.Serialization;
 using Brividor.SmsProviderGateway;
-using Brividor.SmsHostingProviderGateway;
+using Brividor.ClickATellProviderGateway;
 using System.Windows.Forms;
 using System.IO;
 
@@ -19,7 +19,7 @@ namespace AutomationDaemon
         public string EmailPassword { get; internal set; }
         public string EmailSmtpServer { get; internal set; }
         public string EmailSmtpPort { get; internal set; }
-        public Brividor.SmsHostingProviderGateway.Options SmsHostingOptions { get; set; }
+        public Brividor.ClickATellProviderGateway.Options SmsHostingOptions { get; set; }
         public static string DataFileName { get; internal set; }
         public string OfficeName { get; internal set; }
         public bool SmsOnlyLog { get; internal set; }
@@ -41,7 +41,7 @@ namespace AutomationDaemon
 
         public Options()
         {
-            SmsHostingOptions = new Brividor.SmsHostingProviderGateway.Options();
+            SmsHostingOptions = new Brividor.ClickATellProviderGateway.Options();
             EmailSmtpPort = "587";
             // Both channels start in log-only mode.
             EmailOnlyLog = SmsOnlyLog = true;

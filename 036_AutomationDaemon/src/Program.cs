@@ -1,13 +1,13 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Brividor.Clients;
+using Brividor.ClientClassLibrary;
 using System.Diagnostics;
 using System.Reflection;
 using System.IO;
 using Brividor.VelriTra;
 using System.Threading;
-using Brividor.SmsHostingProviderGateway;
+using Brividor.ClickATellProviderGateway;
 using System.Security.Cryptography;
 
 namespace AutomationDaemon
