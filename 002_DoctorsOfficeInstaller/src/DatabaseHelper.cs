@@ -14,6 +14,8 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
+using Brividor.MedicalCabinetDatabase;
 
 namespace DoctorsOfficeInstaller
 {
@@ -440,13 +442,13 @@ namespace DoctorsOfficeInstaller
                 return AutoInstallHelper.SqlAdminPassword;
 
             string newPassword;
-            saPasswordForm frm = new saPasswordForm();
+            AdminPasswordDialog frm = new AdminPasswordDialog();
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 frm.Dispose();
                 return null;
             }
-            newPassword = frm.Password;
+            newPassword = frm.AdminPassword;
             frm.Dispose();
             return newPassword;
         }
@@ -454,13 +456,13 @@ namespace DoctorsOfficeInstaller
         internal static string GetExistingSqlAdminPassword()
         {
             string currentPassword;
-            existingSaPasswordForm frm = new existingSaPasswordForm();
+            AdminPasswordDialog frm = new AdminPasswordDialog();
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 frm.Dispose();
                 return null;
             }
-            currentPassword = frm.Password;
+            currentPassword = frm.AdminPassword;
             frm.Dispose();
             return currentPassword;
         }

@@ -10,7 +10,7 @@ using System.Reflection;
 using Microsoft.Win32;
 using IWshRuntimeLibrary;
 using System.Diagnostics;
-using VelriTra;
+using Brividor.VelriTra;
 
 namespace DoctorsOfficeInstaller
 {
