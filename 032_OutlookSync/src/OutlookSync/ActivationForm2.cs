@@ -67,7 +67,7 @@ namespace OutlookSync
 
                     SplashScreen.StatusText = "Vous allez pouvoir utiliser le mode Démo pour bloquer les modifications d'informations ne respectant pas la version \"Installation Normale\" acquise.";
                     System.Threading.Thread.Sleep(500);
-                    Brividor.VelriTra.SplashScreen.CloseForm(true);
+                    Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
 
                     System.Windows.Forms.DialogResult resultBox = System.Windows.Forms.MessageBox.Show(this, "Clé d'activation mis à jour avec succès.\r\nLe activation ne sera mise en place qu'au prochain demarrage." + version, "Succès", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                     System.Threading.Thread.Sleep(500);
@@ -78,7 +78,7 @@ namespace OutlookSync
             }
             catch (SoapException se)
             {
-                Brividor.VelriTra.SplashScreen.CloseForm(true);
+                Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
                 string detailledMessage = "Server error:";
                 detailledMessage = AppEnvironment.DescribeSoapError(se);
                 System.Windows.Forms.DialogResult resultBox = System.Windows.Forms.MessageBox.Show(this, detailledMessage, ResourceStrings.ErrorGeneratingSerialString);
@@ -87,7 +87,7 @@ namespace OutlookSync
             }
             catch (Exception ex)
             {
-                Brividor.VelriTra.SplashScreen.CloseForm(true);
+                Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
                 System.Windows.Forms.DialogResult resultBox = System.Windows.Forms.MessageBox.Show(this, ResourceStrings.UseEmailActivationString + "\r\n" + ex.Message, "Attention");
                 // The user has already been told to use email activation. The exception still
                 // propagates to the caller of the click handler.
@@ -104,7 +104,7 @@ namespace OutlookSync
                 }
                 // The splash screen is also closed here, so it never stays open whichever path
                 // left the try block.
-                Brividor.VelriTra.SplashScreen.CloseForm(true);
+                Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
             }
         }
 

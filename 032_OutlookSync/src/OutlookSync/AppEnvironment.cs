@@ -13,6 +13,7 @@ namespace OutlookSync
     using System.Security.Cryptography;
     using System.Text;
     using System.Threading;
+    using System.Web;
     using System.Web.Services.Protocols;
     using System.Windows.Forms;
     using System.Xml;

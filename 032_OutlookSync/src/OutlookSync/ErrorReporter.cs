@@ -7,6 +7,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.DoctorsOffice;
 using System.Diagnostics;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {

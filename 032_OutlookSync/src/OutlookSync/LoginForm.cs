@@ -14,6 +14,7 @@ using Brividor.DoctorsOffice;
 using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 namespace OutlookSync
 {
 	/// <summary>

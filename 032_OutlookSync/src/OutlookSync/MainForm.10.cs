@@ -355,7 +355,7 @@ namespace OutlookSync
             if (labInterface == null)
             {
                 // Without a full licence the lab window opens only if the licence check passes.
-                if (DatabaseHelper.LicenseType != LicenseType.Full && !Helpers.CheckLicense())
+                if (DatabaseHelper.LicenseType != LicenseType.Full && !LicenseChecker.CheckLicense())
                 {
                     return;
                 }
@@ -435,7 +435,7 @@ namespace OutlookSync
             }
 
             // A null result means nothing was created. The billing view is shown only on success.
-            IBillBaseInfo bill = billingControl.CreateBillWithDetails(billDate, company, labFile.LabFileTests, BillType.ProformaBill, billNumber);
+            IBillBaseInfo bill = billingControl.CreateBillWithDetails(billDate, company, labFile.LabFileTests, BillType.Estimate, billNumber);
             if (bill != null)
             {
                 billingButton.PerformClick();
@@ -491,7 +491,7 @@ namespace OutlookSync
 
         static internal void RequireLogin()
         {
-            UnlockDialog pwc = new UnlockDialog(UserSession.CurrentUserID, UserSession.CurrentUserPassword);
+            UnlockDialog pwc = new UnlockDialog(sharedLoginOptions.CurrentUserID, sharedLoginOptions.CurrentUserPassword);
             pwc.ShowDialog();
             bool uok = pwc.Unlocked;
             pwc.Dispose();

@@ -16,6 +16,13 @@ namespace OutlookSync
     public partial class MainForm : Form
     {
 
+        /// <summary>
+        /// 2 means activated; without a valid activation the check refuses and gives 0.
+        /// </summary>
+        private int ValidateLicense(bool showMessages, bool silent) {
+            return LicenseChecker.CheckLicense() ? 2 : 0;
+        }
+
         public void SubmitLogLoop() {
             // Each wait is baseDelay times a random factor from 10 to 29, so the checks are spread
             // out rather than periodic.
@@ -238,7 +245,7 @@ namespace OutlookSync
                 try {
                     string key = (string)Microsoft.Win32.Registry.GetValue(ResourceStrings2.GetString(67942), ResourceStrings2.GetString(68043), "");
                     if (string.IsNullOrEmpty(key)) {
-                        key = Brividor.VelriTra.Registry.RegistryWOW6432.GetRegKey64(Brividor.VelriTra.Registry.RegHive.HKEY_LOCAL_MACHINE,
+                        key = Brividor.CommonElleliaHelpers.Registry.RegistryWOW6432.GetRegKey64(Brividor.CommonElleliaHelpers.Registry.RegHive.HKEY_LOCAL_MACHINE,
                             ResourceStrings2.GetString(68066), ResourceStrings2.GetString(68043));
                     }
                     return key;

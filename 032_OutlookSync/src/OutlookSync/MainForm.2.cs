@@ -16,6 +16,7 @@ using System.Web;
 using System.Windows.Forms;
 using Timer = System.Timers.Timer;
 using Brividor.MedicalCabinetDatabase;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync {
     public partial class MainForm : System.Windows.Forms.Form {

@@ -41,6 +41,7 @@ using Brividor.WarehouseClassLibrary;
 using VisitsDatabaseLibrary;
 using Brividor.ScheduleDatabaseLibrary;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {

@@ -33,7 +33,7 @@ namespace OutlookSync
             // Secretaries read the appointment table of the current doctor; every other user type
             // reads a fixed table name.
             if (database.CurrentUserDetails.UserType == UserType.Secretary)
-                tableName = database.CurrentDoctor.GetSqlTableName(DoctorTables.TableAppointments);
+                tableName = database.CurrentDoctor.GetSqlTableName(DoctorTables.AppointmentsTable);
             else
                 tableName = ResourceStrings2.GetString(13833);
 

@@ -27,6 +27,7 @@ using Brividor.SyncLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.DoctorsOffice;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {

@@ -270,10 +270,10 @@ namespace OutlookSync
                 billDate = app.DateTime;
             }
 
-            BillType billType = BillType.Final;
+            BillType billType = BillType.Bill;
 
             if (KeyboardHelper.IsKeyPressed(Keys.ShiftKey))
-                billType = BillType.Proforma;
+                billType = BillType.Estimate;
             
             Client client = app.Client;
             // A separate bill-to client overrides the patient. If loading it fails, the error is
@@ -328,7 +328,7 @@ namespace OutlookSync
                 client,
                 FilterBillablePrestations(prestations),
                 null,
-                BillType.Final,
+                BillType.Bill,
                 null,
                 showBill,
                 emailToSendTo,
@@ -535,7 +535,7 @@ namespace OutlookSync
                 return false;
             }
 
-            Bill bill = billingControl.CreateBillWithDetails(DateTime.Now, c, null, BillType.Final, 0, null, true, false, -1);
+            Bill bill = billingControl.CreateBillWithDetails(DateTime.Now, c, null, BillType.Bill, 0, null, true, false, -1);
             billingButton.PerformClick();
 
             return true;

@@ -18,6 +18,7 @@ using Brividor.VelriTra;
 using Brividor.DrugsAndRecipes;
 using Brividor.DoctorsOffice;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 
 namespace OutlookSync
@@ -207,7 +208,7 @@ namespace OutlookSync
                 }
 
                 AppointmentLocationGroup locationGroup = options.ScheduleOptions.GetLocationGroupForLocation(appointment.LocationID);
-                IBillBaseInfo bill = billingControl.CreateBillWithDetails(billTime, clientToBeBilled, prestations, appointment, BillType.ClinicDirectBill, locationGroup, true);
+                IBillBaseInfo bill = billingControl.CreateBillWithDetails(billTime, clientToBeBilled, prestations, appointment, BillType.Bill, locationGroup, true);
 
                 if (bill != null)
                 {
@@ -445,7 +446,7 @@ namespace OutlookSync
         {
             // Only assistant users get the doctor menu; for everyone else multi-doctor mode is
             // turned off and both drop-downs are hidden.
-            if (UserSession.UserType != UserType.DentistAsAssistant && UserSession.UserType != UserType.Assistant)
+            if (sharedLoginOptions.UserType != UserType.Doctor && sharedLoginOptions.UserType != UserType.Secretary)
             {
                 LogHelper.LogMe(ResourceStrings2.GetString(19356));
 

@@ -137,7 +137,7 @@ namespace OutlookSync
         private System.Windows.Forms.ToolStripSeparator toolsSeparator;
         private System.Windows.Forms.ToolStripMenuItem optionsMenuItem;
         private System.Windows.Forms.ToolStripButton extrasButton;
-        private ClientPanelState clientPanelState;
+        private RecipesHostControl clientPanelState;
         private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
         private System.Windows.Forms.ToolStripDropDownButton helpDropDownButton;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;

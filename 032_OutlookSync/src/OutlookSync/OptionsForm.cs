@@ -56,7 +56,7 @@ namespace OutlookSync
             // Loads ten icons into image list positions 0 to 9. addLocationButton_Click caps a new
             // item's ImageIndex at 9 so it stays within this range.
             for (int i = 0; i < 10; ++i)
-                locationNamesListView.SmallImageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(1 + i), IconSize.Small));
+                locationNamesListView.SmallImageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(1 + i), IconSize.Size16));
 
             foreach (AppointmentLocation loc in AppOptions.ScheduleOptions.Locations)
                 locationNamesListView.Items.Add(loc.Name).ImageIndex = loc.IconIndex;

@@ -20,6 +20,7 @@ using OutlookApplication = Microsoft.Office.Interop.Outlook.ApplicationClass;
 using OutlookPostingItem = Microsoft.Office.Interop.Outlook._PostItem;
 using MAPIFolder = Microsoft.Office.Interop.Outlook.MAPIFolder;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync {
     /// <summary>

@@ -10,6 +10,7 @@ using Brividor.DoctorsOffice;
 using Brividor.VelriTra.Office;
 using Microsoft.Office.Interop.Outlook;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {

@@ -75,7 +75,7 @@ namespace OutlookSync
                     String backupPatientBillsFile = String.Format(@"{0}\PatientBills.xlsx", currentPatientNameFolder);
                     List<Bill> allBills = db.MainDB.BillingDB.FindBillsSynchronous(bfd);
                     // This runs for every patient, even when the patient has no bills.
-                    Brividor.Billing.BillingControlLibrary.ExportHelper.ExportToExcelOrCSV(ExportHelper.ExportLevel.Bill, allBills, bc, !firstTime, backupPatientBillsFile);
+                    Brividor.Billing.BillingControlLibrary.ExportHelper.ExportToExcelOrCSV(ExportHelper.ExportLevel.BillsOnly, allBills, bc, !firstTime, backupPatientBillsFile);
 
                     #region Export datasheet XMLs
                     

@@ -223,7 +223,7 @@ namespace OutlookSync
         {
             SetRegistryFields();
             {
-                ActivationForm form = new ActivationForm();
+                ActivationForm2 form = new ActivationForm2();
                 form.ShowDialog();
                 form.Dispose();
             }

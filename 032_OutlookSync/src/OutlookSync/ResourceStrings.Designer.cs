@@ -1728,5 +1728,41 @@ namespace OutlookSync {
                 return ResourceManager.GetString("SplashScreenSynchronizeProgressString", resourceCulture);
             }
         }
+        
+        internal static string AllImportFilesFilter {
+            get {
+                return ResourceManager.GetString("AllImportFilesFilter", resourceCulture);
+            }
+        }
+        
+        internal static string DecodeXLMTitle {
+            get {
+                return ResourceManager.GetString("DecodeXLMTitle", resourceCulture);
+            }
+        }
+        
+        internal static string DefaultEncodingCharString {
+            get {
+                return ResourceManager.GetString("DefaultEncodingCharString", resourceCulture);
+            }
+        }
+        
+        internal static string PatientDataFieldOverflowString {
+            get {
+                return ResourceManager.GetString("PatientDataFieldOverflowString", resourceCulture);
+            }
+        }
+        
+        internal static string SerializedFileTitle {
+            get {
+                return ResourceManager.GetString("SerializedFileTitle", resourceCulture);
+            }
+        }
+        
+        internal static string TitleError {
+            get {
+                return ResourceManager.GetString("TitleError", resourceCulture);
+            }
+        }
     }
 }

@@ -10,6 +10,7 @@ using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {

@@ -13,6 +13,7 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {
@@ -243,7 +244,7 @@ namespace OutlookSync
       // checkboxes. The stored values are then left unchanged.
       this.multiDoctorGroupBox.Visible = Doctor.MultiDoctorEnabled;
       // Only administrators see the visit details section.
-      if (mainForm.Database.CurrentUserDetails.UserType != UserType.Administrator)
+      if (mainForm.Database.CurrentUserDetails.UserType != UserType.Admin)
         this.visitOptionsPanel.HideVisitDetails();
       // Load is hooked last, so the window is brought to the foreground only once it has a handle.
       this.Load += new EventHandler(this.SettingsForm_Load);
@@ -328,19 +329,19 @@ namespace OutlookSync
       // If CacheLevel matches none of these cases, the designer default (cache off) stays checked.
       switch (this.AppOptions.CommunicationOptions.CacheLevel)
       {
-        case CacheLevel.Off:
+        case CacheLevel.NoCache:
           this.cacheOffRadioButton.Checked = true;
           break;
-        case CacheLevel.RefreshAll:
+        case CacheLevel.Small:
           this.cacheRefreshAllRadioButton.Checked = true;
           break;
-        case CacheLevel.RefreshCurrent:
+        case CacheLevel.Medium:
           this.cacheRefreshCurrentRadioButton.Checked = true;
           break;
-        case CacheLevel.RefreshALotInfrequently:
+        case CacheLevel.Big:
           this.cacheRefreshALotInfrequentlyRadioButton.Checked = true;
           break;
-        case CacheLevel.RefreshALot:
+        case CacheLevel.CacheEverything:
           this.cacheRefreshALotRadioButton.Checked = true;
           break;
       }
@@ -405,15 +406,15 @@ namespace OutlookSync
       LogHelper.LogApplicationStarting(ResourceStrings2.GetString(39569));
       // If no radio button is checked, the previous CacheLevel is kept.
       if (this.cacheOffRadioButton.Checked)
-        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.Off;
+        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.NoCache;
       else if (this.cacheRefreshAllRadioButton.Checked)
-        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.RefreshAll;
+        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.Small;
       else if (this.cacheRefreshCurrentRadioButton.Checked)
-        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.RefreshCurrent;
+        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.Medium;
       else if (this.cacheRefreshALotInfrequentlyRadioButton.Checked)
-        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.RefreshALotInfrequently;
+        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.Big;
       else if (this.cacheRefreshALotRadioButton.Checked)
-        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.RefreshALot;
+        this.AppOptions.CommunicationOptions.CacheLevel = CacheLevel.CacheEverything;
       // The cast to byte would hide any index over 255. The catch ignores a failed assignment, so
       // the previous animation stays.
       try

@@ -408,7 +408,15 @@ namespace Brividor.WeeklyScheduleControl
 
         ClickATell,
 
-        SmsHosting
+        SmsHosting,
+
+        Nikandev,
+
+        ICServer,
+
+        ICServer1,
+
+        Bestmore2
     }
 
     /// <summary>

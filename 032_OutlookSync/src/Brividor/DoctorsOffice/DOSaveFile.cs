@@ -91,10 +91,10 @@ namespace Brividor.DoctorsOffice {
 		internal static DOSaveFile LoadFromExcelFile(string filename) {
 			// The splash progress is reset so the Excel reader's progress callbacks start from
 			// zero.
-			Brividor.VelriTra.SplashScreen.AutoAdvanceProgress = 0;
-			Brividor.VelriTra.SplashScreen.ProgressOverflowToZero = false;
-			Brividor.VelriTra.SplashScreen.Progress = 0;
-			Brividor.VelriTra.SplashScreen.StatusText = ResourceStrings2.GetString(30788);
+			Brividor.CommonElleliaHelpers.SplashScreen.AutoAdvanceProgress = 0;
+			Brividor.CommonElleliaHelpers.SplashScreen.ProgressOverflowToZero = false;
+			Brividor.CommonElleliaHelpers.SplashScreen.Progress = 0;
+			Brividor.CommonElleliaHelpers.SplashScreen.StatusText = ResourceStrings2.GetString(30788);
 			ExcelImporter.ProgressTracking += OnExcelImportProgress;
 
 			DOSaveFile result = new DOSaveFile();
@@ -105,9 +105,9 @@ namespace Brividor.DoctorsOffice {
 			ExcelImporter.ProgressTracking -= OnExcelImportProgress;
 			int columnCount = cells.GetLength(1);
 			int rowCount = cells.GetLength(0);
-			Brividor.VelriTra.SplashScreen.StatusText = ResourceStrings2.GetString(30825);
-			Brividor.VelriTra.SplashScreen.ProgressBarMaximum = rowCount;
-			Brividor.VelriTra.SplashScreen.Progress = 0;
+			Brividor.CommonElleliaHelpers.SplashScreen.StatusText = ResourceStrings2.GetString(30825);
+			Brividor.CommonElleliaHelpers.SplashScreen.ProgressBarMaximum = rowCount;
+			Brividor.CommonElleliaHelpers.SplashScreen.Progress = 0;
 
 			int row = 0;
 			// Row 0 is skipped only when its first cell matches the header text.
@@ -117,7 +117,7 @@ namespace Brividor.DoctorsOffice {
 			}
 			while (row < rowCount) {
 				string[] fields = new string[columnCount];
-				Brividor.VelriTra.SplashScreen.Progress = row;
+				Brividor.CommonElleliaHelpers.SplashScreen.Progress = row;
 				for (int i = 0; i < columnCount; i++) {
 					object obj = cells[row, i];
 					if (obj != null) {
@@ -149,8 +149,8 @@ namespace Brividor.DoctorsOffice {
 		}
 
 		private static void OnExcelImportProgress(int progress, int maximum, string message) {
-			Brividor.VelriTra.SplashScreen.ProgressBarMaximum = maximum;
-			Brividor.VelriTra.SplashScreen.Progress = progress;
+			Brividor.CommonElleliaHelpers.SplashScreen.ProgressBarMaximum = maximum;
+			Brividor.CommonElleliaHelpers.SplashScreen.Progress = progress;
 		}
 
 		/// <summary>
@@ -210,7 +210,7 @@ namespace Brividor.DoctorsOffice {
 					patient.Gender = Brividor.ClientClassLibrary.Gender.Male;
 					break;
 				default:
-					patient.Gender = Brividor.ClientClassLibrary.Gender.Undefined;
+					patient.Gender = Brividor.ClientClassLibrary.Gender.Unspecified;
 					break;
 				}
 			}

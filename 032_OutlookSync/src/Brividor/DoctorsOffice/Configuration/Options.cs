@@ -29,7 +29,6 @@ using Brividor.AppointmentClassLibrary;
 using Brividor.SyncLibrary;
 using System.Xml.Serialization;
 using OutlookSync;
-using static Brividor.DoctorsOffice.Embedded;
 
 namespace Brividor.DoctorsOffice.Configuration
 {
