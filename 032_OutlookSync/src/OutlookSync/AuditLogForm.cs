@@ -188,16 +188,16 @@ namespace OutlookSync
 
 			var actions = new List<Action>();
 			if (ToolStripMenuItem_ActionSelection_Created.Checked)
-				actions.Add(Action.Created);
+				actions.Add(Action.Create);
 
 			if (ToolStripMenuItem_ActionSelection_Updated.Checked)
-				actions.Add(Action.Updated);
+				actions.Add(Action.Modify);
 			
 			if (ToolStripMenuItem_ActionSelection_Deleted.Checked)
-				actions.Add(Action.Deleted);
+				actions.Add(Action.Delete);
 			
 			if (ToolStripMenuItem_ActionSelection_GministikiExepesis.Checked)
-				actions.Add(Action.GeneralExamination);
+				actions.Add(Action.Access);
 			#endregion
 
 			#region Fill ListViewLog

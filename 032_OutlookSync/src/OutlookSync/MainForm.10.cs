@@ -153,8 +153,8 @@ namespace OutlookSync
             options.ScheduleOptions.Locations = database.ScheduleDB.LoadLocations();
             options.ScheduleOptions.LocationGroups = database.ScheduleDB.LoadLocationGroups();
 
-            Boolean drugListUpdated = clientPanelState.New_DrugList(database, options.RecipeControlOptions);
-            clientPanelState.DrugListInformation = options.RecipeControlOptions;
+            Boolean drugListUpdated = clientPanelState.LoadSavedRecipes(database, options.RecipeControlOptions);
+            clientPanelState.Settings = options.RecipeControlOptions;
 
             ApplyOptions();
 

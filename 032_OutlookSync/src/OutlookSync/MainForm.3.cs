@@ -277,15 +277,15 @@ namespace OutlookSync
             // Initialize the recipe control
             // ------------------------------
 
-            bool b2 = clientPanelState.SetDatabase(database, options.RecipeControlOptions);
-            clientPanelState.Options = options.RecipeControlOptions;
-            clientPanelState.SelectCurrentPatient += new Brividor.DrugsAndRecipes.SelectPatientHandler(FindPatient);
-            clientPanelState.NewLetter += new Brividor.DrugsAndRecipes.NewLetterHandler(ShowLetterDialog);
-            clientPanelState.CustomDescription += new Brividor.DrugsAndRecipes.CustomDescriptionHandler(SelectPrestationDescription);
+            bool b2 = clientPanelState.LoadSavedRecipes(database, options.RecipeControlOptions);
+            clientPanelState.Settings = options.RecipeControlOptions;
+            clientPanelState.PatientSelectRequested += new Brividor.DrugsAndRecipes.SelectPatientHandler(FindPatient);
+            clientPanelState.NewLetterRequested += new Brividor.DrugsAndRecipes.NewLetterHandler(ShowLetterDialog);
+            clientPanelState.CustomDescriptionRequested += new Brividor.DrugsAndRecipes.CustomDescriptionHandler(SelectPrestationDescription);
             
             // Advice is shown only when the AutoShowHints option is true.
             if (options.AutoShowHints == true)
-                clientPanelState.ShowAdvice();
+                clientPanelState.InitializeToolTips();
 
 
             // Options are applied only after every panel has been connected to its database.

@@ -57,6 +57,11 @@ namespace OutlookSync
 			Task<bool> sendTask = MailSender.SendEmailAsync(hostName, databaseName, userName, password, options, recipients);
 		}
 
+		private Task<bool> SendEmailAsync(string body, string email, string toName, string subject, List<string> attachments)
+		{
+			return MailSender.SendEmailAsync(body, email, toName, subject, options, attachments);
+		}
+
 		/// <summary>
 		/// Automatically sets the main window to edit the patient's client record
 		/// </summary>

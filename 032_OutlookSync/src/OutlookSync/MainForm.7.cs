@@ -266,7 +266,7 @@ namespace OutlookSync
 					break;
 		
 				case Stage.Stage8:
-					clientPanelState.ShowHelpTips(true);
+					clientPanelState.ShowRecipesTip(true);
 					break;
 		
 				case Stage.Stage0:
@@ -410,7 +410,7 @@ namespace OutlookSync
 			}
 			catch(Exception exc) 
 			{
-				ErrorLogger.LogException(exc, true);
+				currentReportKind.LogException(exc, true);
 			}
 
 			DataSet ddg = database.GetUncommittedChanges();

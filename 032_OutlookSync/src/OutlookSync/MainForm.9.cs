@@ -229,7 +229,7 @@ namespace OutlookSync
         private void OpenPatientRecord(Patient patient)
         {
             extrasButton.PerformClick();
-            clientPanelState.ShowPatientRecord(patient);
+            clientPanelState.CreateRecipeForPatient(patient);
         }
 
         private void LoadAllTemplates(object sender, EventArgs e)
@@ -245,7 +245,7 @@ namespace OutlookSync
 
         private Drug GetSelectedDrug()
         {
-            return clientPanelState.GetSelectedDrug();
+            return clientPanelState.SelectDrug();
         }
 
         private void MarkDataForReload(int changeKind)
