@@ -113,7 +113,7 @@ namespace OutlookSync
 
             if (setReminderIfNeeded)
             {
-                alarm = NoteAlarm.ApointmentDateTime;
+                alarm = NoteAlarm.VisualOnly;
             }
             else
             {

@@ -8,5 +8,6 @@ namespace Brividor.Prestations.PanelLibrary
     [Serializable]
     public class PrestationsOptions
     {
+        public bool autoShowHints = true;
     }
 }
