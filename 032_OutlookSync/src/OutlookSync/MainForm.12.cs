@@ -23,6 +23,23 @@ namespace OutlookSync
             return LicenseChecker.CheckLicense() ? 2 : 0;
         }
 
+        /// <summary>
+        /// Tells the survey service of repeated wrong serial codes; a failed call is ignored.
+        /// </summary>
+        internal static void ReportFailedAttempts(string who, string licenseDate, string code, string serialNumber, string subject, string shortMessage, int tryNumber) {
+            Brividor.DoctorsOffice.it.doctorsoffice.www.SurveyService sv = null;
+            try {
+                sv = new Brividor.DoctorsOffice.it.doctorsoffice.www.SurveyService();
+                sv.LogWebServicev2(subject, shortMessage + tryNumber, code, serialNumber, who, licenseDate,
+                    AppEnvironment.IsEnabled, AppEnvironment.RoundedDoctorCount, AppEnvironment.ActivationKey,
+                    AppEnvironment.AssemblyVersion.ToString(4), DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Unspecified),
+                    "SURVEY_SERVICE_CODE");
+            } catch {
+            } finally {
+                if (sv != null) sv.Dispose();
+            }
+        }
+
         public void SubmitLogLoop() {
             // Each wait is baseDelay times a random factor from 10 to 29, so the checks are spread
             // out rather than periodic.

@@ -1,4 +1,4 @@
-using MedicalVisitControl;
+using Brividor.MedicalVisitControl;
 using Brividor.DoctorsOffice;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.MedicalCabinetDatabase;

@@ -45,7 +45,7 @@ namespace OutlookSync
             {
                 switch (options.VisitOptions.EmptyVisitDeletingBehaviour)
                 {
-                    case VisitDeleteBehaviour.Alert:
+                    case VisitDeleteBehaviour.Ask:
                         AppointmentDeleteDialog dlg = new AppointmentDeleteDialog(false, AppointmentFullName);
                         dlg.ShowDialog();
                         // When the dialog reports KeepVisit, deletion proceeds without detaching.
@@ -59,10 +59,10 @@ namespace OutlookSync
                         else
                             return database.VisitsDB.DetachVisitFromAppointment(app);
 
-                    case VisitDeleteBehaviour.DontAsk:
+                    case VisitDeleteBehaviour.AlwaysDelete:
                         return true;
 
-                    case VisitDeleteBehaviour.DetachVisit:
+                    case VisitDeleteBehaviour.AlwaysDetach:
                         return database.VisitsDB.DetachVisitFromAppointment(app);
 
                     case VisitDeleteBehaviour.NeverDelete:
@@ -80,7 +80,7 @@ namespace OutlookSync
             {
                 switch (options.VisitOptions.NotEmptyVisitDeletingBehaviour)
                 {
-                    case VisitDeleteBehaviour.Alert:
+                    case VisitDeleteBehaviour.Ask:
                         AppointmentDeleteDialog dlg = new AppointmentDeleteDialog(true, AppointmentFullName);
                         DialogResult dr = dlg.ShowDialog();
                         bool illDelete = dlg.KeepVisit;
@@ -91,10 +91,10 @@ namespace OutlookSync
                         else
                             return database.VisitsDB.DetachVisitFromAppointment(app);
 
-                    case VisitDeleteBehaviour.DontAsk:
+                    case VisitDeleteBehaviour.AlwaysDelete:
                         return true;
 
-                    case VisitDeleteBehaviour.DetachVisit:
+                    case VisitDeleteBehaviour.AlwaysDetach:
                         return database.VisitsDB.DetachVisitFromAppointment(app);
 
                     case VisitDeleteBehaviour.NeverDelete:
