@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
+using Brividor.DoctorsOffice;
 using Brividor.GenericDatabaseLibrary;
 using OutlookSync;
 using Xunit;
@@ -39,6 +41,23 @@ namespace Brividor.Tests
             comparer.SortColumn = 3;
 
             Assert.True(comparer.Compare(older, younger) < 0);
+        }
+
+        [Fact]
+        public void SyncOptionsOkKeepsTickedSubFoldersAndDropsUntickedOnes()
+        {
+            OutlookSyncOptions options = new OutlookSyncOptions();
+            options.calendarSubFolder = "Calendar";
+            options.contactsSubFolder = "Contacts";
+            using (OutlookSyncOptionsForm form = new OutlookSyncOptionsForm(options))
+            {
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                ((CheckBox)typeof(OutlookSyncOptionsForm).GetField("cbContactsSubFolder", flags).GetValue(form)).Checked = false;
+                typeof(OutlookSyncOptionsForm).GetMethod("btnOk_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal("Calendar", options.calendarSubFolder);
+            Assert.Null(options.contactsSubFolder);
         }
     }
 }
