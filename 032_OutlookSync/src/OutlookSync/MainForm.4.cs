@@ -41,6 +41,7 @@ using Brividor.WarehouseClassLibrary;
 using VisitsDatabaseLibrary;
 using Brividor.ScheduleDatabaseLibrary;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {
@@ -54,6 +55,11 @@ namespace OutlookSync
 		{
 			// The send is started but not awaited, so this method returns before the mail is sent.
 			Task<bool> sendTask = MailSender.SendEmailAsync(hostName, databaseName, userName, password, options, recipients);
+		}
+
+		private Task<bool> SendEmailAsync(string body, string email, string toName, string subject, List<string> attachments)
+		{
+			return MailSender.SendEmailAsync(body, email, toName, subject, options, attachments);
 		}
 
 		/// <summary>

@@ -27,6 +27,7 @@ using Brividor.SyncLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.DoctorsOffice;
 using Brividor.CommonElleliaHelpers;
+using LogHelper = Brividor.DoctorsOffice.LogHelper;
 
 namespace OutlookSync
 {
@@ -265,7 +266,7 @@ namespace OutlookSync
 					break;
 		
 				case Stage.Stage8:
-					clientPanelState.ShowHelpTips(true);
+					clientPanelState.ShowRecipesTip(true);
 					break;
 		
 				case Stage.Stage0:
@@ -409,7 +410,7 @@ namespace OutlookSync
 			}
 			catch(Exception exc) 
 			{
-				ErrorLogger.LogException(exc, true);
+				currentReportKind.LogException(exc, true);
 			}
 
 			DataSet ddg = database.GetUncommittedChanges();

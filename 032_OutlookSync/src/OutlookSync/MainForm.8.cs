@@ -45,7 +45,7 @@ namespace OutlookSync
             {
                 switch (options.VisitOptions.EmptyVisitDeletingBehaviour)
                 {
-                    case VisitDeleteBehaviour.Alert:
+                    case VisitDeleteBehaviour.Ask:
                         AppointmentDeleteDialog dlg = new AppointmentDeleteDialog(false, AppointmentFullName);
                         dlg.ShowDialog();
                         // When the dialog reports KeepVisit, deletion proceeds without detaching.
@@ -59,10 +59,10 @@ namespace OutlookSync
                         else
                             return database.VisitsDB.DetachVisitFromAppointment(app);
 
-                    case VisitDeleteBehaviour.DontAsk:
+                    case VisitDeleteBehaviour.AlwaysDelete:
                         return true;
 
-                    case VisitDeleteBehaviour.DetachVisit:
+                    case VisitDeleteBehaviour.AlwaysDetach:
                         return database.VisitsDB.DetachVisitFromAppointment(app);
 
                     case VisitDeleteBehaviour.NeverDelete:
@@ -80,7 +80,7 @@ namespace OutlookSync
             {
                 switch (options.VisitOptions.NotEmptyVisitDeletingBehaviour)
                 {
-                    case VisitDeleteBehaviour.Alert:
+                    case VisitDeleteBehaviour.Ask:
                         AppointmentDeleteDialog dlg = new AppointmentDeleteDialog(true, AppointmentFullName);
                         DialogResult dr = dlg.ShowDialog();
                         bool illDelete = dlg.KeepVisit;
@@ -91,10 +91,10 @@ namespace OutlookSync
                         else
                             return database.VisitsDB.DetachVisitFromAppointment(app);
 
-                    case VisitDeleteBehaviour.DontAsk:
+                    case VisitDeleteBehaviour.AlwaysDelete:
                         return true;
 
-                    case VisitDeleteBehaviour.DetachVisit:
+                    case VisitDeleteBehaviour.AlwaysDetach:
                         return database.VisitsDB.DetachVisitFromAppointment(app);
 
                     case VisitDeleteBehaviour.NeverDelete:
@@ -113,7 +113,7 @@ namespace OutlookSync
 
             if (setReminderIfNeeded)
             {
-                alarm = NoteAlarm.ApointmentDateTime;
+                alarm = NoteAlarm.VisualOnly;
             }
             else
             {
@@ -270,10 +270,10 @@ namespace OutlookSync
                 billDate = app.DateTime;
             }
 
-            BillType billType = BillType.Final;
+            BillType billType = BillType.Bill;
 
             if (KeyboardHelper.IsKeyPressed(Keys.ShiftKey))
-                billType = BillType.Proforma;
+                billType = BillType.Estimate;
             
             Client client = app.Client;
             // A separate bill-to client overrides the patient. If loading it fails, the error is
@@ -328,7 +328,7 @@ namespace OutlookSync
                 client,
                 FilterBillablePrestations(prestations),
                 null,
-                BillType.Final,
+                BillType.Bill,
                 null,
                 showBill,
                 emailToSendTo,
@@ -535,7 +535,7 @@ namespace OutlookSync
                 return false;
             }
 
-            Bill bill = billingControl.CreateBillWithDetails(DateTime.Now, c, null, BillType.Final, 0, null, true, false, -1);
+            Bill bill = billingControl.CreateBillWithDetails(DateTime.Now, c, null, BillType.Bill, 0, null, true, false, -1);
             billingButton.PerformClick();
 
             return true;
