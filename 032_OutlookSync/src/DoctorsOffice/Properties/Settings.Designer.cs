@@ -16,7 +16,7 @@ namespace Brividor.DoctorsOffice.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/KeyGeneratorService.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:2302/KeyGeneratorService.asmx")]
         public string DoctorsOffice_KeyGeneratorService_KeyGeneratorService {
             get {
                 return ((string)(this["DoctorsOffice_KeyGeneratorService_KeyGeneratorService"]));
@@ -26,7 +26,7 @@ namespace Brividor.DoctorsOffice.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/SurveyService.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:2302/SurveyService.asmx")]
         public string DoctorsOffice_it_doctorsoffice_www_SurveyService {
             get {
                 return ((string)(this["DoctorsOffice_it_doctorsoffice_www_SurveyService"]));
