@@ -153,8 +153,8 @@ namespace Brividor.BillingDatabaseLibrary
         {
             billsTableIndex = index;
 
-            billsTableName = Doctor.GetSqlTableName(DoctorTables.Bills, billsTableIndex);
-            billItemsTableName = Doctor.GetSqlTableName(DoctorTables.BillItems, billsTableIndex);
+            billsTableName = Doctor.GetSqlTableName(DoctorTables.BillsTable, billsTableIndex);
+            billItemsTableName = Doctor.GetSqlTableName(DoctorTables.BillItemsTable, billsTableIndex);
 
             // Renaming the tables and rebuilding every command text keeps the adapters pointed at
             // the tables of the new index. The parameters are kept as they are.
@@ -254,7 +254,7 @@ namespace Brividor.BillingDatabaseLibrary
                 {
                     //di tutte le strutture definite in Doctor
                     int doctorIndex = Doctor.List_Complete[i].DoctorIndex;
-                    int myBillsIndex = Doctor.List_Complete[i].objectIndexes[DoctorTables.Bills];
+                    int myBillsIndex = Doctor.List_Complete[i].objectIndexes[DoctorTables.BillsTable];
                     // Every bills index used by a defined structure gets an entry. Missing ones
                     // get fresh default options and a generated name, for example "Libro tariffe
                     // 3" for index 3. These entries exist only in memory until SaveBillingOptions
@@ -1241,7 +1241,7 @@ namespace Brividor.BillingDatabaseLibrary
             pickedRow[0][BillTableHandler.clientTaxIDNumberCol] = bill.ClientTaxIDNumber;
             pickedRow[0][BillTableHandler.clientTaxIDNumber2Col] = bill.ClientTaxIDNumber2;
             pickedRow[0][BillTableHandler.clientIsSocietyCol] = bill.ClientIsSociety;
-            pickedRow[0][BillTableHandler.clientTaxIDCol] = (bill.ClientTaxIDType == TaxIDType.CF);
+            pickedRow[0][BillTableHandler.clientTaxIDCol] = (bill.ClientTaxIDType == TaxIDType.Personal);
             pickedRow[0][BillTableHandler.paidCol] = bill.Paid;
             pickedRow[0][BillTableHandler.totalRowsCol] = Brividor.VelriTra.Serialization.SerializationHelper.SerializeToBinary(bill.TotalRows);
 
@@ -1386,7 +1386,7 @@ namespace Brividor.BillingDatabaseLibrary
             command.Parameters.AddWithValue("@dataNascita", String.Format("{0:yyyy-MM-dd}", DateTime.Now));
             command.Parameters.AddWithValue("@noteCliente", "");
             command.Parameters.AddWithValue("@ClienteSocieta", false);
-            command.Parameters.AddWithValue("@ClienteConCF", TaxIDType.CF);
+            command.Parameters.AddWithValue("@ClienteConCF", TaxIDType.Personal);
 
             command.Parameters.AddWithValue("@pagato", false);
 
@@ -1396,7 +1396,7 @@ namespace Brividor.BillingDatabaseLibrary
             // The preset depends on the type: bills and refunded bills use the default bill
             // preset, and estimates use the estimate preset. Any other type, or a missing preset,
             // falls back to the simple preset.
-            if (billType == BillType.Bill || billType == BillType.RefundedBill)
+            if (billType == BillType.Bill || billType == BillType.Refund)
             {
                 usedPreset = billingControl.Options.GetDefaultPreset();
             }
@@ -1523,7 +1523,7 @@ namespace Brividor.BillingDatabaseLibrary
                     newRow[BillTableHandler.clientTaxIDNumberCol] = client.TaxIDNumber;
                     newRow[BillTableHandler.clientTaxIDNumber2Col] = client.TaxIDNumber2;
                     newRow[BillTableHandler.clientIsSocietyCol] = client.IsSociety;
-                    newRow[BillTableHandler.clientTaxIDCol] = TaxIDType.CF;
+                    newRow[BillTableHandler.clientTaxIDCol] = TaxIDType.Personal;
                 }
                 else
                 {
@@ -1560,7 +1560,7 @@ namespace Brividor.BillingDatabaseLibrary
                     newRow[BillTableHandler.clientTaxIDNumber2Col] = splittedAddress.taxID2;
                     newRow[BillTableHandler.clientIsSocietyCol] = splittedAddress.isSociety;
                     // A company is given PIVA as its tax-id type. Everyone else is given CF.
-                    newRow[BillTableHandler.clientTaxIDCol] = (splittedAddress.isSociety == true) ? TaxIDType.PIVA : TaxIDType.CF;
+                    newRow[BillTableHandler.clientTaxIDCol] = (splittedAddress.isSociety == true) ? TaxIDType.Professional : TaxIDType.Personal;
                 }
             }
             else
@@ -1571,7 +1571,7 @@ namespace Brividor.BillingDatabaseLibrary
                 newRow[BillTableHandler.clientAddressCol] = "";
                 newRow[BillTableHandler.clientBirthDateCol] = String.Format("{0:yyyy-MM-dd}", DateTime.Now);
                 newRow[BillTableHandler.clientIsSocietyCol] = false;
-                newRow[BillTableHandler.clientTaxIDCol] = TaxIDType.CF;
+                newRow[BillTableHandler.clientTaxIDCol] = TaxIDType.Personal;
             }
             newRow[BillTableHandler.clientNotesCol] = "";
 
@@ -1662,7 +1662,7 @@ namespace Brividor.BillingDatabaseLibrary
         /// </summary>
         public PaymentMethodType GetPaymentMethodForClient(BillingClient client)
         {
-            PaymentMethodType payment = PaymentMethodType.Cash;
+            PaymentMethodType payment = PaymentMethodType.Money;
 
             if (client == null)
             {
@@ -1672,7 +1672,7 @@ namespace Brividor.BillingDatabaseLibrary
             {
                 // il driver costruisce il client senza query specifica e pertanto il parametro è nullable
                 if (client.DefaultPaymentMethod < 0)
-                    payment = PaymentMethodType.Cash;
+                    payment = PaymentMethodType.Money;
                 else if (client.DefaultPaymentMethod != 0)
                     payment = (PaymentMethodType)client.DefaultPaymentMethod;
                 else
@@ -1684,7 +1684,7 @@ namespace Brividor.BillingDatabaseLibrary
             // Whatever the source, a negative result is never returned. Cash takes its place.
             if (payment >= 0)
                 return payment;
-            return PaymentMethodType.Cash;
+            return PaymentMethodType.Money;
         }
 
         /// <summary>
@@ -2007,7 +2007,7 @@ namespace Brividor.BillingDatabaseLibrary
                     successful = true;
 
                 if (successful && DatabaseModified != null)
-                    DatabaseModified(Brividor.GenericDatabaseLibrary.DoctorTables.Bills, billsTableIndex);
+                    DatabaseModified(Brividor.GenericDatabaseLibrary.DoctorTables.BillsTable, billsTableIndex);
             }
             catch (System.Exception ex)
             {
@@ -2776,7 +2776,7 @@ namespace Brividor.BillingDatabaseLibrary
                 if (billsDataAdapter.Update(billsTable) > 0)
                 {
                     if (DatabaseModified != null)
-                        DatabaseModified(Brividor.GenericDatabaseLibrary.DoctorTables.Bills, billsTableIndex);
+                        DatabaseModified(Brividor.GenericDatabaseLibrary.DoctorTables.BillsTable, billsTableIndex);
                 }
             }
             catch (System.Exception ex)
@@ -2791,12 +2791,12 @@ namespace Brividor.BillingDatabaseLibrary
         {
             try
             {
-                // Item changes are also reported under DoctorTables.Bills, together with the
+                // Item changes are also reported under DoctorTables.BillsTable, together with the
                 // current index.
                 if (billItemsDataAdapter.Update(billItemsTable) > 0)
                 {
                     if (DatabaseModified != null)
-                        DatabaseModified(Brividor.GenericDatabaseLibrary.DoctorTables.Bills, billsTableIndex);
+                        DatabaseModified(Brividor.GenericDatabaseLibrary.DoctorTables.BillsTable, billsTableIndex);
                 }
             }
             catch (System.Exception ex)
@@ -2853,9 +2853,9 @@ namespace Brividor.BillingDatabaseLibrary
             returnBill.ClientIsSociety = (bool)row[BillTableHandler.clientIsSocietyCol];
             // The stored flag is true for CF and false for PIVA.
             if ((bool)row[BillTableHandler.clientTaxIDCol] == true)
-                returnBill.ClientTaxIDType = TaxIDType.CF;
+                returnBill.ClientTaxIDType = TaxIDType.Personal;
             else
-                returnBill.ClientTaxIDType = TaxIDType.PIVA;
+                returnBill.ClientTaxIDType = TaxIDType.Professional;
             // A NULL totals blob leaves TotalRows as the Bill constructor set it.
             if (row[BillTableHandler.totalRowsCol] != System.DBNull.Value)
             {

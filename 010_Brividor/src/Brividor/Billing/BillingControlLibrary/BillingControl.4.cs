@@ -199,7 +199,7 @@ namespace Brividor.Billing.BillingControlLibrary
 			if (bill == null)
 				return false;
 
-			billItemsGrid.RefreshItems(bill.Items, billingDatabase.BillsTableIndex);
+			billItemsGrid.ReadItems(bill.Items, billingDatabase.BillsTableIndex);
 			CalculateBillTotals(bill);
 			return true;
 		}
@@ -310,8 +310,8 @@ namespace Brividor.Billing.BillingControlLibrary
             paymentCodeTextBox.Text = currentBill.PaymentCode;
             footerEditable = modifiedOld;
 
-            billItemsGrid.PopulateForBill(currentBill.Items);
-            billDetailsController.PopulateForBill(currentBill.TotalRows);
+            billItemsGrid.LoadItems(currentBill.Items);
+            billDetailsController.RecalculateTotals(currentBill.TotalRows);
 			CheckCashLimit();            
             // isInitialized is true only while the bill is being pushed into the child controls,
             // between the tab switch and this point.
@@ -347,8 +347,8 @@ namespace Brividor.Billing.BillingControlLibrary
 				return;
 			
 			// clear these.. 
-			billItemsGrid.Clear();
-			billDetailsController.Clear();
+			billItemsGrid.ClearRows();
+			billDetailsController.ApplyBill(null);
 
             billTabs.SelectedTab.Text = BillingStrings.NoBillString;
             billTabs.SelectedTab.Tag = null;

@@ -192,11 +192,11 @@ namespace Brividor.Billing.BillingControlLibrary
             Brividor.VelriTra.Office.ExcelExporter.ColumnType[] types = new Brividor.VelriTra.Office.ExcelExporter.ColumnType[fields];
             int typeIndex = 0;
             types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.DateTime;
-            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Text;
             types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
-            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Numeric;
-            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Text;
-            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Numeric;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Decimal;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
+            types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.Decimal;
             types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
             types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
             types[typeIndex++] = Brividor.VelriTra.Office.ExcelExporter.ColumnType.String;
