@@ -741,3 +741,58 @@ CREATE TABLE [dbo].[DigitalSignatures] (
 	[SignatureDate] datetime NULL
 )
 GO
+
+-- Bills of billing index 0: Doctor.GetSqlTableName always suffixes the bills and bill items
+-- tables with their index. Columns as BillingDatabase (005, BillTableHandler) reads and writes them.
+CREATE TABLE [dbo].[Bills_0] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[dottore] int NULL,
+	[numero] int NULL,
+	[suffisso] nvarchar(255) NULL,
+	[data] datetime NULL,
+	[idSede] int NULL,
+	[idCliente] int NULL,
+	[cognome] nvarchar(255) NULL,
+	[nome] nvarchar(255) NULL,
+	[noteCliente] nvarchar(max) NULL,
+	[indirizzoResidenza] nvarchar(255) NULL,
+	[CAP] nvarchar(50) NULL,
+	[citta] nvarchar(255) NULL,
+	[provincia] nvarchar(50) NULL,
+	[dataNascita] datetime NULL,
+	[cliente_ente] bit NULL,
+	[ClienteConCF] bit NULL,
+	[Codice Fiscale Cliente / PIVA] nvarchar(255) NULL,
+	[Codice Fiscale Cliente / PIVA 2] nvarchar(255) NULL,
+	[pagato] bit NULL,
+	[blobRighe] varbinary(max) NULL,
+	[tipoPagamento] int NULL,
+	[tipoPagamentoConfigurazione] nvarchar(255) NULL,
+	[dataScadenzaPagamento] datetime NULL,
+	[rigaPreimpostata] nvarchar(255) NULL,
+	[codiceSospeso] int NULL,
+	[acconto] float NULL,
+	[metodoPagamentoAcconto] int NULL,
+	[sospeso] bit NULL,
+	[totaleSospeso] float NULL,
+	[tipo] int NULL,
+	[tipoRiferimento] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[BillItems_0] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[idFattura] int NULL,
+	[dottore] int NULL,
+	[codice] nvarchar(255) NULL,
+	[descrizione] nvarchar(max) NULL,
+	[unita] nvarchar(255) NULL,
+	[quantita] float NULL,
+	[prezzo unitario] float NULL,
+	[totale] float NULL,
+	[Importo Iva] float NULL,
+	[totaleIvato] float NULL,
+	[idPrestazioneListino] int NULL,
+	[idClientePrezziListino] int NULL
+)
+GO
