@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using A = PrestationsPanelLibrary.Lang;
+using PanelLang = Brividor.Prestations.PanelLibrary.Lang;
 using Brividor.VelriTra;
 using Brividor.CommonElleliaHelpers;
 using Brividor.AppointmentClassLibrary;
@@ -232,7 +232,7 @@ namespace Brividor.WeeklyScheduleControl
             // queue does not advance here.
             if (callbackPrestation == null)
             {
-                DialogResult res = Win32MessageBox.Show(A.System.String_default);
+                DialogResult res = Win32MessageBox.Show(PanelLang.System.String_default);
                 return;
             }
 
