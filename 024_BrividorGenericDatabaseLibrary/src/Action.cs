@@ -21,6 +21,12 @@ namespace Brividor.GenericDatabaseLibrary
 		PatientDeleted = 6,
 		PatientLoaded = 7,
 		SystemLocked = 8,
-		Schedule = 9
+		Schedule = 9,
+		MovedToOtherDoctor = 10,
+		Cancelled = 11,
+		CancellationNotice = 12,
+		ToDoReminder = 13,
+		WaitConfirmation = 14,
+		WaitConfirmationRequest = 15
 	}
 }

@@ -10,6 +10,8 @@ namespace Brividor.GenericDatabaseLibrary
 	{
 		Secretary = 0,
 		Doctor = 1,
-		Admin = 2
+		Admin = 2,
+		Control = 3,
+		LoginAgent = 4
 	}
 }

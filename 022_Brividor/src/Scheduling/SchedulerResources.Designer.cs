@@ -3128,4 +3128,89 @@ namespace Scheduling {
             }
         }
     }
+        
+        internal static string LIST_BY_MONTHS_STRING {
+            get {
+                return ResourceManager.GetString("LIST_BY_MONTHS_STRING", resourceCulture);
+            }
+        }
+        
+        internal static string LIST_BY_WEEK_STRING {
+            get {
+                return ResourceManager.GetString("LIST_BY_WEEK_STRING", resourceCulture);
+            }
+        }
+        
+        internal static string SEARCH_RESULTS_TITLE {
+            get {
+                return ResourceManager.GetString("SEARCH_RESULTS_TITLE", resourceCulture);
+            }
+        }
+        
+        internal static string EMailString {
+            get {
+                return ResourceManager.GetString("EMailString", resourceCulture);
+            }
+        }
+        
+        internal static string FormatString1 {
+            get {
+                return ResourceManager.GetString("FormatString1", resourceCulture);
+            }
+        }
+        
+        internal static string CouldNotSendTheDelayedEMailToString {
+            get {
+                return ResourceManager.GetString("CouldNotSendTheDelayedEMailToString", resourceCulture);
+            }
+        }
+        
+        internal static string InternetBookingAlreadyVisible {
+            get {
+                return ResourceManager.GetString("InternetBookingAlreadyVisible", resourceCulture);
+            }
+        }
+        
+        internal static string LogTxtString {
+            get {
+                return ResourceManager.GetString("LogTxtString", resourceCulture);
+            }
+        }
+        
+        internal static string NoPendingScheduleTasksFoundString {
+            get {
+                return ResourceManager.GetString("NoPendingScheduleTasksFoundString", resourceCulture);
+            }
+        }
+        
+        internal static string PendingScheduleTaskAlreadyBeingHandled {
+            get {
+                return ResourceManager.GetString("PendingScheduleTaskAlreadyBeingHandled", resourceCulture);
+            }
+        }
+        
+        internal static string PleaseBeatientString {
+            get {
+                return ResourceManager.GetString("PleaseBeatientString", resourceCulture);
+            }
+        }
+        
+        internal static string QuestionString {
+            get {
+                return ResourceManager.GetString("QuestionString", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftPlannerQuestionString {
+            get {
+                return ResourceManager.GetString("ShiftPlannerQuestionString", resourceCulture);
+            }
+        }
+        
+        internal static string SplitScheduleString {
+            get {
+                return ResourceManager.GetString("SplitScheduleString", resourceCulture);
+            }
+        }
+    }
 }

@@ -7,6 +7,13 @@ namespace Brividor.AppointmentClassLibrary
     {
         NotBooked,
         Booked,
-        Confirmed
+        Confirmed,
+        Unknown,
+        Pending,
+        Rejected,
+        NotBookingClient,
+        WaitingForParlorAcceptance,
+        BookingModifiedAndApproved,
+        ClientHasCanceledState
     }
 }

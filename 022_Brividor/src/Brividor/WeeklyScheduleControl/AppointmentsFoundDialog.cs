@@ -166,13 +166,13 @@ namespace Brividor.WeeklyScheduleControl
         // Export as Excel option in export button was selected
         private void btnExcelExport_Click(object sender, EventArgs e)
         {
-            ExportAsExcel(ImportExportMode.ExportExcel);
+            ExportAsExcel(ImportExportMode.Excel);
         }
 
         // Export as CSV option in export button was selected
         private void exportAsCsvStripMenuItemClick(object sender, EventArgs e)
         {
-            ExportAsExcel(ImportExportMode.ExportCSV);
+            ExportAsExcel(ImportExportMode.CSV);
         }
 
         /// <summary>
@@ -189,15 +189,15 @@ namespace Brividor.WeeklyScheduleControl
             // precompute all exportable columns
             // standard
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Date));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.TimeStart));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Time));
             exportColumns.Add(Patient.GetFieldName(Patient.PatientField.BirthName));
             exportColumns.Add(Patient.GetFieldName(Patient.PatientField.FirstName));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.TimeDuration));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.TimeEnd));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Duration));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.End));
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Color));
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.LabelText));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Prestations));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Notice));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Tasks));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Description));
 
             // Patient's fields
             Patient.PatientField[] patientFields = { 
@@ -317,13 +317,13 @@ namespace Brividor.WeeklyScheduleControl
 
                 k++;
             }
-            if (importExportMode == ImportExportMode.ExportExcel)
+            if (importExportMode == ImportExportMode.Excel)
             {
                 // The exporter returns the options it used, and they are stored back so the
                 // choices carry over to the next export.
                 scheduleControl.Options.ExportToExcelOptions = ExcelExporter.Export(data, exportColumns.ToArray(), scheduleControl.Options.ExportToExcelOptions);
             }
-            else  if (importExportMode == ImportExportMode.ExportCSV)
+            else  if (importExportMode == ImportExportMode.CSV)
             {
                 scheduleControl.Options.ExportToCSVOptions = ExcelExporter.Export(data, exportColumns.ToArray(), scheduleControl.Options.ExportToCSVOptions);
             }
@@ -343,10 +343,10 @@ namespace Brividor.WeeklyScheduleControl
                             SchedulePrinter.BuildSearchResultsText(appointmentList);
                             break;
                         case TargetExportFormat.Excel:
-                            ExportAsExcel(ImportExportMode.ExportExcel);
+                            ExportAsExcel(ImportExportMode.Excel);
                             break;
                         case TargetExportFormat.CSV:
-                            ExportAsExcel(ImportExportMode.ExportCSV);
+                            ExportAsExcel(ImportExportMode.CSV);
                             break;
                         case TargetExportFormat.Rtf:
                             scheduleControl.NotifyAppointments(appointmentList);

@@ -34,7 +34,7 @@ namespace Brividor.WeeklyScheduleControl
       imageList.ImageSize = new System.Drawing.Size(32, 32);
       for (int i = 0; i < 10; i++)
         imageList.Images.Add(ScheduleIconsProvider.GetStandardIcon((StandardIcon)(i + 1), IconSize.Size32));
-      imageList.Images.Add(ScheduleIconsProvider.GetStandardIcon(StandardIcon.LocationMulti, IconSize.Size32));
+      imageList.Images.Add(ScheduleIconsProvider.GetStandardIcon(StandardIcon.All, IconSize.Size32));
       locationsListView.SmallImageList = imageList;
     }
 

@@ -229,7 +229,7 @@ namespace Brividor.WeeklyScheduleControl
                 {
                     // NotWeb: the client created for the booking is deleted and the booking row is
                     // removed.
-                    case BookingState.NotWeb:
+                    case BookingState.NotBookingClient:
                         bool deleteSuccess = ScheduleDB.ClientSupplier.DeleteClientSynchronous(a.Client);
 
                         ScheduleDB.DeleteInternetBooking(a.ID);
@@ -244,7 +244,7 @@ namespace Brividor.WeeklyScheduleControl
                     // Refused: the appointment is saved and the booking row removed, then the user
                     // may merge the booking's client into an existing one with the same surname
                     // and first name.
-                    case BookingState.Refused:
+                    case BookingState.Rejected:
                         ScheduleDB.ModifyAppointmentSynchronous(a, false);
                         ScheduleDB.DeleteInternetBooking(a.ID);
 

@@ -319,7 +319,7 @@ namespace Brividor.WeeklyScheduleControl
                 il.ColorDepth = ColorDepth.Depth32Bit;
                 il.ImageSize = new Size(16, 16);
                 il.Images.Add(SchedulerResources.datetime);
-                il.Images.Add(ScheduleIconsProvider.GetStandardIcon(StandardIcon.IconLocation, IconsProvider.IconSize.Size16));
+                il.Images.Add(ScheduleIconsProvider.GetStandardIcon(StandardIcon.Office1Gray, IconsProvider.IconSize.Size16));
                 
                 for (int i = 0; i < Options.Locations.Count; i++)
                 {
@@ -498,7 +498,7 @@ namespace Brividor.WeeklyScheduleControl
                         else
                         {
                             locationSplitButton.Image =
-                              ScheduleIconsProvider.GetStandardIcon(StandardIcon.Location, IconsProvider.IconSize.Size32);
+                              ScheduleIconsProvider.GetStandardIcon(StandardIcon.Office1Gray, IconsProvider.IconSize.Size32);
                             locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
                         }
                     }

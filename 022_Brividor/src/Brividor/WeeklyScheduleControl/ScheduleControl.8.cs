@@ -107,7 +107,7 @@ namespace Brividor.WeeklyScheduleControl
 
             // The all-locations entries carry the tag 255, the same value used for the
             // multi-location view elsewhere in this control.
-            Bitmap imgAll = (Bitmap)ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size16);
+            Bitmap imgAll = (Bitmap)ScheduleIconsProvider.GetStandardIcon(StandardIcon.All, IconSize.Size16);
 
             ToolStripMenuItem item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
@@ -550,12 +550,12 @@ namespace Brividor.WeeklyScheduleControl
             // shows only the single-location icon.
             if (callbackLocationId == 255)
             {
-                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size32);
+                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.All, IconSize.Size32);
                 locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             }
             else
             {
-                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowSingleLocation, IconSize.Size32);
+                locationSplitButton.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.Office1Gray, IconSize.Size32);
                 locationSplitButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             }
 
@@ -568,7 +568,7 @@ namespace Brividor.WeeklyScheduleControl
 
             locationSplitButton.ButtonClick += new EventHandler(OnClearLocationClick);
 
-            ToolStripMenuItem showButton = new ToolStripMenuItem(Scheduling.LocalizedStrings.GetString(68912), ScheduleIconsProvider.GetStandardIcon(StandardIcon.ShowMultiLocation, IconSize.Size32));
+            ToolStripMenuItem showButton = new ToolStripMenuItem(Scheduling.LocalizedStrings.GetString(68912), ScheduleIconsProvider.GetStandardIcon(StandardIcon.All, IconSize.Size32));
             showButton.Click += new EventHandler(OnOpenLocationsDialog);
 
             int iMenuButton = locationSplitButton.DropDown.Items.Add(showButton);

@@ -660,5 +660,13 @@ namespace Brividor.WeeklyScheduleControl
                 p.Dispose();
             }
         }
+
+        /// <summary>
+        /// Pattern for dates written into texts, e.g. the birth date in SMS presets.
+        /// </summary>
+        public string DateFormatString
+        {
+            get { return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern; }
+        }
     }
 }
