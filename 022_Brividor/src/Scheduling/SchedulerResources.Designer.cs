@@ -3127,7 +3127,6 @@ namespace Scheduling {
                 return ResourceManager.GetString(ResourceStrings.GetString(60614), resourceCulture);
             }
         }
-    }
         
         internal static string LIST_BY_MONTHS_STRING {
             get {
