@@ -82,7 +82,7 @@ namespace Scheduling
 				case AppointmentField.Location:
 					compareResult = xAp.LocationID - yAp.LocationID;
 					break;
-				case AppointmentField.ClientSurname:
+				case AppointmentField.PatientSurname:
 					// With either client null, both rows fall back to comparing the column text
 					// instead.
 					if (xAp.Client != null && yAp.Client != null)
@@ -95,7 +95,7 @@ namespace Scheduling
 					}
 					else goto default;
 					break;
-				case AppointmentField.ClientFirstName:
+				case AppointmentField.PatientName:
 					if (xAp.Client != null && yAp.Client != null)
 						compareResult = string.Compare(xAp.ClientFirstName, yAp.ClientFirstName, true);
 					else goto default;
@@ -103,10 +103,10 @@ namespace Scheduling
 				case AppointmentField.CreationDate:
 					compareResult = DateTime.Compare(xAp.CreationDateTime, yAp.CreationDateTime);
 					break;
-				case AppointmentField.BillAssociated:
+				case AppointmentField.Billed:
 					compareResult = xAp.BillID - yAp.BillID;
 					break;
-				case AppointmentField.DoctorIndex:
+				case AppointmentField.Doctor:
 					compareResult = xAp.DoctorIndex - yAp.DoctorIndex;
                     break;
 

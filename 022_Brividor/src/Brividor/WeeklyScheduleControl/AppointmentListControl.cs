@@ -72,7 +72,7 @@ namespace Brividor.WeeklyScheduleControl
 			this.doctorColumn.Text = SchedulerResources.DoctorString;
 			this.doctorColumn.Width = 100;
 			this.doctorColumn.TextAlign = HorizontalAlignment.Left;
-			this.doctorColumn.Tag = AppointmentField.DoctorOne;
+			this.doctorColumn.Tag = AppointmentField.Doctor;
 
 			this.lvwColumnSorter = new AppointmentListSorter();
 			this.listAppointments.ListViewItemSorter = this.lvwColumnSorter;
@@ -80,15 +80,15 @@ namespace Brividor.WeeklyScheduleControl
 			var i = 0;
 			// Tags must follow the designer's column order, since the sorter reads the field from
 			// the clicked column's Tag.
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.DateTime;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.Date;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.Time;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.ClientSurname;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.ClientFirstName;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.PatientSurname;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.PatientName;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.Description;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.Prestations;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.Price;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.Length;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.LocationID;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.Tasks;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.TasksPrice;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.Duration;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.Location;
 
 			// The one-time invalidate starts only when the list becomes visible inside a Form.
 			this.listAppointments.VisibleChanged += new System.EventHandler(HandleForInvalidateListViewOnce);

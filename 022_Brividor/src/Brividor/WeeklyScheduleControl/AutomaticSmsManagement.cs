@@ -280,7 +280,7 @@ Do you still want to proceed with appointment scheduling? This may result in ine
                 sms.clientAssignedID = appointment.MultiDoctorAppointmentID.ToString();
                 sms.destination = genericClient.MobileNumber;
                 sms.messageText = ProcessSmsPlaceholders(options.presetTextToSend, appointment, genericClient);
-                sms.status = SmsStatus.SCHEDULED;
+                sms.status = SmsStatus.ToBeScheduled;
                 // Send time is the appointment time minus daysBeforeAppointment. For example,
                 // 10/05 09:30 with 2 days gives 08/05 09:30.
                 sms.scheduledDateTime = appointment.DateTime.Subtract(TimeSpan.FromDays(options.daysBeforeAppointment));

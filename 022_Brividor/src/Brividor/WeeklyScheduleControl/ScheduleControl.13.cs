@@ -293,7 +293,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
 
                 if(prestation != null)
-                    appointment.Prestations.Add(new PrestationInApp(prestation));
+                    appointment.Prestations.Add(new PrestationInApp(prestation, null));
             }
 
             // After a cut, the clipboard is emptied only once the paste is confirmed. After a copy
@@ -345,7 +345,7 @@ namespace Brividor.WeeklyScheduleControl
                     MessageBox.Show(ResourceStrings.GetString(70338));
                     return false;
                 }
-                prestationsToInsert.Add(new PrestationInApp(prestationToInsert));
+                prestationsToInsert.Add(new PrestationInApp(prestationToInsert, null));
             }
 
             // conferma spostamento

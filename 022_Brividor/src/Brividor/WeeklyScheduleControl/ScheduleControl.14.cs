@@ -227,10 +227,10 @@ namespace Brividor.WeeklyScheduleControl
             {
                 switch (a.InternetBooking)
                 {
-                    // NotWeb: the client created for the booking is deleted and the booking row is
+                    // NotBookingClient: the client created for the booking is deleted and the booking row is
                     // removed.
                     case BookingState.NotBookingClient:
-                        bool deleteSuccess = ScheduleDB.ClientSupplier.DeleteClientSynchronous(a.Client);
+                        bool deleteSuccess = ScheduleDB.ClientSupplier.DeleteClientSynchronous(a.Client, false, true, true);
 
                         ScheduleDB.DeleteInternetBooking(a.ID);
                         break;
@@ -241,7 +241,7 @@ namespace Brividor.WeeklyScheduleControl
                         ScheduleDB.ModifyAppointmentSynchronous(a, false);
                         break;
 
-                    // Refused: the appointment is saved and the booking row removed, then the user
+                    // Rejected: the appointment is saved and the booking row removed, then the user
                     // may merge the booking's client into an existing one with the same surname
                     // and first name.
                     case BookingState.Rejected:
@@ -298,7 +298,7 @@ namespace Brividor.WeeklyScheduleControl
                                     ScheduleDB.ModifyAppointmentSynchronous(a, false);
 
                                     bool success =
-                                        database.ClientSupplier.DeleteClientSynchronous(originalClient);
+                                        database.ClientSupplier.DeleteClientSynchronous(originalClient, false, true, true);
                                     break;
                                 }
                                 else

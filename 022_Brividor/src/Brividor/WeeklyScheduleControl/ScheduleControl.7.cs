@@ -277,16 +277,16 @@ namespace Brividor.WeeklyScheduleControl
                 // clicked.
                 appointmentListView.Columns.Add(SchedulerResources.DateString, 95).Tag = AppointmentField.Date;
                 
-                appointmentListView.Columns.Add(SchedulerResources.HourString, 45).Tag = AppointmentField.StartTime;
-                appointmentListView.Columns.Add(SchedulerResources.SurnameString, 110).Tag = AppointmentField.Surname;
-                appointmentListView.Columns.Add(SchedulerResources.NameString, 110).Tag = AppointmentField.Name;
+                appointmentListView.Columns.Add(SchedulerResources.HourString, 45).Tag = AppointmentField.Time;
+                appointmentListView.Columns.Add(SchedulerResources.SurnameString, 110).Tag = AppointmentField.PatientSurname;
+                appointmentListView.Columns.Add(SchedulerResources.NameString, 110).Tag = AppointmentField.PatientName;
                 
                 appointmentListView.Columns.Add(SchedulerResources.AppointmentDurationString, 45,
                   HorizontalAlignment.Right).Tag = AppointmentField.Duration;
                 
                 appointmentListView.Columns.Add(SchedulerResources.DescriptionString, 130).Tag = AppointmentField.Description;
                 appointmentListView.Columns.Add(SchedulerResources.TasksString, 250).Tag = AppointmentField.Tasks;
-                appointmentListView.Columns.Add(SchedulerResources.CostString, 50).Tag = AppointmentField.Cost;
+                appointmentListView.Columns.Add(SchedulerResources.CostString, 50).Tag = AppointmentField.TasksPrice;
                 appointmentListView.Columns.Add(SchedulerResources.LocationString, 110).Tag = AppointmentField.Location;
 
 
@@ -295,10 +295,10 @@ namespace Brividor.WeeklyScheduleControl
                 if (OverviewMode)
                 {
                     appointmentListView.Columns.Add(SchedulerResources.DoctorString, 120, 
-                      HorizontalAlignment.Left).Tag = AppointmentField.DoctorName;
+                      HorizontalAlignment.Left).Tag = AppointmentField.Doctor;
                 }
                 appointmentListView.Columns.Add(SchedulerResources.TakenOnString, 80,
-                  HorizontalAlignment.Right).Tag = AppointmentField.TakenOn;
+                  HorizontalAlignment.Right).Tag = AppointmentField.CreationDate;
                 
                 if(BillingPermission)
                 {

@@ -188,7 +188,7 @@ namespace Brividor.WeeklyScheduleControl
             SmsRequestResult message_result = null;
             switch (message.status)
             {
-                case SmsStatus.CANCEL_FUTURE:
+                case SmsStatus.ToBeCancelled:
                 // The following is called when we want to cancel a scheduled
                 // message
                     message_result = _gateway.CancelScheduledMessage(message.clientAssignedID);
@@ -196,7 +196,7 @@ namespace Brividor.WeeklyScheduleControl
 
                 // An ERROR status cancels and then resends with the original schedule; only the
                 // SendSms result is kept.
-                case SmsStatus.ERROR:
+                case SmsStatus.Error:
                 // The following occurs when we wanted to cancel a message
                 // but it returned an error. Resend the same message (as though
                 // it were in the original state)
@@ -206,18 +206,18 @@ namespace Brividor.WeeklyScheduleControl
 
                 // A FAILED status only queries the gateway; success then depends on that query
                 // returning OK.
-                case SmsStatus.FAILED:
+                case SmsStatus.Failed:
                     message_result = _gateway.QueryMessageStatus(message.clientAssignedID);
                 break;
 
-                case SmsStatus.QUERY_OUTBOX:
+                case SmsStatus.QueryOutbox:
                     message_result = _gateway.CancelScheduledMessage(message.clientAssignedID);
                     message_result = _gateway.SendSms(message.messageText, message.destination, message.clientAssignedID, message.scheduledDateTime);
                 break;
 
                 // NOT_SAVED sends without a scheduled time, unlike the ERROR and QUERY_OUTBOX
                 // paths.
-                case SmsStatus.NOT_SAVED:      
+                case SmsStatus.NotSaved:      
                     message_result = _gateway.CancelScheduledMessage(message.clientAssignedID);
                     message_result = _gateway.SendSms(message.messageText, message.destination, message.clientAssignedID);
                 break;

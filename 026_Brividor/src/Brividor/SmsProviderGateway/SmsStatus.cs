@@ -18,6 +18,10 @@ namespace Brividor.SmsProviderGateway {
 		Sent,
 		Cancelled,
 		Queried,
-		Modified
+		Modified,
+		Failed,
+		Error,
+		QueryOutbox,
+		NotSaved
 	}
 }
