@@ -152,7 +152,7 @@ namespace Scheduling
 				{
 					if (pia.DiscountedPrice != null)
 					{
-						if (pia.DiscountedPrice.AgreementType != Brividor.Billing.Bill.AgreementType.None)
+						if (pia.DiscountedPrice.AgreementType != 0)
 						{
 							agreementType = (int) pia.DiscountedPrice.AgreementType;
 							break;

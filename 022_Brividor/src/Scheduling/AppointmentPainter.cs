@@ -223,7 +223,7 @@ namespace Scheduling
                 // need an entry for every bit that can be set.
                 for (int bit = 0; bit < 32; bit++)
                 {
-                    if (System.Convert.ToBoolean((Appointment as ScheduleTimeSpan).CustomIconID & (1 << bit)))
+                    if (System.Convert.ToBoolean(Appointment.CustomIconID & (1 << bit)))
                     {
                         Image icon = null;
                         if (iconSize > 16) icon = (ScheduleIconsProvider.CustomIcons32 as List<CustomIcon>)[bit].Image;

@@ -35,7 +35,7 @@ namespace Brividor.WeeklyScheduleControl
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AddressString, "{INDIRIZZO_RESIDENZA}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.BirthDateString, "{DATA_NASCITA}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.BirthPlaceString, "{LUOGO_NASCITA}"),
-            new Brividor.SmsProviderGateway.Placeholder(AppointmentClassLibrary.ScheduleTimeSpan.IDString, "{ID_APPUNTAMENTO_PER_CLIENTE}"),
+            new Brividor.SmsProviderGateway.Placeholder(AppointmentClassLibrary.Appointment.GetFieldName(AppointmentClassLibrary.Appointment.AppointmentField.ID), "{ID_APPUNTAMENTO_PER_CLIENTE}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.MobileString, "{CELLULARE}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.OfficeString, "{TELEFONO_UFFICIO}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.PhoneString, "{TELEFONO_ABITAZIONE}"),

@@ -112,10 +112,10 @@ namespace Brividor.WeeklyScheduleControl
                 // date group
                 switch (data.rangePreset)
                 {
-                    case DateRangePreset.None:
+                    case DateRangePreset.Any:
                         dateCheckBox.Checked = false;
                         break;
-                    case DateRangePreset.CustomizedRange:
+                    case DateRangePreset.Custom:
                         dateCheckBox.Checked = true;
                         rangeStartPicker.Value = (DateTime)data.rangeStart;
                         rangeEndPicker.Value = (DateTime)data.rangeEnd;
@@ -281,7 +281,7 @@ namespace Brividor.WeeklyScheduleControl
                 // whole of the last day is included.
                 data.rangeEnd = rangeEndPicker.Value.Date.AddDays(1);
             }
-            else data.rangePreset = DateRangePreset.None;
+            else data.rangePreset = DateRangePreset.Any;
             
             // description group
             if (descriptionCheckBox.Checked)
@@ -705,12 +705,12 @@ namespace Brividor.WeeklyScheduleControl
         {
             // Any edit to a picker, including one made in code, marks the range as customized.
             // Code that sets the pickers must therefore set rangePreset afterwards.
-            data.rangePreset = DateRangePreset.CustomizedRange;
+            data.rangePreset = DateRangePreset.Custom;
         }
 
         void rangeEndPicker_ValueChanged(object sender, EventArgs e)
         {
-            data.rangePreset = DateRangePreset.CustomizedRange;
+            data.rangePreset = DateRangePreset.Custom;
         }
 
         void saveSearchButton_Click(object sender, EventArgs e)
