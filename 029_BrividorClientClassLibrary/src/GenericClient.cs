@@ -445,5 +445,27 @@ namespace Brividor.ClientClassLibrary
 				return r.GetFullPath();
 			}
 		}
+
+		/// <summary>
+		/// Tokens of SMS texts, replaced with the client's and the appointment's data; they match
+		/// the placeholders offered by the schedule's SMS options.
+		/// </summary>
+		public const string NameString = "{NOME}";
+		public const string SurnameString = "{COGNOME}";
+		public const string AddressString = "{INDIRIZZO_RESIDENZA}";
+		public const string BirthDateString = "{DATA_NASCITA}";
+		public const string BirthPlaceString = "{LUOGO_NASCITA}";
+		public const string EmailString = "{EMAIL}";
+		public const string MobileString = "{CELLULARE}";
+		public const string OfficeString = "{TELEFONO_UFFICIO}";
+		public const string PhoneString = "{TELEFONO_ABITAZIONE}";
+		public const string ProfessionString = "{PROFESSIONE}";
+		public const string AppointmentDateString = "{DATA_APPUNTAMENTO}";
+		public const string AppointmentTimeString = "{ORA_APPUNTAMENTO}";
+		public const string AppointmentDuration = "{DURATA}";
+		public const string AppointmentEndString = "{ORA_FINE}";
+		public const string AppointmentDescriptionString = "{DESCRIZIONE}";
+		public const string AppointmentLocationString = "{LUOGO}";
+		public const string AppointmentTasksString = "{PRESTAZIONI}";
 	}
 }

@@ -125,7 +125,7 @@ namespace Brividor.WeeklyScheduleControl
 			imageList.ColorDepth = ColorDepth.Depth32Bit;
 			imageList.ImageSize = new Size(16, 16);
 			imageList.Images.Add(SchedulerResources.datetime);
-			imageList.Images.Add(ScheduleIconsProvider.GetStandardIcon(StandardIcon.Traffic_light_white, IconSize.Size16));
+			imageList.Images.Add(ScheduleIconsProvider.GetStandardIcon(StandardIcon.Forbidden, IconSize.Size16));
 
 			// Icon indexes are fixed: 0 is the date icon, 1 is the unavailable-time icon, and
 			// location icons start at 2, which CreateAppointmentListViewItem relies on when it

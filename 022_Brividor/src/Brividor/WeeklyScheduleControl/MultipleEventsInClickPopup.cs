@@ -70,7 +70,7 @@ namespace Brividor.WeeklyScheduleControl
 
                         b.BackColor = Color.Gainsboro;
                         b.ForeColor = Color.Red;
-                        b.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.TimeEditor,IconSize.Size32);
+                        b.Image = ScheduleIconsProvider.GetStandardIcon(StandardIcon.Forbidden,IconSize.Size32);
 
                     }
                     else if (a is PreferredTime)

@@ -166,7 +166,7 @@ namespace Brividor.WeeklyScheduleControl
             leftAlignedFormat.LineAlignment = StringAlignment.Center;
 
             AppointmentRenderer.CurrentSchedule = this;
-            AppointmentRenderer.Icon = Brividor.IconsProvider.ScheduleIconsProvider.GetStandardIcon(Brividor.IconsProvider.StandardIcon.DailySchedulePopulantWaiting_2, Brividor.IconsProvider.IconSize.Size32);
+            AppointmentRenderer.Icon = Brividor.IconsProvider.ScheduleIconsProvider.GetStandardIcon(Brividor.IconsProvider.StandardIcon.Forbidden, Brividor.IconsProvider.IconSize.Size32);
         }
 
 
