@@ -19,6 +19,8 @@ namespace Brividor.GenericDatabaseLibrary
 		FatturaElettronica = 256,
 		CompleteData = 512,
 		GIS = 1024,
-		Html = 2048
+		Html = 2048,
+		RichText = 4096,
+		Pdf = 8192
 	}
 }

@@ -178,7 +178,7 @@ namespace Brividor.WeeklyScheduleControl
         /// <summary>
         /// Builds one row per appointment and one column per header, then hands both to
         /// ExcelExporter. The header list and the cell fill order must stay in step: 10 standard
-        /// headers plus 16 patient fields give 26 columns, or 27 in overview mode with the doctor
+        /// headers plus 11 patient fields give 21 columns, or 22 in overview mode with the doctor
         /// column.
         /// </summary>
         private void ExportAsExcel(ImportExportMode importExportMode)
@@ -190,33 +190,28 @@ namespace Brividor.WeeklyScheduleControl
             // standard
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Date));
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Time));
-            exportColumns.Add(Patient.GetFieldName(Patient.PatientField.BirthName));
-            exportColumns.Add(Patient.GetFieldName(Patient.PatientField.FirstName));
+            exportColumns.Add(Patient.GetFieldName(Patient.PatientField.Surname));
+            exportColumns.Add(Patient.GetFieldName(Patient.PatientField.Name));
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Duration));
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.End));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Color));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.LabelText));
-            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Tasks));
             exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Description));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.Tasks));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.LocationString));
+            exportColumns.Add(Appointment.GetFieldName(Appointment.AppointmentField.LocationGroupString));
 
             // Patient's fields
             Patient.PatientField[] patientFields = { 
-                        Patient.PatientField.Zip, 
-                        Patient.PatientField.Place, 
-                        Patient.PatientField.Street, 
-                        Patient.PatientField.LNR,
-                        Patient.PatientField.PhoneNumbers,
-                        Patient.PatientField.ICDNumbers,
-                        Patient.PatientField.HealthInsuranceNumber,
-                        Patient.PatientField.HealthInsuranceName,
-                        Patient.PatientField.InsuranceStatus,
-                        Patient.PatientField.BirthDate,
+                        Patient.PatientField.PostalCode, 
+                        Patient.PatientField.City, 
+                        Patient.PatientField.Address, 
+                        Patient.PatientField.PhoneNumber,
+                        Patient.PatientField.SSNumber,
+                        Patient.PatientField.InsuranceName,
+                        Patient.PatientField.InsuranceType,
+                        Patient.PatientField.Birthdate,
                         Patient.PatientField.Gender,
-                        Patient.PatientField.Country,
-                        Patient.PatientField.LicensePlate,
-                        Patient.PatientField.ReferenceEmployee,
-                        Patient.PatientField.CustomOne,
-                        Patient.PatientField.CustomTwo
+                        Patient.PatientField.Nationality,
+                        Patient.PatientField.Referral
                     };
 
             foreach (Patient.PatientField field in patientFields){
@@ -333,22 +328,22 @@ namespace Brividor.WeeklyScheduleControl
         {
             // The dialog offers all five formats. Rtf is routed to the notification feature rather
             // than to a file export.
-            using (ExportFormatDialog efd = new ExportFormatDialog((TargetExportFormat.Excel | TargetExportFormat.CSV | TargetExportFormat.Print | TargetExportFormat.Rtf | TargetExportFormat.Pdf))) 
+            using (ExportFormatDialog efd = new ExportFormatDialog((TargetExportFormat.Excel1 | TargetExportFormat.Excel2 | TargetExportFormat.PlainText | TargetExportFormat.RichText | TargetExportFormat.Pdf))) 
             {
                 if (efd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     switch (efd.TargetExportFormat)
                     {
-                        case TargetExportFormat.Print:
+                        case TargetExportFormat.PlainText:
                             SchedulePrinter.BuildSearchResultsText(appointmentList);
                             break;
-                        case TargetExportFormat.Excel:
+                        case TargetExportFormat.Excel1:
                             ExportAsExcel(ImportExportMode.Excel);
                             break;
-                        case TargetExportFormat.CSV:
+                        case TargetExportFormat.Excel2:
                             ExportAsExcel(ImportExportMode.CSV);
                             break;
-                        case TargetExportFormat.Rtf:
+                        case TargetExportFormat.RichText:
                             scheduleControl.NotifyAppointments(appointmentList);
                             break;
                         case TargetExportFormat.Pdf:
