@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using Brividor.AppointmentClassLibrary;
 using Brividor.WeeklyScheduleControl;
 using Xunit;
 
@@ -48,6 +50,35 @@ namespace Brividor.Tests
 
             Assert.Same(first, AppointmentColour.FindInList(colours, 3));
             Assert.Null(AppointmentColour.FindInList(colours, 7));
+        }
+
+        private static Appointment At(int id, int hour, int minutes, int durationMinutes, byte locationID)
+        {
+            Appointment appointment = new Appointment(id, new DateTime(2024, 3, 4, hour, minutes, 0), TimeSpan.FromMinutes(durationMinutes), null, "", 0);
+            appointment.LocationID = locationID;
+            return appointment;
+        }
+
+        [Fact]
+        public void AppointmentsOverlapWhenOneStartsInsideTheOtherButNotWhenTheyOnlyTouch()
+        {
+            Appointment nine = At(1, 9, 0, 30, 1);
+
+            Assert.True(ScheduleChecker.DoAppointmentsOverlap(nine, At(2, 9, 15, 30, 1), true));
+            Assert.True(ScheduleChecker.DoAppointmentsOverlap(nine, At(2, 9, 0, 10, 1), true));
+            Assert.False(ScheduleChecker.DoAppointmentsOverlap(nine, At(2, 9, 30, 30, 1), true));
+            // The same appointment being modified never conflicts with itself.
+            Assert.False(ScheduleChecker.DoAppointmentsOverlap(nine, At(1, 9, 15, 30, 1), true));
+        }
+
+        [Fact]
+        public void OtherLocationsAreSkippedUnlessCheckedOrTheLocationIsAny()
+        {
+            Appointment nine = At(1, 9, 0, 30, 1);
+
+            Assert.False(ScheduleChecker.DoAppointmentsOverlap(nine, At(2, 9, 15, 30, 2), false));
+            Assert.True(ScheduleChecker.DoAppointmentsOverlap(nine, At(2, 9, 15, 30, 2), true));
+            Assert.True(ScheduleChecker.DoAppointmentsOverlap(nine, At(2, 9, 15, 30, 255), false));
         }
     }
 }
