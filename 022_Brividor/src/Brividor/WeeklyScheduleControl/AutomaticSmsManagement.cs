@@ -35,7 +35,7 @@ namespace Brividor.WeeklyScheduleControl
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.AddressString, "{INDIRIZZO_RESIDENZA}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.BirthDateString, "{DATA_NASCITA}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.BirthPlaceString, "{LUOGO_NASCITA}"),
-            new Brividor.SmsProviderGateway.Placeholder(AppointmentClassLibrary.ScheduleTimeSpan.IDString, "{ID_APPUNTAMENTO_PER_CLIENTE}"),
+            new Brividor.SmsProviderGateway.Placeholder(AppointmentClassLibrary.Appointment.GetFieldName(AppointmentClassLibrary.Appointment.AppointmentField.ID), "{ID_APPUNTAMENTO_PER_CLIENTE}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.MobileString, "{CELLULARE}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.OfficeString, "{TELEFONO_UFFICIO}"),
             new Brividor.SmsProviderGateway.Placeholder(Scheduling.SchedulerResources.PhoneString, "{TELEFONO_ABITAZIONE}"),
@@ -280,7 +280,7 @@ Do you still want to proceed with appointment scheduling? This may result in ine
                 sms.clientAssignedID = appointment.MultiDoctorAppointmentID.ToString();
                 sms.destination = genericClient.MobileNumber;
                 sms.messageText = ProcessSmsPlaceholders(options.presetTextToSend, appointment, genericClient);
-                sms.status = SmsStatus.SCHEDULED;
+                sms.status = SmsStatus.ToBeScheduled;
                 // Send time is the appointment time minus daysBeforeAppointment. For example,
                 // 10/05 09:30 with 2 days gives 08/05 09:30.
                 sms.scheduledDateTime = appointment.DateTime.Subtract(TimeSpan.FromDays(options.daysBeforeAppointment));
