@@ -141,8 +141,8 @@ namespace PatientDatabaseLibrary
 
 				currentDoctor = value;
 
-				clientIndex = currentDoctor.objectIndexes[DoctorTables.Clients];
-				clientsTableName = currentDoctor.GetSqlTableName(DoctorTables.Clients);
+				clientIndex = currentDoctor.objectIndexes[DoctorTables.ClientsTable];
+				clientsTableName = currentDoctor.GetSqlTableName(DoctorTables.ClientsTable);
 
 				if (clientsTable != null)
 				{
@@ -609,7 +609,7 @@ namespace PatientDatabaseLibrary
 				if (rowsAffected > 0)
 				{
 					if (DatabaseModified != null)
-						DatabaseModified(DoctorTables.Clients, 0);
+						DatabaseModified(DoctorTables.ClientsTable, 0);
 				}
 			}
 			catch (System.Data.DBConcurrencyException x)

@@ -121,7 +121,9 @@ CREATE TABLE [dbo].[Clients] (
 	[billLinkedWithCompany] bit NULL,
 	[scheduleID] int NULL,
 	[discountedPriceListID] int NULL,
-	[discountedPriceListExpiration] datetime NULL
+	[discountedPriceListExpiration] datetime NULL,
+	-- PatientDatabase names the key ID, the other readers ClientID: one column under both names.
+	[ID] AS ([ClientID])
 )
 GO
 
