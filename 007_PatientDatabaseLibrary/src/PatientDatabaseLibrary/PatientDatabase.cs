@@ -779,7 +779,7 @@ namespace PatientDatabaseLibrary
 
 			CopyClientPropertyToDataRow(patient, dataRow);
 
-			dataRow["birthDate"] = string.Format("1/1/{0}", patient.BirthDate);
+			dataRow["birthDate"] = patient.BirthDate;
 			switch (patient.Gender)
 			{
 			case Gender.Male:
@@ -2103,9 +2103,9 @@ namespace PatientDatabaseLibrary
 
 			dataRow["ID"] = client.ID;
 			CopyClientPropertyToDataRow(client, dataRow);
-			dataRow["birthDate"] = string.Format("1/1/{0}", client.BirthDate);
+			dataRow["birthDate"] = client.BirthDate;
 
-			dataRow["creationDate"] = string.Format("1/1/{0}", client.CreationDate);
+			dataRow["creationDate"] = client.CreationDate;
 			dataRow["paintColour"] = 0;
 
 			dataRow["referralID"] = GenericClient.Referrals.ID;

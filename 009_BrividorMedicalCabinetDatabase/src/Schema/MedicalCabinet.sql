@@ -101,7 +101,7 @@ CREATE TABLE [dbo].[Clients] (
 	[Nationality] nvarchar(255) NULL,
 	[InsuranceAsl] nvarchar(255) NULL,
 	[InsuranceName] nvarchar(255) NULL,
-	[InsuranceType] int NULL,
+	[InsuranceType] nvarchar(255) NULL,
 	[DefaultDiscountLevel] int NULL,
 	[Surname] nvarchar(255) NULL,
 	[PaintColour] int NULL,
