@@ -150,6 +150,7 @@ namespace PatientDatabaseLibrary
 
 					SetClientSelectBySurnameCommandText();
 					SetClientInsertCommandText();
+					clientsInsert.Parameters["@doctorIndex"].Value = currentDoctor.DoctorIndex;
 					SetClientUpdateCommandText();
 					SetClientDeleteCommandText();
 				}
@@ -287,6 +288,12 @@ namespace PatientDatabaseLibrary
 			clientsInsert.Connection = connection;
 
 			SetClientInsertCommandText();
+
+			// The insert names these three with no column behind them: a new patient belongs to the
+			// current doctor and starts neither archived nor under test.
+			clientsInsert.Parameters.Add("@doctorIndex", DbType.Int32).Value = currentDoctor.DoctorIndex;
+			clientsInsert.Parameters.Add("@isArchived", DbType.Boolean).Value = false;
+			clientsInsert.Parameters.Add("@isUnderTest", DbType.Boolean).Value = false;
 
 			SqlParameter nameParameter = clientsInsert.Parameters.Add("@surname", DbType.String);
 			nameParameter.SourceColumn = "surname";
