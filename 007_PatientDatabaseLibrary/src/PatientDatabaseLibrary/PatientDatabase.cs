@@ -141,8 +141,8 @@ namespace PatientDatabaseLibrary
 
 				currentDoctor = value;
 
-				clientIndex = currentDoctor.objectIndexes[DoctorTables.Clients];
-				clientsTableName = currentDoctor.GetSqlTableName(DoctorTables.Clients);
+				clientIndex = currentDoctor.objectIndexes[DoctorTables.ClientsTable];
+				clientsTableName = currentDoctor.GetSqlTableName(DoctorTables.ClientsTable);
 
 				if (clientsTable != null)
 				{
@@ -150,6 +150,7 @@ namespace PatientDatabaseLibrary
 
 					SetClientSelectBySurnameCommandText();
 					SetClientInsertCommandText();
+					clientsInsert.Parameters["@doctorIndex"].Value = currentDoctor.DoctorIndex;
 					SetClientUpdateCommandText();
 					SetClientDeleteCommandText();
 				}
@@ -287,6 +288,12 @@ namespace PatientDatabaseLibrary
 			clientsInsert.Connection = connection;
 
 			SetClientInsertCommandText();
+
+			// The insert names these three with no column behind them: a new patient belongs to the
+			// current doctor and starts neither archived nor under test.
+			clientsInsert.Parameters.Add("@doctorIndex", DbType.Int32).Value = currentDoctor.DoctorIndex;
+			clientsInsert.Parameters.Add("@isArchived", DbType.Boolean).Value = false;
+			clientsInsert.Parameters.Add("@isUnderTest", DbType.Boolean).Value = false;
 
 			SqlParameter nameParameter = clientsInsert.Parameters.Add("@surname", DbType.String);
 			nameParameter.SourceColumn = "surname";
@@ -609,7 +616,7 @@ namespace PatientDatabaseLibrary
 				if (rowsAffected > 0)
 				{
 					if (DatabaseModified != null)
-						DatabaseModified(DoctorTables.Clients, 0);
+						DatabaseModified(DoctorTables.ClientsTable, 0);
 				}
 			}
 			catch (System.Data.DBConcurrencyException x)
@@ -779,7 +786,7 @@ namespace PatientDatabaseLibrary
 
 			CopyClientPropertyToDataRow(patient, dataRow);
 
-			dataRow["birthDate"] = string.Format("1/1/{0}", patient.BirthDate);
+			dataRow["birthDate"] = patient.BirthDate;
 			switch (patient.Gender)
 			{
 			case Gender.Male:
@@ -2103,9 +2110,9 @@ namespace PatientDatabaseLibrary
 
 			dataRow["ID"] = client.ID;
 			CopyClientPropertyToDataRow(client, dataRow);
-			dataRow["birthDate"] = string.Format("1/1/{0}", client.BirthDate);
+			dataRow["birthDate"] = client.BirthDate;
 
-			dataRow["creationDate"] = string.Format("1/1/{0}", client.CreationDate);
+			dataRow["creationDate"] = client.CreationDate;
 			dataRow["paintColour"] = 0;
 
 			dataRow["referralID"] = GenericClient.Referrals.ID;

@@ -101,7 +101,7 @@ CREATE TABLE [dbo].[Clients] (
 	[Nationality] nvarchar(255) NULL,
 	[InsuranceAsl] nvarchar(255) NULL,
 	[InsuranceName] nvarchar(255) NULL,
-	[InsuranceType] int NULL,
+	[InsuranceType] nvarchar(255) NULL,
 	[DefaultDiscountLevel] int NULL,
 	[Surname] nvarchar(255) NULL,
 	[PaintColour] int NULL,
@@ -121,7 +121,9 @@ CREATE TABLE [dbo].[Clients] (
 	[billLinkedWithCompany] bit NULL,
 	[scheduleID] int NULL,
 	[discountedPriceListID] int NULL,
-	[discountedPriceListExpiration] datetime NULL
+	[discountedPriceListExpiration] datetime NULL,
+	-- PatientDatabase names the key ID, the other readers ClientID: one column under both names.
+	[ID] AS ([ClientID])
 )
 GO
 
