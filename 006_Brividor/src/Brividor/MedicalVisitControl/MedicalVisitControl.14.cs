@@ -10,7 +10,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.RichEditorControls;
 using Brividor.ImageToolsLibrary;
 using System.Collections.Generic;
-using Brividor.CommonHelpers.GeneralHelpers;
+using Brividor.VelriTra;
 using Brividor.Prestations;
 using Brividor.WarehouseClassLibrary;
 using Brividor.DrugsAndRecipes;
@@ -18,9 +18,9 @@ using Brividor.VisitCustomFormsLibrary;
 using System.Reflection;
 using System.Drawing.Imaging;
 using Brividor.CommonElleliaHelpers;
-using Brividor.CommonHelpers.GraphicsHelpers;
+using Brividor.VelriTra.Drawing;
 using Brividor.ModuleTemplateInterface;
-using Brividor.ModuleTemplateInterface.ImageHandoff;
+//XX using Brividor.ModuleTemplateInterface.ImageHandoff;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -12,7 +12,7 @@ using Brividor.DrugsAndRecipes;
 using Brividor.VelriTra;
 using System.Security;
 using Brividor.RichEditorControls;
-using Brividor.VisitCustomForms;
+using Brividor.VisitCustomFormsLibrary;
 using App.Appointments;
 
 namespace Brividor.MedicalVisitControl

@@ -11,12 +11,12 @@ using Brividor;
 using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
-using Brividor.PreferencesClassLibrary;
+//XX using Brividor.PreferencesClassLibrary;
 using Brividor.VelriTra;
 using Brividor.ExtendedElleliaControls;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ScheduleDatabaseLibrary;
-using Brividor.StatusHistoryChartControl;
+//XX using Brividor.StatusHistoryChartControl;
 using Brividor.VisitCustomFormsLibrary;
 using Brividor.RichEditorControls;
 
