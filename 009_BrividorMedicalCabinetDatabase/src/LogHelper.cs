@@ -111,6 +111,18 @@ namespace Brividor.MedicalCabinetDatabase
 		);
         }
 
+        /// <summary>
+        /// Opens the log: the static constructor does the work, calling this only makes it run.
+        /// </summary>
+        public static void Initialize()
+        {
+        }
+
+        public static void LogException(string text, Exception exception)
+        {
+            LogMe(text + " " + FormatTextualException(exception));
+        }
+
         private static FileStream m_LogFile;
         private static bool m_bIsLogEnabled;
         private static string m_sLogFullFilename;

@@ -25,6 +25,7 @@ namespace Brividor.ImageToolsLibrary
         private ImageList largeImages;
         private ImageList smallImages;
 
+        private ImageList highlightImageList;
         private IComparer sortComparer;
         private Orientation orientation = Orientation.Horizontal;
         private bool autoShow;
@@ -142,8 +143,12 @@ namespace Brividor.ImageToolsLibrary
 
         public ImageList HighlightImageList
         {
-            get { return listView.StateImageList; }
-            set { listView.StateImageList = value; }
+            get { return highlightImageList; }
+            set
+            {
+                highlightImageList = value;
+                listView.StateImageList = value;
+            }
         }
 
         /// <summary>

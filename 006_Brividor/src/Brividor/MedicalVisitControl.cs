@@ -9,6 +9,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
 using Brividor.Prestations;
 using Brividor.VisitCustomFormsLibrary;
+using App;
 
 namespace Brividor
 {

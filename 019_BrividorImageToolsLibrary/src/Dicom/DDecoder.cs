@@ -55,7 +55,7 @@ namespace Brividor.ImageToolsLibrary.Dicom
             }
         }
 
-        public Image GetImage()
+        public Bitmap GetImage()
         {
             throw new NotSupportedException("Decoding DICOM images is not available in this build.");
         }

@@ -10,6 +10,7 @@ using App.Appointments;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

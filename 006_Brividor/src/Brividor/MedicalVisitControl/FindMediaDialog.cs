@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using App.Appointments;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

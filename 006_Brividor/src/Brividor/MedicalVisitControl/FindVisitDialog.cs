@@ -7,6 +7,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.DorriVio;
 using App.Appointments;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

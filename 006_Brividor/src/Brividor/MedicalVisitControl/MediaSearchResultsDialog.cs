@@ -7,6 +7,7 @@ using App.Appointments;
 
 using Brividor.AppointmentClassLibrary;
 using Brividor.VelriTra;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -9,6 +9,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using App;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {
@@ -94,8 +96,8 @@ namespace Brividor.MedicalVisitControl
 				}
 			}
 			int num = 0;
-			Brividor.VelriTra.SplashScreen.StatusText = LocalizedResources.PleaseWaitString;
-			Brividor.VelriTra.SplashScreen.StartSplashScreen(false, false, false);
+			Brividor.CommonElleliaHelpers.SplashScreen.StatusText = LocalizedResources.PleaseWaitString;
+			Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen(false, false, false);
 			try
 			{
 				string fileType = "";
@@ -108,13 +110,13 @@ namespace Brividor.MedicalVisitControl
 				// The file is read in full here and stored with the thumbnail; a zero ID from the
 				// database means nothing was stored, and the check after the catch relies on that.
 				num = this.database.AddThumbnailAndMediaToVisit(this.currentVisit.ID, this.currentVisit.DoctorIndex, ImageToolsHelper.FileToByteArray(externalImage), thumb, text, longDescription, tags, mediaType, fileType, externalImage);
-				Brividor.VelriTra.SplashScreen.CloseForm(true);
+				Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
 			}
 			catch (Exception ex)
 			{
 				string stringToDisplay = EncodedStringTable.ReadString(27640);
-				Brividor.VelriTra.SplashScreen.CloseForm(true);
-				Brividor.VelriTra.Win32MessageBox.Show(ex.Message, stringToDisplay);
+				Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
+				Brividor.CommonElleliaHelpers.Win32MessageBox.Show(ex.Message, stringToDisplay);
 				LogHelper.LogMe(stringToDisplay + EncodedStringTable.ReadString(16929) + ex.Message);
 			}
 			// A zero result, from a failed insert or a cancelled dialog, leaves the visit's media
@@ -248,8 +250,8 @@ namespace Brividor.MedicalVisitControl
 			}
 			ProcessStartInfo proccessInfoStruct = new ProcessStartInfo(this.options.ExternalImageEditorFileName, EncodedStringTable.ReadString(27796) + text + EncodedStringTable.ReadString(27796));
 			Process process = null;
-			Brividor.VelriTra.SplashScreen.StatusText = EncodedStringTable.ReadString(27799);
-			Brividor.VelriTra.SplashScreen.StartSplashScreen(false, false, false);
+			Brividor.CommonElleliaHelpers.SplashScreen.StatusText = EncodedStringTable.ReadString(27799);
+			Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen(false, false, false);
 			try
 			{
 				process = Process.Start(proccessInfoStruct);
@@ -263,7 +265,7 @@ namespace Brividor.MedicalVisitControl
 			finally
 			{
 				// The splash screen closes whether or not the editor process started.
-				Brividor.VelriTra.SplashScreen.CloseForm(true);
+				Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
 			}
 			try
 			{
@@ -283,7 +285,7 @@ namespace Brividor.MedicalVisitControl
 			{
 				image = this.LoadImageFile(text);
 				File.Delete(this.reportTitle);
-				if (this.options.ImageSaveFormat == VisitControlOptions.ImageSaveFormatEnum.Png)
+				if (this.options.ImageSaveFormat == ImageSaveFormat.Png)
 				{
 					image.Save(this.reportTitle, System.Drawing.Imaging.ImageFormat.Png);
 				}
@@ -307,7 +309,7 @@ namespace Brividor.MedicalVisitControl
 					image.Dispose();
 				}
 				File.Delete(this.reportTitle);
-				DialogResult dialogResult2 = Brividor.VelriTra.Win32MessageBox.Show(EncodedStringTable.ReadString(27930));
+				DialogResult dialogResult2 = Brividor.CommonElleliaHelpers.Win32MessageBox.Show(EncodedStringTable.ReadString(27930));
 				return;
 			}
 			Image squareThumbnail;
@@ -318,7 +320,7 @@ namespace Brividor.MedicalVisitControl
 			catch (Exception ex3)
 			{
 				File.Delete(this.reportTitle);
-				Brividor.VelriTra.Win32MessageBox.Show(ex3.Message, EncodedStringTable.ReadString(25789));
+				Brividor.CommonElleliaHelpers.Win32MessageBox.Show(ex3.Message, EncodedStringTable.ReadString(25789));
 				return;
 			}
 			// The old entry is found through the thumbnail bar by ID and replaced with a new

@@ -3,6 +3,7 @@ namespace Brividor.MedicalVisitControl
     using App.Appointments;
     using Brividor.AppointmentClassLibrary;
     using Brividor.VelriTra;
+    using Brividor.CommonElleliaHelpers;
     using Brividor.GenericDatabaseLibrary;
     using Brividor.ImageToolsLibrary;
     using Brividor.ImageToolsLibrary.Dicom;

@@ -20,6 +20,7 @@ using System.Drawing.Imaging;
 using Brividor.CommonElleliaHelpers;
 using Brividor.VelriTra.Drawing;
 using Brividor.ModuleTemplateInterface;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 //XX using Brividor.ModuleTemplateInterface.ImageHandoff;
 
 namespace Brividor.MedicalVisitControl
@@ -48,10 +49,10 @@ namespace Brividor.MedicalVisitControl
 			}
 			else if(e.Data.GetDataPresent(DataFormats.Text))
 			{
-				String visitId = ProcessDroppedData(e.Data);
-				// Text drops are matched against each media's Html value; with no match, Find
-				// returns null and that null is passed on for insertion.
-				VisitMedia m = currentVisit.Medias.Find(vdm => vdm.Html == visitId);
+				int mediaId = ProcessDroppedData(e.Data);
+				// The dropped data is stored as a new media; with no match, Find returns null and
+				// that null is passed on for insertion.
+				VisitMedia m = currentVisit.Medias.Find(vdm => vdm.ID == mediaId);
 				InsertMediaAtDrop(sender, e, m);
 			}
 		}

@@ -12,6 +12,7 @@ using Brividor.ImageToolsLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.VisitCustomFormsLibrary;
 using Microsoft.Win32;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

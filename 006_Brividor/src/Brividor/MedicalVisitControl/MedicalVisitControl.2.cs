@@ -24,6 +24,8 @@ using System.Security.Cryptography;
 using System.Timers;
 using System.Web;
 using System.Windows.Forms;
+using App;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {
@@ -230,7 +232,7 @@ namespace Brividor.MedicalVisitControl
 
             // The sorter has to be set before the visit list is filled, so that rows added later
             // are placed in time order.
-            visitListView.ListViewItemSorter = new VisitTimeComparer();
+            visitListView.ListViewItemSorter = new VisitListSorter();
 
             DoctorColumn.Text = LocalizedResources.DoctorString;
             DoctorColumn.Width = 80;

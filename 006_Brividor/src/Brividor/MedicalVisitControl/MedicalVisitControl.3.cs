@@ -17,6 +17,7 @@ using Brividor.ModuleTemplateInterface;
 using Brividor.DrugsAndRecipes;
 
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 
 using System.Data.SqlClient;
 using System.Data.OleDb;
@@ -29,6 +30,8 @@ using Brividor.ImageToolsLibrary;
 using Brividor.VisitCustomFormsLibrary;
 
 using App.Appointments;
+using App;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {
@@ -663,7 +666,7 @@ namespace Brividor.MedicalVisitControl
         {
             // Without visit permission nothing is stored, so saved preferences keep their earlier
             // values.
-            if (this.VisitPermission == false)
+            if (VisitPermission == false)
             {
                 return;
             }

@@ -23,6 +23,7 @@ using Brividor.VisitCustomFormsLibrary;
 using Brividor.WarehouseClassLibrary;
 
 using App.Appointments;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -14,6 +14,7 @@ using System.Security;
 using Brividor.RichEditorControls;
 using Brividor.VisitCustomFormsLibrary;
 using App.Appointments;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -17,6 +17,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using App.Appointments;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {

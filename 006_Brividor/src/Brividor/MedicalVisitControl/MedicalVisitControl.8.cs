@@ -21,6 +21,7 @@ using Brividor.VisitCustomFormsLibrary;
 using Brividor.RichEditorControls;
 
 using App.Appointments;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -6,12 +6,14 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Linq;
 using Brividor.VelriTra;
+using Brividor.CommonElleliaHelpers;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ImageToolsLibrary;
 using System.IO;
 using System.Drawing.Imaging;
 using Brividor.MedicalVisitControl;
 using App.Appointments;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using App.Appointments;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

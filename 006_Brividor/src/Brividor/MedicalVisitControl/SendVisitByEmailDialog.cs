@@ -11,6 +11,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 
 using App.Appointments;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

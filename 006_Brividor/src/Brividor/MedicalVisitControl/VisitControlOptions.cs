@@ -1386,8 +1386,8 @@ namespace Brividor.MedicalVisitControl
         /// Rectangle.Empty marks that no results bounds have been stored yet.
         /// </summary>
         private Rectangle resultsBounds = Rectangle.Empty;
-        private ImportExportOptions exportToCSVOptions = new ImportExportOptions(ImportExportMode.ExportToCSV);
-        private ImportExportOptions exportToExcelOptions = new ImportExportOptions(ImportExportMode.ExportToExcel);
+        private ImportExportOptions exportToCSVOptions = new ImportExportOptions(ImportExportMode.CSV);
+        private ImportExportOptions exportToExcelOptions = new ImportExportOptions(ImportExportMode.Excel);
         #endregion
 
         [NonSerialized]

@@ -11,6 +11,7 @@ using Brividor.VelriTra.Serialization;
 using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

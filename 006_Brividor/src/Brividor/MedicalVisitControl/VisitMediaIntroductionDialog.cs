@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
+using App;
 
 namespace Brividor.MedicalVisitControl {
 	/// <summary>

@@ -705,12 +705,12 @@ namespace Brividor.MedicalVisitControl
 
         private void buttonExportToExcel_Click(object sender, EventArgs e)
         {
-            ExportResults ( ImportExportMode.ToExcel );
+            ExportResults ( ImportExportMode.Excel );
         }
 
         private void buttonExportToCSV_Click(object sender, EventArgs e)
         {
-            ExportResults( ImportExportMode.ToCSV );
+            ExportResults( ImportExportMode.CSV );
         }
 
         private void ExportResults( ImportExportMode mode )
@@ -825,10 +825,10 @@ namespace Brividor.MedicalVisitControl
 
             // Export returns the options it used, and these replace the stored options, so each
             // format remembers its own settings for next time.
-            if (mode == ImportExportMode.ToCSV)
+            if (mode == ImportExportMode.CSV)
                 visitsControlOptions.ExportToCSVOptions
                     = ExcelExporter.Export(values, columnDescription, visitsControlOptions.ExportToCSVOptions);
-            else if (mode == ImportExportMode.ToExcel)
+            else if (mode == ImportExportMode.Excel)
                 visitsControlOptions.ExportToExcelOptions
                     = ExcelExporter.Export(values, columnDescription, visitsControlOptions.ExportToExcelOptions);
         }
@@ -862,10 +862,10 @@ namespace Brividor.MedicalVisitControl
                     PrintResults();
                     break;
                 case 1:
-                    ExportResults( ImportExportMode.ToExcel );
+                    ExportResults( ImportExportMode.Excel );
                     break;
                 case 2:
-                    ExportResults(ImportExportMode.ToCSV);
+                    ExportResults(ImportExportMode.CSV);
                     break;
                 case 3:
                     // Index 3 hands the whole found list, not just the selection, to the control's
