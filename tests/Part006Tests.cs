@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
+using Brividor.MedicalVisitControl;
 using Xunit;
 
 namespace Brividor.Tests
@@ -80,6 +81,25 @@ namespace Brividor.Tests
             Assert.Equal(1, byVisit.Compare("not media", 3));
             Assert.Equal(0, byMedia.Compare(media, 5));
             Assert.Equal(1, byMedia.Compare(media, 3));
+        }
+
+        [Fact]
+        public void MediaIntroductionAnswersCancelWhenNotToBeShownAgain()
+        {
+            using (VisitMediaIntroductionDialog dialog = new VisitMediaIntroductionDialog())
+            {
+                dialog.Show();
+                dialog.AcceptButton.PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+
+                foreach (Control control in dialog.Controls)
+                {
+                    if (control is CheckBox)
+                        ((CheckBox)control).Checked = true;
+                }
+                dialog.AcceptButton.PerformClick();
+                Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+            }
         }
     }
 }
