@@ -523,7 +523,7 @@ namespace Brividor.MedicalVisitControl
 						Image im = null;
 
 						if (vm.MediaType == MediaType.RegularPicture)
-							im = bytes.ByteArrayToImage();
+							im = ImageToolsHelper.ByteArrayToImage(bytes);
 						else if (vm.MediaType == MediaType.DicomPicture)
 							{
 							string fileName = Path.GetFileName(vm.MediaFileName);

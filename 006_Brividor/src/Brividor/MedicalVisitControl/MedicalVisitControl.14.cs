@@ -78,7 +78,7 @@ namespace Brividor.MedicalVisitControl
 				{
 					// Loading or conversion errors are shown to the user instead of aborting the
 					// drop.
-					Image img = database.GetMediaRaw(selectedMedia.ID).ByteArrayToImage();
+					Image img = ImageToolsHelper.ByteArrayToImage(database.GetMediaRaw(selectedMedia.ID));
 					sender.AdvRichEditComponent.InsertImage(img);
 				}
 				catch(Exception ex)
