@@ -21,7 +21,6 @@ using Brividor.CommonElleliaHelpers;
 using Brividor.VelriTra.Drawing;
 using Brividor.ModuleTemplateInterface;
 using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
-//XX using Brividor.ModuleTemplateInterface.ImageHandoff;
 
 namespace Brividor.MedicalVisitControl
 {

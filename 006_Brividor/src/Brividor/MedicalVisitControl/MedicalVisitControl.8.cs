@@ -11,12 +11,10 @@ using Brividor;
 using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
-//XX using Brividor.PreferencesClassLibrary;
 using Brividor.VelriTra;
 using Brividor.ExtendedElleliaControls;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ScheduleDatabaseLibrary;
-//XX using Brividor.StatusHistoryChartControl;
 using Brividor.VisitCustomFormsLibrary;
 using Brividor.RichEditorControls;
 
