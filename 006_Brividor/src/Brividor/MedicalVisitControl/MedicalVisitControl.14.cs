@@ -10,7 +10,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.RichEditorControls;
 using Brividor.ImageToolsLibrary;
 using System.Collections.Generic;
-using Brividor.CommonHelpers.GeneralHelpers;
+using Brividor.VelriTra;
 using Brividor.Prestations;
 using Brividor.WarehouseClassLibrary;
 using Brividor.DrugsAndRecipes;
@@ -18,9 +18,9 @@ using Brividor.VisitCustomFormsLibrary;
 using System.Reflection;
 using System.Drawing.Imaging;
 using Brividor.CommonElleliaHelpers;
-using Brividor.CommonHelpers.GraphicsHelpers;
+using Brividor.VelriTra.Drawing;
 using Brividor.ModuleTemplateInterface;
-using Brividor.ModuleTemplateInterface.ImageHandoff;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {
@@ -48,10 +48,10 @@ namespace Brividor.MedicalVisitControl
 			}
 			else if(e.Data.GetDataPresent(DataFormats.Text))
 			{
-				String visitId = ProcessDroppedData(e.Data);
-				// Text drops are matched against each media's Html value; with no match, Find
-				// returns null and that null is passed on for insertion.
-				VisitMedia m = currentVisit.Medias.Find(vdm => vdm.Html == visitId);
+				int mediaId = ProcessDroppedData(e.Data);
+				// The dropped data is stored as a new media; with no match, Find returns null and
+				// that null is passed on for insertion.
+				VisitMedia m = currentVisit.Medias.Find(vdm => vdm.ID == mediaId);
 				InsertMediaAtDrop(sender, e, m);
 			}
 		}
@@ -77,7 +77,7 @@ namespace Brividor.MedicalVisitControl
 				{
 					// Loading or conversion errors are shown to the user instead of aborting the
 					// drop.
-					Image img = database.GetMediaRaw(selectedMedia.ID).ByteArrayToImage();
+					Image img = ImageToolsHelper.ByteArrayToImage(database.GetMediaRaw(selectedMedia.ID));
 					sender.AdvRichEditComponent.InsertImage(img);
 				}
 				catch(Exception ex)

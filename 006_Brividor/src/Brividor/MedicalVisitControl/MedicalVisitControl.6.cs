@@ -12,8 +12,9 @@ using Brividor.DrugsAndRecipes;
 using Brividor.VelriTra;
 using System.Security;
 using Brividor.RichEditorControls;
-using Brividor.VisitCustomForms;
+using Brividor.VisitCustomFormsLibrary;
 using App.Appointments;
+using App;
 
 namespace Brividor.MedicalVisitControl
 {

@@ -11,16 +11,15 @@ using Brividor;
 using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.ImageToolsLibrary;
-using Brividor.PreferencesClassLibrary;
 using Brividor.VelriTra;
 using Brividor.ExtendedElleliaControls;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ScheduleDatabaseLibrary;
-using Brividor.StatusHistoryChartControl;
 using Brividor.VisitCustomFormsLibrary;
 using Brividor.RichEditorControls;
 
 using App.Appointments;
+using LogHelper = Brividor.MedicalCabinetDatabase.LogHelper;
 
 namespace Brividor.MedicalVisitControl
 {
