@@ -1,4 +1,3 @@
-using Brividor.BroadcastGraphics;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -102,7 +102,7 @@ namespace Brividor.LabInterfaceLibrary
             // 
             resources.ApplyResources(this.btnCont, "btnCont");
             this.btnCont.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnCont.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.view2;
+            this.btnCont.Image = global::A.Resources.view2;
             this.btnCont.Name = "btnCont";
             this.btnCont.UseVisualStyleBackColor = true;
             this.btnCont.Click += new System.EventHandler(this.btnCont_Click);
@@ -174,14 +174,14 @@ namespace Brividor.LabInterfaceLibrary
             // cbDateInterval
             // 
             resources.ApplyResources(this.cbDateInterval, "cbDateInterval");
-            this.cbDateInterval.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.calendar1;
+            this.cbDateInterval.Image = global::A.Resources.calendar1;
             this.cbDateInterval.Name = "cbDateInterval";
             this.cbDateInterval.CheckedChanged += new System.EventHandler(this.cbDateInterval_CheckedChanged);
             // 
             // cbIsPatientId
             // 
             resources.ApplyResources(this.cbIsPatientId, "cbIsPatientId");
-            this.cbIsPatientId.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.user1;
+            this.cbIsPatientId.Image = global::A.Resources.user1;
             this.cbIsPatientId.Name = "cbIsPatientId";
             this.cbIsPatientId.CheckedChanged += new System.EventHandler(this.cbIsPatientId_CheckedChanged);
             // 
@@ -268,7 +268,7 @@ namespace Brividor.LabInterfaceLibrary
             // cbMedLocation
             // 
             resources.ApplyResources(this.cbMedLocation, "cbMedLocation");
-            this.cbMedLocation.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.hospital1;
+            this.cbMedLocation.Image = global::A.Resources.hospital1;
             this.cbMedLocation.Name = "cbMedLocation";
             this.cbMedLocation.CheckedChanged += new System.EventHandler(this.cbMedLocation_CheckedChanged);
             // 
@@ -289,7 +289,7 @@ namespace Brividor.LabInterfaceLibrary
             // cbPrescribingDoctor
             // 
             resources.ApplyResources(this.cbPrescribingDoctor, "cbPrescribingDoctor");
-            this.cbPrescribingDoctor.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.doctor;
+            this.cbPrescribingDoctor.Image = global::A.Resources.doctor;
             this.cbPrescribingDoctor.Name = "cbPrescribingDoctor";
             this.cbPrescribingDoctor.CheckedChanged += new System.EventHandler(this.cbPrescribingDoctor_CheckedChanged);
             // 
@@ -310,7 +310,7 @@ namespace Brividor.LabInterfaceLibrary
             // cbInsurance
             // 
             resources.ApplyResources(this.cbInsurance, "cbInsurance");
-            this.cbInsurance.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.officebuilding;
+            this.cbInsurance.Image = global::A.Resources.officebuilding;
             this.cbInsurance.Name = "cbInsurance";
             this.cbInsurance.CheckedChanged += new System.EventHandler(this.cbInsurance_CheckedChanged);
             // 
@@ -334,7 +334,7 @@ namespace Brividor.LabInterfaceLibrary
             // cbAnalisys
             // 
             resources.ApplyResources(this.cbAnalisys, "cbAnalisys");
-            this.cbAnalisys.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.potion_blue1;
+            this.cbAnalisys.Image = global::A.Resources.potion_blue1;
             this.cbAnalisys.Name = "cbAnalisys";
             this.cbAnalisys.CheckedChanged += new System.EventHandler(this.cbAnalisys_CheckedChanged);
             // 
@@ -354,7 +354,7 @@ namespace Brividor.LabInterfaceLibrary
             // 
             // btnAddAnalisys
             // 
-            this.btnAddAnalisys.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.add2;
+            this.btnAddAnalisys.Image = global::A.Resources.add2;
             resources.ApplyResources(this.btnAddAnalisys, "btnAddAnalisys");
             this.btnAddAnalisys.Name = "btnAddAnalisys";
             this.btnAddAnalisys.UseVisualStyleBackColor = true;
@@ -364,7 +364,7 @@ namespace Brividor.LabInterfaceLibrary
             // 
             resources.ApplyResources(this.cbGeneric, "cbGeneric");
             this.cbGeneric.AutoEllipsis = true;
-            this.cbGeneric.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.printer21;
+            this.cbGeneric.Image = global::A.Resources.printer21;
             this.cbGeneric.Name = "cbGeneric";
             this.cbGeneric.UseVisualStyleBackColor = true;
             this.cbGeneric.CheckedChanged += new System.EventHandler(this.cbGeneric_CheckedChanged);
@@ -390,9 +390,9 @@ namespace Brividor.LabInterfaceLibrary
             this.cmbIsHandedOut.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbIsHandedOut.FormattingEnabled = true;
             this.cmbIsHandedOut.Items.AddRange(new object[] {
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.YesOrNo,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.Yes,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.No});
+            global::A.Resources.YesOrNo,
+            global::A.Resources.Yes,
+            global::A.Resources.No});
             resources.ApplyResources(this.cmbIsHandedOut, "cmbIsHandedOut");
             this.cmbIsHandedOut.Name = "cmbIsHandedOut";
             // 
@@ -406,9 +406,9 @@ namespace Brividor.LabInterfaceLibrary
             this.cmbIsBilled.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbIsBilled.FormattingEnabled = true;
             this.cmbIsBilled.Items.AddRange(new object[] {
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.YesOrNo,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.Yes,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.No});
+            global::A.Resources.YesOrNo,
+            global::A.Resources.Yes,
+            global::A.Resources.No});
             resources.ApplyResources(this.cmbIsBilled, "cmbIsBilled");
             this.cmbIsBilled.Name = "cmbIsBilled";
             // 
@@ -422,9 +422,9 @@ namespace Brividor.LabInterfaceLibrary
             this.cmbSentByEmail.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbSentByEmail.FormattingEnabled = true;
             this.cmbSentByEmail.Items.AddRange(new object[] {
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.YesOrNo,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.Yes,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.No});
+            global::A.Resources.YesOrNo,
+            global::A.Resources.Yes,
+            global::A.Resources.No});
             resources.ApplyResources(this.cmbSentByEmail, "cmbSentByEmail");
             this.cmbSentByEmail.Name = "cmbSentByEmail";
             // 
@@ -438,9 +438,9 @@ namespace Brividor.LabInterfaceLibrary
             this.cmbIsPrinted.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbIsPrinted.FormattingEnabled = true;
             this.cmbIsPrinted.Items.AddRange(new object[] {
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.YesOrNo,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.Yes,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.No});
+            global::A.Resources.YesOrNo,
+            global::A.Resources.Yes,
+            global::A.Resources.No});
             resources.ApplyResources(this.cmbIsPrinted, "cmbIsPrinted");
             this.cmbIsPrinted.Name = "cmbIsPrinted";
             // 
@@ -454,9 +454,9 @@ namespace Brividor.LabInterfaceLibrary
             this.cmbIsUrgent.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbIsUrgent.FormattingEnabled = true;
             this.cmbIsUrgent.Items.AddRange(new object[] {
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.YesOrNo,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.Yes,
-            global::Brividor.LabInterfaceLibrary.Properties.Resources.No});
+            global::A.Resources.YesOrNo,
+            global::A.Resources.Yes,
+            global::A.Resources.No});
             resources.ApplyResources(this.cmbIsUrgent, "cmbIsUrgent");
             this.cmbIsUrgent.Name = "cmbIsUrgent";
             // 
@@ -468,7 +468,7 @@ namespace Brividor.LabInterfaceLibrary
             // cbDatePickup
             // 
             resources.ApplyResources(this.cbDatePickup, "cbDatePickup");
-            this.cbDatePickup.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.hand_paper;
+            this.cbDatePickup.Image = global::A.Resources.hand_paper;
             this.cbDatePickup.Name = "cbDatePickup";
             this.cbDatePickup.CheckedChanged += new System.EventHandler(this.cbDatePickup_CheckedChanged);
             // 
@@ -487,7 +487,7 @@ namespace Brividor.LabInterfaceLibrary
             // button1
             // 
             resources.ApplyResources(this.button1, "button1");
-            this.button1.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.view;
+            this.button1.Image = global::A.Resources.view;
             this.button1.Name = "button1";
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new System.EventHandler(this.button1_Click);

@@ -317,9 +317,9 @@ namespace Brividor.LabInterfaceLibrary
             {
                 cbDateInterval.Checked = true;
                 // A named preset is reapplied so relative ranges such as the current week move
-                // with today's date. Only Generic and Custom fall back to the stored literal
+                // with today's date. Only Any and Custom fall back to the stored literal
                 // dates.
-                if (newFindData.DateRangePreset != DateRangePreset.Generic &&
+                if (newFindData.DateRangePreset != DateRangePreset.Any &&
                         newFindData.DateRangePreset != DateRangePreset.Custom) dicTwoDates.DateRangePreset = newFindData.DateRangePreset;
                 else
                 {
@@ -439,8 +439,8 @@ namespace Brividor.LabInterfaceLibrary
         {
             if (!AlmenoUnParametroSelezionato)
             {
-                if (MessageBox.Show(Properties.Resources.NessunParametroSelezionatoSiÈSicuriDiVolerContinuare,
-                    Properties.Resources.Ricerca,
+                if (MessageBox.Show(A.Resources.NessunParametroSelezionatoSiÈSicuriDiVolerContinuare,
+                    A.Resources.Ricerca,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
                     == DialogResult.No)
                 {
@@ -540,8 +540,8 @@ namespace Brividor.LabInterfaceLibrary
             if (!AlmenoUnParametroSelezionato)
             return;
             SimpleTextInputDialog saveDialog =
-                new SimpleTextInputDialog(Properties.Resources.SavedSearchString,
-                                            Properties.Resources.SavedSearchInfoString,
+                new SimpleTextInputDialog(A.Resources.SavedSearchString,
+                                            A.Resources.SavedSearchInfoString,
                                             null);
             if (saveDialog.ShowDialog()==DialogResult.OK)
             {

@@ -75,7 +75,7 @@ namespace Brividor.LabInterfaceLibrary
 				// the constructor stops before loading any data.
 				if (existingLabFile.Location == LabFile.LocationError)
 				{
-					DialogResult res = MessageBox.Show(Strings.ErroreSulPuntoPrelievoContattareLAssistenza);
+					DialogResult res = MessageBox.Show(A.Resources.ErroreSulPuntoPrelievoContattareLAssistenza);
 					DisableAllControls();
 					return;
 				}

@@ -25,14 +25,14 @@ namespace Brividor.LabInterfaceLibrary
             // exportButton
             // 
             this.exportButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.exportButton.Image = Properties.Resources.printer21;
+            this.exportButton.Image = A.Resources.printer21;
             this.exportButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.exportButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.exportButton.Location = new System.Drawing.Point(889, 364);
             this.exportButton.Name = "exportButton";
             this.exportButton.Size = new System.Drawing.Size(103, 41);
             this.exportButton.TabIndex = 16;
-            this.exportButton.Text = Properties.Resources.ExportOrPrint;
+            this.exportButton.Text = A.Resources.ExportOrPrint;
             this.exportButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.exportButton.UseVisualStyleBackColor = true;
             this.exportButton.Click += new System.EventHandler(this.exportButton_Click);
@@ -46,7 +46,7 @@ namespace Brividor.LabInterfaceLibrary
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(75, 41);
             this.cancelButton.TabIndex = 15;
-            this.cancelButton.Text = Properties.Resources.Cancel;
+            this.cancelButton.Text = A.Resources.Cancel;
             this.cancelButton.UseVisualStyleBackColor = true;
             // 
             // viewFileButton
@@ -54,14 +54,14 @@ namespace Brividor.LabInterfaceLibrary
             this.viewFileButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.viewFileButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.viewFileButton.Enabled = false;
-            this.viewFileButton.Image = Properties.Resources.potion_blue1;
+            this.viewFileButton.Image = A.Resources.potion_blue1;
             this.viewFileButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.viewFileButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.viewFileButton.Location = new System.Drawing.Point(12, 364);
             this.viewFileButton.Name = "viewFileButton";
             this.viewFileButton.Size = new System.Drawing.Size(103, 41);
             this.viewFileButton.TabIndex = 14;
-            this.viewFileButton.Text = Properties.Resources.ViewSelected;
+            this.viewFileButton.Text = A.Resources.ViewSelected;
             this.viewFileButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.viewFileButton.UseVisualStyleBackColor = true;
             this.viewFileButton.Click += new System.EventHandler(this.viewFileButton_Click);

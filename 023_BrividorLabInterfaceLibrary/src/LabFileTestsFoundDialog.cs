@@ -26,23 +26,23 @@ namespace Brividor.LabInterfaceLibrary
             // Se creeaza formularul pentru preluarea optiunilor de export al tabelului
             Brividor.GenericDatabaseLibrary.ExportFormatDialog exportFormatDlg =
                 new Brividor.GenericDatabaseLibrary.ExportFormatDialog(
-                    Brividor.GenericDatabaseLibrary.TargetExportFormat.PrintPreview, null, null);
+                    Brividor.GenericDatabaseLibrary.TargetExportFormat.Report, null, null);
             // Se afiseaza formularul
             if(exportFormatDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Runs only when the user confirms with OK. Cancel exports nothing.
                 switch(exportFormatDlg.TargetExportFormat)
                 {
-                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.Text:
+                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.PlainText:
                         ExportToOpenOffice();
                         break;
-                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.ExcelXp:
+                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.Excel1:
                         ExportToExcel(0);
                         break;
-                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.OpenOffice:
+                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.Excel2:
                         ExportToExcel(1);
                         break;
-                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.PrintPreview:
+                    case Brividor.GenericDatabaseLibrary.TargetExportFormat.Report:
                         PrintPreview();
                         break;
                 }
@@ -108,34 +108,34 @@ namespace Brividor.LabInterfaceLibrary
         private void GetExportData(bool forExcel, out List<string> columns, out object[,] cells)
         {
             columns = new List<string>();
-            columns.Add(Properties.Resources.Code);
-            columns.Add(Properties.Resources.Description);
+            columns.Add(A.Resources.Code);
+            columns.Add(A.Resources.Description);
 
-            columns.Add(Properties.Resources.Days);
-            columns.Add(Properties.Resources.Quantity);
-            columns.Add(Properties.Resources.UnitPrice);
-            columns.Add(Properties.Resources.TotalPrice);
+            columns.Add(A.Resources.Days);
+            columns.Add(A.Resources.Quantity);
+            columns.Add(A.Resources.UnitPrice);
+            columns.Add(A.Resources.TotalPrice);
 
             // Campurile specifice sumarului de analize sub forma de lista
-            columns.Add(Properties.Resources.BloodSample2);
-            columns.Add(Properties.Resources.Materials);
-            columns.Add(Properties.Resources.RegionalCode);
-            columns.Add(Properties.Resources.OfficialDescription);
-            columns.Add(Properties.Resources.Notes);
+            columns.Add(A.Resources.BloodSample2);
+            columns.Add(A.Resources.Materials);
+            columns.Add(A.Resources.RegionalCode);
+            columns.Add(A.Resources.OfficialDescription);
+            columns.Add(A.Resources.Notes);
             // Campuri cu informatii despre buletinul de analize
-            columns.Add(Properties.Resources.Date);
-            columns.Add(Properties.Resources.NumberString);
-            columns.Add(Properties.Resources.Location);
-            columns.Add(Properties.Resources.Patient);
-            columns.Add(Properties.Resources.Company);
-            columns.Add(Properties.Resources.ReadyForPickup);
+            columns.Add(A.Resources.Date);
+            columns.Add(A.Resources.NumberString);
+            columns.Add(A.Resources.Location);
+            columns.Add(A.Resources.Patient);
+            columns.Add(A.Resources.Company);
+            columns.Add(A.Resources.ReadyForPickup);
 
-            columns.Add(Properties.Resources.Urgent);
-            columns.Add(Properties.Resources.Printed);
-            columns.Add(Properties.Resources.Handed);
-            columns.Add(Properties.Resources.SendByEmail);
-            columns.Add(Properties.Resources.PrescribingDoctor);
-            columns.Add(Properties.Resources.WorkingPlace);
+            columns.Add(A.Resources.Urgent);
+            columns.Add(A.Resources.Printed);
+            columns.Add(A.Resources.Handed);
+            columns.Add(A.Resources.SendByEmail);
+            columns.Add(A.Resources.PrescribingDoctor);
+            columns.Add(A.Resources.WorkingPlace);
 
 
             // Se completeaza tabelul

@@ -131,7 +131,7 @@ namespace Brividor.LabInterfaceLibrary
 
 		private void OnExportSelected()
 		{
-			ExportFormatDialog dlg = new ExportFormatDialog(TargetExportFormat.RichText | TargetExportFormat.Report, new string[4]
+			ExportFormatDialog dlg = new ExportFormatDialog(TargetExportFormat.PlainText | TargetExportFormat.Report, new string[4]
 			{
 				Resources.LabFilesReport,
 				Resources.LabTestsReport + " - " + Resources.LabLocation,
@@ -142,15 +142,15 @@ namespace Brividor.LabInterfaceLibrary
 			{
 				switch (dlg.TargetExportFormat)
 				{
-					case TargetExportFormat.RichText:
+					case TargetExportFormat.PlainText:
 						OnPrintSelectedToRtf();
 						break;
-					// The XPS and PrintPdfTxt outputs both go through the spreadsheet export,
+					// The two spreadsheet outputs both go through the spreadsheet export,
 					// passing 0 or 1 as the format argument.
-					case TargetExportFormat.XPS:
+					case TargetExportFormat.Excel1:
 						OnPrintSelectedXps(0);
 						break;
-					case TargetExportFormat.PrintPdfTxt:
+					case TargetExportFormat.Excel2:
 						OnPrintSelectedXps(1);
 						break;
 					case TargetExportFormat.Report:

@@ -75,11 +75,11 @@ namespace Brividor.LabInterfaceLibrary
             // 
             // newNewFileButton
             // 
-            this.newNewFileButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.new_document;
+            this.newNewFileButton.Image = global::A.Resources.new_document;
             this.newNewFileButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.newNewFileButton.Name = "newNewFileButton";
             this.newNewFileButton.Size = new System.Drawing.Size(67, 22);
-            this.newNewFileButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.NewFile;
+            this.newNewFileButton.Text = global::A.Resources.NewFile;
             this.newNewFileButton.Click += new System.EventHandler(this.newNewFileButton_Click);
             // 
             // toolStripSeparator1
@@ -89,20 +89,20 @@ namespace Brividor.LabInterfaceLibrary
             // 
             // previousFileButton
             // 
-            this.previousFileButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.nav_left_blue;
+            this.previousFileButton.Image = global::A.Resources.nav_left_blue;
             this.previousFileButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.previousFileButton.Name = "previousFileButton";
             this.previousFileButton.Size = new System.Drawing.Size(68, 22);
-            this.previousFileButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Previous;
+            this.previousFileButton.Text = global::A.Resources.Previous;
             this.previousFileButton.Click += new System.EventHandler(this.previousFileButton_Click);
             // 
             // nextFileButton
             // 
-            this.nextFileButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.nav_right_blue;
+            this.nextFileButton.Image = global::A.Resources.nav_right_blue;
             this.nextFileButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.nextFileButton.Name = "nextFileButton";
             this.nextFileButton.Size = new System.Drawing.Size(50, 22);
-            this.nextFileButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Next;
+            this.nextFileButton.Text = global::A.Resources.Next;
             this.nextFileButton.Click += new System.EventHandler(this.nextFileButton_Click);
             // 
             // toolStripSeparator2
@@ -115,20 +115,20 @@ namespace Brividor.LabInterfaceLibrary
             this.findFilesButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.reloadFindFilesButton,
             this.toolStripSeparator3});
-            this.findFilesButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.view;
+            this.findFilesButton.Image = global::A.Resources.view;
             this.findFilesButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.findFilesButton.Name = "findFilesButton";
             this.findFilesButton.Size = new System.Drawing.Size(72, 22);
-            this.findFilesButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Search;
+            this.findFilesButton.Text = global::A.Resources.Search;
             this.findFilesButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             this.findFilesButton.ButtonClick += new System.EventHandler(this.findFilesButton_ButtonClick);
             // 
             // reloadFindFilesButton
             // 
-            this.reloadFindFilesButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.reload;
+            this.reloadFindFilesButton.Image = global::A.Resources.reload;
             this.reloadFindFilesButton.Name = "reloadFindFilesButton";
             this.reloadFindFilesButton.Size = new System.Drawing.Size(248, 22);
-            this.reloadFindFilesButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.ReopenPreviousSearchParameters;
+            this.reloadFindFilesButton.Text = global::A.Resources.ReopenPreviousSearchParameters;
             this.reloadFindFilesButton.Click += new System.EventHandler(this.reloadFindFilesButton_Click);
             // 
             // toolStripSeparator3
@@ -139,31 +139,31 @@ namespace Brividor.LabInterfaceLibrary
             // previousSearchResultsButton
             // 
             this.previousSearchResultsButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.previousSearchResultsButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.scientist_view;
+            this.previousSearchResultsButton.Image = global::A.Resources.scientist_view;
             this.previousSearchResultsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.previousSearchResultsButton.Name = "previousSearchResultsButton";
             this.previousSearchResultsButton.Size = new System.Drawing.Size(23, 22);
-            this.previousSearchResultsButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.PreviousSearchResults;
+            this.previousSearchResultsButton.Text = global::A.Resources.PreviousSearchResults;
             this.previousSearchResultsButton.Click += new System.EventHandler(this.previousSearchResultsButton_Click);
             // 
             // previousInSearchButton
             // 
             this.previousInSearchButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.previousInSearchButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.view_previous;
+            this.previousInSearchButton.Image = global::A.Resources.view_previous;
             this.previousInSearchButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.previousInSearchButton.Name = "previousInSearchButton";
             this.previousInSearchButton.Size = new System.Drawing.Size(23, 22);
-            this.previousInSearchButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.PreviousInSearch;
+            this.previousInSearchButton.Text = global::A.Resources.PreviousInSearch;
             this.previousInSearchButton.Click += new System.EventHandler(this.previousInSearchButton_Click);
             // 
             // nextInSearchButton
             // 
             this.nextInSearchButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.nextInSearchButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.view_next;
+            this.nextInSearchButton.Image = global::A.Resources.view_next;
             this.nextInSearchButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.nextInSearchButton.Name = "nextInSearchButton";
             this.nextInSearchButton.Size = new System.Drawing.Size(23, 22);
-            this.nextInSearchButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.NextInSearch;
+            this.nextInSearchButton.Text = global::A.Resources.NextInSearch;
             this.nextInSearchButton.Click += new System.EventHandler(this.nextInSearchButton_Click);
             // 
             // toolStripSeparator4
@@ -181,42 +181,42 @@ namespace Brividor.LabInterfaceLibrary
             this.manageWorkingCalendarButton,
             this.toolStripSeparator5,
             this.optionsToolStripMenuItem});
-            this.toolsDropDownButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.gear;
+            this.toolsDropDownButton.Image = global::A.Resources.gear;
             this.toolsDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolsDropDownButton.Name = "toolsDropDownButton";
             this.toolsDropDownButton.Size = new System.Drawing.Size(61, 22);
-            this.toolsDropDownButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Tools;
+            this.toolsDropDownButton.Text = global::A.Resources.Tools;
             // 
             // manageTestListButton
             // 
-            this.manageTestListButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.potion_blue;
+            this.manageTestListButton.Image = global::A.Resources.potion_blue;
             this.manageTestListButton.Name = "manageTestListButton";
             this.manageTestListButton.Size = new System.Drawing.Size(210, 22);
-            this.manageTestListButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.ManageLabTestList;
+            this.manageTestListButton.Text = global::A.Resources.ManageLabTestList;
             this.manageTestListButton.Click += new System.EventHandler(this.manageTestListButton_Click);
             // 
             // manageMaterialsButton
             // 
-            this.manageMaterialsButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.ticket_blue;
+            this.manageMaterialsButton.Image = global::A.Resources.ticket_blue;
             this.manageMaterialsButton.Name = "manageMaterialsButton";
             this.manageMaterialsButton.Size = new System.Drawing.Size(210, 22);
-            this.manageMaterialsButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.ManageLabMaterials;
+            this.manageMaterialsButton.Text = global::A.Resources.ManageLabMaterials;
             this.manageMaterialsButton.Click += new System.EventHandler(this.manageMaterialsButton_Click);
             // 
             // manageCompanyPriceListsButton
             // 
-            this.manageCompanyPriceListsButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.officebuilding1;
+            this.manageCompanyPriceListsButton.Image = global::A.Resources.officebuilding1;
             this.manageCompanyPriceListsButton.Name = "manageCompanyPriceListsButton";
             this.manageCompanyPriceListsButton.Size = new System.Drawing.Size(210, 22);
-            this.manageCompanyPriceListsButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.ManageCompanyPriceLists;
+            this.manageCompanyPriceListsButton.Text = global::A.Resources.ManageCompanyPriceLists;
             this.manageCompanyPriceListsButton.Click += new System.EventHandler(this.manageCompanyPriceListsButton_Click);
             // 
             // manageWorkingCalendarButton
             // 
-            this.manageWorkingCalendarButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.calendar;
+            this.manageWorkingCalendarButton.Image = global::A.Resources.calendar;
             this.manageWorkingCalendarButton.Name = "manageWorkingCalendarButton";
             this.manageWorkingCalendarButton.Size = new System.Drawing.Size(210, 22);
-            this.manageWorkingCalendarButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.ManageWorkingCalendar;
+            this.manageWorkingCalendarButton.Text = global::A.Resources.ManageWorkingCalendar;
             this.manageWorkingCalendarButton.Click += new System.EventHandler(this.manageWorkingCalendarButton_Click);
             // 
             // toolStripSeparator5
@@ -226,10 +226,10 @@ namespace Brividor.LabInterfaceLibrary
             // 
             // optionsToolStripMenuItem
             // 
-            this.optionsToolStripMenuItem.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.preferences;
+            this.optionsToolStripMenuItem.Image = global::A.Resources.preferences;
             this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
             this.optionsToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
-            this.optionsToolStripMenuItem.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Options;
+            this.optionsToolStripMenuItem.Text = global::A.Resources.Options;
             this.optionsToolStripMenuItem.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click);
             // 
             // toolStripSeparator6
@@ -246,20 +246,20 @@ namespace Brividor.LabInterfaceLibrary
             // refreshStateButton
             // 
             this.refreshStateButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.refreshStateButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.refresh;
+            this.refreshStateButton.Image = global::A.Resources.refresh;
             this.refreshStateButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.refreshStateButton.Name = "refreshStateButton";
             this.refreshStateButton.Size = new System.Drawing.Size(65, 22);
-            this.refreshStateButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Refresh2;
+            this.refreshStateButton.Text = global::A.Resources.Refresh2;
             this.refreshStateButton.Click += new System.EventHandler(this.refreshState_Click);
             // 
             // searchForTestsButton
             // 
-            this.searchForTestsButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.view;
+            this.searchForTestsButton.Image = global::A.Resources.view;
             this.searchForTestsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.searchForTestsButton.Name = "searchForTestsButton";
             this.searchForTestsButton.Size = new System.Drawing.Size(126, 22);
-            this.searchForTestsButton.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.SearchForLabTests;
+            this.searchForTestsButton.Text = global::A.Resources.SearchForLabTests;
             this.searchForTestsButton.Click += new System.EventHandler(this.searchForTestsButton_Click);
             // 
             // statusStrip
@@ -288,7 +288,7 @@ namespace Brividor.LabInterfaceLibrary
             this.infoLabel.Name = "infoLabel";
             this.infoLabel.Size = new System.Drawing.Size(206, 13);
             this.infoLabel.TabIndex = 4;
-            this.infoLabel.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.PleaseSearchForOrCreateANewLabFile;
+            this.infoLabel.Text = global::A.Resources.PleaseSearchForOrCreateANewLabFile;
             // 
             // LabInterface
             // 
@@ -298,10 +298,10 @@ namespace Brividor.LabInterfaceLibrary
             this.Controls.Add(this.contentPanel);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.toolStrip);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject(global::Brividor.LabInterfaceLibrary.Properties.Resources.ThisIcon)));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject(global::A.Resources.ThisIcon)));
             this.Name = "LabInterface";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.MedicalLaboratory;
+            this.Text = global::A.Resources.MedicalLaboratory;
             this.Load += new System.EventHandler(this.LabInterface_Load);
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();

@@ -198,8 +198,8 @@ namespace Brividor.LabInterfaceLibrary
             if (LabDB.LabLocations.Count == 0)
             {
                 DialogResult dr = MessageBox.Show(
-                        Properties.Resources.CompilarePrimaLaListaPuntiPrelievoAprireLaSezionePrestazioniPremereAggiornaSelezionareLaListaPuntiPrelievoDalleListePersonalizzabiliDelProgramma,
-                            Properties.Resources.ImpossibileCreareUnaPratica, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        A.Resources.CompilarePrimaLaListaPuntiPrelievoAprireLaSezionePrestazioniPremereAggiornaSelezionareLaListaPuntiPrelievoDalleListePersonalizzabiliDelProgramma,
+                            A.Resources.ImpossibileCreareUnaPratica, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -224,7 +224,7 @@ namespace Brividor.LabInterfaceLibrary
 					}				 
                 }
                 else
-                    MessageBox.Show(Properties.Resources.ImpossibileCreareLaPratica);
+                    MessageBox.Show(A.Resources.ImpossibileCreareLaPratica);
             }
             labFileDialog.Dispose();
         }
@@ -273,9 +273,9 @@ namespace Brividor.LabInterfaceLibrary
 			if (file == null)
 				return;
 
-			if (MessageBox.Show(string.Format(Properties.Resources.SiÈSicuriDiVolerEliminareLaPraticaN01Del2QuestaAzioneNonPuòEssereAnnullata,
+			if (MessageBox.Show(string.Format(A.Resources.SiÈSicuriDiVolerEliminareLaPraticaN01Del2QuestaAzioneNonPuòEssereAnnullata,
                 file.Number, file.Location.ShortCode, file.Date.ToShortDateString()),
-				Properties.Resources.EliminazionePratica, MessageBoxButtons.YesNo,
+				A.Resources.EliminazionePratica, MessageBoxButtons.YesNo,
 				MessageBoxIcon.Warning) == DialogResult.Yes)
 			{
                 bool done = LabDB.DeleteLabFile(file);
@@ -627,7 +627,7 @@ namespace Brividor.LabInterfaceLibrary
 			{
 				ToolStripMenuItem item = new ToolStripMenuItem(data.SavedPresetName);
                 item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-                item.Image = Brividor.LabInterfaceLibrary.Properties.Resources.view;
+                item.Image = A.Resources.view;
                 item.Click += new EventHandler(item_Click);
 				item.MouseUp += new System.Windows.Forms.MouseEventHandler(item_MouseUp);
 				item.Tag = data;
@@ -639,8 +639,8 @@ namespace Brividor.LabInterfaceLibrary
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right)
 			{
-				if (MessageBox.Show(Properties.Resources.DeleteSavedSearchString,
-					Properties.Resources.SavedSearchString, MessageBoxButtons.YesNo) == DialogResult.Yes)
+				if (MessageBox.Show(A.Resources.DeleteSavedSearchString,
+					A.Resources.SavedSearchString, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					FindLabFileData data
 						= (sender as ToolStripMenuItem).Tag as FindLabFileData;
@@ -744,7 +744,7 @@ namespace Brividor.LabInterfaceLibrary
                 if (nextLab.Equals(CurrentLabFile))
                     foundCurrentLab = true;
             }
-              if  (MessageBox.Show(Properties.Resources.GoToNextDay, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question)== DialogResult.No)
+              if  (MessageBox.Show(A.Resources.GoToNextDay, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question)== DialogResult.No)
             {
                 return;
             }
@@ -761,7 +761,7 @@ namespace Brividor.LabInterfaceLibrary
             }
             else
             {
-                DialogResult res = MessageBox.Show(Properties.Resources.ThisIsTheLastLabFileForTheCurrentLabLocation);
+                DialogResult res = MessageBox.Show(A.Resources.ThisIsTheLastLabFileForTheCurrentLabLocation);
             }
         }
 
@@ -795,7 +795,7 @@ namespace Brividor.LabInterfaceLibrary
                 previous = lab;
             }
 
-            if (MessageBox.Show(Properties.Resources.GoToPreviousDay, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if (MessageBox.Show(A.Resources.GoToPreviousDay, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
@@ -812,7 +812,7 @@ namespace Brividor.LabInterfaceLibrary
             }
             else
             {
-                DialogResult res = MessageBox.Show(Properties.Resources.ThisIsTheFirstLabFileForTheCurrentLabLocation);
+                DialogResult res = MessageBox.Show(A.Resources.ThisIsTheFirstLabFileForTheCurrentLabLocation);
             }
 
         }
@@ -858,8 +858,8 @@ namespace Brividor.LabInterfaceLibrary
 			// 0 means no location was picked, and the method stops after the list dialog.
 			int selectedLocation = 0;
 			SimpleListInputDialog listDlg 
-				= new SimpleListInputDialog(Properties.Resources.Location, Properties.Resources.PleaseSelectTheLocationForWhichToManageTheCalendar,
-					this.LabDB.LabLocations.ToArray(), Properties.Resources.LabLocations);
+				= new SimpleListInputDialog(A.Resources.Location, A.Resources.PleaseSelectTheLocationForWhichToManageTheCalendar,
+					this.LabDB.LabLocations.ToArray(), A.Resources.LabLocations);
 			if (listDlg.ShowDialog() == DialogResult.OK)
 			{
 				if (listDlg.SelectedObject != null)
@@ -870,7 +870,7 @@ namespace Brividor.LabInterfaceLibrary
 				return;
 
             SimpleNumericInputDialog numDlg
-                = new SimpleNumericInputDialog(Properties.Resources.CalendarYear, Properties.Resources.PleaseSelectAYearAndMarkInREDAllNONWorkingDays,
+                = new SimpleNumericInputDialog(A.Resources.CalendarYear, A.Resources.PleaseSelectAYearAndMarkInREDAllNONWorkingDays,
                     DateTime.Now.Year, DateTime.Now.Year + 10, 0, null);
             if (numDlg.ShowDialog() == DialogResult.OK)
             {

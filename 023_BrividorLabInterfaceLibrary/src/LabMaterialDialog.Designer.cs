@@ -1,3 +1,5 @@
+using S = A.Resources;
+
 namespace Brividor.LabInterfaceLibrary
 {
     partial class LabMaterialDialog

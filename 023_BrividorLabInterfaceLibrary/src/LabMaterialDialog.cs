@@ -5,6 +5,7 @@ using Brividor.LabClassLibrary;
 using Brividor.LabDatabaseLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
+using S = A.Resources;
 
 namespace Brividor.LabInterfaceLibrary 
 {

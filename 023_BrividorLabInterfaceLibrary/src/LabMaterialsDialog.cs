@@ -240,21 +240,21 @@ namespace Brividor.LabInterfaceLibrary
             // addTableData
             // 
             resources.ApplyResources(this.addTableData, "addTableData");
-            this.addTableData.Image = global::Brividor.LabInterface.Properties.Resources.new_document;
+            this.addTableData.Image = global::A.Resources.new_document;
             this.addTableData.Name = "addTableData";
             this.addTableData.Click += new System.EventHandler(this.addTableData_Click);
             // 
             // editTableData
             // 
             resources.ApplyResources(this.editTableData, "editTableData");
-            this.editTableData.Image = global::Brividor.LabInterface.Properties.Resources.edit;
+            this.editTableData.Image = global::A.Resources.edit;
             this.editTableData.Name = "editTableData";
             this.editTableData.Click += new System.EventHandler(this.editTableData_Click);
             // 
             // deleteTableData
             // 
             resources.ApplyResources(this.deleteTableData, "deleteTableData");
-            this.deleteTableData.Image = global::Brividor.LabInterface.Properties.Resources.delete2;
+            this.deleteTableData.Image = global::A.Resources.delete2;
             this.deleteTableData.Name = "deleteTableData";
             this.deleteTableData.Click += new System.EventHandler(this.deleteTableData_Click);
             // 
@@ -264,7 +264,7 @@ namespace Brividor.LabInterfaceLibrary
             this.tableConfig.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.tableConfig.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.leaveDialog});
-            this.tableConfig.Image = global::Brividor.LabInterface.Properties.Resources.gear;
+            this.tableConfig.Image = global::A.Resources.gear;
             this.tableConfig.Name = "tableConfig";
             // 
             // leaveDialog

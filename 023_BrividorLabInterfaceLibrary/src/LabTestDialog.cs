@@ -76,8 +76,8 @@ namespace Brividor.LabInterfaceLibrary
             if (labTest.IsBloodSample)
             {
                 this.tabControl.TabPages.Remove(this.sampleTabPage);
-                this.Icon = Properties.Resources.injection1;
-                this.Text = Properties.Resources.BloodSampleString;
+                this.Icon = A.Resources.injection1;
+                this.Text = A.Resources.BloodSampleString;
             }
             // Only developers see the unlock box, so for other users codesUnlocked stays as it was
             // and locked codes stay locked.
@@ -222,13 +222,13 @@ namespace Brividor.LabInterfaceLibrary
             LabTestDialog.codesUnlocked = this.unlockCheckBox.Checked;
             if (LabTestDialog.codesUnlocked)
             {
-                this.unlockCheckBox.Image = Properties.Resources.lock_open;
+                this.unlockCheckBox.Image = A.Resources.lock_open;
                 this.numericCodeUpDown.Enabled = this.codeTextBox.Enabled = true;
                 return;
             }
             if (this.labDatabase.IsLabTestUsed(this.labTest))
             {
-                this.unlockCheckBox.Image = Properties.Resources.lock1;
+                this.unlockCheckBox.Image = A.Resources.lock1;
                 this.numericCodeUpDown.Enabled = this.codeTextBox.Enabled = false;
             }
             return;
@@ -244,8 +244,8 @@ namespace Brividor.LabInterfaceLibrary
             // The getters trim their text, so a value made only of whitespace counts as missing.
             if (this.TestName == "")
             {
-                this.errorProvider.SetError(this.testNameTextBox, Properties.Resources.TestoMancante);
-                DialogResult testNameResult = MessageBox.Show(Properties.Resources.TestoMancante);
+                this.errorProvider.SetError(this.testNameTextBox, A.Resources.TestoMancante);
+                DialogResult testNameResult = MessageBox.Show(A.Resources.TestoMancante);
                 // All the required text fields are on the general tab, which is index 0, so it is
                 // brought forward to show the error icon.
                 this.tabControl.SelectedIndex = 0;
@@ -253,15 +253,15 @@ namespace Brividor.LabInterfaceLibrary
             }
             if (this.Code == "")
             {
-                this.errorProvider.SetError(this.codeTextBox, Properties.Resources.TestoMancante);
-                DialogResult codeResult = MessageBox.Show(Properties.Resources.TestoMancante);
+                this.errorProvider.SetError(this.codeTextBox, A.Resources.TestoMancante);
+                DialogResult codeResult = MessageBox.Show(A.Resources.TestoMancante);
                 this.tabControl.SelectedIndex = 0;
                 return false;
             }
             if (this.OfficialDescription == "")
             {
-                this.errorProvider.SetError(this.officialDescriptionTextBox, Properties.Resources.TestoMancante);
-                DialogResult officialDescriptionResult = MessageBox.Show(Properties.Resources.TestoMancante);
+                this.errorProvider.SetError(this.officialDescriptionTextBox, A.Resources.TestoMancante);
+                DialogResult officialDescriptionResult = MessageBox.Show(A.Resources.TestoMancante);
                 this.tabControl.SelectedIndex = 0;
                 return false;
             }
@@ -269,22 +269,22 @@ namespace Brividor.LabInterfaceLibrary
             // itself.
             if (this.labDatabase.CodeExists(this.Code, this.labTest.ID))
             {
-                this.errorProvider.SetError(this.codeTextBox, Properties.Resources.CodeAlreadyUsed);
-                DialogResult codeUsedResult = MessageBox.Show(Properties.Resources.CodeAlreadyUsed);
+                this.errorProvider.SetError(this.codeTextBox, A.Resources.CodeAlreadyUsed);
+                DialogResult codeUsedResult = MessageBox.Show(A.Resources.CodeAlreadyUsed);
                 return false;
             }
             // Zero is rejected as a numeric code. The control allows values from its minimum up to
             // 100000.
             if (this.numericCodeUpDown.Value == 0)
             {
-                this.errorProvider.SetError(this.numericCodeUpDown, Properties.Resources.InvalidValue);
-                DialogResult invalidValueResult = MessageBox.Show(Properties.Resources.InvalidValue);
+                this.errorProvider.SetError(this.numericCodeUpDown, A.Resources.InvalidValue);
+                DialogResult invalidValueResult = MessageBox.Show(A.Resources.InvalidValue);
                 return false;
             }
             if (this.labDatabase.NumericCodeExists((int)this.numericCodeUpDown.Value, this.labTest.ID))
             {
-                this.errorProvider.SetError(this.numericCodeUpDown, Properties.Resources.CodeAlreadyUsed);
-                DialogResult numericCodeUsedResult = MessageBox.Show(Properties.Resources.CodeAlreadyUsed);
+                this.errorProvider.SetError(this.numericCodeUpDown, A.Resources.CodeAlreadyUsed);
+                DialogResult numericCodeUsedResult = MessageBox.Show(A.Resources.CodeAlreadyUsed);
                 return false;
             }
             return true;
@@ -435,7 +435,7 @@ namespace Brividor.LabInterfaceLibrary
             this.errorProvider.SetIconAlignment(this.okButton, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("okButton.IconAlignment"))));
             this.errorProvider.SetIconPadding(this.okButton, ((int)(resources.GetObject("okButton.IconPadding"))));
             this.okButton.Name = "okButton";
-            this.okButton.Text = Properties.Resources.Ok;
+            this.okButton.Text = A.Resources.Ok;
             this.okButton.UseVisualStyleBackColor = true;
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
@@ -461,7 +461,7 @@ namespace Brividor.LabInterfaceLibrary
             this.errorProvider.SetError(this.unlockCheckBox, resources.GetString("unlockCheckBox.Error"));
             this.errorProvider.SetIconAlignment(this.unlockCheckBox, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("unlockCheckBox.IconAlignment"))));
             this.errorProvider.SetIconPadding(this.unlockCheckBox, ((int)(resources.GetObject("unlockCheckBox.IconPadding"))));
-            this.unlockCheckBox.Image = Properties.Resources.lock1;
+            this.unlockCheckBox.Image = A.Resources.lock1;
             this.unlockCheckBox.Name = "unlockCheckBox";
             this.unlockCheckBox.UseVisualStyleBackColor = true;
             this.unlockCheckBox.CheckedChanged += new System.EventHandler(this.unlockCheckBox_CheckedChanged);

@@ -62,8 +62,8 @@ namespace Brividor.LabInterfaceLibrary {
             ImageList il = new ImageList();
             il.ColorDepth = ColorDepth.Depth32Bit;
             il.ImageSize = new Size(16, 16);
-            il.Images.Add(Properties.Resources.potion_blue);
-            il.Images.Add(Properties.Resources.forbidden);
+            il.Images.Add(A.Resources.potion_blue);
+            il.Images.Add(A.Resources.forbidden);
             this.itemsListView.SmallImageList = il;
 
             // Inizializzo il numeric up down
@@ -189,7 +189,7 @@ namespace Brividor.LabInterfaceLibrary {
                 return false;
             }
 
-            throw new Exception(Properties.Resources.ToggleEnabledItemNotFound);
+            throw new Exception(A.Resources.ToggleEnabledItemNotFound);
         }
 
         /// <summary>
@@ -274,8 +274,8 @@ namespace Brividor.LabInterfaceLibrary {
         /// Imposta il prezzo secondo uno sconto percentuale custom
         /// </summary>
         void SetCustomDescountPercentage() {
-            SimpleNumericInputDialog dialog = new SimpleNumericInputDialog(Properties.Resources.CustomPercentage,
-                Properties.Resources.ImpostareUnValorePercentualeDISCONTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100);
+            SimpleNumericInputDialog dialog = new SimpleNumericInputDialog(A.Resources.CustomPercentage,
+                A.Resources.ImpostareUnValorePercentualeDISCONTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100);
 
             if (dialog.ShowDialog() == DialogResult.OK) {
                 float percentage = ((float)dialog.NumericInput) * -1;
@@ -290,8 +290,8 @@ namespace Brividor.LabInterfaceLibrary {
         /// Imposta il prezzo secondo un aumento percentuale custom
         /// </summary>
         void SetCustomAdditionPercentage() {
-            SimpleNumericInputDialog dialog = new SimpleNumericInputDialog(Properties.Resources.CustomPercentage,
-                Properties.Resources.ImpostareUnValorePercentualeDIAUMENTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100);
+            SimpleNumericInputDialog dialog = new SimpleNumericInputDialog(A.Resources.CustomPercentage,
+                A.Resources.ImpostareUnValorePercentualeDIAUMENTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100);
 
             if (dialog.ShowDialog() == DialogResult.OK) {
                 float percentage = (float)dialog.NumericInput;

@@ -105,7 +105,7 @@ namespace Brividor.LabInterfaceLibrary {
             this.setCustomDescountToolStripMenuItem,
             this.setCustomAdditionPercentageToolStripMenuItem});
             resources.ApplyResources(this.percentageToolStripDropDownButton, "percentageToolStripDropDownButton");
-            this.percentageToolStripDropDownButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.percent;
+            this.percentageToolStripDropDownButton.Image = global::A.Resources.percent;
             this.percentageToolStripDropDownButton.Name = "percentageToolStripDropDownButton";
             // 
             // setPercentage0ToolStripMenuItem
@@ -171,7 +171,7 @@ namespace Brividor.LabInterfaceLibrary {
             // 
             this.toggleEnabledToolStripButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             resources.ApplyResources(this.toggleEnabledToolStripButton, "toggleEnabledToolStripButton");
-            this.toggleEnabledToolStripButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources.forbidden;
+            this.toggleEnabledToolStripButton.Image = global::A.Resources.forbidden;
             this.toggleEnabledToolStripButton.Name = "toggleEnabledToolStripButton";
             this.toggleEnabledToolStripButton.Click += new System.EventHandler(this.toggleEnabledToolStripButton_Click);
             // 
@@ -179,7 +179,7 @@ namespace Brividor.LabInterfaceLibrary {
             // 
             this.resetToDefaultToolStripButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             resources.ApplyResources(this.resetToDefaultToolStripButton, "resetToDefaultToolStripButton");
-            this.resetToDefaultToolStripButton.Image = global::Brividor.LabInterfaceLibrary.Properties.Resources._equals;
+            this.resetToDefaultToolStripButton.Image = global::A.Resources._equals;
             this.resetToDefaultToolStripButton.Name = "resetToDefaultToolStripButton";
             this.resetToDefaultToolStripButton.Click += new System.EventHandler(this.resetToDefaultToolStripButton_Click);
             // 
@@ -219,7 +219,7 @@ namespace Brividor.LabInterfaceLibrary {
             // 
             this.descriptionLabel.Name = "descriptionLabel";
             resources.ApplyResources(this.descriptionLabel, "descriptionLabel");
-            this.descriptionLabel.Text = global::Brividor.LabInterfaceLibrary.Properties.Resources.Desc;
+            this.descriptionLabel.Text = global::A.Resources.Desc;
             // 
             // itemsListView
             // 
