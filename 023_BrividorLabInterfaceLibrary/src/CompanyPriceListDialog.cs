@@ -9,6 +9,7 @@ using Brividor.LabClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.LabInterfaceLibrary.Reports;
+using Resource = A.Resources;
 
 namespace Brividor.LabInterfaceLibrary
 {

@@ -128,7 +128,7 @@ public class FindLabFileTestsDialog : Form {
     /// </summary>
     private void FindButton_Click( object sender, EventArgs e ) {
         if ( !AtLeastOneCheckboxChecked ) {
-            if ( MessageBox.Show( LabInterface.NessunParametroSelezionatoSiÈSicuriDiVolerContinuare, LabInterface.Ricerca, MessageBoxButtons.YesNo, MessageBoxIcon.Warning ) == DialogResult.No ) {
+            if ( MessageBox.Show( A.Resources.NessunParametroSelezionatoSiÈSicuriDiVolerContinuare, A.Resources.Ricerca, MessageBoxButtons.YesNo, MessageBoxIcon.Warning ) == DialogResult.No ) {
                 // Setting None overrides the find button's own OK result, so the form stays open
                 // and the user can pick a filter.
                 DialogResult = DialogResult.None;
@@ -255,32 +255,32 @@ public class FindLabFileTestsDialog : Form {
             _cancelButton.Name = "cancelButton";
             _cancelButton.Size = new Size(107, 32);
             _cancelButton.TabIndex = 38;
-            _cancelButton.Text = LabInterface.Cancel;
+            _cancelButton.Text = A.Resources.Cancel;
             _cancelButton.UseVisualStyleBackColor = true;
 
             _findButton.Anchor = ( (AnchorStyles)( ( AnchorStyles.Bottom ) ) );
             _findButton.DialogResult = DialogResult.OK;
-            _findButton.Image = ( (Image)( ( LabInterface.view2 ) ) );
+            _findButton.Image = ( (Image)( ( A.Resources.view2 ) ) );
             _findButton.ImageAlign = ContentAlignment.MiddleLeft;
             _findButton.ImeMode = ImeMode.NoControl;
             _findButton.Location = new Point(65, 367);
             _findButton.Name = "findButton";
             _findButton.Size = new Size(107, 32);
             _findButton.TabIndex = 37;
-            _findButton.Text = LabInterface.Find;
+            _findButton.Text = A.Resources.Find;
             _findButton.UseVisualStyleBackColor = true;
             _findButton.Click += new EventHandler( FindButton_Click );
 
             _locationCheckBox.Appearance = Appearance.Button;
-            _locationCheckBox.Font = new Font( LabInterface.Tahoma, 8.25f );
-            _locationCheckBox.Image = ( (Image)( ( LabInterface.hospital1 ) ) );
+            _locationCheckBox.Font = new Font( A.Resources.Tahoma, 8.25f );
+            _locationCheckBox.Image = ( (Image)( ( A.Resources.hospital1 ) ) );
             _locationCheckBox.ImageAlign = ContentAlignment.TopCenter;
             _locationCheckBox.ImeMode = ImeMode.NoControl;
             _locationCheckBox.Location = new Point(12, 24);
             _locationCheckBox.Name = "hospitalCheckBox";
             _locationCheckBox.Size = new Size(65, 61);
             _locationCheckBox.TabIndex = 43;
-            _locationCheckBox.Text = LabInterface.Location;
+            _locationCheckBox.Text = A.Resources.Location;
             _locationCheckBox.TextAlign = ContentAlignment.BottomCenter;
             _locationCheckBox.CheckedChanged += new EventHandler( locationCheckBox_CheckedChanged );
 
@@ -290,7 +290,7 @@ public class FindLabFileTestsDialog : Form {
             _locationGroupBox.Size = new Size(298, 66);
             _locationGroupBox.TabIndex = 44;
             _locationGroupBox.TabStop = false;
-            _locationGroupBox.Text = LabInterface.LabLocation;
+            _locationGroupBox.Text = A.Resources.LabLocation;
             _locationGroupBox.Visible = false;
 
             _labLocationComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -301,15 +301,15 @@ public class FindLabFileTestsDialog : Form {
             _labLocationComboBox.TabIndex = 0;
 
             _doctorCheckBox.Appearance = Appearance.Button;
-            _doctorCheckBox.Font = new Font( LabInterface.Tahoma, 8.25f );
-            _doctorCheckBox.Image = ( (Image)( ( LabInterface.doctor ) ) );
+            _doctorCheckBox.Font = new Font( A.Resources.Tahoma, 8.25f );
+            _doctorCheckBox.Image = ( (Image)( ( A.Resources.doctor ) ) );
             _doctorCheckBox.ImageAlign = ContentAlignment.TopCenter;
             _doctorCheckBox.ImeMode = ImeMode.NoControl;
             _doctorCheckBox.Location = new Point(12, 96);
             _doctorCheckBox.Name = "doctorCheckBox";
             _doctorCheckBox.Size = new Size(65, 61);
             _doctorCheckBox.TabIndex = 45;
-            _doctorCheckBox.Text = LabInterface.DoctorString;
+            _doctorCheckBox.Text = A.Resources.DoctorString;
             _doctorCheckBox.TextAlign = ContentAlignment.BottomCenter;
             _doctorCheckBox.CheckedChanged += new EventHandler( doctorCheckBox_CheckedChanged );
 
@@ -319,7 +319,7 @@ public class FindLabFileTestsDialog : Form {
             _doctorGroupBox.Size = new Size(298, 66);
             _doctorGroupBox.TabIndex = 46;
             _doctorGroupBox.TabStop = false;
-            _doctorGroupBox.Text = LabInterface.PrescribingDoctor;
+            _doctorGroupBox.Text = A.Resources.PrescribingDoctor;
             _doctorGroupBox.Visible = false;
 
             _doctorComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -330,15 +330,15 @@ public class FindLabFileTestsDialog : Form {
             _doctorComboBox.TabIndex = 1;
 
             _companyCheckBox.Appearance = Appearance.Button;
-            _companyCheckBox.Font = new Font( LabInterface.Tahoma, 8.25f );
-            _companyCheckBox.Image = ( (Image)( ( LabInterface.officebuilding ) ) );
+            _companyCheckBox.Font = new Font( A.Resources.Tahoma, 8.25f );
+            _companyCheckBox.Image = ( (Image)( ( A.Resources.officebuilding ) ) );
             _companyCheckBox.ImageAlign = ContentAlignment.TopCenter;
             _companyCheckBox.ImeMode = ImeMode.NoControl;
             _companyCheckBox.Location = new Point(12, 170);
             _companyCheckBox.Name = "companyCheckBox";
             _companyCheckBox.Size = new Size(65, 61);
             _companyCheckBox.TabIndex = 45;
-            _companyCheckBox.Text = LabInterface.Company;
+            _companyCheckBox.Text = A.Resources.Company;
             _companyCheckBox.TextAlign = ContentAlignment.BottomCenter;
             _companyCheckBox.CheckedChanged += new EventHandler( companyCheckBox_CheckedChanged );
 
@@ -348,7 +348,7 @@ public class FindLabFileTestsDialog : Form {
             _companyGroupBox.Size = new Size(298, 66);
             _companyGroupBox.TabIndex = 46;
             _companyGroupBox.TabStop = false;
-            _companyGroupBox.Text = LabInterface.CompanyOrAgreement;
+            _companyGroupBox.Text = A.Resources.CompanyOrAgreement;
             _companyGroupBox.Visible = false;
 
             _companyComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -359,15 +359,15 @@ public class FindLabFileTestsDialog : Form {
             _companyComboBox.TabIndex = 1;
 
             _testCheckbox.Appearance = Appearance.Button;
-            _testCheckbox.Font = new Font( LabInterface.Tahoma, 8.25f );
-            _testCheckbox.Image = ( (Image)( ( LabInterface.potion_blue1 ) ) );
+            _testCheckbox.Font = new Font( A.Resources.Tahoma, 8.25f );
+            _testCheckbox.Image = ( (Image)( ( A.Resources.potion_blue1 ) ) );
             _testCheckbox.ImageAlign = ContentAlignment.TopCenter;
             _testCheckbox.ImeMode = ImeMode.NoControl;
             _testCheckbox.Location = new Point(12, 242);
             _testCheckbox.Name = "testCheckbox";
             _testCheckbox.Size = new Size(65, 61);
             _testCheckbox.TabIndex = 47;
-            _testCheckbox.Text = LabInterface.Test;
+            _testCheckbox.Text = A.Resources.Test;
             _testCheckbox.TextAlign = ContentAlignment.BottomCenter;
             _testCheckbox.CheckedChanged += new EventHandler( testCheckbox_CheckedChanged );
 
@@ -379,7 +379,7 @@ public class FindLabFileTestsDialog : Form {
             _testGroupBox.Size = new Size(298, 124);
             _testGroupBox.TabIndex = 48;
             _testGroupBox.TabStop = false;
-            _testGroupBox.Text = LabInterface.TestIncluded;
+            _testGroupBox.Text = A.Resources.TestIncluded;
             _testGroupBox.Visible = false;
 
             _testsNotIncludedListBox.FormattingEnabled = true;
@@ -388,7 +388,7 @@ public class FindLabFileTestsDialog : Form {
             _testsNotIncludedListBox.Size = new Size(228, 82);
             _testsNotIncludedListBox.TabIndex = 4;
 
-            _testAddButton.Image = ( (Image)( ( LabInterface.add2 ) ) );
+            _testAddButton.Image = ( (Image)( ( A.Resources.add2 ) ) );
             _testAddButton.Location = new Point(260, 16);
             _testAddButton.Name = "testAddButton";
             _testAddButton.Size = new Size(32, 23);
@@ -401,7 +401,7 @@ public class FindLabFileTestsDialog : Form {
             _invertedTestSearchCheckBox.Name = "invertedTestSearchCheckBox";
             _invertedTestSearchCheckBox.Size = new Size(229, 17);
             _invertedTestSearchCheckBox.TabIndex = 5;
-            _invertedTestSearchCheckBox.Text = LabInterface.InvertedSearchNotIncludingTheseTests;
+            _invertedTestSearchCheckBox.Text = A.Resources.InvertedSearchNotIncludingTheseTests;
             _invertedTestSearchCheckBox.UseVisualStyleBackColor = true;
 
             AcceptButton = _findButton;
@@ -420,12 +420,12 @@ public class FindLabFileTestsDialog : Form {
             Controls.Add( _cancelButton );
             Controls.Add( _findButton );
             FormBorderStyle = FormBorderStyle.FixedSingle;
-            Icon = ( (Icon)( resources.GetObject( LabInterface.ThisIcon ) ) );
+            Icon = ( (Icon)( resources.GetObject( A.Resources.ThisIcon ) ) );
             MaximizeBox = false;
             Name = "FindDialog";
             SizeGripStyle = SizeGripStyle.Hide;
             StartPosition = FormStartPosition.CenterScreen;
-            Text = LabInterface.FindLabTestsInFiles;
+            Text = A.Resources.FindLabTestsInFiles;
             _locationGroupBox.ResumeLayout( false );
             _doctorGroupBox.ResumeLayout( false );
             _companyGroupBox.ResumeLayout( false );

@@ -11,6 +11,7 @@ using Brividor.LabDatabaseLibrary;
 using Brividor.Prestations;
 using Brividor.DorriVio.Dates;
 using Brividor.ExtendedElleliaControls.Dates;
+using DateRangePreset = Brividor.AppointmentClassLibrary.DateRangePreset;
 
 namespace Brividor.LabInterfaceLibrary
 {

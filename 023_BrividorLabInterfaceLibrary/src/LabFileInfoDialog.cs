@@ -14,6 +14,7 @@ using Brividor.ExtendedElleliaControls;
 
 namespace Brividor.LabInterfaceLibrary
 {
+	using Strings = A.Resources;
 	public class LabFileInfoDialog : Form
 	{
 		private LabDatabase labdb;
@@ -75,7 +76,7 @@ namespace Brividor.LabInterfaceLibrary
 				// the constructor stops before loading any data.
 				if (existingLabFile.Location == LabFile.LocationError)
 				{
-					DialogResult res = MessageBox.Show(A.Resources.ErroreSulPuntoPrelievoContattareLAssistenza);
+					DialogResult res = MessageBox.Show(Strings.ErroreSulPuntoPrelievoContattareLAssistenza);
 					DisableAllControls();
 					return;
 				}

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Brividor.LabInterfaceLibrary
 {
+	using Resources = A.Resources;
 	public class LabFilesFoundDialog : Form
 	{
 		private LabDatabase labDatabase;

@@ -79,9 +79,9 @@ namespace Brividor.LabInterfaceLibrary
                 this.Icon = A.Resources.injection1;
                 this.Text = A.Resources.BloodSampleString;
             }
-            // Only developers see the unlock box, so for other users codesUnlocked stays as it was
+            // Only administrators see the unlock box, so for other users codesUnlocked stays as it was
             // and locked codes stay locked.
-            if (labDB.MainDB.CurrentUserDetails.UserType == UserType.Developer)
+            if (labDB.MainDB.CurrentUserDetails.UserType == UserType.Admin)
             {
                 this.unlockCheckBox.Visible = true;
                 this.unlockCheckBox.Checked = codesUnlocked;

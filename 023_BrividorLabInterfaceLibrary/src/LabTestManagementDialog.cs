@@ -142,7 +142,7 @@ namespace Brividor.LabInterfaceLibrary
 			LabTestDialog dlg = new LabTestDialog( Test, this.labDB_ );
 			if( dlg.ShowDialog()== DialogResult.OK )
 			{
-				Test = dlg.LabTest;
+				Test = dlg.EditedLabTest;
 				if( this.labDB_.InsertLabTest( Test ) )
 				{
 					this.SetDataSource( this.labDB_ );
@@ -172,7 +172,7 @@ namespace Brividor.LabInterfaceLibrary
 			LabTestDialog dlg = new LabTestDialog(this.labTestListControl1.SelectedLabTest, this.labDB_);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				if (this.labDB_.ModifyLabTest(dlg.LabTest))
+				if (this.labDB_.ModifyLabTest(dlg.EditedLabTest))
 				{
 					this.SetDataSource(this.labDB_);
 				}

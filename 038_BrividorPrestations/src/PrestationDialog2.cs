@@ -12,6 +12,7 @@ namespace Brividor.Prestations
     using Resources = Brividor.Prestations.Properties.Resources;
     using Brividor.IconsProvider;
     using Brividor.VelriTra;
+    using Brividor.CommonElleliaHelpers;
 
     /// <summary>
     /// Dialog window to show and edit Prestation's data
@@ -673,29 +674,29 @@ namespace Brividor.Prestations
                 {
                     return;
                 }
-                ImportConflictDialog.SaveActionEnum defaultResult = ImportConflictDialog.SaveActionEnum.ask;
+                ImportConflictDialog.Action? defaultResult = null;
                 foreach (DiscountedPrice item in listItems)
                 {
                     ListViewItem foundItem = priceListView.FindItemWithText(item.DiscountedPriceList.Name);
                     if (foundItem != null)
                     {
-                        ImportConflictDialog.SaveActionEnum result1 = defaultResult; // see at end
-                        if (result1 == ImportConflictDialog.SaveActionEnum.ask)
+                        ImportConflictDialog.Action? result1 = defaultResult; // see at end
+                        if (result1 == null)
                         {
                             ImportConflictDialog box = new ImportConflictDialog(item.DiscountedPriceList.Name);
-                            if (box.ShowDialog() == DialogResult.Cancel)
+                            if (box.ShowDialog() == DialogResult.Cancel || box.ActionTaken == ImportConflictDialog.Action.Cancel)
                             { box.Dispose(); break; }
-                            result1 = box.Action;
+                            result1 = box.ActionTaken;
                             if (box.SaveAction) defaultResult = result1;
                             box.Dispose();
                         }
                         switch (result1)
                         {
-                            case ImportConflictDialog.SaveActionEnum.add:
+                            case ImportConflictDialog.Action.Location:
                                 break;
-                            case ImportConflictDialog.SaveActionEnum.ignore:
+                            case ImportConflictDialog.Action.Prestation:
                                 continue;
-                            case ImportConflictDialog.SaveActionEnum.overwrite:
+                            case ImportConflictDialog.Action.Schedule:
                                 DiscountedPrice prezzoScontato = (DiscountedPrice)foundItem.Tag;
                                 prezzoScontato.Notes = item.Notes;
                                 DiscountedPriceToRow(prezzoScontato, foundItem);

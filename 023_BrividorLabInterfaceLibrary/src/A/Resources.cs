@@ -2490,5 +2490,23 @@ namespace A {
                 return ResourceManager.GetString(cc079945ca350b46c7e6da194a0b50e39.c46a0ac037d845e9f1c6842f1c56435e2(38278), resourceCulture);
             }
         }
+        
+        internal static string CopiareListinoDa {
+            get {
+                return ResourceManager.GetString("CopiareListinoDa", resourceCulture);
+            }
+        }
+        
+        internal static string LabFileTestsBetweenDatesReport {
+            get {
+                return ResourceManager.GetString("LabFileTestsBetweenDatesReport", resourceCulture);
+            }
+        }
+        
+        internal static string NotAvailable {
+            get {
+                return ResourceManager.GetString("NotAvailable", resourceCulture);
+            }
+        }
     }
 }
