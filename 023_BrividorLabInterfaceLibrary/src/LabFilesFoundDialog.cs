@@ -380,7 +380,7 @@ namespace Brividor.LabInterfaceLibrary
 
 		private void SelectAll_Click(object sender, EventArgs e)
 		{
-			labFileListControl.OnSelectAll();
+			labFileListControl.SelectAll();
 		}
 
 		/// <summary>

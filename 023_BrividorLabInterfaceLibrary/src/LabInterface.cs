@@ -9,6 +9,7 @@ using Brividor.GenericDatabaseLibrary;
 using Brividor.LabClassLibrary;
 using Brividor.LabDatabaseLibrary;
 using Brividor.DorriVio.Dates;
+using Brividor.ExtendedElleliaControls.Dates;
 
 namespace Brividor.LabInterfaceLibrary
 {

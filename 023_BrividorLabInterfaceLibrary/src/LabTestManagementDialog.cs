@@ -7,6 +7,7 @@ using Brividor.VelriTra.Office;
 using Brividor.LabClassLibrary;
 using Brividor.LabDatabaseLibrary;
 using Brividor.LabInterfaceLibrary.Reports;
+using Brividor.CommonElleliaHelpers;
 
 
 namespace Brividor.LabInterfaceLibrary
@@ -373,7 +374,7 @@ namespace Brividor.LabInterfaceLibrary
 				bool dummy = int.TryParse((string)values[i,j++], out matCode);
 				// Description and quantity columns are read only when a real material code is
 				// present. A code of 0 or none attaches no material.
-				if( matCode != LabMaterial.LABMATERIAL_NONE && matCode != 0 )
+				if( matCode != LabTest.NoLabMaterial.NumericCode && matCode != 0 )
 				{ // gratis o palesemente vuoto
 					string matDescription = (string)values[i,j++];
 					int matQty = 1;
@@ -384,7 +385,7 @@ namespace Brividor.LabInterfaceLibrary
 					{ // se non esiste lo aggiungiamo
 						int ii = 0;
 						// A new material gets a three-character code made from its description.
-						string labMatCode = CommonSabHelpers.Text.TextHelper.GenerateShortCodeFromText( matDescription, ref ii, 3 );
+						string labMatCode = VelriTra.Text.TextHelper.GenerateShortCodeFromText( matDescription, ref ii, 3 );
 						labMaterial = new LabMaterial();
 						labMaterial.NumericCode = matCode ;
 						labMaterial.Code = labMatCode;
@@ -414,7 +415,7 @@ namespace Brividor.LabInterfaceLibrary
 					{
 						// n is passed by reference, so each call gives a new six-character
 						// candidate until an unused one is found.
-						code = CommonSabHelpers.Text.TextHelper.GenerateShortCodeFromText(lt.Description, ref n, 6);
+						code = VelriTra.Text.TextHelper.GenerateShortCodeFromText(lt.Description, ref n, 6);
 						uniqueCode = this.labDB_.CodeExists( code, 0 );
 					}
 					while( uniqueCode );
@@ -558,14 +559,14 @@ namespace Brividor.LabInterfaceLibrary
             // 
             this.nuovoToolStripButton.DropDownItems.AddRange(new ToolStripItem[] {
             this.examplesToolStripMenuItem});
-            this.nuovoToolStripButton.Image = Base.new_document;
+            this.nuovoToolStripButton.Image = A.Resources.new_document;
             resources.ApplyResources(this.nuovoToolStripButton, "nuovoToolStripButton");
             this.nuovoToolStripButton.Name = "nuovoToolStripButton";
             this.nuovoToolStripButton.ButtonClick += new System.EventHandler(this.newBloodTestToolStripMenuItem_Click);
             // 
             // examplesToolStripMenuItem
             // 
-            this.examplesToolStripMenuItem.Image = Base.injection;
+            this.examplesToolStripMenuItem.Image = A.Resources.injection;
             this.examplesToolStripMenuItem.Name = "examplesToolStripMenuItem";
             resources.ApplyResources(this.examplesToolStripMenuItem, "examplesToolStripMenuItem");
             this.examplesToolStripMenuItem.Click += new System.EventHandler(this.newBloodSampleButton_Click);
@@ -577,21 +578,21 @@ namespace Brividor.LabInterfaceLibrary
             // 
             // addToolStripButton
             // 
-            this.addToolStripButton.Image = Base.edit;
+            this.addToolStripButton.Image = A.Resources.edit;
             resources.ApplyResources(this.addToolStripButton, "addToolStripButton");
             this.addToolStripButton.Name = "addToolStripButton";
             this.addToolStripButton.Click += new System.EventHandler(this.modificaToolStripButton_Click);
             // 
             // deleteToolStripButton
             // 
-            this.deleteToolStripButton.Image = Base.delete2;
+            this.deleteToolStripButton.Image = A.Resources.delete2;
             resources.ApplyResources(this.deleteToolStripButton, "deleteToolStripButton");
             this.deleteToolStripButton.Name = "deleteToolStripButton";
             this.deleteToolStripButton.Click += new System.EventHandler(this.deleteToolStripButton_Click);
             // 
             // modificaToolStripButton
             // 
-            this.modificaToolStripButton.Image = Base.documents;
+            this.modificaToolStripButton.Image = A.Resources.documents;
             resources.ApplyResources(this.modificaToolStripButton, "modificaToolStripButton");
             this.modificaToolStripButton.Name = "modificaToolStripButton";
             this.modificaToolStripButton.Click += new System.EventHandler(this.newTestToolStripMenuItem_Click);
@@ -612,14 +613,14 @@ namespace Brividor.LabInterfaceLibrary
             this.importaDaAlleguatoGruppoMToolStripMenuItem,
             this.toolStripSeparator5,
             this.eliminaListoLabelloPreeseguibileToolStripMenuItem});
-            this.gestioneToolStripDropDownButton.Image = Base.gear;
+            this.gestioneToolStripDropDownButton.Image = A.Resources.gear;
             resources.ApplyResources(this.gestioneToolStripDropDownButton, "gestioneToolStripDropDownButton");
             this.gestioneToolStripDropDownButton.Name = "gestioneToolStripDropDownButton";
             // 
             // mostraESclusiVisualizzatiToolStripMenuItem
             // 
             this.mostraESclusiVisualizzatiToolStripMenuItem.CheckOnClick = true;
-            this.mostraESclusiVisualizzatiToolStripMenuItem.Image = Base.ghost;
+            this.mostraESclusiVisualizzatiToolStripMenuItem.Image = A.Resources.ghost;
             this.mostraESclusiVisualizzatiToolStripMenuItem.Name = "mostraESclusiVisualizzatiToolStripMenuItem";
             resources.ApplyResources(this.mostraESclusiVisualizzatiToolStripMenuItem, "mostraESclusiVisualizzatiToolStripMenuItem");
             this.mostraESclusiVisualizzatiToolStripMenuItem.CheckedChanged += new System.EventHandler(this.mostraESclusiVisualizzatiToolStripMenuItem_Click);
@@ -631,28 +632,28 @@ namespace Brividor.LabInterfaceLibrary
             // 
             // importaListinoToolStripMenuItem1
             // 
-            this.importaListinoToolStripMenuItem1.Image = Base.import1;
+            this.importaListinoToolStripMenuItem1.Image = A.Resources.import1;
             this.importaListinoToolStripMenuItem1.Name = "importaListinoToolStripMenuItem1";
             resources.ApplyResources(this.importaListinoToolStripMenuItem1, "importaListinoToolStripMenuItem1");
             this.importaListinoToolStripMenuItem1.Click += new System.EventHandler(this.importaListinoToolStripMenuItem1_Click);
             // 
             // eliminaListoLabelloPreeseguibileToolStripMenuItem
             // 
-            this.eliminaListoLabelloPreeseguibileToolStripMenuItem.Image = Base.export1;
+            this.eliminaListoLabelloPreeseguibileToolStripMenuItem.Image = A.Resources.export1;
             this.eliminaListoLabelloPreeseguibileToolStripMenuItem.Name = "eliminaListoLabelloPreeseguibileToolStripMenuItem";
             resources.ApplyResources(this.eliminaListoLabelloPreeseguibileToolStripMenuItem, "eliminaListoLabelloPreeseguibileToolStripMenuItem");
             this.eliminaListoLabelloPreeseguibileToolStripMenuItem.Click += new System.EventHandler(this.examplesToolStripMenuItem_Click);
             // 
             // eliminaEsistentiSostituiscidaFileToolStripMenuItem1
             // 
-            this.eliminaEsistentiSostituiscidaFileToolStripMenuItem1.Image = Base.import1;
+            this.eliminaEsistentiSostituiscidaFileToolStripMenuItem1.Image = A.Resources.import1;
             this.eliminaEsistentiSostituiscidaFileToolStripMenuItem1.Name = "eliminaEsistentiSostituiscidaFileToolStripMenuItem1";
             resources.ApplyResources(this.eliminaEsistentiSostituiscidaFileToolStripMenuItem1, "eliminaEsistentiSostituiscidaFileToolStripMenuItem1");
             this.eliminaEsistentiSostituiscidaFileToolStripMenuItem1.Click += new System.EventHandler(this.eliminaEsistentiSostituiscidaFileToolStripMenuItem1_Click);
             // 
             // importaDaAlleguatoGruppoMToolStripMenuItem
             // 
-            this.importaDaAlleguatoGruppoMToolStripMenuItem.Image = Base.import1;
+            this.importaDaAlleguatoGruppoMToolStripMenuItem.Image = A.Resources.import1;
             this.importaDaAlleguatoGruppoMToolStripMenuItem.Name = "importaDaAlleguatoGruppoMToolStripMenuItem";
             resources.ApplyResources(this.importaDaAlleguatoGruppoMToolStripMenuItem, "importaDaAlleguatoGruppoMToolStripMenuItem");
             this.importaDaAlleguatoGruppoMToolStripMenuItem.Click += new System.EventHandler(this.importaDaAlleguatoGruppoMToolStripMenuItem_Click);
@@ -671,7 +672,7 @@ namespace Brividor.LabInterfaceLibrary
             // EuroPriceButton
             // 
             this.EuroPriceButton.Alignment = ToolStripItemAlignment.Right;
-            this.EuroPriceButton.Image = Base.currency_euro;
+            this.EuroPriceButton.Image = A.Resources.currency_euro;
             resources.ApplyResources(this.EuroPriceButton, "EuroPriceButton");
             this.EuroPriceButton.Name = "EuroPriceButton";
             this.EuroPriceButton.Click += new System.EventHandler(this.EuroPriceButton_Click);
@@ -679,7 +680,7 @@ namespace Brividor.LabInterfaceLibrary
             // ShowButton
             // 
             this.ShowButton.CheckOnClick = true;
-            this.ShowButton.Image = Base.view;
+            this.ShowButton.Image = A.Resources.view;
             resources.ApplyResources(this.ShowButton, "ShowButton");
             this.ShowButton.Name = "ShowButton";
             this.ShowButton.CheckedChanged += new System.EventHandler(this.ShowButton_Click);

@@ -275,7 +275,7 @@ namespace Brividor.LabInterfaceLibrary {
         /// </summary>
         void SetCustomDescountPercentage() {
             SimpleNumericInputDialog dialog = new SimpleNumericInputDialog(A.Resources.CustomPercentage,
-                A.Resources.ImpostareUnValorePercentualeDISCONTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100);
+                A.Resources.ImpostareUnValorePercentualeDISCONTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100, 2);
 
             if (dialog.ShowDialog() == DialogResult.OK) {
                 float percentage = ((float)dialog.NumericInput) * -1;
@@ -291,7 +291,7 @@ namespace Brividor.LabInterfaceLibrary {
         /// </summary>
         void SetCustomAdditionPercentage() {
             SimpleNumericInputDialog dialog = new SimpleNumericInputDialog(A.Resources.CustomPercentage,
-                A.Resources.ImpostareUnValorePercentualeDIAUMENTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100);
+                A.Resources.ImpostareUnValorePercentualeDIAUMENTODaApplicareSulPrezzoAlPrivato, (decimal)0, 100, 2);
 
             if (dialog.ShowDialog() == DialogResult.OK) {
                 float percentage = (float)dialog.NumericInput;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 namespace Brividor.Prestations
 {
-    using Resources = Brividor.Prestations.Properties.Resources;
-
     /// <summary>
     /// Works out a doctor's fee as a percentage of a prestation's cost: the percentage starts at
     /// the share the current fee makes of the cost, and each change of either value sets the
@@ -76,7 +74,7 @@ namespace Brividor.Prestations
             this.percentNumericUpDown.ValueChanged += new EventHandler(this.percentNumericUpDown_ValueChanged);
             feeLabel.AutoSize = true;
             feeLabel.Location = new Point(12, 44);
-            feeLabel.Text = Resources.FeeString;
+            feeLabel.Text = global::Resources.UiResources.FeeString;
             this.feeNumericUpDown.DecimalPlaces = 2;
             this.feeNumericUpDown.Location = new Point(100, 40);
             this.feeNumericUpDown.Width = 100;
@@ -96,7 +94,7 @@ namespace Brividor.Prestations
             this.MinimizeBox = false;
             this.Name = "PercentDialog";
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = Resources.FeeString;
+            this.Text = global::Resources.UiResources.FeeString;
             this.ResumeLayout(false);
             this.PerformLayout();
         }
