@@ -162,5 +162,34 @@ namespace Brividor.Tests
             Assert.Equal(220, price.Cost);
             Assert.Equal(60, price.DoctorFee);
         }
+
+        [Fact]
+        public void PercentDialogSetsFeeAsShareOfCost()
+        {
+            using (PercentDialog dialog = new PercentDialog(80m, 10m))
+            {
+                NumericUpDown percent = (NumericUpDown)typeof(PercentDialog)
+                    .GetField("percentNumericUpDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Assert.Equal(12.5m, percent.Value);
+
+                percent.Value = 25;
+                Assert.Equal(20m, dialog.Fee);
+            }
+        }
+
+        [Fact]
+        public void AvailabilityDialogStartsWithPrestationTimeAndFirstLocation()
+        {
+            using (PrestationAvailabilityDialog dialog = new PrestationAvailabilityDialog(NewPrestation(7, 50, 0), new List<string> { "Studio", "Clinica" }))
+            {
+                PrestationAvailability slot = dialog.PrestationAvailability;
+
+                Assert.Equal(7, slot.PrestationID);
+                Assert.Equal(30, slot.Duration);
+                Assert.Equal(0, slot.LocationIndexBaseZero);
+                Assert.Equal("Studio", slot.LocationString);
+                Assert.Equal(DateTime.Today.DayOfWeek, slot.DayOfTheWeek);
+            }
+        }
     }
 }
