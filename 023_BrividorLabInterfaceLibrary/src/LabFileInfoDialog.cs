@@ -14,6 +14,7 @@ using Brividor.ExtendedElleliaControls;
 
 namespace Brividor.LabInterfaceLibrary
 {
+	using Strings = A.Resources;
 	public class LabFileInfoDialog : Form
 	{
 		private LabDatabase labdb;
