@@ -277,5 +277,10 @@ namespace Brividor.ClientClassLibrary
 			return address;
 		}
 		#endregion
+
+		/// <summary>
+		/// Name of the data set relation from the clients table to the appointments table (set up by MainDatabase).
+		/// </summary>
+		public const string parentRelationName = "ClientAppointments";
 	}
 }

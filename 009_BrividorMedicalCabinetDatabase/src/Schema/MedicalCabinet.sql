@@ -133,9 +133,27 @@ CREATE TABLE [dbo].[Appointments] (
 	[DateAndTime] datetime NULL,
 	[DurationMinutes] smallint NULL,
 	[Description] nvarchar(max) NULL,
-	[LocationID] int NULL,
+	[LocationID] tinyint NULL,
 	[Notes] nvarchar(max) NULL,
-	[CreationDateTime] datetime NULL
+	[CreationDateTime] datetime NULL,
+	[CustomColourID] int NULL,
+	[CustomIconID] int NULL,
+	[TimeType] int NULL,
+	[BillID] int NULL,
+	[BillToClientID] int NULL,
+	[InternetBooking] tinyint NULL
+)
+GO
+
+CREATE TABLE [dbo].[ScheduleCustomColours] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL,
+	[Meaning] nvarchar(max) NULL,
+	[BackFillColourARGB] int NULL,
+	[BorderColourARGB] int NULL,
+	[BoxHatchStyle] int NULL,
+	[ForeFillColourARGB] int NULL,
+	[DefaultForDoctorIndex] int NULL
 )
 GO
 

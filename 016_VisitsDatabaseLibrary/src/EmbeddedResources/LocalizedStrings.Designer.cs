@@ -174,5 +174,518 @@ namespace EmbeddedResources {
                 return ResourceManager.GetString("DbModifiedWhileEditCaption", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SELECT ClientID FROM {0} WHERE Surname = @Surname AND Name = @Name AND BirthDate = @BirthDate.
+        /// </summary>
+        internal static string GetClientByFullName {
+            get {
+                return ResourceManager.GetString("GetClientByFullName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to @Surname.
+        /// </summary>
+        internal static string FullNameSurnameString {
+            get {
+                return ResourceManager.GetString("FullNameSurnameString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to @Name.
+        /// </summary>
+        internal static string FullNameNameString {
+            get {
+                return ResourceManager.GetString("FullNameNameString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to @BirthDate.
+        /// </summary>
+        internal static string BirthDateString {
+            get {
+                return ResourceManager.GetString("BirthDateString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ClientID.
+        /// </summary>
+        internal static string ClientIDString {
+            get {
+                return ResourceManager.GetString("ClientIDString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SELECT appVisits.* FROM (SELECT V.*, V.VisitID AS ID, V.memoText AS Chart, V.letterText AS Exam, V.visitVisualExams AS VisitVisualExam, V.chartVisualExams AS ChartVisualExam, A.DateAndTime AS VisitEndData, A.Description, A.DurationMinutes, A.LocationID, A.CustomColourID, A.CustomIconID FROM {0} V LEFT JOIN {1} A ON A.AppointmentID = V.VisitID) appVisits WHERE 1 = 1.
+        /// </summary>
+        internal static string GetVisitsByFullName {
+            get {
+                return ResourceManager.GetString("GetVisitsByFullName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ClientID = {0}.
+        /// </summary>
+        internal static string GetVisitsByID {
+            get {
+                return ResourceManager.GetString("GetVisitsByID", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND (appVisits.Chart LIKE '%{0}%' OR appVisits.Exam LIKE '%{0}%' OR appVisits.Description LIKE '%{0}%').
+        /// </summary>
+        internal static string GetVisitsByDescription {
+            get {
+                return ResourceManager.GetString("GetVisitsByDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND (appVisits.ChartPrecedentDiseases LIKE '%{0}%' OR appVisits.ChartAnamnesis LIKE '%{0}%').
+        /// </summary>
+        internal static string GetVisitsByChartDiseasesAnamnesis {
+            get {
+                return ResourceManager.GetString("GetVisitsByChartDiseasesAnamnesis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND (appVisits.DismissionPathology LIKE '%{0}%' OR appVisits.DismissionOperation LIKE '%{0}%' OR appVisits.DismissionDrugs LIKE '%{0}%' OR appVisits.DismissionTherapies LIKE '%{0}%').
+        /// </summary>
+        internal static string GetVisitsByVisitEndDataDischargeDiagnosis {
+            get {
+                return ResourceManager.GetString("GetVisitsByVisitEndDataDischargeDiagnosis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.LocationID = {0}.
+        /// </summary>
+        internal static string AndAppointmentLocationEquals {
+            get {
+                return ResourceManager.GetString("AndAppointmentLocationEquals", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.[DateTime] &gt;= '{0:yyyy'-'MM'-'dd'T'HH':'mm':'ss}' AND appVisits.[DateTime] &lt;= '{1:yyyy'-'MM'-'dd'T'HH':'mm':'ss}'.
+        /// </summary>
+        internal static string GetVisitsByDate {
+            get {
+                return ResourceManager.GetString("GetVisitsByDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.VisitVisualExam LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndVisitVisualExamContains {
+            get {
+                return ResourceManager.GetString("AndVisitVisualExamContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.VisitStrumentalExams LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndVisitStrumentalExamContains {
+            get {
+                return ResourceManager.GetString("AndVisitStrumentalExamContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.VisitDrugs LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndVisitDrugsContains {
+            get {
+                return ResourceManager.GetString("AndVisitDrugsContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.VisitTherapies LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndVisitTherapiesContains {
+            get {
+                return ResourceManager.GetString("AndVisitTherapiesContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.VisitProposedOperation LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndVisitProposedOperationsContains {
+            get {
+                return ResourceManager.GetString("AndVisitProposedOperationsContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ChartPrecedentDiseases LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndChartPrecedentDiseasesContains {
+            get {
+                return ResourceManager.GetString("AndChartPrecedentDiseasesContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ChartPrecedentOperations LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndChartPrecedentOperationsContains {
+            get {
+                return ResourceManager.GetString("AndChartPrecedentOperationsContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ChartAnamnesis LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndChartAnamnesiContains {
+            get {
+                return ResourceManager.GetString("AndChartAnamnesiContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ChartAllergies LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndChartAllergiesContains {
+            get {
+                return ResourceManager.GetString("AndChartAllergiesContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ChartVisualExam LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndChartVisualExamsContains {
+            get {
+                return ResourceManager.GetString("AndChartVisualExamsContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ChartStrumentalExams LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndChartStrumentalExamsContains {
+            get {
+                return ResourceManager.GetString("AndChartStrumentalExamsContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.OperationPathology LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndOperationPathologyContains {
+            get {
+                return ResourceManager.GetString("AndOperationPathologyContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.OperationOperation LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndOperationOperationContains {
+            get {
+                return ResourceManager.GetString("AndOperationOperationContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.OperationPathologyCode LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndOperationPathologyCodeContains {
+            get {
+                return ResourceManager.GetString("AndOperationPathologyCodeContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.OperationOperationCode LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndOperationOperationCodeContains {
+            get {
+                return ResourceManager.GetString("AndOperationOperationCodeContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.OperationGeneratedDRG LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndOperationGeneratedDRGContains {
+            get {
+                return ResourceManager.GetString("AndOperationGeneratedDRGContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.DismissionPathology LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndDismissionPathologyContains {
+            get {
+                return ResourceManager.GetString("AndDismissionPathologyContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.DismissionOperation LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndDismissionOperationContains {
+            get {
+                return ResourceManager.GetString("AndDismissionOperationContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.DismissionDrugs LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndDismissionDrugsContains {
+            get {
+                return ResourceManager.GetString("AndDismissionDrugsContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.DismissionTherapies LIKE '%{0}%'.
+        /// </summary>
+        internal static string AndDismissionTherapiesContains {
+            get {
+                return ResourceManager.GetString("AndDismissionTherapiesContains", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND (.
+        /// </summary>
+        internal static string AndAnyFieldContainsStart {
+            get {
+                return ResourceManager.GetString("AndAnyFieldContainsStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to appVisits.{0} LIKE '%{1}%' OR .
+        /// </summary>
+        internal static string AndAnyFieldContainsMid {
+            get {
+                return ResourceManager.GetString("AndAnyFieldContainsMid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1 = 0).
+        /// </summary>
+        internal static string AndAnyFieldContainsEnd {
+            get {
+                return ResourceManager.GetString("AndAnyFieldContainsEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  AND appVisits.ID IN (SELECT T.VisitID FROM {1} T WHERE 1 = 0.
+        /// </summary>
+        internal static string AndMedia {
+            get {
+                return ResourceManager.GetString("AndMedia", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  OR T.MediaType = 0.
+        /// </summary>
+        internal static string AndMediaImages {
+            get {
+                return ResourceManager.GetString("AndMediaImages", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  OR T.MediaType = 1.
+        /// </summary>
+        internal static string AndMediaSounds {
+            get {
+                return ResourceManager.GetString("AndMediaSounds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  OR T.MediaType = 2.
+        /// </summary>
+        internal static string AndMediaVideos {
+            get {
+                return ResourceManager.GetString("AndMediaVideos", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  ORDER BY appVisits.ID.
+        /// </summary>
+        internal static string FinalOrderByID {
+            get {
+                return ResourceManager.GetString("FinalOrderByID", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ID.
+        /// </summary>
+        internal static string IDString {
+            get {
+                return ResourceManager.GetString("IDString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to VisitEndData.
+        /// </summary>
+        internal static string VisitEndDataString {
+            get {
+                return ResourceManager.GetString("VisitEndDataString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to DateTime.
+        /// </summary>
+        internal static string dateString {
+            get {
+                return ResourceManager.GetString("dateString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chart.
+        /// </summary>
+        internal static string ChartString {
+            get {
+                return ResourceManager.GetString("ChartString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Exam.
+        /// </summary>
+        internal static string ExamString {
+            get {
+                return ResourceManager.GetString("ExamString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Description.
+        /// </summary>
+        internal static string DescrizioneString {
+            get {
+                return ResourceManager.GetString("DescrizioneString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to DurationMinutes.
+        /// </summary>
+        internal static string durationMinutesString {
+            get {
+                return ResourceManager.GetString("durationMinutesString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LocationID.
+        /// </summary>
+        internal static string locationIDString {
+            get {
+                return ResourceManager.GetString("locationIDString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CustomColourID.
+        /// </summary>
+        internal static string customColourIDString {
+            get {
+                return ResourceManager.GetString("customColourIDString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CustomIconID.
+        /// </summary>
+        internal static string customIconIDString {
+            get {
+                return ResourceManager.GetString("customIconIDString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string DatabaseNullString {
+            get {
+                return ResourceManager.GetString("DatabaseNullString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string UninitializedChart {
+            get {
+                return ResourceManager.GetString("UninitializedChart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string UninitializedLetter {
+            get {
+                return ResourceManager.GetString("UninitializedLetter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to @VisitID.
+        /// </summary>
+        internal static string filterByVisitIDParameterName {
+            get {
+                return ResourceManager.GetString("filterByVisitIDParameterName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to VisitID = {0}.
+        /// </summary>
+        internal static string visitThumbnailsListFilter {
+            get {
+                return ResourceManager.GetString("visitThumbnailsListFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SharedVisitsMedia.
+        /// </summary>
+        internal static string sharedVisitsMediaTableName {
+            get {
+                return ResourceManager.GetString("sharedVisitsMediaTableName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SELECT ClientID FROM {0} WHERE VisitID = {1}.
+        /// </summary>
+        internal static string GetPatientIDFromVisit {
+            get {
+                return ResourceManager.GetString("GetPatientIDFromVisit", resourceCulture);
+            }
+        }
     }
 }

@@ -141,10 +141,10 @@ namespace Brividor.ScheduleDatabaseLibrary
                     ClearCache(true);
 
                 currentDoctor = value;
-                appointmentsDatabaseIndex = (int)currentDoctor.objectIndexes[DoctorTables.Appointments];
-                coloursDatabaseIndex = (int)currentDoctor.objectIndexes[DoctorTables.Colours];
-                appointmentsTableName = CurrentDoctor.GetSqlTableName(DoctorTables.Appointments);
-                coloursTableName = CurrentDoctor.GetSqlTableName(DoctorTables.Colours);
+                appointmentsDatabaseIndex = (int)currentDoctor.objectIndexes[DoctorTables.AppointmentsTable];
+                coloursDatabaseIndex = (int)currentDoctor.objectIndexes[DoctorTables.ColoursTable];
+                appointmentsTableName = CurrentDoctor.GetSqlTableName(DoctorTables.AppointmentsTable);
+                coloursTableName = CurrentDoctor.GetSqlTableName(DoctorTables.ColoursTable);
 
 
                 // On the first assignment, from the constructor, the table and the commands don't
@@ -668,7 +668,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                 if (appDataAdapter.Update(appointmentsTable) > 0)
                 {
                     if (DatabaseModified != null)
-                        DatabaseModified(DoctorTables.Appointments, appointmentsDatabaseIndex);
+                        DatabaseModified(DoctorTables.AppointmentsTable, appointmentsDatabaseIndex);
                 }
                 return true;
             }
@@ -1201,7 +1201,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             if (updateCounter > 0)
             {
                 if (DatabaseModified != null)
-                    DatabaseModified(DoctorTables.Appointments, appointmentsDatabaseIndex);
+                    DatabaseModified(DoctorTables.AppointmentsTable, appointmentsDatabaseIndex);
                 return true;
             }
             return false;
@@ -1450,7 +1450,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             }
             #endregion
             if (DatabaseModified != null)
-                DatabaseModified(DoctorTables.Colours, coloursDatabaseIndex);
+                DatabaseModified(DoctorTables.ColoursTable, coloursDatabaseIndex);
             return true;
         }
 
@@ -1461,7 +1461,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             newCmd.CommandText = String.Format(ScheduleDatabaseResources.insertIntoColoursText, coloursTableName);
 
             newCmd.Parameters.Add("@DoctorIndex", System.Data.SqlDbType.Int).Value
-                = currentDoctor.objectIndexes[DoctorTables.Colours];
+                = currentDoctor.objectIndexes[DoctorTables.ColoursTable];
             newCmd.Parameters.Add("@Meaning", System.Data.SqlDbType.VarChar).Value
                 = colour.Meaning;
             newCmd.Parameters.Add("@BackFillColourARGB", System.Data.SqlDbType.Int).Value
@@ -1566,22 +1566,22 @@ namespace Brividor.ScheduleDatabaseLibrary
         /// </summary>
         public virtual void CheckCacheLevel()
         { 
-            // Each cache level allows a row limit before the cache is cleared: Full has no limit,
-            // Two 5000 rows, One 2000 and None 1000. Unknown levels fall through and clear the
+            // Each cache level allows a row limit before the cache is cleared: CacheEverything has no limit,
+            // Big 5000 rows, Medium 2000 and Small 1000. Other levels (NoCache) fall through and clear the
             // cache.
             switch (mainDB.CacheLevel)
             {
-                case CacheLevel.Full:
+                case CacheLevel.CacheEverything:
                     return;
-                case CacheLevel.Two:
+                case CacheLevel.Big:
                     if (appointmentsTable.Rows.Count < 5000)
                         return;
                     break;
-                case CacheLevel.One:
+                case CacheLevel.Medium:
                     if (appointmentsTable.Rows.Count < 2000)
                         return;
                     break;
-                case CacheLevel.None:
+                case CacheLevel.Small:
                     if (appointmentsTable.Rows.Count < 1000)
                         return;
                     break;
@@ -1670,7 +1670,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                 int n2 = sqlCmd.ExecuteNonQuery();
 
                 if (DatabaseModified != null)
-                    DatabaseModified(DoctorTables.Locations, 0);
+                    DatabaseModified(DoctorTables.LocationsTable, 0);
             }
             catch (Exception ex)
             {
@@ -1868,9 +1868,9 @@ namespace Brividor.ScheduleDatabaseLibrary
         /// </summary>
         public virtual List<Appointment> FindAppointments(FindAppointmentData findApptData, bool fromMainAppointmentTable = false)
         {
-            // SeeOwn users can only search the current doctor's table, never the shared
+            // Doctor users can only search the current doctor's table, never the shared
             // Appointments table.
-            if (mainDB.CurrentUserDetails.UserType == UserType.SeeOwn)
+            if (mainDB.CurrentUserDetails.UserType == UserType.Doctor)
                 fromMainAppointmentTable = false; 
             string surname = findApptData.surname;
             string name = findApptData.name;
