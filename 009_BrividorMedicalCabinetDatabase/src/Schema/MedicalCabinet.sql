@@ -194,7 +194,14 @@ CREATE TABLE [dbo].[Prestations] (
 	[DoctorFeePercentage] int NULL,
 	[DoctorFeeFixedCost] float NULL,
 	[Notes] nvarchar(max) NULL,
-	[Disabled] bit NULL
+	[Disabled] bit NULL,
+	[SupplementRate] float NULL,
+	[SupplementSetRateDaily_Price] int NULL,
+	[SupplementSetRateDaily_isMultipleRate] int NULL,
+	[FeeForServicePrice] float NULL,
+	[SupplementIsAdditive] int NULL,
+	[ReverseMode] int NULL,
+	[Price0] float NULL
 )
 GO
 
