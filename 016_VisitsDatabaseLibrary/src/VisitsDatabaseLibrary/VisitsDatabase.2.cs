@@ -291,7 +291,7 @@ namespace VisitsDatabaseLibrary
                 }
                 if (changes)
                     if (tableChangedHandler != null)
-                        tableChangedHandler(DoctorTables.Visits, visitsTableIndex); //generates a db changes event
+                        tableChangedHandler(DoctorTables.VisitsTable, visitsTableIndex); //generates a db changes event
                 // This returns true even when no row was written. The return value only reports
                 // that no unrecovered error happened.
                 return true;
@@ -392,7 +392,7 @@ namespace VisitsDatabaseLibrary
         {
             if (thumbDataAdapter.Update(thumbnailsTable) > 0)
                 if (tableChangedHandler != null)
-                    tableChangedHandler(DoctorTables.Visits, visitsTableIndex); //generates a db changes event
+                    tableChangedHandler(DoctorTables.VisitsTable, visitsTableIndex); //generates a db changes event
         }
         /// <summary>
         /// Creates a new visit for the current client. Memo not saved.

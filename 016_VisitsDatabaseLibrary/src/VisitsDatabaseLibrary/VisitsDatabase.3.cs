@@ -473,7 +473,7 @@ namespace VisitsDatabaseLibrary
                 // The parameter name is built from valuesColumnNames[i], so it matches a
                 // @Valore_Testuale_ placeholder only when that entry is one of the suffixes listed
                 // in the value list. A null value is sent as DBNull.
-                cm.Parameters.AddWithValue("@Valore_Testuale_" + valuesColumnNames[i], visit.Values[i] ?? (Object) DBNull.Value);
+                cm.Parameters.AddWithValue("@Valore_Testuale_" + valuesColumnNames[i], visit.Values[i]);
             }
 
             
@@ -510,7 +510,7 @@ namespace VisitsDatabaseLibrary
             }
             if (this.tableChangedHandler != null)
             {
-                this.tableChangedHandler(DoctorTables.Visits, this.visitsTableIndex);
+                this.tableChangedHandler(DoctorTables.VisitsTable, this.visitsTableIndex);
             }
 
             return true;

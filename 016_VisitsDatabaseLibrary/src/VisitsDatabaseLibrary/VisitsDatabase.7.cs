@@ -216,7 +216,7 @@ namespace VisitsDatabaseLibrary
                 case MediaType.Audio:
                     mediaTypeString = "Audio";
                     break;
-                case MediaType.RTF:
+                case MediaType.Rtf:
                     mediaTypeString = "RTF";
                     break;
                 case MediaType.PDF:

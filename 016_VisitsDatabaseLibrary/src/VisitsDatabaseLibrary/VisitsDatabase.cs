@@ -226,12 +226,12 @@ namespace VisitsDatabaseLibrary
                 }
 
                 currentDoctor = value;
-                visitsTableName = currentDoctor.GetSqlTableName(DoctorTables.Visits);
-                thumbnailsTableName = currentDoctor.GetSqlTableName(DoctorTables.Thumbnails);
-                appointmentsTableName = currentDoctor.GetSqlTableName(DoctorTables.Appointments);
-                clientsTableName = currentDoctor.GetSqlTableName(DoctorTables.Clients);
-                visitsTableIndex = currentDoctor.objectIndexes[DoctorTables.Appointments];
-                thumbnailsTableIndex = currentDoctor.objectIndexes[DoctorTables.Appointments];
+                visitsTableName = currentDoctor.GetSqlTableName(DoctorTables.VisitsTable);
+                thumbnailsTableName = currentDoctor.GetSqlTableName(DoctorTables.ThumbnailsTable);
+                appointmentsTableName = currentDoctor.GetSqlTableName(DoctorTables.AppointmentsTable);
+                clientsTableName = currentDoctor.GetSqlTableName(DoctorTables.ClientsTable);
+                visitsTableIndex = currentDoctor.objectIndexes[DoctorTables.AppointmentsTable];
+                thumbnailsTableIndex = currentDoctor.objectIndexes[DoctorTables.AppointmentsTable];
                 // Command text embeds the table name as a literal, not as a parameter. Every
                 // existing command has to be rewritten whenever the doctor changes, or it would
                 // keep reading and writing the old doctor's tables.

@@ -176,6 +176,14 @@ namespace Brividor.ScheduleDatabaseLibrary
             }
         }
 
+        /// <summary>
+        /// Name of the appointment ID column in the appointments table rows
+        /// </summary>
+        public string AppointmentIDColumn
+        {
+            get { return "ID"; }
+        }
+
         protected void CreateAppointmentsSelectCommand()
         {
             #region appSelectByDate

@@ -335,7 +335,7 @@ namespace Brividor.ScheduleDatabaseLibrary {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SELECT C.ClientID, C.Surname, C.Name, C.BirthDate, C.FirstVisitDate, C.BackFillColourARGB FROM Clients C WHERE C.ClientID &lt;&gt; 0 AND NOT EXISTS (SELECT A.AppointmentID FROM {0} A WHERE A.ClientID = C.ClientID AND A.TimeType = 0 AND A.DateAndTime &gt;= @Date) ORDER BY C.Surname, C.Name.
+        ///   Looks up a localized string similar to SELECT C.ClientID, C.Surname, C.Name, C.BirthDate, C.CreationDate AS FirstVisitDate, C.PaintColour AS BackFillColourARGB FROM Clients C WHERE C.ClientID &lt;&gt; 0 AND NOT EXISTS (SELECT A.AppointmentID FROM {0} A WHERE A.ClientID = C.ClientID AND A.TimeType = 0 AND A.DateAndTime &gt;= @Date) ORDER BY C.Surname, C.Name.
         /// </summary>
         internal static string FindPatientsWithoutAppointmentsSince {
             get {
