@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using Brividor.VelriTra.Office;
 
 using Brividor.VelriTra;

@@ -7,6 +7,7 @@ using Exception = System.Exception;
 using Brividor.ClientClassLibrary;
 using Brividor.VelriTra;
 using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using Brividor.VelriTra.Office;
 using Microsoft.Office.Interop.Outlook;
 using Brividor.CommonElleliaHelpers;

@@ -6,6 +6,7 @@ using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.Prestations;
 using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 namespace OutlookSync
 {
     using _AppointmentItem = Microsoft.Office.Interop.Outlook._AppointmentItem;

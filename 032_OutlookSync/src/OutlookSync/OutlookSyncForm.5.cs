@@ -2,6 +2,7 @@ using Microsoft.Office.Interop.Outlook;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Brividor;
 using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using Brividor.VelriTra;
 using Brividor.WarehouseClassLibrary;
 using Brividor.DrugsAndRecipes;

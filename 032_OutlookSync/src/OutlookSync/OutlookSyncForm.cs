@@ -6,6 +6,7 @@ using Microsoft.Office.Interop.Outlook;
 using Brividor.ClientClassLibrary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 
 
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
 using Brividor.ClientClassLibrary;
 using System.Xml.Serialization;
+using Brividor.WeeklyScheduleControl;
 
 namespace Brividor.DoctorsOffice
 {
