@@ -198,7 +198,7 @@ namespace Brividor.ClientListingControlLibrary
                 MessageBox.Show(StringPool.ReadPooledString(10620));
                 return;
             }
-            var form = new DuplicatePatientsFinderDialog();
+            var form = new DatabaseManager.DuplicatePatientsFinderDialog();
             var result = form.ShowDialog();
             form.Dispose();
         }
