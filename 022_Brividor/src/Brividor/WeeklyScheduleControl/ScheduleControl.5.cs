@@ -226,6 +226,11 @@ namespace Brividor.WeeklyScheduleControl
                 dragInProgress = false;
                 ReloadWeeksSynchronous();
             }
+            else if (needsUpdateFromDB)
+            {
+                needsUpdateFromDB = false;
+                ReloadWeeksSynchronous();
+            }
         }
 
         public void ReloadWeeksSynchronous()

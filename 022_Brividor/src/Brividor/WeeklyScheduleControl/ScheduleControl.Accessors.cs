@@ -14,6 +14,7 @@ namespace Brividor.WeeklyScheduleControl
         private bool customAction1MenuStripItemVisible;
         private string customAction1MenuStripItemText;
         private Image customAction1MenuStripItemImage;
+        private bool needsUpdateFromDB;
 
         #region Accessors
 
@@ -140,6 +141,33 @@ namespace Brividor.WeeklyScheduleControl
         public List<Appointment> CurrentWeekAppointments
         {
             get { return appointments; }
+        }
+
+        /// <summary>
+        /// Index (0-6) of the selected day in the week shown.
+        /// </summary>
+        public byte CurrentDayIndex
+        {
+            get { return selectedDayIndex; }
+        }
+
+        /// <summary>
+        /// Set when the database changed behind the schedule: a visible schedule reloads at once,
+        /// a hidden one when it is next shown (ControlAboutToBeShown).
+        /// </summary>
+        public bool NeedsUpdateFromDB
+        {
+            get { return needsUpdateFromDB; }
+            set
+            {
+                if (this.Visible && value)
+                {
+                    needsUpdateFromDB = false;
+                    ReloadWeeksSynchronous();
+                    return;
+                }
+                needsUpdateFromDB = value;
+            }
         }
 
         #endregion Accessors
