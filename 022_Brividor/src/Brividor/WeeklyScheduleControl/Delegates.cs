@@ -392,6 +392,11 @@ namespace Brividor.WeeklyScheduleControl
         /// slot to clear.
         /// </summary>
         void EraseTimeSlot(List<Appointment> overlappingAppointments, DateTime dateTimeStart, DateTime dateTimeEnd);
+
+        /// <summary>
+        /// Name of the appointment ID column in the appointments table rows.
+        /// </summary>
+        string AppointmentIDColumn { get; }
     }
 
     /// <summary>
