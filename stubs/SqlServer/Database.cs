@@ -36,6 +36,12 @@ namespace SqlServerStandIn
     {
         private readonly string connectionString;
         private Dictionary<string, string> columnTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private Dictionary<string, string> computedTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>SET FMTONLY ON: SELECTs return their columns and no rows, nothing else runs. SqlClient sends it
+        /// in front of FillSchema's query and no reset after, so it holds to the end of the request (one session per thread).</summary>
+        [ThreadStatic]
+        private static bool formatOnly;
 
         public Database(string file)
         {
@@ -65,25 +71,37 @@ namespace SqlServerStandIn
         public void LoadColumnTypes()
         {
             Dictionary<string, string> map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, string> computed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             using SqliteConnection c = Open();
-            List<string> tables = new List<string>();
+            Dictionary<string, string> tables = new Dictionary<string, string>();
             using (SqliteCommand cmd = c.CreateCommand())
             {
-                cmd.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table'";
+                cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'table'";
                 using SqliteDataReader r = cmd.ExecuteReader();
                 while (r.Read())
-                    tables.Add(r.GetString(0));
+                    tables[r.GetString(0)] = r.IsDBNull(1) ? "" : r.GetString(1);
             }
-            foreach (string table in tables)
+            foreach (KeyValuePair<string, string> table in tables)
             {
-                using SqliteCommand cmd = c.CreateCommand();
-                cmd.CommandText = "PRAGMA table_info([" + table + "])";
-                using SqliteDataReader r = cmd.ExecuteReader();
-                while (r.Read())
-                    if (!map.ContainsKey(r.GetString(1)))
-                        map[r.GetString(1)] = r.GetString(2);
+                Dictionary<string, string> own = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                using (SqliteCommand cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "PRAGMA table_info([" + table.Key + "])";
+                    using SqliteDataReader r = cmd.ExecuteReader();
+                    while (r.Read())
+                    {
+                        own[r.GetString(1)] = r.GetString(2);
+                        if (!map.ContainsKey(r.GetString(1)))
+                            map[r.GetString(1)] = r.GetString(2);
+                    }
+                }
+                // A computed column naming another ([ID] AS ([ClientID])) has that column's type.
+                foreach (Match m in Regex.Matches(table.Value, @"\[?(\w+)\]?\s+AS\s*\(\s*\[?(\w+)\]?\s*\)", RegexOptions.IgnoreCase))
+                    if (own.TryGetValue(m.Groups[2].Value, out string aliased))
+                        computed[m.Groups[1].Value] = aliased;
             }
             columnTypes = map;
+            computedTypes = computed;
         }
 
         public static int ErrorNumber(SqliteException e)
@@ -104,6 +122,7 @@ namespace SqlServerStandIn
         public void Execute(SqliteConnection conn, string sql, Dictionary<string, object> parameters, List<Result> results)
         {
             bool schemaChanged = false;
+            formatOnly = false;
             foreach (string batch in TSql.SplitGo(sql))
                 foreach (string statement in TSql.SplitStatements(batch))
                     schemaChanged |= ExecuteStatement(conn, statement, parameters, results);
@@ -113,6 +132,7 @@ namespace SqlServerStandIn
 
         private static readonly Regex IfExists = new Regex(@"^IF\s+(NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
         private static readonly Regex Ignored = new Regex(@"^(SET\s+(NOCOUNT|ANSI_\w+|QUOTED_IDENTIFIER|ARITHABORT|DATEFORMAT|XACT_ABORT|CONCAT_NULL_YIELDS_NULL|NUMERIC_ROUNDABORT|TRANSACTION\s+ISOLATION)\b|USE\s|PRINT\s)", RegexOptions.IgnoreCase);
+        private static readonly Regex FormatOnly = new Regex(@"^SET\s+(FMTONLY|NO_BROWSETABLE)\s+(ON|OFF)$", RegexOptions.IgnoreCase);
         private static readonly Regex Assignment = new Regex(@"^(?:SELECT|SET)\s+(@\w+)\s*=\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex Transaction = new Regex(@"^(BEGIN|COMMIT|ROLLBACK)(\s+TRAN(SACTION)?\b.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
@@ -120,6 +140,15 @@ namespace SqlServerStandIn
         {
             statement = statement.Trim();
             if (statement.Length == 0 || Ignored.IsMatch(statement))
+                return false;
+            Match fmt = FormatOnly.Match(statement);
+            if (fmt.Success)
+            {
+                if (fmt.Groups[1].Value.Equals("FMTONLY", StringComparison.OrdinalIgnoreCase))
+                    formatOnly = fmt.Groups[2].Value.Equals("ON", StringComparison.OrdinalIgnoreCase);
+                return false;
+            }
+            if (formatOnly && !Regex.IsMatch(statement, @"^(SELECT|WITH)\b", RegexOptions.IgnoreCase))
                 return false;
             Match tx = Transaction.Match(statement);
             if (tx.Success)
@@ -152,7 +181,7 @@ namespace SqlServerStandIn
             }
 
             Match assign = Assignment.Match(statement);
-            if (assign.Success)
+            if (assign.Success && !formatOnly)
             {
                 // SELECT @x = expr / SET @x = expr: the variable is a parameter (an output one to be sent back).
                 Result value = new Result();
@@ -167,6 +196,8 @@ namespace SqlServerStandIn
             string translated = TSql.Translate(statement);
             Result result = new Result();
             Run(conn, translated, parameters, result);
+            if (formatOnly)
+                result.Rows.Clear();
             results.Add(result);
             return Regex.IsMatch(translated, @"^\s*(CREATE|ALTER|DROP)\s", RegexOptions.IgnoreCase);
         }
@@ -175,9 +206,10 @@ namespace SqlServerStandIn
         {
             using SqliteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
+            // Parameter names match in any case (@eMail for @EMail), as on SQL Server; SQLite binds the exact spelling.
             foreach (KeyValuePair<string, object> p in parameters)
-                if (sql.IndexOf(p.Key, StringComparison.OrdinalIgnoreCase) >= 0)
-                    cmd.Parameters.AddWithValue(p.Key, Values.ToSqlite(p.Value));
+                foreach (string spelling in ParameterSpellings(sql, p.Key))
+                    cmd.Parameters.AddWithValue(spelling, Values.ToSqlite(p.Value));
             using SqliteDataReader r = cmd.ExecuteReader();
             if (result == null)
                 return;
@@ -209,6 +241,18 @@ namespace SqlServerStandIn
             }
         }
 
+        private static HashSet<string> ParameterSpellings(string sql, string name)
+        {
+            HashSet<string> spellings = new HashSet<string>(StringComparer.Ordinal);
+            int at = sql.IndexOf(name, StringComparison.OrdinalIgnoreCase);
+            while (at >= 0)
+            {
+                spellings.Add(sql.Substring(at, name.Length));
+                at = sql.IndexOf(name, at + name.Length, StringComparison.OrdinalIgnoreCase);
+            }
+            return spellings;
+        }
+
         private static string SafeTypeName(SqliteDataReader r, int i)
         {
             try { return r.GetDataTypeName(i); }
@@ -221,6 +265,9 @@ namespace SqlServerStandIn
         {
             Column c = new Column { Name = name };
             string type = declared;
+            if (type == null && computedTypes.TryGetValue(name, out string computed)
+                && (expression == null || Regex.IsMatch(expression.Trim(), @"^(\w+\.)?\[?" + Regex.Escape(name) + @"\]?$", RegexOptions.IgnoreCase)))
+                type = computed;
             if (type != null && StorageClasses.Contains(type) || type == null)
             {
                 string guessed = expression == null ? null : ExpressionType(expression);
