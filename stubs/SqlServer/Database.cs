@@ -181,8 +181,10 @@ namespace SqlServerStandIn
             }
 
             Match assign = Assignment.Match(statement);
-            if (assign.Success && !formatOnly)
+            if (assign.Success)
             {
+                if (formatOnly)
+                    return false;
                 // SELECT @x = expr / SET @x = expr: the variable is a parameter (an output one to be sent back).
                 Result value = new Result();
                 Run(conn, TSql.Translate("SELECT " + assign.Groups[2].Value), parameters, value);
