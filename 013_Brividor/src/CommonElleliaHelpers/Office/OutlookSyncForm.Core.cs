@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
+using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Brividor.VelriTra.Office

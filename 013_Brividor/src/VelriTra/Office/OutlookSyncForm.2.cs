@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
+using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 
 namespace Brividor.VelriTra.Office
 {

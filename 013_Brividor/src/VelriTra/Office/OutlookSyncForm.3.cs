@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.Outlook;
+using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using Exception = System.Exception;
 
 using Brividor.VelriTra;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
+using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 using Brividor.VelriTra.Office;
 
 namespace Brividor.VelriTra.Office
@@ -162,7 +164,7 @@ namespace Brividor.VelriTra.Office
         {
             // Only the first linked contact is used. The in-memory list is searched first, then
             // the other contact source; if neither finds it, "Inconnu" is prefixed.
-            if (c94ae5cf0fb9dcb81bbd44b793f934f9a.addContactInSubject && appointment.ContactIDs.Count > 0)
+            if (c94ae5cf0fb9dcb81bbd44b793f934f9a.addPatientInSubject && appointment.ContactIDs.Count > 0)
             {
                 GenericContact contact = GetStoreContactByID(ce1c06163fcc547a74690fa20cda74133, appointment.ContactIDs[0]);
                 if (contact == null) contact = cc1626ddfb23d5ead96a51760e973a816.GetContactByID(appointment.ContactIDs[0]);

@@ -4,6 +4,8 @@ namespace Brividor.VelriTra.Office
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
+    using Brividor.DoctorsOffice;
+    using Brividor.WeeklyScheduleControl;
 
     public partial class OutlookSyncForm : Form
     {
@@ -103,72 +105,72 @@ namespace Brividor.VelriTra.Office
         private void HandleSettingsFormClosing(object sender, FormClosingEventArgs e)
         {
             //Save the dates settings
-            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuFromDatePreset = (FromDatePreset)this.cc1bc46c39f267f6c3c6a91a476c7c26d.SelectedIndex;
+            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuFromDatePreset = (FromDatePreset)this.cc1bc46c39f267f6c3c6a91a476c7c26d.SelectedIndex;
             // SelectedIndex is cast straight to the enum, so the combo items must stay in the same
             // order as the enum members. If nothing is selected, the -1 is cast as is.
-            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuToDatePreset = (ToDatePreset)this.ca805d7fc2c42f16e3e776f91c43e5ec5.SelectedIndex;
+            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuToDatePreset = (ToDatePreset)this.ca805d7fc2c42f16e3e776f91c43e5ec5.SelectedIndex;
             //Save the contact sync settings
             if (this.c508e50a8edd61d655de9b56d2eedfc50.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuContactsToSync = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuPatientsToSync = TriState.Yes;
             else if (this.c76249af90f10ed6eb219bfcfd78c3c06.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuContactsToSync = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuPatientsToSync = TriState.Some;
             else if (this.c2ce27b7c13b90ddae98e4ac0a0bff973.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuContactsToSync = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuPatientsToSync = TriState.No;
             //Save the Create settings
             if (this.c31ea4062e11c9fbb849dbef9b676fe0f.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowCreate = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowCreate = TriState.Yes;
             else if (this.c1a4993eeffce5c47c649003a3ced54a4.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowCreate = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowCreate = TriState.Some;
             else if (this.c561ed957645f37decfb5c1eb8959239e.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowCreate = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowCreate = TriState.No;
             //Save the modify settings
             if (this.cab2c562e1461d91e0af4a3e2cc3815cc.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowModify = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowModify = TriState.Yes;
             else if (this.cb53d45af317f9cce10a9854c38168c6b.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowModify = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowModify = TriState.Some;
             else if (this.c355304fdae4d35b8f23d9d15cc777473.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowModify = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowModify = TriState.No;
             //Save the delete settings
             if (this.c1d6462c8d6ff3cb1b66608b9c2b2789e.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowDelete = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowDelete = TriState.Yes;
             else if (this.ce11bd47902b9187809d8910c49cca1c3.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowDelete = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowDelete = TriState.Some;
             else if (this.c0ba9c8da17000c95cdaee4bd27e0726e.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.dbOuHowDelete = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.doOuHowDelete = TriState.No;
 
             //Dates
-            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBFromDatePreset = (FromDatePreset)this.cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex;
+            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoFromDatePreset = (FromDatePreset)this.cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex;
             // The position cast applies here too. The custom-date slot keeps its index because the
             // swap never changes the item count.
-            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBToDatePreset = (ToDatePreset)this.cf0a6ee9148f45f51b06466746483e24e.SelectedIndex;
+            this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoToDatePreset = (ToDatePreset)this.cf0a6ee9148f45f51b06466746483e24e.SelectedIndex;
             //Contacts
             if (this.cd6d5dbc88a49876a3fef505463728f8f.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBContactsToSync = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoPatientsToSync = TriState.Yes;
             else if (this.c02752f40adefdbbef60ad98d58ff16ee.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBContactsToSync = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoPatientsToSync = TriState.Some;
             else if (this.c4987bb0fb495b6e9c068ad4442d6f328.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBContactsToSync = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoPatientsToSync = TriState.No;
             //Create
             if (this.cd4f66be18ab2c8f62ef95b83ef508c71.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowCreate = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowCreate = TriState.Yes;
             else if (this.cfd3eb1836cd8d1c219b94339e772e46f.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowCreate = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowCreate = TriState.Some;
             else if (this.c95ae0c1b77a3617557f3da6d7342e066.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowCreate = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowCreate = TriState.No;
             //Modify
             if (this.c5e9e1fd2ff18baa617d1ba55bd47da6b.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowModify = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowModify = TriState.Yes;
             else if (this.c4dcf3d1c71c3feda1c16bc0f5a966bc0.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowModify = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowModify = TriState.Some;
             else if (this.c5b8cfb8d844a6fb5d4351b787ea6f69a.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowModify = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowModify = TriState.No;
             //Delete
             if (this.c7dede24825cae285c50be6f9dcaf04ce.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowDelete = TriState.Yes;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowDelete = TriState.Yes;
             else if (this.cb6d3017ff74876ba70b6b3a19fe07a1a.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowDelete = TriState.Some;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowDelete = TriState.Some;
             else if (this.c996606abb8ddd6f920067550f6cb7f11.Checked)
-                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDBHowDelete = TriState.No;
+                this.c94ae5cf0fb9dcb81bbd44b793f934f9a.ouDoHowDelete = TriState.No;
         }
         /// <summary>
         /// Only the side whose direction is checked can be edited. It also gets the lighter

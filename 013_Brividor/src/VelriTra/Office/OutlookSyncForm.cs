@@ -6,6 +6,8 @@ using Office = Microsoft.Office.Core;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Excel = Microsoft.Office.Interop.Excel;
 using Brividor.VelriTra;
+using Brividor.DoctorsOffice;
+using Brividor.WeeklyScheduleControl;
 
 namespace Brividor.VelriTra.Office
 {
@@ -17,6 +19,11 @@ namespace Brividor.VelriTra.Office
         /// assigned.
         /// </summary>
         private Outlook._Application _outlookApp = null;
+        private Outlook.Application outlookApplication = null;
+        private OutlookSyncOptions c94ae5cf0fb9dcb81bbd44b793f934f9a = new OutlookSyncOptions();
+        private bool c503ed161617959b61f887f371b2ccee8 = true;
+        private bool c381d2c704ad40c440016fa971aea3735 = true;
+        private DateTime ce7a737fb7dba99f8f34c75d8da0abd46;
 
         private DateTime _syncFromDate;
         private DateTime _syncToDate;
@@ -68,6 +75,11 @@ namespace Brividor.VelriTra.Office
         private System.Windows.Forms.ComboBox cbOuToDate;
         private System.Windows.Forms.ComboBox cbOuFromDate;
         private System.Windows.Forms.ErrorProvider errorProvider1;
+        private System.Windows.Forms.ErrorProvider errorProvider;
+        private System.Windows.Forms.ComboBox cc1bc46c39f267f6c3c6a91a476c7c26d;
+        private System.Windows.Forms.ComboBox ca805d7fc2c42f16e3e776f91c43e5ec5;
+        private System.Windows.Forms.ComboBox cf0a6ee9148f45f51b06466746483e24e;
+        private System.Windows.Forms.ComboBox cd7b4c76027a5c626b1232d44c4bb4e43;
         private System.Windows.Forms.GroupBox groupBox5;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Button button4;
@@ -210,31 +222,31 @@ namespace Brividor.VelriTra.Office
             // The preset enum is cast directly to a list position, so the enum's member order must
             // match the order of the items in the combo box. A value outside the item count makes
             // SelectedIndex throw ArgumentOutOfRangeException.
-            cbOuFromDate.SelectedIndex = (int)_options.dbOuFromDatePreset;
-            cbOuToDate.SelectedIndex = (int)_options.dbOuToDatePreset;
+            cbOuFromDate.SelectedIndex = (int)_options.doOuFromDatePreset;
+            cbOuToDate.SelectedIndex = (int)_options.doOuToDatePreset;
 
             // Checking one radio button automatically clears its siblings in the same container,
             // so only the button for the matching value needs setting. A value outside Yes/No/Some
             // leaves the buttons as the designer set them.
-            switch (_options.dbOuContactsToSync)
+            switch (_options.doOuPatientsToSync)
             {
                 case TriState.Yes: { rbOuSyncAllContacts.Checked = true; break; }
                 case TriState.No: { rbOuSyncNoneContacts.Checked = true; break; }
                 case TriState.Some: { rbOuSyncSomeContacts.Checked = true; break; }
             }
-            switch (_options.dbOuHowCreate)
+            switch (_options.doOuHowCreate)
             {
                 case TriState.Yes: { rbOuHowCreateYes.Checked = true; break; }
                 case TriState.No: { rbOuHowCreateNo.Checked = true; break; }
                 case TriState.Some: { rbOuHowCreateSome.Checked = true; break; }
             }
-            switch (_options.dbOuHowModify)
+            switch (_options.doOuHowModify)
             {
                 case TriState.Yes: { rbOuHowModifyYes.Checked = true; break; }
                 case TriState.No: { rbOuHowModifyNo.Checked = true; break; }
                 case TriState.Some: { rbOuHowModifySome.Checked = true; break; }
             }
-            switch (_options.dbOuHowDelete)
+            switch (_options.doOuHowDelete)
             {
                 case TriState.Yes: { rbOuHowDeleteYes.Checked = true; break; }
                 case TriState.No: { rbOuHowDeleteNo.Checked = true; break; }
@@ -243,28 +255,28 @@ namespace Brividor.VelriTra.Office
 
             // The second pair of date combos belongs to the Outlook-to-database direction. It has
             // the same rule: the preset's numeric value is used as the item position.
-            cbOuDateFrom.SelectedIndex = (int)_options.ouDBFromDatePreset;
-            cbOuDateTo.SelectedIndex = (int)_options.ouDBToDatePreset;
+            cbOuDateFrom.SelectedIndex = (int)_options.ouDoFromDatePreset;
+            cbOuDateTo.SelectedIndex = (int)_options.ouDoToDatePreset;
 
-            switch (_options.ouDBContactsToSync)
+            switch (_options.ouDoPatientsToSync)
             {
                 case TriState.Yes: { rbOuSyncContactsYes.Checked = true; break; }
                 case TriState.No: { rbOuSyncContactsNo.Checked = true; break; }
                 case TriState.Some: { rbOuSyncContactsSome.Checked = true; break; }
             }
-            switch (_options.ouDBHowCreate)
+            switch (_options.ouDoHowCreate)
             {
                 case TriState.Yes: { rbOuHowCreateYesDb.Checked = true; break; }
                 case TriState.No: { rbOuHowCreateNoDb.Checked = true; break; }
                 case TriState.Some: { rbOuHowCreateSomeDb.Checked = true; break; }
             }
-            switch (_options.ouDBHowModify)
+            switch (_options.ouDoHowModify)
             {
                 case TriState.Yes: { rbOuHowModifyYesDb.Checked = true; break; }
                 case TriState.No: { rbOuHowModifyNoDb.Checked = true; break; }
                 case TriState.Some: { rbOuHowModifySomeDb.Checked = true; break; }
             }
-            switch (_options.ouDBHowDelete)
+            switch (_options.ouDoHowDelete)
             {
                 case TriState.Yes: { rbOuHowDeleteYesDb.Checked = true; break; }
                 case TriState.No: { rbOuHowDeleteNoDb.Checked = true; break; }
