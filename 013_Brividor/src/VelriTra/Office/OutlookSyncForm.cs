@@ -256,7 +256,7 @@ namespace Brividor.VelriTra.Office
             InitializeComponent();
             // The closing handler is attached here in code rather than in the designer file, so it
             // is attached exactly once per form instance.
-            this.FormClosing += new FormClosingEventHandler(OutlookSyncForm_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(HandleSettingsFormClosing);
             InitDialog();
         }
 
