@@ -12,6 +12,7 @@ using OutlookContactItem = Microsoft.Office.Interop.Outlook.ContactItem;
 using OutlookMailItem = Microsoft.Office.Interop.Outlook.MailItem;
 using OutlookTaskItem = Microsoft.Office.Interop.Outlook.TaskItem;
 using OutlookApplicationClass = Microsoft.Office.Interop.Outlook.ApplicationClass;
+using GenericConst = App.Resources.ResourceStrings;
 namespace Brividor.VelriTra.Office {
     /// <summary>
     /// Confirmation dialog listing the pending appointment and contact sync operations. Each row
@@ -476,7 +477,7 @@ namespace Brividor.VelriTra.Office {
             // 
             // pictureBoxDbToOutlook
             // 
-            this.pictureBoxDbToOutlook.Image = GenericConst.nav_right_green1;
+            this.pictureBoxDbToOutlook.Image = global::PatientDatabaseLibrary.Properties.Resources.nav_right_green;
             resources.ApplyResources(this.pictureBoxDbToOutlook, "pictureBoxDbToOutlook");
             this.pictureBoxDbToOutlook.Name = "pictureBoxDbToOutlook";
             this.pictureBoxDbToOutlook.TabStop = false;
