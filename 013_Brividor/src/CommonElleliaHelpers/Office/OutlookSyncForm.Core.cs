@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Brividor.DoctorsOffice;
 using Brividor.WeeklyScheduleControl;
+using Brividor.ClientClassLibrary;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Brividor.VelriTra.Office
