@@ -140,11 +140,11 @@ namespace Brividor.MedicalCabinetDatabase
                                 // This pass runs once for every non-null quick-insert kind.
                                 // CustomListID is assigned only to details whose quickInsertType
                                 // matches the current kind, while text3 is rewritten from the
-                                // header table on every pass. AnagraficApp details are never
+                                // header table on every pass. Values details are never
                                 // touched here.
                                 foreach (VisitDetailSettings setting in optionsRead.AllKindOfVisitDetailsSettings)
                                 {
-                                    if (setting.panel != AllKindsOfVisitDetailsPanel.AnagraficApp)
+                                    if (setting.panel != AllKindsOfVisitDetailsPanel.Values)
                                     {
                                         if (setting.quickInsertType == type)
                                             setting.CustomListID = listID;
@@ -206,7 +206,7 @@ namespace Brividor.MedicalCabinetDatabase
                             }
                         }
 
-                        optionsRead.DismissionIntro = optionsRead.AllKindsOfVisitsDetailsHeadersComplete[(int)VisitDetailsType.Dismission];
+                        optionsRead.DismissionIntro = optionsRead.AllKindsOfVisitsDetailsHeadersComplete[(int)VisitDetailsType.DismissionPathology];
 
                         // riserializza le opzioni aggiornate
                         query = StringTable.ReadString (91986) + i.ToString ();
@@ -222,12 +222,12 @@ namespace Brividor.MedicalCabinetDatabase
                         // aggiorna i campi dei dettagli, con custom list id, e con header aggiornato
                         foreach (VisitDetailSettings setting in optionsRead.DetailAndValuesSettings)
                         {
-                            if (setting.panel == AllKindsOfVisitDetailsPanel.AnagraficApp)
+                            if (setting.panel == AllKindsOfVisitDetailsPanel.Values)
                             {
-                                // AnagraficApp details get a detail type derived from their
+                                // Values details get a detail type derived from their
                                 // position. For example, generalIndex 2 gives
-                                // OldVisitDatesDetailType + 2.
-                                setting.detailType = setting.generalIndex + VisitDetails.OldVisitDatesDetailType;
+                                // Values1 + 2.
+                                setting.detailType = setting.generalIndex + VisitDetailsType.Values1;
                             }
 
                             SqlCommand updateSettingCommand = new SqlCommand

@@ -264,7 +264,7 @@ namespace VisitsDatabaseLibrary
 
             // Only these types keep a stored thumbnail. Tape, film and file media get their icon
             // when they are loaded in CreateVisitMedia.
-            if (mediaType == MediaType.VisitThumbnailOnly || mediaType == MediaType.ExternalPicture)
+            if (mediaType == MediaType.Image || mediaType == MediaType.Dicom)
             {
                 myRow["ThumbnailImage"] = ImageToolsHelper.ImageToByteArray(thumbnail, ImageFormat.Jpeg, 90);
             }
@@ -345,7 +345,7 @@ namespace VisitsDatabaseLibrary
 
             if (!visitsControl.Options.StoreMediaOnLocalDirectory)
             {
-                bool done = AddMediaToDatabase(mediaID, byteArray, fileExtension, MediaType.VisitThumbnailOnly);
+                bool done = AddMediaToDatabase(mediaID, byteArray, fileExtension, MediaType.Image);
             }
             else
             {
@@ -402,17 +402,17 @@ namespace VisitsDatabaseLibrary
             Image thumbnail = null;
             switch (type)
             {
-                case MediaType.VisitThumbnailOnly:
-                case MediaType.ExternalPicture:
+                case MediaType.Image:
+                case MediaType.Dicom:
                     thumbnail = ImageToolsHelper.ByteArrayToImage((byte[])row["ThumbnailImage"]);
                     break;
-                case MediaType.VisitExternalTape:
+                case MediaType.Audio:
                     thumbnail = LocalizedStrings.tape40;
                     break;
-                case MediaType.VisitExternalFilm:
+                case MediaType.Video:
                     thumbnail = LocalizedStrings.film40;
                     break;
-                case MediaType.ExternalFile:
+                case MediaType.Other:
                     try
                     {
                         thumbnail = FileIconExtractor.GetFileIcon(mediaName, FileIconExtractor.IconSize.Small, false).ToBitmap();

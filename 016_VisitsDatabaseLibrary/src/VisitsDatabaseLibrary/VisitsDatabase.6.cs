@@ -111,15 +111,15 @@ namespace VisitsDatabaseLibrary
 
                     switch ((VisitField)findVisitData.descriptionFlag)
                     {
-                        case VisitField.AnyRecordedField:
+                        case VisitField.VisitDate:
                             query2 = query2.AppendFormat(LocalizedStrings.GetVisitsByDescription,
                                 DatabaseHelper.EscapeSQLString(description));
                             break;
-                        case VisitField.ChartDiseases | VisitField.ChartAnamnesis:
+                        case VisitField.VisitDescription | VisitField.MemoComplete:
                             query2 = query2.AppendFormat(LocalizedStrings.GetVisitsByChartDiseasesAnamnesis,
                                 DatabaseHelper.EscapeSQLString(description));
                             break;
-                        case VisitField.VisitEndData | VisitField.DischargeDiagnosis:
+                        case VisitField.VisitDuration | VisitField.LetterComplete:
                             query2 = query2.AppendFormat(LocalizedStrings.GetVisitsByVisitEndDataDischargeDiagnosis,
                                 DatabaseHelper.EscapeSQLString(description));
                             break;

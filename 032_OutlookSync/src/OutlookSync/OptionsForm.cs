@@ -96,19 +96,19 @@ namespace OutlookSync
 
             // The bit test gives a nonzero value when the flag is set, and Convert.ToBoolean turns
             // that into true. Boxes whose flag is clear keep the state set by the designer.
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Debet))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Ordinal))
                 debetCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Credit))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Code))
                 creditCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.PatientCredit))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.AmountPlusVat))
                 patientCreditCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Discount))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Quantity))
                 discountCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Dues))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.UnitName))
                 duesCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.PrintedCount))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.UnitPrice))
                 printedCountCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.PatientDebet))
+            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Vat))
                 patientDebetCheckBox.Checked = true;
 
             warnWhenModifyingCheckBox.Checked = billOpt.WarnWhenModifying;
@@ -264,19 +264,19 @@ namespace OutlookSync
                 // is then made equal to the show mask.
                 billOpt.BillColumnsToPrint = billOpt.BillColumnsToShow = 0;
                 if (debetCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.Debet;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.Ordinal;
                 if (creditCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.Credit;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.Code;
                 if (duesCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.Dues;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.UnitName;
                 if (discountCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.Discount;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.Quantity;
                 if (printedCountCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.PrintedCount;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.UnitPrice;
                 if (patientDebetCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.PatientDebet;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.Vat;
                 if (patientCreditCheckBox.Checked)
-                    billOpt.BillColumnsToShow |= BillColumnFlags.PatientCredit;
+                    billOpt.BillColumnsToShow |= BillColumnFlags.AmountPlusVat;
 
                 billOpt.BillColumnsToPrint = billOpt.BillColumnsToShow;
 

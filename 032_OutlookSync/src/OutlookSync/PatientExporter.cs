@@ -24,9 +24,9 @@ namespace OutlookSync
             // The log text starts with a header. On success it is replaced by the completion line,
             // and on failure the exception text is added to this header.
             string errors = "Eseguito Backup Massivo Pazienti\r\n" + DateTime.Now.ToShortDateString() + " alle " + DateTime.Now.ToShortTimeString() + "\r\n\r\n";                 
-            // Operational users get a message and nothing is written, so the log file is not
+            // Control users get a message and nothing is written, so the log file is not
             // touched either.
-            if (db.MainDB.CurrentUserDetails.UserType == Brividor.GenericDatabaseLibrary.UserType.Operational)
+            if (db.MainDB.CurrentUserDetails.UserType == Brividor.GenericDatabaseLibrary.UserType.Control)
             {
                 DialogResult r = MessageBox.Show("Attenzione, l'utente attuale non ha accesso in scrittura ai pazienti");
                 return;

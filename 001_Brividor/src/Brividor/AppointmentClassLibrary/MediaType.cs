@@ -14,6 +14,7 @@ namespace Brividor.AppointmentClassLibrary
         Video,
         Rtf,
         Other,
-        Dicom
+        Dicom,
+        PDF
     }
 }

@@ -93,7 +93,7 @@ namespace Brividor.MedicalVisitControl
             visitMedia1 = med1;
             switch (med1.MediaType)
             {
-                case MediaType.dicom:
+                case MediaType.Dicom:
                     {
                         #region// Dicom
                         if (img1 != null) { img1.Dispose(); }
@@ -114,7 +114,7 @@ namespace Brividor.MedicalVisitControl
                         #endregion
                     }
                     break;
-                case MediaType.jpg:
+                case MediaType.Image:
                     {
                         #region// jpeg, png, etc
                         if (img1 != null) { img1.Dispose(); }
@@ -141,7 +141,7 @@ namespace Brividor.MedicalVisitControl
             visitMedia2 = med2;
             switch (med2.MediaType)
             {
-                case MediaType.dicom:
+                case MediaType.Dicom:
                     {
                         #region// Dicom
                         if (img2 != null) { img2.Dispose(); }
@@ -157,7 +157,7 @@ namespace Brividor.MedicalVisitControl
                         #endregion
                     }
                     break;
-                case MediaType.jpg:
+                case MediaType.Image:
                     {
                         #region// jpeg, png, etc
                         if (img2 != null) { img2.Dispose(); }

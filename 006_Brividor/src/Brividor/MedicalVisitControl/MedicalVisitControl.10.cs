@@ -64,11 +64,11 @@ namespace Brividor.MedicalVisitControl
 			Image thumb;
 			MediaType mediaType;
 			// The lower-cased extension is checked against ButtonTexts before SectionTitles, so an
-			// extension in both lists becomes MediaStream.
+			// extension in both lists becomes Audio.
 			if (Array.IndexOf<string>(this.ButtonTexts, text2) != -1)
 			{
 				LogHelper.LogMe(EncodedStringTable.ReadString(27387));
-				mediaType = MediaType.MediaStream;
+				mediaType = MediaType.Audio;
 				thumb = LocalizedResources.tape40;
 			}
 			else
@@ -76,13 +76,13 @@ namespace Brividor.MedicalVisitControl
 				if (Array.IndexOf<string>(this.SectionTitles, text2) != -1)
 				{
 					LogHelper.LogMe(EncodedStringTable.ReadString(27468));
-					mediaType = MediaType.AudioVideo;
+					mediaType = MediaType.Video;
 					thumb = LocalizedResources.film40;
 				}
 				else
 				{
 					LogHelper.LogMe(EncodedStringTable.ReadString(27549));
-					mediaType = MediaType.OtherFileType;
+					mediaType = MediaType.Other;
 					try
 					{
 						// If the shell icon cannot be read, the generic clipboard image is used,
@@ -163,7 +163,7 @@ namespace Brividor.MedicalVisitControl
 			}
 			else
 			{
-				if (theVisitMedia.MediaType == MediaType.DicomImage)
+				if (theVisitMedia.MediaType == MediaType.Dicom)
 				{
 					// DICOM bytes go to a temp file for the decoder; the file is deleted right
 					// after decoding, whether or not the read succeeded.
@@ -181,7 +181,7 @@ namespace Brividor.MedicalVisitControl
 				}
 				else
 				{
-					if (theVisitMedia.MediaType == MediaType.AudioVideo || theVisitMedia.MediaType == MediaType.MediaStream)
+					if (theVisitMedia.MediaType == MediaType.Video || theVisitMedia.MediaType == MediaType.Audio)
 					{
 						// The audio/video temp file must outlive the dialog, so it is deleted only
 						// after ShowDialog returns.
@@ -369,7 +369,7 @@ namespace Brividor.MedicalVisitControl
 				return;
 			}
 			VisitMedia visitMedia = this.FindMediaById(this.currentMediaId);
-			if (visitMedia == null || (visitMedia.MediaType != MediaType.DicomImage && visitMedia.MediaType != MediaType.Image))
+			if (visitMedia == null || (visitMedia.MediaType != MediaType.Dicom && visitMedia.MediaType != MediaType.Image))
 			{
 				return;
 			}
@@ -400,7 +400,7 @@ namespace Brividor.MedicalVisitControl
 				{
 					if (imagesOnlyFilter)
 					{
-						if (current2.MediaType != MediaType.Image && current2.MediaType != MediaType.DicomImage)
+						if (current2.MediaType != MediaType.Image && current2.MediaType != MediaType.Dicom)
 						{
 							continue;
 						}

@@ -57,7 +57,7 @@ namespace Brividor.MedicalVisitControl
             {
                 if (autoRequestMedia)
                 {
-                    if (FindMediaById(mediaIDToShow).MediaType == MediaType.MediaActa)
+                    if (FindMediaById(mediaIDToShow).MediaType == MediaType.Other)
                     {
                         ClearMediaPreview(true);
                     }
@@ -85,26 +85,26 @@ namespace Brividor.MedicalVisitControl
                 return;
             }
 
-            if (currentMediaId == mediaID && media.MediaType != MediaType.MediaActa)
+            if (currentMediaId == mediaID && media.MediaType != MediaType.Other)
                 return;
 
             switch (media.MediaType)
             {
-                case MediaType.MediaImage:
+                case MediaType.Image:
                     if (!ShowImage(byteArray, media))
                         return;
                     break;
-                case MediaType.MediaVideo:
-                case MediaType.MediaAudio:
+                case MediaType.Video:
+                case MediaType.Audio:
                     if (!PlayMediaFile(byteArray, media))
                         return;
                     break;
-                case MediaType.MediaDiagnosis:
-                case MediaType.MediaActa:
+                case MediaType.Rtf:
+                case MediaType.Other:
                     if (!OpenWithExternalApp(byteArray, media))
                         return;
                     break;
-                case MediaType.MediaDicom:
+                case MediaType.Dicom:
                     if (!ShowDicomImage(byteArray, media))
                         return;
                     break;
@@ -321,7 +321,7 @@ namespace Brividor.MedicalVisitControl
                 thumbnailBar.FindThumbnailByComparer(new MediaIdComparer(), currentMediaId);
             if (visitMedia == null)
                 return;
-            if (visitMedia.MediaType != MediaType.MediaImage)
+            if (visitMedia.MediaType != MediaType.Image)
                 return;
             imageMenuItem.Enabled = true;
         }

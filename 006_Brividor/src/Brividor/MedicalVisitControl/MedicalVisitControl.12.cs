@@ -427,21 +427,21 @@ namespace Brividor.MedicalVisitControl
 
 			switch (sectionToGenerate)
 			{
-			case VisitSectionType.VisitaCorrente: 
+			case VisitSectionType.Section1DefaultsToVisit: 
 				{
 						for (int i = 0; i < 5; ++i)
 							AddCustomFormFieldForTextGeneration(editorBox, type, this.options.AllKindOfVisitDetailsSettings[i]);
 				}
 
 				break;
-			case VisitSectionType.StatoGenerale: 
+			case VisitSectionType.Section2DefaultsToChart: 
 				{
 						for (int i = 5; i < 12; ++i)
 							AddCustomFormFieldForTextGeneration(editorBox, type, this.options.AllKindOfVisitDetailsSettings[i]);
 				}
 
 				break;
-			case VisitSectionType.Dimissioni: 
+			case VisitSectionType.Section3DefaultsToOperation: 
 				{
 
 						for (int i = 12; i < 18; ++i)
@@ -449,7 +449,7 @@ namespace Brividor.MedicalVisitControl
 				}
 
 				break;
-			case VisitSectionType.CartellaClinica: 
+			case VisitSectionType.Section4DefaultsToDismission: 
 				{
 						
 						if (this.headingTextBox.Text.Length > 0)
@@ -469,7 +469,7 @@ namespace Brividor.MedicalVisitControl
 				}
 
 				break;
-			case VisitSectionType.Valori: 
+			case VisitSectionType.Section5Values: 
 				{
 
 						// The 20 value entries line up one to one with valueControls.

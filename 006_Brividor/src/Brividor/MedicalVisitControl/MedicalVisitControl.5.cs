@@ -54,27 +54,27 @@ namespace Brividor.MedicalVisitControl
                 details = settings[index];
                 switch (details.detailType)
                 {
-                    case VisitDetailsType.Complaints:
+                    case VisitDetailsType.VisitVisualExam:
                         panel = dayPanel;
                         quickInsertBox = complaintBox;
                         resultLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.HistoricalReview:
+                    case VisitDetailsType.VisitStrumentalExams:
                         panel = agendaPanel;
                         quickInsertBox = weightBox;
                         reasonLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Work:
+                    case VisitDetailsType.VisitDrugs:
                         panel = yearPanel;
                         quickInsertBox = bloodPressureBox;
                         visitDateLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.ObjectiveExamination:
+                    case VisitDetailsType.VisitTherapies:
                         panel = monthPanel;
                         quickInsertBox = heightBox;
                         signatureLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Diagnoses:
+                    case VisitDetailsType.VisitProposedOperation:
                         panel = weekPanel;
                         quickInsertBox = pulseBox;
                         noteLabel.Text = details.text;
@@ -118,40 +118,40 @@ namespace Brividor.MedicalVisitControl
                 details = settings[index];
                 switch (details.detailType)
                 {
-                    case VisitDetailsType.DiagnosticTest:
+                    case VisitDetailsType.ChartPrecedentDiseases:
                         panel = notePanel;
                         quickInsertBox = glucoseBox;
                         phoneLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Therapies:
+                    case VisitDetailsType.ChartPrecedentOperations:
                         panel = alertPanel;
                         quickInsertBox = respirationBox;
                         addressLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.GuidedMeasurementSystem:
+                    case VisitDetailsType.ChartAnamnesis:
                         panel = reminderPanel;
                         quickInsertBox = oxygenBox;
                         nameLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Prescriptions:
+                    case VisitDetailsType.ChartAllergies:
                         panel = infoPanel;
                         quickInsertBox = temperatureBox;
                         codeLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Proposals:
+                    case VisitDetailsType.ChartVisualExam:
                         panel = commentPanel;
                         quickInsertBox = painBox;
                         statusTextLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.FollowUp:
+                    case VisitDetailsType.ChartStrumentalExams:
                         panel = statusPanel;
                         quickInsertBox = followUpBox;
                         priorityLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Referral:
+                    case VisitDetailsType.ChartNotes:
                         panel = warningPanel;
                         quickInsertBox = null;
-                        // Referral has no quick-insert box, so its icon goes to pictureBox instead
+                        // ChartNotes has no quick-insert box, so its icon goes to pictureBox instead
                         // of an insert button.
                         pictureBox.Image = VisitControlOptions.DetailsIcons.Images[details.imageIndex];
                         emailLabel.Text = details.text;
@@ -193,34 +193,34 @@ namespace Brividor.MedicalVisitControl
                 details = settings[index];
                 switch (details.detailType)
                 {
-                    case VisitDetailsType.Therapeuticproposal:
+                    case VisitDetailsType.OperationPathology:
                         panel = scanPanel;
                         quickInsertBox = diagnosisBox;
                         groupLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.CosmeticProposal:
+                    case VisitDetailsType.OperationOperation:
                         panel = imagePanel;
                         quickInsertBox = medicationBox;
                         policyLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Preventives:
+                    case VisitDetailsType.OperationDescription:
                         panel = attachmentPanel;
                         quickInsertBox = allergyBox;
                         insuranceLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.PrintModule:
+                    case VisitDetailsType.OperationOperationCode:
                         // These three details have only a text box and a group caption, so they
                         // add no panel and no height or visibility is applied.
                         panel = null;
                         quickInsertBox = diagnosisNotesBox;
                         diagnosisGroup.Text = details.text;
                         break;
-                    case VisitDetailsType.Equipment:
+                    case VisitDetailsType.OperationPathologyCode:
                         panel = null;
                         quickInsertBox = treatmentNotesBox;
                         treatmentGroup.Text = details.text;
                         break;
-                    case VisitDetailsType.EControl:
+                    case VisitDetailsType.OperationGeneratedDRG:
                         panel = null;
                         quickInsertBox = vitalsNotesBox;
                         vitalsGroup.Text = details.text;
@@ -259,32 +259,32 @@ namespace Brividor.MedicalVisitControl
                 details = settings[index];
                 switch (details.detailType)
                 {
-                    case VisitDetailsType.Firstaid:
+                    case VisitDetailsType.DismissionPathology:
                         panel = consentPanel;
                         quickInsertBox = exerciseBox;
                         bedLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.TherapeuticPlan:
+                    case VisitDetailsType.DismissionOperation:
                         panel = signaturePanel;
                         quickInsertBox = alcoholBox;
                         roomLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Fitting:
+                    case VisitDetailsType.DismissionDrugs:
                         panel = documentPanel;
                         quickInsertBox = smokingBox;
                         locationLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.TelecontrolVisit:
+                    case VisitDetailsType.DismissionTherapies:
                         panel = exportPanel;
                         quickInsertBox = referralBox;
                         occupationLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Fitting2:
+                    case VisitDetailsType.DismissionNextCheckup:
                         panel = printPanel;
                         quickInsertBox = procedureBox;
                         genderLabel.Text = details.text;
                         break;
-                    case VisitDetailsType.Fitting3:
+                    case VisitDetailsType.DismissionSignature:
                         panel = reportPanel;
                         quickInsertBox = followUpDateBox;
                         ageLabel.Text = details.text;

@@ -52,7 +52,7 @@ namespace Brividor.MedicalVisitControl
 
                         // Embedded videos are never requested here. Only other media types go
                         // through VisitMediaRequest.
-                        if (media != null && media.MediaType != MediaType.EmbeddedVideo)
+                        if (media != null && media.MediaType != MediaType.Video)
                         {
                             bool k = database.VisitMediaRequest(mediaId);
                         }
@@ -83,7 +83,7 @@ namespace Brividor.MedicalVisitControl
 
                 // The resolved ID is preselected only for non-video media. Otherwise the bar is
                 // filled with nothing selected.
-                if (media != null && media.MediaType != MediaType.EmbeddedVideo)
+                if (media != null && media.MediaType != MediaType.Video)
                 {
                     PopulateThumbnailBar(currentVisit, mediaId);
                 }
@@ -159,20 +159,20 @@ namespace Brividor.MedicalVisitControl
                 lvi.ToolTipText += EncodedStringTable.ReadString(4297) + VisitPlace;
             }
 
-            // The list icon is chosen by visit type. Austaltung uses a different icon for past and
+            // The list icon is chosen by visit type. GeneralVisit uses a different icon for past and
             // future visits.
-            if (visit.VisitType == VisitType.Austaltung)
+            if (visit.VisitType == VisitType.GeneralVisit)
             {
                 if (visit.DateTime < DateTime.Now)
                     lvi.ImageIndex = 4;
                 else
                     lvi.ImageIndex = 8;
             }
-            else if (visit.VisitType == VisitType.Nachuntersuchung)
+            else if (visit.VisitType == VisitType.Exam)
                 lvi.ImageIndex = 7;
-            else if (visit.VisitType == VisitType.Hausbesuch)
+            else if (visit.VisitType == VisitType.Operation)
                 lvi.ImageIndex = 5;
-            else if (visit.VisitType == VisitType.virtuellerTermin)
+            else if (visit.VisitType == VisitType.Dismission)
             {
                 lvi.ImageIndex = 6;
             }
@@ -448,7 +448,7 @@ namespace Brividor.MedicalVisitControl
             List<MedicalVisit> sharedVisits = new List<MedicalVisit>();
             // Shared visits are fetched only for administrators, or for users whose current doctor
             // index is non-zero.
-            if (database.MainDB.CurrentUserDetails.UserType == UserType.Administrator || (database.MainDB.CurrentUserDetails.UserType == UserType.User && database.MainDB.CurrentDoctor.DoctorIndex != 0))
+            if (database.MainDB.CurrentUserDetails.UserType == UserType.Admin || (database.MainDB.CurrentUserDetails.UserType == UserType.Doctor && database.MainDB.CurrentDoctor.DoctorIndex != 0))
             {
                 sharedVisits = database.GetClientSharedMedicalVisits(this.client.ID, database.MainDB.CurrentDoctor.DoctorIndex);
                 foreach (MedicalVisit visit in sharedVisits)
@@ -608,16 +608,16 @@ namespace Brividor.MedicalVisitControl
             {
                 // The menu checks mirror the visit types, in the same mapping that AddVisitItem
                 // uses for icons.
-                case VisitType.Austaltung:
+                case VisitType.GeneralVisit:
                     copyMenuItem.Checked = true;
                     break;
-                case VisitType.Nachuntersuchung:
+                case VisitType.Exam:
                     menuFollowUpVisit.Checked = true;
                     break;
-                case VisitType.Hausbesuch:
+                case VisitType.Operation:
                     menuSpecialVisit.Checked = true;
                     break;
-                case VisitType.virtuellerTermin:
+                case VisitType.Dismission:
                     cutMenuItem.Checked = true;
                     break;
             }
@@ -655,7 +655,7 @@ namespace Brividor.MedicalVisitControl
                 {
                     if (currentMediaId !=  currentVisit.Medias[0].ID)
                     {
-                        if (currentVisit.Medias[0].MediaType != MediaType.EmbeddedVideo)
+                        if (currentVisit.Medias[0].MediaType != MediaType.Video)
                         {
                             bool m = database.VisitMediaRequest(currentVisit.Medias[0].ID);
                         }

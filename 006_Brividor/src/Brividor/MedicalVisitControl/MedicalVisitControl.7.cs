@@ -36,7 +36,7 @@ namespace Brividor.MedicalVisitControl
             if (medicalVisit == null) { return; }
             if (sender == copyMenuItem) //nuova visita
             {
-                medicalVisit.VisitType = VisitType.NewVisit; 
+                medicalVisit.VisitType = VisitType.GeneralVisit; 
                 // A new visit gets a different icon depending on whether its time is already past.
                 if (medicalVisit.DateTime < DateTime.Now)
                 {
@@ -49,17 +49,17 @@ namespace Brividor.MedicalVisitControl
             }
             else if (sender == menuFollowUpVisit) //ritorno aggiunta
             {
-                medicalVisit.VisitType = VisitType.ReturnVisit; 
+                medicalVisit.VisitType = VisitType.Exam; 
                 newImageIndex = 8;
             }
             else if (sender == menuSpecialVisit) //ritorno prolungamento
             {
-                medicalVisit.VisitType = VisitType.ReturnProlongation; 
+                medicalVisit.VisitType = VisitType.Operation; 
                 newImageIndex = 5;
             }
             else if (sender == cutMenuItem) //domicilio
             {
-                medicalVisit.VisitType = VisitType.HomeVisit; 
+                medicalVisit.VisitType = VisitType.Dismission; 
                 newImageIndex = 6;
             }
             this.database.ModifyVisit(medicalVisit);

@@ -1072,37 +1072,37 @@ namespace Brividor.MedicalVisitControl
             }
             switch (type)
             {
-                case VisitDetailsType.VisualExam:
+                case VisitDetailsType.VisitVisualExam:
                     return LocalizedResources.VisitVisualExamString;
 
-                case VisitDetailsType.StrumentalExam:
+                case VisitDetailsType.VisitStrumentalExams:
                     return LocalizedResources.VisitStrumentalExamString;
 
-                case VisitDetailsType.Drugs:
+                case VisitDetailsType.VisitDrugs:
                     return LocalizedResources.VisitDrugsString;
 
-                case VisitDetailsType.Therapies:
+                case VisitDetailsType.VisitTherapies:
                     return LocalizedResources.VisitTherapiesString;
 
-                case VisitDetailsType.ProposedOperation:
+                case VisitDetailsType.VisitProposedOperation:
                     return LocalizedResources.VisitProposedOperationString;
 
-                case VisitDetailsType.PrecedentDiseases:
+                case VisitDetailsType.ChartPrecedentDiseases:
                     return LocalizedResources.ChartPrecedentDiseasesString;
 
-                case VisitDetailsType.PrecedentOperations:
+                case VisitDetailsType.ChartPrecedentOperations:
                     return LocalizedResources.ChartPastAnamnesisString;
 
-                case VisitDetailsType.Anamnesis:
+                case VisitDetailsType.ChartAnamnesis:
                     return LocalizedResources.ChartAnamnesisString;
 
-                case VisitDetailsType.Allergies:
+                case VisitDetailsType.ChartAllergies:
                     return LocalizedResources.ChartAllergiesString;
 
                 case VisitDetailsType.ChartVisualExam:
                     return LocalizedResources.ChartVisualExamString;
 
-                case VisitDetailsType.ChartStrumentalExam:
+                case VisitDetailsType.ChartStrumentalExams:
                     return LocalizedResources.ChartStrumentalExamString;
                 case VisitDetailsType.ChartNotes:
                     return LocalizedResources.ChartNotesString;
@@ -1113,7 +1113,7 @@ namespace Brividor.MedicalVisitControl
                 case VisitDetailsType.OperationOperation:
                     return LocalizedResources.OperationOperationString;
 
-                case VisitDetailsType.OperationOperationDetails:
+                case VisitDetailsType.OperationDescription:
                     return LocalizedResources.OperationOperationDetailsString;
 
                 case VisitDetailsType.OperationPathologyCode:
@@ -1168,27 +1168,27 @@ namespace Brividor.MedicalVisitControl
         {
             switch (type)
             {
-                case VisitDetailsType.VisualExam:
+                case VisitDetailsType.VisitVisualExam:
                     return visualExamQuickInsertSettings;
-                case VisitDetailsType.StrumentalExam:
+                case VisitDetailsType.VisitStrumentalExams:
                     return strumentalExamsQuickInsertSettings;
-                case VisitDetailsType.Drugs:
+                case VisitDetailsType.VisitDrugs:
                     return drugsQuickInsertSettings;
-                case VisitDetailsType.Therapies:
+                case VisitDetailsType.VisitTherapies:
                     return therapiesQuickInsertSettings;
-                case VisitDetailsType.ProposedOperation:
+                case VisitDetailsType.VisitProposedOperation:
                     return proposedOperationsQuickInsertSettings;
-                case VisitDetailsType.PrecedentDiseases:
+                case VisitDetailsType.ChartPrecedentDiseases:
                     return precedentDiseasesQuickInsertSettings;
-                case VisitDetailsType.PrecedentOperations:
+                case VisitDetailsType.ChartPrecedentOperations:
                     return precedentOperationsQuickInsertSettings;
-                case VisitDetailsType.Anamnesis:
+                case VisitDetailsType.ChartAnamnesis:
                     return anamnesisQuickInsertSettings;
-                case VisitDetailsType.Allergies:
+                case VisitDetailsType.ChartAllergies:
                     return allergiesQuickInsertSettings;
                 case VisitDetailsType.ChartVisualExam:
                     return chartVisualExamQuickInsertSettings;
-                case VisitDetailsType.ChartStrumentalExam:
+                case VisitDetailsType.ChartStrumentalExams:
                     return chartStrumentalExamsQuickInsertSettings;
                 case VisitDetailsType.ChartNotes:
                     return null;
@@ -1196,7 +1196,7 @@ namespace Brividor.MedicalVisitControl
                     return pathologyQuickInsertSettings;
                 case VisitDetailsType.OperationOperation:
                     return operationsQuickInsertSettings;
-                case VisitDetailsType.OperationOperationDetails:
+                case VisitDetailsType.OperationDescription:
                     return operationsDetailsQuickInsertSettings;
                 case VisitDetailsType.OperationPathologyCode:
                     return pathologyCodeQuickInsertSettings;

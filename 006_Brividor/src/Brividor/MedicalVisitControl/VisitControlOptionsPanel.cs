@@ -369,7 +369,7 @@ namespace Brividor.MedicalVisitControl
 
                 var subItem = lv.SubItems.Add(vds.text);
 
-                if ((int)vds.detailType >= (int)AllKindsOfVisitDetailDataType.VariableText && (int)vds.detailType <= (int)AllKindsOfVisitDetailDataType.VariableNumeric)
+                if ((int)vds.detailType >= (int)VisitDetailsType.Values1 && (int)vds.detailType <= (int)VisitDetailsType.Values20)
                 {
                     var subItem1 = lv.SubItems.Add("No");
                 }
@@ -711,7 +711,7 @@ namespace Brividor.MedicalVisitControl
             if (e.SubItem == 2)
             {
                 // l'altezza di alcuni elementi non si cambia, è fissa così
-                if ((int)vds.detailType >= (int)AllKindsOfVisitDetailDataType.VariableText && (int)vds.detailType <= (int)AllKindsOfVisitDetailDataType.VariableNumeric)
+                if ((int)vds.detailType >= (int)VisitDetailsType.Values1 && (int)vds.detailType <= (int)VisitDetailsType.Values20)
                     return;
             }
 

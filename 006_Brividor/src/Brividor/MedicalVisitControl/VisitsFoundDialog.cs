@@ -249,7 +249,7 @@ namespace Brividor.MedicalVisitControl
                 // Carica le immagini
                 switch( visit.VisitType )
                 {
-                    case VisitType.MedicalVisit:
+                    case VisitType.GeneralVisit:
                         // Only MedicalVisit picks its icon by time: index 1 for a visit already in
                         // the past compared with DateTime.Now, index 0 for one still to come.
                         // Other visit types not listed here keep the ListView's default image.
@@ -263,11 +263,11 @@ namespace Brividor.MedicalVisitControl
                         li.ImageIndex = 2;
                         break;
 
-                    case VisitType.Appointment:
+                    case VisitType.Exam:
                         li.ImageIndex = 3;
                         break;
 
-                    case VisitType.Note:
+                    case VisitType.Dismission:
                         li.ImageIndex = 4;
                         break;
                 }
