@@ -411,7 +411,7 @@ namespace Brividor
 			}
 
 			private void OpenEditorTypeTwo(object sender, EventArgs e) {
-				ReloadEditorContent (EditorType.Details);
+				ReloadEditorContent (EditorType.NewLetter);
 			}
 
 			private string GetSectionText(VisitDetailsType type) {

@@ -34,7 +34,7 @@ namespace Brividor.MedicalVisitControl
 			// The first 18 detail settings come before the heading and the next 6 after it, then
 			// 20 form values. The indexes assume the settings list holds at least 24 entries.
 			for (int i = 0; i < 18; i++)
-				AddCustomFormFieldForTextGeneration(box, EditorType.RichDetails, options.AllKindOfVisitDetailsSettings[i]);
+				AddCustomFormFieldForTextGeneration(box, EditorType.NewLetter, options.AllKindOfVisitDetailsSettings[i]);
 
 			if (headingTextBox.Text.Length > 0)
 				{
@@ -55,12 +55,12 @@ namespace Brividor.MedicalVisitControl
 
 			for (int i = 18; i < 24; i++)
 				{
-				AddCustomFormFieldForTextGeneration(box, EditorType.RichDetails, options.AllKindOfVisitDetailsSettings[i]);
+				AddCustomFormFieldForTextGeneration(box, EditorType.NewLetter, options.AllKindOfVisitDetailsSettings[i]);
 				}
 
 			for (int i = 0; i < 20; i++)
 				{
-				AddStandardFieldForTextGeneration(box, EditorType.RichDetails, i);
+				AddStandardFieldForTextGeneration(box, EditorType.NewLetter, i);
 				}
 
 			if (justify)
@@ -79,77 +79,77 @@ namespace Brividor.MedicalVisitControl
 
 		private void LoadMemoFirstSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Section1DefaultsToVisit, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section1DefaultsToVisit, -1);
 			}
 
 		private void LoadLetterFirstSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Section1DefaultsToVisit, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section1DefaultsToVisit, -1);
 			}
 
 		private void LoadDetailsFirstSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Section1DefaultsToVisit, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section1DefaultsToVisit, -1);
 			}
 
 		private void LoadMemoSecondSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Section2DefaultsToChart, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section2DefaultsToChart, -1);
 			}
 
 		private void LoadLetterSecondSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Section2DefaultsToChart, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section2DefaultsToChart, -1);
 			}
 
 		private void LoadDetailsSecondSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Section2DefaultsToChart, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section2DefaultsToChart, -1);
 			}
 
 		private void LoadMemoThirdSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Section3DefaultsToOperation, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section3DefaultsToOperation, -1);
 			}
 
 		private void LoadLetterThirdSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Section3DefaultsToOperation, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section3DefaultsToOperation, -1);
 			}
 
 		private void LoadDetailsThirdSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Section3DefaultsToOperation, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section3DefaultsToOperation, -1);
 			}
 
 		private void LoadMemoFourthSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Section4DefaultsToDismission, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section4DefaultsToDismission, -1);
 			}
 
 		private void LoadLetterFourthSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Section4DefaultsToDismission, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section4DefaultsToDismission, -1);
 			}
 
 		private void LoadDetailsFourthSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Section4DefaultsToDismission, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section4DefaultsToDismission, -1);
 			}
 
 		private void LoadDetailsFifthSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Section5Values, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section5Values, -1);
 			}
 
 		private void LoadLetterFifthSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Section5Values, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section5Values, -1);
 			}
 
 		private void LoadMemoFifthSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Section5Values, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section5Values, -1);
 			}
 
 		private void ReloadEditorContent(EditorType editorType)
@@ -160,7 +160,7 @@ namespace Brividor.MedicalVisitControl
 
 			switch (editorType)
 				{
-				case EditorType.RichLetter:
+				case EditorType.Letter:
 					int visitNumber = ChooseLetterIndex();
 					GenerateTextInEditor(editorType, VisitSectionType.Section1DefaultsToVisit, visitNumber);
 
@@ -174,7 +174,7 @@ namespace Brividor.MedicalVisitControl
 
 					break;
 
-				case EditorType.RichMemo:
+				case EditorType.Memo:
 					GenerateTextInEditor(editorType, VisitSectionType.Section1DefaultsToVisit, -1);
 
 					appendLetterOldValue = options.appendMemoAutogeneratedText;
@@ -187,7 +187,7 @@ namespace Brividor.MedicalVisitControl
 
 					break;
 
-				case EditorType.RichDetails:
+				case EditorType.NewLetter:
 					OpenLetterDialog();
 					break;
 
@@ -369,7 +369,7 @@ namespace Brividor.MedicalVisitControl
 			try
 				{
 				VisitMedia vm = thumbnailBar.GetSelectedThumbnail() as VisitMedia;
-				InsertMediaLink(EditorType.RichMemo, vm);
+				InsertMediaLink(EditorType.Memo, vm);
 				SelectSection(MedicalVisitControlSection.Memo);
 				}
 			catch { }
@@ -392,18 +392,18 @@ namespace Brividor.MedicalVisitControl
 			VisitMedia vm = FindMediaById(currentMediaId);
 			if (vm == null) return;
 
-			InsertMediaLink(EditorType.RichLetter, vm);
+			InsertMediaLink(EditorType.Letter, vm);
 			SelectSection(MedicalVisitControlSection.Letter);
 			}
 
 		private void AppendMediaLinkTo(EditorType editorType, VisitMedia vm)
 			{
 			AdvRichTextBox box;
-			if (editorType == EditorType.RichLetter)
+			if (editorType == EditorType.Letter)
 				{
 				box = letterEditor.LetterEditorControl.AdvRichEditComponent;
 				}
-			else if (editorType == EditorType.RichMemo)
+			else if (editorType == EditorType.Memo)
 				{
 				box = memoEditor.AdvRichEditComponent;
 				}
@@ -421,11 +421,11 @@ namespace Brividor.MedicalVisitControl
 		private void InsertMediaLink(EditorType editorType, VisitMedia vm)
 			{
 			AdvRichTextBox box;
-			if (editorType == EditorType.RichLetter)
+			if (editorType == EditorType.Letter)
 				{
 				box = letterEditor.LetterEditorControl.AdvRichEditComponent;
 				}
-			else if (editorType == EditorType.RichMemo)
+			else if (editorType == EditorType.Memo)
 				{
 				box = memoEditor.AdvRichEditComponent;
 				}

@@ -67,9 +67,9 @@ namespace Brividor.MedicalVisitControl
 			if ((ModifierKeys & Keys.Shift) != Keys.Shift)
 			{
 				if(sender==memoEditor)
-					InsertMediaLink(EditorType.RichEditor, selectedMedia);
+					InsertMediaLink(EditorType.Memo, selectedMedia);
 				else
-					InsertMediaLink(EditorType.LetterEditor, selectedMedia);
+					InsertMediaLink(EditorType.Letter, selectedMedia);
 			}
 			else
 			{

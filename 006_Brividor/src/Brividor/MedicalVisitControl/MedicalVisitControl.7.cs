@@ -362,12 +362,12 @@ namespace Brividor.MedicalVisitControl
 
         private void OnOpenFirstFormClick(object sender, EventArgs e)
         {
-            ShowDetachedEditor(EditorType.Diagnosis);
+            ShowDetachedEditor(EditorType.Memo);
         }
 
         private void OnOpenSecondFormClick(object sender, EventArgs e)
         {
-            ShowDetachedEditor(EditorType.Treatment);
+            ShowDetachedEditor(EditorType.Letter);
         }
 
         private void OnRequestSignatureClick(object sender, EventArgs e)

@@ -317,12 +317,12 @@ namespace Brividor.MedicalVisitControl
 
 			switch (newType)
 			{
-				case EditorType.RichTextEditor:
+				case EditorType.Memo:
 
                     detachedForm = new DetachedForm(this, memoEditor.RTFText);
 					break;
 
-				case EditorType.LetterEditor:
+				case EditorType.Letter:
 
                     detachedForm = new DetachedForm(this, letterEditor.LetterEditorControl.RTFText);
 					

@@ -17,20 +17,9 @@ namespace Brividor.VisitCustomFormsLibrary
 	{
 		Memo,
 		Letter,
-		Details,
 		NewLetter,
-		Diagnosis,
-		Treatment,
-		RichMemo,
-		RichLetter,
-		RichDetails,
 		EasyLink,
-		RichEditor,
-		RicheEditor,
-		RichTextEditor,
 		LetterEditor,
-		MemoEditorControl,
-		SimpleEditorControl,
 	}
 
 	/// <summary>
