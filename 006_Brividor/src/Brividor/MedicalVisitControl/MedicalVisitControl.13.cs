@@ -34,7 +34,7 @@ namespace Brividor.MedicalVisitControl
 			// The first 18 detail settings come before the heading and the next 6 after it, then
 			// 20 form values. The indexes assume the settings list holds at least 24 entries.
 			for (int i = 0; i < 18; i++)
-				AddCustomFormFieldForTextGeneration(box, EditorType.RichDetails, options.AllKindOfVisitDetailsSettings[i]);
+				AddCustomFormFieldForTextGeneration(box, EditorType.NewLetter, options.AllKindOfVisitDetailsSettings[i]);
 
 			if (headingTextBox.Text.Length > 0)
 				{
@@ -55,12 +55,12 @@ namespace Brividor.MedicalVisitControl
 
 			for (int i = 18; i < 24; i++)
 				{
-				AddCustomFormFieldForTextGeneration(box, EditorType.RichDetails, options.AllKindOfVisitDetailsSettings[i]);
+				AddCustomFormFieldForTextGeneration(box, EditorType.NewLetter, options.AllKindOfVisitDetailsSettings[i]);
 				}
 
 			for (int i = 0; i < 20; i++)
 				{
-				AddStandardFieldForTextGeneration(box, EditorType.RichDetails, i);
+				AddStandardFieldForTextGeneration(box, EditorType.NewLetter, i);
 				}
 
 			if (justify)
@@ -79,77 +79,77 @@ namespace Brividor.MedicalVisitControl
 
 		private void LoadMemoFirstSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.AllKindOfVisitDetails, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section1DefaultsToVisit, -1);
 			}
 
 		private void LoadLetterFirstSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.AllKindOfVisitDetails, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section1DefaultsToVisit, -1);
 			}
 
 		private void LoadDetailsFirstSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.AllKindOfVisitDetails, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section1DefaultsToVisit, -1);
 			}
 
 		private void LoadMemoSecondSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Patology, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section2DefaultsToChart, -1);
 			}
 
 		private void LoadLetterSecondSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Patology, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section2DefaultsToChart, -1);
 			}
 
 		private void LoadDetailsSecondSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Patology, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section2DefaultsToChart, -1);
 			}
 
 		private void LoadMemoThirdSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Summary, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section3DefaultsToOperation, -1);
 			}
 
 		private void LoadLetterThirdSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Summary, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section3DefaultsToOperation, -1);
 			}
 
 		private void LoadDetailsThirdSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Summary, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section3DefaultsToOperation, -1);
 			}
 
 		private void LoadMemoFourthSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.Treatment, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section4DefaultsToDismission, -1);
 			}
 
 		private void LoadLetterFourthSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.Treatment, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section4DefaultsToDismission, -1);
 			}
 
 		private void LoadDetailsFourthSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.Treatment, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section4DefaultsToDismission, -1);
 			}
 
 		private void LoadDetailsFifthSection()
 			{
-			GenerateTextInEditor(EditorType.RichDetails, VisitSectionType.CustomForms, -1);
+			GenerateTextInEditor(EditorType.NewLetter, VisitSectionType.Section5Values, -1);
 			}
 
 		private void LoadLetterFifthSection()
 			{
-			GenerateTextInEditor(EditorType.RichLetter, VisitSectionType.CustomForms, -1);
+			GenerateTextInEditor(EditorType.Letter, VisitSectionType.Section5Values, -1);
 			}
 
 		private void LoadMemoFifthSection()
 			{
-			GenerateTextInEditor(EditorType.RichMemo, VisitSectionType.CustomForms, -1);
+			GenerateTextInEditor(EditorType.Memo, VisitSectionType.Section5Values, -1);
 			}
 
 		private void ReloadEditorContent(EditorType editorType)
@@ -160,34 +160,34 @@ namespace Brividor.MedicalVisitControl
 
 			switch (editorType)
 				{
-				case EditorType.RichLetter:
+				case EditorType.Letter:
 					int visitNumber = ChooseLetterIndex();
-					GenerateTextInEditor(editorType, VisitSectionType.AllKindOfVisitDetails, visitNumber);
+					GenerateTextInEditor(editorType, VisitSectionType.Section1DefaultsToVisit, visitNumber);
 
 					appendLetterOldValue = options.appendLetterAutogeneratedText;
 					options.appendLetterAutogeneratedText = true;
-					GenerateTextInEditor(editorType, VisitSectionType.Patology, visitNumber);
-					GenerateTextInEditor(editorType, VisitSectionType.Summary, visitNumber);
-					GenerateTextInEditor(editorType, VisitSectionType.Treatment, visitNumber);
-					GenerateTextInEditor(editorType, VisitSectionType.CustomForms, visitNumber);
+					GenerateTextInEditor(editorType, VisitSectionType.Section2DefaultsToChart, visitNumber);
+					GenerateTextInEditor(editorType, VisitSectionType.Section3DefaultsToOperation, visitNumber);
+					GenerateTextInEditor(editorType, VisitSectionType.Section4DefaultsToDismission, visitNumber);
+					GenerateTextInEditor(editorType, VisitSectionType.Section5Values, visitNumber);
 					options.appendLetterAutogeneratedText = appendLetterOldValue;
 
 					break;
 
-				case EditorType.RichMemo:
-					GenerateTextInEditor(editorType, VisitSectionType.AllKindOfVisitDetails, -1);
+				case EditorType.Memo:
+					GenerateTextInEditor(editorType, VisitSectionType.Section1DefaultsToVisit, -1);
 
 					appendLetterOldValue = options.appendMemoAutogeneratedText;
 					options.appendMemoAutogeneratedText = true;
-					GenerateTextInEditor(editorType, VisitSectionType.Patology, -1);
-					GenerateTextInEditor(editorType, VisitSectionType.Summary, -1);
-					GenerateTextInEditor(editorType, VisitSectionType.Treatment, -1);
-					GenerateTextInEditor(editorType, VisitSectionType.CustomForms, -1);
+					GenerateTextInEditor(editorType, VisitSectionType.Section2DefaultsToChart, -1);
+					GenerateTextInEditor(editorType, VisitSectionType.Section3DefaultsToOperation, -1);
+					GenerateTextInEditor(editorType, VisitSectionType.Section4DefaultsToDismission, -1);
+					GenerateTextInEditor(editorType, VisitSectionType.Section5Values, -1);
 					options.appendMemoAutogeneratedText = appendLetterOldValue;
 
 					break;
 
-				case EditorType.RichDetails:
+				case EditorType.NewLetter:
 					OpenLetterDialog();
 					break;
 
@@ -369,7 +369,7 @@ namespace Brividor.MedicalVisitControl
 			try
 				{
 				VisitMedia vm = thumbnailBar.GetSelectedThumbnail() as VisitMedia;
-				InsertMediaLink(EditorType.RichMemo, vm);
+				InsertMediaLink(EditorType.Memo, vm);
 				SelectSection(MedicalVisitControlSection.Memo);
 				}
 			catch { }
@@ -392,18 +392,18 @@ namespace Brividor.MedicalVisitControl
 			VisitMedia vm = FindMediaById(currentMediaId);
 			if (vm == null) return;
 
-			InsertMediaLink(EditorType.RichLetter, vm);
+			InsertMediaLink(EditorType.Letter, vm);
 			SelectSection(MedicalVisitControlSection.Letter);
 			}
 
 		private void AppendMediaLinkTo(EditorType editorType, VisitMedia vm)
 			{
 			AdvRichTextBox box;
-			if (editorType == EditorType.RichLetter)
+			if (editorType == EditorType.Letter)
 				{
 				box = letterEditor.LetterEditorControl.AdvRichEditComponent;
 				}
-			else if (editorType == EditorType.RichMemo)
+			else if (editorType == EditorType.Memo)
 				{
 				box = memoEditor.AdvRichEditComponent;
 				}
@@ -421,11 +421,11 @@ namespace Brividor.MedicalVisitControl
 		private void InsertMediaLink(EditorType editorType, VisitMedia vm)
 			{
 			AdvRichTextBox box;
-			if (editorType == EditorType.RichLetter)
+			if (editorType == EditorType.Letter)
 				{
 				box = letterEditor.LetterEditorControl.AdvRichEditComponent;
 				}
-			else if (editorType == EditorType.RichMemo)
+			else if (editorType == EditorType.Memo)
 				{
 				box = memoEditor.AdvRichEditComponent;
 				}
@@ -522,9 +522,9 @@ namespace Brividor.MedicalVisitControl
 						byte[] bytes = database.GetMediaRaw(id);
 						Image im = null;
 
-						if (vm.MediaType == MediaType.RegularPicture)
+						if (vm.MediaType == MediaType.Image)
 							im = ImageToolsHelper.ByteArrayToImage(bytes);
-						else if (vm.MediaType == MediaType.DicomPicture)
+						else if (vm.MediaType == MediaType.Dicom)
 							{
 							string fileName = Path.GetFileName(vm.MediaFileName);
 							// A DICOM picture must exist as a file for the decoder, so its bytes
