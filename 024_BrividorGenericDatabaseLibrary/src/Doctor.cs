@@ -548,5 +548,14 @@ namespace Brividor.GenericDatabaseLibrary
                 return solidBrush;
             }
         }
+
+        /// <summary>
+        /// Values of Type: a collaborator works in the practice but is not one of its doctors.
+        /// </summary>
+        public enum DoctorType
+        {
+            Doctor = 0,
+            Collaborator = 1
+        }
     }
 }

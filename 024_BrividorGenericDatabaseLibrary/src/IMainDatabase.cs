@@ -121,5 +121,6 @@ namespace Brividor.GenericDatabaseLibrary
         DoctorFee LoadDoctorFeeFromBilling(Billing.BillItem item);
         List<string> LoadAppointmentLocations();
         void LogAction(AppSection appSection, Action action, int doctorIndex, System.DateTime itemDateTime, int idOrNumber, string clientFullName, string tasks, string moreDetails = null);
+        Billing.BillingControlLibrary.IBillingDatabase BillingDB { get; }
     }
 }

@@ -18,7 +18,7 @@ namespace Brividor.GenericDatabaseLibrary
         public DateTime ActionDateTime { get; set; }
         public int DoctorIndex { get; set; }
         public DateTime ItemDateTime { get; set; }
-        public int IDOrNumber { get; set; }
+        public int? IDOrNumber { get; set; }
         public string ClientFullName { get; set; }
         public string Tasks { get; set; }
         public string MoreDetails { get; set; }

@@ -12,6 +12,7 @@ namespace Brividor.GenericDatabaseLibrary
 		Doctor = 1,
 		Admin = 2,
 		Control = 3,
-		LoginAgent = 4
+		LoginAgent = 4,
+		Operational = 5
 	}
 }

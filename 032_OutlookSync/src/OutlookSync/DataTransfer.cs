@@ -108,8 +108,8 @@ namespace OutlookSync
             dlg.Dispose();
 
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.DefaultExt = Brividor.VelriTra.Properties.Resources.SaveFileExtension;
-            dialog.Filter = Brividor.VelriTra.Properties.Resources.SaveFilesFilter;
+            dialog.DefaultExt = ResourceStrings.SaveFileExtension;
+            dialog.Filter = ResourceStrings.SaveFilesFilter;
             dialog.FilterIndex = 0;
             dialog.Title = ResourceStrings.SerializedFileTitle;
             dialog.AddExtension = true;
@@ -328,7 +328,7 @@ namespace OutlookSync
             try
             {
                 OpenFileDialog dialog = new OpenFileDialog();
-                dialog.DefaultExt = Brividor.VelriTra.Properties.Resources.SaveFileExtension;
+                dialog.DefaultExt = ResourceStrings.SaveFileExtension;
                 dialog.Filter = ResourceStrings.AllImportFilesFilter;
                 dialog.FilterIndex = 0;
                 dialog.Title = ResourceStrings.FileToImportString;
@@ -347,7 +347,7 @@ namespace OutlookSync
                 SplashScreen.AutoAdvanceProgress = 2;
                 SplashScreen.ProgressOverflowToZero = true;
 
-                if (path.EndsWith(Brividor.VelriTra.Properties.Resources.XmlFileExtension, true, System.Globalization.CultureInfo.InvariantCulture) || path.EndsWith(Brividor.VelriTra.Properties.Resources.EncodedXlmFileExtension, true, System.Globalization.CultureInfo.InvariantCulture))
+                if (path.EndsWith(ResourceStrings.XmlFileExtension, true, System.Globalization.CultureInfo.InvariantCulture) || path.EndsWith(ResourceStrings.EncodedXlmFileExtension, true, System.Globalization.CultureInfo.InvariantCulture))
                 {
                     SimpleTextInputDialog decodeDlg = new SimpleTextInputDialog(ResourceStrings.DecodeXLMTitle, ResourceStrings.DecodeXLMTitle, null);
                     decodeDlg.TextInput = ResourceStrings.DefaultEncodingCharString;
@@ -357,7 +357,7 @@ namespace OutlookSync
 
                     toLoad = DOSaveFile.LoadFromTextFile(path, new char[] { encodingChar });
                 }
-                else if (path.EndsWith(Brividor.VelriTra.Properties.Resources.EncryptedFileExtension, true, System.Globalization.CultureInfo.InvariantCulture) || path.EndsWith(Brividor.VelriTra.Properties.Resources.EncryptedFileExtensionOld, true, System.Globalization.CultureInfo.InvariantCulture))
+                else if (path.EndsWith(ResourceStrings.EncryptedFileExtension, true, System.Globalization.CultureInfo.InvariantCulture) || path.EndsWith(ResourceStrings.EncryptedFileExtensionOld, true, System.Globalization.CultureInfo.InvariantCulture))
                     toLoad = DOSaveFile.LoadFromExcelFile(path);
                 else
                 {

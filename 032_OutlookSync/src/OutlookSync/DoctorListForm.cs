@@ -56,7 +56,7 @@ namespace OutlookSync
                 g.FillEllipse( myBrush, 2, 2, 12, 12 );
                 myBrush.Dispose();
                 g.DrawEllipse( System.Drawing.Pens.LightBlue, new Rectangle( 2, 2, 12, 12 ) );
-                switch (doctor.Type)
+                switch ((Doctor.DoctorType)doctor.Type)
                 {
                     default:
                         break;

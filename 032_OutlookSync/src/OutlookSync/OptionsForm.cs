@@ -72,11 +72,11 @@ namespace OutlookSync
             controlsCheckBox.Checked = AppOptions.ScheduleOptions.AdvancedControls || AppOptions.ScheduleOptions.DragAppointments;
 
             // go to client after appointment creation
-            if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.NoOpen)
+            if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.Never)
                 noOpenRadioButton.Checked = true;
-            else if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.OpenAlways)
+            else if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.Always)
                 openAlwaysRadioButton.Checked = true;
-            else if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.AskEachTime)
+            else if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.Ask)
                 askEachTimeRadioButton.Checked = true;
             else if (AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation == ScheduleControlOptions.ClientAfterAppointmentMethod.ShowInInfobox)
                 showInInfoBoxRadioButton.Checked = true;
@@ -219,13 +219,13 @@ namespace OutlookSync
 
                     // appointment creation go to client
                 if (noOpenRadioButton.Checked)
-                    AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.NoOpen;
+                    AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.Never;
 
                 else if (openAlwaysRadioButton.Checked)
-                    AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.OpenAlways;
+                    AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.Always;
 
                 else if (askEachTimeRadioButton.Checked)
-                    AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.AskEachTime;
+                    AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.Ask;
                 
                 else if(showInInfoBoxRadioButton.Checked)
                     AppOptions.ScheduleOptions.GoToClientAfterAppointmentCreation = ScheduleControlOptions.ClientAfterAppointmentMethod.ShowInInfobox;

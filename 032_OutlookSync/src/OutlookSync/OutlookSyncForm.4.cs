@@ -323,7 +323,7 @@ namespace OutlookSync
             else
             {
                 dataContext.ScheduleView.ScheduleDB.CreateMarkedTimeSpanSynchronous(
-                    newAppointment, TimeSpanType.UnavailableTime, false);
+                    (MarkedTimeSpan)newAppointment, TimeSpanType.UnavailableTime, false);
             }
             // The new record needs its ID before subject, location and the ID user property are
             // written back. Saving the Outlook item ties it to that ID for the next run.

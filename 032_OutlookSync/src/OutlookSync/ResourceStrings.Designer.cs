@@ -1764,5 +1764,41 @@ namespace OutlookSync {
                 return ResourceManager.GetString("TitleError", resourceCulture);
             }
         }
+        
+        internal static string SaveFileExtension {
+            get {
+                return ResourceManager.GetString("SaveFileExtension", resourceCulture);
+            }
+        }
+        
+        internal static string SaveFilesFilter {
+            get {
+                return ResourceManager.GetString("SaveFilesFilter", resourceCulture);
+            }
+        }
+        
+        internal static string XmlFileExtension {
+            get {
+                return ResourceManager.GetString("XmlFileExtension", resourceCulture);
+            }
+        }
+        
+        internal static string EncodedXlmFileExtension {
+            get {
+                return ResourceManager.GetString("EncodedXlmFileExtension", resourceCulture);
+            }
+        }
+        
+        internal static string EncryptedFileExtension {
+            get {
+                return ResourceManager.GetString("EncryptedFileExtension", resourceCulture);
+            }
+        }
+        
+        internal static string EncryptedFileExtensionOld {
+            get {
+                return ResourceManager.GetString("EncryptedFileExtensionOld", resourceCulture);
+            }
+        }
     }
 }

@@ -24,6 +24,8 @@ namespace Brividor.Billing
 		ShowTotalAmountPlusVat,
 		Discount,
 		Stamp,	// Bollo
+		FixedValue,
+		AddIfNotZero,
 	}
 	#endregion
 

@@ -15,6 +15,11 @@ namespace Brividor.WeeklyScheduleControl
         private string customAction1MenuStripItemText;
         private Image customAction1MenuStripItemImage;
         private bool needsUpdateFromDB;
+        private bool overviewMode;
+        private bool customAction2MenuStripItemVisible;
+        private string customAction2MenuStripItemText;
+        private Image customAction2MenuStripItemImage;
+        private string customClientName;
 
         #region Accessors
 
@@ -104,7 +109,8 @@ namespace Brividor.WeeklyScheduleControl
         /// </summary>
         public bool OverviewMode
         {
-            get { return DoctorIndex == Doctor.AllDoctorsValue; }
+            get { return overviewMode || DoctorIndex == Doctor.AllDoctorsValue; }
+            set { overviewMode = value; }
         }
 
         /// <summary>
@@ -113,6 +119,7 @@ namespace Brividor.WeeklyScheduleControl
         public byte CurrentLocation
         {
             get { return callbackLocationId; }
+            set { SetSelectedLocation(value); }
         }
 
         public DateTime WeekStartDate
@@ -178,6 +185,106 @@ namespace Brividor.WeeklyScheduleControl
         private void StepBackDisplayMode()
         {
             OnToggleDayModeClick(this, EventArgs.Empty);
+        }
+
+        public bool CustomAction2MenuStripItemVisible
+        {
+            get { return customAction2MenuStripItemVisible; }
+            set { customAction2MenuStripItemVisible = value; }
+        }
+
+        public string CustomAction2MenuStripItemText
+        {
+            get { return customAction2MenuStripItemText; }
+            set { customAction2MenuStripItemText = value; }
+        }
+
+        public Image CustomAction2MenuStripItemImage
+        {
+            get { return customAction2MenuStripItemImage; }
+            set { customAction2MenuStripItemImage = value; }
+        }
+
+        public string CustomClientName
+        {
+            get { return customClientName; }
+            set { customClientName = value; }
+        }
+
+        /// <summary>
+        /// Space in pixels left around the schedule grid.
+        /// </summary>
+        public byte GridMargin
+        {
+            get { return margin; }
+            set { margin = value; }
+        }
+
+        /// <summary>
+        /// Number of days shown in the week (6 hides Sunday).
+        /// </summary>
+        public void SetWeekDisplayLength(byte days)
+        {
+            dayCount = days;
+            CalculateDimensions();
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Writes into the options what the control holds but has not stored yet: the location shown.
+        /// </summary>
+        public void StoreUnsavedOptions()
+        {
+            if (options != null)
+            {
+                options.LastSelectedLocation = callbackLocationId;
+            }
+        }
+
+        /// <summary>
+        /// Occurs before an appointment is saved: the handler returns false when it overlaps
+        /// another doctor's appointment.
+        /// </summary>
+        public event AppointmentCreationHandler CheckMultiDoctorsAppointmentOverlapping
+        {
+            add { creationHandler += value; }
+            remove { creationHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when appointments are to be exported to a save file.
+        /// </summary>
+        public event AppointmentsHandler ExportAppointmentsToDOSaveFile
+        {
+            add { appointmentsHandler += value; }
+            remove { appointmentsHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when one bill is to be created for the prestations of several appointments.
+        /// </summary>
+        public event BillCreationHandler CreateGroupedBill
+        {
+            add { billCreationHandler += value; }
+            remove { billCreationHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when the open bills are to be closed.
+        /// </summary>
+        public event EventHandler CloseAllBills
+        {
+            add { refreshHandler += value; }
+            remove { refreshHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when an appointment e-mail is to be sent.
+        /// </summary>
+        public event SendEmailHandler SendEmail
+        {
+            add { emailHandler += value; }
+            remove { emailHandler -= value; }
         }
     }
 }

@@ -626,7 +626,9 @@ namespace Brividor.WeeklyScheduleControl
             WhenCreated,
             WhenCreatedAsk,
             Ask,
-            Always
+            Always,
+            ShowInInfobox,
+            SendToPatientsNumber
         }
 
         public void CheckForAskEachTimeDefaultLocationGroup()

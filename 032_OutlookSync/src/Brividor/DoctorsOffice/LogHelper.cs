@@ -173,9 +173,9 @@ namespace Brividor.DoctorsOffice
             {
                 // The library loggers are closed so their files can be copied along with this one.
                 WeeklyScheduleControl.LogHelper.CloseLog();
-                MedicalVisitControl.LogHelper.CloseLog();
+                VisitsDatabaseLibrary.LogHelper.CloseLog();
                 MedicalCabinetDatabase.LogHelper.CloseLog();
-                ScheduleDatabaseLibrary.LogHelper.CloseLog();
+                PatientDatabaseLibrary.LogHelper.CloseLog();
                 try
                 {
                     logStream.Close();
@@ -194,9 +194,9 @@ namespace Brividor.DoctorsOffice
             if (isDebugging)
             {
                 WeeklyScheduleControl.LogHelper.ReopenLog();
-                MedicalVisitControl.LogHelper.ReopenLog();
+                VisitsDatabaseLibrary.LogHelper.ReopenLog();
                 MedicalCabinetDatabase.LogHelper.ReopenLog();
-                ScheduleDatabaseLibrary.LogHelper.ReopenLog();
+                PatientDatabaseLibrary.LogHelper.ReopenLog();
                 try
                 {
                     logStream = File.OpenWrite(logFileName);

@@ -27,7 +27,7 @@ public interface IBillingRecapDatabase
 /// Powers of two, so values can be OR-ed together to pick optional invoice columns. Ordinal | Vat
 /// gives 33.
 /// </summary>
-public enum BillColumnFlags { Ordinal = 1, Code = 2, UnitName = 4, Quantity = 8, UnitPrice = 16, Vat = 32, AmountPlusVat = 64 };
+public enum BillColumnFlags { Ordinal = 1, Code = 2, UnitName = 4, Quantity = 8, UnitPrice = 16, Vat = 32, AmountPlusVat = 64, Debet = 128, Credit = 256, PatientDebet = 512, PatientCredit = 1024, Discount = 2048, Dues = 4096, PrintedCount = 8192 };
 
 /// <summary>
 /// Zero-based column positions. Description and Amount have no flag counterpart in BillColumnFlags,

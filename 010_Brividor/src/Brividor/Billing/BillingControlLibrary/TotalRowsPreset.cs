@@ -134,7 +134,8 @@ namespace Brividor.Billing.BillingControlLibrary {
 		}
 		#region Creazione preset di righe di totale predefinite
 		public enum DefaultPreset {
-			Simple, SimpleStamp, SimpleRitenuta, SimpleStampAndRitenuta, VatByTask, VatByTaskStamp, NoExemption
+			Simple, SimpleStamp, SimpleRitenuta, SimpleStampAndRitenuta, VatByTask, VatByTaskStamp, NoExemption,
+			MergeDebetCreditPatientColumns, MergeDebetPatientCreditPatientColumns, MergeDebetCreditColumns, MergeDebetPatientCreditColumns, Nothing, StampPresetAbsoluteNotListed
 		}
 
 		/// <summary>
