@@ -345,35 +345,35 @@ namespace Brividor.MedicalVisitControl
             // mainToolStrip
             // 
             this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.printButton,
-                        this.saveButton,
-                        this.deleteButton,
-                        this.closeButton,
-                        this.firstSeparator,
-                        this.secondSeparator,
-                        this.dateLabel,
-                        this.timeLabel,
-                        this.thirdSeparator,
-                        this.patientLabel,
-                        this.doctorLabel,
-                        this.fourthSeparator,
-                        this.addVisitButton,
-                        this.fifthSeparator,
-                        this.editVisitButton,
-                        this.printVisitButton,
-                        this.exportButton,
-                        this.letterLabel,
-                        this.sixthSeparator,
-                        this.dropDownButton,
-                        this.previousNextSplitButton,
-                        this.undoButton,
-                        this.separatorD,
-                        this.separatorE,
-                        this.sizeLabel,
-                        this.separatorF,
-                        this.separatorG,
-                        this.moreButton,
-                        this.separatorH});
+            this.printButton,
+            this.saveButton,
+            this.deleteButton,
+            this.closeButton,
+            this.firstSeparator,
+            this.secondSeparator,
+            this.dateLabel,
+            this.timeLabel,
+            this.thirdSeparator,
+            this.patientLabel,
+            this.doctorLabel,
+            this.fourthSeparator,
+            this.addVisitButton,
+            this.fifthSeparator,
+            this.editVisitButton,
+            this.printVisitButton,
+            this.exportButton,
+            this.letterLabel,
+            this.sixthSeparator,
+            this.dropDownButton,
+            this.previousNextSplitButton,
+            this.undoButton,
+            this.separatorD,
+            this.separatorE,
+            this.sizeLabel,
+            this.separatorF,
+            this.separatorG,
+            this.moreButton,
+            this.separatorH});
             this.mainToolStrip.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mainToolStrip.Name = "mainToolStrip";
             // 
@@ -525,10 +525,10 @@ namespace Brividor.MedicalVisitControl
             // 
             this.visitListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.visitListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-                        this.dateColumn,
-                        this.nameColumn,
-                        this.valueColumn,
-                        this.statusColumn});
+            this.dateColumn,
+            this.nameColumn,
+            this.valueColumn,
+            this.statusColumn});
             this.visitListView.FullRowSelect = true;
             this.visitListView.HideSelection = false;
             this.visitListView.MultiSelect = false;
@@ -961,15 +961,15 @@ namespace Brividor.MedicalVisitControl
             // contextMenu
             // 
             this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.openMenuItem,
-                        this.contextSeparator,
-                        this.copyMenuItem,
-                        this.menuFollowUpVisit,
-                        this.cutMenuItem,
-                        this.menuSpecialVisit,
-                        this.separatorAF,
-                        this.faxMenuItem,
-                        this.deleteMenuItem});
+            this.openMenuItem,
+            this.contextSeparator,
+            this.copyMenuItem,
+            this.menuFollowUpVisit,
+            this.cutMenuItem,
+            this.menuSpecialVisit,
+            this.separatorAF,
+            this.faxMenuItem,
+            this.deleteMenuItem});
             this.contextMenu.Name = "contextMenu";
             // 
             // openMenuItem
@@ -1008,11 +1008,11 @@ namespace Brividor.MedicalVisitControl
             // dropDownButton
             // 
             this.dropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.exportMenuItem,
-                        this.separatorAfterExport,
-                        this.imageMenuItem,
-                        this.separatorAfterPrint,
-                        this.closeMenuItem});
+            this.exportMenuItem,
+            this.separatorAfterExport,
+            this.imageMenuItem,
+            this.separatorAfterPrint,
+            this.closeMenuItem});
             this.dropDownButton.Name = "dropDownButton";
             // 
             // exportMenuItem
@@ -1344,8 +1344,8 @@ namespace Brividor.MedicalVisitControl
             // previousNextSplitButton
             // 
             this.previousNextSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.previousResultItem,
-                        this.filterMenuItem});
+            this.previousResultItem,
+            this.filterMenuItem});
             this.previousNextSplitButton.Name = "previousNextSplitButton";
             // 
             // previousResultItem
@@ -1361,8 +1361,8 @@ namespace Brividor.MedicalVisitControl
             // groupMenuItem
             // 
             this.groupMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.separatorA,
-                        this.reportMenuItem});
+            this.separatorA,
+            this.reportMenuItem});
             this.groupMenuItem.Name = "groupMenuItem";
             // 
             // separatorA
@@ -1457,41 +1457,41 @@ namespace Brividor.MedicalVisitControl
             // moreButton
             // 
             this.moreButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.viewMenuItem,
-                        this.saveMenuItem,
-                        this.refreshMenuItem,
-                        this.groupMenuItem,
-                        this.separatorB,
-                        this.settingsMenuItem,
-                        this.helpMenuItem,
-                        this.aboutMenuItem,
-                        this.separatorC,
-                        this.exitMenuItem,
-                        this.separatorV,
-                        this.editMenuItem,
-                        this.firstMenuItem,
-                        this.secondMenuItem,
-                        this.thirdMenuItem,
-                        this.fourthMenuItem,
-                        this.fifthMenuItem,
-                        this.separatorI,
-                        this.gridMenuItem,
-                        this.separatorW,
-                        this.listMenuItem,
-                        this.separatorX,
-                        this.dateMenuItem,
-                        this.separatorJ,
-                        this.previewMenuItem,
-                        this.menuInsertDosage,
-                        this.menuInsertText,
-                        this.separatorAB,
-                        this.attachmentMenuItem,
-                        this.separatorAG,
-                        this.emailMenuItem,
-                        this.mailMenuItem,
-                        this.archiveMenuItem,
-                        this.separatorAH,
-                        this.deleteAttachmentMenuItem});
+            this.viewMenuItem,
+            this.saveMenuItem,
+            this.refreshMenuItem,
+            this.groupMenuItem,
+            this.separatorB,
+            this.settingsMenuItem,
+            this.helpMenuItem,
+            this.aboutMenuItem,
+            this.separatorC,
+            this.exitMenuItem,
+            this.separatorV,
+            this.editMenuItem,
+            this.firstMenuItem,
+            this.secondMenuItem,
+            this.thirdMenuItem,
+            this.fourthMenuItem,
+            this.fifthMenuItem,
+            this.separatorI,
+            this.gridMenuItem,
+            this.separatorW,
+            this.listMenuItem,
+            this.separatorX,
+            this.dateMenuItem,
+            this.separatorJ,
+            this.previewMenuItem,
+            this.menuInsertDosage,
+            this.menuInsertText,
+            this.separatorAB,
+            this.attachmentMenuItem,
+            this.separatorAG,
+            this.emailMenuItem,
+            this.mailMenuItem,
+            this.archiveMenuItem,
+            this.separatorAH,
+            this.deleteAttachmentMenuItem});
             this.moreButton.Name = "moreButton";
             // 
             // separatorH
@@ -1529,14 +1529,14 @@ namespace Brividor.MedicalVisitControl
             // secondaryToolStrip
             // 
             this.secondaryToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.firstButton,
-                        this.secondButton,
-                        this.separatorK,
-                        this.thirdButton,
-                        this.separatorL,
-                        this.fourthButton,
-                        this.separatorM,
-                        this.versionLabel});
+            this.firstButton,
+            this.secondButton,
+            this.separatorK,
+            this.thirdButton,
+            this.separatorL,
+            this.fourthButton,
+            this.separatorM,
+            this.versionLabel});
             this.secondaryToolStrip.Dock = System.Windows.Forms.DockStyle.Fill;
             this.secondaryToolStrip.Name = "secondaryToolStrip";
             // 
@@ -1575,14 +1575,14 @@ namespace Brividor.MedicalVisitControl
             // filterToolStrip
             // 
             this.filterToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.firstFilterButton,
-                        this.secondFilterButton,
-                        this.separatorN,
-                        this.thirdFilterButton,
-                        this.fourthFilterButton,
-                        this.separatorO,
-                        this.filterLabel,
-                        this.separatorP});
+            this.firstFilterButton,
+            this.secondFilterButton,
+            this.separatorN,
+            this.thirdFilterButton,
+            this.fourthFilterButton,
+            this.separatorO,
+            this.filterLabel,
+            this.separatorP});
             this.filterToolStrip.Dock = System.Windows.Forms.DockStyle.Fill;
             this.filterToolStrip.Name = "filterToolStrip";
             // 
@@ -1621,12 +1621,12 @@ namespace Brividor.MedicalVisitControl
             // navToolStrip
             // 
             this.navToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.backButton,
-                        this.forwardButton,
-                        this.homeButton,
-                        this.separatorQ,
-                        this.pageLabel,
-                        this.separatorR});
+            this.backButton,
+            this.forwardButton,
+            this.homeButton,
+            this.separatorQ,
+            this.pageLabel,
+            this.separatorR});
             this.navToolStrip.Dock = System.Windows.Forms.DockStyle.Fill;
             this.navToolStrip.Name = "navToolStrip";
             // 
@@ -1657,14 +1657,14 @@ namespace Brividor.MedicalVisitControl
             // bottomToolStrip
             // 
             this.bottomToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.firstBottomButton,
-                        this.secondBottomButton,
-                        this.separatorS,
-                        this.thirdBottomButton,
-                        this.fourthBottomButton,
-                        this.separatorT,
-                        this.bottomLabel,
-                        this.separatorU});
+            this.firstBottomButton,
+            this.secondBottomButton,
+            this.separatorS,
+            this.thirdBottomButton,
+            this.fourthBottomButton,
+            this.separatorT,
+            this.bottomLabel,
+            this.separatorU});
             this.bottomToolStrip.Dock = System.Windows.Forms.DockStyle.Fill;
             this.bottomToolStrip.Name = "bottomToolStrip";
             // 
@@ -1774,14 +1774,14 @@ namespace Brividor.MedicalVisitControl
             // attachmentToolStrip
             // 
             this.attachmentToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                        this.addAttachmentButton,
-                        this.removeAttachmentButton,
-                        this.separatorAC,
-                        this.openAttachmentButton,
-                        this.saveAttachmentButton,
-                        this.separatorAD,
-                        this.attachmentCountLabel,
-                        this.separatorAE});
+            this.addAttachmentButton,
+            this.removeAttachmentButton,
+            this.separatorAC,
+            this.openAttachmentButton,
+            this.saveAttachmentButton,
+            this.separatorAD,
+            this.attachmentCountLabel,
+            this.separatorAE});
             this.attachmentToolStrip.Name = "attachmentToolStrip";
             // 
             // addAttachmentButton
