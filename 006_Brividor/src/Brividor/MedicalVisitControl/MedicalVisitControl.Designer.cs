@@ -1751,12 +1751,10 @@ namespace Brividor.MedicalVisitControl
             // menuInsertDosage
             // 
             this.menuInsertDosage.Name = "menuInsertDosage";
-            this.menuInsertDosage.Click += new System.EventHandler(this.OnInsertDrugClick);
             // 
             // menuInsertText
             // 
             this.menuInsertText.Name = "menuInsertText";
-            this.menuInsertText.Click += new System.EventHandler(this.OnInsertWarehouseClick);
             // 
             // attachmentsTab
             // 
