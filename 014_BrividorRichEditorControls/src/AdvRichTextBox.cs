@@ -385,5 +385,13 @@ namespace Brividor.RichEditorControls
 			return charFrom + charsFitted;
 		}
 		#endregion
+
+		public void AppendTextAsRtf(string text, Font font, Color color)
+		{
+			this.Select(this.TextLength, 0);
+			this.SelectionFont = font;
+			this.SelectionColor = color;
+			this.SelectedText = text;
+		}
 	}
 }

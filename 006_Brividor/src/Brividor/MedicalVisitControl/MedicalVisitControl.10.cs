@@ -515,6 +515,13 @@ namespace Brividor.MedicalVisitControl
 			this.thumbnailBar.SetShowHideIcon(false);
 		}
 
+		// Runs on a pool thread (OnAutoShowThumbnails calls it through BeginInvoke), so the bar
+		// is shown on the control's own thread.
+		private void ShowThumbnailBarAsync(object sender, EventArgs e)
+		{
+			this.Invoke(new MethodInvoker(ShowThumbnailBar));
+		}
+
 		private void HideThumbnailBar()
 		{
 			if (this.splitOrientation == Orientation.Vertical)

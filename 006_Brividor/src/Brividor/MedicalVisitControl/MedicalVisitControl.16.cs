@@ -24,6 +24,13 @@ namespace Brividor.MedicalVisitControl
 	/// </summary>
 	public partial class MedicalVisitControl : UserControl, IMediaSupplier
 	{
+		// The extra letters are kept in the visit's one Letter string, each after three newlines,
+		// which LoadVisit splits on again.
+		private const string LetterStringSeparator = "{0}{1}";
+		private const string LetterStringPrefix = "\n\n\n";
+		// OLE clipboard format of a link object dragged out of a rich text editor.
+		private const string LinkObjectFormat = "Link Source";
+
 		#region Letter Handling functions
 		/*Creates a new tab page for the letter and places
 		 * a LetterControl on it - plus a label at the top
@@ -525,14 +532,14 @@ namespace Brividor.MedicalVisitControl
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(LocalizedResources.CouldntSign + ex.Message);
+				MessageBox.Show(Strings.LocalizedResources.CouldntSign + ex.Message);
 				return;
 			}
 
 			// The signature Guid is inserted as 16 bytes encoded in Base64, which is 24
 			// characters, together with the doctor's name and the current date and time.
 			string base64signature = Convert.ToBase64String(visitsignature.ToByteArray());
-			string textstring = String.Format(LocalizedResources.MedicalVisitControl_btnSignDocument, Doctor.GetByDoctorIndex(currentVisit.DoctorIndex).FullName,
+			string textstring = String.Format(Strings.LocalizedResources.MedicalVisitControl_btnSignDocument, Doctor.GetByDoctorIndex(currentVisit.DoctorIndex).FullName,
 				DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString(), base64signature);
 			InsertTextIntoEditor(textstring);
 		}

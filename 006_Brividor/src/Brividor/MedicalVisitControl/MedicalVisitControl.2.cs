@@ -343,7 +343,7 @@ namespace Brividor.MedicalVisitControl
             foreach (TextBoxWithQuickInsert tb in quickInsertBoxes)
             {
                 tb.ExternalQuickTextEntries = true;
-                tb.QueryQuickText += ResolveQuickInsertList;
+                tb.QueryQuickText += (object sender, out string type) => ResolveQuickInsertList((TextBoxWithQuickInsert)sender, out type);
                 tb.QuickTextModified += SaveQuickInsertItems;
 
             }

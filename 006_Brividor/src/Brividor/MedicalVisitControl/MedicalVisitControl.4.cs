@@ -358,8 +358,11 @@ namespace Brividor.MedicalVisitControl
 			ctbpInfoUpdateData.FlatStyle = FlatStyle.Popup;
 			ctbpInfoUpdateData.Text = LocalizedResources.ComponentsInfoString2;
 			ctbpInfoUpdateData.Dock = DockStyle.Top;
-			// The button opens the info session each time it is clicked.
-			ctbpInfoUpdateData.Click += (s, ev) => openInfoboxSession();
+			// The button hides the components tab and keeps it hidden (HideComponentsInfoTab).
+			ComponentsTabContext componentsContext = new ComponentsTabContext();
+			componentsContext.owner = this;
+			componentsContext.tabPage = ctbpInfo;
+			ctbpInfoUpdateData.Click += componentsContext.HideComponentsInfoTab;
 
 			ctbpInfo.Controls.Add( ctbpInfoUpdateData );
 

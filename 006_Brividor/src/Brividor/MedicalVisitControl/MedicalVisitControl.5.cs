@@ -546,8 +546,8 @@ namespace Brividor.MedicalVisitControl
             LoadLetterText(letterEditor, visitLetter);
             // The media selection may replace mediaId, so the returned value is kept.
             mediaId = ApplyVisitMediaSelection(visit, showMedia, mediaId);
-            LoadVisitIntoControls(visit);
-            FillVisitValues(visit);
+            ShowRecordedVisit(visit);
+            ShowRecordedVisitValues(visit);
             ApplyVisitToForms(visit);
 
             if (richEditor != null)

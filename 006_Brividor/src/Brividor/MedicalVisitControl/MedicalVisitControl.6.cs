@@ -335,7 +335,7 @@ namespace Brividor.MedicalVisitControl
             ClearMediaPreview(true);
 
             thumbnailBar.ClearThumbnails(false);
-            ClearAllTextBoxes();
+            ClearFieldsWithoutChangingEditModes();
 
             mainTabs.Enabled = false;
             footerLabel.Visible = true;
@@ -448,7 +448,7 @@ namespace Brividor.MedicalVisitControl
             List<MedicalVisit> sharedVisits = new List<MedicalVisit>();
             // Shared visits are fetched only for administrators, or for users whose current doctor
             // index is non-zero.
-            if (database.MainDB.CurrentUserDetails.UserType == UserType.Administrator || (database.MainDB.CurrentUserDetails.UserType == UserType.User && database.MainDB.CurrentDoctor.DoctorIndex != 0))
+            if (database.MainDB.CurrentUserDetails.UserType == UserType.Admin || (database.MainDB.CurrentUserDetails.UserType == UserType.Doctor && database.MainDB.CurrentDoctor.DoctorIndex != 0))
             {
                 sharedVisits = database.GetClientSharedMedicalVisits(this.client.ID, database.MainDB.CurrentDoctor.DoctorIndex);
                 foreach (MedicalVisit visit in sharedVisits)

@@ -67,11 +67,11 @@ namespace Brividor.MedicalVisitControl
                 r.Add(R.PatientCreationDate, p.CreationDate.ToString());
                 r.Add(R.PatientEmail, p.Email);
                 r.Add(R.PatientPEC, p.PEC);
-                r.Add(R.PatientFullAddress, p.Address);
+                r.Add(R.PatientAddress, p.Address);
                 r.Add(R.PatientPostalCode, p.PostalCode);
                 r.Add(R.PatientCity, p.City);
                 r.Add(R.PatientProvince, p.Province);
-                r.Add(R.PatientAddress, p.FullAddress.Replace(D.sep, D.comma));
+                r.Add(R.PatientFullAddress, p.FullAddress.Replace(D.sep, D.comma));
                 r.Add(R.PatientNationality, p.Nationality);
                 r.Add(R.PatientPhone, p.PhoneNumber);
                 r.Add(R.PatientCellPhone, p.MobileNumber);
@@ -435,7 +435,7 @@ namespace Brividor.MedicalVisitControl
 					database.MainDB.LogErrorSilent (graphicsException);
                    continue;
                 }
-				ret &= AddImageToVisit (thumbName, options.ShowMediaPreview, newImagePointer, file) != DeletionFaillureReason.Success;
+				ret &= AddImageToVisit (thumbName, options.ShowMediaPreview, newImagePointer, file) != 0;
 			}
                
 			return ret;

@@ -34,7 +34,7 @@ namespace Brividor.MedicalVisitControl
                 // Stays as the unknown string only if the assignment below never runs; once
                 // fileName is assigned, any later failure leaves the path or the partly cut name
                 // instead.
-                filePreview = LocalizedResources.UnknownString;
+                filePreview = Strings.LocalizedResources.UnknownString;
                 try
                 {
                     // A null fileName makes the Substring calls throw, which the empty catch
@@ -109,7 +109,7 @@ namespace Brividor.MedicalVisitControl
             {
                 LogHelper.LogMe("could not write squared thumbnail file: ");
                 database.MainDB.LogErrorSilent("medicalVisitControl -> analyse file path: " + fileName);
-                DialogResult dr = MessageBox.Show(ex.Message, LocalizedResources.ErrorString);
+                DialogResult dr = MessageBox.Show(ex.Message, Strings.LocalizedResources.ErrorString);
                 return 0;
             }
 
@@ -347,7 +347,7 @@ namespace Brividor.MedicalVisitControl
                     theImage = ddec.GetImage();
 
                     if (theImage == null)
-                        throw new Exception(LocalizedResources.DicomError + "(Raw-Pointer was null.)");
+                        throw new Exception(Strings.LocalizedResources.DicomError + "(Raw-Pointer was null.)");
 
                     // Every file is attempted; the result is false if any one of them fails or is
                     // cancelled.
@@ -417,7 +417,7 @@ namespace Brividor.MedicalVisitControl
             {
                 LogHelper.LogMe("could not write squared thumbnail file: ");
                 database.MainDB.LogErrorSilent("medicalVisitControl -> analyse file path: " + fileName);
-                DialogResult dr = MessageBox.Show(ex.Message, LocalizedResources.ErrorString);
+                DialogResult dr = MessageBox.Show(ex.Message, Strings.LocalizedResources.ErrorString);
                 return 0;
             }
 

@@ -21,8 +21,6 @@ namespace Brividor.MedicalVisitControl
     /// </summary>
     public partial class MedicalVisitControl : UserControl, IMediaSupplier
     {
-        public delegate void ClientHandler(Client client);
-
         #region Member variables
 
         /// <summary>
