@@ -335,7 +335,7 @@ namespace Brividor.MedicalVisitControl
             ClearMediaPreview(true);
 
             thumbnailBar.ClearThumbnails(false);
-            ClearAllTextBoxes();
+            ClearFieldsWithoutChangingEditModes();
 
             mainTabs.Enabled = false;
             footerLabel.Visible = true;
