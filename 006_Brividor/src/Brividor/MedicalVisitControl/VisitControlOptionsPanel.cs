@@ -11,6 +11,7 @@ using Brividor.VelriTra.Serialization;
 using Brividor.DorriVio;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations;
+using Brividor.AppointmentClassLibrary;
 using App;
 
 namespace Brividor.MedicalVisitControl
