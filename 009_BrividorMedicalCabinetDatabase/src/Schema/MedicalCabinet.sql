@@ -419,9 +419,9 @@ GO
 
 CREATE TABLE [dbo].[GenericSubjects] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[category] nvarchar(max) NULL,
+	[category] int NULL,
 	[name] nvarchar(max) NULL,
-	[shared] nvarchar(255) NULL
+	[shared] int NULL
 )
 GO
 
@@ -726,11 +726,16 @@ CREATE TABLE [dbo].[Operators] (
 )
 GO
 
-CREATE TABLE [dbo].[GenericAssignments] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[loginName] nvarchar(255) NULL,
-	[UserDoctorIndex] int NULL
-)
+-- MainDatabase reads the logged-in user's details and permissions here, under these names; the
+-- database manager keeps them in Users.
+CREATE VIEW [dbo].[GenericAssignments] AS
+SELECT [ID] AS [UserID], [LoginName] AS [loginName], [DoctorIndex] AS [UserDoctorIndex], [UserType],
+	[ClientProfilePermission], [BillingRecapPermission] AS [BillingRecapPerm],
+	[BillingPermission] AS [ChangeBillsPerm], [ReportsPermission] AS [ReportsPerm],
+	[PrestationsEditPermission] AS [EditPrestPerm], [FeesPermission] AS [FeesPerm],
+	[ScheduleEditPermission] AS [EditSchedulePerm], [GenericExportPermission] AS [GenericExportPerm],
+	[DatabaseLogPermission] AS [DatabaseLogPerm]
+FROM [dbo].[Users]
 GO
 
 CREATE TABLE [dbo].[InstalledCustomForms] (

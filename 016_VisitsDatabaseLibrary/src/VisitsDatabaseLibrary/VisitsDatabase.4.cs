@@ -27,9 +27,9 @@ namespace VisitsDatabaseLibrary
 
         public virtual bool DetachVisitFromAppointment(Appointment appointment)
         {
-            visDetach.Parameters["@oldAppointmentID"].Value = appointment.ID;
-            visDetach.Parameters["@oldClientID"].Value = appointment.ClientID;
-            visDetach.Parameters["@oldDateTime"].Value = appointment.DateTime;
+            visDetach.Parameters["@ID"].Value = appointment.ID;
+            visDetach.Parameters["@ClientID"].Value = appointment.ClientID;
+            visDetach.Parameters["@VisitDate"].Value = appointment.DateTime;
             try
             {
                 connection.Open();
