@@ -227,7 +227,7 @@ namespace Brividor.MedicalCabinetDatabase
                                 // AnagraficApp details get a detail type derived from their
                                 // position. For example, generalIndex 2 gives
                                 // OldVisitDatesDetailType + 2.
-                                setting.detailType = setting.generalIndex + VisitDetailsType.Values1;
+                                setting.detailType = setting.generalIndex + VisitDetails.OldVisitDatesDetailType;
                             }
 
                             SqlCommand updateSettingCommand = new SqlCommand
