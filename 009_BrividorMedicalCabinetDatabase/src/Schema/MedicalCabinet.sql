@@ -258,6 +258,32 @@ CREATE TABLE [dbo].[Holidays] (
 GO
 
 CREATE TABLE [dbo].[Visits] (
+	-- VisitsDatabase.GetVisitDetailsWithHeaders reads the first 24 columns by position as the
+	-- visit's detail texts, in the order of VisitDetailsType: they stay first.
+	[visitVisualExams] nvarchar(max) NULL,
+	[visitStrumentalExams] nvarchar(max) NULL,
+	[visitDrugs] nvarchar(max) NULL,
+	[visitTherapies] nvarchar(max) NULL,
+	[visitProposedOperation] nvarchar(max) NULL,
+	[chartPrecedentDiseases] nvarchar(max) NULL,
+	[chartPrecedentOperations] nvarchar(max) NULL,
+	[chartAnamnesis] nvarchar(max) NULL,
+	[chartAllergies] nvarchar(max) NULL,
+	[chartVisualExams] nvarchar(max) NULL,
+	[chartStrumentalExams] nvarchar(max) NULL,
+	[chartNotes] nvarchar(max) NULL,
+	[operationPathology] nvarchar(max) NULL,
+	[operationOperation] nvarchar(max) NULL,
+	[operationDescription] nvarchar(max) NULL,
+	[operationPathologyCode] nvarchar(max) NULL,
+	[operationOperationCode] nvarchar(max) NULL,
+	[operationGeneratedDRG] nvarchar(max) NULL,
+	[dismissionPathology] nvarchar(max) NULL,
+	[dismissionOperation] nvarchar(max) NULL,
+	[dismissionDrugs] nvarchar(max) NULL,
+	[dismissionTherapies] nvarchar(max) NULL,
+	[dismissionNextCheckup] nvarchar(max) NULL,
+	[dismissionSignature] nvarchar(max) NULL,
 	[VisitID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[DoctorIndex] int NULL,
 	[ClientID] int NULL,
@@ -265,7 +291,68 @@ CREATE TABLE [dbo].[Visits] (
 	[HelperC] nvarchar(255) NULL,
 	[HelperD] nvarchar(255) NULL,
 	[dottore] int NULL,
-	[Notes] nvarchar(max) NULL
+	[Notes] nvarchar(max) NULL,
+	[DateTime] datetime NULL,
+	[memoText] nvarchar(max) NULL,
+	[letterText] nvarchar(max) NULL,
+	[visitType] int NOT NULL DEFAULT 0,
+	[sharedVisit] bit NOT NULL DEFAULT 0,
+	[savedDoctorName] nvarchar(255) NULL,
+	[patientID] int NULL,
+	[appointmentID] int NULL,
+	[insurerID] int NULL,
+	-- VisitsDatabase's adapter commands (insert, update, detach, restricted select) name these.
+	[VisitDate] datetime NULL,
+	[LastExamed] nvarchar(255) NULL,
+	[RecallSet] int NULL,
+	[UnknownRecall] bit NULL,
+	[Details] nvarchar(max) NULL,
+	[GlassesDetails] nvarchar(max) NULL,
+	[GlassesValue] nvarchar(max) NULL,
+	[InvoicedAmount] nvarchar(max) NULL,
+	[AmountPaid] nvarchar(max) NULL,
+	[LensCharge] nvarchar(max) NULL,
+	[FittingCharge] nvarchar(max) NULL,
+	[FrameCharge] nvarchar(max) NULL,
+	[FrameCost] nvarchar(max) NULL,
+	[SolutionCharge] nvarchar(max) NULL,
+	[RemovalPrice] nvarchar(max) NULL,
+	[SolutionPrice] nvarchar(max) NULL,
+	[SunglassLensCharge] nvarchar(max) NULL,
+	[SunglassFittingCharge] nvarchar(max) NULL,
+	[SunglassFrameCharge] nvarchar(max) NULL,
+	[ScleralLensCharge] nvarchar(max) NULL,
+	[ScleralFittingCharge] nvarchar(max) NULL,
+	[hwReadingDistanceText] nvarchar(max) NULL,
+	[hwReadingIntermediateText] nvarchar(max) NULL,
+	[SpectacleLensMaterial] nvarchar(max) NULL,
+	[ContactLensMaterial] nvarchar(max) NULL,
+	[OphthalmologyPixMD] nvarchar(max) NULL,
+	[ContactPrescriptionValues] nvarchar(max) NULL,
+	[DetailColumn24] nvarchar(max) NULL,
+	[S1] decimal(18,4) NULL,
+	[S2] decimal(18,4) NULL,
+	[S3] decimal(18,4) NULL,
+	[S4] decimal(18,4) NULL,
+	[S5] decimal(18,4) NULL,
+	[S6] decimal(18,4) NULL,
+	[S7] decimal(18,4) NULL,
+	[S8] decimal(18,4) NULL,
+	[S9] decimal(18,4) NULL,
+	[S10] decimal(18,4) NULL,
+	[S11] decimal(18,4) NULL,
+	[S12] decimal(18,4) NULL,
+	[S13] decimal(18,4) NULL,
+	[S14] decimal(18,4) NULL,
+	[S15] decimal(18,4) NULL,
+	[S16] decimal(18,4) NULL,
+	[S17] decimal(18,4) NULL,
+	[S18] decimal(18,4) NULL,
+	[S19] decimal(18,4) NULL,
+	[S20] decimal(18,4) NULL,
+	-- VisitsDatabase's adapter names the key ID, MainDatabase cod_Visita, the others VisitID.
+	[ID] AS ([VisitID]),
+	[cod_Visita] AS ([VisitID])
 )
 GO
 
@@ -332,17 +419,85 @@ GO
 
 CREATE TABLE [dbo].[GenericSubjects] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[category] nvarchar(max) NULL,
+	[category] int NULL,
 	[name] nvarchar(max) NULL,
-	[shared] nvarchar(255) NULL
+	[shared] int NULL
 )
 GO
 
 CREATE TABLE [dbo].[Thumbnails] (
-	[ImageID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ThumbnailID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[DoctorIndex] int NULL,
-	[ThumbnailID] varbinary(max) NULL,
-	[ThumbnailImage] varbinary(max) NULL
+	[VisitID] int NULL,
+	[ThumbnailImage] varbinary(max) NULL,
+	[Title] nvarchar(max) NULL,
+	[Tags] nvarchar(max) NULL,
+	[LongDescription] nvarchar(max) NULL,
+	[MediaName] nvarchar(max) NULL,
+	[MediaType] int NULL,
+	[Notes] nvarchar(max) NULL,
+	[Sequence] int NULL,
+	[ImageType] int NULL,
+	[ImageSource] nvarchar(max) NULL,
+	[HorizontalPrism] nvarchar(255) NULL,
+	[Color] nvarchar(255) NULL,
+	[PixelResolution] nvarchar(255) NULL,
+	[CaptureMethod] nvarchar(255) NULL,
+	[RelatedEye] nvarchar(255) NULL,
+	[MediaClassification] nvarchar(255) NULL,
+	[ThumbnailData] varbinary(max) NULL,
+	[Width] int NULL,
+	[Height] int NULL,
+	[viewTitle] nvarchar(max) NULL,
+	[description] nvarchar(max) NULL,
+	[type] int NULL,
+	[caption] nvarchar(max) NULL,
+	[EditTime] datetime NULL,
+	[CreationTimeStamp] datetime NULL,
+	-- The key is ThumbnailID to VisitsDatabase's media rows, ID to its adapter, mediaID to its media
+	-- search and ImageID to the database manager.
+	[ID] AS ([ThumbnailID]),
+	[mediaID] AS ([ThumbnailID]),
+	[ImageID] AS ([ThumbnailID])
+)
+GO
+
+
+CREATE TABLE [dbo].[SharedVisitsMedia] (
+	-- Media moved to a shared visit: VisitsDatabase reads it with the Thumbnails select.
+	[ThumbnailID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NULL,
+	[VisitID] int NULL,
+	[ThumbnailImage] varbinary(max) NULL,
+	[Title] nvarchar(max) NULL,
+	[Tags] nvarchar(max) NULL,
+	[LongDescription] nvarchar(max) NULL,
+	[MediaName] nvarchar(max) NULL,
+	[MediaType] int NULL,
+	[Notes] nvarchar(max) NULL,
+	[Sequence] int NULL,
+	[ImageType] int NULL,
+	[ImageSource] nvarchar(max) NULL,
+	[HorizontalPrism] nvarchar(255) NULL,
+	[Color] nvarchar(255) NULL,
+	[PixelResolution] nvarchar(255) NULL,
+	[CaptureMethod] nvarchar(255) NULL,
+	[RelatedEye] nvarchar(255) NULL,
+	[MediaClassification] nvarchar(255) NULL,
+	[ThumbnailData] varbinary(max) NULL,
+	[Width] int NULL,
+	[Height] int NULL,
+	[viewTitle] nvarchar(max) NULL,
+	[description] nvarchar(max) NULL,
+	[type] int NULL,
+	[caption] nvarchar(max) NULL,
+	[EditTime] datetime NULL,
+	[CreationTimeStamp] datetime NULL,
+	-- The key is ThumbnailID to VisitsDatabase's media rows, ID to its adapter, mediaID to its media
+	-- search and ImageID to the database manager.
+	[ID] AS ([ThumbnailID]),
+	[mediaID] AS ([ThumbnailID]),
+	[ImageID] AS ([ThumbnailID])
 )
 GO
 
@@ -571,11 +726,16 @@ CREATE TABLE [dbo].[Operators] (
 )
 GO
 
-CREATE TABLE [dbo].[GenericAssignments] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[loginName] nvarchar(255) NULL,
-	[UserDoctorIndex] int NULL
-)
+-- MainDatabase reads the logged-in user's details and permissions here, under these names; the
+-- database manager keeps them in Users.
+CREATE VIEW [dbo].[GenericAssignments] AS
+SELECT [ID] AS [UserID], [LoginName] AS [loginName], [DoctorIndex] AS [UserDoctorIndex], [UserType],
+	[ClientProfilePermission], [BillingRecapPermission] AS [BillingRecapPerm],
+	[BillingPermission] AS [ChangeBillsPerm], [ReportsPermission] AS [ReportsPerm],
+	[PrestationsEditPermission] AS [EditPrestPerm], [FeesPermission] AS [FeesPerm],
+	[ScheduleEditPermission] AS [EditSchedulePerm], [GenericExportPermission] AS [GenericExportPerm],
+	[DatabaseLogPermission] AS [DatabaseLogPerm]
+FROM [dbo].[Users]
 GO
 
 CREATE TABLE [dbo].[InstalledCustomForms] (
