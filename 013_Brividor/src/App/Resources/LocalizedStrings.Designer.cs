@@ -594,6 +594,30 @@ namespace App.Resources {
                 return ResourceManager.GetString(StringTable.Get(13387), resourceCulture);
             }
         }
+        
+        internal static string CustomPropertyCompared {
+            get {
+                return ResourceManager.GetString("CustomPropertyCompared", resourceCulture);
+            }
+        }
+        
+        internal static string OutlookSyncForm_syncButton_Click_____0___1_ {
+            get {
+                return ResourceManager.GetString("OutlookSyncForm_syncButton_Click_____0___1_", resourceCulture);
+            }
+        }
+        
+        internal static string SkippedNonNamedString {
+            get {
+                return ResourceManager.GetString("SkippedNonNamedString", resourceCulture);
+            }
+        }
+        
+        internal static string SomeUpperCase {
+            get {
+                return ResourceManager.GetString("SomeUpperCase", resourceCulture);
+            }
+        }
     }
 }
 

@@ -7,6 +7,8 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Brividor.VelriTra.Office
 {
+	using UIText = App.Resources.LocalizedStrings;
+
 	partial class OutlookSyncForm
 	{
 		/// <summary>
@@ -50,17 +52,17 @@ namespace Brividor.VelriTra.Office
 			}
 
 			// custom
-			SetOutlookContactCustomProperty( outlookContact, Resources.GenericContactOutlookIDProperty, op.dbContact.ID );
-			SetOutlookContactCustomProperty( outlookContact, Resources.GenericContactOutlookBirthPlaceProperty, op.dbContact.BirthPlace );
-			SetOutlookContactCustomProperty( outlookContact, Resources.GenericContactOutlookPersonalTaxIDProperty, op.dbContact.PersonalTaxID );
-			SetOutlookContactCustomProperty( outlookContact, Resources.GenericContactOutlookBusinessTaxIDProperty, op.dbContact.BusinessTaxID );
+			SetOutlookContactUDA( outlookContact, Definition.ITEMIDUDA, op.dbContact.ID );
+			SetOutlookContactUDA( outlookContact, Definition.GenericContactOutlookBirthPlaceProperty, op.dbContact.BirthPlace );
+			SetOutlookContactUDA( outlookContact, Definition.GenericContactOutlookPersonalTaxIDProperty, op.dbContact.PersonalTaxID );
+			SetOutlookContactUDA( outlookContact, Definition.GenericContactOutlookBusinessTaxIDProperty, op.dbContact.BusinessTaxID );
 			// Every database custom property is written, not only those listed in
 			// options.contactCustomProperties.
 			foreach( var cp in op.dbContact.CustomProperties )
-				SetOutlookContactCustomProperty( outlookContact, cp.Key, cp.Value );
+				SetOutlookContactUDA( outlookContact, cp.Key, cp.Value );
 
 
-			outlookContacts.Add( outlookContact );
+			_outlookContacts.Add( outlookContact );
 		}
 
 		// Modify only Outlook contact
@@ -94,12 +96,12 @@ namespace Brividor.VelriTra.Office
 			}
 
 			// Custom
-			SetOutlookContactCustomProperty( o, Resources.GenericContactOutlookIDProperty, d.ID );
-			SetOutlookContactCustomProperty( o, Resources.GenericContactOutlookBirthPlaceProperty, d.BirthPlace );
-			SetOutlookContactCustomProperty( o, Resources.GenericContactOutlookPersonalTaxIDProperty, op.dbContact.PersonalTaxID );
-			SetOutlookContactCustomProperty( o, Resources.GenericContactOutlookBusinessTaxIDProperty, op.dbContact.BusinessTaxID );
+			SetOutlookContactUDA( o, Definition.ITEMIDUDA, d.ID );
+			SetOutlookContactUDA( o, Definition.GenericContactOutlookBirthPlaceProperty, d.BirthPlace );
+			SetOutlookContactUDA( o, Definition.GenericContactOutlookPersonalTaxIDProperty, op.dbContact.PersonalTaxID );
+			SetOutlookContactUDA( o, Definition.GenericContactOutlookBusinessTaxIDProperty, op.dbContact.BusinessTaxID );
 			foreach( var cp in d.CustomProperties )
-				SetOutlookContactCustomProperty( o, cp.Key, cp.Value );
+				SetOutlookContactUDA( o, cp.Key, cp.Value );
 
 		}
 
@@ -110,7 +112,7 @@ namespace Brividor.VelriTra.Office
 		{
 			// Removing from the cached list may throw, and that is ignored so that the Outlook
 			// item is still deleted next.
-			try { outlookContacts.Remove( op.outlookContact ); } catch { }
+			try { _outlookContacts.Remove( op.outlookContact ); } catch { }
 			op.outlookContact.Delete();
 		}
 
@@ -128,8 +130,8 @@ namespace Brividor.VelriTra.Office
 			
 			// Only the property names listed in options are copied; other Outlook custom
 			// properties are ignored.
-			foreach( string p in options.appointmentCustomProperties )
-				i.CustomProperties.Add( p, GetOutlookAppointmentCustomProperty( aitem, p ) );
+			foreach( string p in _options.appointmentCustomProperties )
+				i.CustomProperties.Add( p, OutlookUDA( aitem, p ) );
 
 			var contacts = GetOutlookAppointmentContacts( aitem );
 			foreach( var c in contacts )
@@ -142,17 +144,17 @@ namespace Brividor.VelriTra.Office
 
 			// An ID of 0 is taken as failure, so the appointment stays out of dbAppointments and
 			// gets no ID property in Outlook.
-			i.ID = database.CreateAppointment( i );
+			i.ID = _dbConnectionToUse.CreateAppointment( i );
 			if( i.ID == 0 )
-				MessageBox.Show( Resources.UIText.ErrorWhileCreatingAppointmentString + "\r\n\r\nUnknown error." );
+				MessageBox.Show( UIText.ErrorWhileCreatingAppointmentString + "\r\n\r\nUnknown error." );
 			else
 			{
-				dbAppointments.Add( i );
+				_dbOrganizerAppointments.Add( i );
 				// Storing the database ID in the Outlook appointment is what links the two records
 				// on later syncs.
-				SetOutlookAppointmentCustomProperty( aitem, Resources.GenericAppointmentOutlookIDProperty, i.ID );
+				SetOutlookAppointmentUDA( aitem, Definition.ITEMIDUDA, i.ID );
 				foreach( var cp in i.CustomProperties )
-					SetOutlookAppointmentCustomProperty( aitem, cp.Key, cp.Value );
+					SetOutlookAppointmentUDA( aitem, cp.Key, cp.Value );
 			}
 		}
 
@@ -168,8 +170,8 @@ namespace Brividor.VelriTra.Office
 			d.Body = o.Body;
 			d.Created = o.CreationTime;
 			d.LastModified = o.LastModificationTime;
-			foreach( string p in options.appointmentCustomProperties )
-				d.CustomProperties[p] = GetOutlookAppointmentCustomProperty( o, p );
+			foreach( string p in _options.appointmentCustomProperties )
+				d.CustomProperties[p] = OutlookUDA( o, p );
 
 			var contacts = GetOutlookAppointmentContacts( o );
 			// Attendees are rebuilt from scratch, so contacts removed in Outlook are removed from
@@ -181,16 +183,16 @@ namespace Brividor.VelriTra.Office
 				d.ContactIDs.Add( cid );
 			}
 
-			bool ret = database.ModifyAppointment( d );
+			bool ret = _dbConnectionToUse.ModifyAppointment( d );
 
 			foreach( var cp in d.CustomProperties )
-				SetOutlookAppointmentCustomProperty( o, cp.Key, cp.Value );
+				SetOutlookAppointmentUDA( o, cp.Key, cp.Value );
 		}
 
 		void DeleteAppointment( AppointmentSyncOperation op )
 		{
-			bool ret = dbAppointments.Remove( op.dbAppointment );
-			database.DeleteAppointment( op.dbAppointment.ID );
+			bool ret = _dbOrganizerAppointments.Remove( op.dbAppointment );
+			_dbConnectionToUse.DeleteAppointment( op.dbAppointment.ID );
 		}
 
 		void AddDatabaseContact( ContactSyncOperation op )
@@ -215,7 +217,7 @@ namespace Brividor.VelriTra.Office
 				// skipped without being created.
 				if( string.IsNullOrEmpty( d.Surname ) )
 				{
-					MessageBox.Show( Resources.UIText.SkippedNonNamedString );
+					MessageBox.Show( UIText.SkippedNonNamedString );
 					return; // Continue;
 				}
 
@@ -225,12 +227,12 @@ namespace Brividor.VelriTra.Office
 				// for the rest of the run, and later contacts are then not asked.
 				if( renameInvalidNames == TriState.Some )
 				{
-					switch( MessageBox.Show( string.Format( Resources.UIText.InvalidContactName, op.outlookContact.LastName, op.outlookContact.FirstName, d.FullName ), Resources.UIText.SomeUpperCase, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning ) )
+					switch( MessageBox.Show( string.Format( UIText.InvalidContactName, op.outlookContact.LastName, op.outlookContact.FirstName, d.FullName ), UIText.SomeUpperCase, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning ) )
 					{
 						case DialogResult.Yes: doRename = true; break;
 						case DialogResult.No: doRename = false; break;
 						case DialogResult.Cancel:
-							if( MessageBox.Show( Resources.UIText.AlwaysRenameContact, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
+							if( MessageBox.Show( UIText.AlwaysRenameContact, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
 							{
 								renameInvalidNames = TriState.Yes;
 								doRename = true;
@@ -273,23 +275,23 @@ namespace Brividor.VelriTra.Office
 				case OlGender.olUnspecified: d.Sex = Gender.Unspecified; break;
 			}
 
-			d.BirthPlace = ( string )GetOutlookContactCustomProperty( o, Resources.GenericContactOutlookBirthPlaceProperty );
-			d.PersonalTaxID = ( string )GetOutlookContactCustomProperty( o, Resources.GenericContactOutlookPersonalTaxIDProperty );
-			d.BusinessTaxID = ( string )GetOutlookContactCustomProperty( o, Resources.GenericContactOutlookBusinessTaxIDProperty );
-			foreach( string p in options.contactCustomProperties )
-				d.CustomProperties.Add( p, GetOutlookContactCustomProperty( o, p ) );
+			d.BirthPlace = ( string )OutlookUDA( o, Definition.GenericContactOutlookBirthPlaceProperty );
+			d.PersonalTaxID = ( string )OutlookUDA( o, Definition.GenericContactOutlookPersonalTaxIDProperty );
+			d.BusinessTaxID = ( string )OutlookUDA( o, Definition.GenericContactOutlookBusinessTaxIDProperty );
+			foreach( string p in _options.contactCustomProperties )
+				d.CustomProperties.Add( p, OutlookUDA( o, p ) );
 
 			// CreateContact returns 0 on failure; in that case the contact is neither cached in
 			// dbContacts nor linked in Outlook.
-			d.ID = database.CreateContact( d );
+			d.ID = _dbConnectionToUse.CreateContact( d );
 				
 			if( d.ID == 0 )
 			{
-				DialogResult mboxRes = MessageBox.Show( Resources.UIText.ErrorWhileCreatingContactString + "\r\n\r\nUnknown error." );
+				DialogResult mboxRes = MessageBox.Show( UIText.ErrorWhileCreatingContactString + "\r\n\r\nUnknown error." );
 			}
 			else
 			{
-				dbContacts.Add( d );
+				_dbOrganizerContacts.Add( d );
 
 				// Modifico il contatto Outlook per inserire il codice del contatto
 				ContactSyncOperation csyncOp = new ContactSyncOperation();
@@ -330,14 +332,14 @@ namespace Brividor.VelriTra.Office
 				case OlGender.olUnspecified: d.Sex = Gender.Unspecified; break;
 			}
 
-			d.BirthPlace = ( string )GetOutlookContactCustomProperty( o, Resources.GenericContactOutlookBirthPlaceProperty );
-			d.PersonalTaxID = ( string )GetOutlookContactCustomProperty( o, Resources.GenericContactOutlookPersonalTaxIDProperty );
-			d.BusinessTaxID = ( string )GetOutlookContactCustomProperty( o, Resources.GenericContactOutlookBusinessTaxIDProperty );
-			foreach( string p in options.contactCustomProperties )
-				d.CustomProperties[p] = GetOutlookContactCustomProperty( o, p );
+			d.BirthPlace = ( string )OutlookUDA( o, Definition.GenericContactOutlookBirthPlaceProperty );
+			d.PersonalTaxID = ( string )OutlookUDA( o, Definition.GenericContactOutlookPersonalTaxIDProperty );
+			d.BusinessTaxID = ( string )OutlookUDA( o, Definition.GenericContactOutlookBusinessTaxIDProperty );
+			foreach( string p in _options.contactCustomProperties )
+				d.CustomProperties[p] = OutlookUDA( o, p );
 
 
-			bool ret = database.ModifyContact( d );
+			bool ret = _dbConnectionToUse.ModifyContact( d );
 
 		
 
@@ -352,8 +354,8 @@ namespace Brividor.VelriTra.Office
 
 		void DeleteDatabaseContact( ContactSyncOperation op )
 		{
-			bool ret = dbContacts.Remove( op.dbContact );
-			bool ret2 = database.DeleteContact( op.dbContact.ID );
+			bool ret = _dbOrganizerContacts.Remove( op.dbContact );
+			bool ret2 = _dbConnectionToUse.DeleteContact( op.dbContact.ID );
 		}
 
 		// Ritorna true se sono differenti
@@ -370,18 +372,18 @@ namespace Brividor.VelriTra.Office
 					return true;
 
 				// Compare location
-				if( IsDifferent( db.Location, outlook.Location ) )
+				if( OutlookSyncErrors( db.Location, outlook.Location ) )
 					return true;
 
 				// Compare subject
-				if( IsDifferent( GetAppointmentSubject( db ), outlook.Subject ) )
+				if( OutlookSyncErrors( GetAppointmentSubjectExtended( db ), outlook.Subject ) )
 					return true;
 
 				// Compare Custom Fields
-				foreach( string cp in options.appointmentCustomProperties )
+				foreach( string cp in _options.appointmentCustomProperties )
 				{
 					// Get Outlook Custom Property
-					object outlookValue = GetOutlookAppointmentCustomProperty( outlook, cp );
+					object outlookValue = OutlookUDA( outlook, cp );
 					// Get db Custom Property
 					object dbValue = null;
 					if( db.CustomProperties.ContainsKey( cp ) )
@@ -397,7 +399,7 @@ namespace Brividor.VelriTra.Office
 					else
 					{
 						// Show message
-						var mboxRes = MessageBox.Show( Resources.UIText.CustomPropertyCompared + outlookValue.ToString() + " vs " + dbValue.ToString() );
+						var mboxRes = MessageBox.Show( UIText.CustomPropertyCompared + outlookValue.ToString() + " vs " + dbValue.ToString() );
 						// Values of any type are compared through their ToString text, so an int 5
 						// in the database and a string "5" in Outlook count as equal.
 						isEqual = outlookValue.ToString() == dbValue.ToString();
@@ -408,7 +410,7 @@ namespace Brividor.VelriTra.Office
 				}
 
 				// Compare attendees
-				if( syncAutomatically != TriState.No )
+				if( _contactsToSync != TriState.No )
 				{
 					// Take contacts of the outlook appointment (same as GenericAppointment c)
 					var outContacts = GetOutlookAppointmentContacts( outlook );
@@ -458,40 +460,40 @@ namespace Brividor.VelriTra.Office
 					return true;
 
 				// HomeAddress
-				if( IsDifferent( db.HomeAddress, outlook.HomeAddress ) )
+				if( OutlookSyncErrors( db.HomeAddress, outlook.HomeAddress ) )
 					return true;
 
 				// BusinessAddress
-				if( IsDifferent( db.BusinessAddress, outlook.BusinessAddress ) )
+				if( OutlookSyncErrors( db.BusinessAddress, outlook.BusinessAddress ) )
 					return true;
 
 				// OtherAddress
-				if( IsDifferent( db.OtherAddress, outlook.OtherAddress ) )
+				if( OutlookSyncErrors( db.OtherAddress, outlook.OtherAddress ) )
 					return true;
 
 				// HomePhone
-				if( IsDifferent( db.HomePhone, outlook.HomeTelephoneNumber ) )
+				if( OutlookSyncErrors( db.HomePhone, outlook.HomeTelephoneNumber ) )
 					return true;
 
 				// BusinessPhone
-				if( IsDifferent( db.BusinessPhone, outlook.BusinessTelephoneNumber ) )
+				if( OutlookSyncErrors( db.BusinessPhone, outlook.BusinessTelephoneNumber ) )
 					return true;
 
 
 				// MobilePhone
-				if( IsDifferent( db.MobilePhone, outlook.MobileTelephoneNumber ) )
+				if( OutlookSyncErrors( db.MobilePhone, outlook.MobileTelephoneNumber ) )
 					return true;
 
 				// FaxPhone
-				if( IsDifferent( db.FaxPhone, outlook.BusinessFaxNumber ) )
+				if( OutlookSyncErrors( db.FaxPhone, outlook.BusinessFaxNumber ) )
 					return true;
 
 				// Email
-				if( IsDifferent( db.Email, outlook.Email1Address ) )
+				if( OutlookSyncErrors( db.Email, outlook.Email1Address ) )
 					return true;
 
 				// Profession
-				if( IsDifferent( db.Profession, outlook.Profession ) )
+				if( OutlookSyncErrors( db.Profession, outlook.Profession ) )
 					return true;
 
 				// The birthdate should be compared
@@ -512,15 +514,15 @@ namespace Brividor.VelriTra.Office
 				}
 
 				// BirthPlace
-				if( IsDifferent( db.BirthPlace, ( string )GetOutlookContactCustomProperty( outlook, Resources.GenericContactOutlookBirthPlaceProperty ) ) )
+				if( OutlookSyncErrors( db.BirthPlace, ( string )OutlookUDA( outlook, Definition.GenericContactOutlookBirthPlaceProperty ) ) )
 					return true;
 
 				// PersonalTaxID
-				if( IsDifferent( db.PersonalTaxID, ( string )GetOutlookContactCustomProperty( outlook, Resources.GenericContactOutlookPersonalTaxIDProperty ) ) )
+				if( OutlookSyncErrors( db.PersonalTaxID, ( string )OutlookUDA( outlook, Definition.GenericContactOutlookPersonalTaxIDProperty ) ) )
 					return true;
 
 				// BusinessTaxID
-				if( IsDifferent( db.BusinessTaxID, ( string )GetOutlookContactCustomProperty( outlook, Resources.GenericContactOutlookBusinessTaxIDProperty ) ) )
+				if( OutlookSyncErrors( db.BusinessTaxID, ( string )OutlookUDA( outlook, Definition.GenericContactOutlookBusinessTaxIDProperty ) ) )
 					return true;
 
 				// Gender
@@ -532,10 +534,10 @@ namespace Brividor.VelriTra.Office
 					return true;
 
 				// Compare Custom Fields
-				foreach( string cp in options.contactCustomProperties )
+				foreach( string cp in _options.contactCustomProperties )
 				{
 					// Get Outlook Custom Property
-					object outlookValue = GetOutlookContactCustomProperty( outlook, cp );
+					object outlookValue = OutlookUDA( outlook, cp );
 					// Get db Custom Property
 					object dbValue = null;
 					if( db.CustomProperties.ContainsKey( cp ) )
@@ -549,7 +551,7 @@ namespace Brividor.VelriTra.Office
 					else
 					{
 						// Show message
-						var mboxRes = MessageBox.Show( Resources.UIText.CustomPropertyCompared + outlookValue.ToString() + " vs " + dbValue.ToString() );
+						var mboxRes = MessageBox.Show( UIText.CustomPropertyCompared + outlookValue.ToString() + " vs " + dbValue.ToString() );
 						isEqual = outlookValue.ToString() == dbValue.ToString();
 					}
 

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Brividor.DoctorsOffice;
 using Brividor.WeeklyScheduleControl;
+using Brividor.CommonElleliaHelpers;
+using OutlookSyncStrings = App.Resources.LocalizedStrings;
 
 namespace Brividor.VelriTra.Office
 {
@@ -18,127 +20,127 @@ namespace Brividor.VelriTra.Office
         /// </summary>
         private void SynchronizeClick()
         {
-            errorProvider.Clear();
+            errorProvider1.Clear();
             SplashScreen.StatusText = "Salto a Outlook...";
             SplashScreen.StartSplashScreen(true, true, true, false);
             SplashScreen.AutoAdvanceProgress = 2;
             SplashScreen.ProgressOverflowToZero = true;
 
-            ManageSplashScreen();
+            PurgeOutlookCache();
 
             // From.
-            switch ((FromDatePreset)dateFromCombo.SelectedIndex)
+            switch ((FromDatePreset)cbOuFromDate.SelectedIndex)
             {
                 // Every preset starts from DateTime.Now.Date, so ranges begin at midnight.
                 case FromDatePreset.Today:
-                    theDateFrom = DateTime.Now.Date;
+                    _syncFromDate = DateTime.Now.Date;
                     break;
                 case FromDatePreset.Yesterday:
                     // The From presets subtract fixed TimeSpan values rather than calendar months.
-                    theDateFrom = DateTime.Now.Date.Subtract(fromYesterday);
+                    _syncFromDate = DateTime.Now.Date.Subtract(HelperTimespan1Day);
                     break;
                 case FromDatePreset.FourDaysAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromFourDaysAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(MinTimeSpan);
                     break;
                 case FromDatePreset.AWeekAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromAWeekAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(OneWeekTimeSpan);
                     break;
                 case FromDatePreset.TwoWeeksAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromTwoWeeksAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(TwoWeeksTimeSpan);
                     break;
                 case FromDatePreset.AMonthAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromAMonthAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(OneMonthTimeSpan);
                     break;
                 case FromDatePreset.TwoMonthsAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromTwoMonthsAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(OneHalfMonthTimeSpan);
                     break;
                 case FromDatePreset.SixMonthsAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromSixMonthsAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(HalfYearTimeSpan);
                     break;
                 case FromDatePreset.OneYearAgo:
-                    theDateFrom = DateTime.Now.Date.Subtract(fromOneYearAgo);
+                    _syncFromDate = DateTime.Now.Date.Subtract(YearTimeSpan);
                     break;
                 case FromDatePreset.CustomDate:
-                    theDateFrom = dateFromPat;
+                    _syncFromDate = cb8ad2a207b3a1b6e1862f25d928b6c3f;
                     break;
                 case FromDatePreset.DontSynchronize:
                     // MaxValue together with watchAppDate = false means no appointments are
                     // fetched or compared. The To date below is still required.
-                    theDateFrom = DateTime.MaxValue;
-                    watchAppDate = false;
+                    _syncFromDate = DateTime.MaxValue;
+                    syncDateRange = false;
                     break;
                 default:
                     // An unselected or unknown combo index marks the combo with an error and ends
                     // the pass before anything is fetched.
-                    errorProvider.SetError(dateFromCombo, OutlookSyncStrings.PleaseChooseDateString);
+                    errorProvider1.SetError(cbOuFromDate, OutlookSyncStrings.PleaseChooseDateString);
                     return;
             }
 
             // To.
-            switch ((ToDatePreset)dateToCombo.SelectedIndex)
+            switch ((ToDatePreset)cbOuToDate.SelectedIndex)
             {
                 case ToDatePreset.Tomorrow:
-                    theDateTo = DateTime.Now.Date.AddDays(1);
+                    _syncToDate = DateTime.Now.Date.AddDays(1);
                     break;
                 case ToDatePreset.OneWeekFromNow:
-                    theDateTo = DateTime.Now.Date.AddDays(7);
+                    _syncToDate = DateTime.Now.Date.AddDays(7);
                     break;
                 case ToDatePreset.TwoWeeksFromNow:
-                    theDateTo = DateTime.Now.Date.AddDays(14);
+                    _syncToDate = DateTime.Now.Date.AddDays(14);
                     break;
                 case ToDatePreset.OneMonthFromNow:
                     // AddMonths clamps to the month's last day. For example, Jan 31 plus one month
                     // gives Feb 28, or Feb 29 in a leap year.
-                    theDateTo = DateTime.Now.Date.AddMonths(1);
+                    _syncToDate = DateTime.Now.Date.AddMonths(1);
                     break;
                 case ToDatePreset.TwoMonthsFromNow:
-                    theDateTo = DateTime.Now.Date.AddMonths(2);
+                    _syncToDate = DateTime.Now.Date.AddMonths(2);
                     break;
                 case ToDatePreset.SixMonthsFromNow:
-                    theDateTo = DateTime.Now.Date.AddMonths(6);
+                    _syncToDate = DateTime.Now.Date.AddMonths(6);
                     break;
                 case ToDatePreset.OneYearFromNow:
-                    theDateTo = DateTime.Now.Date.AddYears(1);
+                    _syncToDate = DateTime.Now.Date.AddYears(1);
                     break;
                 case ToDatePreset.CustomDate:
-                    theDateTo = dateToPat;
+                    _syncToDate = ce7a737fb7dba99f8f34c75d8da0abd46;
                     break;
                 default:
-                    errorProvider.SetError(dateToCombo, OutlookSyncStrings.PleaseChooseDateString);
+                    errorProvider1.SetError(cbOuToDate, OutlookSyncStrings.PleaseChooseDateString);
                     return;
             }
             // Each option is a radio triple. Neither Yes nor No means Some, which later asks
             // before each single change.
-            if (watchAppDbYes.Checked)
-                watchAppdb = TriState.Yes;
-            else if (watchAppDbNo.Checked)
-                watchAppdb = TriState.No;
+            if (rbOuSyncAllContacts.Checked)
+                _contactsToSync = TriState.Yes;
+            else if (rbOuSyncNoneContacts.Checked)
+                _contactsToSync = TriState.No;
             else
-                watchAppdb = TriState.Some;
-            if (createAppDbYes.Checked)
-                createAppdb = TriState.Yes;
-            else if (createAppDbNo.Checked)
-                createAppdb = TriState.No;
+                _contactsToSync = TriState.Some;
+            if (rbOuHowCreateYes.Checked)
+                _howCreate = TriState.Yes;
+            else if (rbOuHowCreateNo.Checked)
+                _howCreate = TriState.No;
             else
-                createAppdb = TriState.Some;
+                _howCreate = TriState.Some;
 
-            if (watchContactDbYes.Checked)
-                watchContactdb = TriState.Yes;
-            else if (watchContactDbNo.Checked)
-                watchContactdb = TriState.No;
+            if (rbOuHowModifyYes.Checked)
+                _howModify = TriState.Yes;
+            else if (rbOuHowModifyNo.Checked)
+                _howModify = TriState.No;
             else
-                watchContactdb = TriState.Some;
-            if (createContactDbYes.Checked)
-                createContactdb = TriState.Yes;
-            else if (createContactDbNo.Checked)
-                createContactdb = TriState.No;
+                _howModify = TriState.Some;
+            if (rbOuHowDeleteYes.Checked)
+                _howDelete = TriState.Yes;
+            else if (rbOuHowDeleteNo.Checked)
+                _howDelete = TriState.No;
             else
-                createContactdb = TriState.Some;
+                _howDelete = TriState.Some;
 
             // With neither full contact sync nor an appointment range there is nothing to compare,
             // so the pass stops here. Contacts set to ask still stop here when appointments are
             // off.
-            if (watchAppdb != TriState.Yes && !watchAppDate)
+            if (_contactsToSync != TriState.Yes && !syncDateRange)
             {
                 SplashScreen.CloseForm(true);
                 MessageBox.Show(OutlookSyncStrings.NothingToDoString);
@@ -147,19 +149,19 @@ namespace Brividor.VelriTra.Office
 
             // These are cleared so a skipped fetch leaves null instead of data from an earlier
             // pass.
-            appointmentListFromProgram = null;
-            contactListFromProgram = null;
+            _outlookAppointments = null;
+            _outlookContacts = null;
 
             try
             {
                 // One Outlook instance serves both reads and the later apply steps. An Outlook or
                 // database failure closes the splash first, so the message box is not hidden, then
                 // the exception propagates.
-                theApplication = new Microsoft.Office.Interop.Outlook.ApplicationClass();
-                if (watchAppDate)
-                    appointmentListFromProgram = GetOutlookAppointmentList(theDateFrom, theDateTo);
-                if (watchAppdb != TriState.No)
-                    contactListFromProgram = GetOutlookContactList();
+                outlookApplication = new Microsoft.Office.Interop.Outlook.ApplicationClass();
+                if (syncDateRange)
+                    _outlookAppointments = GetOutlookAppointments(_syncFromDate, _syncToDate);
+                if (_contactsToSync != TriState.No)
+                    _outlookContacts = GetOutlookContacts();
             }
             catch (System.Exception ex)
             {
@@ -170,16 +172,16 @@ namespace Brividor.VelriTra.Office
             SplashScreen.StatusText = "Dal database...";
 
             // Start with empty lists so the Count and foreach below work when a fetch is skipped.
-            dataAppointmentListFromProgram = new List<GenericAppointment>();
-            dataPatientListFromProgram = new List<GenericContact>();
+            _dbOrganizerAppointments = new List<GenericAppointment>();
+            _dbOrganizerContacts = new List<GenericContact>();
             try
             {
-                if (watchAppDate)
-                    dataAppointmentListFromProgram = dataProvider.GetAppointmentsInRange(theDateFrom, theDateTo);
-                switch (watchAppdb)
+                if (syncDateRange)
+                    _dbOrganizerAppointments = _dbConnectionToUse.GetAppointmentsInRange(_syncFromDate, _syncToDate);
+                switch (_contactsToSync)
                 {
                     case TriState.Yes:
-                        dataPatientListFromProgram = dataProvider.GetAllContacts();
+                        _dbOrganizerContacts = _dbConnectionToUse.GetAllContacts();
                         break;
                     case TriState.No:
                         break;
@@ -187,7 +189,7 @@ namespace Brividor.VelriTra.Office
                         // Ask mode limits the database contacts to those linked to the fetched
                         // appointments. If appointments are off, that list is empty, so no
                         // contacts are compared.
-                        dataPatientListFromProgram = dataProvider.GetContactsForAppointments(dataAppointmentListFromProgram);
+                        _dbOrganizerContacts = _dbConnectionToUse.GetContactsForAppointments(_dbOrganizerAppointments);
                         break;
                     default:
                         throw new System.Exception("Unexpected enum value in CalendarSyncForm.SynchronizeClick()");
@@ -204,26 +206,26 @@ namespace Brividor.VelriTra.Office
             SplashScreen.StatusText = OutlookSyncStrings.ComparingPatientsString;
             SplashScreen.AutoAdvanceProgress = 0;
             // Progress now switches from auto-advance to counted steps, one per database contact.
-            SplashScreen.ProgressBarMaximum = dataPatientListFromProgram.Count;
+            SplashScreen.ProgressBarMaximum = _dbOrganizerContacts.Count;
             SplashScreen.Progress = 0;
             List<ContactSyncOperation> contactSyncOperationList = new List<ContactSyncOperation>();
 
-            if (watchAppdb != TriState.No)
+            if (_contactsToSync != TriState.No)
             {
-                foreach (GenericContact dataPatient in dataPatientListFromProgram)
+                foreach (GenericContact dataPatient in _dbOrganizerContacts)
                 {
                     // i is incremented after it is formatted, so the text lags the bar by one.
                     // With 5 contacts, the first shows "0 di 5" while Progress is 1.
-                    SplashScreen.ProgressBarText = String.Format("{0} di {1}", i++, dataPatientListFromProgram.Count);
+                    SplashScreen.ProgressBarText = String.Format("{0} di {1}", i++, _dbOrganizerContacts.Count);
                     SplashScreen.Progress = i;
                     // Database and Outlook contacts are matched by the database ID stored on the
                     // Outlook item.
-                    _ContactItem item = FindOutlookContactById(contactListFromProgram, dataPatient.ID);
+                    _ContactItem item = getOutlookContactByID(_outlookContacts, dataPatient.ID);
                     if (item != null)
                     {
                         // A Modify is queued only when the comparator reports a difference.
                         // Unchanged pairs produce no operation.
-                        if (watchContactdb != TriState.No && ContactToOutlookItemComparator(dataPatient, item) == true)
+                        if (_howModify != TriState.No && IsDifferent(dataPatient, item) == true)
                         {
                             ContactSyncOperation operation = new ContactSyncOperation();
                             operation.dbContact = dataPatient;
@@ -236,7 +238,7 @@ namespace Brividor.VelriTra.Office
                     {
                         // Missing Outlook contacts become Create operations, gated by the
                         // appointment create option.
-                        if (createAppdb != TriState.No)
+                        if (_howCreate != TriState.No)
                         {
                             ContactSyncOperation operation = new ContactSyncOperation();
                             operation.dbContact = dataPatient;
@@ -248,16 +250,16 @@ namespace Brividor.VelriTra.Office
                 }
                 // Orphan detection runs only when every database contact was loaded. With a
                 // partial list, every other linked Outlook contact would look deleted.
-                if (watchAppdb == TriState.Yes && createContactdb != TriState.No)
+                if (_contactsToSync == TriState.Yes && _howDelete != TriState.No)
                 {
-                    foreach (_ContactItem contact in contactListFromProgram)
+                    foreach (_ContactItem contact in _outlookContacts)
                     {
-                        int dbId = ExtractDBIdFromContactItem(contact);
+                        int dbId = GetOutlookContactID(contact);
                         // An ID of 0 means the Outlook item carries no database link, so it is
                         // left alone rather than queued for deletion.
                         if (dbId == 0)
                             continue;
-                        GenericContact dataPatient = FindDBContactByID(dataPatientListFromProgram, dbId);
+                        GenericContact dataPatient = GetStoreContactByID(_dbOrganizerContacts, dbId);
                         if (dataPatient == null)
                         {
                             ContactSyncOperation operation = new ContactSyncOperation();
@@ -275,28 +277,28 @@ namespace Brividor.VelriTra.Office
             SplashScreen.Progress = 0;
             // The bar maximum is reset before the appointment loop, so its count matches this
             // list.
-            SplashScreen.ProgressBarMaximum = dataAppointmentListFromProgram.Count;
+            SplashScreen.ProgressBarMaximum = _dbOrganizerAppointments.Count;
             List<AppointmentSyncOperation> appointmentSyncOperationList = new List<AppointmentSyncOperation>();
 
-            if( watchAppDate )
+            if( syncDateRange )
             {
-                foreach (GenericAppointment dataAppointment in dataAppointmentListFromProgram)
+                foreach (GenericAppointment dataAppointment in _dbOrganizerAppointments)
                 {
-                    SplashScreen.ProgressBarText = String.Format("{0} di {1}", i++, dataAppointmentListFromProgram.Count);
+                    SplashScreen.ProgressBarText = String.Format("{0} di {1}", i++, _dbOrganizerAppointments.Count);
                     SplashScreen.Progress = i;
-                    _AppointmentItem item = FindOutlookAppointmentById(appointmentListFromProgram, dataAppointment.ID);
+                    _AppointmentItem item = getOutlookAppointmentByID(_outlookAppointments, dataAppointment.ID);
                     if (item != null) // Exists also in Outlook.
                     {
                         // Appointment Modify is gated by the contact watch option, the same one
                         // used for contacts.
-                        if (watchContactdb != TriState.No && AppointmentToOutlookItemComparator(dataAppointment, item) == true)
+                        if (_howModify != TriState.No && IsDifferent(dataAppointment, item) == true)
                         {
                             AppointmentSyncOperation operation = new AppointmentSyncOperation();
                             operation.dbAppointment     = dataAppointment;
                             // The subject and contact text are formatted now so the recap dialog
                             // and the prompts below can show them.
-                            operation.dbAppointmentSubject = FormatActivitySubject(dataAppointment);
-                            operation.dbAppointmentContact = FormatActivityContact( dataAppointment );
+                            operation.dbAppointmentSubject = GetAppointmentSubjectExtended(dataAppointment);
+                            operation.dbAppointmentContact = GetAppointmentContactString( dataAppointment );
                             operation.outlookAppointment   = item;
                             operation.type                 = SyncOperationType.Modify;
                             appointmentSyncOperationList.Add(operation);
@@ -304,13 +306,13 @@ namespace Brividor.VelriTra.Office
                     }
                     else
                     {
-                        if (createAppdb != TriState.No)
+                        if (_howCreate != TriState.No)
                         {
                             AppointmentSyncOperation operation = new AppointmentSyncOperation();
                             operation.dbAppointment     = dataAppointment;
                             operation.outlookAppointment = null;
-                            operation.dbAppointmentSubject = FormatActivitySubject(dataAppointment);
-                            operation.dbAppointmentContact = FormatActivityContact(dataAppointment);
+                            operation.dbAppointmentSubject = GetAppointmentSubjectExtended(dataAppointment);
+                            operation.dbAppointmentContact = GetAppointmentContactString(dataAppointment);
                             operation.type = SyncOperationType.Create;
                             appointmentSyncOperationList.Add(operation);
                         }
@@ -318,14 +320,14 @@ namespace Brividor.VelriTra.Office
                 }
                 // Outlook appointments in the range whose linked database ID no longer exists are
                 // queued for deletion. Unlinked ones are skipped below.
-                if (createContactdb != TriState.No)
+                if (_howDelete != TriState.No)
                 {
-                    foreach (_AppointmentItem item in appointmentListFromProgram)
+                    foreach (_AppointmentItem item in _outlookAppointments)
                     {
-                        int dbId = ExtractDBIdFromAppointmentItem(item);
+                        int dbId = GetOutlookAppointmentID(item);
                         if (dbId == 0)
                             continue;
-                        GenericAppointment dataAppointment = FindDBAppointmentByID(dataAppointmentListFromProgram, dbId);
+                        GenericAppointment dataAppointment = GetStoreAppointmentByID(_dbOrganizerAppointments, dbId);
                         if (dataAppointment == null)
                         {
                             AppointmentSyncOperation operation = new AppointmentSyncOperation();
@@ -337,7 +339,7 @@ namespace Brividor.VelriTra.Office
                     }
                 }
             }
-            ManageSplashScreen();
+            PurgeOutlookCache();
             SplashScreen.ProgressBarText = "";
             SplashScreen.Progress = 0;
 
@@ -361,7 +363,7 @@ namespace Brividor.VelriTra.Office
 
                             // In ask mode, answering No skips only this operation; continue moves
                             // on to the next one.
-                            if (createAppdb == TriState.Some)
+                            if (_howCreate == TriState.Some)
                                 if (MessageBox.Show(personAsText, OutlookSyncStrings.AskCreateContactInOutlookString, MessageBoxButtons.YesNo,
                                         MessageBoxIcon.Question) == DialogResult.No)
                                     continue;
@@ -369,7 +371,7 @@ namespace Brividor.VelriTra.Office
                             // the person's name and the loop goes on.
                             try
                             {
-                                CreateOutlookContactFromContactSyncOperation(op);
+                                AddOutlookContact(op);
                             }
                             catch (System.Exception ex)
                             {
@@ -382,14 +384,14 @@ namespace Brividor.VelriTra.Office
                             // dbContact is null for Delete operations.
                             personAsText = op.outlookContact.LastName + " " + op.outlookContact.FirstName;
 
-                            if (watchContactdb == TriState.Some)
+                            if (_howModify == TriState.Some)
                                 if (MessageBox.Show(personAsText,
                                     OutlookSyncStrings.AskModifyContactInOutlookString,
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                     continue;
                             try
                             {
-                                UpdateOutlookContactFromContactSyncOperation(op);
+                                ModifyOutlookContact(op);
                             }
                             catch (System.Exception ex)
                             {
@@ -401,14 +403,14 @@ namespace Brividor.VelriTra.Office
                             personAsText = op.outlookContact.LastName + " " + op.outlookContact.FirstName;
 
                             // Contact deletions ask according to the contact create option.
-                            if (createContactdb == TriState.Some)
+                            if (_howDelete == TriState.Some)
                                 if (MessageBox.Show(personAsText,
                                     OutlookSyncStrings.AskDeleteContactInOutlookString,
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                     continue;
                             try
                             {
-                                DeleteContactSyncOperation(op);
+                                DeleteOutlookContact(op);
                             }
                             catch (System.Exception ex)
                             {
@@ -418,7 +420,7 @@ namespace Brividor.VelriTra.Office
                             break;
                     }
                 }
-                ManageSplashScreen();
+                PurgeOutlookCache();
 
                 foreach (AppointmentSyncOperation op in appointmentSyncOperationList)
                 {
@@ -432,14 +434,14 @@ namespace Brividor.VelriTra.Office
                             appointment = op.dbAppointment.DateTime.ToShortDateString() + " "
                                 + op.dbAppointmentSubject;
 
-                            if (createAppdb == TriState.Some)
+                            if (_howCreate == TriState.Some)
                                 if (MessageBox.Show(appointment, OutlookSyncStrings.
                                     AskCreateAppointmentInOutlookString, MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                                     == DialogResult.No)
                                     continue;
                             try
                             {
-                                CreateAppointmentInOutlookFromAppointmentSyncOperation(op);
+                                createAppointmentInOutlook(op);
                             }
                             catch (System.Exception ex)
                             {
@@ -453,7 +455,7 @@ namespace Brividor.VelriTra.Office
                             appointment = op.outlookAppointment.Start.ToShortDateString() + " "
                                 + op.dbAppointmentSubject;
 
-                            if (watchContactdb == TriState.Some)
+                            if (_howModify == TriState.Some)
                                 if (MessageBox.Show(appointment,
                                     OutlookSyncStrings.
                                  AskModifyAppointmentInOutlookString, MessageBoxButtons.YesNo, MessageBoxIcon.Question)
@@ -461,7 +463,7 @@ namespace Brividor.VelriTra.Office
                                     continue;
                             try
                             {
-                                ModifyDatabaseActivityFromAppointmentSyncOperation(op);
+                                modifyAppointmentInOutlook(op);
                             }
                             catch (System.Exception ex)
                             {
@@ -475,14 +477,14 @@ namespace Brividor.VelriTra.Office
                             appointment = op.outlookAppointment.Start.ToShortDateString() + " "
                                 + op.outlookAppointment.Subject;
 
-                            if (createContactdb == TriState.Some)
+                            if (_howDelete == TriState.Some)
                                 if (MessageBox.Show(appointment,
                                     OutlookSyncStrings.AskDeleteAppointmentInOutlookString,
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                     continue;
                             try
                             {
-                                DeleteAppointmentInOutlookFromAppointmentSyncOperation(op);
+                                deleteAppointmentInOutlook(op);
                             }
                             catch (System.Exception ex)
                             {
@@ -496,7 +498,7 @@ namespace Brividor.VelriTra.Office
             // The recap dialog is disposed whether the user confirmed or cancelled.
             form.Dispose();
             SplashScreen.CloseForm(true);
-            ManageSplashScreen();
+            PurgeOutlookCache();
         }
         #endregion
 	}

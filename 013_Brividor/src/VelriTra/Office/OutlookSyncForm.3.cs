@@ -8,9 +8,11 @@ using Exception = System.Exception;
 
 using Brividor.VelriTra;
 using Brividor.VelriTra.Office;
-using Strings = App.Resources.LocalizedStrings;
+using Brividor.CommonElleliaHelpers;
 
 namespace Brividor.VelriTra.Office {
+	using Strings = App.Resources.LocalizedStrings;
+
 	public partial class OutlookSyncForm : Form {
 		/// <summary>
 		/// Runs one full pass: read the chosen date range and option radios, load both sides, build
@@ -21,89 +23,89 @@ namespace Brividor.VelriTra.Office {
 		private void synchronize() {
 			errorProvider1.Clear();
 
-			verifyDiaryNumber();
+			PurgeOutlookCache();
 			SplashScreen.StatusText = "Attendere...";
 			SplashScreen.StartSplashScreen(true, true, true, false);
 			SplashScreen.AutoAdvanceProgress = 2;
 			SplashScreen.ProgressOverflowToZero = true;
 
 			// prepare sync dates
-			switch ((FromDatePreset)fromDateToggle.SelectedIndex) {
-				case FromDatePreset.Today: fromDate = DateTime.Now.Date; break;
-				case FromDatePreset.Yesterday: fromDate = DateTime.Now.Date.Subtract(fromDatePresetYesterday); break;
-				case FromDatePreset.FourDaysAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset4DaysAgo); break;
-				case FromDatePreset.AWeekAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset1WeekAgo); break;
-				case FromDatePreset.TwoWeeksAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset2WeeksAgo); break;
-				case FromDatePreset.AMonthAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset1MonthAgo); break;
-				case FromDatePreset.TwoMonthsAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset2MonthsAgo); break;
-				case FromDatePreset.SixMonthsAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset6MonthsAgo); break;
-				case FromDatePreset.OneYearAgo: fromDate = DateTime.Now.Date.Subtract(fromDatePreset1YearAgo); break;
-				case FromDatePreset.CustomDate: fromDate = customFromDate; break;
+			switch ((FromDatePreset)cbOuDateFrom.SelectedIndex) {
+				case FromDatePreset.Today: _syncFromDate = DateTime.Now.Date; break;
+				case FromDatePreset.Yesterday: _syncFromDate = DateTime.Now.Date.Subtract(HelperTimespan1Day); break;
+				case FromDatePreset.FourDaysAgo: _syncFromDate = DateTime.Now.Date.Subtract(MinTimeSpan); break;
+				case FromDatePreset.AWeekAgo: _syncFromDate = DateTime.Now.Date.Subtract(OneWeekTimeSpan); break;
+				case FromDatePreset.TwoWeeksAgo: _syncFromDate = DateTime.Now.Date.Subtract(TwoWeeksTimeSpan); break;
+				case FromDatePreset.AMonthAgo: _syncFromDate = DateTime.Now.Date.Subtract(OneMonthTimeSpan); break;
+				case FromDatePreset.TwoMonthsAgo: _syncFromDate = DateTime.Now.Date.Subtract(OneHalfMonthTimeSpan); break;
+				case FromDatePreset.SixMonthsAgo: _syncFromDate = DateTime.Now.Date.Subtract(HalfYearTimeSpan); break;
+				case FromDatePreset.OneYearAgo: _syncFromDate = DateTime.Now.Date.Subtract(YearTimeSpan); break;
+				case FromDatePreset.CustomDate: _syncFromDate = cb8ad2a207b3a1b6e1862f25d928b6c3f; break;
 				// Skipping the date range sets fromDate to MaxValue and turns syncDateRange off,
 				// so no appointments are read or compared from either side; only contacts can
 				// still be synchronized.
-				case FromDatePreset.DontSynchronize: fromDate = DateTime.MaxValue; syncDateRange = false; break;
+				case FromDatePreset.DontSynchronize: _syncFromDate = DateTime.MaxValue; syncDateRange = false; break;
 				default:
-					errorProvider1.SetError(fromDateToggle, Strings.PleaseChooseDateString);
+					errorProvider1.SetError(cbOuDateFrom, Strings.PleaseChooseDateString);
 					SplashScreen.CloseForm(true);
 					return;
 			}
-			switch ((ToDatePreset)toDateToggle.SelectedIndex) {
-				case ToDatePreset.Tomorrow: toDate = DateTime.Now.Date.AddDays(1.0); break;
-				case ToDatePreset.OneWeekFromNow: toDate = DateTime.Now.Date.AddDays(7.0); break;
-				case ToDatePreset.TwoWeeksFromNow: toDate = DateTime.Now.Date.AddDays(14.0); break;
-				case ToDatePreset.OneMonthFromNow: toDate = DateTime.Now.Date.AddMonths(1); break;
-				case ToDatePreset.TwoMonthsFromNow: toDate = DateTime.Now.Date.AddMonths(2); break;
-				case ToDatePreset.SixMonthsFromNow: toDate = DateTime.Now.Date.AddMonths(6); break;
-				case ToDatePreset.OneYearFromNow: toDate = DateTime.Now.Date.AddYears(1); break;
-				case ToDatePreset.CustomDate: toDate = customToDate; break;
+			switch ((ToDatePreset)cbOuDateTo.SelectedIndex) {
+				case ToDatePreset.Tomorrow: _syncToDate = DateTime.Now.Date.AddDays(1.0); break;
+				case ToDatePreset.OneWeekFromNow: _syncToDate = DateTime.Now.Date.AddDays(7.0); break;
+				case ToDatePreset.TwoWeeksFromNow: _syncToDate = DateTime.Now.Date.AddDays(14.0); break;
+				case ToDatePreset.OneMonthFromNow: _syncToDate = DateTime.Now.Date.AddMonths(1); break;
+				case ToDatePreset.TwoMonthsFromNow: _syncToDate = DateTime.Now.Date.AddMonths(2); break;
+				case ToDatePreset.SixMonthsFromNow: _syncToDate = DateTime.Now.Date.AddMonths(6); break;
+				case ToDatePreset.OneYearFromNow: _syncToDate = DateTime.Now.Date.AddYears(1); break;
+				case ToDatePreset.CustomDate: _syncToDate = ce7a737fb7dba99f8f34c75d8da0abd46; break;
 
 				default:
-					errorProvider1.SetError(toDateToggle, Strings.PleaseChooseDateString);
+					errorProvider1.SetError(cbOuDateTo, Strings.PleaseChooseDateString);
 					SplashScreen.CloseForm(true);
 					return;
 			}
 
 			// prepare sync flags
-			if (syncDirectionToOutlookRadio.Checked) appointmentsDirection = TriState.Yes;
-			else if (syncDirectionFromOutlookRadio.Checked) appointmentsDirection = TriState.No;
-			else appointmentsDirection = TriState.Some;
+			if (rbOuSyncContactsYes.Checked) _contactsToSync = TriState.Yes;
+			else if (rbOuSyncContactsNo.Checked) _contactsToSync = TriState.No;
+			else _contactsToSync = TriState.Some;
 
-			if (createAppointmentsRadio.Checked) appointmentsCreation = TriState.Yes;
-			else if (dontCreateAppointmentsRadio.Checked) appointmentsCreation = TriState.No;
-			else appointmentsCreation = TriState.Some;
+			if (rbOuHowCreateYesDb.Checked) _howCreate = TriState.Yes;
+			else if (rbOuHowCreateNoDb.Checked) _howCreate = TriState.No;
+			else _howCreate = TriState.Some;
 
-			if (modifyAppointmentsRadio.Checked) appointmentsModification = TriState.Yes;
-			else if (dontModifyAppointmentsRadio.Checked) appointmentsModification = TriState.No;
-			else appointmentsModification = TriState.Some;
+			if (rbOuHowModifyYesDb.Checked) _howModify = TriState.Yes;
+			else if (rbOuHowModifyNoDb.Checked) _howModify = TriState.No;
+			else _howModify = TriState.Some;
 
-			if (deleteAppointmentsRadio.Checked) appointmentsDeletion = TriState.Yes;
-			else if (dontDeleteAppointmentsRadio.Checked) appointmentsDeletion = TriState.No;
-			else appointmentsDeletion = TriState.Some;
+			if (rbOuHowDeleteYesDb.Checked) _howDelete = TriState.Yes;
+			else if (rbOuHowDeleteNoDb.Checked) _howDelete = TriState.No;
+			else _howDelete = TriState.Some;
 
 			// quit if nothing to do
-			if (appointmentsDirection != TriState.Yes && syncDateRange == false) {
+			if (_contactsToSync != TriState.Yes && syncDateRange == false) {
 				MessageBox.Show(Strings.NothingToDoString);
 				// and we're done
 			} else {
 				
 				// Cleared before connecting so a failure part way through never leaves lists from
 				// an earlier run in place.
-				outlookAppointments = null;
-				outlookContacts = null;
+				_outlookAppointments = null;
+				_outlookContacts = null;
 
 				try {
 					// connect with outlook
 					outlookApplication = new ApplicationClass();
 
 					// get outlook appointments
-					if (syncDateRange) outlookAppointments = getOutlookAppointments(fromDate, toDate);
-					if (appointmentsDirection == TriState.Yes) outlookContacts = getOutlookContacts();
-					else if (appointmentsDirection == TriState.Some) {
+					if (syncDateRange) _outlookAppointments = GetOutlookAppointments(_syncFromDate, _syncToDate);
+					if (_contactsToSync == TriState.Yes) _outlookContacts = GetOutlookContacts();
+					else if (_contactsToSync == TriState.Some) {
 						// In the Some mode, only the contacts reached from the loaded appointments
 						// are gathered; if no range is synced, outlookAppointments is still null
 						// here.
-						outlookContacts = getOutlookContacts(outlookAppointments);
+						_outlookContacts = GetOutlookContacts(_outlookAppointments);
 					}
 				} catch (Exception ex) {
 					SplashScreen.CloseForm(true);
@@ -116,14 +118,14 @@ namespace Brividor.VelriTra.Office {
 				SplashScreen.StatusText = "Attendere...";
 				// Start from empty lists so the comparison loops and progress maximums below work
 				// when a side is not loaded.
-				dbAppointments = new List<GenericAppointment>();
-				dbContacts = new List<GenericContact>();
+				_dbOrganizerAppointments = new List<GenericAppointment>();
+				_dbOrganizerContacts = new List<GenericContact>();
 				try {
-					if (syncDateRange) dbAppointments = wip.GetAppointmentsInRange(fromDate, toDate);
+					if (syncDateRange) _dbOrganizerAppointments = _dbConnectionToUse.GetAppointmentsInRange(_syncFromDate, _syncToDate);
 					// The No direction loads no database contacts, and the contact comparison
 					// below is skipped for it.
-					if (appointmentsDirection != TriState.No) {
-						dbContacts = wip.GetAllContacts();
+					if (_contactsToSync != TriState.No) {
+						_dbOrganizerContacts = _dbConnectionToUse.GetAllContacts();
 					}
 				} catch (Exception ex) {
 					SplashScreen.CloseForm(true);
@@ -135,25 +137,25 @@ namespace Brividor.VelriTra.Office {
 				// *** compare contact list ***
 				SplashScreen.StatusText = Strings.ComparingPatientsString;
 				SplashScreen.AutoAdvanceProgress = 0;
-				SplashScreen.ProgressBarMaximum = dbContacts.Count;
+				SplashScreen.ProgressBarMaximum = _dbOrganizerContacts.Count;
 				SplashScreen.Progress = 0;
 				List<ContactSyncOperation> contactSync = new List<ContactSyncOperation>();
-				if (appointmentsDirection != TriState.No) {
+				if (_contactsToSync != TriState.No) {
 					// The counter advances only once here, not inside the loop, so the contact
 					// progress bar stays at 1 while contacts are compared.
-					SplashScreen.ProgressBarText = String.Format(Resources.OutlookSyncForm_syncButton_Click_____0___1_, dbContactMatchCounter++, dbContacts.Count);
+					SplashScreen.ProgressBarText = String.Format(Strings.OutlookSyncForm_syncButton_Click_____0___1_, dbContactMatchCounter++, _dbOrganizerContacts.Count);
 					SplashScreen.Progress = dbContactMatchCounter;
 
 					// loop through outlook contacts
-					foreach (_ContactItem outlookContact in outlookContacts) {
-						// A hash match pairs the two records; no match means the Outlook contact
-						// is new to the database.
-						GenericContact dbContact = findDbContactByHash(dbContacts, getContactHash(outlookContact));
+					foreach (_ContactItem outlookContact in _outlookContacts) {
+						// The database ID stored on the Outlook contact pairs the two records; no
+						// match means the Outlook contact is new to the database.
+						GenericContact dbContact = GetStoreContactByID(_dbOrganizerContacts, GetOutlookContactID(outlookContact));
 						if (dbContact != null) {
 							// if there's a match and we're syncing updates
 							// to db, then record the match; if it's an exact
 							// match, ignore it
-							if (appointmentsModification != TriState.No && contactsDiffer(dbContact, outlookContact)) {
+							if (_howModify != TriState.No && IsDifferent(dbContact, outlookContact)) {
 								ContactSyncOperation match = new ContactSyncOperation();
 								match.dbContact = dbContact;
 								match.outlookContact = outlookContact;
@@ -161,7 +163,7 @@ namespace Brividor.VelriTra.Office {
 								contactSync.Add(match);
 							}
 						} else {
-							if (appointmentsCreation != TriState.No) {
+							if (_howCreate != TriState.No) {
 								// record a create operation
 								ContactSyncOperation match = new ContactSyncOperation();
 								match.dbContact = null;
@@ -172,12 +174,12 @@ namespace Brividor.VelriTra.Office {
 						}
 					}
 					// and db contacts that haven't matched
-					if (appointmentsDirection == TriState.Yes && appointmentsDeletion != TriState.No) {
-						foreach (GenericContact dbContact in dbContacts) {
+					if (_contactsToSync == TriState.Yes && _howDelete != TriState.No) {
+						foreach (GenericContact dbContact in _dbOrganizerContacts) {
 							// Unmatched database entries are found by their stored database ID,
-							// not by hash, so a contact already known to Outlook is never proposed
+							// so a contact already known to Outlook is never proposed
 							// for deletion just because its fields changed.
-							_ContactItem outlookContact = findContactByDbID(outlookContacts, dbContact.ID);
+							_ContactItem outlookContact = getOutlookContactByID(_outlookContacts, dbContact.ID);
 							if (outlookContact == null) {
 								ContactSyncOperation match = new ContactSyncOperation();
 								match.dbContact = dbContact;
@@ -196,33 +198,33 @@ namespace Brividor.VelriTra.Office {
 				SplashScreen.StatusText = Strings.ComparingAppointmentsString;
 				SplashScreen.ProgressBarText = "";
 				SplashScreen.Progress = 0;
-				SplashScreen.ProgressBarMaximum = dbAppointments.Count;
+				SplashScreen.ProgressBarMaximum = _dbOrganizerAppointments.Count;
 				List<AppointmentSyncOperation> appointmentSync = new List<AppointmentSyncOperation>();
 				if (syncDateRange) {
 					// loop through outlook appointments
-					foreach (_AppointmentItem outlookAppointment in outlookAppointments) {
+					foreach (_AppointmentItem outlookAppointment in _outlookAppointments) {
 						// Progress counts Outlook appointments against the number of database
 						// appointments, so the text can read past its maximum when Outlook holds
 						// more.
-						SplashScreen.ProgressBarText = String.Format(Resources.OutlookSyncForm_syncButton_Click_____0___1_, dbContactMatchCounter++, dbAppointments.Count);
+						SplashScreen.ProgressBarText = String.Format(Strings.OutlookSyncForm_syncButton_Click_____0___1_, dbContactMatchCounter++, _dbOrganizerAppointments.Count);
 						SplashScreen.Progress = dbContactMatchCounter;
 
-						GenericAppointment dbAppointment = findDbAppointmentByHash(dbAppointments, getAppointmentHash(outlookAppointment));
+						GenericAppointment dbAppointment = GetStoreAppointmentByID(_dbOrganizerAppointments, GetOutlookAppointmentID(outlookAppointment));
 						if (dbAppointment != null) {
 							// if there's a match and we're syncing updates
 							// to db, then record the match; if it's an exact
 							// match, ignore it
-							if (appointmentsModification != TriState.No && appointmentsDiffer(dbAppointment, outlookAppointment)) {
+							if (_howModify != TriState.No && IsDifferent(dbAppointment, outlookAppointment)) {
 								AppointmentSyncOperation match = new AppointmentSyncOperation();
 								match.dbAppointment = dbAppointment;
-								match.dbAppointmentSubject = expandAppointmentSubject(dbAppointment);
-								match.dbAppointmentContact = getDbAppointmentContactString(dbAppointment);
+								match.dbAppointmentSubject = GetAppointmentSubjectExtended(dbAppointment);
+								match.dbAppointmentContact = GetAppointmentContactString(dbAppointment);
 								match.outlookAppointment = outlookAppointment;
 								match.type = SyncOperationType.Modify;
 								appointmentSync.Add(match);
 							}
 						} else {
-							if (appointmentsCreation != TriState.No) {
+							if (_howCreate != TriState.No) {
 								// record a create operation
 								AppointmentSyncOperation match = new AppointmentSyncOperation();
 								match.dbAppointment = null;
@@ -233,9 +235,9 @@ namespace Brividor.VelriTra.Office {
 						}
 					}
 					// and db appointments that haven't matched
-					if (appointmentsDeletion != TriState.No) {
-						foreach (GenericAppointment dbAppointment in dbAppointments) {
-							_AppointmentItem outlookAppointment = findAppointmentByDbID(outlookAppointments, dbAppointment.ID);
+					if (_howDelete != TriState.No) {
+						foreach (GenericAppointment dbAppointment in _dbOrganizerAppointments) {
+							_AppointmentItem outlookAppointment = getOutlookAppointmentByID(_outlookAppointments, dbAppointment.ID);
 							if (outlookAppointment == null) {
 								AppointmentSyncOperation match = new AppointmentSyncOperation();
 								match.dbAppointment = dbAppointment;
@@ -248,7 +250,7 @@ namespace Brividor.VelriTra.Office {
 				}
 				
 				// *** we're done; let the user check it out ***
-				verifyDiaryNumber();
+				PurgeOutlookCache();
 				SplashScreen.ProgressBarText = "";
 				SplashScreen.Progress = 0;
 				// The splash is closed only after the recap is built and before it is shown
@@ -268,24 +270,24 @@ namespace Brividor.VelriTra.Office {
 								string contactName = match.outlookContact.LastName + ", " + match.outlookContact.FirstName;
 								// In the Some mode each operation is confirmed one by one;
 								// answering No skips only that item.
-								if (appointmentsCreation == TriState.Some) {
+								if (_howCreate == TriState.Some) {
 									if (MessageBox.Show(contactName, Strings.AskCreateContactInDoString, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) break;
 								}
 								// A failure on one item is reported and the loop goes on with the
 								// rest, so one bad record does not stop the run.
 								try {
-									createContactInDatabase(match);
+									AddDatabaseContact(match);
 								} catch (Exception ex) {
 									DialogResult mbr = MessageBox.Show(Strings.ErrorWhileCreatingContactString + contactName + ":\r\n" + ex.Message);
 								}
 								break;
 							case SyncOperationType.Modify:
 								contactName = match.outlookContact.LastName + ", " + match.outlookContact.FirstName;
-								if (appointmentsModification == TriState.Some) {
+								if (_howModify == TriState.Some) {
 									if (MessageBox.Show(contactName, Strings.AskModifyContactInDoString, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) break;
 								}
 								try {
-									modifyContactInDatabase(match);
+									ModifyDatabaseContact(match);
 								} catch (Exception ex) {
 									DialogResult mbr = MessageBox.Show(Strings.ErrorWhileModifyingContactString + contactName + ":\r\n" + ex.Message);
 								}
@@ -294,11 +296,11 @@ namespace Brividor.VelriTra.Office {
 								// Delete operations carry no Outlook item, so the name shown comes
 								// from the database record.
 								contactName = match.dbContact.Surname + ", " + match.dbContact.Name;
-								if (appointmentsDeletion == TriState.Some) {
+								if (_howDelete == TriState.Some) {
 									if (MessageBox.Show(contactName, Strings.AskDeleteContactInDoString, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) break;
 								}
 								try {
-									deleteContactInDatabase(match);
+									DeleteDatabaseContact(match);
 								} catch (Exception ex) {
 									MessageBox.Show(Strings.ErrorWhileDeletingContactString + contactName + ":\r\n" + ex.Message);
 								}
@@ -308,27 +310,27 @@ namespace Brividor.VelriTra.Office {
 
 
 					// *** APPOINTMENTS ***
-					verifyDiaryNumber();
+					PurgeOutlookCache();
 					foreach (AppointmentSyncOperation match in appointmentSync) {
 						switch (match.type) {
 							case SyncOperationType.Create:
 								string appointmentName = match.outlookAppointment.Start.ToShortDateString() + ", " + match.outlookAppointment.Subject;
-								if (appointmentsCreation == TriState.Some) {
+								if (_howCreate == TriState.Some) {
 									if (MessageBox.Show(appointmentName, Strings.AskCreateAppointmentInDoString, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) break;
 								}
 								try {
-									createAppointmentInDatabase(match);
+									AddAppointment(match);
 								} catch (Exception ex) {
 									DialogResult mbr = MessageBox.Show(Strings.ErrorWhileCreatingAppointmentString + appointmentName + ":\r\n" + ex.Message);
 								}
 								break;
 							case SyncOperationType.Modify:
 								appointmentName = match.outlookAppointment.Start.ToShortDateString() + ", " + match.outlookAppointment.Subject;
-								if (appointmentsModification == TriState.Some) {
+								if (_howModify == TriState.Some) {
 									if (MessageBox.Show(appointmentName, Strings.AskModifyAppointmentInDoString, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) break;
 								}
 								try {
-									modifyAppointmentInDatabase(match);
+									ModifyAppointment(match);
 								} catch (Exception ex) {
 									DialogResult mbr = MessageBox.Show(Strings.ErrorWhileModifyingAppointmentString + appointmentName + ":\r\n" + ex.Message);
 
@@ -338,11 +340,11 @@ namespace Brividor.VelriTra.Office {
 								// Same as for contacts: a delete has only the database appointment
 								// to name.
 								appointmentName = match.dbAppointment.DateTime.ToShortDateString() + ", " + match.dbAppointment.Subject;
-								if (appointmentsDeletion == TriState.Some) {
+								if (_howDelete == TriState.Some) {
 									if (MessageBox.Show(appointmentName, Strings.AskDeleteAppointmentInDoString, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) break;
 								}
 								try {
-									deleteAppointmentInDatabase(match);
+									DeleteAppointment(match);
 								} catch (Exception ex) {
 									DialogResult mbr = MessageBox.Show(Strings.ErrorWhileDeletingAppointmentString + appointmentName + ":\r\n" + ex.Message);
 								}
@@ -352,7 +354,7 @@ namespace Brividor.VelriTra.Office {
 				}
 				// cleanup
 				unb.Dispose();
-				verifyDiaryNumber();
+				PurgeOutlookCache();
 				SplashScreen.CloseForm(true);
 			}
 		}
@@ -362,7 +364,7 @@ namespace Brividor.VelriTra.Office {
 		/// </summary>
 		private void deleteAppointmentInOutlook(AppointmentSyncOperation match) {
 			try {
-				outlookAppointments.Remove(match.outlookAppointment);
+				_outlookAppointments.Remove(match.outlookAppointment);
 			} catch { }
 			match.outlookAppointment.Delete();
 		}
@@ -372,19 +374,19 @@ namespace Brividor.VelriTra.Office {
 			_AppointmentItem app = (_AppointmentItem)f.Items.Add(OlItemType.olAppointmentItem);
 			app.Start = match.dbAppointment.DateTime;
 			app.Duration = match.dbAppointment.DurationMinutes;
-			app.Subject = expandAppointmentSubject(match.dbAppointment);
+			app.Subject = GetAppointmentSubjectExtended(match.dbAppointment);
 			app.Location = match.dbAppointment.Location;
 			app.Body = match.dbAppointment.Body;
 
 			// Links are added only when contacts were loaded; with direction No, outlookContacts
 			// was never filled.
-			if (appointmentsDirection != TriState.No) {
+			if (_contactsToSync != TriState.No) {
 				if (match.dbAppointment.ContactIDs.Count > 0) {
 					foreach (int contactId in match.dbAppointment.ContactIDs) {
 						try {
 							// A contact ID with no Outlook contact reaches Links.Add and is
 							// reported per contact; the appointment is still created.
-							_ContactItem cont = findContactByDbID(outlookContacts, contactId);
+							_ContactItem cont = getOutlookContactByID(_outlookContacts, contactId);
 							Link l = app.Links.Add(cont);
 						} catch (Exception ex) {
 							DialogResult mbr = MessageBox.Show(Strings.ErrorWhileLinkingAppToContactString + ex.Message);
@@ -394,14 +396,14 @@ namespace Brividor.VelriTra.Office {
 			}
 			// The database ID is stored on the Outlook item so later runs can pair it by ID for
 			// the deletion check.
-			setCustomProperty(app, Resources.OutlookSyncForm_createAppointmentInOutlook, match.dbAppointment.ID);
+			SetOutlookAppointmentUDA(app, Definition.ITEMIDUDA, match.dbAppointment.ID);
 			foreach (KeyValuePair<string, object> customProperty in match.dbAppointment.CustomProperties) {
-				setCustomProperty(app, customProperty.Key, customProperty.Value);
+				SetOutlookAppointmentUDA(app, customProperty.Key, customProperty.Value);
 			}
 
 
 			// Kept in the cached list so later ID lookups in this run find the new item.
-			outlookAppointments.Add(app);
+			_outlookAppointments.Add(app);
 		}
 
 		/// <summary>
@@ -413,15 +415,15 @@ namespace Brividor.VelriTra.Office {
 
 			app.Start = match.dbAppointment.DateTime;
 			app.Duration = match.dbAppointment.DurationMinutes;
-			app.Subject = expandAppointmentSubject(match.dbAppointment);
+			app.Subject = GetAppointmentSubjectExtended(match.dbAppointment);
 			app.Location = match.dbAppointment.Location;
 			app.Body = match.dbAppointment.Body;
 			
-			if (appointmentsDirection != TriState.No) {
+			if (_contactsToSync != TriState.No) {
 				if (match.dbAppointment.ContactIDs.Count > 0) {
 					foreach (int contactId in match.dbAppointment.ContactIDs) {
 						try {
-							_ContactItem cont = findContactByDbID(outlookContacts, contactId);
+							_ContactItem cont = getOutlookContactByID(_outlookContacts, contactId);
 							Link l = app.Links.Add(cont);
 						} catch (Exception ex) {
 							DialogResult mbr = MessageBox.Show(Strings.ErrorWhileLinkingAppToContactString + ex.Message);
@@ -431,9 +433,9 @@ namespace Brividor.VelriTra.Office {
 			}
 
 			// add dbID
-			setCustomProperty(app, Resources.OutlookSyncForm_createAppointmentInOutlook, match.dbAppointment.ID);
+			SetOutlookAppointmentUDA(app, Definition.ITEMIDUDA, match.dbAppointment.ID);
 			foreach (KeyValuePair<string, object> customProperty in match.dbAppointment.CustomProperties) {
-				setCustomProperty(app, customProperty.Key, customProperty.Value);
+				SetOutlookAppointmentUDA(app, customProperty.Key, customProperty.Value);
 			}
 			
 		}

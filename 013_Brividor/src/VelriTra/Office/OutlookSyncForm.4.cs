@@ -519,12 +519,12 @@ namespace Brividor.VelriTra.Office
 
         private void btn_RunAppointmentSync_Click(object sender, EventArgs e)
         {
-            ce41d5ee72cc2bf757443ed9b0831f5bc();
+            SynchronizeClick();
         }
 
         private void btn_RunContactSync_Click(object sender, EventArgs e)
         {
-            c51c882f36a474f486ad56e01eb6408a4();
+            synchronize();
         }
 
         private void syncDateRange_SelectedIndexChanged(object sender, EventArgs e)
@@ -546,7 +546,7 @@ namespace Brividor.VelriTra.Office
                 // old one moves to 10 and RemoveAt(10) drops it; the option count stays the same
                 // and index 10 keeps meaning the same option. The chosen date is used whatever the
                 // dialog result was.
-                cd7b4c76027a5c626b1232d44c4bb4e43.Items.Insert(9, Properties.Resources.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
+                cd7b4c76027a5c626b1232d44c4bb4e43.Items.Insert(9, App.Resources.LocalizedStrings.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
                 cb8ad2a207b3a1b6e1862f25d928b6c3f = frmDate.Date;
                 cd7b4c76027a5c626b1232d44c4bb4e43.Items.RemoveAt(10);
                 cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex = 9;

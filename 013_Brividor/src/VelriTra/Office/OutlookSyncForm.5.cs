@@ -6,6 +6,7 @@ namespace Brividor.VelriTra.Office
     using System.Windows.Forms;
     using Brividor.DoctorsOffice;
     using Brividor.WeeklyScheduleControl;
+    using Resources = App.Resources.LocalizedStrings;
 
     public partial class OutlookSyncForm : Form
     {

@@ -39,5 +39,11 @@ namespace Brividor.DoctorsOffice
         public TriState ouDoHowCreate;
         public TriState ouDoHowModify;
         public TriState ouDoHowDelete = TriState.Some;
+        /// <summary>
+        /// Names of the Outlook user properties copied to and from the database records' custom
+        /// properties.
+        /// </summary>
+        public System.Collections.Generic.List<string> appointmentCustomProperties = new System.Collections.Generic.List<string>();
+        public System.Collections.Generic.List<string> contactCustomProperties = new System.Collections.Generic.List<string>();
     }
 }
