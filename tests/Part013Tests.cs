@@ -1,7 +1,13 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Brividor.DoctorsOffice;
 using Brividor.VelriTra;
+using Brividor.VelriTra.Office;
 using Brividor.VelriTra.People;
+using Brividor.WeeklyScheduleControl;
 using Xunit;
 
 namespace Brividor.Tests
@@ -55,6 +61,68 @@ namespace Brividor.Tests
         public void NameGetsAFirstCapital()
         {
             Assert.Equal("Mario", NameHelper.MakeNameFirstUppercase("mario"));
+        }
+
+        class FixedIdProvider : OutlookSyncDataProvider
+        {
+            public override int CreateAppointment(GenericAppointment newAppointment) { return 0; }
+            public override bool ModifyAppointment(GenericAppointment appointment) { return true; }
+            public override bool DeleteAppointment(int id) { return true; }
+            public override int CreateContact(GenericContact newContact) { return 42; }
+            public override bool ModifyContact(GenericContact contact) { return true; }
+            public override bool DeleteContact(int id) { return true; }
+            public override List<GenericAppointment> GetAllAppointments() { return new List<GenericAppointment>(); }
+            public override List<GenericAppointment> GetAppointmentsInRange(DateTime from, DateTime to) { return new List<GenericAppointment>(); }
+            public override int FillAppointmentList(List<GenericAppointment> appointmentsToFill) { return 0; }
+            public override List<GenericContact> GetAllContacts() { return new List<GenericContact>(); }
+            public override List<GenericContact> GetContactsForAppointments(List<GenericAppointment> appointments) { return new List<GenericContact>(); }
+            public override int FillContactList(List<GenericContact> contactsToFill) { return 0; }
+            public override GenericContact GetContactByID(int contactID) { return null; }
+        }
+
+        static object Call(OutlookSyncForm form, string name, params object[] args)
+        {
+            return typeof(OutlookSyncForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        static FieldInfo Field(string name)
+        {
+            return typeof(OutlookSyncForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        [Fact]
+        public void OutlookSyncFormSavesTheChosenOptionsOnClosing()
+        {
+            using (OutlookSyncForm form = new OutlookSyncForm(new FixedIdProvider()))
+            {
+                OutlookSyncOptions options = new OutlookSyncOptions();
+                options.doOuHowCreate = TriState.No;
+                form.Options = options;
+                ((RadioButton)Field("rbOuHowCreateYes").GetValue(form)).Checked = true;
+                Call(form, "HandleSettingsFormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                Assert.Same(options, form.Options);
+                Assert.Equal(TriState.Yes, options.doOuHowCreate);
+                Assert.Equal(FromDatePreset.AWeekAgo, options.doOuFromDatePreset);
+            }
+        }
+
+        [Fact]
+        public void OutlookContactsCreatedFromTheDatabaseCarryTheirDatabaseId()
+        {
+            using (OutlookSyncForm form = new OutlookSyncForm(new FixedIdProvider()))
+            {
+                FieldInfo application = Field("outlookApplication");
+                application.SetValue(form, Activator.CreateInstance(application.FieldType));
+                FieldInfo contacts = Field("_outlookContacts");
+                contacts.SetValue(form, Activator.CreateInstance(contacts.FieldType));
+                ContactSyncOperation op = new ContactSyncOperation();
+                op.dbContact = new GenericContact();
+                op.dbContact.ID = 7;
+                op.dbContact.Surname = "Rossi";
+                Call(form, "AddOutlookContact", op);
+                object outlookContact = ((IList)contacts.GetValue(form))[0];
+                Assert.Equal(7, Call(form, "GetOutlookContactID", outlookContact));
+            }
         }
     }
 }
