@@ -601,12 +601,6 @@ namespace App.Resources {
             }
         }
         
-        internal static string OutlookSyncForm_syncButton_Click_____0___1_ {
-            get {
-                return ResourceManager.GetString("OutlookSyncForm_syncButton_Click_____0___1_", resourceCulture);
-            }
-        }
-        
         internal static string SkippedNonNamedString {
             get {
                 return ResourceManager.GetString("SkippedNonNamedString", resourceCulture);

@@ -143,7 +143,7 @@ namespace Brividor.VelriTra.Office {
 				if (_contactsToSync != TriState.No) {
 					// The counter advances only once here, not inside the loop, so the contact
 					// progress bar stays at 1 while contacts are compared.
-					SplashScreen.ProgressBarText = String.Format(Strings.OutlookSyncForm_syncButton_Click_____0___1_, dbContactMatchCounter++, _dbOrganizerContacts.Count);
+					SplashScreen.ProgressBarText = String.Format("{0} di {1}", dbContactMatchCounter++, _dbOrganizerContacts.Count);
 					SplashScreen.Progress = dbContactMatchCounter;
 
 					// loop through outlook contacts
@@ -206,7 +206,7 @@ namespace Brividor.VelriTra.Office {
 						// Progress counts Outlook appointments against the number of database
 						// appointments, so the text can read past its maximum when Outlook holds
 						// more.
-						SplashScreen.ProgressBarText = String.Format(Strings.OutlookSyncForm_syncButton_Click_____0___1_, dbContactMatchCounter++, _dbOrganizerAppointments.Count);
+						SplashScreen.ProgressBarText = String.Format("{0} di {1}", dbContactMatchCounter++, _dbOrganizerAppointments.Count);
 						SplashScreen.Progress = dbContactMatchCounter;
 
 						GenericAppointment dbAppointment = GetStoreAppointmentByID(_dbOrganizerAppointments, GetOutlookAppointmentID(outlookAppointment));
