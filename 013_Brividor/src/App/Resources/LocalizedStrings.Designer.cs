@@ -594,6 +594,24 @@ namespace App.Resources {
                 return ResourceManager.GetString(StringTable.Get(13387), resourceCulture);
             }
         }
+        
+        internal static string CustomPropertyCompared {
+            get {
+                return ResourceManager.GetString("CustomPropertyCompared", resourceCulture);
+            }
+        }
+        
+        internal static string SkippedNonNamedString {
+            get {
+                return ResourceManager.GetString("SkippedNonNamedString", resourceCulture);
+            }
+        }
+        
+        internal static string SomeUpperCase {
+            get {
+                return ResourceManager.GetString("SomeUpperCase", resourceCulture);
+            }
+        }
     }
 }
 
