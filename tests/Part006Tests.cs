@@ -1,8 +1,15 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
 using Brividor.MedicalVisitControl;
+using Brividor.ClientClassLibrary;
+using Brividor.RichEditorControls;
+using VisitControl = Brividor.MedicalVisitControl.MedicalVisitControl;
 using Xunit;
 
 namespace Brividor.Tests
@@ -99,6 +106,107 @@ namespace Brividor.Tests
                 }
                 dialog.AcceptButton.PerformClick();
                 Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+            }
+        }
+            [Fact]
+        public void DefaultOptionsHold24DetailsOnTheirPanelsThen20Values()
+        {
+            VisitDetailSettings[] all = new VisitControlOptions().DetailAndValuesSettings;
+
+            Assert.Equal(44, all.Length);
+            Assert.Equal(AllKindsOfVisitDetailsPanel.Chart, all[7].panel);
+            Assert.Equal(AllKindsOfVisitDetailsPanel.Dismission, all[20].panel);
+            Assert.Equal(VisitControlOptions.DefaultVisitDetailHeaders[3], all[3].text3);
+            Assert.Equal((VisitDetailsType)100, all[24].detailType);
+            Assert.Equal(AllKindsOfVisitDetailsPanel.Values, all[24].panel);
+            Assert.False(all[43].generatesText);
+        }
+
+        [Fact]
+        public void RecentMediaTagsPutTheNewestFirstWithoutRepeatsAndKeep80()
+        {
+            VisitControlOptions options = new VisitControlOptions();
+            options.AddToRecentMediaTags(new[] { "a", "b" });
+            options.AddToRecentMediaTags(new[] { "b", "c" });
+            Assert.Equal(new[] { "c", "b", "a" }, options.RecentMediaTags);
+
+            options.AddToRecentMediaTags(Enumerable.Range(0, 100).Select(i => "t" + i).ToArray());
+            Assert.Equal(80, options.RecentMediaTags.Count);
+            Assert.Equal("t99", options.RecentMediaTags[0]);
+        }
+
+        [Fact]
+        public void DetailSettingsStoredUnderTheOldTypeKeyAreStillRead()
+        {
+            SerializationInfo info = new SerializationInfo(typeof(VisitDetailSettings), new FormatterConverter());
+            info.AddValue("DetailType", 9);
+            info.AddValue("panel", 1);
+            info.AddValue("generalindex", 9);
+            info.AddValue("text", "t");
+            info.AddValue("imageIndex", 0);
+            info.AddValue("height", 80);
+            info.AddValue("quickInsertType", 0);
+            info.AddValue("generatesText", true);
+
+            VisitDetailSettings settings = new VisitDetailSettings(info, new StreamingContext());
+            Assert.Equal((VisitDetailsType)9, settings.detailType);
+            Assert.Null(settings.text2);
+            Assert.Equal(0, settings.CustomListID);
+        }
+
+        [Fact]
+        public void SearchColumnsLeaveOutFullMemoAndLetterAndSpreadDetailsOverOneColumnEach()
+        {
+            SearchResultsFieldList columns = new SearchResultsFieldList(false);
+            SearchResultsFieldList exported = new SearchResultsFieldList(true);
+
+            Assert.DoesNotContain(columns, f => f.visitField == VisitField.MemoComplete || f.visitField == VisitField.LetterComplete);
+            Assert.Contains(exported, f => f.visitField == VisitField.MemoComplete);
+            Assert.Contains(exported, f => f.visitField == VisitField.LetterComplete);
+            List<SearchResultsField> details = columns.FindAll(f => f.visitField == VisitField.VisitDetail);
+            Assert.Equal(Enumerable.Range(0, 24), details.Select(f => (int)f.detailType));
+        }
+
+        [Fact]
+        public void PrintedVisitHidesEmptyDetailsAndCarriesEachValuesHistory()
+        {
+            VisitControlOptions options = new VisitControlOptions();
+            MedicalVisit visit = new MedicalVisit();
+            visit.ID = 1;
+            visit.VisitDrugs = "aspirina";
+            visit.Values[0] = 5;
+            MedicalVisit earlier = new MedicalVisit();
+            earlier.ID = 2;
+            earlier.Values[0] = 3;
+
+            PrintableMedicalVisit printable = new PrintableMedicalVisit(visit, options, new List<MedicalVisit> { earlier, visit });
+
+            Assert.False(printable.DetailHidden[(int)VisitDetailsType.VisitDrugs]);
+            Assert.Equal("aspirina", printable.HeadersAndDetailsForPrinting[(int)VisitDetailsType.VisitDrugs * 2 + 1]);
+            Assert.True(printable.DetailHidden[(int)VisitDetailsType.VisitTherapies]);
+            Assert.Equal(5, printable.PrintableValues[0].Value);
+            Assert.Equal(new decimal[] { 3, 5 }, printable.PrintableValues[0].History.Select(h => h.Value));
+        }
+
+        [Fact]
+        public void TemplatesGetThePatientAndDoctorFieldsFilled()
+        {
+            // The control's constructor runs the licence check, whose registry key is a hidden
+            // string; the template filling only needs the control's fields.
+            VisitControl control = (VisitControl)FormatterServices.GetUninitializedObject(typeof(VisitControl));
+            {
+                Patient patient = new Patient();
+                patient.Surname = "Rossi";
+                patient.Name = "Anna";
+                typeof(VisitControl).GetField("currentPatient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, patient);
+                TextTemplate template = new TextTemplate();
+                template.Content = "Gentile %[local_surname] %[local_name], %[doctor_surname]";
+
+                string text = (string)typeof(VisitControl).GetMethod("ReplaceTemplateParameters", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(control, new object[] { template });
+
+                // No doctor is attending, so the doctor's field stays as it is.
+                Assert.Equal("Gentile Rossi Anna, %[doctor_surname]", text);
             }
         }
     }
