@@ -1,3 +1,9 @@
+using System;
+using System.Data.SqlClient;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using Brividor.MedicalCabinetDatabase;
 using Xunit;
 
@@ -15,6 +21,64 @@ namespace Brividor.Tests
         public void EscapeSQLStringKeepsNull()
         {
             Assert.Null(Helpers.EscapeSQLString(null));
+        }
+
+        static void Receive(string sender, string text)
+        {
+            Type messageType = typeof(CommunicationHelper).Assembly.GetType("Brividor.MedicalCabinetDatabase.ClientMessage");
+            object message = Activator.CreateInstance(messageType, sender);
+            messageType.GetProperty("MessageType").SetValue(message, SyncStage.Stage6);
+            ClientChatArguments arguments = new ClientChatArguments();
+            arguments.user = new ConnectedUser(sender, "pc", "127.0.0.1", 1);
+            arguments.rtfMessage = text;
+            messageType.GetProperty("Arguments").SetValue(message, arguments);
+
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (TcpClient client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port))
+            {
+                new BinaryFormatter().Serialize(client.GetStream(), message);
+                using (TcpClient received = listener.AcceptTcpClient())
+                {
+                    typeof(CommunicationHelper).GetMethod("ReceiveMessage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { received });
+                }
+            }
+            listener.Stop();
+        }
+
+        [Fact]
+        public void ChatMessagesAreDeliveredOnlyFromUsersInTheList()
+        {
+            ConnectedUser known = new ConnectedUser("Rossi", "pc", "127.0.0.1", 1);
+            CommunicationHelper.UserList.Add(known);
+            ConnectedUser from = null;
+            string delivered = null;
+            ChatMessageHandler handler = (user, rtf, time) => { from = user; delivered = rtf; };
+            CommunicationHelper.ChatMessageReceived += handler;
+            try
+            {
+                Receive("Bianchi", "chi sono?");
+                Assert.Null(delivered);
+
+                Receive("ROSSI", "ciao");
+                Assert.Same(known, from);
+                Assert.Equal("ciao", delivered);
+            }
+            finally
+            {
+                CommunicationHelper.ChatMessageReceived -= handler;
+                CommunicationHelper.UserList.Remove(known);
+            }
+        }
+
+        [Fact]
+        public void BackupFailsQuietlyWhenTheServerCannotBeReached()
+        {
+            using (SqlConnection connection = new SqlConnection(@"Data Source=127.0.0.1,1;Initial Catalog=MedicalCabinet;User ID=sa;Password=x;Connect Timeout=2"))
+            {
+                Assert.False(BackupHelper.BackupDatabase(null, connection, "MedicalCabinet.bak"));
+                Assert.Equal(System.Data.ConnectionState.Closed, connection.State);
+            }
         }
     }
 }
