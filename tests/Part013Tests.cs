@@ -124,5 +124,19 @@ namespace Brividor.Tests
                 Assert.Equal(7, Call(form, "GetOutlookContactID", outlookContact));
             }
         }
+
+        [Fact]
+        public void OutlookAddressesDifferOnlyBeyondSpacesCaseAndEmptyMarks()
+        {
+            using (OutlookSyncForm form = new OutlookSyncForm(new FixedIdProvider()))
+            {
+                MethodInfo differ = typeof(OutlookSyncForm).GetMethod("OutlookSyncErrors", BindingFlags.NonPublic | BindingFlags.Instance,
+                    null, new[] { typeof(string), typeof(string) }, null);
+                Assert.Equal(false, differ.Invoke(form, new object[] { "Via Roma 1\n", " via roma1" }));
+                Assert.Equal(false, differ.Invoke(form, new object[] { "~", null }));
+                Assert.Equal(true, differ.Invoke(form, new object[] { "Via Roma 1", "" }));
+                Assert.Equal(true, differ.Invoke(form, new object[] { "Via Roma 1", "Via Roma 2" }));
+            }
+        }
     }
 }
