@@ -209,5 +209,44 @@ namespace Brividor.Tests
                 Assert.Equal("Gentile Rossi Anna, %[doctor_surname]", text);
             }
         }
+
+        static ListView FindList(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                ListView found = control as ListView ?? FindList(control);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void FoundVisitsAreListedOneRowEachWithTheVisibleFieldsInOrder()
+        {
+            VisitControl control = (VisitControl)FormatterServices.GetUninitializedObject(typeof(VisitControl));
+            control.Options = new VisitControlOptions();
+            Patient patient = new Patient();
+            patient.Surname = "Rossi";
+            patient.Name = "Anna";
+            MedicalVisit visit = new MedicalVisit();
+            visit.DateTime = new DateTime(2024, 3, 4, 15, 30, 0);
+            visit.Client = patient;
+            visit.LocationID = 0xFF;
+            visit.VisitDrugs = "aspirina";
+
+            using (VisitsFoundDialog dialog = new VisitsFoundDialog(control, new List<MedicalVisit> { visit }))
+            {
+                ListView list = FindList(dialog);
+                List<SearchResultsField> visible = control.Options.SearchResultsFieldsColumns.FindAll(f => f.visible);
+                Assert.Equal(visible.Count, list.Columns.Count);
+                ListViewItem row = list.Items.Cast<ListViewItem>().Single();
+                Assert.Same(visit, row.Tag);
+                Assert.Equal(visit.DateTime.ToString("d"), row.Text);
+                Assert.Equal("15:30", row.SubItems[1].Text);
+                Assert.Equal(visit.ClientFullName, row.SubItems[visible.FindIndex(f => f.visitField == VisitField.PatientFullName)].Text);
+                Assert.Equal("aspirina", row.SubItems[visible.FindIndex(f => f.visitField == VisitField.VisitDetail && f.detailType == VisitDetailsType.VisitDrugs)].Text);
+            }
+        }
     }
 }
