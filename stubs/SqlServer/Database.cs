@@ -67,6 +67,106 @@ namespace SqlServerStandIn
             Execute(c, script, new Dictionary<string, object>(), new List<Result>());
         }
 
+        /// <summary>Extended properties (sp_addextendedproperty) are kept as rows, as sys.extended_properties keeps them.</summary>
+        public void CreatePropertyStore()
+        {
+            using SqliteConnection c = Open();
+            using SqliteCommand cmd = c.CreateCommand();
+            cmd.CommandText = "CREATE TABLE IF NOT EXISTS " + PropertyTable + " (name TEXT COLLATE NOCASE NOT NULL, value nvarchar, "
+                + "level0type TEXT COLLATE NOCASE, level0name TEXT COLLATE NOCASE, level1type TEXT COLLATE NOCASE, level1name TEXT COLLATE NOCASE, "
+                + "level2type TEXT COLLATE NOCASE, level2name TEXT COLLATE NOCASE)";
+            cmd.ExecuteNonQuery();
+        }
+
+        public const string PropertyTable = "standin_extended_properties";
+        private static readonly string[] PropertyArguments = { "@name", "@value", "@level0type", "@level0name", "@level1type", "@level1name", "@level2type", "@level2name" };
+        private static readonly Regex PropertyProcedure = new Regex(@"^EXEC(UTE)?\s+(sys\.)?sp_(add|update|drop)extendedproperty\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex HelpFile = new Regex(@"^(EXEC(UTE)?\s+)?sp_helpfile\s*$", RegexOptions.IgnoreCase);
+
+        /// <summary>sp_add/update/dropextendedproperty with positional or named arguments (@name, @value, @level0type ... @level2name).</summary>
+        private void ExtendedProperty(SqliteConnection conn, string action, string argumentText, Dictionary<string, object> parameters, List<Result> results)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            List<string> arguments = new List<string>();
+            int start = 0;
+            int depth = 0;
+            bool quoted = false;
+            for (int i = 0; i <= argumentText.Length; i++)
+            {
+                if (i == argumentText.Length || (!quoted && depth == 0 && argumentText[i] == ','))
+                {
+                    if (argumentText.Substring(start, i - start).Trim().Length > 0)
+                        arguments.Add(argumentText.Substring(start, i - start).Trim());
+                    start = i + 1;
+                }
+                else if (argumentText[i] == '\'')
+                    quoted = !quoted;
+                else if (!quoted && argumentText[i] == '(')
+                    depth++;
+                else if (!quoted && argumentText[i] == ')')
+                    depth--;
+            }
+            for (int k = 0; k < arguments.Count; k++)
+            {
+                string name = k < PropertyArguments.Length ? PropertyArguments[k] : "@extra" + k;
+                string expression = arguments[k];
+                Match named = Regex.Match(expression, @"^(@\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
+                if (named.Success)
+                {
+                    name = named.Groups[1].Value;
+                    expression = named.Groups[2].Value;
+                }
+                Result value = new Result();
+                Run(conn, TSql.Translate("SELECT " + expression), parameters, value);
+                values[name] = value.Rows.Count > 0 ? value.Rows[0][0] : null;
+            }
+            foreach (string argument in PropertyArguments)
+                if (!values.ContainsKey(argument))
+                    values[argument] = null;
+            Dictionary<string, object> p = new Dictionary<string, object>();
+            foreach (KeyValuePair<string, object> v in values)
+                p["@p_" + v.Key.Substring(1)] = v.Value;
+            string where = "name = @p_name";
+            for (int level = 0; level < 3; level++)
+                where += " AND IFNULL(level" + level + "type, '') = IFNULL(@p_level" + level + "type, '') AND IFNULL(level" + level + "name, '') = IFNULL(@p_level" + level + "name, '')";
+            Result existing = new Result();
+            Run(conn, "SELECT COUNT(*) FROM " + PropertyTable + " WHERE " + where, p, existing);
+            bool exists = Values.ToLong(existing.Rows[0][0]) > 0;
+            string sql;
+            switch (action.ToLowerInvariant())
+            {
+                case "add":
+                    if (exists)
+                        throw new TSqlException(15233, "Property cannot be added. Property '" + values["@name"] + "' already exists.");
+                    sql = "INSERT INTO " + PropertyTable + " (name, value, level0type, level0name, level1type, level1name, level2type, level2name) "
+                        + "VALUES (@p_name, @p_value, @p_level0type, @p_level0name, @p_level1type, @p_level1name, @p_level2type, @p_level2name)";
+                    break;
+                case "update":
+                    if (!exists)
+                        throw new TSqlException(15217, "Property cannot be updated or deleted. Property '" + values["@name"] + "' does not exist.");
+                    sql = "UPDATE " + PropertyTable + " SET value = @p_value WHERE " + where;
+                    break;
+                default:
+                    if (!exists)
+                        throw new TSqlException(15217, "Property cannot be updated or deleted. Property '" + values["@name"] + "' does not exist.");
+                    sql = "DELETE FROM " + PropertyTable + " WHERE " + where;
+                    break;
+            }
+            Result done = new Result();
+            Run(conn, sql, p, done);
+            results.Add(done);
+        }
+
+        /// <summary>sp_helpfile: one row for the data file (name, fileid, filename, ...).</summary>
+        private void HelpFileResult(SqliteConnection conn, List<Result> results)
+        {
+            Result files = new Result { Columns = new List<Column>() };
+            foreach (string name in new[] { "name", "fileid", "filename", "filegroup", "size", "maxsize", "growth", "usage" })
+                files.Columns.Add(new Column { Name = name, Kind = name == "fileid" ? ColKind.Int : ColKind.Text });
+            files.Rows.Add(new object[] { "MedicalCabinet", 1L, conn.DataSource, "PRIMARY", "0 KB", "Unlimited", "1024 KB", "data only" });
+            results.Add(files);
+        }
+
         /// <summary>Declared type of every column by name, for typing computed result columns.</summary>
         public void LoadColumnTypes()
         {
@@ -102,6 +202,36 @@ namespace SqlServerStandIn
             }
             columnTypes = map;
             computedTypes = computed;
+
+            // A view over one table (CREATE VIEW Visits_1 AS SELECT * FROM Visits WHERE ...) takes
+            // INSERT, UPDATE and DELETE for that table, as on SQL Server; SQLite views take none.
+            Dictionary<string, string> views = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            using (SqliteCommand cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'view'";
+                using SqliteDataReader r = cmd.ExecuteReader();
+                while (r.Read())
+                {
+                    Match m = Regex.Match(r.IsDBNull(1) ? "" : r.GetString(1), @"\bAS\s+SELECT\s+\*\s+FROM\s+\[?(\w+)\]?(\s+WHERE\b.*)?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    if (m.Success)
+                        views[r.GetString(0)] = m.Groups[1].Value;
+                }
+            }
+            viewTables = views;
+        }
+
+        private Dictionary<string, string> viewTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Regex WriteTarget = new Regex(@"^(\s*(?:INSERT\s+INTO|UPDATE|DELETE\s+FROM)\s+)(\[(\w+)\]|(\w+))", RegexOptions.IgnoreCase);
+
+        private string ViewToTable(string translated)
+        {
+            Match m = WriteTarget.Match(translated);
+            if (!m.Success)
+                return translated;
+            string name = m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value;
+            if (!viewTables.TryGetValue(name, out string table))
+                return translated;
+            return m.Groups[1].Value + "[" + table + "]" + translated.Substring(m.Length);
         }
 
         public static int ErrorNumber(SqliteException e)
@@ -150,6 +280,17 @@ namespace SqlServerStandIn
             }
             if (formatOnly && !Regex.IsMatch(statement, @"^(SELECT|WITH)\b", RegexOptions.IgnoreCase))
                 return false;
+            Match property = PropertyProcedure.Match(statement);
+            if (property.Success)
+            {
+                ExtendedProperty(conn, property.Groups[3].Value, property.Groups[4].Value, parameters, results);
+                return false;
+            }
+            if (HelpFile.IsMatch(statement))
+            {
+                HelpFileResult(conn, results);
+                return false;
+            }
             Match tx = Transaction.Match(statement);
             if (tx.Success)
             {
@@ -195,7 +336,7 @@ namespace SqlServerStandIn
                 return false;
             }
 
-            string translated = TSql.Translate(statement);
+            string translated = ViewToTable(TSql.Translate(statement));
             Result result = new Result();
             Run(conn, translated, parameters, result);
             if (formatOnly)

@@ -27,7 +27,9 @@ namespace SqlServerStandIn
             string data = Setting(args, "--data", "SQLSTANDIN_DATA", Path.Combine(Path.GetTempPath(), "MedicalCabinet.db"));
 
             Database db = new Database(data);
-            if (!File.Exists(data))
+            bool fresh = !File.Exists(data);
+            db.CreatePropertyStore();
+            if (fresh)
             {
                 try
                 {

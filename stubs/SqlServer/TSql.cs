@@ -216,6 +216,9 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"\+(\s*\u0001\d+\u0001)", "||$1");
             s = Regex.Replace(s, @"(\[?\w+\]?\s*\.\s*)?\[?(dbo|dravivia)\]?\s*\.\s*(?=[\[\w])", "", I);
             s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f','now','localtime')", I);
+            // Database extended properties are read from the rows sp_addextendedproperty keeps.
+            s = Regex.Replace(s, @"\bDATABASEPROPERTYEX\s*\(\s*DB_NAME\s*\(\s*\)\s*,\s*(@\w+|\u0001\d+\u0001)\s*\)",
+                "(SELECT value FROM " + Database.PropertyTable + " WHERE name = $1 AND level0type IS NULL)", I);
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", I);
             s = Regex.Replace(s, @"@@ROWCOUNT\b", "changes()", I);
             s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", I);

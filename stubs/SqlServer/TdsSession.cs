@@ -348,7 +348,7 @@ namespace SqlServerStandIn
 
         private static void WriteTypeInfo(Tokens t, Column c)
         {
-                t.I32(0).U16(0x0001); // user type, nullable
+                t.I32(0).U16(0x0009); // user type, nullable, updatable unknown (not read-only)
                 switch (c.Kind)
                 {
                     case ColKind.Int: t.U8(0x26).U8((byte)c.Size); break;

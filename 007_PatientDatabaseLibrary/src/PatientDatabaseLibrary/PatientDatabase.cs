@@ -415,6 +415,9 @@ namespace PatientDatabaseLibrary
 			returnValue.SourceColumn = "ID";
 			returnValue.Direction = ParameterDirection.Output;
 			SqlParameter output = clientsInsert.Parameters.Add(returnValue);
+			// The new ID comes back from OUTPUT INSERTED.ID; the SQL never sets @newId, whose NULL would
+			// otherwise overwrite it.
+			clientsInsert.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
 		}
 
 		private void SetClientUpdateCommandText()

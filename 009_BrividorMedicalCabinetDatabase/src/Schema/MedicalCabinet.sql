@@ -607,7 +607,7 @@ CREATE TABLE [dbo].[Doctor] (
 	[BillsTable] int NULL,
 	[PrestationQueuesTable] int NULL,
 	[WarehouseItemsTable] int NULL,
-	[FeeMethod] nvarchar(255) NULL,
+	[FeeMethod] int NULL,
 	[FeeMethodAmount] int NULL,
 	[FestiveSurcharge] int NULL,
 	[FeeMethodUsesVAT] bit NULL,
@@ -982,4 +982,38 @@ CREATE TABLE [dbo].[BillItems_0] (
 	[idPrestazioneListino] int NULL,
 	[idClientePrezziListino] int NULL
 )
+GO
+
+-- The first doctor's views, as the database manager makes them with a new database (DoctorIndex 1;
+-- the shared ones also show DoctorIndex 0).
+CREATE VIEW Bills_1 AS SELECT * FROM Bills WHERE DoctorIndex = 1
+GO
+CREATE VIEW DiscountedPrices_1 AS SELECT * FROM DiscountedPrices WHERE DoctorIndex = 1
+GO
+CREATE VIEW Prestations_1 AS SELECT * FROM Prestations WHERE DoctorIndex = 1
+GO
+CREATE VIEW PrestationsInAppointments_1 AS SELECT * FROM PrestationsInAppointments WHERE DoctorIndex = 1
+GO
+CREATE VIEW ScheduleCustomColours_1 AS SELECT * FROM ScheduleCustomColours WHERE DoctorIndex = 1
+GO
+CREATE VIEW Thumbnails_1 AS SELECT * FROM Thumbnails WHERE DoctorIndex = 1
+GO
+CREATE VIEW Visits_1 AS SELECT * FROM Visits WHERE DoctorIndex = 1
+GO
+CREATE VIEW DigitalSignatures_1 AS SELECT * FROM DigitalSignatures WHERE DoctorIndex = 1
+GO
+CREATE VIEW Appointments_1 AS SELECT * FROM Appointments WHERE DoctorIndex = 1 OR DoctorIndex = 0
+GO
+
+-- What a new database holds from the start: which kinds of data all doctors share (MainDatabase
+-- reads one row per GenericSubjectGroup category) and the version whose tables these are
+-- (DBUpdateHelper's finalVersion), so no update step runs on it.
+INSERT INTO [dbo].[GenericSubjects] ([category], [name], [shared]) VALUES (0, N'Billing', 1)
+INSERT INTO [dbo].[GenericSubjects] ([category], [name], [shared]) VALUES (1, N'Prestations', 0)
+INSERT INTO [dbo].[GenericSubjects] ([category], [name], [shared]) VALUES (2, N'AppointmentLocations', 1)
+INSERT INTO [dbo].[GenericSubjects] ([category], [name], [shared]) VALUES (3, N'Colours', 0)
+INSERT INTO [dbo].[GenericSubjects] ([category], [name], [shared]) VALUES (4, N'WarehouseArticles', 0)
+GO
+
+EXEC sp_addextendedproperty N'ElleliaDatabaseVersion', N'7.1.0.3'
 GO

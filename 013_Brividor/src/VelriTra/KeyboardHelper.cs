@@ -30,7 +30,7 @@ namespace Brividor.VelriTra
         /// </summary>
         public static bool IsControlKeyPressed
         {
-            get { return IsKeyPressed(Keys.ControlKey); }
+            get { return (Control.ModifierKeys & Keys.Control) == Keys.Control; }
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Brividor.VelriTra
         /// </summary>
         public static bool IsShiftKeyPressed
         {
-            get { return IsKeyPressed(Keys.ShiftKey); }
+            get { return (Control.ModifierKeys & Keys.Shift) == Keys.Shift; }
         }
     }
 }

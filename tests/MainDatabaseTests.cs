@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Brividor.ClientClassLibrary;
+using Brividor.ClientListingControlLibrary;
+using Brividor.GenericDatabaseLibrary;
+using Brividor.MedicalCabinetDatabase;
+using PatientDatabaseLibrary;
+using Xunit;
+
+namespace Brividor.Tests
+{
+    // MainDatabase as the program joins it, against the SQL Server stand-in (tests/App.config names it).
+    public class MainDatabaseTests
+    {
+        private const string UserName = "standin_doctor";
+
+        /// <summary>The doctor and the login the database manager would have made (035 is a program, so
+        /// the test makes the rows itself, with parameters).</summary>
+        private static void MakeDoctorAndUser()
+        {
+            string connectionString = MainDatabase.GetDoctorBaseConnectionString(UserName) + ";User ID=sa;Password=x";
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                SqlCommand doctor = new SqlCommand("IF NOT EXISTS (SELECT * FROM Doctor WHERE DoctorIndex = 1) "
+                    + "INSERT INTO Doctor (DoctorIndex, Surname, Name, Title, Disabled, ExtraDetailsInBilling, Type, ColoursTable, BillsTable, "
+                    + "PrestationQueuesTable, WarehouseItemsTable, FeeMethod, FeeMethodAmount, FestiveSurcharge, FeeMethodUsesVAT) "
+                    + "VALUES (1, @Surname, @Name, @Title, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0)", connection);
+                doctor.Parameters.AddWithValue("@Surname", "Rossi");
+                doctor.Parameters.AddWithValue("@Name", "Anna");
+                doctor.Parameters.AddWithValue("@Title", "Dott.");
+                doctor.ExecuteNonQuery();
+                SqlCommand user = new SqlCommand("IF NOT EXISTS (SELECT * FROM Users WHERE LoginName = @LoginName) "
+                    + "INSERT INTO Users (DoctorIndex, LoginName, UserType, VisitsPermission, ClientProfilePermission, ReportsPermission, BillingPermission, "
+                    + "BillingRecapPermission, PrestationsEditPermission, FeesPermission, ScheduleEditPermission, DatabaseLogPermission, GenericExportPermission) "
+                    + "VALUES (1, @LoginName, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)", connection);
+                user.Parameters.AddWithValue("@LoginName", UserName);
+                user.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>MainDatabase's constructor stops at PrestationsDatabase, whose SQL is a hidden resource, so the
+        /// fields it sets before that are set here the way it sets them, and ClientDB is built as it builds it.</summary>
+        private static PatientDatabase OpenPatientDatabase()
+        {
+            MakeDoctorAndUser();
+            MainDatabase mainDB = (MainDatabase)FormatterServices.GetUninitializedObject(typeof(MainDatabase));
+            Set(mainDB, "baseConnectionString", MainDatabase.GetDoctorBaseConnectionString(UserName));
+            Set(mainDB, "userName", UserName);
+            Set(mainDB, "readablePassword", "x");
+            Set(mainDB, "commandTimeout", 60);
+            Set(mainDB, "dataSet", new DataSet("database"));
+            SqlConnection connection = new SqlConnection();
+            mainDB.SetConnectionString(connection);
+            Set(mainDB, "connection", connection);
+            DoctorList.LoadDoctorList(connection);
+            Set(mainDB, "currentDoctor", Doctor.GetByDoctorIndex(1));
+            GenericClient.Referrals = mainDB.LoadReferrals();
+            PatientDatabase clientDB = new PatientDatabase(mainDB);
+            // The save reads the listing control's options only; the control itself cannot be made here
+            // (ClientInfoControl's designer adds the hidden, empty combo box items as null).
+            ClientListingControl listing = (ClientListingControl)FormatterServices.GetUninitializedObject(typeof(ClientListingControl));
+            Set(listing, "clientOptions", new ClientControlOptions());
+            clientDB.ClientsControl = listing;
+            // The schema is read from the surname search (six columns); the first look-up by ID, as the
+            // listing makes when it shows a patient, brings in the rest of the columns the save writes.
+            clientDB.GetBaseClient(0, true);
+            return clientDB;
+        }
+
+        private static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        [Fact]
+        public void TwoSavedPatientsAreFoundAgain()
+        {
+            PatientDatabase clientDB = OpenPatientDatabase();
+            string surname = "Bianchi" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Patient first = new Patient { Surname = surname, Name = "Luca", BirthDate = new DateTime(1980, 3, 4) };
+            Patient second = new Patient { Surname = surname, Name = "Marta", BirthDate = new DateTime(1985, 6, 7) };
+            Assert.True(clientDB.CreateNewClientSynchronous(first, false, true));
+            Assert.True(clientDB.CreateNewClientSynchronous(second, false, true));
+
+            List<Client> found = clientDB.FindBaseClients(new FindClientData { surname = surname });
+
+            Assert.Equal(2, found.Count);
+            Assert.Contains(found, c => c.ID == first.ID && c.Name == "Luca" && c.BirthDate == first.BirthDate);
+            Assert.Contains(found, c => c.ID == second.ID && c.Name == "Marta");
+        }
+
+        [Fact]
+        public void MissingPatientIsNotFoundNorModified()
+        {
+            PatientDatabase clientDB = OpenPatientDatabase();
+
+            Assert.Null(clientDB.GetBaseClient(int.MaxValue, true));
+            Assert.False(clientDB.ModifyPatient(new Patient(int.MaxValue) { Surname = "Nessuno", Name = "Mario" }, false));
+        }
+    }
+}
