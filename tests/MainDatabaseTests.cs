@@ -13,16 +13,20 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    // MainDatabase as the program joins it, against the SQL Server stand-in (tests/App.config names it).
+    // MainDatabase as the program joins it, against the SQL Server stand-in that .ci/run starts on 2301.
     public class MainDatabaseTests
     {
         private const string UserName = "standin_doctor";
+        // What 032's app.config gives MainDatabase.GetDoctorBaseConnectionString ("CustomerSpecialised"). The
+        // test does not read it through ConfigurationManager: under Mono, once a SOAP proxy has run (the licence
+        // test), System.Web's configuration stands in for the test's own and that entry is gone.
+        private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
         /// the test makes the rows itself, with parameters).</summary>
         private static void MakeDoctorAndUser()
         {
-            string connectionString = MainDatabase.GetDoctorBaseConnectionString(UserName) + ";User ID=sa;Password=x";
+            string connectionString = BaseConnectionString + ";User ID=sa;Password=x";
             using (SqlConnection connection = new SqlConnection(connectionString))
             {
                 connection.Open();
@@ -49,7 +53,7 @@ namespace Brividor.Tests
         {
             MakeDoctorAndUser();
             MainDatabase mainDB = (MainDatabase)FormatterServices.GetUninitializedObject(typeof(MainDatabase));
-            Set(mainDB, "baseConnectionString", MainDatabase.GetDoctorBaseConnectionString(UserName));
+            Set(mainDB, "baseConnectionString", BaseConnectionString);
             Set(mainDB, "userName", UserName);
             Set(mainDB, "readablePassword", "x");
             Set(mainDB, "commandTimeout", 60);

@@ -17,12 +17,18 @@ namespace SqlServerStandIn
         public int Size = 4;
         public int Precision = 38;
         public int Scale;
+        /// <summary>Browse mode (key info): 1-based index into Result.Tables, 0 for an expression.</summary>
+        public int TableNumber;
+        public bool IsKey;
+        public string BaseName;
     }
 
     internal sealed class Result
     {
         public List<Column> Columns;
         public List<object[]> Rows = new List<object[]>();
+        /// <summary>Base tables of the columns, sent (TABNAME, COLINFO) when the client asked for key info.</summary>
+        public List<string> Tables;
         public int RowsAffected = -1;
     }
 
@@ -42,6 +48,11 @@ namespace SqlServerStandIn
         /// in front of FillSchema's query and no reset after, so it holds to the end of the request (one session per thread).</summary>
         [ThreadStatic]
         private static bool formatOnly;
+
+        /// <summary>SET NO_BROWSETABLE ON: SqlClient asks for key info (FillSchema, MissingSchemaAction.AddWithKey),
+        /// so results carry their base tables and key columns.</summary>
+        [ThreadStatic]
+        private static bool browse;
 
         public Database(string file)
         {
@@ -174,6 +185,7 @@ namespace SqlServerStandIn
             Dictionary<string, string> computed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             using SqliteConnection c = Open();
             Dictionary<string, string> tables = new Dictionary<string, string>();
+            HashSet<string> keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             using (SqliteCommand cmd = c.CreateCommand())
             {
                 cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'table'";
@@ -190,6 +202,8 @@ namespace SqlServerStandIn
                     using SqliteDataReader r = cmd.ExecuteReader();
                     while (r.Read())
                     {
+                        if (r.GetInt64(5) > 0)
+                            keys.Add(table.Key + "." + r.GetString(1));
                         own[r.GetString(1)] = r.GetString(2);
                         if (!map.ContainsKey(r.GetString(1)))
                             map[r.GetString(1)] = r.GetString(2);
@@ -198,7 +212,12 @@ namespace SqlServerStandIn
                 // A computed column naming another ([ID] AS ([ClientID])) has that column's type.
                 foreach (Match m in Regex.Matches(table.Value, @"\[?(\w+)\]?\s+AS\s*\(\s*\[?(\w+)\]?\s*\)", RegexOptions.IgnoreCase))
                     if (own.TryGetValue(m.Groups[2].Value, out string aliased))
+                    {
                         computed[m.Groups[1].Value] = aliased;
+                        // The alias of the key identifies the row as the key does.
+                        if (keys.Contains(table.Key + "." + m.Groups[2].Value))
+                            keys.Add(table.Key + "." + m.Groups[1].Value);
+                    }
             }
             columnTypes = map;
             computedTypes = computed;
@@ -218,7 +237,11 @@ namespace SqlServerStandIn
                 }
             }
             viewTables = views;
+            keyColumns = keys;
         }
+
+        /// <summary>Primary key columns, as "Table.Column".</summary>
+        private HashSet<string> keyColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         private Dictionary<string, string> viewTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static readonly Regex WriteTarget = new Regex(@"^(\s*(?:INSERT\s+INTO|UPDATE|DELETE\s+FROM)\s+)(\[(\w+)\]|(\w+))", RegexOptions.IgnoreCase);
@@ -253,6 +276,9 @@ namespace SqlServerStandIn
         {
             bool schemaChanged = false;
             formatOnly = false;
+            browse = false;
+            // SqlClient appends its reset (SET FMTONLY OFF; SET NO_BROWSETABLE OFF;) to a batch without a separator.
+            sql = Regex.Replace(sql, @"(?<!;)\s+((SET\s+(FMTONLY|NO_BROWSETABLE)\s+OFF\s*;?\s*)+)$", ";$1", RegexOptions.IgnoreCase);
             foreach (string batch in TSql.SplitGo(sql))
                 foreach (string statement in TSql.SplitStatements(batch))
                     schemaChanged |= ExecuteStatement(conn, statement, parameters, results);
@@ -276,6 +302,8 @@ namespace SqlServerStandIn
             {
                 if (fmt.Groups[1].Value.Equals("FMTONLY", StringComparison.OrdinalIgnoreCase))
                     formatOnly = fmt.Groups[2].Value.Equals("ON", StringComparison.OrdinalIgnoreCase);
+                else
+                    browse = fmt.Groups[2].Value.Equals("ON", StringComparison.OrdinalIgnoreCase);
                 return false;
             }
             if (formatOnly && !Regex.IsMatch(statement, @"^(SELECT|WITH)\b", RegexOptions.IgnoreCase))
@@ -362,6 +390,7 @@ namespace SqlServerStandIn
                 return;
             }
             List<string> items = TSql.SelectItems(sql);
+            System.Data.DataTable schema = browse ? r.GetSchemaTable() : null;
             string[] declared = new string[r.FieldCount];
             for (int i = 0; i < r.FieldCount; i++)
                 declared[i] = SafeTypeName(r, i);
@@ -381,6 +410,27 @@ namespace SqlServerStandIn
             {
                 string expression = items != null && items.Count == r.FieldCount ? items[i] : null;
                 result.Columns.Add(TypeColumn(r.GetName(i), declared[i], expression, result.Rows, i));
+            }
+            if (schema != null)
+                AddKeyInfo(result, schema);
+        }
+
+        private void AddKeyInfo(Result result, System.Data.DataTable schema)
+        {
+            result.Tables = new List<string>();
+            for (int i = 0; i < result.Columns.Count && i < schema.Rows.Count; i++)
+            {
+                System.Data.DataRow row = schema.Rows[i];
+                string table = row["BaseTableName"] as string;
+                if (string.IsNullOrEmpty(table))
+                    continue;
+                if (!result.Tables.Contains(table))
+                    result.Tables.Add(table);
+                Column c = result.Columns[i];
+                c.TableNumber = result.Tables.IndexOf(table) + 1;
+                c.BaseName = row["BaseColumnName"] as string;
+                // A key column that came back NULL (the outer side of a join) is no key of these rows.
+                c.IsKey = c.BaseName != null && keyColumns.Contains(table + "." + c.BaseName) && !result.Rows.Exists(r => r[i] == null);
             }
         }
 

@@ -338,6 +338,25 @@ namespace SqlServerStandIn
                 WriteTypeInfo(t, c);
                 t.BVarChar(c.Name);
             }
+            if (r.Tables != null)
+            {
+                // TABNAME (one-part names) and COLINFO: table of each column, KEY, EXPRESSION, DIFFERENT_NAME.
+                Tokens names = new Tokens();
+                foreach (string table in r.Tables)
+                    names.U8(1).U16(table.Length).Bytes(Encoding.Unicode.GetBytes(table));
+                t.U8(0xA4).U16(names.Length).Bytes(names.ToArray());
+                Tokens info = new Tokens();
+                for (int i = 0; i < r.Columns.Count; i++)
+                {
+                    Column c = r.Columns[i];
+                    bool different = c.TableNumber > 0 && c.BaseName != null && !c.BaseName.Equals(c.Name, StringComparison.Ordinal);
+                    info.U8((byte)(i + 1)).U8((byte)c.TableNumber)
+                        .U8((byte)((c.TableNumber == 0 ? 0x04 : 0) | (c.IsKey ? 0x08 : 0) | (different ? 0x20 : 0)));
+                    if (different)
+                        info.BVarChar(c.BaseName);
+                }
+                t.U8(0xA5).U16(info.Length).Bytes(info.ToArray());
+            }
             foreach (object[] row in r.Rows)
             {
                 t.U8(0xD1);
@@ -348,7 +367,13 @@ namespace SqlServerStandIn
 
         private static void WriteTypeInfo(Tokens t, Column c)
         {
-                t.I32(0).U16(0x0009); // user type, nullable, updatable unknown (not read-only)
+                // user type, flags: nullable (but an int key, sent as a fixed NOT NULL int), updatable unknown (not read-only)
+                t.I32(0).U16(FixedKey(c) ? 0x0008 : 0x0009);
+                if (FixedKey(c))
+                {
+                    t.U8((byte)(c.Size == 1 ? 0x30 : c.Size == 2 ? 0x34 : c.Size == 4 ? 0x38 : 0x7F));
+                    return;
+                }
                 switch (c.Kind)
                 {
                     case ColKind.Int: t.U8(0x26).U8((byte)c.Size); break;
@@ -363,6 +388,12 @@ namespace SqlServerStandIn
                 }
         }
 
+        /// <summary>A key column of a browse-mode result: NOT NULL, so the client's DataTable takes it as primary key.</summary>
+        private static bool FixedKey(Column c)
+        {
+            return c.IsKey && c.Kind == ColKind.Int;
+        }
+
         private static void WriteValue(Tokens t, Column c, object v)
         {
             bool isNull = v == null || v is DBNull;
@@ -371,7 +402,8 @@ namespace SqlServerStandIn
                 case ColKind.Int:
                     if (isNull) { t.U8(0); return; }
                     long l = Values.ToLong(v);
-                    t.U8((byte)c.Size);
+                    if (!FixedKey(c))
+                        t.U8((byte)c.Size);
                     if (c.Size == 1) t.U8((byte)l);
                     else if (c.Size == 2) t.U16((int)l);
                     else if (c.Size == 4) t.I32((int)l);
