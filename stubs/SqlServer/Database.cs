@@ -17,12 +17,18 @@ namespace SqlServerStandIn
         public int Size = 4;
         public int Precision = 38;
         public int Scale;
+        /// <summary>Browse mode (key info): 1-based index into Result.Tables, 0 for an expression.</summary>
+        public int TableNumber;
+        public bool IsKey;
+        public string BaseName;
     }
 
     internal sealed class Result
     {
         public List<Column> Columns;
         public List<object[]> Rows = new List<object[]>();
+        /// <summary>Base tables of the columns, sent (TABNAME, COLINFO) when the client asked for key info.</summary>
+        public List<string> Tables;
         public int RowsAffected = -1;
     }
 
@@ -42,6 +48,11 @@ namespace SqlServerStandIn
         /// in front of FillSchema's query and no reset after, so it holds to the end of the request (one session per thread).</summary>
         [ThreadStatic]
         private static bool formatOnly;
+
+        /// <summary>SET NO_BROWSETABLE ON: SqlClient asks for key info (FillSchema, MissingSchemaAction.AddWithKey),
+        /// so results carry their base tables and key columns.</summary>
+        [ThreadStatic]
+        private static bool browse;
 
         public Database(string file)
         {
@@ -67,6 +78,106 @@ namespace SqlServerStandIn
             Execute(c, script, new Dictionary<string, object>(), new List<Result>());
         }
 
+        /// <summary>Extended properties (sp_addextendedproperty) are kept as rows, as sys.extended_properties keeps them.</summary>
+        public void CreatePropertyStore()
+        {
+            using SqliteConnection c = Open();
+            using SqliteCommand cmd = c.CreateCommand();
+            cmd.CommandText = "CREATE TABLE IF NOT EXISTS " + PropertyTable + " (name TEXT COLLATE NOCASE NOT NULL, value nvarchar, "
+                + "level0type TEXT COLLATE NOCASE, level0name TEXT COLLATE NOCASE, level1type TEXT COLLATE NOCASE, level1name TEXT COLLATE NOCASE, "
+                + "level2type TEXT COLLATE NOCASE, level2name TEXT COLLATE NOCASE)";
+            cmd.ExecuteNonQuery();
+        }
+
+        public const string PropertyTable = "standin_extended_properties";
+        private static readonly string[] PropertyArguments = { "@name", "@value", "@level0type", "@level0name", "@level1type", "@level1name", "@level2type", "@level2name" };
+        private static readonly Regex PropertyProcedure = new Regex(@"^EXEC(UTE)?\s+(sys\.)?sp_(add|update|drop)extendedproperty\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex HelpFile = new Regex(@"^(EXEC(UTE)?\s+)?sp_helpfile\s*$", RegexOptions.IgnoreCase);
+
+        /// <summary>sp_add/update/dropextendedproperty with positional or named arguments (@name, @value, @level0type ... @level2name).</summary>
+        private void ExtendedProperty(SqliteConnection conn, string action, string argumentText, Dictionary<string, object> parameters, List<Result> results)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            List<string> arguments = new List<string>();
+            int start = 0;
+            int depth = 0;
+            bool quoted = false;
+            for (int i = 0; i <= argumentText.Length; i++)
+            {
+                if (i == argumentText.Length || (!quoted && depth == 0 && argumentText[i] == ','))
+                {
+                    if (argumentText.Substring(start, i - start).Trim().Length > 0)
+                        arguments.Add(argumentText.Substring(start, i - start).Trim());
+                    start = i + 1;
+                }
+                else if (argumentText[i] == '\'')
+                    quoted = !quoted;
+                else if (!quoted && argumentText[i] == '(')
+                    depth++;
+                else if (!quoted && argumentText[i] == ')')
+                    depth--;
+            }
+            for (int k = 0; k < arguments.Count; k++)
+            {
+                string name = k < PropertyArguments.Length ? PropertyArguments[k] : "@extra" + k;
+                string expression = arguments[k];
+                Match named = Regex.Match(expression, @"^(@\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
+                if (named.Success)
+                {
+                    name = named.Groups[1].Value;
+                    expression = named.Groups[2].Value;
+                }
+                Result value = new Result();
+                Run(conn, TSql.Translate("SELECT " + expression), parameters, value);
+                values[name] = value.Rows.Count > 0 ? value.Rows[0][0] : null;
+            }
+            foreach (string argument in PropertyArguments)
+                if (!values.ContainsKey(argument))
+                    values[argument] = null;
+            Dictionary<string, object> p = new Dictionary<string, object>();
+            foreach (KeyValuePair<string, object> v in values)
+                p["@p_" + v.Key.Substring(1)] = v.Value;
+            string where = "name = @p_name";
+            for (int level = 0; level < 3; level++)
+                where += " AND IFNULL(level" + level + "type, '') = IFNULL(@p_level" + level + "type, '') AND IFNULL(level" + level + "name, '') = IFNULL(@p_level" + level + "name, '')";
+            Result existing = new Result();
+            Run(conn, "SELECT COUNT(*) FROM " + PropertyTable + " WHERE " + where, p, existing);
+            bool exists = Values.ToLong(existing.Rows[0][0]) > 0;
+            string sql;
+            switch (action.ToLowerInvariant())
+            {
+                case "add":
+                    if (exists)
+                        throw new TSqlException(15233, "Property cannot be added. Property '" + values["@name"] + "' already exists.");
+                    sql = "INSERT INTO " + PropertyTable + " (name, value, level0type, level0name, level1type, level1name, level2type, level2name) "
+                        + "VALUES (@p_name, @p_value, @p_level0type, @p_level0name, @p_level1type, @p_level1name, @p_level2type, @p_level2name)";
+                    break;
+                case "update":
+                    if (!exists)
+                        throw new TSqlException(15217, "Property cannot be updated or deleted. Property '" + values["@name"] + "' does not exist.");
+                    sql = "UPDATE " + PropertyTable + " SET value = @p_value WHERE " + where;
+                    break;
+                default:
+                    if (!exists)
+                        throw new TSqlException(15217, "Property cannot be updated or deleted. Property '" + values["@name"] + "' does not exist.");
+                    sql = "DELETE FROM " + PropertyTable + " WHERE " + where;
+                    break;
+            }
+            Result done = new Result();
+            Run(conn, sql, p, done);
+            results.Add(done);
+        }
+
+        /// <summary>sp_helpfile: one row for the data file (name, fileid, filename, ...).</summary>
+        private void HelpFileResult(SqliteConnection conn, List<Result> results)
+        {
+            Result files = new Result { Columns = new List<Column>() };
+            foreach (string name in new[] { "name", "fileid", "filename", "filegroup", "size", "maxsize", "growth", "usage" })
+                files.Columns.Add(new Column { Name = name, Kind = name == "fileid" ? ColKind.Int : ColKind.Text });
+            files.Rows.Add(new object[] { "MedicalCabinet", 1L, conn.DataSource, "PRIMARY", "0 KB", "Unlimited", "1024 KB", "data only" });
+            results.Add(files);
+        }
+
         /// <summary>Declared type of every column by name, for typing computed result columns.</summary>
         public void LoadColumnTypes()
         {
@@ -74,6 +185,7 @@ namespace SqlServerStandIn
             Dictionary<string, string> computed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             using SqliteConnection c = Open();
             Dictionary<string, string> tables = new Dictionary<string, string>();
+            HashSet<string> keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             using (SqliteCommand cmd = c.CreateCommand())
             {
                 cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'table'";
@@ -90,6 +202,8 @@ namespace SqlServerStandIn
                     using SqliteDataReader r = cmd.ExecuteReader();
                     while (r.Read())
                     {
+                        if (r.GetInt64(5) > 0)
+                            keys.Add(table.Key + "." + r.GetString(1));
                         own[r.GetString(1)] = r.GetString(2);
                         if (!map.ContainsKey(r.GetString(1)))
                             map[r.GetString(1)] = r.GetString(2);
@@ -98,10 +212,49 @@ namespace SqlServerStandIn
                 // A computed column naming another ([ID] AS ([ClientID])) has that column's type.
                 foreach (Match m in Regex.Matches(table.Value, @"\[?(\w+)\]?\s+AS\s*\(\s*\[?(\w+)\]?\s*\)", RegexOptions.IgnoreCase))
                     if (own.TryGetValue(m.Groups[2].Value, out string aliased))
+                    {
                         computed[m.Groups[1].Value] = aliased;
+                        // The alias of the key identifies the row as the key does.
+                        if (keys.Contains(table.Key + "." + m.Groups[2].Value))
+                            keys.Add(table.Key + "." + m.Groups[1].Value);
+                    }
             }
             columnTypes = map;
             computedTypes = computed;
+
+            // A view over one table (CREATE VIEW Visits_1 AS SELECT * FROM Visits WHERE ...) takes
+            // INSERT, UPDATE and DELETE for that table, as on SQL Server; SQLite views take none.
+            Dictionary<string, string> views = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            using (SqliteCommand cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'view'";
+                using SqliteDataReader r = cmd.ExecuteReader();
+                while (r.Read())
+                {
+                    Match m = Regex.Match(r.IsDBNull(1) ? "" : r.GetString(1), @"\bAS\s+SELECT\s+\*\s+FROM\s+\[?(\w+)\]?(\s+WHERE\b.*)?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    if (m.Success)
+                        views[r.GetString(0)] = m.Groups[1].Value;
+                }
+            }
+            viewTables = views;
+            keyColumns = keys;
+        }
+
+        /// <summary>Primary key columns, as "Table.Column".</summary>
+        private HashSet<string> keyColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        private Dictionary<string, string> viewTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Regex WriteTarget = new Regex(@"^(\s*(?:INSERT\s+INTO|UPDATE|DELETE\s+FROM)\s+)(\[(\w+)\]|(\w+))", RegexOptions.IgnoreCase);
+
+        private string ViewToTable(string translated)
+        {
+            Match m = WriteTarget.Match(translated);
+            if (!m.Success)
+                return translated;
+            string name = m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value;
+            if (!viewTables.TryGetValue(name, out string table))
+                return translated;
+            return m.Groups[1].Value + "[" + table + "]" + translated.Substring(m.Length);
         }
 
         public static int ErrorNumber(SqliteException e)
@@ -123,6 +276,9 @@ namespace SqlServerStandIn
         {
             bool schemaChanged = false;
             formatOnly = false;
+            browse = false;
+            // SqlClient appends its reset (SET FMTONLY OFF; SET NO_BROWSETABLE OFF;) to a batch without a separator.
+            sql = Regex.Replace(sql, @"(?<!;)\s+((SET\s+(FMTONLY|NO_BROWSETABLE)\s+OFF\s*;?\s*)+)$", ";$1", RegexOptions.IgnoreCase);
             foreach (string batch in TSql.SplitGo(sql))
                 foreach (string statement in TSql.SplitStatements(batch))
                     schemaChanged |= ExecuteStatement(conn, statement, parameters, results);
@@ -146,10 +302,23 @@ namespace SqlServerStandIn
             {
                 if (fmt.Groups[1].Value.Equals("FMTONLY", StringComparison.OrdinalIgnoreCase))
                     formatOnly = fmt.Groups[2].Value.Equals("ON", StringComparison.OrdinalIgnoreCase);
+                else
+                    browse = fmt.Groups[2].Value.Equals("ON", StringComparison.OrdinalIgnoreCase);
                 return false;
             }
             if (formatOnly && !Regex.IsMatch(statement, @"^(SELECT|WITH)\b", RegexOptions.IgnoreCase))
                 return false;
+            Match property = PropertyProcedure.Match(statement);
+            if (property.Success)
+            {
+                ExtendedProperty(conn, property.Groups[3].Value, property.Groups[4].Value, parameters, results);
+                return false;
+            }
+            if (HelpFile.IsMatch(statement))
+            {
+                HelpFileResult(conn, results);
+                return false;
+            }
             Match tx = Transaction.Match(statement);
             if (tx.Success)
             {
@@ -195,7 +364,7 @@ namespace SqlServerStandIn
                 return false;
             }
 
-            string translated = TSql.Translate(statement);
+            string translated = ViewToTable(TSql.Translate(statement));
             Result result = new Result();
             Run(conn, translated, parameters, result);
             if (formatOnly)
@@ -221,6 +390,7 @@ namespace SqlServerStandIn
                 return;
             }
             List<string> items = TSql.SelectItems(sql);
+            System.Data.DataTable schema = browse ? r.GetSchemaTable() : null;
             string[] declared = new string[r.FieldCount];
             for (int i = 0; i < r.FieldCount; i++)
                 declared[i] = SafeTypeName(r, i);
@@ -240,6 +410,27 @@ namespace SqlServerStandIn
             {
                 string expression = items != null && items.Count == r.FieldCount ? items[i] : null;
                 result.Columns.Add(TypeColumn(r.GetName(i), declared[i], expression, result.Rows, i));
+            }
+            if (schema != null)
+                AddKeyInfo(result, schema);
+        }
+
+        private void AddKeyInfo(Result result, System.Data.DataTable schema)
+        {
+            result.Tables = new List<string>();
+            for (int i = 0; i < result.Columns.Count && i < schema.Rows.Count; i++)
+            {
+                System.Data.DataRow row = schema.Rows[i];
+                string table = row["BaseTableName"] as string;
+                if (string.IsNullOrEmpty(table))
+                    continue;
+                if (!result.Tables.Contains(table))
+                    result.Tables.Add(table);
+                Column c = result.Columns[i];
+                c.TableNumber = result.Tables.IndexOf(table) + 1;
+                c.BaseName = row["BaseColumnName"] as string;
+                // A key column that came back NULL (the outer side of a join) is no key of these rows.
+                c.IsKey = c.BaseName != null && keyColumns.Contains(table + "." + c.BaseName) && !result.Rows.Exists(r => r[i] == null);
             }
         }
 
