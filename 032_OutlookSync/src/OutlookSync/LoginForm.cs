@@ -758,7 +758,7 @@ namespace OutlookSync
 
             }
 
-            Registry.SetValue(ResourceStrings2.GetString(25388), "language", regSetTo);
+            Registry.SetValue(AppEnvironment.RegistryPath, "language", regSetTo);
 
             
             AppEnvironment.SetCulture(m_loginOptions.Language);
@@ -882,10 +882,10 @@ namespace OutlookSync
             this.comboBoxLanguage.FormattingEnabled = true;
             this.comboBoxLanguage.ImageList = this.imageListLanguage;
             this.comboBoxLanguage.Items.AddRange(new object[] {
-            resources.GetString(ResourceStrings2.GetString(38669)),
-            resources.GetString(ResourceStrings2.GetString(38714)),
-            resources.GetString(ResourceStrings2.GetString(38761)),
-            resources.GetString(ResourceStrings2.GetString(38808))});
+            ResourceStrings2.GetString(38669),
+            ResourceStrings2.GetString(38714),
+            ResourceStrings2.GetString(38761),
+            ResourceStrings2.GetString(38808)});
             resources.ApplyResources(this.comboBoxLanguage, ResourceStrings2.GetString(38855));
             this.comboBoxLanguage.Name = ResourceStrings2.GetString(38855);
             // 

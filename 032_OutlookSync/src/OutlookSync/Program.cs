@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace OutlookSync
 {
     /// <summary>
-    /// The program's start: the login against the database, the licence check, then the main
-    /// window, built behind the loading splash. It sits in MainForm because the login options it
+    /// The program's start: the loading splash, behind it the login against the database, the
+    /// licence check, then the main window. It sits in MainForm because the login options it
     /// hands on are MainForm's own static field.
     /// </summary>
     public partial class MainForm
@@ -29,6 +29,8 @@ namespace OutlookSync
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
+            SplashForm.IsLoading = true;
+            SplashForm.ShowSplash(true, false, false);
             LoginForm loginForm = new LoginForm();
             if (loginForm.ShowDialog() != DialogResult.OK)
             {
@@ -45,8 +47,6 @@ namespace OutlookSync
                 return;
             }
 
-            SplashForm.IsLoading = true;
-            SplashForm.ShowSplash(true, false, false);
             MainForm mainForm = new MainForm();
             SplashForm.CloseSplash();
             Application.Run(mainForm);

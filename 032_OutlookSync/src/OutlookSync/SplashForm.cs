@@ -182,9 +182,12 @@ namespace OutlookSync
 			splashThread.SetApartmentState(ApartmentState.STA);
 			splashThread.Start();
 			// The instance is assigned only after the constructor returns on the new thread. This
-			// pause gives it time, so an immediate CloseSplash is less likely to find it null and
-			// return at once.
-			Thread.Sleep(100);
+			// waits until it is there and its window made, so an immediate CloseSplash does not
+			// find it null, and the caller's next form is not built while the splash builds.
+			while (instance == null || !instance.IsHandleCreated)
+			{
+				Thread.Sleep(100);
+			}
 		}
 
 		private static void RunSplash()
