@@ -157,7 +157,7 @@ namespace OutlookSync
                 return true;
             }
 
-            catch { return true; }
+            catch { return false; }
             finally
             {
                 if (gdb != null) gdb.Dispose();
