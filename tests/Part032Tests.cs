@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Brividor.DoctorsOffice;
 using Brividor.GenericDatabaseLibrary;
@@ -58,6 +59,44 @@ namespace Brividor.Tests
 
             Assert.Equal("Calendar", options.calendarSubFolder);
             Assert.Null(options.contactsSubFolder);
+        }
+
+        [Fact]
+        public void LoginFormBuildsAndAStandInDoctorLogsInThenTheLicenceCheckRefuses()
+        {
+            // The SQL Server stand-in that .ci/run starts on 2301; it takes any SQL login.
+            string connectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=start032;Password=x";
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connectionString))
+            {
+                connection.Open();
+                System.Data.SqlClient.SqlCommand delete = new System.Data.SqlClient.SqlCommand("DELETE FROM Doctors WHERE DoctorIndex = @index", connection);
+                delete.Parameters.AddWithValue("@index", 7032);
+                delete.ExecuteNonQuery();
+                System.Data.SqlClient.SqlCommand insert = new System.Data.SqlClient.SqlCommand("INSERT INTO Doctors (DoctorIndex, username, type, MyIndex, autoRegister, hostname) VALUES (@index, @user, @type, @index, @autoRegister, @host)", connection);
+                insert.Parameters.AddWithValue("@index", 7032);
+                insert.Parameters.AddWithValue("@user", "start032");
+                insert.Parameters.AddWithValue("@type", (int)UserType.Doctor);
+                insert.Parameters.AddWithValue("@autoRegister", false);
+                insert.Parameters.AddWithValue("@host", "pc032");
+                insert.ExecuteNonQuery();
+            }
+
+            using (LoginForm loginForm = new LoginForm())
+            {
+                loginForm.LoginOptions.HideLoginHelp = loginForm.LoginOptions.HideWebDOHelp = true;
+                loginForm.Show();
+                // The users load on another thread, which hands back to the form's thread.
+                for (int wait = 0; wait < 300 && !loginForm.PanelEnabled; wait++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+
+                Assert.True(loginForm.TryConnect(new System.Data.SqlClient.SqlConnection(connectionString), "start032"));
+                Assert.Equal(7032, loginForm.LoginOptions.DoctorIndex);
+                Assert.Equal(UserType.Doctor, loginForm.LoginOptions.UserType);
+            }
+            Assert.False(RegistrationForm.IsLicenseValid());
         }
     }
 }
