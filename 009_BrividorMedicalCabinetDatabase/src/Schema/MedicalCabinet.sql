@@ -169,7 +169,13 @@ CREATE TABLE [dbo].[PrestationsInAppointments] (
 	[DiscountPriceID_Used] nvarchar(255) NULL,
 	[Company_ID_Test_DiscountedPrice] int NULL,
 	[ScheduleTaskID] int NULL,
-	[DoctorIndex] int NULL
+	[DoctorIndex] int NULL,
+	[PID] int NULL,
+	[OtherPrestation] int NULL,
+	[PrestationPrice] int NULL,
+	[DiscountedPrice] int NULL,
+	[TaxFree] nvarchar(255) NULL,
+	[Done] int NULL
 )
 GO
 
@@ -203,7 +209,16 @@ CREATE TABLE [dbo].[Prestations] (
 	[FeeForServicePrice] float NULL,
 	[SupplementIsAdditive] int NULL,
 	[ReverseMode] int NULL,
-	[Price0] float NULL
+	[Price0] float NULL,
+	[TimeMinutes] int NULL,
+	[Callback] nvarchar(max) NULL,
+	[Description] nvarchar(max) NULL,
+	[LongDescription] nvarchar(max) NULL,
+	[CustomIconID] int NULL,
+	[SkipBilling] bit NULL,
+	[SkipNotice] bit NULL,
+	[InternetBooking] bit NULL,
+	[AutoCallbackList] nvarchar(max) NULL
 )
 GO
 

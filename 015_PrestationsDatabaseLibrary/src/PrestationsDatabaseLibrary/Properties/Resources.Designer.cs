@@ -46,7 +46,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to TimeMinutes.
         /// </summary>
         internal static string cDatabasePrestation_Calculable {
             get {
@@ -55,7 +55,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Disabled.
         /// </summary>
         internal static string cDatabasePrestation_Calculator {
             get {
@@ -64,7 +64,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Code.
         /// </summary>
         internal static string cDatabasePrestation_Category {
             get {
@@ -73,7 +73,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to DoctorFeeFixedCost.
         /// </summary>
         internal static string cDatabasePrestation_ComputedValue {
             get {
@@ -82,7 +82,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to LongDescription.
         /// </summary>
         internal static string cDatabasePrestation_DefaultText {
             get {
@@ -91,7 +91,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Description.
         /// </summary>
         internal static string cDatabasePrestation_Description {
             get {
@@ -100,7 +100,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to DoctorFeePercentage.
         /// </summary>
         internal static string cDatabasePrestation_Discount {
             get {
@@ -109,7 +109,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to ID.
         /// </summary>
         internal static string cDatabasePrestation_Id {
             get {
@@ -118,7 +118,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Name.
         /// </summary>
         internal static string cDatabasePrestation_Name {
             get {
@@ -127,7 +127,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to DoctorIndex.
         /// </summary>
         internal static string cDatabasePrestation_OrdinalIndex {
             get {
@@ -136,7 +136,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to AutoCallbackList.
         /// </summary>
         internal static string cDatabasePrestation_PostText {
             get {
@@ -145,7 +145,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Callback.
         /// </summary>
         internal static string cDatabasePrestation_PreText {
             get {
@@ -154,7 +154,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Cost.
         /// </summary>
         internal static string cDatabasePrestation_PricePoints {
             get {
@@ -163,7 +163,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Vat.
         /// </summary>
         internal static string cDatabasePrestation_PricePointsMinimum {
             get {
@@ -172,7 +172,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to CustomIconID.
         /// </summary>
         internal static string cDatabasePrestation_PrintOrderIndex {
             get {
@@ -181,7 +181,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to DoctorFee.
         /// </summary>
         internal static string cDatabasePrestation_SalesProvision {
             get {
@@ -190,7 +190,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to SkipBilling.
         /// </summary>
         internal static string cDatabasePrestation_ShowBoxText {
             get {
@@ -199,7 +199,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to InternetBooking.
         /// </summary>
         internal static string cDatabasePrestation_ShowDescriptionInList {
             get {
@@ -208,7 +208,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to SkipNotice.
         /// </summary>
         internal static string cDatabasePrestation_ShowInfoDialog {
             get {
@@ -217,7 +217,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to CategoryID.
         /// </summary>
         internal static string cDatabasePrestation_SpecialFlags {
             get {
@@ -226,7 +226,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to DiscountedPrice.
         /// </summary>
         internal static string cFinalPrice {
             get {
@@ -235,7 +235,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to DELETE FROM {0} WHERE PrestationID = @Original_ID.
         /// </summary>
         internal static string cSqlCommand_Prestation_Delete {
             get {
@@ -244,7 +244,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to INSERT INTO {0} (DoctorIndex, Name, TimeMinutes, Cost, Code, Callback, Description, LongDescription, DoctorFee, DoctorFeePercentage, DoctorFeeFixedCost, Vat, CustomIconID, Disabled, CategoryID, SkipBilling, SkipNotice, InternetBooking, AutoCallbackList) VALUES (@DoctorIndex, @Name, @TimeMinutes, @Cost, @Code, @Callback, @Description, @LongDescription, @DoctorFee, @DoctorFeePercentage, @DoctorFeeFixedCost, @Vat, @CustomIconID, @Disabled, @CategoryID, @SkipBilling, @SkipNotice, @InternetBooking, @AutoCallbackList); SET @ID = SCOPE_IDENTITY();.
         /// </summary>
         internal static string cSqlCommand_Prestation_Insert {
             get {
@@ -253,7 +253,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to SELECT PrestationID AS ID, DoctorIndex, Name, TimeMinutes, Cost, Code, Callback, Description, LongDescription, DoctorFee, DoctorFeePercentage, DoctorFeeFixedCost, Vat, CustomIconID, Disabled, CategoryID, SkipBilling, SkipNotice, InternetBooking, AutoCallbackList FROM {0}.
         /// </summary>
         internal static string cSqlCommand_Prestation_Select {
             get {
@@ -262,7 +262,7 @@ namespace PrestationsDatabaseLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to UPDATE {0} SET Name = @Name, TimeMinutes = @TimeMinutes, Cost = @Cost, Code = @Code, Callback = @Callback, Description = @Description, LongDescription = @LongDescription, DoctorFee = @DoctorFee, DoctorFeePercentage = @DoctorFeePercentage, DoctorFeeFixedCost = @DoctorFeeFixedCost, Vat = @Vat, CustomIconID = @CustomIconID, Disabled = @Disabled, CategoryID = @CategoryID, SkipBilling = @SkipBilling, SkipNotice = @SkipNotice, InternetBooking = @InternetBooking, AutoCallbackList = @AutoCallbackList WHERE PrestationID = @Original_ID.
         /// </summary>
         internal static string cSqlCommand_Prestation_Update {
             get {
