@@ -20,7 +20,7 @@ namespace Brividor.Tests
         // What 032's app.config gives MainDatabase.GetDoctorBaseConnectionString ("CustomerSpecialised"). The
         // test does not read it through ConfigurationManager: under Mono, once a SOAP proxy has run (the licence
         // test), System.Web's configuration stands in for the test's own and that entry is gone.
-        private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
+        private const string BaseConnectionString = @"Data Source=127.0.0.1,2331\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
         /// the test makes the rows itself, with parameters).</summary>
@@ -47,38 +47,25 @@ namespace Brividor.Tests
             }
         }
 
-        /// <summary>MainDatabase's constructor stops at PrestationsDatabase, whose SQL is a hidden resource, so the
-        /// fields it sets before that are set here the way it sets them, and ClientDB is built as it builds it.</summary>
-        private static PatientDatabase OpenPatientDatabase()
+        /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
+        private static MainDatabase OpenMainDatabase()
         {
             MakeDoctorAndUser();
-            MainDatabase mainDB = (MainDatabase)FormatterServices.GetUninitializedObject(typeof(MainDatabase));
-            Set(mainDB, "baseConnectionString", BaseConnectionString);
-            Set(mainDB, "userName", UserName);
-            Set(mainDB, "readablePassword", "x");
-            Set(mainDB, "commandTimeout", 60);
-            Set(mainDB, "dataSet", new DataSet("database"));
-            SqlConnection connection = new SqlConnection();
-            mainDB.SetConnectionString(connection);
-            Set(mainDB, "connection", connection);
-            DoctorList.LoadDoctorList(connection);
-            Set(mainDB, "currentDoctor", Doctor.GetByDoctorIndex(1));
-            GenericClient.Referrals = mainDB.LoadReferrals();
-            PatientDatabase clientDB = new PatientDatabase(mainDB);
+            return new MainDatabase(UserName, "x");
+        }
+
+        private static PatientDatabase OpenPatientDatabase()
+        {
+            PatientDatabase clientDB = (PatientDatabase)OpenMainDatabase().ClientDB;
             // The save reads the listing control's options only; the control itself cannot be made here
             // (ClientInfoControl's designer adds the hidden, empty combo box items as null).
             ClientListingControl listing = (ClientListingControl)FormatterServices.GetUninitializedObject(typeof(ClientListingControl));
-            Set(listing, "clientOptions", new ClientControlOptions());
+            listing.GetType().GetField("clientOptions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(listing, new ClientControlOptions());
             clientDB.ClientsControl = listing;
             // The schema is read from the surname search (six columns); the first look-up by ID, as the
             // listing makes when it shows a patient, brings in the rest of the columns the save writes.
             clientDB.GetBaseClient(0, true);
             return clientDB;
-        }
-
-        private static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         [Fact]

@@ -236,9 +236,9 @@ namespace Brividor.MedicalCabinetDatabase
 			}
 
 			dataSet.Relations.Add(new DataRelation("ClientAppointments",
-				clientsTable.Columns["clientID"], appointmentsTable.Columns["clientID"], false));
+				clientsTable.Columns["ID"], appointmentsTable.Columns["clientID"], false));
 			dataSet.Relations.Add(new DataRelation("AppointmentVisits",
-				appointmentsTable.Columns["appointmentID"], visitsTable.Columns["appointmentID"], false));
+				appointmentsTable.Columns["ID"], visitsTable.Columns["appointmentID"], false));
 		}
 
 		public Doctor CurrentDoctor

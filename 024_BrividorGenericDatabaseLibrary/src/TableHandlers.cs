@@ -14,6 +14,6 @@ namespace Brividor.GenericDatabaseLibrary
     public static class PrestationsInAppointmentsDataHandler { public const string tableName = "PrestationsInAppointments"; }
     public static class PrestationQueueDataHandler { public const string tableName = "PrestationQueues"; }
     public static class LocationsDataHandler { public const string tableName = "Locations"; }
-    public static class WarehouseItemsDataHandler { public const string tableName = "WarehouseItems"; }
+    public static class WarehouseItemsDataHandler { public const string tableName = "Warehouse"; }
     public static class DiscountedPricesDataHandler { public const string tableName = "DiscountedPrices"; }
 }

@@ -716,7 +716,29 @@ GO
 CREATE TABLE [dbo].[Warehouse] (
 	[WarehouseIndex] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Code] nvarchar(max) NULL,
-	[Category] nvarchar(max) NULL
+	[Category] nvarchar(max) NULL,
+	[DoctorIndex] int NULL,
+	[Name] nvarchar(max) NULL,
+	[Description] nvarchar(max) NULL,
+	[LongDescription] nvarchar(max) NULL,
+	[Pathology] nvarchar(max) NULL,
+	[Dosage] nvarchar(max) NULL,
+	[BarCode] nvarchar(max) NULL,
+	[QuantityAdded] float NULL,
+	[QuantityRemoved] float NULL,
+	[DefaultStep] float NULL,
+	[UnitName] nvarchar(max) NULL,
+	[WarningTreshold] float NULL,
+	[CostRetail] money NULL,
+	[AvailableForRetail] bit NULL,
+	[CustomVAT] float NULL,
+	[CostInternal] money NULL,
+	[SupplierName] nvarchar(max) NULL,
+	[ExpirationDate] smalldatetime NULL,
+	[FirstAdded] smalldatetime NULL,
+	[LastAdded] smalldatetime NULL,
+	[LastRemoved] smalldatetime NULL,
+	[SupplyNotes] nvarchar(max) NULL
 )
 GO
 
