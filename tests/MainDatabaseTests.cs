@@ -8,6 +8,8 @@ using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalCabinetDatabase;
+using Brividor.Prestations;
+using Brividor.Prestations.PanelLibrary;
 using PatientDatabaseLibrary;
 using Xunit;
 
@@ -20,7 +22,7 @@ namespace Brividor.Tests
         // What 032's app.config gives MainDatabase.GetDoctorBaseConnectionString ("CustomerSpecialised"). The
         // test does not read it through ConfigurationManager: under Mono, once a SOAP proxy has run (the licence
         // test), System.Web's configuration stands in for the test's own and that entry is gone.
-        private const string BaseConnectionString = @"Data Source=127.0.0.1,2331\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
+        private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
         /// the test makes the rows itself, with parameters).</summary>
@@ -51,7 +53,9 @@ namespace Brividor.Tests
         private static MainDatabase OpenMainDatabase()
         {
             MakeDoctorAndUser();
-            return new MainDatabase(UserName, "x");
+            MainDatabase mainDB = new MainDatabase(UserName, "x");
+            GenericClient.Referrals = mainDB.LoadReferrals();
+            return mainDB;
         }
 
         private static PatientDatabase OpenPatientDatabase()
@@ -83,6 +87,26 @@ namespace Brividor.Tests
             Assert.Equal(2, found.Count);
             Assert.Contains(found, c => c.ID == first.ID && c.Name == "Luca" && c.BirthDate == first.BirthDate);
             Assert.Contains(found, c => c.ID == second.ID && c.Name == "Marta");
+        }
+
+        [Fact]
+        public void SavedPrestationIsReadBack()
+        {
+            IPrestationsDatabase prestationsDB = OpenMainDatabase().PrestationsDB;
+            string name = "Visita" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Prestation prestation = new Prestation(0, 1, name, 30, 45.5, "V1", "", "Prima visita", "", 10, 20, 0, 22, 0, false, 0, false, true);
+
+            // The panel shows the list before a prestation is added to it.
+            prestationsDB.GetPrestationList(false);
+            int id = prestationsDB.CreatePrestation(prestation, new List<DiscountedPrice>(), true);
+
+            Assert.NotEqual(0, id);
+            Prestation found = prestationsDB.GetPrestationList(false).Find(p => p.ID == id);
+            Assert.Equal(name, found.Name);
+            Assert.Equal(45.5, found.Cost);
+            Assert.Equal(30, found.TimeMinutes);
+            Assert.Equal("Prima visita", found.Description);
+            Assert.True(found.SkipNotice);
         }
 
         [Fact]

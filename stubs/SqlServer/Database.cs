@@ -20,6 +20,8 @@ namespace SqlServerStandIn
         /// <summary>Browse mode (key info): 1-based index into Result.Tables, 0 for an expression.</summary>
         public int TableNumber;
         public bool IsKey;
+        /// <summary>An IDENTITY key: sent with the identity flag, so the client's DataTable numbers new rows itself.</summary>
+        public bool IsIdentity;
         public string BaseName;
     }
 
@@ -431,6 +433,7 @@ namespace SqlServerStandIn
                 c.BaseName = row["BaseColumnName"] as string;
                 // A key column that came back NULL (the outer side of a join) is no key of these rows.
                 c.IsKey = c.BaseName != null && keyColumns.Contains(table + "." + c.BaseName) && !result.Rows.Exists(r => r[i] == null);
+                c.IsIdentity = c.IsKey && row["IsAutoIncrement"] is bool autoIncrement && autoIncrement;
             }
         }
 

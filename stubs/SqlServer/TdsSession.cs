@@ -367,8 +367,9 @@ namespace SqlServerStandIn
 
         private static void WriteTypeInfo(Tokens t, Column c)
         {
-                // user type, flags: nullable (but an int key, sent as a fixed NOT NULL int), updatable unknown (not read-only)
-                t.I32(0).U16(FixedKey(c) ? 0x0008 : 0x0009);
+                // user type, flags: nullable (but an int key, sent as a fixed NOT NULL int), updatable unknown (not read-only),
+                // identity for an IDENTITY key
+                t.I32(0).U16(FixedKey(c) ? (c.IsIdentity ? 0x0018 : 0x0008) : 0x0009);
                 if (FixedKey(c))
                 {
                     t.U8((byte)(c.Size == 1 ? 0x30 : c.Size == 2 ? 0x34 : c.Size == 4 ? 0x38 : 0x7F));
