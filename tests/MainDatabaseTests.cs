@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -19,9 +18,8 @@ namespace Brividor.Tests
     public class MainDatabaseTests
     {
         private const string UserName = "standin_doctor";
-        // What 032's app.config gives MainDatabase.GetDoctorBaseConnectionString ("CustomerSpecialised"). The
-        // test does not read it through ConfigurationManager: under Mono, once a SOAP proxy has run (the licence
-        // test), System.Web's configuration stands in for the test's own and that entry is gone.
+        // The test's own rows go in through this; MainDatabase.GetDoctorBaseConnectionString reads the same
+        // ("CustomerSpecialised") from tests/App.config, as 032's app.config gives it.
         private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
