@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -51,6 +52,13 @@ namespace Brividor.Tests
         private static MainDatabase OpenMainDatabase()
         {
             MakeDoctorAndUser();
+            // Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
+            // own (tests/App.config), whose connection string MainDatabase reads: the test's is put back.
+            if (ConfigurationManager.ConnectionStrings["CustomerSpecialised"] == null)
+            {
+                object clientConfiguration = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
+                typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { clientConfiguration });
+            }
             MainDatabase mainDB = new MainDatabase(UserName, "x");
             GenericClient.Referrals = mainDB.LoadReferrals();
             return mainDB;
