@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -8,6 +8,8 @@ using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalCabinetDatabase;
+using Brividor.Prestations;
+using Brividor.Prestations.PanelLibrary;
 using PatientDatabaseLibrary;
 using Xunit;
 
@@ -17,9 +19,8 @@ namespace Brividor.Tests
     public class MainDatabaseTests
     {
         private const string UserName = "standin_doctor";
-        // What 032's app.config gives MainDatabase.GetDoctorBaseConnectionString ("CustomerSpecialised"). The
-        // test does not read it through ConfigurationManager: under Mono, once a SOAP proxy has run (the licence
-        // test), System.Web's configuration stands in for the test's own and that entry is gone.
+        // The test's own rows go in through this; MainDatabase.GetDoctorBaseConnectionString reads the same
+        // ("CustomerSpecialised") from tests/App.config, as 032's app.config gives it.
         private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
@@ -47,38 +48,34 @@ namespace Brividor.Tests
             }
         }
 
-        /// <summary>MainDatabase's constructor stops at PrestationsDatabase, whose SQL is a hidden resource, so the
-        /// fields it sets before that are set here the way it sets them, and ClientDB is built as it builds it.</summary>
-        private static PatientDatabase OpenPatientDatabase()
+        /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
+        private static MainDatabase OpenMainDatabase()
         {
             MakeDoctorAndUser();
-            MainDatabase mainDB = (MainDatabase)FormatterServices.GetUninitializedObject(typeof(MainDatabase));
-            Set(mainDB, "baseConnectionString", BaseConnectionString);
-            Set(mainDB, "userName", UserName);
-            Set(mainDB, "readablePassword", "x");
-            Set(mainDB, "commandTimeout", 60);
-            Set(mainDB, "dataSet", new DataSet("database"));
-            SqlConnection connection = new SqlConnection();
-            mainDB.SetConnectionString(connection);
-            Set(mainDB, "connection", connection);
-            DoctorList.LoadDoctorList(connection);
-            Set(mainDB, "currentDoctor", Doctor.GetByDoctorIndex(1));
+            // Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
+            // own (tests/App.config), whose connection string MainDatabase reads: the test's is put back.
+            if (ConfigurationManager.ConnectionStrings["CustomerSpecialised"] == null)
+            {
+                object clientConfiguration = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
+                typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { clientConfiguration });
+            }
+            MainDatabase mainDB = new MainDatabase(UserName, "x");
             GenericClient.Referrals = mainDB.LoadReferrals();
-            PatientDatabase clientDB = new PatientDatabase(mainDB);
+            return mainDB;
+        }
+
+        private static PatientDatabase OpenPatientDatabase()
+        {
+            PatientDatabase clientDB = (PatientDatabase)OpenMainDatabase().ClientDB;
             // The save reads the listing control's options only; the control itself cannot be made here
             // (ClientInfoControl's designer adds the hidden, empty combo box items as null).
             ClientListingControl listing = (ClientListingControl)FormatterServices.GetUninitializedObject(typeof(ClientListingControl));
-            Set(listing, "clientOptions", new ClientControlOptions());
+            listing.GetType().GetField("clientOptions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(listing, new ClientControlOptions());
             clientDB.ClientsControl = listing;
             // The schema is read from the surname search (six columns); the first look-up by ID, as the
             // listing makes when it shows a patient, brings in the rest of the columns the save writes.
             clientDB.GetBaseClient(0, true);
             return clientDB;
-        }
-
-        private static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         [Fact]
@@ -96,6 +93,26 @@ namespace Brividor.Tests
             Assert.Equal(2, found.Count);
             Assert.Contains(found, c => c.ID == first.ID && c.Name == "Luca" && c.BirthDate == first.BirthDate);
             Assert.Contains(found, c => c.ID == second.ID && c.Name == "Marta");
+        }
+
+        [Fact]
+        public void SavedPrestationIsReadBack()
+        {
+            IPrestationsDatabase prestationsDB = OpenMainDatabase().PrestationsDB;
+            string name = "Visita" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Prestation prestation = new Prestation(0, 1, name, 30, 45.5, "V1", "", "Prima visita", "", 10, 20, 0, 22, 0, false, 0, false, true);
+
+            // The panel shows the list before a prestation is added to it.
+            prestationsDB.GetPrestationList(false);
+            int id = prestationsDB.CreatePrestation(prestation, new List<DiscountedPrice>(), true);
+
+            Assert.NotEqual(0, id);
+            Prestation found = prestationsDB.GetPrestationList(false).Find(p => p.ID == id);
+            Assert.Equal(name, found.Name);
+            Assert.Equal(45.5, found.Cost);
+            Assert.Equal(30, found.TimeMinutes);
+            Assert.Equal("Prima visita", found.Description);
+            Assert.True(found.SkipNotice);
         }
 
         [Fact]

@@ -169,7 +169,13 @@ CREATE TABLE [dbo].[PrestationsInAppointments] (
 	[DiscountPriceID_Used] nvarchar(255) NULL,
 	[Company_ID_Test_DiscountedPrice] int NULL,
 	[ScheduleTaskID] int NULL,
-	[DoctorIndex] int NULL
+	[DoctorIndex] int NULL,
+	[PID] int NULL,
+	[OtherPrestation] int NULL,
+	[PrestationPrice] int NULL,
+	[DiscountedPrice] int NULL,
+	[TaxFree] nvarchar(255) NULL,
+	[Done] int NULL
 )
 GO
 
@@ -203,7 +209,16 @@ CREATE TABLE [dbo].[Prestations] (
 	[FeeForServicePrice] float NULL,
 	[SupplementIsAdditive] int NULL,
 	[ReverseMode] int NULL,
-	[Price0] float NULL
+	[Price0] float NULL,
+	[TimeMinutes] int NULL,
+	[Callback] nvarchar(max) NULL,
+	[Description] nvarchar(max) NULL,
+	[LongDescription] nvarchar(max) NULL,
+	[CustomIconID] int NULL,
+	[SkipBilling] bit NULL,
+	[SkipNotice] bit NULL,
+	[InternetBooking] bit NULL,
+	[AutoCallbackList] nvarchar(max) NULL
 )
 GO
 
@@ -701,7 +716,29 @@ GO
 CREATE TABLE [dbo].[Warehouse] (
 	[WarehouseIndex] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Code] nvarchar(max) NULL,
-	[Category] nvarchar(max) NULL
+	[Category] nvarchar(max) NULL,
+	[DoctorIndex] int NULL,
+	[Name] nvarchar(max) NULL,
+	[Description] nvarchar(max) NULL,
+	[LongDescription] nvarchar(max) NULL,
+	[Pathology] nvarchar(max) NULL,
+	[Dosage] nvarchar(max) NULL,
+	[BarCode] nvarchar(max) NULL,
+	[QuantityAdded] float NULL,
+	[QuantityRemoved] float NULL,
+	[DefaultStep] float NULL,
+	[UnitName] nvarchar(max) NULL,
+	[WarningTreshold] float NULL,
+	[CostRetail] money NULL,
+	[AvailableForRetail] bit NULL,
+	[CustomVAT] float NULL,
+	[CostInternal] money NULL,
+	[SupplierName] nvarchar(max) NULL,
+	[ExpirationDate] smalldatetime NULL,
+	[FirstAdded] smalldatetime NULL,
+	[LastAdded] smalldatetime NULL,
+	[LastRemoved] smalldatetime NULL,
+	[SupplyNotes] nvarchar(max) NULL
 )
 GO
 
