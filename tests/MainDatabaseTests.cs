@@ -49,7 +49,7 @@ namespace Brividor.Tests
         }
 
         /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
-        private static MainDatabase OpenMainDatabase()
+        internal static MainDatabase OpenMainDatabase()
         {
             MakeDoctorAndUser();
             // Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
