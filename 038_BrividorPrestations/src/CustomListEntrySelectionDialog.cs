@@ -5,17 +5,23 @@ using System.Windows.Forms;
 namespace Brividor.Prestations
 {
     /// <summary>
-    /// Lets the user pick one entry of a custom list; a double click or OK confirms it.
+    /// Lets the user pick one entry of a custom list; a double click or OK confirms it. The visit
+    /// control's list and letter choices are the same dialog over other items.
     /// </summary>
     public class CustomListEntrySelectionDialog : Form
     {
-        private ListBox entriesListBox;
+        protected ListBox entriesListBox;
 
         public CustomListEntrySelectionDialog(List<CustomListEntry> entries)
+            : this(entries.ToArray())
+        {
+        }
+
+        protected CustomListEntrySelectionDialog(object[] items)
         {
             entriesListBox = new ListBox();
             entriesListBox.Dock = DockStyle.Fill;
-            entriesListBox.Items.AddRange(entries.ToArray());
+            entriesListBox.Items.AddRange(items);
             entriesListBox.DoubleClick += delegate
             {
                 if (entriesListBox.SelectedItem != null)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using Brividor.Prestations;
 
 namespace Brividor.MedicalVisitControl
@@ -9,37 +8,11 @@ namespace Brividor.MedicalVisitControl
     /// Lets the user pick one of the custom lists as the quick-insert list of a text box; a double
     /// click or OK confirms it.
     /// </summary>
-    public class CustomListSelectionDialog : Form
+    public class CustomListSelectionDialog : CustomListEntrySelectionDialog
     {
-        private ListBox listsListBox;
-
         public CustomListSelectionDialog(List<CustomList> customLists)
+            : base(customLists.ToArray())
         {
-            listsListBox = new ListBox();
-            listsListBox.Dock = DockStyle.Fill;
-            listsListBox.Items.AddRange(customLists.ToArray());
-            listsListBox.DoubleClick += delegate
-            {
-                if (listsListBox.SelectedItem != null)
-                {
-                    DialogResult = DialogResult.OK;
-                }
-            };
-
-            Button okButton = new Button();
-            okButton.Text = "OK";
-            okButton.DialogResult = DialogResult.OK;
-            okButton.Dock = DockStyle.Bottom;
-            Button cancelButton = new Button();
-            cancelButton.DialogResult = DialogResult.Cancel;
-            cancelButton.Dock = DockStyle.Bottom;
-
-            Controls.Add(listsListBox);
-            Controls.Add(okButton);
-            Controls.Add(cancelButton);
-            AcceptButton = okButton;
-            CancelButton = cancelButton;
-            StartPosition = FormStartPosition.CenterParent;
         }
 
         /// <summary>
@@ -47,7 +20,7 @@ namespace Brividor.MedicalVisitControl
         /// </summary>
         public CustomList SelectedCustomList
         {
-            get { return listsListBox.SelectedItem as CustomList; }
+            get { return entriesListBox.SelectedItem as CustomList; }
         }
     }
 }
