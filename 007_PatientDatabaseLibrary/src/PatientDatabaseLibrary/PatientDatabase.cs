@@ -1351,7 +1351,7 @@ namespace PatientDatabaseLibrary
 				cmdString = cmdString.AppendFormat("(ID = {0}) OR ", clientID);
 			}
 
-			cmdString = cmdString.Remove(cmdString.Length - 2, 2);
+			cmdString = cmdString.Remove(cmdString.Length - 3, 2);
 			cmdString = cmdString.Append("ORDER BY surname, name, birthDate");
 
 			SqlCommand tempCommand = clientsDataAdapter.SelectCommand;

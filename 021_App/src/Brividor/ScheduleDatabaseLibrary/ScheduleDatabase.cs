@@ -2661,8 +2661,8 @@ namespace Brividor.ScheduleDatabaseLibrary
                           , (String)clientRow["Surname"]
                           , (String)clientRow["Name"]
                           , (DateTime)clientRow["BirthDate"]
-                          , (DateTime)clientRow["FirstVisitDate"]
-                          , Color.FromArgb((int)clientRow["BackFillColourARGB"])
+                          , (DateTime)clientRow["CreationDate"]
+                          , Color.FromArgb((int)clientRow["PaintColour"])
                           , (string)GetNullableTypeFromDB(row["Description"])
                           , (int)row["DoctorIndex"]);
                 app.CustomColourID = (int)row["CustomColourID"];
