@@ -367,7 +367,7 @@ namespace Brividor.BillingDatabaseLibrary
                                    ",@ClienteSocieta, @pagato, @blobRighe, @tipoPagamento, @tipoPagamentoConfigurazione, @dataScadenzaPagamento " +
                                    ", @rigaPreimpostata,@codiceSospeso,@acconto,@tipo,@tipoRiferimento,@metodoPagamentoAcconto);" +
 
-                                   "SELECT SCOPE_IDENTITY() as 'newID'";
+                                   "SELECT @newID = SCOPE_IDENTITY()";
         }
 
         private void SetBillsDeleteCommandText()
@@ -614,8 +614,8 @@ namespace Brividor.BillingDatabaseLibrary
             newIDParameter.DbType = DbType.Int32;
             newIDParameter.ParameterName = "@newID";
             newIDParameter.SourceColumn = BillTableHandler.IDCol;
-            // This output parameter maps to the ID column of the row. The generated key is also
-            // returned by the SELECT SCOPE_IDENTITY at the end of the text.
+            // This output parameter maps to the ID column of the row. The SELECT at the end of the
+            // text sets it to the generated key.
             newIDParameter.Direction = ParameterDirection.Output;
 
 
@@ -894,7 +894,7 @@ namespace Brividor.BillingDatabaseLibrary
                     ", unita, quantita, [prezzo unitario], totale " +
                     ", [Importo Iva], idPrestazioneListino, idClientePrezziListino ) VALUES" +
                     "(@dottore, @ID, @codice, @descrizione, @unita, @quantita, @prezzo_unitario, @totale, @importo_iva, @idPrestazioneListino, @idClientePrezziListino);", billItemsTableName) +
-                    "SELECT SCOPE_IDENTITY() as 'newID'";
+                    "SELECT @newID = SCOPE_IDENTITY()";
         }
 
         private void SetBillItemsDeleteCommandText()

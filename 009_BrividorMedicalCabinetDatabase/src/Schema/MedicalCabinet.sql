@@ -395,7 +395,18 @@ CREATE TABLE [dbo].[Bills] (
 	[tipo] int NULL,
 	[tipoRiferimento] int NULL,
 	[metodoPagamentoAcconto] int NULL,
-	[DoctorIndex] int NULL
+	[indirizzoResidenza] nvarchar(255) NULL,
+	[CAP] nvarchar(50) NULL,
+	[citta] nvarchar(255) NULL,
+	[provincia] nvarchar(50) NULL,
+	[cliente_ente] bit NULL,
+	[ClienteConCF] bit NULL DEFAULT 1,
+	[Codice Fiscale Cliente / PIVA] nvarchar(255) NULL,
+	[Codice Fiscale Cliente / PIVA 2] nvarchar(255) NULL,
+	[sospeso] float NULL DEFAULT 0,
+	[tassa] int NULL,
+	[totaleSospeso] float NULL DEFAULT 0,
+	[DoctorIndex] int NULL DEFAULT 0
 )
 GO
 
@@ -410,8 +421,10 @@ CREATE TABLE [dbo].[billItems] (
 	[prezzo unitario] float NULL,
 	[totale] float NULL,
 	[Importo Iva] float NULL,
+	[totaleIvato] float NULL DEFAULT 0,
 	[idPrestazioneListino] int NULL,
-	[idClientePrezziListino] int NULL
+	[idClientePrezziListino] int NULL,
+	[DoctorIndex] int NULL DEFAULT 0
 )
 GO
 
@@ -967,58 +980,13 @@ CREATE TABLE [dbo].[DigitalSignatures] (
 GO
 
 -- Bills of billing index 0: Doctor.GetSqlTableName always suffixes the bills and bill items
--- tables with their index. Columns as BillingDatabase (005, BillTableHandler) reads and writes them.
-CREATE TABLE [dbo].[Bills_0] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[dottore] int NULL,
-	[numero] int NULL,
-	[suffisso] nvarchar(255) NULL,
-	[data] datetime NULL,
-	[idSede] int NULL,
-	[idCliente] int NULL,
-	[cognome] nvarchar(255) NULL,
-	[nome] nvarchar(255) NULL,
-	[noteCliente] nvarchar(max) NULL,
-	[indirizzoResidenza] nvarchar(255) NULL,
-	[CAP] nvarchar(50) NULL,
-	[citta] nvarchar(255) NULL,
-	[provincia] nvarchar(50) NULL,
-	[dataNascita] datetime NULL,
-	[cliente_ente] bit NULL,
-	[ClienteConCF] bit NULL,
-	[Codice Fiscale Cliente / PIVA] nvarchar(255) NULL,
-	[Codice Fiscale Cliente / PIVA 2] nvarchar(255) NULL,
-	[pagato] bit NULL,
-	[blobRighe] varbinary(max) NULL,
-	[tipoPagamento] int NULL,
-	[tipoPagamentoConfigurazione] nvarchar(255) NULL,
-	[dataScadenzaPagamento] datetime NULL,
-	[rigaPreimpostata] nvarchar(255) NULL,
-	[codiceSospeso] int NULL,
-	[acconto] float NULL,
-	[metodoPagamentoAcconto] int NULL,
-	[sospeso] bit NULL,
-	[totaleSospeso] float NULL,
-	[tipo] int NULL,
-	[tipoRiferimento] int NULL
-)
+-- tables with their index; the database manager makes the "_0" views over Bills and BillItems
+-- (tablesForViewsForZero), and BillingDatabase also reads the base tables by name.
+-- Columns it reads as set but its inserts leave out (ClienteConCF, sospeso, totaleSospeso,
+-- totaleIvato) and DoctorIndex, which it never writes, take defaults.
+CREATE VIEW Bills_0 AS SELECT * FROM Bills WHERE DoctorIndex = 0
 GO
-
-CREATE TABLE [dbo].[BillItems_0] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[idFattura] int NULL,
-	[dottore] int NULL,
-	[codice] nvarchar(255) NULL,
-	[descrizione] nvarchar(max) NULL,
-	[unita] nvarchar(255) NULL,
-	[quantita] float NULL,
-	[prezzo unitario] float NULL,
-	[totale] float NULL,
-	[Importo Iva] float NULL,
-	[totaleIvato] float NULL,
-	[idPrestazioneListino] int NULL,
-	[idClientePrezziListino] int NULL
-)
+CREATE VIEW BillItems_0 AS SELECT * FROM BillItems WHERE DoctorIndex = 0
 GO
 
 -- The first doctor's views, as the database manager makes them with a new database (DoctorIndex 1;
