@@ -461,7 +461,8 @@ namespace SqlServerStandIn
         {
             Column c = new Column { Name = name };
             string type = declared;
-            if (type == null && computedTypes.TryGetValue(name, out string computed)
+            // With no row to look at, SQLite names an untyped column (a view's computed one) BLOB.
+            if ((type == null || type == "BLOB" && rows.Count == 0) && computedTypes.TryGetValue(name, out string computed)
                 && (expression == null || Regex.IsMatch(expression.Trim(), @"^(\w+\.)?\[?" + Regex.Escape(name) + @"\]?$", RegexOptions.IgnoreCase)))
                 type = computed;
             if (type != null && StorageClasses.Contains(type) || type == null)

@@ -473,16 +473,16 @@ namespace VisitsDatabaseLibrary
                 byte[] textBytes = System.Text.Encoding.ASCII.GetBytes(visit.Memo.ToCharArray());
                 if (textBytes == null)
                 {
-                    rows[0]["Memo"] = null;
+                    rows[0][VisitColumnNames.memoText] = null;
                 }
                 else
                 {
                     int rtfBytesRet = AddRtfToDatabase(visit.ID, textBytes, "Memo");
-                    rows[0]["Memo"] = "[TOO_BIG]";
+                    rows[0][VisitColumnNames.memoText] = "[TOO_BIG]";
                 }
             }
             else
-                rows[0]["Memo"] = visit.Memo;
+                rows[0][VisitColumnNames.memoText] = visit.Memo;
 
             try
             {
@@ -497,19 +497,19 @@ namespace VisitsDatabaseLibrary
                 byte[] textBytes = System.Text.Encoding.ASCII.GetBytes(visit.Letter.ToCharArray());
                 if (textBytes == null)
                 {
-                    rows[0]["Letter"] = null;
+                    rows[0][VisitColumnNames.letterText] = null;
                 }
                 else
                 {
                     int rtfBytesRet = AddRtfToDatabase(visit.ID, textBytes, "Letter");
-                    rows[0]["Letter"] = "[TOO_BIG]";
+                    rows[0][VisitColumnNames.letterText] = "[TOO_BIG]";
                 }
             }
             else
-                rows[0]["Letter"] = visit.Letter;
+                rows[0][VisitColumnNames.letterText] = visit.Letter;
 
             rows[0]["VisitType"] = visit.VisitType;
-            rows[0]["VisitVisualExam"] = visit.VisitVisualExam;
+            rows[0][VisitColumnNames.visitVisualExams] = visit.VisitVisualExam;
             rows[0]["VisitStrumentalExams"] = visit.VisitStrumentalExams;
             rows[0]["VisitDrugs"] = visit.VisitDrugs;
             rows[0]["VisitTherapies"] = visit.VisitTherapies;
@@ -518,7 +518,7 @@ namespace VisitsDatabaseLibrary
             rows[0]["ChartPrecedentOperations"] = visit.ChartPrecedentOperations;
             rows[0]["ChartAnamnesis"] = visit.ChartAnamnesis;
             rows[0]["ChartAllergies"] = visit.ChartAllergies;
-            rows[0]["ChartVisualExam"] = visit.ChartVisualExam;
+            rows[0][VisitColumnNames.chartVisualExams] = visit.ChartVisualExam;
             rows[0]["ChartStrumentalExams"] = visit.ChartStrumentalExams;
             rows[0]["ChartNotes"] = visit.ChartNotes;
             rows[0]["OperationPathology"] = visit.OperationPathology;
@@ -541,7 +541,7 @@ namespace VisitsDatabaseLibrary
                 rows[0][valuesColumnNames[i]] = visit.Values[i];
             }
 
-            rows[0]["Shared"] = visit.Shared;
+            rows[0][VisitColumnNames.sharedVisit] = visit.Shared;
             rows[0]["SavedDoctorName"] = visit.SavedDoctorName;
             // Listeners are notified before the commit, so they also run when the commit later
             // fails or is cancelled.

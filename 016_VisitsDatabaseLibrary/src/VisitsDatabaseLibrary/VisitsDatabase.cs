@@ -659,7 +659,7 @@ namespace VisitsDatabaseLibrary
                         UnknownRecall = @UnknownRecall,
                         {1}
                     WHERE ID = @ID",
-                    visitsTableName, currentValues);
+                    visitsTableName, currentValues.TrimEnd(',', ' '));
         }
 
         private void SetVisitsSelectText()

@@ -1,0 +1,61 @@
+using System;
+using System.Data.SqlClient;
+using Brividor.AppointmentClassLibrary;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.MedicalVisitControl;
+using Xunit;
+
+namespace Brividor.Tests
+{
+    // The visits database as MainDatabase joins it, against the SQL Server stand-in that .ci/run starts on 2301.
+    public class VisitsDatabaseTests
+    {
+        private const string ConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=x";
+
+        /// <summary>The patient and the visit row of an appointment of doctor 1, as the patient listing and the
+        /// schedule would have made them (the test makes the rows itself, with parameters).</summary>
+        private static int MakePatientAndVisit(out int clientID)
+        {
+            using (SqlConnection connection = new SqlConnection(ConnectionString))
+            {
+                connection.Open();
+                SqlCommand patient = new SqlCommand("INSERT INTO Clients (Name, Surname, BirthDate, CreationDate, PaintColour, referralID) "
+                    + "VALUES (@Name, @Surname, @BirthDate, @BirthDate, 0, 0); SELECT SCOPE_IDENTITY()", connection);
+                patient.Parameters.AddWithValue("@Name", "Luca");
+                patient.Parameters.AddWithValue("@Surname", "Verdi");
+                patient.Parameters.AddWithValue("@BirthDate", new DateTime(1970, 1, 2));
+                clientID = Convert.ToInt32(patient.ExecuteScalar());
+                SqlCommand visit = new SqlCommand("INSERT INTO Visits (DoctorIndex, ClientID, DateTime) VALUES (1, @ClientID, @DateTime); SELECT SCOPE_IDENTITY()", connection);
+                visit.Parameters.AddWithValue("@ClientID", clientID);
+                visit.Parameters.AddWithValue("@DateTime", new DateTime(2026, 5, 6, 10, 30, 0));
+                int visitID = Convert.ToInt32(visit.ExecuteScalar());
+                SqlCommand appointment = new SqlCommand("UPDATE Visits SET appointmentID = @ID WHERE VisitID = @ID", connection);
+                appointment.Parameters.AddWithValue("@ID", visitID);
+                appointment.ExecuteNonQuery();
+                return visitID;
+            }
+        }
+
+        [Fact]
+        public void ModifiedVisitIsReadBackWithItsValues()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            int clientID;
+            int visitID = MakePatientAndVisit(out clientID);
+            IMedicalVisitDatabase visitsDB = mainDB.VisitsDB;
+
+            MedicalVisit visit = visitsDB.GetVisit(visitID);
+            visit.Values[0] = 1.25m;
+            visit.Values[19] = -3.5m;
+            Assert.True(visitsDB.ModifyVisit(visit));
+
+            MedicalVisit found = visitsDB.GetVisit(visitID);
+            Assert.Equal(clientID, found.Client.ID);
+            Assert.Equal(new DateTime(2026, 5, 6, 10, 30, 0), found.DateTime);
+            Assert.Equal(1.25m, found.Values[0]);
+            Assert.Equal(-3.5m, found.Values[19]);
+            // A visit missing from the table gives none.
+            Assert.Null(visitsDB.GetVisit(int.MaxValue));
+        }
+    }
+}
