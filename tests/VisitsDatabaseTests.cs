@@ -43,6 +43,8 @@ namespace Brividor.Tests
             int clientID;
             int visitID = MakePatientAndVisit(out clientID);
             IMedicalVisitDatabase visitsDB = mainDB.VisitsDB;
+            // As MainForm joins them.
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
 
             MedicalVisit visit = visitsDB.GetVisit(visitID);
             visit.Values[0] = 1.25m;
@@ -54,6 +56,9 @@ namespace Brividor.Tests
             Assert.Equal(new DateTime(2026, 5, 6, 10, 30, 0), found.DateTime);
             Assert.Equal(1.25m, found.Values[0]);
             Assert.Equal(-3.5m, found.Values[19]);
+            // The patient's visits, as the visits control loads them.
+            MedicalVisit listed = visitsDB.GetClientMedicalVisits(clientID, true).Find(v => v.ID == visitID);
+            Assert.Equal(-3.5m, listed.Values[19]);
             // A visit missing from the table gives none.
             Assert.Null(visitsDB.GetVisit(int.MaxValue));
         }

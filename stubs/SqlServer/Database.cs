@@ -461,8 +461,8 @@ namespace SqlServerStandIn
         {
             Column c = new Column { Name = name };
             string type = declared;
-            // With no row to look at, SQLite names an untyped column (a view's computed one) BLOB.
-            if ((type == null || type == "BLOB" && rows.Count == 0) && computedTypes.TryGetValue(name, out string computed)
+            // SQLite names an untyped column (a view's computed one) by its value's storage class, BLOB with no row.
+            if ((type == null || StorageClasses.Contains(type)) && computedTypes.TryGetValue(name, out string computed)
                 && (expression == null || Regex.IsMatch(expression.Trim(), @"^(\w+\.)?\[?" + Regex.Escape(name) + @"\]?$", RegexOptions.IgnoreCase)))
                 type = computed;
             if (type != null && StorageClasses.Contains(type) || type == null)

@@ -367,7 +367,11 @@ CREATE TABLE [dbo].[Visits] (
 	[S20] decimal(18,4) NULL,
 	-- VisitsDatabase's adapter names the key ID, MainDatabase cod_Visita, the others VisitID.
 	[ID] AS ([VisitID]),
-	[cod_Visita] AS ([VisitID])
+	[cod_Visita] AS ([VisitID]),
+	-- VisitsDatabase.GetClientMedicalVisits reads the visit's appointment, patient and date under these.
+	[Appuntamento_ID] AS ([appointmentID]),
+	[Cliente_ID] AS ([ClientID]),
+	[Data_Prestazione] AS ([DateTime])
 )
 GO
 

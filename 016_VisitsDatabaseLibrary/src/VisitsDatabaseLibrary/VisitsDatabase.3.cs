@@ -116,7 +116,7 @@ namespace VisitsDatabaseLibrary
                 // is the same as ||.
                 if ((rows.Length == 0) | forceReload)
                 {
-                    this.visitsDataAdapter.SelectCommand.Parameters["@Appointment_ID"].Value = appointment.ID;
+                    this.visitsDataAdapter.SelectCommand.Parameters["@Id"].Value = appointment.ID;
                     int fillRows = this.visitsDataAdapter.Fill(this.dataSet, this.visitsTableName);
                     rows = this.visitsTable.Select(string.Format("Appuntamento_ID = {0}", appointment.ID));
                     // An appointment without a visit row, even after a fresh fill, aborts the
@@ -154,7 +154,7 @@ namespace VisitsDatabaseLibrary
             if ((normalRows.Length == 0) | forceReload)
             {
                 visitsDataAdapter.SelectCommand = visSelectByClientID;
-                visitsDataAdapter.SelectCommand.Parameters["@Client_ID"].Value = clientID;
+                visitsDataAdapter.SelectCommand.Parameters["@ClientID"].Value = clientID;
                 int fillRows = visitsDataAdapter.Fill(dataSet, this.visitsTableName);
 
                 normalRows = this.visitsTable.Select(String.Format("Cliente_ID = {0}", clientID));
