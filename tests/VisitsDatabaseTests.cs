@@ -13,8 +13,9 @@ namespace Brividor.Tests
         private const string ConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=x";
 
         /// <summary>The patient and the visit row of an appointment of doctor 1, as the patient listing and the
-        /// schedule would have made them (the test makes the rows itself, with parameters).</summary>
-        private static int MakePatientAndVisit(out int clientID)
+        /// schedule would have made them: the visit takes its appointment's ID (the test makes the rows itself,
+        /// with parameters, and the appointment through the schedule database).</summary>
+        private static int MakePatientAndVisit(MainDatabase mainDB, out int clientID)
         {
             using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
@@ -25,14 +26,15 @@ namespace Brividor.Tests
                 patient.Parameters.AddWithValue("@Surname", "Verdi");
                 patient.Parameters.AddWithValue("@BirthDate", new DateTime(1970, 1, 2));
                 clientID = Convert.ToInt32(patient.ExecuteScalar());
-                SqlCommand visit = new SqlCommand("INSERT INTO Visits (DoctorIndex, ClientID, DateTime) VALUES (1, @ClientID, @DateTime); SELECT SCOPE_IDENTITY()", connection);
+                Appointment appointment = new Appointment(0, new DateTime(2026, 5, 6, 10, 30, 0), TimeSpan.FromMinutes(30), clientID, "Verdi", "Luca",
+                    new DateTime(1970, 1, 2), new DateTime(1970, 1, 2), System.Drawing.Color.Empty, "Visita", 1);
+                mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
+                SqlCommand visit = new SqlCommand("INSERT INTO Visits (VisitID, appointmentID, DoctorIndex, ClientID, DateTime) VALUES (@ID, @ID, 1, @ClientID, @DateTime)", connection);
+                visit.Parameters.AddWithValue("@ID", appointment.ID);
                 visit.Parameters.AddWithValue("@ClientID", clientID);
-                visit.Parameters.AddWithValue("@DateTime", new DateTime(2026, 5, 6, 10, 30, 0));
-                int visitID = Convert.ToInt32(visit.ExecuteScalar());
-                SqlCommand appointment = new SqlCommand("UPDATE Visits SET appointmentID = @ID WHERE VisitID = @ID", connection);
-                appointment.Parameters.AddWithValue("@ID", visitID);
-                appointment.ExecuteNonQuery();
-                return visitID;
+                visit.Parameters.AddWithValue("@DateTime", appointment.DateTime);
+                visit.ExecuteNonQuery();
+                return appointment.ID;
             }
         }
 
@@ -40,11 +42,11 @@ namespace Brividor.Tests
         public void ModifiedVisitIsReadBackWithItsValues()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
-            int clientID;
-            int visitID = MakePatientAndVisit(out clientID);
-            IMedicalVisitDatabase visitsDB = mainDB.VisitsDB;
             // As MainForm joins them.
             mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            int clientID;
+            int visitID = MakePatientAndVisit(mainDB, out clientID);
+            IMedicalVisitDatabase visitsDB = mainDB.VisitsDB;
 
             MedicalVisit visit = visitsDB.GetVisit(visitID);
             visit.Values[0] = 1.25m;
