@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Reflection;
-using System.Runtime.Serialization;
 using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
 using Brividor.GenericDatabaseLibrary;
@@ -67,10 +66,9 @@ namespace Brividor.Tests
         private static PatientDatabase OpenPatientDatabase()
         {
             PatientDatabase clientDB = (PatientDatabase)OpenMainDatabase().ClientDB;
-            // The save reads the listing control's options only; the control itself cannot be made here
-            // (ClientInfoControl's designer adds the hidden, empty combo box items as null).
-            ClientListingControl listing = (ClientListingControl)FormatterServices.GetUninitializedObject(typeof(ClientListingControl));
-            listing.GetType().GetField("clientOptions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(listing, new ClientControlOptions());
+            // The listing control with its options, joined as MainForm joins them.
+            ClientListingControl listing = new ClientListingControl();
+            listing.Options = new ClientControlOptions();
             clientDB.ClientsControl = listing;
             // The schema is read from the surname search (six columns); the first look-up by ID, as the
             // listing makes when it shows a patient, brings in the rest of the columns the save writes.

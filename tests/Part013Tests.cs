@@ -98,8 +98,9 @@ namespace Brividor.Tests
                 OutlookSyncOptions options = new OutlookSyncOptions();
                 options.doOuHowCreate = TriState.No;
                 form.Options = options;
-                ((RadioButton)Field("rbOuHowCreateYes").GetValue(form)).Checked = true;
-                Call(form, "HandleSettingsFormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                form.Show();
+                ((RadioButton)form.Controls.Find("rbOuHowCreateYes", true)[0]).Checked = true;
+                form.Close();
                 Assert.Same(options, form.Options);
                 Assert.Equal(TriState.Yes, options.doOuHowCreate);
                 Assert.Equal(FromDatePreset.AWeekAgo, options.doOuFromDatePreset);

@@ -1,18 +1,16 @@
 using System.Collections.Generic;
-using System.Runtime.Serialization;
+using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations;
-using PrestationsDatabaseLibrary;
 using Xunit;
 
 namespace Brividor.Tests
 {
     public class Part015Tests
     {
-        // The constructor opens the server connection; the string rules below read no database
-        // state, so an uninitialized instance is enough.
-        private static PrestationsDatabase NewDatabaseWithoutServer()
+        // The prestations database as MainDatabase joins it, against the SQL Server stand-in on 2301.
+        private static IPrestationsSupplier OpenDatabase()
         {
-            return (PrestationsDatabase)FormatterServices.GetUninitializedObject(typeof(PrestationsDatabase));
+            return MainDatabaseTests.OpenMainDatabase().PrestationsSupplier;
         }
 
         private static PrestationInApp NewPrestationInApp(string name, double cost)
@@ -26,7 +24,7 @@ namespace Brividor.Tests
         {
             List<PrestationInApp> list = new List<PrestationInApp> { NewPrestationInApp("Visit", 30), NewPrestationInApp("X-ray", 45) };
             double cost;
-            string text = NewDatabaseWithoutServer().GetPrestationsString(list, out cost, false);
+            string text = OpenDatabase().GetPrestationsString(list, out cost, false);
             Assert.Equal("Visit, X-ray", text);
             Assert.Equal(75, cost);
         }
@@ -35,7 +33,7 @@ namespace Brividor.Tests
         public void OnePrestationPerLineWhenAsked()
         {
             List<PrestationInApp> list = new List<PrestationInApp> { NewPrestationInApp("Visit", 30), NewPrestationInApp("X-ray", 45) };
-            Assert.Equal("Visit\r\nX-ray", NewDatabaseWithoutServer().GetPrestationsString(list, true));
+            Assert.Equal("Visit\r\nX-ray", OpenDatabase().GetPrestationsString(list, true));
         }
     }
 }

@@ -1,9 +1,6 @@
-using System;
-using System.Data;
-using System.Reflection;
-using System.Runtime.Serialization;
+using System.Data.SqlClient;
 using Brividor.AppointmentClassLibrary;
-using VisitsDatabaseLibrary;
+using Brividor.MedicalCabinetDatabase;
 using Xunit;
 
 namespace Brividor.Tests
@@ -13,30 +10,32 @@ namespace Brividor.Tests
         [Fact]
         public void MediaRowsAreReadBackWithTheirTypeTitleAndTags()
         {
-            // The constructor reads the visits table's schema from the server; reading a media row
-            // needs none of it.
-            VisitsDatabase database = (VisitsDatabase)FormatterServices.GetUninitializedObject(typeof(VisitsDatabase));
-            DataTable table = new DataTable();
-            foreach (string column in new[] { "ThumbnailID", "VisitID", "MediaType" })
-                table.Columns.Add(column, typeof(int));
-            foreach (string column in new[] { "Title", "Tags", "LongDescription", "MediaName" })
-                table.Columns.Add(column, typeof(string));
-            table.Columns.Add("ThumbnailImage", typeof(byte[]));
-            DataRow row = table.Rows.Add(7, 3, (int)MediaType.Audio, "Auscultazione", null, DBNull.Value, "cuore.wav", DBNull.Value);
-            row["Tags"] = VisitMedia.GenerateTagsString(new[] { "cuore", "adulto" });
-            DateTime when = new DateTime(2024, 2, 3);
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            int clientID;
+            int visitID = VisitsDatabaseTests.MakePatientAndVisit(mainDB, out clientID);
+            using (SqlConnection connection = new SqlConnection(VisitsDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand insert = new SqlCommand("INSERT INTO Thumbnails (DoctorIndex, VisitID, MediaType, Title, Tags, MediaName) VALUES (1, @VisitID, @MediaType, @Title, @Tags, @MediaName)", connection);
+                insert.Parameters.AddWithValue("@VisitID", visitID);
+                insert.Parameters.AddWithValue("@MediaType", (int)MediaType.Audio);
+                insert.Parameters.AddWithValue("@Title", "Auscultazione");
+                insert.Parameters.AddWithValue("@Tags", VisitMedia.GenerateTagsString(new[] { "cuore", "adulto" }));
+                insert.Parameters.AddWithValue("@MediaName", "cuore.wav");
+                insert.ExecuteNonQuery();
+            }
 
-            VisitMedia media = (VisitMedia)typeof(VisitsDatabase).GetMethod("CreateVisitMedia", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(database, new object[] { row, when });
+            MedicalVisit visit = mainDB.VisitsDB.GetVisit(visitID);
 
-            Assert.Equal(7, media.ID);
-            Assert.Equal(3, media.VisitID);
+            VisitMedia media = Assert.Single(visit.Medias);
+            Assert.Equal(visitID, media.VisitID);
             Assert.Equal(MediaType.Audio, media.MediaType);
             Assert.Equal("Auscultazione", media.Title);
             Assert.Null(media.LongDescription);
             Assert.Equal(new[] { "cuore", "adulto" }, media.Tags);
             Assert.NotNull(media.Thumbnail);
-            Assert.Equal(when, media.DateTime);
+            Assert.Equal(visit.DateTime, media.DateTime);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Brividor.LabInterfaceLibrary;
 using Xunit;
@@ -10,8 +9,7 @@ namespace Brividor.Tests
     {
         private static RadioButton Radio(LabFileTestPriceDialog dialog, string name)
         {
-            return (RadioButton)typeof(LabFileTestPriceDialog)
-                .GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            return (RadioButton)dialog.Controls.Find(name, true)[0];
         }
 
         [Fact]

@@ -52,9 +52,10 @@ namespace Brividor.Tests
             options.contactsSubFolder = "Contacts";
             using (OutlookSyncOptionsForm form = new OutlookSyncOptionsForm(options))
             {
-                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                ((CheckBox)typeof(OutlookSyncOptionsForm).GetField("cbContactsSubFolder", flags).GetValue(form)).Checked = false;
-                typeof(OutlookSyncOptionsForm).GetMethod("btnOk_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                // The check box's name is a hidden string, so it is found by its field.
+                ((CheckBox)typeof(OutlookSyncOptionsForm).GetField("cbContactsSubFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = false;
+                form.Show();
+                form.AcceptButton.PerformClick();
             }
 
             Assert.Equal("Calendar", options.calendarSubFolder);

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using Brividor.Prestations;
 using Xunit;
@@ -155,8 +155,8 @@ namespace Brividor.Tests
             {
                 dialog.SelectedDiscountedPrice = price;
                 ((NumericUpDown)dialog.Controls.Find("numCostValue", true)[0]).Value = 220;
-                typeof(DiscountedPriceDialog).GetMethod("btnConfirm_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(dialog, new object[] { null, EventArgs.Empty });
+                dialog.Show();
+                dialog.AcceptButton.PerformClick();
             }
 
             Assert.Equal(220, price.Cost);
@@ -168,8 +168,8 @@ namespace Brividor.Tests
         {
             using (PercentDialog dialog = new PercentDialog(80m, 10m))
             {
-                NumericUpDown percent = (NumericUpDown)typeof(PercentDialog)
-                    .GetField("percentNumericUpDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                // The percentage is the dialog's first number box.
+                NumericUpDown percent = dialog.Controls.OfType<NumericUpDown>().First();
                 Assert.Equal(12.5m, percent.Value);
 
                 percent.Value = 25;

@@ -10,12 +10,12 @@ namespace Brividor.Tests
     // The visits database as MainDatabase joins it, against the SQL Server stand-in that .ci/run starts on 2301.
     public class VisitsDatabaseTests
     {
-        private const string ConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=x";
+        internal const string ConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=x";
 
         /// <summary>The patient and the visit row of an appointment of doctor 1, as the patient listing and the
         /// schedule would have made them: the visit takes its appointment's ID (the test makes the rows itself,
         /// with parameters, and the appointment through the schedule database).</summary>
-        private static int MakePatientAndVisit(MainDatabase mainDB, out int clientID)
+        internal static int MakePatientAndVisit(MainDatabase mainDB, out int clientID)
         {
             using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
