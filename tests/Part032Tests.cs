@@ -1,5 +1,5 @@
 using System;
-using System.Reflection;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Brividor.DoctorsOffice;
@@ -52,8 +52,8 @@ namespace Brividor.Tests
             options.contactsSubFolder = "Contacts";
             using (OutlookSyncOptionsForm form = new OutlookSyncOptionsForm(options))
             {
-                // The check box's name is a hidden string, so it is found by its field.
-                ((CheckBox)typeof(OutlookSyncOptionsForm).GetField("cbContactsSubFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = false;
+                // The names are hidden strings: the contacts one is the preferences group's second check box.
+                form.Controls[0].Controls.OfType<CheckBox>().ElementAt(1).Checked = false;
                 form.Show();
                 form.AcceptButton.PerformClick();
             }

@@ -1,5 +1,5 @@
 using System;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using Brividor.Prestations;
 using Brividor.Prestations.PanelLibrary;
@@ -10,11 +10,6 @@ namespace Brividor.Tests
     [Collection("Forms")]
     public class Part037Tests
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void CategoriesDialogWritesItsListBackAndPrestationsFindTheirCategory()
         {
@@ -43,13 +38,14 @@ namespace Brividor.Tests
 
             using (PrestationQueuePersonDialog dialog = new PrestationQueuePersonDialog(queue))
             {
-                Field<TextBox>(dialog, "txtFullName").Text = "Rossi";
+                // The names are hidden strings: the name and the door step are the last text and check boxes.
+                dialog.Controls.OfType<TextBox>().Last().Text = "Rossi";
                 PrestationQueuePerson person = dialog.PrestationQueuePerson;
                 Assert.Equal("Rossi", person.FullName);
                 Assert.Equal(new TimeSpan(1, 30, 0), person.Duration);
                 Assert.Equal(0, person.StartTime.Value.Second);
 
-                Field<CheckBox>(dialog, "ckDoorStep").Checked = true;
+                dialog.Controls.OfType<CheckBox>().Last().Checked = true;
                 person = dialog.PrestationQueuePerson;
                 Assert.Null(person.StartTime);
                 Assert.Equal(TimeSpan.Zero, person.Duration);
