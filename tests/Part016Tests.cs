@@ -36,6 +36,8 @@ namespace Brividor.Tests
             Assert.Equal(new[] { "cuore", "adulto" }, media.Tags);
             Assert.NotNull(media.Thumbnail);
             Assert.Equal(visit.DateTime, media.DateTime);
+            // One media by its ID, as the media preview asks for it when it is not held yet.
+            Assert.Equal("Auscultazione", MainDatabaseTests.OpenMainDatabase().VisitsDB.GetVisitMedia(media.ID, true).Title);
         }
     }
 }

@@ -369,7 +369,7 @@ namespace VisitsDatabaseLibrary
                 // The adapter is pointed at the by-ID query only for this fill. It is then set
                 // back to the by-visit query that the adapter normally uses.
                 thumbDataAdapter.SelectCommand = thumbSelectByID;
-                thumbDataAdapter.SelectCommand.Parameters["@thumbnailID"].Value = mediaID;
+                thumbDataAdapter.SelectCommand.Parameters["@ID"].Value = mediaID;
                 int n = thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
                 thumbDataAdapter.SelectCommand = thumbSelectByVisitID;
                 dataRows = thumbnailsTable.Select(string.Format("ThumbnailID = {0}", mediaID));
