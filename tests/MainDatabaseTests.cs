@@ -21,13 +21,13 @@ namespace Brividor.Tests
         // The test's own rows go in through this; MainDatabase.GetDoctorBaseConnectionString reads the same
         // ("CustomerSpecialised") from tests/App.config, as 032's app.config gives it.
         private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
+        internal const string ConnectionString = BaseConnectionString + ";User ID=sa;Password=x";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
         /// the test makes the rows itself, with parameters).</summary>
         private static void MakeDoctorAndUser()
         {
-            string connectionString = BaseConnectionString + ";User ID=sa;Password=x";
-            using (SqlConnection connection = new SqlConnection(connectionString))
+            using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
                 connection.Open();
                 SqlCommand doctor = new SqlCommand("IF NOT EXISTS (SELECT * FROM Doctor WHERE DoctorIndex = 1) "

@@ -14,7 +14,7 @@ namespace Brividor.Tests
             mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
             int clientID;
             int visitID = VisitsDatabaseTests.MakePatientAndVisit(mainDB, out clientID);
-            using (SqlConnection connection = new SqlConnection(VisitsDatabaseTests.ConnectionString))
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
                 SqlCommand insert = new SqlCommand("INSERT INTO Thumbnails (DoctorIndex, VisitID, MediaType, Title, Tags, MediaName) VALUES (1, @VisitID, @MediaType, @Title, @Tags, @MediaName)", connection);

@@ -12,13 +12,13 @@ namespace Brividor.Tests
     public class ScheduleDatabaseTests
     {
         /// <summary>A patient as the patient database would have saved it (the test's own row, with parameters).</summary>
-        private static int MakePatient(string surname)
+        internal static int MakePatient(string surname)
         {
-            using (SqlConnection connection = new SqlConnection(@"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=x"))
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
-                SqlCommand patient = new SqlCommand("INSERT INTO Clients (Surname, Name, BirthDate, CreationDate, PaintColour) "
-                    + "VALUES (@Surname, @Name, @BirthDate, @CreationDate, 0); SELECT SCOPE_IDENTITY()", connection);
+                SqlCommand patient = new SqlCommand("INSERT INTO Clients (Surname, Name, BirthDate, CreationDate, PaintColour, referralID) "
+                    + "VALUES (@Surname, @Name, @BirthDate, @CreationDate, 0, 0); SELECT SCOPE_IDENTITY()", connection);
                 patient.Parameters.AddWithValue("@Surname", surname);
                 patient.Parameters.AddWithValue("@Name", "Paolo");
                 patient.Parameters.AddWithValue("@BirthDate", new DateTime(1970, 1, 2));

@@ -10,24 +10,17 @@ namespace Brividor.Tests
     // The visits database as MainDatabase joins it, against the SQL Server stand-in that .ci/run starts on 2301.
     public class VisitsDatabaseTests
     {
-        internal const string ConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=x";
-
         /// <summary>The patient and the visit row of an appointment of doctor 1, as the patient listing and the
         /// schedule would have made them: the visit takes its appointment's ID (the test makes the rows itself,
         /// with parameters, and the appointment through the schedule database).</summary>
         internal static int MakePatientAndVisit(MainDatabase mainDB, out int clientID)
         {
-            using (SqlConnection connection = new SqlConnection(ConnectionString))
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
-                SqlCommand patient = new SqlCommand("INSERT INTO Clients (Name, Surname, BirthDate, CreationDate, PaintColour, referralID) "
-                    + "VALUES (@Name, @Surname, @BirthDate, @BirthDate, 0, 0); SELECT SCOPE_IDENTITY()", connection);
-                patient.Parameters.AddWithValue("@Name", "Luca");
-                patient.Parameters.AddWithValue("@Surname", "Verdi");
-                patient.Parameters.AddWithValue("@BirthDate", new DateTime(1970, 1, 2));
-                clientID = Convert.ToInt32(patient.ExecuteScalar());
-                Appointment appointment = new Appointment(0, new DateTime(2026, 5, 6, 10, 30, 0), TimeSpan.FromMinutes(30), clientID, "Verdi", "Luca",
-                    new DateTime(1970, 1, 2), new DateTime(1970, 1, 2), System.Drawing.Color.Empty, "Visita", 1);
+                clientID = ScheduleDatabaseTests.MakePatient("Verdi");
+                Appointment appointment = new Appointment(0, new DateTime(2026, 5, 6, 10, 30, 0), TimeSpan.FromMinutes(30), clientID, "Verdi", "Paolo",
+                    new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Visita", 1);
                 mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
                 SqlCommand visit = new SqlCommand("INSERT INTO Visits (VisitID, appointmentID, DoctorIndex, ClientID, DateTime) VALUES (@ID, @ID, 1, @ClientID, @DateTime)", connection);
                 visit.Parameters.AddWithValue("@ID", appointment.ID);
