@@ -72,7 +72,9 @@ CREATE TABLE [dbo].[Options] (
 	[ClientsOptions] nvarchar(max) NULL,
 	[VisitsOptions] nvarchar(max) NULL,
 	[DrugsOptions] nvarchar(max) NULL,
-	[UserID] int NULL
+	[UserID] int NULL,
+	-- LabDatabase keeps its options here, serialized.
+	[LabOptions] varbinary(max) NULL
 )
 GO
 
@@ -321,30 +323,6 @@ CREATE TABLE [dbo].[Visits] (
 	[LastExamed] nvarchar(255) NULL,
 	[RecallSet] int NULL,
 	[UnknownRecall] bit NULL,
-	[Details] nvarchar(max) NULL,
-	[GlassesDetails] nvarchar(max) NULL,
-	[GlassesValue] nvarchar(max) NULL,
-	[InvoicedAmount] nvarchar(max) NULL,
-	[AmountPaid] nvarchar(max) NULL,
-	[LensCharge] nvarchar(max) NULL,
-	[FittingCharge] nvarchar(max) NULL,
-	[FrameCharge] nvarchar(max) NULL,
-	[FrameCost] nvarchar(max) NULL,
-	[SolutionCharge] nvarchar(max) NULL,
-	[RemovalPrice] nvarchar(max) NULL,
-	[SolutionPrice] nvarchar(max) NULL,
-	[SunglassLensCharge] nvarchar(max) NULL,
-	[SunglassFittingCharge] nvarchar(max) NULL,
-	[SunglassFrameCharge] nvarchar(max) NULL,
-	[ScleralLensCharge] nvarchar(max) NULL,
-	[ScleralFittingCharge] nvarchar(max) NULL,
-	[hwReadingDistanceText] nvarchar(max) NULL,
-	[hwReadingIntermediateText] nvarchar(max) NULL,
-	[SpectacleLensMaterial] nvarchar(max) NULL,
-	[ContactLensMaterial] nvarchar(max) NULL,
-	[OphthalmologyPixMD] nvarchar(max) NULL,
-	[ContactPrescriptionValues] nvarchar(max) NULL,
-	[DetailColumn24] nvarchar(max) NULL,
 	[S1] decimal(18,4) NULL,
 	[S2] decimal(18,4) NULL,
 	[S3] decimal(18,4) NULL,
@@ -776,7 +754,8 @@ CREATE TABLE [dbo].[Operators] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[LoginName] nvarchar(255) NULL,
 	[UserType] int NULL,
-	[RecipesSettings] nvarchar(max) NULL
+	-- The recipes control writes and reads its saved recipes serialized.
+	[RecipesSettings] varbinary(max) NULL
 )
 GO
 
@@ -908,7 +887,83 @@ GO
 
 CREATE TABLE [dbo].[CustomListAvailabilities] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[CustomListId] int NULL
+	[CustomListId] int NULL,
+	[DoctorIndex] int NULL
+)
+GO
+
+-- The laboratory (012's Queries.cs names the tables and their columns).
+CREATE TABLE [dbo].[LabFiles] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Number] int NOT NULL,
+	[Date] datetime NOT NULL,
+	[ClientID] int NOT NULL,
+	[LocationID] int NOT NULL DEFAULT 0,
+	[CompanyID] int NULL,
+	[PrescribingDoctorID] int NULL,
+	[ReadyForPickup] datetime NULL,
+	[PatientWorkplace] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL,
+	[Urgent] bit NOT NULL DEFAULT 0,
+	[Printed] bit NOT NULL DEFAULT 0,
+	[Handed] bit NOT NULL DEFAULT 0,
+	[SendByEmail] bit NOT NULL DEFAULT 0,
+	[BillID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[LabTests] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[NumericCode] int NOT NULL,
+	[Code] nvarchar(50) NOT NULL,
+	[Description] nvarchar(255) NOT NULL,
+	[DefaultPrivatePrice] decimal(18,2) NOT NULL DEFAULT 0,
+	[DefaultPrivateVAT] tinyint NOT NULL DEFAULT 0,
+	[DaysRequired] int NOT NULL DEFAULT 0,
+	[RegionaleCode] nvarchar(50) NULL,
+	[OfficialDescription] nvarchar(max) NULL,
+	[Notes] nvarchar(max) NULL,
+	[IsBloodSample] bit NOT NULL DEFAULT 0,
+	[BloodSampleID] int NULL,
+	[LabMaterialID] int NULL,
+	[LabMaterialQuantity] int NOT NULL DEFAULT 0,
+	[Hidden] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [dbo].[LabTestCompanyPrices] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[CompanyID] int NOT NULL,
+	[LabTestID] int NOT NULL,
+	[Price] decimal(18,2) NOT NULL,
+	[VAT] tinyint NOT NULL
+)
+GO
+
+CREATE TABLE [dbo].[LabFileTests] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[LabFileID] int NOT NULL,
+	[LabTestID] int NOT NULL,
+	[Price] decimal(18,2) NOT NULL,
+	[VAT] tinyint NOT NULL,
+	[Quantity] int NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [dbo].[LabMaterials] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[NumericCode] int NOT NULL,
+	[Code] nvarchar(50) NOT NULL,
+	[Description] nvarchar(255) NOT NULL,
+	[PrintOnLabelRow1] nvarchar(255) NOT NULL,
+	[PrintOnLabelRow2] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[LabNonWorkingDays] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Date] datetime NOT NULL,
+	[LocationID] int NOT NULL
 )
 GO
 

@@ -85,30 +85,32 @@ namespace VisitsDatabaseLibrary
         /// those lists aligned.
         /// </summary>
         protected string[] detailColumnNames = new string[]{
-                "Details",
-                "GlassesDetails",
-                "GlassesValue",
-                "InvoicedAmount",
-                "AmountPaid",
-                "LensCharge",
-                "FittingCharge",
-                "FrameCharge",
-                "FrameCost",
-                "SolutionCharge",
-                "RemovalPrice",
-                "SolutionPrice",
-                "SunglassLensCharge",
-                "SunglassFittingCharge",
-                "SunglassFrameCharge" ,
-                "ScleralLensCharge",
-                "ScleralFittingCharge",
-                "hwReadingDistanceText",
-                "hwReadingIntermediateText",
-                "SpectacleLensMaterial" ,
-                "ContactLensMaterial",
-                "OphthalmologyPixMD",
-                "ContactPrescriptionValues",
-                "DetailColumn24"};
+                "visitVisualExams",
+                "visitStrumentalExams",
+                "visitDrugs",
+                "visitTherapies",
+                "visitProposedOperation",
+                "chartPrecedentDiseases",
+                "chartPrecedentOperations",
+                "chartAnamnesis",
+                "chartAllergies",
+                "chartVisualExams",
+                "chartStrumentalExams",
+                "chartNotes",
+                "operationPathology",
+                "operationOperation",
+                "operationDescription",
+                "operationPathologyCode",
+                "operationOperationCode",
+                "operationGeneratedDRG",
+                "dismissionPathology",
+                "dismissionOperation",
+                "dismissionDrugs",
+                "dismissionTherapies",
+                "dismissionNextCheckup",
+                "dismissionSignature",
+                "memoText",
+                "letterText"};
 
         protected string[] valuesColumnNames = new string[20];
 
@@ -349,7 +351,7 @@ namespace VisitsDatabaseLibrary
             SqlParameter unknownRecallParam2 = visInsert.Parameters.Add(unknownRecallParam);
 
             // Each detail column is bound as a string parameter named after its column. For
-            // example, "LensCharge" becomes @LensCharge, fed from the row's LensCharge column.
+            // example, "visitDrugs" becomes @visitDrugs, fed from the row's visitDrugs column.
             for (int i = 0; i < detailColumnNames.Length; i++)
             {
                 SqlParameter detailParam = new SqlParameter();
@@ -637,8 +639,8 @@ namespace VisitsDatabaseLibrary
         {
             string currentValues = "";
 
-            // Each column adds the fragment "Name = @Name, ". With 24 detail columns and 20
-            // reading columns, that is 44 assignments after the four fixed ones.
+            // Each column adds the fragment "Name = @Name, ". With 26 text columns and 20
+            // reading columns, that is 46 assignments after the four fixed ones.
             for (int i = 0; i < detailColumnNames.Length; i++)
             {
                 currentValues = currentValues + String.Format(@"{0} = @{0}, ",
