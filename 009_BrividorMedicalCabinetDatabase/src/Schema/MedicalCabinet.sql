@@ -115,7 +115,8 @@ CREATE TABLE [dbo].[Clients] (
 	[referralID] int NULL,
 	[privacyModule] bit NULL,
 	[DidNotCome] bit NULL,
-	[Registered] bit NULL,
+	-- Patient(SqlDataReader) unboxes it directly.
+	[Registered] bit NOT NULL DEFAULT 0,
 	[isSociety] bit NULL,
 	[isUnderTest] bit NULL,
 	[billingAddress] nvarchar(255) NULL,
@@ -889,6 +890,15 @@ CREATE TABLE [dbo].[CustomListAvailabilities] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[CustomListId] int NULL,
 	[DoctorIndex] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[CustomListEntries] (
+	[CustomListEntryId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[CustomListId] int NULL,
+	[Text] nvarchar(max) NULL,
+	[Code] nvarchar(255) NULL,
+	[Notes] nvarchar(max) NULL
 )
 GO
 
