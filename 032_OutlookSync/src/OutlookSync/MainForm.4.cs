@@ -110,6 +110,8 @@ namespace OutlookSync
 		private void InitializeDatabase()
 		{
 			database = new MainDatabase(sharedLoginOptions.CurrentUserID, sharedLoginOptions.CurrentUserPassword);
+			// The visit control reads the user's permission when InitializeComponents builds it.
+			Brividor.MedicalVisitControl.MedicalVisitControl.VisitPermission = database.CurrentUserDetails.VisitsPermission;
 
 			// initialize shared objects
 			DigitalSignatureProvider.Initialize((IMainDatabase)database);

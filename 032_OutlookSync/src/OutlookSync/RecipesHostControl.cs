@@ -247,6 +247,12 @@ namespace OutlookSync
                 formatter.Serialize(m, settings.SavedRecipes);
                 sqlCommand.Parameters.Add("@RecipesSettings", System.Data.SqlDbType.VarBinary).Value = m.ToArray();
                 sqlCommand.Connection.Open();
+                // The login's Operators row is made the first time its recipes are saved.
+                SqlCommand operatorCommand = new SqlCommand("IF NOT EXISTS (SELECT * FROM Operators WHERE LoginName = @LoginName) " +
+                    "INSERT INTO Operators (LoginName, UserType) VALUES (@LoginName, @UserType)", sqlCommand.Connection);
+                operatorCommand.Parameters.AddWithValue("@LoginName", ClinicDatabases.CurrentUserDetails.LoginName);
+                operatorCommand.Parameters.AddWithValue("@UserType", (int)ClinicDatabases.CurrentUserDetails.UserType);
+                operatorCommand.ExecuteNonQuery();
                 int recordsAffected = sqlCommand.ExecuteNonQuery();
                 return true;
             }

@@ -380,15 +380,17 @@ namespace Brividor.MedicalVisitControl
             // printButton
             // 
             this.printButton.Name = "printButton";
+            this.printButton.Click += new System.EventHandler(this.PrintSelectedVisit);
             // 
             // saveButton
             // 
             this.saveButton.Name = "saveButton";
+            this.saveButton.Click += new System.EventHandler(this.OnStoreCurrentVisitClick);
             // 
             // deleteButton
             // 
             this.deleteButton.Name = "deleteButton";
-            this.deleteButton.Click += new System.EventHandler(this.OnRefreshVisitsClick);
+            this.deleteButton.Click += new System.EventHandler(this.DeleteSelectedVisit);
             // 
             // closeButton
             // 
@@ -476,6 +478,7 @@ namespace Brividor.MedicalVisitControl
             // patientLabel
             // 
             this.patientLabel.Name = "patientLabel";
+            this.patientLabel.Click += new System.EventHandler(this.RaiseClientSelected);
             // 
             // doctorLabel
             // 
@@ -488,7 +491,7 @@ namespace Brividor.MedicalVisitControl
             // addVisitButton
             // 
             this.addVisitButton.Name = "addVisitButton";
-            this.addVisitButton.Click += new System.EventHandler(this.RaiseClientSelected);
+            this.addVisitButton.Click += new System.EventHandler(this.OnCreateVisitClick);
             // 
             // fifthSeparator
             // 
@@ -501,12 +504,12 @@ namespace Brividor.MedicalVisitControl
             // printVisitButton
             // 
             this.printVisitButton.Name = "printVisitButton";
-            this.printVisitButton.Click += new System.EventHandler(this.OnPreviousClick);
+            this.printVisitButton.Click += new System.EventHandler(this.PrintSelectedVisit);
             // 
             // exportButton
             // 
             this.exportButton.Name = "exportButton";
-            this.exportButton.Click += new System.EventHandler(this.OnNextClick);
+            this.exportButton.Click += new System.EventHandler(this.OnExportVisitClick);
             // 
             // letterLabel
             // 
@@ -984,6 +987,7 @@ namespace Brividor.MedicalVisitControl
             // deleteMenuItem
             // 
             this.deleteMenuItem.Name = "deleteMenuItem";
+            this.deleteMenuItem.Click += new System.EventHandler(this.DeleteSelectedVisit);
             // 
             // copyMenuItem
             // 
@@ -1014,10 +1018,12 @@ namespace Brividor.MedicalVisitControl
             this.separatorAfterPrint,
             this.closeMenuItem});
             this.dropDownButton.Name = "dropDownButton";
+            this.dropDownButton.DropDownOpening += new System.EventHandler(this.UpdateImageMenuState);
             // 
             // exportMenuItem
             // 
             this.exportMenuItem.Name = "exportMenuItem";
+            this.exportMenuItem.Click += new System.EventHandler(this.OnCommandClick);
             // 
             // separatorAfterExport
             // 
@@ -1026,6 +1032,7 @@ namespace Brividor.MedicalVisitControl
             // imageMenuItem
             // 
             this.imageMenuItem.Name = "imageMenuItem";
+            this.imageMenuItem.Click += new System.EventHandler(this.OnSaveClick);
             // 
             // separatorAfterPrint
             // 
@@ -1336,10 +1343,12 @@ namespace Brividor.MedicalVisitControl
             // saveMenuItem
             // 
             this.saveMenuItem.Name = "saveMenuItem";
+            this.saveMenuItem.Click += new System.EventHandler(this.OnStoreCurrentVisitClick);
             // 
             // refreshMenuItem
             // 
             this.refreshMenuItem.Name = "refreshMenuItem";
+            this.refreshMenuItem.Click += new System.EventHandler(this.OnRefreshVisitsClick);
             // 
             // previousNextSplitButton
             // 
@@ -1347,6 +1356,7 @@ namespace Brividor.MedicalVisitControl
             this.previousResultItem,
             this.filterMenuItem});
             this.previousNextSplitButton.Name = "previousNextSplitButton";
+            this.previousNextSplitButton.ButtonClick += new System.EventHandler(this.OnFindVisitClick);
             // 
             // previousResultItem
             // 
@@ -1372,7 +1382,7 @@ namespace Brividor.MedicalVisitControl
             // reportMenuItem
             // 
             this.reportMenuItem.Name = "reportMenuItem";
-            this.reportMenuItem.Click += new System.EventHandler(this.EditQuickMediaDirectories);
+            this.reportMenuItem.Click += new System.EventHandler(this.OnReportClick);
             // 
             // separatorB
             // 
@@ -1381,6 +1391,7 @@ namespace Brividor.MedicalVisitControl
             // settingsMenuItem
             // 
             this.settingsMenuItem.Name = "settingsMenuItem";
+            this.settingsMenuItem.Click += new System.EventHandler(this.EditQuickMediaDirectories);
             // 
             // helpMenuItem
             // 
@@ -1493,6 +1504,7 @@ namespace Brividor.MedicalVisitControl
             this.separatorAH,
             this.deleteAttachmentMenuItem});
             this.moreButton.Name = "moreButton";
+            this.moreButton.DropDownOpening += new System.EventHandler(this.UpdateMenuState);
             // 
             // separatorH
             // 
@@ -1633,10 +1645,12 @@ namespace Brividor.MedicalVisitControl
             // backButton
             // 
             this.backButton.Name = "backButton";
+            this.backButton.Click += new System.EventHandler(this.OnPreviousClick);
             // 
             // forwardButton
             // 
             this.forwardButton.Name = "forwardButton";
+            this.forwardButton.Click += new System.EventHandler(this.OnNextClick);
             // 
             // homeButton
             // 
@@ -1751,10 +1765,12 @@ namespace Brividor.MedicalVisitControl
             // menuInsertDosage
             // 
             this.menuInsertDosage.Name = "menuInsertDosage";
+            this.menuInsertDosage.Click += new System.EventHandler(this.OnInsertDrugClick);
             // 
             // menuInsertText
             // 
             this.menuInsertText.Name = "menuInsertText";
+            this.menuInsertText.Click += new System.EventHandler(this.OnInsertWarehouseClick);
             // 
             // attachmentsTab
             // 
@@ -1785,6 +1801,7 @@ namespace Brividor.MedicalVisitControl
             // addAttachmentButton
             // 
             this.addAttachmentButton.Name = "addAttachmentButton";
+            this.addAttachmentButton.Click += new System.EventHandler(this.OnValidateClick);
             // 
             // removeAttachmentButton
             // 
@@ -1829,14 +1846,17 @@ namespace Brividor.MedicalVisitControl
             // emailMenuItem
             // 
             this.emailMenuItem.Name = "emailMenuItem";
+            this.emailMenuItem.Click += new System.EventHandler(this.SendCurrentVisitByEmail);
             // 
             // faxMenuItem
             // 
             this.faxMenuItem.Name = "faxMenuItem";
+            this.faxMenuItem.Click += new System.EventHandler(this.SendSelectedVisitByEmail);
             // 
             // mailMenuItem
             // 
             this.mailMenuItem.Name = "mailMenuItem";
+            this.mailMenuItem.Click += new System.EventHandler(this.SendMediaByEmail);
             // 
             // archiveMenuItem
             // 

@@ -151,7 +151,7 @@ namespace Brividor.DrugsAndRecipes
             if (AppPaths.SabApplicationPath==null)
             {
                 string assPath = Assembly.GetExecutingAssembly().Location;
-                AppPaths.SabApplicationPath = assPath.Remove(assPath.LastIndexOf('\\'));
+                AppPaths.SabApplicationPath = assPath.Remove(assPath.LastIndexOfAny(new char[] { '\\', '/' }));
             }
             // Kept for the clipboard copy and the web service lookup, both of which read it after
             // construction.

@@ -42,7 +42,7 @@ namespace Brividor.DrugsAndRecipes
             if (AppPaths.OptionsFilePath == null)
             {
                 string location = Assembly.GetExecutingAssembly().Location;
-                AppPaths.OptionsFilePath = location.Remove(location.LastIndexOf('\\'));
+                AppPaths.OptionsFilePath = location.Remove(location.LastIndexOfAny(new char[] { '\\', '/' }));
             }
 
             InitializeComponent();

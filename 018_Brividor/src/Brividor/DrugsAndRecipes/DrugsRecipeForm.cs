@@ -141,7 +141,7 @@ namespace Brividor.DrugsAndRecipes
             {
                 // .Net base file name property: it returns a string containing the assembly file path
                 string execFolder = System.Reflection.Assembly.GetExecutingAssembly().Location;
-                AppPaths.ExecFolder = execFolder.Remove(execFolder.LastIndexOf('\\'));  // I remove the file name to get its containing folder path
+                AppPaths.ExecFolder = execFolder.Remove(execFolder.LastIndexOfAny(new char[] { '\\', '/' }));  // I remove the file name to get its containing folder path
             }
             InitializeComponent();
             dateTime_Create.Value = DateTime.Now.Date;

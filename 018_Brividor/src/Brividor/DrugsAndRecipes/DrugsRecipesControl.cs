@@ -56,7 +56,7 @@ namespace Brividor.DrugsAndRecipes
 		public DrugsRecipesControl()
 		{
 			this.assemblyDirectory = Assembly.GetExecutingAssembly().Location;
-			this.assemblyDirectory = assemblyDirectory.Remove(assemblyDirectory.LastIndexOf('\\'));
+			this.assemblyDirectory = assemblyDirectory.Remove(assemblyDirectory.LastIndexOfAny(new char[] { '\\', '/' }));
 
 			InitializeComponent();
 			if (!RecipePrinter.HasInstalledPrinter()) {

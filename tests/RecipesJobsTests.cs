@@ -1,0 +1,21 @@
+using System;
+using OutlookSync;
+using Xunit;
+
+namespace Brividor.Tests
+{
+    [Collection("Forms")]
+    public class RecipesJobsTests
+    {
+        [Fact]
+        public void RecipesControlLoadsThePrintersBarcodeFontAndStopsAtItsHiddenFamilyName()
+        {
+            // The recipes control as MainForm makes it: it finds its folder, asks the recipe printer for a printer, and the
+            // printer loads its barcode font (a blank placeholder), then looks its family up under a hidden name: the stop
+            // the README lists.
+            TypeInitializationException stop = Assert.Throws<TypeInitializationException>(() => new RecipesHostControl());
+            ArgumentException notFound = Assert.IsType<ArgumentException>(stop.InnerException);
+            Assert.Contains("FontFamily", notFound.StackTrace);
+        }
+    }
+}
