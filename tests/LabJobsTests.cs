@@ -56,6 +56,7 @@ namespace Brividor.Tests
 
             LabFile found = labDB.LoadLabFile(labFile.ID);
             Assert.Equal(number, found.Number);
+            Assert.Equal(patientID, ((Client)found.Patient).ID);
             Assert.Equal(company.ID, found.CompanyID);
             Assert.Equal("A digiuno", found.Notes);
             Assert.Equal(new[] { "FER" + suffix, "GLU" + suffix }, found.LabFileTests.Select(t => t.LabTest.Code).OrderBy(c => c));

@@ -1737,6 +1737,8 @@ namespace Brividor.LabDatabaseLibrary
             }
 
             Patient patient = new Patient(reader);
+            // "ID" here is the lab file's own key (its columns come first): the patient is the file's ClientID.
+            patient.ID = (int)reader["ClientID"];
 
             LabFile labFile = new LabFile((int)reader["Number"], (DateTime)reader["Date"], location, patient);
             labFile.ID = (int)reader["ID"];
