@@ -13,6 +13,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     // The visits database as MainDatabase joins it, against the SQL Server stand-in that .ci/run starts on 2301.
+    [Collection("Forms")]
     public class VisitsDatabaseTests
     {
         /// <summary>The patient and the visit row of an appointment of doctor 1, as the patient listing and the
