@@ -19,7 +19,7 @@ namespace Brividor.Tests
         private static LabTest NewLabTest(LabDatabase labDB, string code, float price)
         {
             LabTest labTest = new LabTest { NumericCode = labDB.GetNextLabTestNumericCode(), Code = code, Description = "Esame " + code,
-                DefaultPrivatePrice = price, DefaultPrivateVAT = 22, DaysRequired = 2 };
+                DefaultPrivatePrice = price, DefaultPrivateVAT = 22, DaysRequired = 2, Notes = "Nota " + code };
             Assert.True(labDB.InsertLabTest(labTest));
             return labTest;
         }
@@ -36,12 +36,14 @@ namespace Brividor.Tests
             LabTest ferritin = NewLabTest(labDB, "FER" + suffix, 25.5f);
             Assert.True(labDB.CodeExists("GLU" + suffix));
 
-            // The company's price list, as the company price dialog saves it.
+            // The company's price list, as the company price dialog saves it (in another order than the tests, so
+            // that a price's key is not its test's).
             labDB.SaveCompanyPrices(company, new List<LabTestCompanyPrice> {
-                new LabTestCompanyPrice { LabTest = glucose, Company = company, Price = 8f, VAT = 22 },
-                new LabTestCompanyPrice { LabTest = ferritin, Company = company, Price = 20f, VAT = 22 } });
+                new LabTestCompanyPrice { LabTest = ferritin, Company = company, Price = 20f, VAT = 22 },
+                new LabTestCompanyPrice { LabTest = glucose, Company = company, Price = 8f, VAT = 22 } });
             List<LabTestCompanyPrice> prices = labDB.LoadLabTestCompanyPrices(company);
             Assert.Equal(new[] { 8f, 20f }, prices.OrderBy(p => p.Price).Select(p => p.Price));
+            Assert.Equal(new[] { glucose.ID, ferritin.ID }, prices.OrderBy(p => p.Price).Select(p => p.LabTest.ID));
             Assert.Equal(8f, labDB.GetCompanyPriceForLabTest(glucose, company).Price);
 
             // A lab file of a patient with its two tests.
@@ -61,6 +63,12 @@ namespace Brividor.Tests
             Assert.Equal("A digiuno", found.Notes);
             Assert.Equal(new[] { "FER" + suffix, "GLU" + suffix }, found.LabFileTests.Select(t => t.LabTest.Code).OrderBy(c => c));
             Assert.Equal(48f, found.TotalPrice, 2);
+            // The file's tests as the lab's searches find them, each with its own file and its own lab test.
+            List<LabFileTest> fileTests = labDB.LoadLabFileTests(new FindLabFileTestData { LabFileID = labFile.ID });
+            Assert.Equal(new[] { glucose.ID, ferritin.ID }.OrderBy(id => id), fileTests.Select(t => t.LabTest.ID).OrderBy(id => id));
+            Assert.All(fileTests, t => Assert.Equal("Nota " + t.LabTest.Code, t.LabTest.Notes));
+            Assert.All(fileTests, t => Assert.Equal(labFile.ID, t.LabFile.ID));
+            Assert.All(fileTests, t => Assert.Equal("A digiuno", t.LabFile.Notes));
 
             // The reports of the files and of the company's prices.
             using (LabFileListReportDialog report = new LabFileListReportDialog(new List<LabFile> { found }))
@@ -75,6 +83,19 @@ namespace Brividor.Tests
                 ReportViewer viewer = report.Controls.OfType<ReportViewer>().Single();
                 Assert.Equal(company.Surname, viewer.LocalReport.Parameters.Single().Values.Single());
             }
+        }
+
+        [Fact]
+        public void LabOptionsAreSavedAndLoadedBack()
+        {
+            // As the lab window saves them when its options dialog closes, and loads them when it opens.
+            LabDatabase labDB = new LabDatabase(MainDatabaseTests.OpenMainDatabase());
+            string subject = "Referto " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.True(labDB.SaveOptions(new LabOptions { EmailSubject = subject, PresetLabLocationID = 3 }));
+
+            LabOptions loaded = labDB.LoadOptions();
+            Assert.Equal(subject, loaded.EmailSubject);
+            Assert.Equal(3, loaded.PresetLabLocationID);
         }
     }
 }

@@ -1802,7 +1802,7 @@ namespace Brividor.LabDatabaseLibrary
         private LabTest BuildLabTest(SqlDataReader reader)
         {
             LabTest labTest = new LabTest();
-            labTest.ID = (int)reader["ID"];
+            labTest.ID = (int)reader["LabTestID"];
             labTest.NumericCode = (int)reader["NumericCode"];
             labTest.Code = (string)reader["Code"];
             labTest.Description = (string)reader["Description"];
@@ -1812,7 +1812,7 @@ namespace Brividor.LabDatabaseLibrary
             labTest.DaysRequired = (int)reader["DaysRequired"];
             labTest.RegionaleCode = DataRowHelper.GetNullableStringFromDB(reader["RegionaleCode"]);
             labTest.OfficialDescription = DataRowHelper.GetNullableStringFromDB(reader["OfficialDescription"]);
-            labTest.Notes = DataRowHelper.GetNullableStringFromDB(reader["Notes"]);
+            labTest.Notes = DataRowHelper.GetNullableStringFromDB(reader["LabTestNotes"]);
             labTest.IsBloodSample = (bool)reader["IsBloodSample"];
             int bloodSampleID = DataRowHelper.GetNullableIntOrZeroFromDB(reader["BloodSampleID"]);
             if (bloodSampleID != 0)
@@ -1877,7 +1877,7 @@ namespace Brividor.LabDatabaseLibrary
                 (string)reader["CompanyName"],
                 (string)reader["CompanyAbbreviation"],
                 (DateTime)reader["BirthdayCompany"],
-                (DateTime)reader["CreationDate"],
+                (DateTime)reader["CompanyCreationDate"],
                 Color.Black);
         }
         #endregion
@@ -1950,8 +1950,7 @@ namespace Brividor.LabDatabaseLibrary
                 Connection.Close();
             }
             //load local defaults
-            string localPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                + @"\Brividor\MediaBouge\Labo\";
+            string localPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Brividor", "MediaBouge", "Labo");
             string labOptionsFile = Path.Combine(localPath, "LabOptions.bin");
             try
             {
@@ -1976,16 +1975,16 @@ namespace Brividor.LabDatabaseLibrary
             return labOptions;
         }
         /// <summary>
-        /// The local file is written first and outside the try block, so a missing folder or an IO
-        /// error throws before the database is touched.
+        /// The local file is written first and outside the try block, so an IO error throws before
+        /// the database is touched.
         /// </summary>
         public bool SaveOptions(LabOptions options)
         {
             //Save local defaults
-            string localPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                + @"\Brividor\MediaBouge\Labo\";
+            string localPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Brividor", "MediaBouge", "Labo");
             string labOptionsFile = Path.Combine(localPath, "LabOptions.bin");
             byte[] data = SerializationHelper.SerializeToBinary(options);
+            Directory.CreateDirectory(localPath);
             File.WriteAllBytes(labOptionsFile, data);
 
             SqlCommand command = new SqlCommand(Queries.UPDATE_STRING_OPTIONS, Connection);

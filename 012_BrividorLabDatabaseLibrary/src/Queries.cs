@@ -4,10 +4,13 @@ namespace Brividor.LabDatabaseLibrary
     /// SQL text and column names of the laboratory tables. Values always go in as parameters; the
     /// SELECT headers get their WHERE and ORDER BY appended by LabDatabase, so they end without
     /// either. The readers look columns up by name and take the first column of a name, which
-    /// is why the rows' own columns come first.
+    /// is why the rows' own columns come first; a lab test's key and notes and a company's
+    /// creation date, which the joined tables also hold, come under names of their own.
     /// </summary>
     internal static class Queries
     {
+        private const string LABTEST_COLUMNS = "LabTests.*, LabTests.ID AS LabTestID, LabTests.Notes AS LabTestNotes ";
+
         #region LabFiles columns
         public const string LABFILE_NUMBER = "Number";
         public const string LABFILE_DATE = "Date";
@@ -32,7 +35,7 @@ namespace Brividor.LabDatabaseLibrary
         /// </summary>
         public const string SELECT_LABFILE_HEADER =
             "SELECT LabFiles.*, patient.*, " +
-            "company.Surname AS CompanyName, company.Name AS CompanyAbbreviation, company.BirthDate AS BirthdayCompany, company.CreationDate AS CreationDate, " +
+            "company.Surname AS CompanyName, company.Name AS CompanyAbbreviation, company.BirthDate AS BirthdayCompany, company.CreationDate AS CompanyCreationDate, " +
             "bills.data AS BillDate, bills.numero AS BillNumber " +
             "FROM LabFiles " +
             "LEFT JOIN Clients patient ON patient.ClientID = LabFiles.ClientID " +
@@ -69,7 +72,7 @@ namespace Brividor.LabDatabaseLibrary
 
         #region LabTests
         public const string SELECT_LABTEST =
-            "SELECT LabTests.* FROM LabTests";
+            "SELECT " + LABTEST_COLUMNS + "FROM LabTests";
 
         public const string INSERT_LABTEST =
             "INSERT INTO LabTests (NumericCode, Code, Description, DefaultPrivatePrice, DefaultPrivateVAT, DaysRequired, RegionaleCode, OfficialDescription, Notes, IsBloodSample, BloodSampleID, LabMaterialID, LabMaterialQuantity, Hidden) " +
@@ -97,9 +100,9 @@ namespace Brividor.LabDatabaseLibrary
         public const string SELECT_LABFILETEST_HEADER =
             "SELECT LabFileTests.ID AS LabFileTest_ID, LabFileTests.Quantity, LabFileTests.Price, LabFileTests.VAT, " +
             "LabFiles.*, patient.*, " +
-            "company.Surname AS CompanyName, company.Name AS CompanyAbbreviation, company.BirthDate AS BirthdayCompany, company.CreationDate AS CreationDate, " +
+            "company.Surname AS CompanyName, company.Name AS CompanyAbbreviation, company.BirthDate AS BirthdayCompany, company.CreationDate AS CompanyCreationDate, " +
             "bills.data AS BillDate, bills.numero AS BillNumber, " +
-            "LabTests.* " +
+            LABTEST_COLUMNS +
             "FROM LabFileTests " +
             "INNER JOIN LabFiles ON LabFiles.ID = LabFileTests.LabFileID " +
             "INNER JOIN LabTests ON LabTests.ID = LabFileTests.LabTestID " +
@@ -108,7 +111,7 @@ namespace Brividor.LabDatabaseLibrary
             "LEFT JOIN bills ON bills.ID = LabFiles.BillID";
 
         public const string SELECT_LABFILETEST_HEADER_FOR_LABFILE =
-            "SELECT LabFileTests.ID AS LabFileTest_ID, LabFileTests.Quantity, LabFileTests.Price, LabFileTests.VAT, LabTests.* " +
+            "SELECT LabFileTests.ID AS LabFileTest_ID, LabFileTests.Quantity, LabFileTests.Price, LabFileTests.VAT, " + LABTEST_COLUMNS +
             "FROM LabFileTests INNER JOIN LabTests ON LabTests.ID = LabFileTests.LabTestID " +
             "WHERE LabFileTests.LabFileID = @labfileID " +
             "ORDER BY LabFileTests.ID";
@@ -144,8 +147,8 @@ namespace Brividor.LabDatabaseLibrary
         #region LabTestCompanyPrices
         private const string SELECT_LABTESTCOMPANYPRICES =
             "SELECT LabTestCompanyPrices.ID, LabTestCompanyPrices.CompanyID, LabTestCompanyPrices.Price, LabTestCompanyPrices.VAT, " +
-            "company.Surname AS CompanyName, company.Name AS CompanyAbbreviation, company.BirthDate AS BirthdayCompany, company.CreationDate AS CreationDate, " +
-            "LabTests.* " +
+            "company.Surname AS CompanyName, company.Name AS CompanyAbbreviation, company.BirthDate AS BirthdayCompany, company.CreationDate AS CompanyCreationDate, " +
+            LABTEST_COLUMNS +
             "FROM LabTestCompanyPrices " +
             "INNER JOIN LabTests ON LabTests.ID = LabTestCompanyPrices.LabTestID " +
             "INNER JOIN Clients company ON company.ClientID = LabTestCompanyPrices.CompanyID ";
