@@ -1,4 +1,5 @@
 using System;
+using Brividor.MedicalCabinetDatabase;
 using OutlookSync;
 using Xunit;
 
@@ -16,6 +17,16 @@ namespace Brividor.Tests
             TypeInitializationException stop = Assert.Throws<TypeInitializationException>(() => new RecipesHostControl());
             ArgumentException notFound = Assert.IsType<ArgumentException>(stop.InnerException);
             Assert.Contains("FontFamily", notFound.StackTrace);
+        }
+
+        [Fact]
+        public void TheSettingsFormAsksForOtherConnectedOperatorsOfTheSameDoctor()
+        {
+            // The settings form's two questions over Operators (the recipes' table), joined with the users' assignments:
+            // the test's user is the only one of its doctor.
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            Assert.False(mainDB.AreOtherSimilarUsers(false));
+            Assert.False(mainDB.AreOtherSimilarUsers(true));
         }
     }
 }

@@ -754,9 +754,10 @@ GO
 CREATE TABLE [dbo].[Operators] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[LoginName] nvarchar(255) NULL,
-	[UserType] int NULL,
 	-- The recipes control writes and reads its saved recipes serialized.
-	[RecipesSettings] varbinary(max) NULL
+	[RecipesSettings] varbinary(max) NULL,
+	-- MainDatabase.AreOtherSimilarUsers counts the connected ones (its UserType is GenericAssignments').
+	[connected] bit NULL
 )
 GO
 

@@ -249,9 +249,8 @@ namespace OutlookSync
                 sqlCommand.Connection.Open();
                 // The login's Operators row is made the first time its recipes are saved.
                 SqlCommand operatorCommand = new SqlCommand("IF NOT EXISTS (SELECT * FROM Operators WHERE LoginName = @LoginName) " +
-                    "INSERT INTO Operators (LoginName, UserType) VALUES (@LoginName, @UserType)", sqlCommand.Connection);
+                    "INSERT INTO Operators (LoginName) VALUES (@LoginName)", sqlCommand.Connection);
                 operatorCommand.Parameters.AddWithValue("@LoginName", ClinicDatabases.CurrentUserDetails.LoginName);
-                operatorCommand.Parameters.AddWithValue("@UserType", (int)ClinicDatabases.CurrentUserDetails.UserType);
                 operatorCommand.ExecuteNonQuery();
                 int recordsAffected = sqlCommand.ExecuteNonQuery();
                 return true;
