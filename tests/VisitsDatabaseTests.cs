@@ -91,6 +91,8 @@ namespace Brividor.Tests
             MedicalVisit second = visitsDB.GetVisit(secondID);
             second.Values[1] = 120m;
             second.VisitDrugs = "Aspirina";
+            second.VisitType = VisitType.Exam;
+            second.SavedDoctorName = "Dott. Rossi";
             Assert.True(visitsDB.ModifyVisit(second));
             // The first visit edited again.
             first = visitsDB.GetVisit(firstID);
@@ -110,6 +112,9 @@ namespace Brividor.Tests
             List<MedicalVisit> byDate = ((VisitsDatabase)visitsDB).FindVisitsHelper(new FindVisitData {
                 rangeStart = new DateTime(2026, 6, 9), rangeEnd = new DateTime(2026, 6, 10) });
             Assert.Contains(secondID, byDate.ConvertAll(v => v.ID));
+            MedicalVisit secondFound = visitsDB.GetVisit(secondID);
+            Assert.Equal(VisitType.Exam, secondFound.VisitType);
+            Assert.Equal("Dott. Rossi", secondFound.SavedDoctorName);
             Assert.DoesNotContain(firstID, byDate.ConvertAll(v => v.ID));
 
             // The visit report: its values with their history over both visits go to the report viewer.

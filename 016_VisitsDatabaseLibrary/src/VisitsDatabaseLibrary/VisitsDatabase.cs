@@ -407,6 +407,9 @@ namespace VisitsDatabaseLibrary
             unknownRecallParam.DbType = DbType.Boolean;
             unknownRecallParam.ParameterName = "@UnknownRecall";
             visUpdate.Parameters.Add(unknownRecallParam);
+            visUpdate.Parameters.Add(new SqlParameter { ParameterName = "@visitType", DbType = DbType.Int32, SourceColumn = VisitColumnNames.visitType });
+            visUpdate.Parameters.Add(new SqlParameter { ParameterName = "@sharedVisit", DbType = DbType.Boolean, SourceColumn = VisitColumnNames.sharedVisit });
+            visUpdate.Parameters.Add(new SqlParameter { ParameterName = "@savedDoctorName", DbType = DbType.String, SourceColumn = VisitColumnNames.savedDoctorName });
 
             for (int i = 0; i < detailColumnNames.Length; i++)
             {
@@ -640,7 +643,7 @@ namespace VisitsDatabaseLibrary
             string currentValues = "";
 
             // Each column adds the fragment "Name = @Name, ". With 26 text columns and 20
-            // reading columns, that is 46 assignments after the four fixed ones.
+            // reading columns, that is 46 assignments after the seven fixed ones.
             for (int i = 0; i < detailColumnNames.Length; i++)
             {
                 currentValues = currentValues + String.Format(@"{0} = @{0}, ",
@@ -659,6 +662,9 @@ namespace VisitsDatabaseLibrary
                         LastExamed = @LastExamed,
                         RecallSet = @RecallSet,
                         UnknownRecall = @UnknownRecall,
+                        visitType = @visitType,
+                        sharedVisit = @sharedVisit,
+                        savedDoctorName = @savedDoctorName,
                         {1}
                     WHERE ID = @ID",
                     visitsTableName, currentValues.TrimEnd(',', ' '));
