@@ -8,7 +8,7 @@ namespace Brividor.Tests
     // Runs against the SQL Server stand-in that .ci/run starts on the port the suite names (2301).
     public class DatabaseTests
     {
-        private const string ConnectionString = @"Data Source=127.0.0.1,2301\DOTTORI;Initial Catalog=MedicalCabinet;User ID=sa;Password=x";
+        private const string ConnectionString = @"Data Source=127.0.0.1,2301\DOTTORI;Initial Catalog=MedicalCabinet;User ID=sa;Password=sa";
 
         [Fact]
         public void ZeroAndMinValueAreStoredAsNullAndReadBack()

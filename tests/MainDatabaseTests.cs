@@ -21,12 +21,13 @@ namespace Brividor.Tests
         // The test's own rows go in through this; MainDatabase.GetDoctorBaseConnectionString reads the same
         // ("CustomerSpecialised") from tests/App.config, as 032's app.config gives it.
         private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
-        internal const string ConnectionString = BaseConnectionString + ";User ID=sa;Password=x";
+        internal const string ConnectionString = BaseConnectionString + ";User ID=sa;Password=sa";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
-        /// the test makes the rows itself, with parameters).</summary>
+        /// the test makes the rows itself, with parameters, and the login with 035's statements).</summary>
         private static void MakeDoctorAndUser()
         {
+            StartPathTests.MakeLogin(UserName, "x");
             using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
                 connection.Open();

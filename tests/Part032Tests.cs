@@ -65,9 +65,10 @@ namespace Brividor.Tests
         [Fact]
         public void LoginFormBuildsAndAStandInDoctorLogsInThenTheLicenceCheckRefuses()
         {
-            // The SQL Server stand-in that .ci/run starts on 2301; it takes any SQL login.
+            // The SQL Server stand-in that .ci/run starts on 2301, with the doctor's SQL login made as 035 makes it.
             string connectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=start032;Password=x";
-            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connectionString))
+            StartPathTests.MakeLogin("start032", "x");
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
                 System.Data.SqlClient.SqlCommand delete = new System.Data.SqlClient.SqlCommand("DELETE FROM Doctors WHERE DoctorIndex = @index", connection);

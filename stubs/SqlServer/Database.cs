@@ -40,9 +40,9 @@ namespace SqlServerStandIn
         public TSqlException(int number, string message) : base(message) { Number = number; }
     }
 
-    internal sealed class Database
+    internal sealed partial class Database
     {
-        private readonly string connectionString;
+        private string connectionString;
         private Dictionary<string, string> columnTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private Dictionary<string, string> computedTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
@@ -58,7 +58,13 @@ namespace SqlServerStandIn
 
         public Database(string file)
         {
-            connectionString = new SqliteConnectionStringBuilder { DataSource = file, DefaultTimeout = 30, Pooling = false }.ToString();
+            connectionString = ConnectionString(file);
+            masterFile = file + ".master";
+        }
+
+        private static string ConnectionString(string file)
+        {
+            return new SqliteConnectionStringBuilder { DataSource = file, DefaultTimeout = 30, Pooling = false }.ToString();
         }
 
         public SqliteConnection Open()
@@ -68,7 +74,9 @@ namespace SqlServerStandIn
             TSql.RegisterFunctions(c);
             using (SqliteCommand cmd = c.CreateCommand())
             {
-                cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000;";
+                // The server's own data (logins, the list of databases) in the master file beside the data.
+                cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000; ATTACH DATABASE @master AS master; PRAGMA master.journal_mode=WAL;";
+                cmd.Parameters.AddWithValue("@master", masterFile);
                 cmd.ExecuteNonQuery();
             }
             return c;
@@ -96,8 +104,8 @@ namespace SqlServerStandIn
         private static readonly Regex PropertyProcedure = new Regex(@"^EXEC(UTE)?\s+(sys\.)?sp_(add|update|drop)extendedproperty\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex HelpFile = new Regex(@"^(EXEC(UTE)?\s+)?sp_helpfile\s*$", RegexOptions.IgnoreCase);
 
-        /// <summary>sp_add/update/dropextendedproperty with positional or named arguments (@name, @value, @level0type ... @level2name).</summary>
-        private void ExtendedProperty(SqliteConnection conn, string action, string argumentText, Dictionary<string, object> parameters, List<Result> results)
+        /// <summary>A procedure's arguments, positional or named (@name = value), by the names the procedure declares.</summary>
+        private Dictionary<string, object> ProcedureArguments(SqliteConnection conn, string argumentText, string[] names, Dictionary<string, object> parameters)
         {
             Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             List<string> arguments = new List<string>();
@@ -121,7 +129,7 @@ namespace SqlServerStandIn
             }
             for (int k = 0; k < arguments.Count; k++)
             {
-                string name = k < PropertyArguments.Length ? PropertyArguments[k] : "@extra" + k;
+                string name = k < names.Length ? names[k] : "@extra" + k;
                 string expression = arguments[k];
                 Match named = Regex.Match(expression, @"^(@\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
                 if (named.Success)
@@ -133,6 +141,16 @@ namespace SqlServerStandIn
                 Run(conn, TSql.Translate("SELECT " + expression), parameters, value);
                 values[name] = value.Rows.Count > 0 ? value.Rows[0][0] : null;
             }
+            foreach (string argument in names)
+                if (!values.ContainsKey(argument))
+                    values[argument] = null;
+            return values;
+        }
+
+        /// <summary>sp_add/update/dropextendedproperty with positional or named arguments (@name, @value, @level0type ... @level2name).</summary>
+        private void ExtendedProperty(SqliteConnection conn, string action, string argumentText, Dictionary<string, object> parameters, List<Result> results)
+        {
+            Dictionary<string, object> values = ProcedureArguments(conn, argumentText, PropertyArguments, parameters);
             foreach (string argument in PropertyArguments)
                 if (!values.ContainsKey(argument))
                     values[argument] = null;
@@ -321,6 +339,8 @@ namespace SqlServerStandIn
                 HelpFileResult(conn, results);
                 return false;
             }
+            if (Administer(conn, statement, parameters, results, out bool administered))
+                return administered;
             Match tx = Transaction.Match(statement);
             if (tx.Success)
             {
@@ -366,7 +386,9 @@ namespace SqlServerStandIn
                 return false;
             }
 
-            string translated = ViewToTable(TSql.Translate(statement));
+            string translated = ViewToTable(TSql.Translate(OtherDatabases(conn, statement)));
+            if (readOnly && Regex.IsMatch(translated, @"^\s*(INSERT|UPDATE|DELETE|CREATE|ALTER|DROP)\b", RegexOptions.IgnoreCase))
+                throw new TSqlException(3906, "Failed to update database \"" + MainName + "\" because the database is read-only.");
             Result result = new Result();
             Run(conn, translated, parameters, result);
             if (formatOnly)

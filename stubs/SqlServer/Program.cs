@@ -3,8 +3,9 @@
 // batches, RPC calls such as sp_executesql, transaction manager requests) and keeps the data in
 // SQLite. Only the T-SQL forms the suite sends are rewritten (see TSql.cs).
 //
-// Start: dotnet run --project stubs/SqlServer -- --port 2301 --schema PATH/MedicalCabinet.sql --data /tmp/mc.db
-// Settings may also come from the environment: SQLSTANDIN_PORT, SQLSTANDIN_SCHEMA, SQLSTANDIN_DATA.
+// Start: dotnet run --project stubs/SqlServer -- --port 2301 --schema PATH/MedicalCabinet.sql --data /tmp/mc.db --sa-password sa
+// Settings may also come from the environment: SQLSTANDIN_PORT, SQLSTANDIN_SCHEMA, SQLSTANDIN_DATA, SQLSTANDIN_SA_PASSWORD.
+// Logins and the administrative statements: see Administration.cs.
 // The database file is created from the schema script when it is missing. SIGTERM/SIGINT stop it.
 using System;
 using System.IO;
@@ -25,10 +26,13 @@ namespace SqlServerStandIn
             string schema = Setting(args, "--schema", "SQLSTANDIN_SCHEMA",
                 Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "009_BrividorMedicalCabinetDatabase", "src", "Schema", "MedicalCabinet.sql"));
             string data = Setting(args, "--data", "SQLSTANDIN_DATA", Path.Combine(Path.GetTempPath(), "MedicalCabinet.db"));
+            // sa's password when the server's master file is made (as SQL Server's setup takes it); later ALTER LOGIN sa changes it.
+            string saPassword = Setting(args, "--sa-password", "SQLSTANDIN_SA_PASSWORD", "sa");
 
             Database db = new Database(data);
             bool fresh = !File.Exists(data);
             db.CreatePropertyStore();
+            db.CreateServerStore(saPassword, Path.GetFullPath(data));
             if (fresh)
             {
                 try

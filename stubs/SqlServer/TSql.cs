@@ -104,7 +104,7 @@ namespace SqlServerStandIn
             return list;
         }
 
-        private static readonly Regex LineStatement = new Regex(@"\G(INSERT|UPDATE|DELETE|SELECT|CREATE|DROP|ALTER|DECLARE|EXEC|TRUNCATE|IF)\b", I);
+        private static readonly Regex LineStatement = new Regex(@"\G(INSERT|UPDATE|DELETE|SELECT|CREATE|DROP|ALTER|DECLARE|EXEC|TRUNCATE|IF|USE|BACKUP|RESTORE|sp_\w+)\b", I);
 
         /// <summary>A statement keyword at the start of a line begins a new statement, unless the one so far
         /// is an IF (its body follows) or an INSERT whose rows come from this SELECT.</summary>
@@ -215,6 +215,8 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"(\u0001\d+\u0001)\s*\+", "$1 ||");
             s = Regex.Replace(s, @"\+(\s*\u0001\d+\u0001)", "||$1");
             s = Regex.Replace(s, @"(\[?\w+\]?\s*\.\s*)?\[?(dbo|dravivia)\]?\s*\.\s*(?=[\[\w])", "", I);
+            s = Regex.Replace(s, @"\bsys\s*\.\s*server_principals\b", "master." + Database.ServerPrincipals, I);
+            s = Regex.Replace(s, @"\bsys\s*\.\s*database_principals\b", Database.DatabasePrincipals, I);
             s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f','now','localtime')", I);
             // Database extended properties are read from the rows sp_addextendedproperty keeps.
             s = Regex.Replace(s, @"\bDATABASEPROPERTYEX\s*\(\s*DB_NAME\s*\(\s*\)\s*,\s*(@\w+|\u0001\d+\u0001)\s*\)",
@@ -229,6 +231,8 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"^\s*DELETE\s+(?!FROM\b)", "DELETE FROM ", I);
             s = Regex.Replace(s, @"^\s*INSERT\s+(?!INTO\b)", "INSERT INTO ", I);
             s = Regex.Replace(s, @"^\s*TRUNCATE\s+TABLE\b", "DELETE FROM", I);
+            // INSERT INTO t (columns) (SELECT ...): SQLite takes the SELECT without its parentheses.
+            s = Regex.Replace(s, @"^(\s*INSERT\s+INTO\s+[^(]+\([^)]*\)\s*)\((\s*SELECT\b.*)\)\s*$", "$1$2", I | RegexOptions.Singleline);
             s = Regex.Replace(s, @"\(\s*max\s*\)", "", I);
 
             if (Regex.IsMatch(s, @"^\s*CREATE\s+TABLE\b", I))

@@ -17,6 +17,7 @@ namespace SqlServerStandIn
         private Stream stream;
         private SqliteConnection conn;
         private long transactionId;
+        private int generation;
         private static long nextTransaction = 1;
 
         public TdsSession(TcpClient client, Database db)
@@ -30,6 +31,7 @@ namespace SqlServerStandIn
             try
             {
                 stream = client.GetStream();
+                generation = db.Generation;
                 conn = db.Open();
                 while (true)
                 {
@@ -40,10 +42,17 @@ namespace SqlServerStandIn
                         break;
                     if ((status & 0x08) != 0 && transactionId != 0)
                         Rollback();
+                    if (generation != db.Generation && transactionId == 0)
+                    {
+                        // MedicalCabinet was attached from another file.
+                        conn.Dispose();
+                        generation = db.Generation;
+                        conn = db.Open();
+                    }
                     switch (type)
                     {
                         case 0x12: PreLogin(); break;
-                        case 0x10: Login(); break;
+                        case 0x10: if (!Login(msg)) return; break;
                         case 0x01: Batch(msg); break;
                         case 0x03: Rpc(msg); break;
                         case 0x0E: TransactionRequest(msg); break;
@@ -147,15 +156,41 @@ namespace SqlServerStandIn
             Send(t.ToArray());
         }
 
-        private void Login()
+        /// <summary>LOGIN7: the user, password (each byte XOR 0xA5 with its nibbles swapped) and database are checked
+        /// as SQL Server checks them; a refused login gets its error and the connection closes.</summary>
+        private bool Login(byte[] msg)
         {
+            string user = LoginField(msg, 40, false), password = LoginField(msg, 44, true), database = LoginField(msg, 68, false);
+            bool integrated = (msg[25] & 0x80) != 0;
+            string error = db.CheckLogin(conn, user, password, database, integrated, out int number, out string opened);
+            if (error != null)
+            {
+                Send(Error(number, error, 14), number == 4060 ? Error(18456, "Login failed for user '" + user + "'.", 14) : new byte[0], Done(0xFD, 0x02, 0, 0));
+                return false;
+            }
+            Database.CurrentLogin = user;
             Tokens ack = new Tokens();
             ack.U8(1).Bytes(new byte[] { 0x74, 0, 0, 4 }).BVarChar("Microsoft SQL Server").Bytes(new byte[] { 10, 50, 0x06, 0x40 });
-            Send(EnvChange(1, "MedicalCabinet", "master"),
+            Send(EnvChange(1, opened, "master"),
                 EnvCollation(),
                 EnvChange(4, PacketSize.ToString(), PacketSize.ToString()),
                 new Tokens().U8(0xAD).U16(ack.Length).Bytes(ack.ToArray()).ToArray(),
                 Done(0xFD, 0, 0, 0));
+            return true;
+        }
+
+        private static string LoginField(byte[] msg, int at, bool password)
+        {
+            int offset = BitConverter.ToUInt16(msg, at), chars = BitConverter.ToUInt16(msg, at + 2);
+            byte[] text = new byte[chars * 2];
+            Buffer.BlockCopy(msg, offset, text, 0, text.Length);
+            if (password)
+                for (int i = 0; i < text.Length; i++)
+                {
+                    int b = text[i] ^ 0xA5;
+                    text[i] = (byte)((b << 4) | (b >> 4));
+                }
+            return Encoding.Unicode.GetString(text);
         }
 
         private static int SkipAllHeaders(byte[] msg)
@@ -472,11 +507,11 @@ namespace SqlServerStandIn
             return new Tokens().U8(token).U16(status).U16(curCmd).Bytes(BitConverter.GetBytes(count)).ToArray();
         }
 
-        internal static byte[] Error(int number, string message)
+        internal static byte[] Error(int number, string message, byte severity = 16)
         {
             message = System.Text.RegularExpressions.Regex.Replace(message, @"^SQLite Error \d+: '(.*)'\.$", "$1", System.Text.RegularExpressions.RegexOptions.Singleline);
             Tokens body = new Tokens();
-            body.I32(number).U8(1).U8(16).U16(message.Length).Bytes(Encoding.Unicode.GetBytes(message))
+            body.I32(number).U8(1).U8(severity).U16(message.Length).Bytes(Encoding.Unicode.GetBytes(message))
                 .BVarChar("STANDIN").BVarChar("").I32(1);
             return new Tokens().U8(0xAA).U16(body.Length).Bytes(body.ToArray()).ToArray();
         }

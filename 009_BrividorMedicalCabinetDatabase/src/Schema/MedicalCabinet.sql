@@ -63,6 +63,14 @@ CREATE TABLE [dbo].[Users] (
 )
 GO
 
+-- The first doctor's roles, that 035's user management adds each user's login to (sp_addrolemember).
+CREATE ROLE [DoctorRole_1]
+GO
+CREATE ROLE [SecretaryRole_1]
+GO
+CREATE ROLE [AdminRole_1]
+GO
+
 CREATE TABLE [dbo].[Options] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[DoctorIndex] int NULL,
