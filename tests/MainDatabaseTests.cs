@@ -48,17 +48,22 @@ namespace Brividor.Tests
             }
         }
 
-        /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
-        internal static MainDatabase OpenMainDatabase()
+        /// <summary>Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
+        /// own (tests/App.config), whose connection strings the program reads: the test's is put back.</summary>
+        internal static void RestoreTestConfiguration()
         {
-            MakeDoctorAndUser();
-            // Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
-            // own (tests/App.config), whose connection string MainDatabase reads: the test's is put back.
             if (ConfigurationManager.ConnectionStrings["CustomerSpecialised"] == null)
             {
                 object clientConfiguration = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
                 typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { clientConfiguration });
             }
+        }
+
+        /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
+        internal static MainDatabase OpenMainDatabase()
+        {
+            MakeDoctorAndUser();
+            RestoreTestConfiguration();
             MainDatabase mainDB = new MainDatabase(UserName, "x");
             GenericClient.Referrals = mainDB.LoadReferrals();
             return mainDB;

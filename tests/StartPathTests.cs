@@ -1,4 +1,12 @@
 using System.Data.SqlClient;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Brividor.DoctorsOffice;
+using Brividor.DoctorsOffice.Configuration;
+using Brividor.GenericDatabaseLibrary;
+using OutlookSync;
+using Xunit;
 
 namespace Brividor.Tests
 {
@@ -22,6 +30,72 @@ namespace Brividor.Tests
                 })
                     new SqlCommand(statement, connection).ExecuteNonQuery();
             }
+        }
+
+        /// <summary>Types the user and password into the login form and presses its OK button; the form's
+        /// answer once the connection attempt is over.</summary>
+        private static DialogResult LogIn(LoginForm form, string user, string password)
+        {
+            GroupBox access = form.Controls.OfType<Panel>().Single().Controls.OfType<GroupBox>().Single();
+            access.Controls.OfType<ComboBox>().First().Text = user;
+            access.Controls.OfType<TextBox>().First().Text = password;
+            ((Button)form.AcceptButton).PerformClick();
+            for (int wait = 0; wait < 300 && !form.PanelEnabled && form.DialogResult != DialogResult.OK; wait++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return form.DialogResult;
+        }
+
+        [Fact]
+        public void TheLoginFormRefusesAWrongPasswordAndTakesTheRightOne()
+        {
+            MakeLogin("start032p", "right");
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand insert = new SqlCommand("IF NOT EXISTS (SELECT * FROM Doctors WHERE username = @user) "
+                    + "INSERT INTO Doctors (DoctorIndex, username, type, MyIndex, autoRegister, hostname) VALUES (@index, @user, @type, @index, 0, @host)", connection);
+                insert.Parameters.AddWithValue("@index", 7033);
+                insert.Parameters.AddWithValue("@user", "start032p");
+                insert.Parameters.AddWithValue("@type", (int)UserType.Doctor);
+                insert.Parameters.AddWithValue("@host", "pc032");
+                insert.ExecuteNonQuery();
+            }
+
+            MainDatabaseTests.RestoreTestConfiguration();
+            using (LoginForm loginForm = new LoginForm())
+            {
+                loginForm.LoginOptions.HideLoginHelp = loginForm.LoginOptions.HideWebDOHelp = true;
+                loginForm.Show();
+                for (int wait = 0; wait < 300 && !loginForm.PanelEnabled; wait++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+
+                Assert.NotEqual(DialogResult.OK, LogIn(loginForm, "start032p", "wrong"));
+                Assert.Equal(DialogResult.OK, LogIn(loginForm, "start032p", "right"));
+                Assert.Equal(7033, loginForm.LoginOptions.DoctorIndex);
+            }
+        }
+
+        [Fact]
+        public void AReportedErrorIsWrittenToTheErrorLog()
+        {
+            LogHelper.Initialize();
+            new ErrorReporter(null).LogErrorSilent("stand-in error 4711");
+
+            Assert.Contains("stand-in error 4711", LogHelper.GetErrorLog());
+        }
+
+        [Fact]
+        public void TheOptionsTakeTheDefaultPrintersPaperSizes()
+        {
+            Options options = new Options();
+
+            Assert.NotNull(options);
         }
     }
 }

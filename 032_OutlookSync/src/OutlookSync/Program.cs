@@ -28,6 +28,7 @@ namespace OutlookSync
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Brividor.DoctorsOffice.LogHelper.Initialize();
 
             SplashForm.IsLoading = true;
             SplashForm.ShowSplash(true, false, false);
