@@ -21,12 +21,13 @@ namespace Brividor.Tests
         // The test's own rows go in through this; MainDatabase.GetDoctorBaseConnectionString reads the same
         // ("CustomerSpecialised") from tests/App.config, as 032's app.config gives it.
         private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
-        internal const string ConnectionString = BaseConnectionString + ";User ID=sa;Password=x";
+        internal const string ConnectionString = BaseConnectionString + ";User ID=sa;Password=sa";
 
         /// <summary>The doctor and the login the database manager would have made (035 is a program, so
-        /// the test makes the rows itself, with parameters).</summary>
+        /// the test makes the rows itself, with parameters, and the login with 035's statements).</summary>
         private static void MakeDoctorAndUser()
         {
+            StartPathTests.MakeLogin(UserName, "x");
             using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
                 connection.Open();
@@ -47,17 +48,22 @@ namespace Brividor.Tests
             }
         }
 
-        /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
-        internal static MainDatabase OpenMainDatabase()
+        /// <summary>Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
+        /// own (tests/App.config), whose connection strings the program reads: the test's is put back.</summary>
+        internal static void RestoreTestConfiguration()
         {
-            MakeDoctorAndUser();
-            // Under Mono a SOAP proxy (the licence test) swaps System.Web's configuration in for the test's
-            // own (tests/App.config), whose connection string MainDatabase reads: the test's is put back.
             if (ConfigurationManager.ConnectionStrings["CustomerSpecialised"] == null)
             {
                 object clientConfiguration = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
                 typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { clientConfiguration });
             }
+        }
+
+        /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
+        internal static MainDatabase OpenMainDatabase()
+        {
+            MakeDoctorAndUser();
+            RestoreTestConfiguration();
             MainDatabase mainDB = new MainDatabase(UserName, "x");
             GenericClient.Referrals = mainDB.LoadReferrals();
             return mainDB;
