@@ -81,6 +81,8 @@ namespace Brividor.ClickATellProviderGateway
             set
             {
                 options = (value as Options);
+                this.baseAPIUrl = options.UseNewApiUrl ? newBaseAPIUrl : oldBaseAPIUrl;
+                this.baseAPISendUrl = options.UseNewApiUrl ? newAPISendUrl : oldAPISendUrl;
             }
         }
 
@@ -215,7 +217,7 @@ namespace Brividor.ClickATellProviderGateway
             }
             if (optionsDialog.ShowDialog() == DialogResult.OK)
             {
-                this.options = optionsDialog.Options;
+                this.Options = optionsDialog.Options;
                 optionsDialog.Dispose();
                 return true;
             }
