@@ -181,13 +181,20 @@ namespace Brividor.WeeklyScheduleControl
             }
 
             state.statusMessage = "Commencing Http Request: " + message.clientAssignedID;
-            // Marks the message as processing before the gateway call.
+            // Marks the message as processing before the gateway call; the request is chosen by the
+            // status it came with.
+            SmsStatus requestedStatus = message.status;
             message.SetProcessing();
             ReportProgress(50, state);
 
             SmsRequestResult message_result = null;
-            switch (message.status)
+            switch (requestedStatus)
             {
+                // A reminder to be sent by the provider at its scheduled time.
+                case SmsStatus.ToBeScheduled:
+                    message_result = _gateway.SendSms(message.messageText, message.destination, message.clientAssignedID, message.scheduledDateTime);
+                break;
+
                 case SmsStatus.ToBeCancelled:
                 // The following is called when we want to cancel a scheduled
                 // message

@@ -1,0 +1,108 @@
+using System;
+using System.Data.SqlClient;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using Brividor.AppointmentClassLibrary;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.WeeklyScheduleControl;
+using Xunit;
+using ClickATellGateway = Brividor.ClickATellProviderGateway.ClickATellProviderGateway;
+using ClickATellOptions = Brividor.ClickATellProviderGateway.Options;
+
+namespace Brividor.Tests
+{
+    // Prestations, SMS reminders and sync, joined as MainForm (MainForm.3.cs, MainForm.4.cs) joins them,
+    // against the SQL Server stand-in (2301) and the ClickATell provider stand-in (2303, the gateway's proxy).
+    [Collection("Forms")]
+    public class PrestationsSmsSyncTests
+    {
+        /// <summary>The schedule control: its constructor stops where the fingerprint check reads its hidden
+        /// registry key (ScheduleControl.2.cs:128); the constructor runs to there on the object.</summary>
+        private static ScheduleControl NewScheduleControl()
+        {
+            object control = FormatterServices.GetUninitializedObject(typeof(ScheduleControl));
+            try
+            {
+                typeof(ScheduleControl).GetConstructor(Type.EmptyTypes).Invoke(control, null);
+            }
+            catch (TargetInvocationException)
+            {
+            }
+            return (ScheduleControl)control;
+        }
+
+        [Fact]
+        public void AppointmentReminderReachesTheProviderThroughClickATell()
+        {
+            // The gateway encodes its text with System.Web, which under Mono swaps System.Web's configuration
+            // in for the program's own (and its appSettings, the proxy) the first time: that happens here,
+            // and the opener below puts the test's own back.
+            System.Web.HttpUtility.UrlEncode("Promemoria Rossi", System.Text.Encoding.ASCII);
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            string surname = "Sms" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int clientID = ScheduleDatabaseTests.MakePatient(surname);
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand mobile = new SqlCommand("UPDATE Clients SET MobileNumber = @MobileNumber WHERE ID = @ID", connection);
+                mobile.Parameters.AddWithValue("@MobileNumber", "+393331234567");
+                mobile.Parameters.AddWithValue("@ID", clientID);
+                mobile.ExecuteNonQuery();
+            }
+            // An appointment two working days ahead, inside the reminders' window.
+            DateTime start = DateTime.Today.AddDays(2).AddHours(11);
+            while (start.DayOfWeek == DayOfWeek.Sunday || Brividor.VelriTra.DatesHelper.IsHoliday(start))
+                start = start.AddDays(1);
+            Appointment appointment = new Appointment(0, start, TimeSpan.FromMinutes(30), clientID, surname, "Paolo",
+                new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1);
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
+
+            // The schedule as MainForm.3.cs joins it (the SMS services need none of the constructor's steps
+            // after the fingerprint check).
+            ScheduleControl scheduleControl = NewScheduleControl();
+            scheduleControl.ScheduleDB = mainDB.ScheduleDB;
+            scheduleControl.PrestationsSupplier = mainDB.PrestationsDB;
+            mainDB.ScheduleDB.ScheduleControl = scheduleControl;
+            ScheduleControlOptions options = new ScheduleControlOptions();
+            options.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME} {ORA_APPUNTAMENTO}";
+            options.AutoSmsOptions.DaysScheduleAhead = 3;
+            scheduleControl.Options = options;
+
+            // The gateway as its options dialog sets it up: the plain HTTP API, an account.
+            ClickATellGateway gateway = new ClickATellGateway();
+            ClickATellOptions gatewayOptions = new ClickATellOptions { UseNewApiUrl = false };
+            gatewayOptions.Credentials.Add("from", "DocOffice");
+            gatewayOptions.Credentials.Add("api_id", "1234");
+            gatewayOptions.Credentials.Add("user", "studio");
+            gatewayOptions.Credentials.Add("password", "segreto");
+            gateway.Options = gatewayOptions;
+            scheduleControl.InitializeSmsServices(gateway);
+            // MainForm.CheckSmsLogin
+            AutomaticSmsManagement.gatewayLoggedIn = gateway.TestLoginSuccess();
+            Assert.True(AutomaticSmsManagement.gatewayLoggedIn);
+
+            scheduleControl.PerformAutomaticSmsScheduling();
+
+            // Read back from the provider stand-in.
+            string received = "";
+            for (int i = 0; i < 100 && !received.Contains(surname); i++)
+            {
+                
+                Thread.Sleep(100);
+                Application.DoEvents();
+                using (WebClient client = new WebClient())
+                    received = client.DownloadString("http://127.0.0.1:2303/received");
+            }
+            // The message carries the appointment as its client ID, the patient's number and the filled text.
+            string line = Array.Find(received.Split('\n'), l => l.Contains(surname));
+            string[] fields = line.Split('\t');
+            Assert.Equal(appointment.MultiDoctorAppointmentID.ToString(), fields[1]);
+            Assert.Equal("393331234567", fields[2]);
+            Assert.StartsWith("Promemoria " + surname + " ", fields[5]);
+        }
+    }
+}
