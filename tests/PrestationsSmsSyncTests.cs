@@ -6,8 +6,11 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
+using Brividor.DoctorsOffice;
 using Brividor.MedicalCabinetDatabase;
+using Brividor.VelriTra.Office;
 using Brividor.WeeklyScheduleControl;
+using Outlook = Microsoft.Office.Interop.Outlook;
 using Xunit;
 using ClickATellGateway = Brividor.ClickATellProviderGateway.ClickATellProviderGateway;
 using ClickATellOptions = Brividor.ClickATellProviderGateway.Options;
@@ -103,6 +106,67 @@ namespace Brividor.Tests
             Assert.Equal(appointment.MultiDoctorAppointmentID.ToString(), fields[1]);
             Assert.Equal("393331234567", fields[2]);
             Assert.StartsWith("Promemoria " + surname + " ", fields[5]);
+        }
+    
+        /// <summary>Confirms the dialog of type T as soon as it is shown (its accept button).</summary>
+        private static System.Windows.Forms.Timer ConfirmWhenShown<T>() where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (form is T && form.Visible)
+                        ((IButtonControl)form.AcceptButton).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void TwoAppointmentsAreSyncedIntoOutlook()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            string surname = "Outlook" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int clientID = ScheduleDatabaseTests.MakePatient(surname);
+            DateTime first = DateTime.Today.AddDays(3).AddHours(9);
+            DateTime second = DateTime.Today.AddDays(4).AddHours(15).AddMinutes(30);
+            foreach (DateTime start in new[] { first, second })
+            {
+                mainDB.ScheduleDB.CreateAppointmentSynchronous(new Appointment(0, start, TimeSpan.FromMinutes(40), clientID, surname, "Paolo",
+                    new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Visita " + surname, 1), false);
+            }
+
+            // The sync form on the schedule's data; this week's and next month's appointments, each created in Outlook.
+            OutlookSyncOptions options = new OutlookSyncOptions();
+            options.doOuFromDatePreset = FromDatePreset.Today;
+            options.doOuToDatePreset = ToDatePreset.OneMonthFromNow;
+            options.doOuPatientsToSync = TriState.No;
+            options.doOuHowCreate = TriState.Yes;
+            options.doOuHowModify = TriState.Yes;
+            options.doOuHowDelete = TriState.No;
+            using (OutlookSyncForm form = new OutlookSyncForm(new ScheduleSyncDataProvider(mainDB.ScheduleDB, 1)))
+            using (System.Windows.Forms.Timer confirm = ConfirmWhenShown<OutlookRecapDialog>())
+            {
+                form.Options = options;
+                form.Show();
+                ((Button)form.Controls.Find("button3", true)[0]).PerformClick();
+            }
+
+            // Read back from Outlook's calendar.
+            Outlook.MAPIFolder calendar = new Outlook.ApplicationClass().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
+            System.Collections.Generic.List<Outlook._AppointmentItem> synced = new System.Collections.Generic.List<Outlook._AppointmentItem>();
+            foreach (Outlook._AppointmentItem item in calendar.Items)
+            {
+                // The patient's name leads the subject.
+                if (item.Subject == surname + " Paolo - Visita " + surname)
+                    synced.Add(item);
+            }
+            Assert.Equal(2, synced.Count);
+            Assert.Contains(synced, item => item.Start == first && item.Duration == 40);
+            Assert.Contains(synced, item => item.Start == second && item.Duration == 40);
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for Outlook's object model (Microsoft.Office.Interop.Outlook): Outlook is a host
 // program that cannot be had here. Only the members the project calls. Items hold the data set
-// on them, and folders hold the items added to them, in memory; calls that need Outlook itself
+// on them, and folders hold the items added to them, in memory: one store for the process, which
+// every Application reaches, as Outlook's own store; calls that need Outlook itself
 // (sending, showing an item) throw.
 using System;
 using System.Collections;
@@ -101,7 +102,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class NameSpace
     {
-        Dictionary<OlDefaultFolders, MAPIFolder> folders = new Dictionary<OlDefaultFolders, MAPIFolder>();
+        static Dictionary<OlDefaultFolders, MAPIFolder> folders = new Dictionary<OlDefaultFolders, MAPIFolder>();
 
         public void Logon(object profile = null, object password = null, object showDialog = null, object newSession = null)
         {
