@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Net;
 using System.Reflection;
@@ -8,6 +10,8 @@ using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
 using Brividor.DoctorsOffice;
 using Brividor.MedicalCabinetDatabase;
+using Brividor.Prestations;
+using Brividor.Prestations.PanelLibrary;
 using Brividor.VelriTra.Office;
 using Brividor.WeeklyScheduleControl;
 using Outlook = Microsoft.Office.Interop.Outlook;
@@ -157,7 +161,7 @@ namespace Brividor.Tests
 
             // Read back from Outlook's calendar.
             Outlook.MAPIFolder calendar = new Outlook.ApplicationClass().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
-            System.Collections.Generic.List<Outlook._AppointmentItem> synced = new System.Collections.Generic.List<Outlook._AppointmentItem>();
+            List<Outlook._AppointmentItem> synced = new List<Outlook._AppointmentItem>();
             foreach (Outlook._AppointmentItem item in calendar.Items)
             {
                 // The patient's name leads the subject.
@@ -167,6 +171,103 @@ namespace Brividor.Tests
             Assert.Equal(2, synced.Count);
             Assert.Contains(synced, item => item.Start == first && item.Duration == 40);
             Assert.Contains(synced, item => item.Start == second && item.Duration == 40);
+        }
+    
+        /// <summary>Runs the action once on each dialog of type T as it is shown.</summary>
+        private static System.Windows.Forms.Timer WhenShown<T>(Action<T> action) where T : Form
+        {
+            List<Form> handled = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (form is T && form.Visible && !handled.Contains(form))
+                    {
+                        handled.Add(form);
+                        action((T)form);
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>The prestations panel as MainForm.3.cs joins it, for a user with every permission.</summary>
+        private static PrestationsPanelControl NewPrestationsPanel(MainDatabase mainDB)
+        {
+            PrestationsPanelControl panel = new PrestationsPanelControl();
+            panel.PrestationsDB = mainDB.PrestationsDB;
+            mainDB.PrestationsDB.PrestationsControl = panel;
+            panel.Options = new PrestationsOptions();
+            panel.SetBillingPermission(true);
+            panel.EditPermission = true;
+            panel.FeesPermission = true;
+            return panel;
+        }
+
+        private static void Click(PrestationsPanelControl panel, string button)
+        {
+            panel.Controls.OfType<ToolStrip>().First().Items[button].PerformClick();
+        }
+
+        [Fact]
+        public void CategoryAddedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Igiene" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            // The categories as the database holds them (they load with the prestations).
+            mainDB.PrestationsDB.GetPrestationList(true);
+            int before = Prestation.Categories.Count;
+
+            using (WhenShown<CategoriesDialog>(dialog =>
+            {
+                ((ToolStrip)Find<ToolStrip>(dialog, "tsCommands")).Items["tsAddCategory"].PerformClick();
+                Find<TextBox>(dialog, "txtCategoryName").Text = name;
+                Find<Button>(dialog, "btnCategoriesOk").PerformClick();
+            }))
+            {
+                Click(panel, "categoriesButton");
+            }
+
+            // Read again from the database: the earlier categories stay, the new one is there with its ID.
+            mainDB.PrestationsDB.GetPrestationList(true);
+            Assert.Equal(before + 1, Prestation.Categories.Count);
+            Assert.NotEqual(0, Prestation.Categories.Single(c => c.Name == name).ID);
+        }
+
+        [Fact]
+        public void DiscountedPriceListAddedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Convenzione" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            using (WhenShown<DiscountedPriceListDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Last().Text = name;
+                dialog.Controls.OfType<NumericUpDown>().Last().Value = 15;
+                dialog.AcceptButton.PerformClick();
+            }))
+            using (WhenShown<DiscountedPriceListsDialog>(dialog =>
+            {
+                ToolStripItem newList = dialog.Controls.OfType<ToolStrip>().First().Items.OfType<ToolStripDropDownItem>()
+                    .SelectMany(d => d.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == "mNewPriceListMIt");
+                newList.PerformClick();
+                dialog.Close();
+            }))
+            {
+                Click(panel, "discountedPriceListsButton");
+            }
+
+            DiscountedPriceList saved = mainDB.PrestationsDB.LoadDiscountedPriceListsOnly().Single(l => l.Name == name);
+            Assert.Equal(15, saved.DefaultDiscountPercent);
         }
     }
 }

@@ -181,7 +181,7 @@ GO
 
 CREATE TABLE [dbo].[Prestations] (
 	[PrestationID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[AssociatedLab] nvarchar(255) NULL,
+	[AssociatedLab] nvarchar(255) NULL DEFAULT '',
 	[CategoryId] int NULL,
 	[DoctorIndex] int NULL,
 	[Name] nvarchar(max) NULL,
@@ -656,15 +656,6 @@ CREATE TABLE [dbo].[DiscountedPrice] (
 	[DoctorFeeModificationPercent] int NULL,
 	[DateStart] datetime NULL,
 	[DoctorFeeModification] float NULL
-)
-GO
-
-CREATE TABLE [dbo].[DiscountedPricesLists] (
-	[DiscountedPriceListID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[Name] nvarchar(max) NULL,
-	[Notes] nvarchar(max) NULL,
-	[DefaultDiscountPercent] int NULL,
-	[AgreementType] int NULL
 )
 GO
 

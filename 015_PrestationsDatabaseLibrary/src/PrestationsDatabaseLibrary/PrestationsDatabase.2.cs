@@ -272,12 +272,12 @@ namespace PrestationsDatabaseLibrary
 
     private void BuildDiscountedPricesSelectText()
     {
-      // No WHERE clause: every row of the source loads at once.
+      // No WHERE clause: every row of the source loads at once, with the columns that
+      // LoadDiscountedPricesAndLists reads.
       this.discountedPricesSelect.CommandText =
         string.Format(
-          @"SELECT ID, PrestationID, PackageID, WebserviceID, DiscountGroupID, PriceCardID, Price,
-                                   Price1, Price2, Price3, PackageQty,
-                                   WindowsFormName, ColumnSortingKey
+          @"SELECT DiscountedPriceID, DiscountedPriceListID, PrestationID, Cost, VAT, DoctorFee,
+                                   DoctorFeeFixedCost, DoctorFeePercentage, Notes, Disabled
                    FROM {0}",
           discountedPricesSource);
     }

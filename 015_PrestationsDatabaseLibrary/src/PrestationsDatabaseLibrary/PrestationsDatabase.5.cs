@@ -40,7 +40,7 @@ SELECT  dp1.DiscountedPriceID, dp1.PrestationID, dp1.DoctorIndex, dp1.Cost,
         dp1.DoctorFeePercentage, dp1.DoctorFeeFixedCost,
         dl1.*
 FROM    DiscountedPrices AS dp1 INNER JOIN
-        DiscountedPricesLists AS dl1 ON dl1.DiscountedPriceListID = dp1.DiscountedPriceListID
+        DiscountedPriceLists AS dl1 ON dl1.DiscountedPriceListID = dp1.DiscountedPriceListID
 WHERE dp1.DiscountedPriceID IN ({0})", string.Join(",", discountedPriceIDStrings.ToArray())));
             prosDiscountedPriceSelect.Connection = connection;
             // Opens and closes the connection only if it was closed on entry, so a caller that
@@ -125,7 +125,7 @@ SELECT  dp1.DiscountedPriceID, dp1.PrestationID, dp1.DoctorIndex, dp1.Cost,
         dp1.DoctorFeePercentage, dp1.DoctorFeeFixedCost,
         dl1.*
 FROM    DiscountedPrices AS dp1 INNER JOIN
-        DiscountedPricesLists AS dl1 ON dl1.DiscountedPriceListID = dp1.DiscountedPriceListID
+        DiscountedPriceLists AS dl1 ON dl1.DiscountedPriceListID = dp1.DiscountedPriceListID
 WHERE dp1.DiscountedPriceID = " + discountedPriceID.ToString());
             prosDiscountedPriceSelect.Connection = connection;
             bool wasOpen = connection.State == ConnectionState.Open;
@@ -191,7 +191,7 @@ SELECT  dp1.DiscountedPriceID, dp1.PrestationID, dp1.DoctorIndex, dp1.Cost,
         dp1.DoctorFeePercentage, dp1.DoctorFeeFixedCost,
         dl1.*
 FROM    DiscountedPrices AS dp1 INNER JOIN
-        DiscountedPricesLists AS dl1 ON dl1.DiscountedPriceListID = dp1.DiscountedPriceListID
+        DiscountedPriceLists AS dl1 ON dl1.DiscountedPriceListID = dp1.DiscountedPriceListID
 WHERE dp1.PrestationID = " + prestation.ID.ToString());
             prosDiscountedPriceSelect.Connection = connection;
             bool wasOpen = connection.State == ConnectionState.Open;
@@ -511,7 +511,7 @@ WHERE dp1.PrestationID = " + prestation.ID.ToString());
             try
             {
                 connection.Open();
-                cmdSelect = new SqlCommand("Select * From DiscountedPricesLists", connection);
+                cmdSelect = new SqlCommand("Select * From DiscountedPriceLists", connection);
                 reader = cmdSelect.ExecuteReader();
                 while (reader.Read())
                 {

@@ -448,8 +448,9 @@ namespace PrestationsDatabaseLibrary
                 }
             }
 
+            // The categories no longer in the list are deleted.
             SqlCommand updateCommand = mainDatabase.NewSqlCommand();
-            updateCommand.CommandText = "DELETE FROM Categories;";
+            updateCommand.CommandText = "DELETE FROM Categories";
             updateCommand.Connection = this.connection;
 
             if (updatedCategoryIds.Count > 0)
@@ -457,8 +458,9 @@ namespace PrestationsDatabaseLibrary
                 // The IDs are ints converted with ToString, so the list holds only digits and
                 // commas, for example "3,7,12" gives "not in (3,7,12)". With no categories the
                 // clause is omitted, since "in ()" is not valid SQL.
-                updateCommand.CommandText += string.Format(" DELETE FROM Prestations WHERE CategoryId not in ({0});", string.Join(",", updatedCategoryIds.ToArray()));
+                updateCommand.CommandText += string.Format(" WHERE CategoryId not in ({0})", string.Join(",", updatedCategoryIds.ToArray()));
             }
+            updateCommand.CommandText += ";";
 
             int affectedRows2 = updateCommand.ExecuteNonQuery();
 

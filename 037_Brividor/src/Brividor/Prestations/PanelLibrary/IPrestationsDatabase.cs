@@ -19,6 +19,23 @@ namespace Brividor.Prestations.PanelLibrary
         /// Returns the new prestation's ID; prices are saved with it.
         /// </summary>
         int CreatePrestation(Prestation prestation, List<DiscountedPrice> prices, bool reloadList);
+        bool ModifyPrestation(Prestation prestation);
+        bool DeletePrestation(int id, bool reloadList = true);
+        bool ModifyPrestationDiscountedPrices(Prestation prestation, List<DiscountedPrice> pricesToAddOrModify, List<DiscountedPrice> pricesToDelete);
+        Dictionary<string, string> GetExistingCodesForAllDoctors();
+        IMainDatabase MainDB { get; }
+        List<string> LoadAppointmentLocations();
+        void LoadPrestationAvailabilities(Prestation prestation, List<PrestationAvailability> prestationAvailabilities);
+        void SavePrestationAvailabilities(Prestation prestation, List<PrestationAvailability> prestationAvailabilities);
+
+        /// <summary>
+        /// Writes Prestation.Categories.
+        /// </summary>
+        void SaveCategories();
+        List<DiscountedPriceList> LoadDiscountedPriceListsOnly();
+        List<DiscountedPriceList> LoadDiscountedPricesAndLists();
+        void SaveDiscountedPriceLists(List<DiscountedPriceList> listsToAddOrModify, List<DiscountedPrice> pricesToAddOrModify,
+            List<DiscountedPriceList> listsToDelete, List<DiscountedPrice> pricesToDelete);
         List<DiscountedPrice> LoadDiscountedPricesFromTask(Prestation prestation);
         List<Client> GetCompaniesWithDiscountedPriceList(int discountedPriceListID);
         void FixDuplicateDiscountedPriceList(DiscountedPriceList list1, DiscountedPriceList duplicate);

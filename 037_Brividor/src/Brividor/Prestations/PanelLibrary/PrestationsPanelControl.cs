@@ -7,27 +7,40 @@ namespace Brividor.Prestations.PanelLibrary
 {
     /// <summary>
     /// The main program's prestations panel: the prestation list of the prestations database and
-    /// its custom lists.
+    /// its custom lists, with the tool bar that adds, edits and deletes prestations and opens the
+    /// categories and the discounted price lists.
     /// </summary>
     public class PrestationsPanelControl : UserControl
     {
         private PrestationListControl prestationListControl;
         private ListBox customListsListBox;
+        private ToolStrip toolStrip;
         private ToolTip toolTip;
         private IPrestationsDatabase prestationsDB;
         private PrestationsOptions options = new PrestationsOptions();
+        private bool billingPermission = true;
+        private bool editPermission;
+        private bool feesPermission;
 
         public PrestationsPanelControl()
         {
             prestationListControl = new PrestationListControl();
             prestationListControl.Dock = DockStyle.Fill;
             prestationListControl.GetPrestationsDB += delegate { return prestationsDB; };
+            prestationListControl.PrestationDoubleClicked += EditPrestation;
             customListsListBox = new ListBox();
             customListsListBox.Dock = DockStyle.Right;
+            toolStrip = new ToolStrip();
+            toolStrip.Items.Add(new ToolStripButton("+", null, delegate { NewPrestation(); }) { Name = "newPrestationButton" });
+            toolStrip.Items.Add(new ToolStripButton("...", null, delegate { EditSelectedPrestation(); }) { Name = "editPrestationButton" });
+            toolStrip.Items.Add(new ToolStripButton("-", null, delegate { DeleteSelectedPrestations(); }) { Name = "deletePrestationButton" });
+            toolStrip.Items.Add(new ToolStripButton("[ ]", null, delegate { EditCategories(); }) { Name = "categoriesButton" });
+            toolStrip.Items.Add(new ToolStripButton("%", null, delegate { EditDiscountedPriceLists(); }) { Name = "discountedPriceListsButton" });
             toolTip = new ToolTip();
             toolTip.Active = false;
             Controls.Add(prestationListControl);
             Controls.Add(customListsListBox);
+            Controls.Add(toolStrip);
         }
 
         public IPrestationsDatabase PrestationsDB
@@ -51,19 +64,22 @@ namespace Brividor.Prestations.PanelLibrary
             set { prestationListControl.OverviewMode = value; }
         }
 
+        /// <summary>
+        /// Without it the prestation dialog opens read only and nothing is added or deleted.
+        /// </summary>
         public bool EditPermission
         {
-            set { prestationListControl.EditPermission = value; }
+            set { editPermission = prestationListControl.EditPermission = value; }
         }
 
         public bool FeesPermission
         {
-            set { prestationListControl.FeesPermission = value; }
+            set { feesPermission = prestationListControl.FeesPermission = value; }
         }
 
         public void SetBillingPermission(bool billingPermission)
         {
-            prestationListControl.BillingPermission = billingPermission;
+            this.billingPermission = prestationListControl.BillingPermission = billingPermission;
         }
 
         /// <summary>
@@ -93,6 +109,97 @@ namespace Brividor.Prestations.PanelLibrary
             foreach (CustomList customList in ((ICustomListSupplier)prestationsDB).GetCustomLists())
             {
                 customListsListBox.Items.Add(customList);
+            }
+        }
+
+        public List<Prestation> SelectedPrestations
+        {
+            get { return prestationListControl.SelectedPrestations; }
+            set { prestationListControl.SelectedPrestations = value; }
+        }
+
+        /// <summary>
+        /// The prestation dialog joined to the prestations database.
+        /// </summary>
+        private PrestationDialog2 CreatePrestationDialog()
+        {
+            PrestationDialog2 dialog = new PrestationDialog2(prestationsDB.GetPrestationList(false), billingPermission, editPermission, feesPermission,
+                prestationsDB.CurrentDoctor.DoctorIndex, prestationsDB.LoadAppointmentLocations());
+            dialog.GetExistingCodesForAllDoctors += prestationsDB.GetExistingCodesForAllDoctors;
+            dialog.GetDiscountedPriceLists += prestationsDB.LoadDiscountedPriceListsOnly;
+            dialog.CheckIfItsOkToModifyADiscountedPriceInUse += prestationsDB.MainDB.CheckIfItsOkToModifyADiscountedPriceInUse;
+            dialog.LoadDiscountedPrices += prestationsDB.LoadDiscountedPricesFromTask;
+            dialog.LoadAvailabilities += prestationsDB.LoadPrestationAvailabilities;
+            dialog.SaveAvailabilities += prestationsDB.SavePrestationAvailabilities;
+            return dialog;
+        }
+
+        public void NewPrestation()
+        {
+            if (!editPermission)
+                return;
+            using (PrestationDialog2 dialog = CreatePrestationDialog())
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    prestationsDB.CreatePrestation(dialog.Prestation, dialog.PricesToAddOrModify, true);
+                    ReloadPrestations();
+                }
+            }
+        }
+
+        public void EditSelectedPrestation()
+        {
+            if (prestationListControl.SelectedPrestations.Count > 0)
+                EditPrestation(prestationListControl.SelectedPrestations[0]);
+        }
+
+        private void EditPrestation(Prestation prestation)
+        {
+            using (PrestationDialog2 dialog = CreatePrestationDialog())
+            {
+                dialog.Prestation = prestation;
+                // Only a changed prestation is written; without edit permission nothing counts as changed.
+                if (dialog.ShowDialog() == DialogResult.OK && dialog.Modified)
+                {
+                    Prestation modified = dialog.Prestation;
+                    prestationsDB.ModifyPrestationDiscountedPrices(modified, dialog.PricesToAddOrModify, dialog.PricesToDelete);
+                    prestationsDB.ModifyPrestation(modified);
+                    ReloadPrestations();
+                }
+            }
+        }
+
+        public void DeleteSelectedPrestations()
+        {
+            List<Prestation> selected = prestationListControl.SelectedPrestations;
+            if (!editPermission || selected.Count == 0)
+                return;
+            if (MessageBox.Show(string.Join(Environment.NewLine, selected.ConvertAll(p => p.Name).ToArray()), "", MessageBoxButtons.OKCancel) != DialogResult.OK)
+                return;
+            foreach (Prestation prestation in selected)
+                prestationsDB.DeletePrestation(prestation.ID, false);
+            ReloadPrestations();
+        }
+
+        public void EditCategories()
+        {
+            // The dialog changes Prestation.Categories only when it is confirmed.
+            using (CategoriesDialog dialog = new CategoriesDialog())
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    prestationsDB.SaveCategories();
+            }
+        }
+
+        public void EditDiscountedPriceLists()
+        {
+            // The dialog has no confirm button: the changes it collected are saved when it closes.
+            using (DiscountedPriceListsDialog dialog = new DiscountedPriceListsDialog(prestationsDB.LoadDiscountedPricesAndLists(), prestationsDB))
+            {
+                dialog.ShowDialog();
+                prestationsDB.SaveDiscountedPriceLists(dialog.ListsToModifyOrAdd, dialog.PricesToModifyOrAdd, dialog.ListsToDelete, dialog.PricesToDelete);
+                prestationListControl.RefreshDiscountedPrices();
             }
         }
     }
