@@ -60,8 +60,9 @@ namespace Brividor.Tests
                 mobile.Parameters.AddWithValue("@ID", clientID);
                 mobile.ExecuteNonQuery();
             }
-            // An appointment two working days ahead, inside the reminders' window.
-            DateTime start = DateTime.Today.AddDays(2).AddHours(11);
+            // An appointment three working days ahead, inside the reminders' window (a week ahead) and booked
+            // more than a day before its reminder.
+            DateTime start = DateTime.Today.AddDays(3).AddHours(11);
             while (start.DayOfWeek == DayOfWeek.Sunday || Brividor.VelriTra.DatesHelper.IsHoliday(start))
                 start = start.AddDays(1);
             Appointment appointment = new Appointment(0, start, TimeSpan.FromMinutes(30), clientID, surname, "Paolo",
@@ -76,7 +77,7 @@ namespace Brividor.Tests
             mainDB.ScheduleDB.ScheduleControl = scheduleControl;
             ScheduleControlOptions options = new ScheduleControlOptions();
             options.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME} {ORA_APPUNTAMENTO}";
-            options.AutoSmsOptions.DaysScheduleAhead = 3;
+            options.AutoSmsOptions.DaysScheduleAhead = 6;
             scheduleControl.Options = options;
 
             // The gateway as its options dialog sets it up: the plain HTTP API, an account.
