@@ -270,5 +270,32 @@ namespace Brividor.Tests
             DiscountedPriceList saved = mainDB.PrestationsDB.LoadDiscountedPriceListsOnly().Single(l => l.Name == name);
             Assert.Equal(15, saved.DefaultDiscountPercent);
         }
+    
+        [Fact]
+        public void ScheduleAddedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Ortodonzia" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            using (WhenShown<ScheduleDialog>(dialog =>
+            {
+                Find<TextBox>(dialog, "nameTextBox").Text = name;
+                Find<TextBox>(dialog, "descriptionTextBox").Text = "Controlli mensili";
+                dialog.AcceptButton.PerformClick();
+            }))
+            using (WhenShown<SchedulesDialog>(dialog =>
+            {
+                Find<ToolStrip>(dialog, "m_Toolbar").Items["m_addSchedule"].PerformClick();
+                dialog.Close();
+            }))
+            {
+                Click(panel, "schedulesButton");
+            }
+
+            Schedule saved = mainDB.PrestationsDB.LoadSchedules(true).Single(s => s.Name == name);
+            Assert.True(saved.ID > 0);
+            Assert.Equal("Controlli mensili", saved.Description);
+        }
     }
 }

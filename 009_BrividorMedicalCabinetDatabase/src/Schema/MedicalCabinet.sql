@@ -604,6 +604,25 @@ CREATE TABLE [dbo].[Categories] (
 )
 GO
 
+CREATE TABLE [dbo].[Schedules] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(255) NULL,
+	[Description] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[ScheduleTasks] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ScheduleID] int NOT NULL,
+	[PrestationID] int NOT NULL,
+	[Temp1] int NULL,
+	[Temp2] int NULL,
+	[Temp3] int NULL,
+	[Notes] nvarchar(max) NULL,
+	[DoNotBill] bit NULL
+)
+GO
+
 CREATE TABLE [dbo].[ContactLinks] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[FirstContactID] int NULL,

@@ -82,6 +82,61 @@ namespace PrestationsDatabaseLibrary
             //refresh local schedules
             List<Schedule> newSchedules = LoadSchedules(true);
         }
+        /// <summary>
+        /// Writes the schedules as the schedules dialog marked them (a new one carries a temporary
+        /// negative ID until it is inserted), with their tasks; a deleted schedule takes its tasks
+        /// with it. The cached schedules are reloaded.
+        /// </summary>
+        public void SaveSchedules(List<Schedule> schedules)
+        {
+            List<ScheduleTask> allScheduleTasks = new List<ScheduleTask>();
+            using (SqlConnection scheduleConnection = mainDatabase.CreateNewConnection())
+            {
+                scheduleConnection.Open();
+                foreach (Schedule schedule in schedules)
+                {
+                    SqlCommand sqlCommand = null;
+                    switch (schedule.DatabaseAction)
+                    {
+                        case DatabaseAction.INSERT:
+                            sqlCommand = new SqlCommand("INSERT INTO Schedules (Name, Description) VALUES (@Name, @Description); SELECT CAST(SCOPE_IDENTITY() AS int);", scheduleConnection);
+                            break;
+                        case DatabaseAction.UPDATE:
+                            sqlCommand = new SqlCommand("UPDATE Schedules SET Name = @Name, Description = @Description WHERE ID = @ID;", scheduleConnection);
+                            break;
+                        case DatabaseAction.DELETE:
+                            sqlCommand = new SqlCommand("DELETE FROM ScheduleTasks WHERE ScheduleID = @ID; DELETE FROM Schedules WHERE ID = @ID;", scheduleConnection);
+                            break;
+                    }
+                    if (sqlCommand != null)
+                    {
+                        sqlCommand.Parameters.AddWithValue("@Name", schedule.Name ?? "");
+                        sqlCommand.Parameters.AddWithValue("@Description", schedule.Description ?? "");
+                        sqlCommand.Parameters.AddWithValue("@ID", schedule.ID);
+                        if (schedule.DatabaseAction == DatabaseAction.INSERT)
+                        {
+                            int temporaryID = schedule.ID;
+                            schedule.ID = Convert.ToInt32(sqlCommand.ExecuteScalar());
+                            foreach (ScheduleTask scheduleTask in schedule.ScheduleTasks)
+                            {
+                                if (scheduleTask.ScheduleID == temporaryID)
+                                    scheduleTask.ScheduleID = schedule.ID;
+                            }
+                        }
+                        else
+                        {
+                            sqlCommand.ExecuteNonQuery();
+                        }
+                        sqlCommand.Dispose();
+                    }
+                    if (schedule.DatabaseAction != DatabaseAction.DELETE)
+                        allScheduleTasks.AddRange(schedule.ScheduleTasks);
+                    schedule.DatabaseAction = DatabaseAction.NONE;
+                }
+            }
+            SaveScheduleTasks(allScheduleTasks);
+        }
+
         //opens a dialog with all the Schedules
         public Schedule SelectSchedule()
         {

@@ -34,6 +34,12 @@ namespace Brividor.Prestations.PanelLibrary
         void SaveCategories();
         List<DiscountedPriceList> LoadDiscountedPriceListsOnly();
         List<DiscountedPriceList> LoadDiscountedPricesAndLists();
+        List<Schedule> LoadSchedules(bool reload);
+
+        /// <summary>
+        /// Writes the schedules as the schedules dialog marked them, with their tasks.
+        /// </summary>
+        void SaveSchedules(List<Schedule> schedules);
         void SaveDiscountedPriceLists(List<DiscountedPriceList> listsToAddOrModify, List<DiscountedPrice> pricesToAddOrModify,
             List<DiscountedPriceList> listsToDelete, List<DiscountedPrice> pricesToDelete);
         List<DiscountedPrice> LoadDiscountedPricesFromTask(Prestation prestation);

@@ -8,7 +8,7 @@ namespace Brividor.Prestations.PanelLibrary
     /// <summary>
     /// The main program's prestations panel: the prestation list of the prestations database and
     /// its custom lists, with the tool bar that adds, edits and deletes prestations and opens the
-    /// categories and the discounted price lists.
+    /// categories, the discounted price lists and the schedules.
     /// </summary>
     public class PrestationsPanelControl : UserControl
     {
@@ -36,6 +36,7 @@ namespace Brividor.Prestations.PanelLibrary
             toolStrip.Items.Add(new ToolStripButton("-", null, delegate { DeleteSelectedPrestations(); }) { Name = "deletePrestationButton" });
             toolStrip.Items.Add(new ToolStripButton("[ ]", null, delegate { EditCategories(); }) { Name = "categoriesButton" });
             toolStrip.Items.Add(new ToolStripButton("%", null, delegate { EditDiscountedPriceLists(); }) { Name = "discountedPriceListsButton" });
+            toolStrip.Items.Add(new ToolStripButton(">>", null, delegate { EditSchedules(); }) { Name = "schedulesButton" });
             toolTip = new ToolTip();
             toolTip.Active = false;
             Controls.Add(prestationListControl);
@@ -200,6 +201,18 @@ namespace Brividor.Prestations.PanelLibrary
                 dialog.ShowDialog();
                 prestationsDB.SaveDiscountedPriceLists(dialog.ListsToModifyOrAdd, dialog.PricesToModifyOrAdd, dialog.ListsToDelete, dialog.PricesToDelete);
                 prestationListControl.RefreshDiscountedPrices();
+            }
+        }
+
+        public void EditSchedules()
+        {
+            List<Schedule> schedules = prestationsDB.LoadSchedules(true);
+            // As with the price lists, the dialog marks its changes on the schedules, saved when it closes.
+            using (SchedulesDialog dialog = new SchedulesDialog(schedules, prestationsDB, editPermission))
+            {
+                dialog.ShowDialog();
+                if (editPermission)
+                    prestationsDB.SaveSchedules(schedules);
             }
         }
     }

@@ -6,11 +6,14 @@ namespace Brividor.Prestations.PanelLibrary
 {
     /// <summary>
     /// Shows the task tree of one schedule, each task by its prestation, and lets the user choose
-    /// a task. The tasks are shown read-only.
+    /// a task. The tasks are shown read-only; with editing enabled the schedule's name and
+    /// description are edited, and written to the schedule when the dialog is confirmed.
     /// </summary>
     public class ScheduleDialog : Form
     {
         private TreeView tasksTreeView;
+        private TextBox nameTextBox;
+        private TextBox descriptionTextBox;
 
         public ScheduleDialog(Schedule schedule, IPrestationsDatabase prestationsDB, bool editEnabled)
         {
@@ -34,11 +37,26 @@ namespace Brividor.Prestations.PanelLibrary
             Button okButton = new Button();
             okButton.DialogResult = DialogResult.OK;
             okButton.Dock = DockStyle.Bottom;
+            if (editEnabled)
+            {
+                nameTextBox = new TextBox { Name = "nameTextBox", Dock = DockStyle.Top, Text = schedule.Name };
+                descriptionTextBox = new TextBox { Name = "descriptionTextBox", Dock = DockStyle.Top, Text = schedule.Description };
+                okButton.Click += delegate
+                {
+                    schedule.Name = nameTextBox.Text;
+                    schedule.Description = descriptionTextBox.Text;
+                };
+            }
             Button cancelButton = new Button();
             cancelButton.DialogResult = DialogResult.Cancel;
             cancelButton.Dock = DockStyle.Bottom;
 
             Controls.Add(tasksTreeView);
+            if (editEnabled)
+            {
+                Controls.Add(descriptionTextBox);
+                Controls.Add(nameTextBox);
+            }
             Controls.Add(okButton);
             Controls.Add(cancelButton);
             AcceptButton = okButton;
