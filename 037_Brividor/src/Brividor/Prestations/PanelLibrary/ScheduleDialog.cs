@@ -6,14 +6,19 @@ namespace Brividor.Prestations.PanelLibrary
 {
     /// <summary>
     /// Shows the task tree of one schedule, each task by its prestation, and lets the user choose
-    /// a task. The tasks are shown read-only; with editing enabled the schedule's name and
-    /// description are edited, and written to the schedule when the dialog is confirmed.
+    /// a task. With editing enabled the schedule's name and description are edited, and written
+    /// to the schedule when the dialog is confirmed, and tasks are added to it.
     /// </summary>
     public class ScheduleDialog : Form
     {
         private TreeView tasksTreeView;
         private TextBox nameTextBox;
         private TextBox descriptionTextBox;
+        private Button addTaskButton;
+        /// <summary>
+        /// Negative IDs mark tasks not yet stored; saving the tasks hands their real IDs on.
+        /// </summary>
+        private static int nextTemporaryTaskID = -1;
 
         public ScheduleDialog(Schedule schedule, IPrestationsDatabase prestationsDB, bool editEnabled)
         {
@@ -46,6 +51,8 @@ namespace Brividor.Prestations.PanelLibrary
                     schedule.Name = nameTextBox.Text;
                     schedule.Description = descriptionTextBox.Text;
                 };
+                addTaskButton = new Button { Name = "addTaskButton", Dock = DockStyle.Top };
+                addTaskButton.Click += delegate { AddTask(schedule, prestationsDB); };
             }
             Button cancelButton = new Button();
             cancelButton.DialogResult = DialogResult.Cancel;
@@ -54,6 +61,7 @@ namespace Brividor.Prestations.PanelLibrary
             Controls.Add(tasksTreeView);
             if (editEnabled)
             {
+                Controls.Add(addTaskButton);
                 Controls.Add(descriptionTextBox);
                 Controls.Add(nameTextBox);
             }
@@ -61,6 +69,26 @@ namespace Brividor.Prestations.PanelLibrary
             Controls.Add(cancelButton);
             AcceptButton = okButton;
             CancelButton = cancelButton;
+        }
+
+        /// <summary>
+        /// The first task is the schedule's first visit; a later one follows a task chosen in the
+        /// task dialog.
+        /// </summary>
+        private void AddTask(Schedule schedule, IPrestationsDatabase prestationsDB)
+        {
+            List<ScheduleTask> scheduleTasks = schedule.ScheduleTasks;
+            ScheduleTask scheduleTask = new ScheduleTask { ID = nextTemporaryTaskID--, ScheduleID = schedule.ID, DatabaseAction = DatabaseAction.INSERT };
+            using (ScheduleTaskDialog dialog = new ScheduleTaskDialog(scheduleTask, scheduleTasks, prestationsDB, scheduleTasks.Count == 0))
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+            }
+            scheduleTasks.Add(scheduleTask);
+            schedule.RebuildSchedule(scheduleTasks);
+            tasksTreeView.Nodes.Clear();
+            tasksTreeView.Nodes.Add(CreateNode(schedule.ScheduleTaskTreeRoot, prestationsDB));
+            tasksTreeView.ExpandAll();
         }
 
         private static TreeNode CreateNode(ScheduleTask scheduleTask, IPrestationsDatabase prestationsDB)
