@@ -192,7 +192,7 @@ GO
 
 CREATE TABLE [dbo].[Prestations] (
 	[PrestationID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[AssociatedLab] nvarchar(255) NULL,
+	[AssociatedLab] nvarchar(255) NULL DEFAULT '',
 	[CategoryId] int NULL,
 	[DoctorIndex] int NULL,
 	[Name] nvarchar(max) NULL,
@@ -591,6 +591,25 @@ CREATE TABLE [dbo].[Categories] (
 )
 GO
 
+CREATE TABLE [dbo].[Schedules] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(255) NULL,
+	[Description] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[ScheduleTasks] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[ScheduleID] int NOT NULL,
+	[PrestationID] int NOT NULL,
+	[Temp1] int NULL,
+	[Temp2] int NULL,
+	[Temp3] int NULL,
+	[Notes] nvarchar(max) NULL,
+	[DoNotBill] bit NULL
+)
+GO
+
 CREATE TABLE [dbo].[ContactLinks] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[FirstContactID] int NULL,
@@ -643,15 +662,6 @@ CREATE TABLE [dbo].[DiscountedPrice] (
 	[DoctorFeeModificationPercent] int NULL,
 	[DateStart] datetime NULL,
 	[DoctorFeeModification] float NULL
-)
-GO
-
-CREATE TABLE [dbo].[DiscountedPricesLists] (
-	[DiscountedPriceListID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[Name] nvarchar(max) NULL,
-	[Notes] nvarchar(max) NULL,
-	[DefaultDiscountPercent] int NULL,
-	[AgreementType] int NULL
 )
 GO
 

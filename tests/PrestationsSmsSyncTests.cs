@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.SqlClient;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using Brividor.AppointmentClassLibrary;
+using Brividor.DoctorsOffice;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.Prestations;
+using Brividor.Prestations.PanelLibrary;
+using Brividor.VelriTra.Office;
+using Brividor.WeeklyScheduleControl;
+using Outlook = Microsoft.Office.Interop.Outlook;
+using Xunit;
+using ClickATellGateway = Brividor.ClickATellProviderGateway.ClickATellProviderGateway;
+using ClickATellOptions = Brividor.ClickATellProviderGateway.Options;
+
+namespace Brividor.Tests
+{
+    // Prestations, SMS reminders and sync, joined as MainForm (MainForm.3.cs, MainForm.4.cs) joins them,
+    // against the SQL Server stand-in (2301) and the ClickATell provider stand-in (2303, the gateway's proxy).
+    [Collection("Forms")]
+    public class PrestationsSmsSyncTests
+    {
+        /// <summary>The schedule control: its constructor stops where the fingerprint check reads its hidden
+        /// registry key (ScheduleControl.2.cs:128); the constructor runs to there on the object.</summary>
+        private static ScheduleControl NewScheduleControl()
+        {
+            object control = FormatterServices.GetUninitializedObject(typeof(ScheduleControl));
+            try
+            {
+                typeof(ScheduleControl).GetConstructor(Type.EmptyTypes).Invoke(control, null);
+            }
+            catch (TargetInvocationException)
+            {
+            }
+            return (ScheduleControl)control;
+        }
+
+        [Fact]
+        public void AppointmentReminderReachesTheProviderThroughClickATell()
+        {
+            // The gateway encodes its text with System.Web, which under Mono swaps System.Web's configuration
+            // in for the program's own (and its appSettings, the proxy) the first time: that happens here,
+            // and the opener below puts the test's own back.
+            System.Web.HttpUtility.UrlEncode("Promemoria Rossi", System.Text.Encoding.ASCII);
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            string surname = "Sms" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int clientID = ScheduleDatabaseTests.MakePatient(surname);
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand mobile = new SqlCommand("UPDATE Clients SET MobileNumber = @MobileNumber WHERE ID = @ID", connection);
+                mobile.Parameters.AddWithValue("@MobileNumber", "+393331234567");
+                mobile.Parameters.AddWithValue("@ID", clientID);
+                mobile.ExecuteNonQuery();
+            }
+            // An appointment three working days ahead, inside the reminders' window (a week ahead) and booked
+            // more than a day before its reminder.
+            DateTime start = DateTime.Today.AddDays(3).AddHours(11);
+            while (start.DayOfWeek == DayOfWeek.Sunday || Brividor.VelriTra.DatesHelper.IsHoliday(start))
+                start = start.AddDays(1);
+            Appointment appointment = new Appointment(0, start, TimeSpan.FromMinutes(30), clientID, surname, "Paolo",
+                new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1);
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
+
+            // The schedule as MainForm.3.cs joins it (the SMS services need none of the constructor's steps
+            // after the fingerprint check).
+            ScheduleControl scheduleControl = NewScheduleControl();
+            scheduleControl.ScheduleDB = mainDB.ScheduleDB;
+            scheduleControl.PrestationsSupplier = mainDB.PrestationsDB;
+            mainDB.ScheduleDB.ScheduleControl = scheduleControl;
+            ScheduleControlOptions options = new ScheduleControlOptions();
+            options.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME} {ORA_APPUNTAMENTO}";
+            options.AutoSmsOptions.DaysScheduleAhead = 6;
+            scheduleControl.Options = options;
+
+            // The gateway as its options dialog sets it up: the plain HTTP API, an account.
+            ClickATellGateway gateway = new ClickATellGateway();
+            ClickATellOptions gatewayOptions = new ClickATellOptions { UseNewApiUrl = false };
+            gatewayOptions.Credentials.Add("from", "DocOffice");
+            gatewayOptions.Credentials.Add("api_id", "1234");
+            gatewayOptions.Credentials.Add("user", "studio");
+            gatewayOptions.Credentials.Add("password", "segreto");
+            gateway.Options = gatewayOptions;
+            scheduleControl.InitializeSmsServices(gateway);
+            // MainForm.CheckSmsLogin
+            AutomaticSmsManagement.gatewayLoggedIn = gateway.TestLoginSuccess();
+            Assert.True(AutomaticSmsManagement.gatewayLoggedIn);
+
+            scheduleControl.PerformAutomaticSmsScheduling();
+
+            // Read back from the provider stand-in.
+            string received = "";
+            for (int i = 0; i < 100 && !received.Contains(surname); i++)
+            {
+                
+                Thread.Sleep(100);
+                Application.DoEvents();
+                using (WebClient client = new WebClient())
+                    received = client.DownloadString("http://127.0.0.1:2303/received");
+            }
+            // The message carries the appointment as its client ID, the patient's number and the filled text.
+            string line = Array.Find(received.Split('\n'), l => l.Contains(surname));
+            string[] fields = line.Split('\t');
+            Assert.Equal(appointment.MultiDoctorAppointmentID.ToString(), fields[1]);
+            Assert.Equal("393331234567", fields[2]);
+            Assert.StartsWith("Promemoria " + surname + " ", fields[5]);
+        }
+    
+        /// <summary>Confirms the dialog of type T as soon as it is shown (its accept button).</summary>
+        private static System.Windows.Forms.Timer ConfirmWhenShown<T>() where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (form is T && form.Visible)
+                        ((IButtonControl)form.AcceptButton).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void TwoAppointmentsAreSyncedIntoOutlook()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            string surname = "Outlook" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int clientID = ScheduleDatabaseTests.MakePatient(surname);
+            DateTime first = DateTime.Today.AddDays(3).AddHours(9);
+            DateTime second = DateTime.Today.AddDays(4).AddHours(15).AddMinutes(30);
+            foreach (DateTime start in new[] { first, second })
+            {
+                mainDB.ScheduleDB.CreateAppointmentSynchronous(new Appointment(0, start, TimeSpan.FromMinutes(40), clientID, surname, "Paolo",
+                    new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Visita " + surname, 1), false);
+            }
+
+            // The sync form on the schedule's data; this week's and next month's appointments, each created in Outlook.
+            OutlookSyncOptions options = new OutlookSyncOptions();
+            options.doOuFromDatePreset = FromDatePreset.Today;
+            options.doOuToDatePreset = ToDatePreset.OneMonthFromNow;
+            options.doOuPatientsToSync = TriState.No;
+            options.doOuHowCreate = TriState.Yes;
+            options.doOuHowModify = TriState.Yes;
+            options.doOuHowDelete = TriState.No;
+            using (OutlookSyncForm form = new OutlookSyncForm(new ScheduleSyncDataProvider(mainDB.ScheduleDB, 1)))
+            using (System.Windows.Forms.Timer confirm = ConfirmWhenShown<OutlookRecapDialog>())
+            {
+                form.Options = options;
+                form.Show();
+                ((Button)form.Controls.Find("button3", true)[0]).PerformClick();
+            }
+
+            // Read back from Outlook's calendar.
+            Outlook.MAPIFolder calendar = new Outlook.ApplicationClass().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
+            List<Outlook._AppointmentItem> synced = new List<Outlook._AppointmentItem>();
+            foreach (Outlook._AppointmentItem item in calendar.Items)
+            {
+                // The patient's name leads the subject.
+                if (item.Subject == surname + " Paolo - Visita " + surname)
+                    synced.Add(item);
+            }
+            Assert.Equal(2, synced.Count);
+            Assert.Contains(synced, item => item.Start == first && item.Duration == 40);
+            Assert.Contains(synced, item => item.Start == second && item.Duration == 40);
+        }
+    
+        /// <summary>Runs the action once on each dialog of type T as it is shown.</summary>
+        private static System.Windows.Forms.Timer WhenShown<T>(Action<T> action) where T : Form
+        {
+            List<Form> handled = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (form is T && form.Visible && !handled.Contains(form))
+                    {
+                        handled.Add(form);
+                        action((T)form);
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>The prestations panel as MainForm.3.cs joins it, for a user with every permission.</summary>
+        private static PrestationsPanelControl NewPrestationsPanel(MainDatabase mainDB)
+        {
+            PrestationsPanelControl panel = new PrestationsPanelControl();
+            panel.PrestationsDB = mainDB.PrestationsDB;
+            mainDB.PrestationsDB.PrestationsControl = panel;
+            panel.Options = new PrestationsOptions();
+            panel.SetBillingPermission(true);
+            panel.EditPermission = true;
+            panel.FeesPermission = true;
+            return panel;
+        }
+
+        private static void Click(PrestationsPanelControl panel, string button)
+        {
+            panel.Controls.OfType<ToolStrip>().First().Items[button].PerformClick();
+        }
+
+        [Fact]
+        public void CategoryAddedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Igiene" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            // The categories as the database holds them (they load with the prestations).
+            mainDB.PrestationsDB.GetPrestationList(true);
+            int before = Prestation.Categories.Count;
+
+            using (WhenShown<CategoriesDialog>(dialog =>
+            {
+                ((ToolStrip)Find<ToolStrip>(dialog, "tsCommands")).Items["tsAddCategory"].PerformClick();
+                Find<TextBox>(dialog, "txtCategoryName").Text = name;
+                Find<Button>(dialog, "btnCategoriesOk").PerformClick();
+            }))
+            {
+                Click(panel, "categoriesButton");
+            }
+
+            // Read again from the database: the earlier categories stay, the new one is there with its ID.
+            mainDB.PrestationsDB.GetPrestationList(true);
+            Assert.Equal(before + 1, Prestation.Categories.Count);
+            Assert.NotEqual(0, Prestation.Categories.Single(c => c.Name == name).ID);
+        }
+
+        [Fact]
+        public void DiscountedPriceListAddedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Convenzione" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            using (WhenShown<DiscountedPriceListDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Last().Text = name;
+                dialog.Controls.OfType<NumericUpDown>().Last().Value = 15;
+                dialog.AcceptButton.PerformClick();
+            }))
+            using (WhenShown<DiscountedPriceListsDialog>(dialog =>
+            {
+                ToolStripItem newList = dialog.Controls.OfType<ToolStrip>().First().Items.OfType<ToolStripDropDownItem>()
+                    .SelectMany(d => d.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == "mNewPriceListMIt");
+                newList.PerformClick();
+                dialog.Close();
+            }))
+            {
+                Click(panel, "discountedPriceListsButton");
+            }
+
+            DiscountedPriceList saved = mainDB.PrestationsDB.LoadDiscountedPriceListsOnly().Single(l => l.Name == name);
+            Assert.Equal(15, saved.DefaultDiscountPercent);
+        }
+    
+        [Fact]
+        public void ScheduleAddedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Ortodonzia" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            using (WhenShown<ScheduleDialog>(dialog =>
+            {
+                Find<TextBox>(dialog, "nameTextBox").Text = name;
+                Find<TextBox>(dialog, "descriptionTextBox").Text = "Controlli mensili";
+                dialog.AcceptButton.PerformClick();
+            }))
+            using (WhenShown<SchedulesDialog>(dialog =>
+            {
+                Find<ToolStrip>(dialog, "m_Toolbar").Items["m_addSchedule"].PerformClick();
+                dialog.Close();
+            }))
+            {
+                Click(panel, "schedulesButton");
+            }
+
+            Schedule saved = mainDB.PrestationsDB.LoadSchedules(true).Single(s => s.Name == name);
+            Assert.True(saved.ID > 0);
+            Assert.Equal("Controlli mensili", saved.Description);
+        }
+    }
+}
