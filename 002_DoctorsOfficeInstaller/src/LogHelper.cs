@@ -11,6 +11,11 @@ namespace DoctorsOfficeInstaller
     {
         static string logFile = Path.Combine(Path.GetTempPath(), "DoctorsOfficeInstaller.log");
 
+        /// <summary>
+        /// The log's path; the wizard sends the log's text with the installation report.
+        /// </summary>
+        public static string LogFile { get { return logFile; } }
+
         public static void LogMe(string logText)
         {
             try
