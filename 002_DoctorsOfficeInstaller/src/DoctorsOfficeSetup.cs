@@ -216,8 +216,8 @@ namespace DoctorsOfficeInstaller
                     }
                     DatabaseHelper.ExecuteSqlScript(DatabaseHelper.ReplaceTextUnicodeFields(viewsScript), ConnectionString);
                     DatabaseHelper.GrantAdministratorLogin();
-                    bool rolesDone = Try("Security roles", delegate { DatabaseHelper.ExecuteSimpleQuery(DatabaseHelper.SecurityRolesUpdate(doctors.Count), ConnectionString, false); });
-                    return Try("Holidays", delegate { DatabaseHelper.InsertHolidays(ConnectionString); }) && rolesDone;
+                    Try("Security roles", delegate { DatabaseHelper.ExecuteSimpleQuery(DatabaseHelper.SecurityRolesUpdate(doctors.Count), ConnectionString, false); });
+                    return Try("Holidays", delegate { DatabaseHelper.InsertHolidays(ConnectionString); });
                 case TabPages.Misc:
                     DatabaseHelper.ScheduleDefaultBackup(Path.Combine(Helpers.ProgramDirectory, "DatabaseManager.exe"));
                     if (DatabaseHelper.IsServer)

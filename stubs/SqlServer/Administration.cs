@@ -31,6 +31,7 @@ namespace SqlServerStandIn
         public const string DatabasePrincipals = "standin_database_principals";
         private const string RoleMembers = "standin_role_members";
         private const string DisabledTriggers = "standin_disabled_triggers";
+        private const string DatabasePermissions = "standin_database_permissions";
 
         private readonly string masterFile;
         private volatile bool readOnly;
@@ -66,6 +67,8 @@ namespace SqlServerStandIn
             Query(c, "CREATE TABLE IF NOT EXISTS " + RoleMembers + " (role_name TEXT COLLATE NOCASE NOT NULL, member_name TEXT COLLATE NOCASE NOT NULL, "
                 + "PRIMARY KEY (role_name, member_name))");
             Query(c, "CREATE TABLE IF NOT EXISTS " + DisabledTriggers + " (name TEXT COLLATE NOCASE PRIMARY KEY, tbl_name TEXT COLLATE NOCASE NOT NULL, sql TEXT NOT NULL)");
+            Query(c, "CREATE TABLE IF NOT EXISTS " + DatabasePermissions + " (permission_name TEXT COLLATE NOCASE NOT NULL, object_name TEXT COLLATE NOCASE NOT NULL, "
+                + "grantee_name TEXT COLLATE NOCASE NOT NULL, PRIMARY KEY (permission_name, object_name, grantee_name))");
             Query(c, "INSERT OR IGNORE INTO " + DatabasePrincipals + " (name, type, type_desc, login_name, default_schema_name) VALUES ('dbo', 'S', 'SQL_USER', 'sa', 'dbo')");
         }
 
@@ -129,6 +132,7 @@ namespace SqlServerStandIn
         private static readonly Regex Restore = new Regex(@"^RESTORE\s+DATABASE\s+" + NamePattern + @"\s+FROM\s+DISK\s*=\s*" + ValuePattern + @"(\s+WITH\b.*)?$", Options);
         private static readonly Regex DropDatabase = new Regex(@"^DROP\s+DATABASE\s+" + NamePattern + @"\s*$", Options);
         private static readonly Regex AlterDatabase = new Regex(@"^ALTER\s+DATABASE\s+" + NamePattern + @"\s+SET\s+(READ_ONLY|READ_WRITE|TRUSTWORTHY\s+(?:ON|OFF))(\s+WITH\s+.*)?$", Options);
+        private static readonly Regex Grant = new Regex(@"^GRANT\s+([\w\s,]+?)\s+ON\s+(?:(?:OBJECT::)?\[?dbo\]?\.)?" + NamePattern + @"\s+TO\s+" + NamePattern + @"\s*$", Options);
         private static readonly Regex AlterTrigger = new Regex(@"^ALTER\s+TABLE\s+(?:\[?dbo\]?\.)?" + NamePattern + @"\s+(ENABLE|DISABLE)\s+TRIGGER\s+" + NamePattern + @"\s*$", Options);
 
         /// <summary>Runs the statement when it is one of the server's; changed tells that the schema changed.</summary>
@@ -228,6 +232,17 @@ namespace SqlServerStandIn
                     if (name.Equals(MainName, StringComparison.OrdinalIgnoreCase))
                         readOnly = option == "READ_ONLY";
                 }
+            }
+            else if ((m = Grant.Match(statement)).Success)
+            {
+                string table = Name(m.Groups[2].Value), grantee = Name(m.Groups[3].Value);
+                if (Query(conn, "SELECT name FROM sqlite_master WHERE type IN ('table', 'view') AND name = @n COLLATE NOCASE", "@n", table).Rows.Count == 0)
+                    throw new TSqlException(15151, "Cannot find the object '" + table + "', because it does not exist or you do not have permission.");
+                if (Principal(conn, grantee) == null)
+                    throw new TSqlException(15151, "Cannot find the user '" + grantee + "', because it does not exist or you do not have permission.");
+                foreach (string permission in m.Groups[1].Value.Split(','))
+                    Query(conn, "INSERT OR IGNORE INTO " + DatabasePermissions + " (permission_name, object_name, grantee_name) VALUES (@p, @o, @g)",
+                        "@p", permission.Trim().ToUpperInvariant(), "@o", table, "@g", grantee);
             }
             else if ((m = AlterTrigger.Match(statement)).Success)
                 changed = EnableTrigger(conn, Name(m.Groups[1].Value), m.Groups[2].Value.Equals("ENABLE", StringComparison.OrdinalIgnoreCase), Name(m.Groups[3].Value));

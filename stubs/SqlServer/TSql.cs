@@ -104,7 +104,7 @@ namespace SqlServerStandIn
             return list;
         }
 
-        private static readonly Regex LineStatement = new Regex(@"\G(INSERT|UPDATE|DELETE|SELECT|CREATE|DROP|ALTER|DECLARE|EXEC|TRUNCATE|IF|USE|BACKUP|RESTORE|sp_\w+)\b", I);
+        private static readonly Regex LineStatement = new Regex(@"\G(INSERT|UPDATE|DELETE|SELECT|CREATE|DROP|ALTER|DECLARE|EXEC|TRUNCATE|IF|USE|BACKUP|RESTORE|GRANT|sp_\w+)\b", I);
 
         /// <summary>A statement keyword at the start of a line begins a new statement, unless the one so far
         /// is an IF (its body follows) or an INSERT whose rows come from this SELECT.</summary>
