@@ -1062,7 +1062,7 @@ namespace Brividor.BillingDatabaseLibrary
 
             SqlParameter billItemBillIDParameter = new SqlParameter();
             // @ID and @totaleIvato are bound but the UPDATE text does not reference them. The bill
-            // link and the amount-plus-VAT are not changed by an item update.
+            // link is not changed by an item update; the amount-plus-VAT is a computed column.
             billItemBillIDParameter.SourceColumn = BillItemsTableHandler.IDCol;
             billItemBillIDParameter.DbType = DbType.Int32;
             billItemBillIDParameter.ParameterName = "@ID";

@@ -222,6 +222,11 @@ namespace SqlServerStandIn
                     }
             }
             columnTypes = map;
+            // Any other computed column ([totaleIvato] AS ([totale] * ...)) has its expression's type.
+            foreach (string sql in tables.Values)
+                foreach (Match m in Regex.Matches(sql, @"^\s*\[?(\w+)\]?\s+AS\s*\((.+)\),?\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline))
+                    if (!computed.ContainsKey(m.Groups[1].Value) && ExpressionType(m.Groups[2].Value) is string type)
+                        computed[m.Groups[1].Value] = type;
             computedTypes = computed;
 
             // A view over one table (CREATE VIEW Visits_1 AS SELECT * FROM Visits WHERE ...) takes

@@ -425,7 +425,7 @@ CREATE TABLE [dbo].[billItems] (
 	[prezzo unitario] float NULL,
 	[totale] float NULL,
 	[Importo Iva] float NULL,
-	[totaleIvato] float NULL DEFAULT 0,
+	[totaleIvato] AS ([totale] * (1 + COALESCE([Importo Iva], 0) / 100)),
 	[idPrestazioneListino] int NULL,
 	[idClientePrezziListino] int NULL,
 	[DoctorIndex] int NULL DEFAULT 0
@@ -986,8 +986,8 @@ GO
 -- Bills of billing index 0: Doctor.GetSqlTableName always suffixes the bills and bill items
 -- tables with their index; the database manager makes the "_0" views over Bills and BillItems
 -- (tablesForViewsForZero), and BillingDatabase also reads the base tables by name.
--- Columns it reads as set but its inserts leave out (ClienteConCF, sospeso, totaleSospeso,
--- totaleIvato) and DoctorIndex, which it never writes, take defaults.
+-- Columns it reads as set but its inserts leave out (ClienteConCF, sospeso, totaleSospeso)
+-- and DoctorIndex, which it never writes, take defaults; an item's totaleIvato is computed.
 CREATE VIEW Bills_0 AS SELECT * FROM Bills WHERE DoctorIndex = 0
 GO
 CREATE VIEW BillItems_0 AS SELECT * FROM BillItems WHERE DoctorIndex = 0

@@ -779,14 +779,13 @@ namespace Brividor.Billing
         /// Both arrays must keep the same order and length, matching the PaymentMethodType values;
         /// PaymentMethodsCount reads only the English one.
         /// </summary>
-        static string[] paymentMethodsString_en = { "unset", "Cash", "Card", "Check", "Bank transfer", "Other" };
-        static string[] paymentMethodsString_it = { "non imp.", "Contanti", "Carta", "Assegno", "Bonifico", "Altro" };
+        static string[] paymentMethodsString_en = { "unset", "Debit card (POS)", "Credit card", "Bank transfer", "Check", "Cash", "Postcard", "Maestro", "Coupon (30 days)", "Bank transfer 30 days", "Bank transfer 60 days", "Bank transfer 90 days", "Cash order 30 days EOM", "Cash order 30 days EOM + 10", "Cash order 45 days", "Cash order 60 days EOM", "Cash order 60 days EOM + 10", "Cash order 90 days EOM", "Cash order 90 days EOM + 10", "PayPal", "SumUp", "SSD", "Qomodo", "Pagodil" };
+        static string[] paymentMethodsString_it = { "non imp.", "Bancomat (POS)", "Carta di credito", "Bonifico", "Assegno", "Contanti", "Postepay", "Maestro", "Buono (30 gg)", "Bonifico 30 gg", "Bonifico 60 gg", "Bonifico 90 gg", "Ri.Ba. 30 gg f.m.", "Ri.Ba. 30 gg f.m. + 10", "Ri.Ba. 45 gg", "Ri.Ba. 60 gg f.m.", "Ri.Ba. 60 gg f.m. + 10", "Ri.Ba. 90 gg f.m.", "Ri.Ba. 90 gg f.m. + 10", "PayPal", "SumUp", "SSD", "Qomodo", "Pagodil" };
 
         public static string GetPaymentMethodString(PaymentMethodType method)
         {
             // The Italian table is used only when the current thread culture is Italian; any other
-            // language gets the English names. The enum value is used as an array index, so any
-            // value outside 0..5 throws.
+            // language gets the English names. The enum value is used as an array index.
             if (Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName == "it")
                 return paymentMethodsString_it[(int)method];
 

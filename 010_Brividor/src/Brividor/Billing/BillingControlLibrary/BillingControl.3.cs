@@ -212,6 +212,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 item.UnitPrice = item.Amount = ItemCost;
                 item.Quantity = 1;
                 item.VatPercent = pia.VAT;
+                item.AmountPlusVat = item.Amount * (1 + item.VatPercent / 100);
                 if (pia.DiscountedPrice != null)
                 {
                     // The discount is cloned so that later edits to the line leave the
