@@ -66,7 +66,7 @@ namespace Brividor.Tests
 
         /// <summary>Runs the action; each dialog or message box it opens is looked at, then the project's
         /// dialogs are accepted (their accept button) and message boxes closed, as a user would.</summary>
-        private static List<string> AnswerDialogs(Action action, Action<Form> look = null)
+        internal static List<string> AnswerDialogs(Action action, Action<Form> look = null)
         {
             List<string> seen = new List<string>();
             Timer timer = new Timer { Interval = 300 };
@@ -76,6 +76,8 @@ namespace Brividor.Tests
                 {
                     seen.Add(form.GetType().Name + ": " + form.Text);
                     look?.Invoke(form);
+                    if (form.DialogResult != DialogResult.None)
+                        continue;
                     if (form.AcceptButton != null && form.GetType().Assembly != typeof(Form).Assembly)
                         form.AcceptButton.PerformClick();
                     else
