@@ -106,14 +106,17 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void TwoBillsFromPrestationsAreNumberedInTurnAndReadBackWithTheirVat()
+        public void TwoBillsFromPrestationsAreNumberedInTurnAndReadBackWithTheirVatAndDiscount()
         {
             MainDatabase database = MainDatabaseTests.OpenMainDatabase();
             BillingControl billingControl = JoinBillingControl(database);
             Client client = MakeClient();
 
             Bill first = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, client, Prestations(Visita, Ecg, Visita, Certificato), null, BillType.Bill, null, false);
-            Bill second = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, client, Prestations(Ecg, Certificato), null, BillType.Bill, null, false, null, true, (int)PaymentMethodType.Pagodil);
+            // The second bill's visit is at the patient's price list, 10% off.
+            DiscountedPriceList priceList = new DiscountedPriceList(1, "Convenzione") { DefaultDiscountPercent = 10 };
+            List<PrestationInApp> discounted = new List<PrestationInApp> { new PrestationInApp(Visita, new DiscountedPrice(Visita, priceList)), new PrestationInApp(Certificato, null) };
+            Bill second = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, client, discounted, null, BillType.Bill, null, false, null, true, (int)PaymentMethodType.Pagodil);
 
             Assert.Equal(first.Number + 1, second.Number);
             database.BillingDB.ClearCache(false);
@@ -124,8 +127,8 @@ namespace Brividor.Tests
             Assert.Equal(2, firstFound.Items[0].Quantity);
             Assert.Equal(235.5, firstFound.AmountsSum, 6);
             Assert.Equal(205.5 * 0.22, firstFound.VatSum, 6);
-            Assert.Equal(75.5, secondFound.AmountsSum, 6);
-            Assert.Equal(45.5 * 0.22, secondFound.VatSum, 6);
+            Assert.Equal(72 + 30, secondFound.AmountsSum, 6);
+            Assert.Equal(72 * 0.22, secondFound.VatSum, 6);
             // The last payment method of the enum is shown and kept.
             Assert.True(secondFound.Paid);
             Assert.Equal((int)PaymentMethodType.Pagodil, secondFound.PaymentMethod);
@@ -139,6 +142,17 @@ namespace Brividor.Tests
             MainDatabase database = MainDatabaseTests.OpenMainDatabase();
             BillingControl billingControl = JoinBillingControl(database);
             Bill bill = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, MakeClient(), Prestations(Visita, Certificato), null, BillType.Bill, null, false);
+
+            // A new bill with no patient: its details dialog refuses the empty surname, then is cancelled.
+            int visits = 0;
+            Bill refused = null;
+            AnswerDialogs(() => refused = billingControl.CreateBillWithDetails(DateTime.Today, null), form =>
+            {
+                if (form is BillDetailsDialog && visits++ > 0)
+                    form.Close();
+            });
+            Assert.True(visits > 1);
+            Assert.Null(refused);
 
             // The credit note command of the bill's menu; its details dialog is accepted.
             List<string> dialogs = AnswerDialogs(() => ((ToolStripMenuItem)Field(billingControl, "helpMenuItem")).PerformClick());
