@@ -90,6 +90,13 @@ namespace Brividor.Tests
             return seen;
         }
 
+        /// <summary>A command of one of the control's tool bar menus, by the names the designer gives them.</summary>
+        private static ToolStripItem MenuItem(BillingControl billingControl, string menu, string item)
+        {
+            ToolStrip toolStrip = (ToolStrip)billingControl.Controls.Find("toolStrip1", true).Single();
+            return ((ToolStripDropDownItem)toolStrip.Items[menu]).DropDownItems[item];
+        }
+
         private static List<PrestationInApp> Prestations(params Prestation[] prestations)
         {
             return prestations.Select(p => new PrestationInApp(p, null)).ToList();
@@ -133,7 +140,7 @@ namespace Brividor.Tests
             Assert.True(secondFound.Paid);
             Assert.Equal((int)PaymentMethodType.Pagodil, secondFound.PaymentMethod);
             Assert.Equal(Bill.GetPaymentMethodString(PaymentMethodType.Pagodil), secondFound.PaymentMethodString);
-            Assert.Equal(Enum.GetValues(typeof(PaymentMethodType)).Length, ((ComboBox)Field(billingControl, "paymentMethodCombo")).Items.Count);
+            Assert.Equal(Enum.GetValues(typeof(PaymentMethodType)).Length, ((ComboBox)billingControl.Controls.Find("dataComboBox", true).Single()).Items.Count);
         }
 
         [Fact]
@@ -155,7 +162,7 @@ namespace Brividor.Tests
             Assert.Null(refused);
 
             // The credit note command of the bill's menu; its details dialog is accepted.
-            List<string> dialogs = AnswerDialogs(() => ((ToolStripMenuItem)Field(billingControl, "helpMenuItem")).PerformClick());
+            List<string> dialogs = AnswerDialogs(() => MenuItem(billingControl, "addSpecialButton", "addPaymentToolStripMenuItem").PerformClick());
 
             Assert.Contains(dialogs, d => d.StartsWith("BillDetailsDialog"));
             database.BillingDB.ClearCache(false);
@@ -219,7 +226,7 @@ namespace Brividor.Tests
                 Assert.True(billingControl.ShowBill(bill.ID));
 
                 // The export command of the bill's menu; the missing-address alert and the completion message are answered.
-                List<string> dialogs = AnswerDialogs(() => ((ToolStripMenuItem)Field(billingControl, "csvMenuItem")).PerformClick());
+                List<string> dialogs = AnswerDialogs(() => MenuItem(billingControl, "printButton", "simulateLaserPrintToolStripMenuItem").PerformClick());
 
                 Assert.DoesNotContain(dialogs, d => d.Contains("Errore"));
                 string file = Assert.Single(Directory.GetFiles(root, "*.xml", SearchOption.AllDirectories));
