@@ -255,13 +255,14 @@ CREATE TABLE [dbo].[Locations] (
 	[Name] nvarchar(max) NULL,
 	[IconIndex] int NULL,
 	[LocationGroupID] int NULL,
-	[InternetBooking] nvarchar(255) NULL
+	[InternetBooking] bit NULL
 )
 GO
 
 CREATE TABLE [dbo].[LocationGroups] (
 	[LocationGroupID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[Name] nvarchar(max) NULL
+	[Name] nvarchar(max) NULL,
+	[Notes] nvarchar(max) NULL
 )
 GO
 

@@ -2657,7 +2657,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                           (int)row["ID"]
                           , (DateTime)row["DateTime"]
                           , new TimeSpan(0, (Int16)row["DurationMinutes"], 0)
-                          , (int)clientRow["ClientID"]
+                          , (int)clientRow["ID"]
                           , (String)clientRow["Surname"]
                           , (String)clientRow["Name"]
                           , (DateTime)clientRow["BirthDate"]

@@ -32,7 +32,7 @@ namespace Brividor.WeeklyScheduleControl
         /// Holds every loaded appointment. The list below holds those shown for a single day, so
         /// the two can go out of step if only one is updated.
         /// </summary>
-        private List<Appointment> appointments;
+        private List<Appointment> appointments = new List<Appointment>();
         private List<Appointment> dayAppointments;
         /// <summary>
         /// A byte, so location ids above 255 cannot be stored here.
