@@ -26,11 +26,12 @@ namespace Brividor.WeeklyScheduleControl
         public ScheduleControlOptions Options
         {
             get { return options; }
-            set { options = value; }
+            set { options = value; defaultOptions = value; }
         }
 
         /// <summary>
-        /// The options shared by every schedule in the process (see defaultOptions).
+        /// The options shared by every schedule in the process (see defaultOptions): the last ones
+        /// given to a schedule.
         /// </summary>
         public static ScheduleControlOptions StaticOptions
         {
