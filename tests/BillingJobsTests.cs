@@ -146,7 +146,9 @@ namespace Brividor.Tests
         [Fact]
         public void CreditNoteFromABillCarriesItsItemsAndLinksBothWays()
         {
-            MainDatabase database = MainDatabaseTests.OpenMainDatabase();
+            // A cancelled bill is deleted, and the schedule clears it from its appointments: the schedule
+            // control is joined too, as MainForm joins it.
+            ScheduleJobsTests.MakeScheduleControl(out MainDatabase database);
             BillingControl billingControl = JoinBillingControl(database);
             Bill bill = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, MakeClient(), Prestations(Visita, Certificato), null, BillType.Bill, null, false);
 
