@@ -137,6 +137,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 item.Quantity = lft.Quantity;
                 item.CalculateAmount();
                 item.VatPercent = lft.VAT;
+                item.AmountPlusVat = item.Amount * (1 + item.VatPercent / 100);
                 items.Add(item);
             }
             return items;
