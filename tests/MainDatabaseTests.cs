@@ -70,9 +70,6 @@ namespace Brividor.Tests
             ClientListingControl listing = new ClientListingControl();
             listing.Options = new ClientControlOptions();
             clientDB.ClientsControl = listing;
-            // The schema is read from the surname search (six columns); the first look-up by ID, as the
-            // listing makes when it shows a patient, brings in the rest of the columns the save writes.
-            clientDB.GetBaseClient(0, true);
             return clientDB;
         }
 

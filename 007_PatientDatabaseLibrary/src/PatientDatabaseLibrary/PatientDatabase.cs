@@ -160,7 +160,16 @@ namespace PatientDatabaseLibrary
 		private void SetClientSelectBySurnameCommandText()
 		{
 			clientsSelectBySurname.CommandText = string.Format(
-				"SELECT ID, Surname, Name, BirthDate, CreationDate, PaintColour "
+				"SELECT "
+			+ " ID, Surname, Name, BirthDate, CreationDate, "
+			+ " Gender, Address, PostalCode, City, Province, "
+			+ " BirthPlace, PhoneNumber, MobileNumber, OfficeNumber, EMail, "
+			+ " PEC, Profession, referralID, privacyModule, "
+			+ " DidNotCome, Registered, Nationality, IsSociety, isUnderTest, paintColour, "
+			+ " SSNumber, OtherID, TaxIDNumber, TaxIDNumber2, "
+			+ " BillingAddress, defaultPaymentMethod, category, insuranceASL, "
+			+ " insuranceType, insuranceName, billLinkedWithCompany, scheduleID, "
+			+ " discountedPriceListID, discountedPriceListExpiration, Profile "
 			+ "FROM {0} "
 			+ "WHERE surname LIKE @surname "
 			+ "ORDER BY surname, name, birthDate", clientsTableName);

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Brividor.ClientClassLibrary;
+using Brividor.ClientListingControlLibrary;
+using Brividor.MedicalCabinetDatabase;
+using PatientDatabaseLibrary;
+using Xunit;
+
+namespace Brividor.Tests
+{
+    // The patient jobs from the listing control that the user works, joined to MainDatabase as MainForm joins it
+    // (MainForm.3.cs), against the SQL Server stand-in on 2301.
+    public class PatientJobsTests
+    {
+        internal static ClientListingControl OpenListing(out MainDatabase mainDB)
+        {
+            mainDB = MainDatabaseTests.OpenMainDatabase();
+            ClientListingControl listing = new ClientListingControl();
+            listing.ClientDB = mainDB.ClientDB;
+            mainDB.ClientDB.ClientsControl = listing;
+            listing.LoadProfileTemplates();
+            listing.Options = new ClientControlOptions();
+            return listing;
+        }
+
+        internal static Patient AddThroughDialog(ClientListingControl listing, string surname, string name, DateTime birthDate)
+        {
+            JobDialogs.Answer<NewClientDialog>(dialog =>
+            {
+                TextBox[] boxes = dialog.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = surname;
+                boxes[1].Text = name;
+                DateTimePicker picker = dialog.Controls.OfType<DateTimePicker>().Single();
+                picker.Value = birthDate;
+                picker.Checked = true;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            listing.CreateNewClient();
+            WaitForListing(listing);
+            return listing.ClientDB.GetPatient(surname, name, birthDate, true);
+        }
+
+        /// <summary>The listing loads its letter on the patient database's worker; its answer comes back
+        /// through the message loop.</summary>
+        internal static void WaitForListing(ClientListingControl listing)
+        {
+            while (((PatientDatabase)listing.ClientDB).BackWorker.IsBusy)
+                Application.DoEvents();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void TwoPatientsAddedThroughTheNewPatientDialogAreFoundByName()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            string surname = "Verdi" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            Patient first = AddThroughDialog(listing, surname, "Giulia", new DateTime(1970, 1, 2));
+            Patient second = AddThroughDialog(listing, surname, "Paolo", new DateTime(1972, 3, 4));
+
+            Assert.NotNull(first);
+            Assert.NotNull(second);
+            List<Client> found = mainDB.ClientDB.FindBaseClients(new FindClientData { surname = surname });
+            Assert.Equal(new[] { "Giulia", "Paolo" }, found.Select(c => c.Name).OrderBy(n => n).ToArray());
+        }
+    }
+}
