@@ -1683,7 +1683,7 @@ Number of visits in database: {3}
 
 				while (reader.Read())
 				{
-                    var values = new object[12];
+                    var values = new object[14];
 				    reader.GetValues(values);
 				    var stickyNote = new StickyNoteSettings();
 				    stickyNote.SetFromSqlFields(values);
@@ -1720,8 +1720,9 @@ Number of visits in database: {3}
 				if (stickyNote.ID == 0)
 				{
 					cmd.CommandText = string.Format(@"INSERT INTO GenericStickyNotes 
-						(doctorIndex, userType, {0})
-						VALUES({1}, {2}, {0}) 
+						(doctorIndex, userType)
+						VALUES({1}, {2}) 
+						UPDATE GenericStickyNotes SET {0} WHERE ID = SCOPE_IDENTITY()
 						SELECT SCOPE_IDENTITY()"					   
 					, stickyNote.GetSqlFields()
 					, CurrentUserDetails.DefaultUserDoctorIndex,

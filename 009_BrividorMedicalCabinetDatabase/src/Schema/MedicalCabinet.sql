@@ -443,9 +443,21 @@ GO
 CREATE TABLE [dbo].[GenericStickyNotes] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[doctorIndex] int NULL,
-	[privateOrPublic] nvarchar(255) NULL,
 	[userType] int NULL,
-	[text] nvarchar(max) NULL
+	[AlarmMode] int NULL,
+	[AutoSizeOnContent] int NULL,
+	[BackColour] int NULL,
+	[NoteBounds] nvarchar(255) NULL,
+	[DateTime] datetime NULL,
+	[DeleteAfterDateTimePassed] int NULL,
+	[Importance] int NULL,
+	[PlainText] nvarchar(max) NULL,
+	[RTFText] nvarchar(max) NULL,
+	[TitleColour] int NULL,
+	[WordWrap] int NULL,
+	[privateOrPublic] int NULL,
+	[refDate] datetime NULL,
+	[fixedOnPage] bit NULL
 )
 GO
 
@@ -825,6 +837,15 @@ CREATE TABLE [dbo].[TextPresets] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[type] int NULL,
 	[text] nvarchar(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TextTemplates] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(255) NULL,
+	[Content] nvarchar(max) NULL,
+	[Shared] bit NULL,
+	[DoctorIndex] int NULL
 )
 GO
 
