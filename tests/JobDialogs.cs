@@ -10,10 +10,21 @@ namespace Brividor.Tests
     {
         internal static void Answer<T>(Action<T> answer) where T : Form
         {
+            Answer(form => form is T, form => answer((T)form));
+        }
+
+        /// <summary>A message box answered as with the button that gives this result.</summary>
+        internal static void AnswerMessageBox(DialogResult result)
+        {
+            Answer(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = result);
+        }
+
+        internal static void Answer(Func<Form, bool> which, Action<Form> answer)
+        {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && which(f));
                 if (dialog == null)
                     return;
                 timer.Stop();

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Brividor.ClientClassLibrary;
+using Brividor.ClientListingControlLibrary;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.RichEditorControls;
+using Xunit;
+
+namespace Brividor.Tests
+{
+    // Templates and letters in the rich editor (014) of the patient listing, joined as MainForm joins it.
+    public class TemplateJobsTests
+    {
+        [Fact]
+        public void TemplateMadeInTheManagerIsSavedAndFillsALetterForThePatientShown()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
+            listing.TextTemplatesChanged += (sender, e) => listing.LoadProfileTemplates();
+            Patient patient = PatientJobsTests.AddThroughDialog(listing, "Neri" + Guid.NewGuid().ToString("N").Substring(0, 6), "Carla", new DateTime(1960, 7, 8));
+            string name = "Certificato " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            RichEditorControl editor = JobDialogs.Find<RichEditorControl>(listing);
+            ToolStripDropDownButton templatesButton = editor.ButtonToolStrip.Items.OfType<ToolStripDropDownButton>()
+                .Single(b => b.DropDownItems.OfType<ToolStripSeparator>().Any());
+
+            // Manage templates: a new one, written in the editor form, kept, named, and the manager confirmed.
+            JobDialogs.Answer<TextTemplateManagerDialog>(manager =>
+            {
+                JobDialogs.Answer<RichEditorForm>(form =>
+                {
+                    form.EditorControl.PlainText = "Si certifica che %[local_fullname] è in buona salute.";
+                    JobDialogs.AnswerMessageBox(DialogResult.Yes);
+                    form.Close();
+                });
+                JobDialogs.Find<ToolStrip>(manager).Items[0].PerformClick();
+                ListView list = JobDialogs.Find<ListView>(manager);
+                list.SelectedItems[0].Text = name;
+                ((Button)manager.AcceptButton).PerformClick();
+            });
+            templatesButton.DropDownItems[templatesButton.DropDownItems.Count - 1].PerformClick();
+
+            TextTemplate saved = mainDB.LoadTextTemplates(true).Single(t => t.Name == name);
+            Assert.Contains("%[local_fullname]", saved.Content);
+
+            // The template chosen from the editor's menu fills the letter for the patient shown.
+            templatesButton.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == name).PerformClick();
+            Assert.Contains("Si certifica che " + patient.FullName + " è in buona salute.", editor.PlainText);
+        }
+    }
+}
