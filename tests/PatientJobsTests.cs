@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
 using Brividor.MedicalCabinetDatabase;
+using Brividor.VelriTra.Office;
+using Brividor.GenericDatabaseLibrary;
 using PatientDatabaseLibrary;
 using Xunit;
 
@@ -20,6 +22,7 @@ namespace Brividor.Tests
             ClientListingControl listing = new ClientListingControl();
             listing.ClientDB = mainDB.ClientDB;
             mainDB.ClientDB.ClientsControl = listing;
+            listing.GenericExportPermission = mainDB.CurrentUserDetails.GenericExportPermission;
             listing.LoadProfileTemplates();
             listing.Options = new ClientControlOptions();
             return listing;
@@ -65,6 +68,44 @@ namespace Brividor.Tests
             Assert.NotNull(second);
             List<Client> found = mainDB.ClientDB.FindBaseClients(new FindClientData { surname = surname });
             Assert.Equal(new[] { "Giulia", "Paolo" }, found.Select(c => c.Name).OrderBy(n => n).ToArray());
+        }
+    
+        /// <summary>The found patients exported from the found-patients dialog: the spreadsheet export, in the
+        /// mode chosen in the export settings dialog.</summary>
+        private static void ExportFound(ClientListingControl listing, List<Client> found, ImportExportMode mode)
+        {
+            JobDialogs.Answer<ClientsFoundDialog>(dialog =>
+            {
+                foreach (ListViewItem item in JobDialogs.Find<ListView>(dialog, l => l.Name == "ListViewClients").Items)
+                    item.Selected = true;
+                JobDialogs.Answer<ExportFormatDialog>(format => JobDialogs.Find<Button>(format, b => b.Name == "btnExcel2").PerformClick());
+                JobDialogs.Answer<ImportExportSettingsDialog>(settings =>
+                {
+                    settings.Controls.OfType<ComboBox>().Single().SelectedItem = mode;
+                    settings.Controls.OfType<CheckBox>().Single().Checked = true;
+                    ((Button)settings.AcceptButton).PerformClick();
+                });
+                JobDialogs.Find<Button>(dialog, b => b.Name == "ButtonExport").PerformClick();
+                dialog.Close();
+            });
+            listing.FindClientsResponse(found);
+        }
+
+        [Fact]
+        public void FoundPatientsExportedToExcelReachTheMessageThatOfficeIsMissing()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            string surname = "Gialli" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            AddThroughDialog(listing, surname, "Elena", new DateTime(1990, 5, 6));
+            List<Client> found = mainDB.ClientDB.FindBaseClients(new FindClientData { surname = surname });
+            bool told = false;
+
+            // Excel is not installed here (its stand-in does not start): the exporter says so and stops.
+            JobDialogs.Answer(form => form.GetType().Name == "MessageBoxForm", form => { told = true; form.DialogResult = DialogResult.OK; });
+            ExportFound(listing, found, ImportExportMode.Excel);
+
+            Assert.True(told);
         }
     }
 }

@@ -912,7 +912,6 @@ CREATE TABLE [dbo].[CLIENT_EXTRA_LETTER] (
 GO
 
 CREATE TABLE [dbo].[COMPANY_COLLABORATORS] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[patientID] int NULL,
 	[companyID] int NULL,
 	[notes] nvarchar(max) NULL
