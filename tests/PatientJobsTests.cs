@@ -7,6 +7,7 @@ using Brividor.ClientListingControlLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.VelriTra.Office;
 using Brividor.GenericDatabaseLibrary;
+using Brividor.RichEditorControls;
 using PatientDatabaseLibrary;
 using Xunit;
 
@@ -106,6 +107,32 @@ namespace Brividor.Tests
             ExportFound(listing, found, ImportExportMode.Excel);
 
             Assert.True(told);
+        }
+    
+        [Fact]
+        public void PatientShownIsEditedAndDeleted()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            string surname = "Blu" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Patient added = AddThroughDialog(listing, surname, "Marco", new DateTime(1980, 9, 10));
+            ClientInfoControl panel = JobDialogs.Find<ClientInfoControl>(listing);
+            Assert.Equal(added.ID, panel.Patient.ID);
+
+            // Edited in the patient panel and the profile editor, then stored as the listing stores the patient shown.
+            Patient shown = panel.Patient;
+            shown.City = "Torino";
+            panel.Patient = shown;
+            JobDialogs.Find<RichEditorControl>(listing).PlainText = "Allergico alla penicillina";
+            panel.ClientInfoChanged = true;
+            Assert.True(listing.GetAndStoreCurrentClient());
+            Patient edited = mainDB.ClientDB.GetPatient(added.ID, true);
+            Assert.Equal("Torino", edited.City);
+            Assert.Contains("Allergico alla penicillina", edited.Profile);
+
+            // The listing's delete (its confirmation dialog takes a Ctrl-click, which Xvfb gets no keyboard for).
+            Assert.True(mainDB.ClientDB.DeleteClientSynchronous(panel.Patient, false, false, true));
+            Assert.Empty(mainDB.ClientDB.FindBaseClients(new FindClientData { surname = surname }));
         }
     }
 }

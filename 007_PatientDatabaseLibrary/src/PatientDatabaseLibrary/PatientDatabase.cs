@@ -561,6 +561,9 @@ namespace PatientDatabaseLibrary
 			SqlParameter scheduleIDParameter = clientsUpdate.Parameters.Add("@scheduleID", SqlDbType.Int);
 			scheduleIDParameter.SourceColumn = "scheduleID";
 
+			clientsUpdate.Parameters.Add("@discountedPriceListID", DbType.Int32).SourceColumn = "discountedPriceListID";
+			clientsUpdate.Parameters.Add("@discountedPriceListExpiration", DbType.Date).SourceColumn = "discountedPriceListExpiration";
+
 			SqlParameter IDParameter = new SqlParameter();
 			IDParameter.ParameterName = "@ID";
 			IDParameter.DbType = DbType.Int32;
