@@ -134,5 +134,44 @@ namespace Brividor.Tests
             Assert.True(mainDB.ClientDB.DeleteClientSynchronous(panel.Patient, false, false, true));
             Assert.Empty(mainDB.ClientDB.FindBaseClients(new FindClientData { surname = surname }));
         }
+    
+        [Fact]
+        public void CategoryMadeInItsDialogAndALinkBetweenPatientsAreSavedAndReadBack()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            PatientDatabase clientDB = (PatientDatabase)mainDB.ClientDB;
+            string surname = "Rosa" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Patient mother = AddThroughDialog(listing, surname, "Anna", new DateTime(1960, 1, 1));
+            Patient son = AddThroughDialog(listing, surname, "Luca", new DateTime(1990, 1, 1));
+
+            // A category added in the categories dialog, saved as the listing options panel saves it.
+            clientDB.LoadPatientCategories();
+            string category = "Sportivi " + surname;
+            using (PatientCategoriesDialog dialog = new PatientCategoriesDialog(clientDB.PatientCategories))
+            {
+                JobDialogs.Answer<PatientCategoriesDialog>(shown =>
+                {
+                    shown.Controls.OfType<TextBox>().Single().Text = category;
+                    shown.Controls.OfType<Button>().Single(b => b.Text == "+").PerformClick();
+                    ((Button)shown.AcceptButton).PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                clientDB.SavePatientCategories(dialog.PatientCategories, dialog.PatientCategoriesIDsToDelete);
+            }
+            clientDB.LoadPatientCategories();
+            PatientCategory saved = clientDB.PatientCategories.Single(c => c.Name == category);
+            clientDB.SavePatientCategoriesLinks(new List<PatientCategoryLink> { new PatientCategoryLink { PatientID = son.ID, Category = saved } }, new List<PatientCategoryLink>());
+            Assert.Same(saved, clientDB.GetPatientCategoriesLinks(son.ID).Single().Category);
+
+            // A link from one patient to another, saved with the patient shown.
+            mother = clientDB.GetPatient(mother.ID, true);
+            mother.ContactLinks.Add(new ContactLink { FirstContact = mother, SecondContact = son, FirstToSecondRelation = "Madre" });
+            Assert.True(clientDB.ModifyPatient(mother, false));
+            ContactLink link = clientDB.GetAllContactLinks(son.ID).Single();
+            Assert.Equal(mother.ID, link.FirstContact.ID);
+            Assert.Equal("Madre", link.FirstToSecondRelation);
+            Assert.NotEqual(0, mother.ContactLinks[0].ID);
+        }
     }
 }

@@ -1564,16 +1564,10 @@ namespace PatientDatabaseLibrary
 			myCommand.Parameters.Add("@secondContactID", SqlDbType.Int).Value = contactLink.SecondContact.ID;
 			myCommand.Parameters.Add("@relationName", SqlDbType.VarChar).Value = contactLink.FirstToSecondRelation;
 
-			// must use explicit parameter to fetch valu
-			SqlParameter returnValue = new SqlParameter("@newId", SqlDbType.Int);
-			returnValue.Direction = ParameterDirection.Output;
-			myCommand.Parameters.Add(returnValue);
-
 			try
 			{
 				connection.Open();
-				int res = myCommand.ExecuteNonQuery();
-				contactLink.ID = (int)myCommand.Parameters["@newId"].Value;
+				contactLink.ID = (int)myCommand.ExecuteScalar();
 
 				return true;
 			}
@@ -2455,7 +2449,7 @@ namespace PatientDatabaseLibrary
 				}
 				else
 				{
-					cmd = new SqlCommand("INSERT INTO PATIENT_CATEGORIES (name) VALUES (@name);", connection);
+					cmd = new SqlCommand("INSERT INTO PATIENT_CATEGORIES (name) OUTPUT INSERTED.ID VALUES (@name);", connection);
 					cmd.Parameters.AddWithValue("@name", pc.Name);
 					pc.ID = Convert.ToInt32(cmd.ExecuteScalar());
 				}
@@ -2526,7 +2520,7 @@ namespace PatientDatabaseLibrary
 					cmd.Parameters.AddWithValue("@category", link.Category.ID);
 
 					object o = cmd.ExecuteScalar();
-					link.ID = (int)(decimal)o;
+					link.ID = (int)o;
 
 					cmd.Dispose();
 				}

@@ -891,7 +891,7 @@ GO
 CREATE TABLE [dbo].[PATIENT_CATEGORIES_LINKS] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[patientID] int NULL,
-	[category] nvarchar(max) NULL
+	[category] int NULL
 )
 GO
 
