@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
@@ -46,6 +48,33 @@ namespace Brividor.Tests
             // The template chosen from the editor's menu fills the letter for the patient shown.
             templatesButton.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == name).PerformClick();
             Assert.Contains("Si certifica che " + patient.FullName + " è in buona salute.", editor.PlainText);
+        }
+    
+        [Fact]
+        public void LetterWithAPageHeadingIsPrintedToThePdfPrinter()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
+            Patient patient = PatientJobsTests.AddThroughDialog(listing, "Viola" + Guid.NewGuid().ToString("N").Substring(0, 6), "Irene", new DateTime(1955, 2, 3));
+            string[] spools = { "/var/spool/cups-pdf/ANONYMOUS", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF") };
+            Func<int> pdfs = () => spools.Where(Directory.Exists).Sum(d => Directory.GetFiles(d, "*.pdf").Length);
+            int before = pdfs();
+
+            // The letter dialog of the patient: a heading, the text, printed without the print dialog (to the default
+            // printer), closed without saving.
+            JobDialogs.Answer<LetterDialog>(dialog =>
+            {
+                dialog.LetterControl.LetterHeadingInfo = new HeadingInfo { headingName = "Studio", rtfText = @"{\rtf1 Studio medico Rossi}", rtfTextSize = new Size(300, 40) };
+                dialog.LetterControl.LetterEditorControl.PlainText = "Gentile " + patient.FullName + ", le confermiamo la visita.";
+                dialog.LetterControl.LetterEditorControl.Print(false);
+                JobDialogs.AnswerMessageBox(DialogResult.No);
+                dialog.Close();
+            });
+            listing.ShowLetterDialog(patient.ID);
+
+            for (int i = 0; i < 60 && pdfs() == before; i++)
+                System.Threading.Thread.Sleep(500);
+            Assert.True(pdfs() > before);
         }
     }
 }

@@ -103,6 +103,7 @@ namespace Brividor.RichEditorControls {
 			this.letterEditorControl.Name = "letterEditorControl";
 			this.letterEditorControl.PageSettings = ((System.Drawing.Printing.PageSettings)(resources.GetObject("letterEditorControl.PageSettings")));
 			this.letterEditorControl.ToolStripLayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+			this.letterEditorControl.OnPrinting += new Brividor.RichEditorControls.SabPrintEventHandler(this.HandlePrintRTF);
 			// 
 			// btnFooterShow
 			// 
