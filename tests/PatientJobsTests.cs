@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
+using Brividor.ClientListingControlLibrary.Reports;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.VelriTra.Office;
 using Brividor.GenericDatabaseLibrary;
@@ -172,6 +173,33 @@ namespace Brividor.Tests
             Assert.Equal(mother.ID, link.FirstContact.ID);
             Assert.Equal("Madre", link.FirstToSecondRelation);
             Assert.NotEqual(0, mother.ContactLinks[0].ID);
+        }
+    
+        [Fact]
+        public void AddressLabelOfAPatientIsFilledInTheLabelReport()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            Patient added = AddThroughDialog(listing, "Bruni" + Guid.NewGuid().ToString("N").Substring(0, 6), "Teresa", new DateTime(1948, 6, 7));
+            Patient patient = mainDB.ClientDB.GetPatient(added.ID, true);
+            patient.Address = "Via Garibaldi 3";
+            patient.City = "Siena";
+            Assert.True(mainDB.ClientDB.ModifyPatient(patient, false));
+            ClientControlOptions options = listing.Options;
+            options.PatientLabelSettings.Rows = new[] { "[PatientName] [PatientSName]", "[PatientAddress]", "[PatientCity]", "", "", "", "", "", "", "" };
+            options.PatientLabelSettings.labelMargins = new float[] { 0.2f, 0.3f, 0.4f, 0.5f };
+
+            // As the listing's label menu opens it for the patient.
+            using (LabelReportDialog dialog = new LabelReportDialog(mainDB.ClientDB.GetPatient(added.ID, false), options))
+            {
+                Microsoft.Reporting.WinForms.LocalReport report = JobDialogs.Find<Microsoft.Reporting.WinForms.ReportViewer>(dialog).LocalReport;
+                Assert.Equal("Teresa " + added.Surname, report.Parameters.Single(p => p.Name == "PresetLabel1").Values[0]);
+                Assert.Equal("Via Garibaldi 3", report.Parameters.Single(p => p.Name == "PresetLabel2").Values[0]);
+                Assert.Equal("Siena", report.Parameters.Single(p => p.Name == "PresetLabel3").Values[0]);
+                string definition = report.ReportDefinition.ReadToEnd();
+                Assert.Contains("<LeftMargin>0.2in</LeftMargin>", definition);
+                Assert.Contains("<TopMargin>0.3in</TopMargin>", definition);
+            }
         }
     }
 }
