@@ -160,7 +160,16 @@ namespace PatientDatabaseLibrary
 		private void SetClientSelectBySurnameCommandText()
 		{
 			clientsSelectBySurname.CommandText = string.Format(
-				"SELECT ID, Surname, Name, BirthDate, CreationDate, PaintColour "
+				"SELECT "
+			+ " ID, Surname, Name, BirthDate, CreationDate, "
+			+ " Gender, Address, PostalCode, City, Province, "
+			+ " BirthPlace, PhoneNumber, MobileNumber, OfficeNumber, EMail, "
+			+ " PEC, Profession, referralID, privacyModule, "
+			+ " DidNotCome, Registered, Nationality, IsSociety, isUnderTest, paintColour, "
+			+ " SSNumber, OtherID, TaxIDNumber, TaxIDNumber2, "
+			+ " BillingAddress, defaultPaymentMethod, category, insuranceASL, "
+			+ " insuranceType, insuranceName, billLinkedWithCompany, scheduleID, "
+			+ " discountedPriceListID, discountedPriceListExpiration, Profile "
 			+ "FROM {0} "
 			+ "WHERE surname LIKE @surname "
 			+ "ORDER BY surname, name, birthDate", clientsTableName);
@@ -551,6 +560,9 @@ namespace PatientDatabaseLibrary
 
 			SqlParameter scheduleIDParameter = clientsUpdate.Parameters.Add("@scheduleID", SqlDbType.Int);
 			scheduleIDParameter.SourceColumn = "scheduleID";
+
+			clientsUpdate.Parameters.Add("@discountedPriceListID", DbType.Int32).SourceColumn = "discountedPriceListID";
+			clientsUpdate.Parameters.Add("@discountedPriceListExpiration", DbType.Date).SourceColumn = "discountedPriceListExpiration";
 
 			SqlParameter IDParameter = new SqlParameter();
 			IDParameter.ParameterName = "@ID";
@@ -1552,16 +1564,10 @@ namespace PatientDatabaseLibrary
 			myCommand.Parameters.Add("@secondContactID", SqlDbType.Int).Value = contactLink.SecondContact.ID;
 			myCommand.Parameters.Add("@relationName", SqlDbType.VarChar).Value = contactLink.FirstToSecondRelation;
 
-			// must use explicit parameter to fetch valu
-			SqlParameter returnValue = new SqlParameter("@newId", SqlDbType.Int);
-			returnValue.Direction = ParameterDirection.Output;
-			myCommand.Parameters.Add(returnValue);
-
 			try
 			{
 				connection.Open();
-				int res = myCommand.ExecuteNonQuery();
-				contactLink.ID = (int)myCommand.Parameters["@newId"].Value;
+				contactLink.ID = (int)myCommand.ExecuteScalar();
 
 				return true;
 			}
@@ -2443,7 +2449,7 @@ namespace PatientDatabaseLibrary
 				}
 				else
 				{
-					cmd = new SqlCommand("INSERT INTO PATIENT_CATEGORIES (name) VALUES (@name);", connection);
+					cmd = new SqlCommand("INSERT INTO PATIENT_CATEGORIES (name) OUTPUT INSERTED.ID VALUES (@name);", connection);
 					cmd.Parameters.AddWithValue("@name", pc.Name);
 					pc.ID = Convert.ToInt32(cmd.ExecuteScalar());
 				}
@@ -2514,7 +2520,7 @@ namespace PatientDatabaseLibrary
 					cmd.Parameters.AddWithValue("@category", link.Category.ID);
 
 					object o = cmd.ExecuteScalar();
-					link.ID = (int)(decimal)o;
+					link.ID = (int)o;
 
 					cmd.Dispose();
 				}

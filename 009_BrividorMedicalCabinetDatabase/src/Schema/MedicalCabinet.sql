@@ -431,9 +431,21 @@ GO
 CREATE TABLE [dbo].[GenericStickyNotes] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[doctorIndex] int NULL,
-	[privateOrPublic] nvarchar(255) NULL,
 	[userType] int NULL,
-	[text] nvarchar(max) NULL
+	[AlarmMode] int NULL,
+	[AutoSizeOnContent] int NULL,
+	[BackColour] int NULL,
+	[NoteBounds] nvarchar(255) NULL,
+	[DateTime] datetime NULL,
+	[DeleteAfterDateTimePassed] int NULL,
+	[Importance] int NULL,
+	[PlainText] nvarchar(max) NULL,
+	[RTFText] nvarchar(max) NULL,
+	[TitleColour] int NULL,
+	[WordWrap] int NULL,
+	[privateOrPublic] int NULL,
+	[refDate] datetime NULL,
+	[fixedOnPage] bit NULL
 )
 GO
 
@@ -828,6 +840,15 @@ CREATE TABLE [dbo].[TextPresets] (
 )
 GO
 
+CREATE TABLE [dbo].[TextTemplates] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Name] nvarchar(255) NULL,
+	[Content] nvarchar(max) NULL,
+	[Shared] bit NULL,
+	[DoctorIndex] int NULL
+)
+GO
+
 CREATE TABLE [dbo].[Comunications] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[name] nvarchar(max) NULL,
@@ -870,7 +891,7 @@ GO
 CREATE TABLE [dbo].[PATIENT_CATEGORIES_LINKS] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[patientID] int NULL,
-	[category] nvarchar(max) NULL
+	[category] int NULL
 )
 GO
 
@@ -891,7 +912,6 @@ CREATE TABLE [dbo].[CLIENT_EXTRA_LETTER] (
 GO
 
 CREATE TABLE [dbo].[COMPANY_COLLABORATORS] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[patientID] int NULL,
 	[companyID] int NULL,
 	[notes] nvarchar(max) NULL
