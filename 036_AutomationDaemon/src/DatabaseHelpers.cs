@@ -23,6 +23,11 @@ namespace AutomationDaemon
 		static SqlConnection connection;
 
 		/// <summary>
+		/// Hands the shared connection an open one that the caller owns, as the rules dialog does.
+		/// </summary>
+		internal static SqlConnection Connection { set { connection = value; } }
+
+		/// <summary>
 		/// Reads the SQL instance name from the registry once per process. If the value is absent
 		/// or the read throws, it falls back to DO_SQLEXPRESS.
 		/// </summary>

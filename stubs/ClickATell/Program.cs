@@ -1,8 +1,9 @@
 // Stand-in for the ClickATell SMS provider, which cannot be had here: a small HTTP server on
 // 127.0.0.1 answering the provider's HTTP API as 011's gateway calls it with the new API option
 // off (http://api.clickatell.com/http/...): sendmsg, getbalance, querymsg and delmsg, by GET or by
-// POST form. The gateway reaches it as its HTTP proxy (the programs' appSettings ProxyAddress and
-// ProxyPort), so a request names the provider's full address; a plain path is answered the same.
+// POST form. The gateway's host is fixed: the host table names this machine for api.clickatell.com
+// and the stand-in takes port 80. A request naming the full address (as to a proxy, which the
+// gateway's appSettings ProxyAddress/ProxyPort can also name) is answered the same.
 // - Any non-empty api_id, user and password form an account; it starts with 100 credits and each
 //   message sent costs one. Otherwise "ERR: 001, Authentication failed".
 // - sendmsg keeps every message (to, from, text, climsgid, deliv_time) and answers "ID: <id>",
@@ -13,7 +14,7 @@
 // - GET /received lists what it kept, one message a line (id, climsgid, to, from, status, text,
 //   tab-separated), so a test reads back what the provider received.
 //
-// Start: dotnet stubs/ClickATell/bin/Debug/net10.0/ClickATellStandIn.dll --port 2303
+// Start: dotnet stubs/ClickATell/bin/Debug/net10.0/ClickATellStandIn.dll --port 80
 // The port may also come from the environment: CLICKATELLSTANDIN_PORT. SIGTERM/SIGINT stop it.
 using System;
 using System.Collections.Generic;
@@ -46,7 +47,7 @@ namespace ClickATellStandIn
 
         public static int Main(string[] args)
         {
-            string port = Environment.GetEnvironmentVariable("CLICKATELLSTANDIN_PORT") ?? "2303";
+            string port = Environment.GetEnvironmentVariable("CLICKATELLSTANDIN_PORT") ?? "80";
             for (int i = 0; i + 1 < args.Length; i++)
             {
                 if (args[i] == "--port")

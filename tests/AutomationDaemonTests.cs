@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using AutomationDaemon;
+using Xunit;
+using DaemonOptions = AutomationDaemon.Options;
+
+namespace Brividor.Tests
+{
+    // The automation daemon (036) as its form and its -Background threads join it, against the SQL
+    // Server stand-in (2301), the ClickATell stand-in (api.clickatell.com on this machine by its host table)
+    // and the SMTP stand-in (2304, STARTTLS with the certificate .ci/run makes Mono trust).
+    public class AutomationDaemonTests
+    {
+        /// <summary>What the installer writes: the folder of DoctorsOffice.exe.config, which names the
+        /// database computer; then the login dialog as the form opens it (sa's password).</summary>
+        private static DaemonOptions Login()
+        {
+            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "InstallationDirectory", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'));
+            DaemonOptions options = DaemonOptions.LoadOptions();
+            using (LoginDialog dialog = new LoginDialog(options))
+            {
+                dialog.Controls.OfType<TextBox>().Single().Text = "sa";
+                dialog.Show();
+                dialog.AcceptButton.PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            return options;
+        }
+
+        /// <summary>Answers the modal dialogs a click opens: each step runs, in order, once the form it
+        /// expects is the last one open. Posted to the form, so that a dialog a step opens gets the next
+        /// ticks; after a minute every form is closed, so a stuck dialog fails the test.</summary>
+        private static Timer Answer(params Func<Form, bool>[] steps)
+        {
+            Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(steps);
+            DateTime end = DateTime.Now.AddMinutes(1);
+            bool posted = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (o, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (DateTime.Now > end)
+                {
+                    timer.Stop();
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                        form.BeginInvoke(new Action(form.Close));
+                    return;
+                }
+                if (top == null || posted || queue.Count == 0)
+                    return;
+                posted = true;
+                top.BeginInvoke(new Action(() =>
+                {
+                    posted = false;
+                    if (queue.Peek()(top))
+                        queue.Dequeue();
+                }));
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static Button ButtonOf(Form form, string text)
+        {
+            return form.Controls.OfType<Button>().Single(b => b.Text == text);
+        }
+
+        /// <summary>The add command's editor: the rule in its property grid, as the user fills it in.</summary>
+        private static Func<Form, bool> AddRule(Action<AutomationRule> fill)
+        {
+            return form =>
+            {
+                if (form is AutomationsDialog)
+                {
+                    ButtonOf(form, "Add").PerformClick();
+                    return false;
+                }
+                PropertyGrid grid = form.Controls.OfType<PropertyGrid>().Single();
+                fill((AutomationRule)grid.SelectedObject);
+                grid.Refresh();
+                form.AcceptButton.PerformClick();
+                return true;
+            };
+        }
+
+        [Fact]
+        public void RulesAreMadeListedEnabledAndDeletedInTheRulesDialog()
+        {
+            Login();
+            string kept = "Compleanno " + Guid.NewGuid().ToString("N").Substring(0, 8), deleted = "Richiamo " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            List<string> listed = null;
+            // As the form's rules button opens it (DemonForm itself needs the entry assembly, which the test host lacks).
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                using (AutomationsDialog rulesDialog = new AutomationsDialog(connection))
+                using (Answer(
+                    AddRule(rule => { rule.Name = kept; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; }),
+                    AddRule(rule => { rule.Name = deleted; rule.ActionSendEmail = true; rule.ActionEmailSubject = "Richiamo"; rule.ActionEmailContent = "Richiamo [name]"; }),
+                    dialog =>
+                    {
+                        ListView list = dialog.Controls.OfType<ListView>().Single();
+                        listed = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                        list.Items.Cast<ListViewItem>().Single(i => i.Text == kept).Checked = true;
+                        list.Items.Cast<ListViewItem>().Single(i => i.Text == deleted).Selected = true;
+                        ButtonOf(dialog, "Delete").PerformClick();
+                        ButtonOf(dialog, "OK").PerformClick();
+                        return true;
+                    }))
+                    rulesDialog.ShowDialog();
+            }
+
+            Assert.Contains(kept, listed);
+            Assert.Contains(deleted, listed);
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand select = new SqlCommand("SELECT Name, Enabled, TriggerBirthdayToday, ActionSendSms, ActionSmsContent FROM AutomationRules WHERE Name IN (@Kept, @Deleted)", connection);
+                select.Parameters.AddWithValue("@Kept", kept);
+                select.Parameters.AddWithValue("@Deleted", deleted);
+                using (SqlDataReader reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal(kept, reader["Name"]);
+                    Assert.True((bool)reader["Enabled"]);
+                    Assert.True((bool)reader["TriggerBirthdayToday"]);
+                    Assert.True((bool)reader["ActionSendSms"]);
+                    Assert.Equal("Auguri [name]", reader["ActionSmsContent"]);
+                    Assert.False(reader.Read());
+                }
+            }
+        }
+
+        [Fact]
+        public void CycleSendsTheSmsToTheProviderAndTheEmailToTheMailServerAndMarksThemSent()
+        {
+            DaemonOptions options = Login();
+            string marker = Guid.NewGuid().ToString("N").Substring(0, 10);
+            int clientID;
+            int ruleID;
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand patient = new SqlCommand("INSERT INTO Clients (Surname, Name, BirthDate, MobileNumber, Email, CreationDate, PaintColour, referralID) "
+                    + "VALUES (@Surname, 'Lucia', @BirthDate, '333 1234567', @Email, @CreationDate, 0, 0); SELECT SCOPE_IDENTITY()", connection);
+                patient.Parameters.AddWithValue("@Surname", "Neri" + marker);
+                patient.Parameters.AddWithValue("@BirthDate", DateTime.Today.AddYears(-40));
+                patient.Parameters.AddWithValue("@Email", "lucia." + marker + "@example.org");
+                patient.Parameters.AddWithValue("@CreationDate", DateTime.Today);
+                clientID = Convert.ToInt32(patient.ExecuteScalar());
+                // The rule as the rules dialog saves it (CreateNewAutomationRule), enabled.
+                SqlCommand rule = new SqlCommand("INSERT INTO AutomationRules (Name, Enabled, TriggerPrestationID1, TriggerPrestationInterval1, TriggerPrestationPresent1, "
+                    + "TriggerPrestationID2, TriggerPrestationInterval2, TriggerPrestationPresent2, TriggerPrestationID3, TriggerPrestationInterval3, TriggerPrestationPresent3, "
+                    + "TriggerBirthdayToday, FilterPatientCategoryID1, FilterPatientCategoryInclude1, FilterPatientCategoryID2, FilterPatientCategoryInclude2, "
+                    + "FilterPatientCategoryID3, FilterPatientCategoryInclude3, ActionSendSms, ActionSendEmail, ActionEmailContent, ActionEmailSubject, "
+                    + "ActionEmailMessageInterval, ActionSmsContent, ActionSmsMessageInterval, CooldownInterval, MemoStyleTrigger) "
+                    + "VALUES (@Name, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 1, 1, @Email, @Subject, 1, @Sms, 1, 0, 0); SELECT SCOPE_IDENTITY()", connection);
+                rule.Parameters.AddWithValue("@Name", "Compleanno " + marker);
+                rule.Parameters.AddWithValue("@Email", "Tanti auguri [name] " + marker);
+                rule.Parameters.AddWithValue("@Subject", "Auguri " + marker);
+                rule.Parameters.AddWithValue("@Sms", "Auguri [name] " + marker);
+                ruleID = Convert.ToInt32(rule.ExecuteScalar());
+            }
+
+            // The settings dialog as the form's settings button opens it; its SMS button opens the gateway's options.
+            using (SettingsDialog dialog = new SettingsDialog(options, SmsHelpers.Gateway))
+            using (Answer(gatewayDialog =>
+                {
+                    TextBox[] boxes = gatewayDialog.Controls.OfType<TextBox>().ToArray();
+                    boxes[0].Text = "Studio";
+                    boxes[1].Text = "api" + marker;
+                    boxes[2].Text = "studio";
+                    boxes[3].Text = "secret";
+                    boxes[4].Text = "39";
+                    gatewayDialog.Controls.OfType<CheckBox>().First().Checked = false;
+                    gatewayDialog.AcceptButton.PerformClick();
+                    return true;
+                }))
+            {
+                TextBox[] boxes = dialog.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "studio@example.org";
+                boxes[1].Text = "secret";
+                boxes[2].Text = "localhost";
+                boxes[3].Text = "2304";
+                boxes[4].Text = "Studio Test";
+                foreach (CheckBox logOnly in dialog.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<CheckBox>())
+                    logOnly.Checked = false;
+                dialog.Show();
+                ButtonOf(dialog, "SMS...").PerformClick();
+                dialog.AcceptButton.PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                options.SaveOptions();
+            }
+
+            // As -Background runs it: the saved options, the gateway's options, a rules check, a send check.
+            options = DaemonOptions.LoadOptions();
+            SmsHelpers.Gateway.Options = options.SmsHostingOptions;
+            Assert.True(AutomationHelpers.CheckAutomationRulesToTrigger(false, options.MinutesBetweenRulesCheck) >= 1);
+            Assert.True(AutomationHelpers.CheckScheduledAutomations(false, options, true) >= 2);
+
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand select = new SqlCommand("SELECT IsEmail, Recipient, SentOn, SentOk, Result FROM AutomationSchedule WHERE AutomationRuleID = @ID AND ClientID = @ClientID ORDER BY IsEmail", connection);
+                select.Parameters.AddWithValue("@ID", ruleID);
+                select.Parameters.AddWithValue("@ClientID", clientID);
+                using (SqlDataReader reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.False((bool)reader["IsEmail"]);
+                    Assert.Equal("333 1234567", reader["Recipient"]);
+                    Assert.NotEqual(DBNull.Value, reader["SentOn"]);
+                    Assert.True((bool)reader["SentOk"]);
+                    Assert.StartsWith("ID: ", (string)reader["Result"]);
+                    Assert.True(reader.Read());
+                    Assert.True((bool)reader["IsEmail"]);
+                    Assert.True((bool)reader["SentOk"]);
+                    Assert.Equal("OK", reader["Result"]);
+                    Assert.False(reader.Read());
+                }
+            }
+            string received = new WebClient().DownloadString("http://api.clickatell.com/received");
+            Assert.Contains("393331234567\tStudio\t004\tAuguri lucia " + marker, received);
+            string mail = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "SmtpStandIn"), "*.eml").Select(File.ReadAllText)
+                .Single(m => m.Contains("Subject: Auguri " + marker) && m.Contains("<lucia." + marker + "@example.org>"));
+            Assert.Contains("From: \"Studio Test\" <studio@example.org>", mail);
+        }
+    }
+}
