@@ -100,7 +100,7 @@ namespace Brividor.Tests
                 connection.Open();
                 using (AutomationsDialog rulesDialog = new AutomationsDialog(connection))
                 using (Answer(
-                    AddRule(rule => { rule.Name = kept; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; }),
+                    AddRule(rule => { rule.Name = kept; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; rule.FixedSendTime = new TimeSpan(9, 30, 0); }),
                     AddRule(rule => { rule.Name = deleted; rule.ActionSendEmail = true; rule.ActionEmailSubject = "Richiamo"; rule.ActionEmailContent = "Richiamo [name]"; }),
                     dialog =>
                     {
@@ -120,7 +120,7 @@ namespace Brividor.Tests
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
-                SqlCommand select = new SqlCommand("SELECT Name, Enabled, TriggerBirthdayToday, ActionSendSms, ActionSmsContent FROM AutomationRules WHERE Name IN (@Kept, @Deleted)", connection);
+                SqlCommand select = new SqlCommand("SELECT Name, Enabled, TriggerBirthdayToday, ActionSendSms, ActionSmsContent, FixedSendTime FROM AutomationRules WHERE Name IN (@Kept, @Deleted)", connection);
                 select.Parameters.AddWithValue("@Kept", kept);
                 select.Parameters.AddWithValue("@Deleted", deleted);
                 using (SqlDataReader reader = select.ExecuteReader())
@@ -131,6 +131,7 @@ namespace Brividor.Tests
                     Assert.True((bool)reader["TriggerBirthdayToday"]);
                     Assert.True((bool)reader["ActionSendSms"]);
                     Assert.Equal("Auguri [name]", reader["ActionSmsContent"]);
+                    Assert.Equal(new TimeSpan(9, 30, 0), reader["FixedSendTime"]);
                     Assert.False(reader.Read());
                 }
             }

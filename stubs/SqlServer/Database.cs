@@ -8,7 +8,7 @@ using Microsoft.Data.Sqlite;
 
 namespace SqlServerStandIn
 {
-    internal enum ColKind { Int, Bit, Float, Decimal, Money, DateTime, Guid, Binary, Text }
+    internal enum ColKind { Int, Bit, Float, Decimal, Money, DateTime, Time, Guid, Binary, Text }
 
     internal sealed class Column
     {
@@ -527,6 +527,7 @@ namespace SqlServerStandIn
                     c.Scale = m.Groups[5].Success ? int.Parse(m.Groups[5].Value) : 0;
                     break;
                 case "datetime": case "smalldatetime": case "date": case "datetime2": c.Kind = ColKind.DateTime; break;
+                case "time": c.Kind = ColKind.Time; break;
                 case "uniqueidentifier": c.Kind = ColKind.Guid; break;
                 case "varbinary": case "binary": case "image": case "blob": case "timestamp": c.Kind = ColKind.Binary; break;
                 default: c.Kind = ColKind.Text; break;

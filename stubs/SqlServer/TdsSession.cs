@@ -383,6 +383,7 @@ namespace SqlServerStandIn
                     case ColKind.Decimal: t.U8(0x6A).U8(17).U8((byte)c.Precision).U8((byte)c.Scale); break;
                     case ColKind.Money: t.U8(0x6E).U8(8); break;
                     case ColKind.DateTime: t.U8(0x6F).U8(8); break;
+                    case ColKind.Time: t.U8(0x29).U8(7); break;
                     case ColKind.Guid: t.U8(0x24).U8(16); break;
                     case ColKind.Binary: t.U8(0xA5).U16(0xFFFF); break;
                     default: t.U8(0xE7).U16(0xFFFF).Bytes(Collation); break;
@@ -439,6 +440,12 @@ namespace SqlServerStandIn
                     int days = (int)Math.Floor(span.TotalDays);
                     uint ticks = (uint)Math.Round((dt - new DateTime(1900, 1, 1).AddDays(days)).TotalMilliseconds * 0.3);
                     t.U8(8).I32(days).I32((int)ticks);
+                    return;
+                case ColKind.Time:
+                    if (isNull) { t.U8(0); return; }
+                    // TIME(7): 100 ns units since midnight, five bytes.
+                    long units = (v is TimeSpan ts ? ts : TimeSpan.Parse(Convert.ToString(v), System.Globalization.CultureInfo.InvariantCulture)).Ticks;
+                    t.U8(5).Bytes(BitConverter.GetBytes(units)[..5]);
                     return;
                 case ColKind.Guid:
                     if (isNull) { t.U8(0); return; }
@@ -557,6 +564,7 @@ namespace SqlServerStandIn
                 case 0x3E: case 0x6D: column.Kind = ColKind.Float; break;
                 case 0x6E: column.Kind = ColKind.Money; break;
                 case 0x6F: case 0x28: case 0x2A: case 0x2B: column.Kind = ColKind.DateTime; break;
+                case 0x29: column.Kind = ColKind.Time; break;
                 case 0x24: column.Kind = ColKind.Guid; break;
                 case 0x6A: case 0x6C: column.Kind = ColKind.Decimal; column.Precision = b[p + 1]; column.Scale = b[p + 2]; break;
                 case 0xA5: case 0xAD: case 0x22: column.Kind = ColKind.Binary; break;

@@ -555,7 +555,7 @@ CREATE TABLE [dbo].[AutomationRules] (
 	[FilterPatientCategoryInclude3] bit NULL,
 	[ActionSendSms] bit NULL,
 	[ActionSendEmail] bit NULL,
-	[FixedSendTime] datetime NULL,
+	[FixedSendTime] time NULL,
 	[ActionEmailContent] nvarchar(max) NULL,
 	[ActionEmailSubject] nvarchar(255) NULL,
 	[ActionEmailMessageInterval] int NULL,
