@@ -138,6 +138,30 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void WrongPasswordKeepsTheLoginDialogOpenAndSavesNothing()
+        {
+            DaemonOptions options = Login();
+            Form shown = null;
+            using (LoginDialog dialog = new LoginDialog(options))
+            using (Answer(box =>
+                {
+                    // The login error, shown by CheckLogin.
+                    shown = box;
+                    box.Close();
+                    return true;
+                }))
+            {
+                dialog.Controls.OfType<TextBox>().Single().Text = "wrong";
+                dialog.Show();
+                dialog.AcceptButton.PerformClick();
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+            }
+            Assert.False(shown == null || shown is LoginDialog);
+            // The password saved by the good login stays.
+            Assert.Equal(options.SavedPassword, DaemonOptions.LoadOptions().SavedPassword);
+        }
+
+        [Fact]
         public void CycleSendsTheSmsToTheProviderAndTheEmailToTheMailServerAndMarksThemSent()
         {
             DaemonOptions options = Login();
