@@ -2,8 +2,8 @@
 // 127.0.0.1 answering the provider's HTTP API as 011's gateway calls it with the new API option
 // off (http://api.clickatell.com/http/...): sendmsg, getbalance, querymsg and delmsg, by GET or by
 // POST form. The gateway's host is fixed: the host table names this machine for api.clickatell.com
-// and the stand-in takes port 80. A request naming the full address (as to a proxy, which the
-// gateway's appSettings ProxyAddress/ProxyPort can also name) is answered the same.
+// and the stand-in takes port 80. A request naming the full address, as to the HTTP proxy that the
+// gateway's appSettings ProxyAddress/ProxyPort can name (another --port, e.g. 2303), is answered the same.
 // - Any non-empty api_id, user and password form an account; it starts with 100 credits and each
 //   message sent costs one. Otherwise "ERR: 001, Authentication failed".
 // - sendmsg keeps every message (to, from, text, climsgid, deliv_time) and answers "ID: <id>",
@@ -14,7 +14,7 @@
 // - GET /received lists what it kept, one message a line (id, climsgid, to, from, status, text,
 //   tab-separated), so a test reads back what the provider received.
 //
-// Start: dotnet stubs/ClickATell/bin/Debug/net10.0/ClickATellStandIn.dll --port 80
+// Start: dotnet stubs/ClickATell/bin/Debug/net10.0/ClickATellStandIn.dll --port 80 [--port 2303]
 // The port may also come from the environment: CLICKATELLSTANDIN_PORT. SIGTERM/SIGINT stop it.
 using System;
 using System.Collections.Generic;
@@ -47,16 +47,25 @@ namespace ClickATellStandIn
 
         public static int Main(string[] args)
         {
-            string port = Environment.GetEnvironmentVariable("CLICKATELLSTANDIN_PORT") ?? "80";
+            // Each --port is one more listener on the same messages (80 as api.clickatell.com, another as a proxy).
+            List<string> ports = new List<string>();
             for (int i = 0; i + 1 < args.Length; i++)
             {
                 if (args[i] == "--port")
-                    port = args[i + 1];
+                    ports.Add(args[i + 1]);
             }
+            if (ports.Count == 0)
+                ports.Add(Environment.GetEnvironmentVariable("CLICKATELLSTANDIN_PORT") ?? "80");
 
-            TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(port));
-            listener.Start();
-            Console.WriteLine("ClickATell stand-in listening on 127.0.0.1:" + port);
+            List<TcpListener> listeners = ports.Select(port => new TcpListener(IPAddress.Loopback, int.Parse(port))).ToList();
+            listeners.ForEach(listener => listener.Start());
+            Console.WriteLine("ClickATell stand-in listening on 127.0.0.1:" + string.Join(", ", ports));
+            Task.WaitAll(listeners.Select(listener => Task.Run(() => Accept(listener))).ToArray());
+            return 0;
+        }
+
+        private static void Accept(TcpListener listener)
+        {
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
