@@ -1402,8 +1402,8 @@ namespace Brividor.ScheduleDatabaseLibrary
                 SqlCommand sqlCmd = mainDB.NewSqlCommand();
                 sqlCmd.Connection = connection;
 
-                #region Delete all current colours
-                sqlCmd.CommandText = String.Format("DELETE {0} ", coloursTableName);
+                #region Delete the colours not in the saved list
+                sqlCmd.CommandText = String.Format("DELETE {0} WHERE ID NOT IN (", coloursTableName);
                 #endregion
 
                 foreach (AppointmentColour colour in colours)
