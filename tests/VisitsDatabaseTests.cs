@@ -119,6 +119,7 @@ namespace Brividor.Tests
 
             // The visit report: its values with their history over both visits go to the report viewer.
             List<MedicalVisit> visits = visitsDB.GetClientMedicalVisits(clientID, false);
+            Assert.Equal(new[] { firstID, secondID }, visits.ConvertAll(v => v.ID).OrderBy(id => id));
             using (VisitReportDialog report = new VisitReportDialog(found, new VisitControlOptions(), visits))
             {
                 report.Show();

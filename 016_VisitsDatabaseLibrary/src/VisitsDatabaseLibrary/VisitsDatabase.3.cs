@@ -148,8 +148,8 @@ namespace VisitsDatabaseLibrary
                 visits.Add(visit);
             }
 
-            // Visits found by client ID, not by appointment, are added as well. A row already
-            // returned by the appointment loop above can match here too and may be added twice.
+            // Visits found by client ID, not by appointment, are added as well; a row the
+            // appointment loop above already returned is not added again.
             DataRow[] normalRows = this.visitsTable.Select(String.Format("Cliente_ID = {0}", clientID));
             if ((normalRows.Length == 0) | forceReload)
             {
@@ -161,6 +161,8 @@ namespace VisitsDatabaseLibrary
             }
             foreach (DataRow row in normalRows)
             {
+                if (visits.Exists(v => v.ID == (int)row["Appuntamento_ID"]))
+                    continue;
                 MedicalVisit visit = new MedicalVisit(
                     (int) row["Appuntamento_ID"],
                     (DateTime) row["Data_Prestazione"],
