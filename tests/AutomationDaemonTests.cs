@@ -168,6 +168,8 @@ namespace Brividor.Tests
             string marker = Guid.NewGuid().ToString("N").Substring(0, 10);
             int clientID;
             int ruleID;
+            int memoRuleID;
+            int appointmentID;
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
@@ -184,12 +186,29 @@ namespace Brividor.Tests
                     + "TriggerBirthdayToday, FilterPatientCategoryID1, FilterPatientCategoryInclude1, FilterPatientCategoryID2, FilterPatientCategoryInclude2, "
                     + "FilterPatientCategoryID3, FilterPatientCategoryInclude3, ActionSendSms, ActionSendEmail, ActionEmailContent, ActionEmailSubject, "
                     + "ActionEmailMessageInterval, ActionSmsContent, ActionSmsMessageInterval, CooldownInterval, MemoStyleTrigger) "
-                    + "VALUES (@Name, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 1, 1, @Email, @Subject, 1, @Sms, 1, 0, 0); SELECT SCOPE_IDENTITY()", connection);
+                    + "VALUES (@Name, 1, 0, @Interval, 0, 0, 0, 0, 0, 0, 0, @Birthday, 0, 0, 0, 0, 0, 0, 1, @SendEmail, @Email, @Subject, 1, @Sms, 1, 0, @Memo); SELECT SCOPE_IDENTITY()", connection);
                 rule.Parameters.AddWithValue("@Name", "Compleanno " + marker);
+                rule.Parameters.AddWithValue("@Interval", 0);
+                rule.Parameters.AddWithValue("@Birthday", true);
+                rule.Parameters.AddWithValue("@SendEmail", true);
                 rule.Parameters.AddWithValue("@Email", "Tanti auguri [name] " + marker);
                 rule.Parameters.AddWithValue("@Subject", "Auguri " + marker);
                 rule.Parameters.AddWithValue("@Sms", "Auguri [name] " + marker);
+                rule.Parameters.AddWithValue("@Memo", false);
                 ruleID = Convert.ToInt32(rule.ExecuteScalar());
+                // A memo rule (an SMS for the appointments of the next 24 hours) and the patient's appointment in 3 hours.
+                rule.Parameters["@Name"].Value = "Promemoria " + marker;
+                rule.Parameters["@Interval"].Value = 24;
+                rule.Parameters["@Birthday"].Value = false;
+                rule.Parameters["@SendEmail"].Value = false;
+                rule.Parameters["@Sms"].Value = "Promemoria [name] " + marker;
+                rule.Parameters["@Memo"].Value = true;
+                memoRuleID = Convert.ToInt32(rule.ExecuteScalar());
+                SqlCommand appointment = new SqlCommand("INSERT INTO Appointments (DoctorIndex, ClientID, DateAndTime, DurationMinutes, Description, LocationID, TimeType) "
+                    + "VALUES (1, @ClientID, @DateAndTime, 30, 'Controllo', 0, 0); SELECT SCOPE_IDENTITY()", connection);
+                appointment.Parameters.AddWithValue("@ClientID", clientID);
+                appointment.Parameters.AddWithValue("@DateAndTime", DateTime.Now.AddHours(3));
+                appointmentID = Convert.ToInt32(appointment.ExecuteScalar());
             }
 
             // The settings dialog as the form's settings button opens it; its SMS button opens the gateway's options.
@@ -225,8 +244,8 @@ namespace Brividor.Tests
             // As -Background runs it: the saved options, the gateway's options, a rules check, a send check.
             options = DaemonOptions.LoadOptions();
             SmsHelpers.Gateway.Options = options.SmsHostingOptions;
-            Assert.True(AutomationHelpers.CheckAutomationRulesToTrigger(false, options.MinutesBetweenRulesCheck) >= 1);
-            Assert.True(AutomationHelpers.CheckScheduledAutomations(false, options, true) >= 2);
+            Assert.True(AutomationHelpers.CheckAutomationRulesToTrigger(false, options.MinutesBetweenRulesCheck) >= 2);
+            Assert.True(AutomationHelpers.CheckScheduledAutomations(false, options, true) >= 3);
 
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
@@ -246,6 +265,21 @@ namespace Brividor.Tests
                     Assert.True((bool)reader["IsEmail"]);
                     Assert.True((bool)reader["SentOk"]);
                     Assert.Equal("OK", reader["Result"]);
+                    Assert.False(reader.Read());
+                }
+            }
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand memo = new SqlCommand("SELECT A.SmsScheduled, S.SentOk FROM Appointments A INNER JOIN AutomationSchedule S ON S.ClientID = A.ClientID "
+                    + "WHERE A.AppointmentID = @AppointmentID AND S.AutomationRuleID = @ID AND S.IsEmail = 0", connection);
+                memo.Parameters.AddWithValue("@AppointmentID", appointmentID);
+                memo.Parameters.AddWithValue("@ID", memoRuleID);
+                using (SqlDataReader reader = memo.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.True((bool)reader["SmsScheduled"]);
+                    Assert.True((bool)reader["SentOk"]);
                     Assert.False(reader.Read());
                 }
             }

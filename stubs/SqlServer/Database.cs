@@ -249,16 +249,16 @@ namespace SqlServerStandIn
 
             // A view over one table (CREATE VIEW Visits_1 AS SELECT * FROM Visits WHERE ...) takes
             // INSERT, UPDATE and DELETE for that table, as on SQL Server; SQLite views take none.
-            Dictionary<string, string> views = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, (string Table, string Filter)> views = new Dictionary<string, (string Table, string Filter)>(StringComparer.OrdinalIgnoreCase);
             using (SqliteCommand cmd = c.CreateCommand())
             {
                 cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'view'";
                 using SqliteDataReader r = cmd.ExecuteReader();
                 while (r.Read())
                 {
-                    Match m = Regex.Match(r.IsDBNull(1) ? "" : r.GetString(1), @"\bAS\s+SELECT\s+\*\s+FROM\s+\[?(\w+)\]?(\s+WHERE\b.*)?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    Match m = Regex.Match(r.IsDBNull(1) ? "" : r.GetString(1), @"\bAS\s+SELECT\s+\*\s+FROM\s+\[?(\w+)\]?(\s+WHERE\b(.*))?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     if (m.Success)
-                        views[r.GetString(0)] = m.Groups[1].Value;
+                        views[r.GetString(0)] = (m.Groups[1].Value, m.Groups[3].Success ? m.Groups[3].Value.Trim() : null);
                 }
             }
             viewTables = views;
@@ -268,7 +268,7 @@ namespace SqlServerStandIn
         /// <summary>Primary key columns, as "Table.Column".</summary>
         private HashSet<string> keyColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
-        private Dictionary<string, string> viewTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private Dictionary<string, (string Table, string Filter)> viewTables = new Dictionary<string, (string Table, string Filter)>(StringComparer.OrdinalIgnoreCase);
         private static readonly Regex WriteTarget = new Regex(@"^(\s*(?:INSERT\s+INTO|UPDATE|DELETE\s+FROM)\s+)(\[(\w+)\]|(\w+))", RegexOptions.IgnoreCase);
 
         private string ViewToTable(string translated)
@@ -277,9 +277,19 @@ namespace SqlServerStandIn
             if (!m.Success)
                 return translated;
             string name = m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value;
-            if (!viewTables.TryGetValue(name, out string table))
+            if (!viewTables.TryGetValue(name, out (string Table, string Filter) view))
                 return translated;
-            return m.Groups[1].Value + "[" + table + "]" + translated.Substring(m.Length);
+            string rest = translated.Substring(m.Length);
+            if (view.Filter == null || Regex.IsMatch(m.Groups[1].Value, @"^\s*INSERT\b", RegexOptions.IgnoreCase))
+                return m.Groups[1].Value + "[" + view.Table + "]" + rest;
+            // An UPDATE or DELETE reaches only the rows the view shows: its WHERE joins the statement's.
+            int end = TSql.TopLevelKeyword(rest, "RETURNING");
+            if (end < 0)
+                end = rest.Length;
+            int where = TSql.TopLevelKeyword(rest.Substring(0, end), "WHERE");
+            string condition = where < 0 ? "" : " AND (" + rest.Substring(where + 5, end - where - 5) + ")";
+            return m.Groups[1].Value + "[" + view.Table + "]" + rest.Substring(0, where < 0 ? end : where)
+                + " WHERE (" + view.Filter + ")" + condition + "\n" + rest.Substring(end);
         }
 
         public static int ErrorNumber(SqliteException e)

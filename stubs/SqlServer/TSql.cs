@@ -1,6 +1,6 @@
 // Rewrites the T-SQL forms the suite sends into SQLite: [db].[dbo]. prefixes, TOP n, + between
 // strings, N'..', GETDATE, ISNULL, LEN, DATEADD/DATEDIFF/DATEPART, CONVERT, SCOPE_IDENTITY and
-// @@IDENTITY, OUTPUT INSERTED, IDENTITY columns; GO lines and statement splitting.
+// @@IDENTITY, OUTPUT INSERTED, IDENTITY columns, a trigger that does nothing; GO lines and statement splitting.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -234,6 +234,9 @@ namespace SqlServerStandIn
             // INSERT INTO t (columns) (SELECT ...): SQLite takes the SELECT without its parentheses.
             s = Regex.Replace(s, @"^(\s*INSERT\s+INTO\s+[^(]+\([^)]*\)\s*)\((\s*SELECT\b.*)\)\s*$", "$1$2", I | RegexOptions.Singleline);
             s = Regex.Replace(s, @"\(\s*max\s*\)", "", I);
+            // A trigger that does nothing (CREATE TRIGGER t ON table AFTER UPDATE AS SET NOCOUNT ON): SQLite's with an empty effect.
+            s = Regex.Replace(s, @"^\s*CREATE\s+TRIGGER\s+(\[\w+\]|\w+)\s+ON\s+(\[\w+\]|\w+)\s+(?:AFTER|FOR)\s+(INSERT|UPDATE|DELETE)\s+AS\s+SET\s+NOCOUNT\s+ON\s*$",
+                "CREATE TRIGGER $1 AFTER $3 ON $2 BEGIN SELECT 1; END", I);
 
             if (Regex.IsMatch(s, @"^\s*CREATE\s+TABLE\b", I))
             {

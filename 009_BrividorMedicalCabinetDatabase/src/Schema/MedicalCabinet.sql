@@ -158,6 +158,12 @@ CREATE TABLE [dbo].[Appointments] (
 )
 GO
 
+-- The automation daemon turns these off and on around its memo update (036 UpdateScheduledAppointmentMemos); what they did is not in the first commit, so they do nothing.
+CREATE TRIGGER [dbo].[CreateDoctorFeeFromAppointment] ON [dbo].[Appointments] AFTER UPDATE AS SET NOCOUNT ON
+GO
+CREATE TRIGGER [dbo].[CreateDoctorFeeFromDay] ON [dbo].[Appointments] AFTER UPDATE AS SET NOCOUNT ON
+GO
+
 CREATE TABLE [dbo].[ScheduleCustomColours] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[DoctorIndex] int NULL,
