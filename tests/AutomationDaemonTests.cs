@@ -204,12 +204,15 @@ namespace Brividor.Tests
                 rule.Parameters["@Sms"].Value = "Promemoria [name] " + marker;
                 rule.Parameters["@Memo"].Value = true;
                 memoRuleID = Convert.ToInt32(rule.ExecuteScalar());
-                SqlCommand appointment = new SqlCommand("INSERT INTO Appointments (DoctorIndex, ClientID, DateAndTime, DurationMinutes, Description, LocationID, TimeType) "
-                    + "VALUES (1, @ClientID, @DateAndTime, 30, 'Controllo', 0, 0); SELECT SCOPE_IDENTITY()", connection);
-                appointment.Parameters.AddWithValue("@ClientID", clientID);
-                appointment.Parameters.AddWithValue("@DateAndTime", DateTime.Now.AddHours(3));
-                appointmentID = Convert.ToInt32(appointment.ExecuteScalar());
             }
+
+            // The appointment made as the schedule makes it.
+            Brividor.AppointmentClassLibrary.Appointment appointment = new Brividor.AppointmentClassLibrary.Appointment(0, DateTime.Now.AddHours(3),
+                TimeSpan.FromMinutes(30), clientID, "Neri" + marker, "Lucia", DateTime.Today.AddYears(-40), DateTime.Today, System.Drawing.Color.Empty, "Controllo", 1);
+            Brividor.MedicalCabinetDatabase.MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
+            appointmentID = appointment.ID;
 
             // The settings dialog as the form's settings button opens it; its SMS button opens the gateway's options.
             using (SettingsDialog dialog = new SettingsDialog(options, SmsHelpers.Gateway))
