@@ -326,6 +326,9 @@ namespace DatabaseManager {
             SplashScreen.Position = SplashScreen.PositionPresets.CenterScreen;
             SplashScreen.StartSplashScreen(true, true, true, true);
 
+            // The per-doctor table sets below are counted by the doctor users.
+            DatabaseHelper.GetUsers();
+
             // Only checked rows are merged. Unchecked couples are left as they are.
             foreach (ListViewItem item in listView1.Items) {
                 if (!item.Checked)

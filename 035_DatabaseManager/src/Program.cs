@@ -6,14 +6,20 @@ namespace DatabaseManager
     static class Program
     {
         /// <summary>
-        /// Opens the database chooser.
+        /// With -ScheduledBackup (the task that 002 schedules) runs the backup with the saved
+        /// backup options; otherwise opens the main window.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new DatabaseChooserForm());
+            if (Array.IndexOf(args, "-ScheduledBackup") != -1)
+            {
+                MainForm.PerformScheduledBackup();
+                return;
+            }
+            Application.Run(new MainForm());
         }
     }
 }
