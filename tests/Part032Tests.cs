@@ -73,12 +73,10 @@ namespace Brividor.Tests
                 System.Data.SqlClient.SqlCommand delete = new System.Data.SqlClient.SqlCommand("DELETE FROM Doctors WHERE DoctorIndex = @index", connection);
                 delete.Parameters.AddWithValue("@index", 7032);
                 delete.ExecuteNonQuery();
-                System.Data.SqlClient.SqlCommand insert = new System.Data.SqlClient.SqlCommand("INSERT INTO Doctors (DoctorIndex, username, type, MyIndex, autoRegister, hostname) VALUES (@index, @user, @type, @index, @autoRegister, @host)", connection);
+                // The doctor's login name is its full name (the Doctors row's username).
+                System.Data.SqlClient.SqlCommand insert = new System.Data.SqlClient.SqlCommand("INSERT INTO Doctors (DoctorIndex, Surname) VALUES (@index, @user)", connection);
                 insert.Parameters.AddWithValue("@index", 7032);
                 insert.Parameters.AddWithValue("@user", "start032");
-                insert.Parameters.AddWithValue("@type", (int)UserType.Doctor);
-                insert.Parameters.AddWithValue("@autoRegister", false);
-                insert.Parameters.AddWithValue("@host", "pc032");
                 insert.ExecuteNonQuery();
             }
 

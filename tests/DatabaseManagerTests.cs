@@ -1,0 +1,369 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DatabaseManager;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Brividor.Tests
+{
+    // 035's jobs as its main window runs them, against the SQL Server stand-in on 2301. The main
+    // window reads the database computer from DoctorsOffice.exe.config beside the library (a path
+    // with a backslash: the tests run with MONO_IOMAP=all, as the program does).
+    public class DatabaseManagerTests
+    {
+        private const string SaConnectionString = @"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=sa";
+        private const string RegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
+
+        static DatabaseManagerTests()
+        {
+            // What the installer writes: this computer is a client of the database computer.
+            Registry.SetValue(RegistryKey, "IsServer", 0, RegistryValueKind.DWord);
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs that a command opens: each step, in turn, acts on the first
+        /// form it takes, from the form's message loop (so that the dialogs it opens in turn are
+        /// answered too). The administrator password dialog gets the suite's sa password; any
+        /// other message box is closed with its first button, and its caption kept.
+        /// </summary>
+        private sealed class DialogScript : IDisposable
+        {
+            private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+            private readonly HashSet<Form> handled = new HashSet<Form>();
+            private readonly Timer timer = new Timer { Interval = 100 };
+            public readonly List<string> Captions = new List<string>();
+
+            public DialogScript(params KeyValuePair<Func<Form, bool>, Action<Form>>[] steps)
+            {
+                foreach (var step in steps) this.steps.Enqueue(step);
+                timer.Tick += (s, e) => Tick();
+                timer.Start();
+            }
+
+            public int Pending { get { return steps.Count; } }
+
+            private void Tick()
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (!form.Visible || !form.Modal || handled.Contains(form)) continue;
+                    handled.Add(form);
+                    if (steps.Count > 0 && steps.Peek().Key(form))
+                    {
+                        Action<Form> act = steps.Dequeue().Value;
+                        form.BeginInvoke((Action)(() => act(form)));
+                        return;
+                    }
+                    if (form is Brividor.MedicalCabinetDatabase.AdminPasswordDialog)
+                    {
+                        form.Controls.OfType<TextBox>().First().Text = "sa";
+                        Click(form, "OK");
+                        return;
+                    }
+                    Captions.Add(form.Text);
+                    form.Controls.OfType<Button>().First().PerformClick();
+                    return;
+                }
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
+        }
+
+        private static void Click(Control form, string text)
+        {
+            All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        // A step that takes the first dialog of type T.
+        private static KeyValuePair<Func<Form, bool>, Action<Form>> Dialog<T>(Action<T> act) where T : Form
+        {
+            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form is T, form => act((T)form));
+        }
+
+        private static T Named<T>(Control parent, string name) where T : Control
+        {
+            return All(parent).OfType<T>().First(c => c.Name == name);
+        }
+
+        private static object Scalar(string query, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection(SaConnectionString))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(query, connection);
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                return command.ExecuteScalar();
+            }
+        }
+
+        private static bool CanLogIn(string login, string password)
+        {
+            try
+            {
+                using (SqlConnection connection = new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password={1}", login, password)))
+                {
+                    connection.Open();
+                    return true;
+                }
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
+        }
+
+        // The first doctor and its login, as the database creation makes them (the stand-in's fresh
+        // database holds its views), so that the doctors the tests add are the second and on.
+        private static void MakeFirstDoctor()
+        {
+            Scalar("IF NOT EXISTS (SELECT * FROM Doctors WHERE DoctorIndex = 1) INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (1, @p0, @p1, @p2, 1, 0, 0, 0)", "Dott.", "Rossi", "Anna");
+            MakeUser("Dott. Rossi Anna", UserType.Doctor);
+        }
+
+        private static void MakeUser(string login, UserType type)
+        {
+            Scalar("IF NOT EXISTS (SELECT * FROM Users WHERE LoginName = @p0) INSERT INTO Users (DoctorIndex, LoginName, UserType, VisitsPermission, ClientProfilePermission, ReportsPermission, BillingPermission, "
+                + "BillingRecapPermission, PrestationsEditPermission, FeesPermission, ScheduleEditPermission, DatabaseLogPermission, GenericExportPermission) VALUES (1, @p0, @p1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)", login, (int)type);
+        }
+
+        private static string Unique(string name)
+        {
+            return name + (DateTime.Now.Ticks / 10000 % 1000000);
+        }
+
+        // A step that takes the folder dialog and chooses the folder in its tree: Desktop, My
+        // Computer, the root folder, then one node a folder.
+        private static KeyValuePair<Func<Form, bool>, Action<Form>> ChooseFolder(string folder)
+        {
+            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => All(form).OfType<TreeView>().Any(), form =>
+            {
+                TreeView tree = All(form).OfType<TreeView>().First();
+                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "My Computer");
+                node.Expand();
+                node = node.Nodes[0];
+                foreach (string name in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    node.Expand();
+                    node = node.Nodes.Cast<TreeNode>().First(n => n.Text == name);
+                }
+                tree.SelectedNode = node;
+                Click(form, "OK");
+            });
+        }
+
+        private static void RunCommand(MainForm mainForm, string text)
+        {
+            ToolStripMenuItem item = mainForm.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
+                .SelectMany(menu => menu.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Text == text);
+            item.PerformClick();
+        }
+
+        [Fact]
+        public void BackupOptionsAreSavedAndTheScheduledBackupWritesABackupThere()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "ScheduledBackups");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            using (MainForm mainForm = new MainForm())
+            using (DialogScript script = new DialogScript(ChooseFolder(folder)))
+            {
+                mainForm.Show();
+                RunCommand(mainForm, "Backup programmato...");
+                Assert.Equal(0, script.Pending);
+            }
+            Assert.Equal(folder, BackupOptions.Load().scheduleBackupDir);
+
+            // The task that 002 schedules: DatabaseManager.exe -ScheduledBackup.
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "DatabaseManager.exe -ScheduledBackup")
+            {
+                WorkingDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "035_DatabaseManager", "bin", "Debug", "net48")),
+                UseShellExecute = false,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                // An error stops it at a message box.
+                if (!process.WaitForExit(30000)) process.Kill();
+            }
+            string[] backups = Directory.GetFiles(Path.Combine(folder, "DocOffice Backup"), "DB.Backup", SearchOption.AllDirectories);
+            Assert.Single(backups);
+        }
+
+        [Fact]
+        public void ADoctorAddedFromTheMainWindowLogsInFromTheLoginForm()
+        {
+            MakeFirstDoctor();
+            string surname = Unique("Verdi");
+            using (MainForm mainForm = new MainForm())
+            using (DialogScript script = new DialogScript(
+                Dialog<DoctorDetailsDialog>(dialog =>
+                {
+                    TextBox[] boxes = All(dialog).OfType<TextBox>().ToArray();
+                    // No surname: the dialog stays open.
+                    Click(dialog, "OK");
+                    Assert.True(dialog.Visible);
+                    boxes[0].Text = "Dott.";
+                    boxes[1].Text = surname;
+                    boxes[2].Text = "Luca";
+                    Click(dialog, "OK");
+                }),
+                Dialog<ChangePasswordDialog>(dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().First().Text = "Verdi123";
+                    Click(dialog, "OK");
+                })))
+            {
+                mainForm.Show();
+                RunCommand(mainForm, "Aggiungi medico");
+                Assert.Equal(0, script.Pending);
+                Assert.Empty(script.Captions);
+            }
+            string login = "Dott. " + surname + " Luca";
+            Assert.Equal(1, Scalar("SELECT UserType FROM Users WHERE LoginName = @p0", login));
+
+            using (OutlookSync.LoginForm loginForm = new OutlookSync.LoginForm())
+            {
+                Assert.False(loginForm.TryConnect(new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password=x", login)), login));
+                Assert.True(loginForm.TryConnect(new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password=Verdi123", login)), login));
+                Assert.Equal(Scalar("SELECT DoctorIndex FROM Doctors WHERE Surname = @p0", surname), loginForm.LoginOptions.DoctorIndex);
+            }
+        }
+
+        // The users manager, opened from the main window, does one change on its users tab.
+        private static List<string> InUsersManager(Action<UsersManagerForm> change)
+        {
+            using (MainForm mainForm = new MainForm())
+            using (DialogScript script = new DialogScript(Dialog<UsersManagerForm>(form =>
+            {
+                Named<RadioButton>(form, "usersRadioButton").Checked = true;
+                change(form);
+                Named<Button>(form, "doItButton").PerformClick();
+                Named<Button>(form, "button1").PerformClick();
+            })))
+            {
+                mainForm.Show();
+                RunCommand(mainForm, "Gestione utenze client");
+                Assert.Equal(0, script.Pending);
+                return script.Captions;
+            }
+        }
+
+        private static void SelectUser(Form form, string login)
+        {
+            ComboBox users = Named<ComboBox>(form, "userComboBox");
+            users.SelectedItem = users.Items.Cast<object>().First(u => u.ToString() == login);
+        }
+
+        [Fact]
+        public void TheUsersManagerChangesAPassword()
+        {
+            MakeFirstDoctor();
+            InUsersManager(form =>
+            {
+                Named<RadioButton>(form, "changePwRadioButton").Checked = true;
+                SelectUser(form, "Dott. Rossi Anna");
+                Named<TextBox>(form, "pwTextBox").Text = Named<TextBox>(form, "pwTextBox2").Text = "Rossi123";
+            });
+            Assert.True(CanLogIn("Dott. Rossi Anna", "Rossi123"));
+            Assert.False(CanLogIn("Dott. Rossi Anna", "Rossi124"));
+        }
+
+        [Fact]
+        public void TheUsersManagerRenamesASecretaryWithANewPassword()
+        {
+            MakeFirstDoctor();
+            string oldName = Unique("Segretaria"), newName = Unique("Bianchi");
+            MakeUser(oldName, UserType.Secretary);
+            InUsersManager(form =>
+            {
+                SelectUser(form, oldName);
+                Named<TextBox>(form, "nameTextBox").Text = newName;
+                Named<TextBox>(form, "pwTextBox").Text = Named<TextBox>(form, "pwTextBox2").Text = "Bianchi1";
+            });
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM Users WHERE LoginName = @p0", oldName));
+            Assert.Equal(0, Scalar("SELECT UserType FROM Users WHERE LoginName = @p0", newName));
+            Assert.True(CanLogIn(newName, "Bianchi1"));
+        }
+
+        [Fact]
+        public void TheUsersManagerWritesPermissionsToTheUsersRow()
+        {
+            MakeFirstDoctor();
+            string login = Unique("Segretaria");
+            MakeUser(login, UserType.Secretary);
+            InUsersManager(form =>
+            {
+                Named<RadioButton>(form, "permissionsRadioButton").Checked = true;
+                SelectUser(form, login);
+                CheckedListBox permissions = Named<CheckedListBox>(form, "permissionsCheckedListBox");
+                // The user's permissions (all on) are loaded; all off. (The list's entries have
+                // no text, and Mono's list checks equal entries together: one at a time cannot be
+                // told apart.)
+                Assert.True(permissions.GetItemChecked(1));
+                for (int i = 0; i < permissions.Items.Count; i++) permissions.SetItemChecked(i, false);
+            });
+            Assert.Equal(false, Scalar("SELECT ReportsPermission FROM Users WHERE LoginName = @p0", login));
+            Assert.Equal(false, Scalar("SELECT GenericExportPermission FROM Users WHERE LoginName = @p0", login));
+        }
+
+        [Fact]
+        public void ABackupIsWrittenToTheChosenFolder()
+        {
+            MakeFirstDoctor();
+            string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "Backup");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            using (MainForm mainForm = new MainForm())
+            using (DialogScript script = new DialogScript(ChooseFolder(folder)))
+            {
+                mainForm.Show();
+                RunCommand(mainForm, "Backup...");
+                Assert.Equal(0, script.Pending);
+                Assert.Empty(script.Captions);
+            }
+            Assert.True(new FileInfo(Path.Combine(folder, "DB.Backup")).Length > 0);
+        }
+
+        [Fact]
+        public void TheChooserWritesTheDatabaseComputerToTheSettings()
+        {
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice.exe.config");
+            try
+            {
+                using (MainForm mainForm = new MainForm())
+                using (DialogScript script = new DialogScript(Dialog<DatabaseChooserForm>(form =>
+                {
+                    Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = "localhost";
+                    Named<Button>(form, "commitButton").PerformClick();
+                    Named<Button>(form, "button4").PerformClick();
+                })))
+                {
+                    mainForm.Show();
+                    RunCommand(mainForm, "Scelta database");
+                    Assert.Equal(0, script.Pending);
+                }
+                Assert.Contains(@"Data Source=localhost,2301\SQLEXPRESS", File.ReadAllText(settings));
+            }
+            finally
+            {
+                File.WriteAllText(settings, File.ReadAllText(settings).Replace("Data Source=localhost,", "Data Source=127.0.0.1,"));
+            }
+        }
+    }
+}
