@@ -134,6 +134,9 @@ namespace Brividor.Tests
         {
             Scalar("IF NOT EXISTS (SELECT * FROM Doctors WHERE DoctorIndex = 1) INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (1, @p0, @p1, @p2, 1, 0, 0, 0)", "Dott.", "Rossi", "Anna");
             MakeUser("Dott. Rossi Anna", UserType.Doctor);
+            // Its SQL login and database user, with the statements 035 sends for a doctor's login.
+            Scalar("IF NOT EXISTS (SELECT * FROM sys.server_principals WHERE name = N'Dott. Rossi Anna') CREATE LOGIN [Dott. Rossi Anna] WITH PASSWORD=N'Rossi000', DEFAULT_DATABASE=[MedicalCabinet], CHECK_EXPIRATION=OFF, CHECK_POLICY=OFF");
+            Scalar("IF NOT EXISTS (SELECT * FROM sys.database_principals WHERE name = N'Dott. Rossi Anna') CREATE USER [Dott. Rossi Anna] FOR LOGIN [Dott. Rossi Anna] WITH DEFAULT_SCHEMA=[dbo]");
         }
 
         private static void MakeUser(string login, UserType type)

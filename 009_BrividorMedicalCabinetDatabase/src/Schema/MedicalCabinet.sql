@@ -13,10 +13,10 @@ CREATE TABLE [dbo].[Doctors] (
 	[WarehouseItemsIndex] int NULL,
 	-- What 032's login form reads of a doctor's login: the login 035 makes is the doctor's full name.
 	[username] AS (LTRIM(RTRIM([Title] + ' ' + [Surname] + ' ' + [Name]))),
-	[type] AS (1),
+	[type] int NOT NULL DEFAULT 1,
 	[MyIndex] AS ([DoctorIndex]),
-	[autoRegister] AS (CONVERT(bit, 0)),
-	[hostname] AS (N''),
+	[autoRegister] bit NOT NULL DEFAULT 0,
+	[hostname] nvarchar(255) NOT NULL DEFAULT '',
 	[Profession] nvarchar(255) NULL,
 	[BirthPlace] nvarchar(255) NULL,
 	[TaxIDNumber] nvarchar(50) NULL,
