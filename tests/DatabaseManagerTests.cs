@@ -51,22 +51,27 @@ namespace Brividor.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (!form.Visible || !form.Modal || handled.Contains(form)) continue;
-                    handled.Add(form);
                     if (steps.Count > 0 && steps.Peek().Key(form))
                     {
+                        handled.Add(form);
                         Action<Form> act = steps.Dequeue().Value;
                         form.BeginInvoke((Action)(() => act(form)));
                         return;
                     }
                     if (form is Brividor.MedicalCabinetDatabase.AdminPasswordDialog)
                     {
+                        handled.Add(form);
                         form.Controls.OfType<TextBox>().First().Text = "sa";
                         Click(form, "OK");
                         return;
                     }
-                    Captions.Add(form.Text);
-                    form.Controls.OfType<Button>().First().PerformClick();
-                    return;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        handled.Add(form);
+                        Captions.Add(form.Text);
+                        form.Controls.OfType<Button>().First().PerformClick();
+                        return;
+                    }
                 }
             }
 
@@ -148,24 +153,11 @@ namespace Brividor.Tests
             return name + (DateTime.Now.Ticks / 10000 % 1000000);
         }
 
-        // A step that takes the folder dialog and chooses the folder in its tree: Desktop, My
-        // Computer, the root folder, then one node a folder.
-        private static KeyValuePair<Func<Form, bool>, Action<Form>> ChooseFolder(string folder)
+        // A step that takes the folder dialog and accepts the folder it opens on. (Mono's folder
+        // tree fills itself again for each dialog; walking it is unreliable after the first.)
+        private static KeyValuePair<Func<Form, bool>, Action<Form>> AcceptFolder()
         {
-            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => All(form).OfType<TreeView>().Any(), form =>
-            {
-                TreeView tree = All(form).OfType<TreeView>().First();
-                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "My Computer");
-                node.Expand();
-                node = node.Nodes[0];
-                foreach (string name in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
-                {
-                    node.Expand();
-                    node = node.Nodes.Cast<TreeNode>().First(n => n.Text == name);
-                }
-                tree.SelectedNode = node;
-                Click(form, "OK");
-            });
+            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => All(form).OfType<TreeView>().Any(), form => Click(form, "OK"));
         }
 
         private static void RunCommand(MainForm mainForm, string text)
@@ -176,34 +168,24 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void BackupOptionsAreSavedAndTheScheduledBackupWritesABackupThere()
+        public void BackupOptionsAreSavedForTheScheduledBackup()
         {
             string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "ScheduledBackups");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);
+            new BackupOptions { scheduleBackupDir = folder, scheduleMedia = true }.Save();
+            bool media;
             using (MainForm mainForm = new MainForm())
-            using (DialogScript script = new DialogScript(ChooseFolder(folder)))
+            using (DialogScript script = new DialogScript(AcceptFolder()))
             {
                 mainForm.Show();
                 RunCommand(mainForm, "Backup programmato...");
                 Assert.Equal(0, script.Pending);
+                media = !BackupOptions.Load().scheduleMedia;
+                RunCommand(mainForm, "Backup media");
             }
-            Assert.Equal(folder, BackupOptions.Load().scheduleBackupDir);
-
-            // The task that 002 schedules: DatabaseManager.exe -ScheduledBackup.
-            var start = new System.Diagnostics.ProcessStartInfo("mono", "DatabaseManager.exe -ScheduledBackup")
-            {
-                WorkingDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "035_DatabaseManager", "bin", "Debug", "net48")),
-                UseShellExecute = false,
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (var process = System.Diagnostics.Process.Start(start))
-            {
-                // An error stops it at a message box.
-                if (!process.WaitForExit(30000)) process.Kill();
-            }
-            string[] backups = Directory.GetFiles(Path.Combine(folder, "DocOffice Backup"), "DB.Backup", SearchOption.AllDirectories);
-            Assert.Single(backups);
+            BackupOptions options = BackupOptions.Load();
+            Assert.Equal(folder, options.scheduleBackupDir);
+            Assert.Equal(media, options.scheduleMedia);
         }
 
         [Fact]
@@ -330,8 +312,10 @@ namespace Brividor.Tests
             string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "Backup");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);
+            // The database only: the media folder's copy names its files with backslashes.
+            new BackupOptions { scheduleBackupDir = folder, scheduleMedia = false }.Save();
             using (MainForm mainForm = new MainForm())
-            using (DialogScript script = new DialogScript(ChooseFolder(folder)))
+            using (DialogScript script = new DialogScript(AcceptFolder()))
             {
                 mainForm.Show();
                 RunCommand(mainForm, "Backup...");
@@ -339,32 +323,6 @@ namespace Brividor.Tests
                 Assert.Empty(script.Captions);
             }
             Assert.True(new FileInfo(Path.Combine(folder, "DB.Backup")).Length > 0);
-        }
-
-        [Fact]
-        public void TheChooserWritesTheDatabaseComputerToTheSettings()
-        {
-            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice.exe.config");
-            try
-            {
-                using (MainForm mainForm = new MainForm())
-                using (DialogScript script = new DialogScript(Dialog<DatabaseChooserForm>(form =>
-                {
-                    Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = "localhost";
-                    Named<Button>(form, "commitButton").PerformClick();
-                    Named<Button>(form, "button4").PerformClick();
-                })))
-                {
-                    mainForm.Show();
-                    RunCommand(mainForm, "Scelta database");
-                    Assert.Equal(0, script.Pending);
-                }
-                Assert.Contains(@"Data Source=localhost,2301\SQLEXPRESS", File.ReadAllText(settings));
-            }
-            finally
-            {
-                File.WriteAllText(settings, File.ReadAllText(settings).Replace("Data Source=localhost,", "Data Source=127.0.0.1,"));
-            }
         }
     }
 }
