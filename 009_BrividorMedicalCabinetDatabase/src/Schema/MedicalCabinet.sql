@@ -8,7 +8,7 @@ CREATE TABLE [dbo].[Doctors] (
 	[Surname] nvarchar(255) NOT NULL DEFAULT '',
 	[Name] nvarchar(max) NOT NULL DEFAULT '',
 	[PrestationQueuesIndex] int NULL,
-	[BillsIndex] int NULL,
+	[BillsIndex] int NOT NULL DEFAULT 0,
 	[ScheduleColoursIndex] int NULL,
 	[WarehouseItemsIndex] int NULL,
 	-- What 032's login form reads of a doctor's login: the login 035 makes is the doctor's full name.
