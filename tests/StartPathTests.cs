@@ -55,12 +55,11 @@ namespace Brividor.Tests
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
+                // The doctor's login name is its full name (the Doctors row's username).
                 SqlCommand insert = new SqlCommand("IF NOT EXISTS (SELECT * FROM Doctors WHERE username = @user) "
-                    + "INSERT INTO Doctors (DoctorIndex, username, type, MyIndex, autoRegister, hostname) VALUES (@index, @user, @type, @index, 0, @host)", connection);
+                    + "INSERT INTO Doctors (DoctorIndex, Surname) VALUES (@index, @user)", connection);
                 insert.Parameters.AddWithValue("@index", 7033);
                 insert.Parameters.AddWithValue("@user", "start032p");
-                insert.Parameters.AddWithValue("@type", (int)UserType.Doctor);
-                insert.Parameters.AddWithValue("@host", "pc032");
                 insert.ExecuteNonQuery();
             }
 
