@@ -19,6 +19,16 @@ namespace Brividor.Tests
             Answer(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = result);
         }
 
+        /// <summary>A file dialog (Mono's own form) answered with this file: its name typed and Open pressed.</summary>
+        internal static void AnswerFileDialog(string path)
+        {
+            Answer(form => form.GetType().Name == "DialogForm", form =>
+            {
+                Find<ComboBox>(form, box => box.DropDownStyle == ComboBoxStyle.DropDown && box.GetType() == typeof(ComboBox)).Text = path;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+        }
+
         internal static void Answer(Func<Form, bool> which, Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 50 };

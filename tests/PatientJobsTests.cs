@@ -201,5 +201,26 @@ namespace Brividor.Tests
                 Assert.Contains("<TopMargin>0.3in</TopMargin>", definition);
             }
         }
+    
+        [Fact]
+        public void SmallListImportedFromATextFileReadsBackAsPatients()
+        {
+            MainDatabase mainDB;
+            OpenListing(out mainDB);
+            string surname = "Neri" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), surname + ".csv");
+            // The importer's columns: surname, name, birth date, birth place, gender, address, postal code, city, ... e-mail (17th) ... insurance name (25th).
+            System.IO.File.WriteAllLines(path, new[] { surname + ";Anna;5/3/1980;Roma;F;Via Roma 1;00100;Roma;RM;;;;;;;;anna@example.org;;;;;P;;;" });
+
+            // The main window's import: the file chosen, its field separator typed, the contents confirmed.
+            JobDialogs.AnswerFileDialog(path);
+            JobDialogs.Answer<Brividor.VelriTra.SimpleTextInputDialog>(dialog => { dialog.TextInput = ";"; ((Button)dialog.AcceptButton).PerformClick(); });
+            JobDialogs.Answer<OutlookSync.SaveFileImportForm>(form => ((Button)form.AcceptButton).PerformClick());
+            Assert.True(OutlookSync.DataTransfer.ImportFile(null, mainDB));
+
+            Patient imported = mainDB.ClientDB.GetPatient(surname, "Anna", new DateTime(1980, 3, 5), true);
+            Assert.Equal("Via Roma 1", imported.Address);
+            Assert.Equal("anna@example.org", imported.Email);
+        }
     }
 }

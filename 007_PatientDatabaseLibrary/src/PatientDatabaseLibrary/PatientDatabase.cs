@@ -1513,9 +1513,9 @@ namespace PatientDatabaseLibrary
 			if (ids.Count == 0)
 				return retList;
 
-			SqlCommand myCommand = new SqlCommand(
-				"IF NOT EXISTS (SELECT * FROM PATIENTS LEFT JOIN COMPANY_COLLABORATORS ON PATIENTS.ID = COMPANY_COLLABORATORS.patientID WHERE notes is NULL) "
-					+ "SELECT * FROM PATIENTS INNER JOIN COMPANY_COLLABORATORS ON PATIENTS.ID = COMPANY_COLLABORATORS.companyID WHERE ", connection);
+			SqlCommand myCommand = new SqlCommand(string.Format(
+				"IF NOT EXISTS (SELECT * FROM {0} LEFT JOIN COMPANY_COLLABORATORS ON {0}.ID = COMPANY_COLLABORATORS.patientID WHERE COMPANY_COLLABORATORS.notes is NULL) "
+					+ "SELECT * FROM {0} INNER JOIN COMPANY_COLLABORATORS ON {0}.ID = COMPANY_COLLABORATORS.companyID WHERE ", clientsTableName), connection);
 
 			string idString = string.Join(",", ids.ConvertAll(delegate(int i) { return i.ToString(); }).ToArray());
 			string idWhere = string.Format(" ID IN ({0})", idString);
