@@ -157,10 +157,8 @@ namespace PatientDatabaseLibrary
 			}
 		}
 
-		private void SetClientSelectBySurnameCommandText()
-		{
-			clientsSelectBySurname.CommandText = string.Format(
-				"SELECT "
+		// The columns of a whole client row: the listing's surname select reads the same row as the look-up by ID.
+		private const string ClientColumnsSelect = "SELECT "
 			+ " ID, Surname, Name, BirthDate, CreationDate, "
 			+ " Gender, Address, PostalCode, City, Province, "
 			+ " BirthPlace, PhoneNumber, MobileNumber, OfficeNumber, EMail, "
@@ -169,7 +167,12 @@ namespace PatientDatabaseLibrary
 			+ " SSNumber, OtherID, TaxIDNumber, TaxIDNumber2, "
 			+ " BillingAddress, defaultPaymentMethod, category, insuranceASL, "
 			+ " insuranceType, insuranceName, billLinkedWithCompany, scheduleID, "
-			+ " discountedPriceListID, discountedPriceListExpiration, Profile "
+			+ " discountedPriceListID, discountedPriceListExpiration, Profile ";
+
+		private void SetClientSelectBySurnameCommandText()
+		{
+			clientsSelectBySurname.CommandText = string.Format(
+				ClientColumnsSelect
 			+ "FROM {0} "
 			+ "WHERE surname LIKE @surname "
 			+ "ORDER BY surname, name, birthDate", clientsTableName);
@@ -192,16 +195,7 @@ namespace PatientDatabaseLibrary
 			+ "WHERE surname LIKE @surname AND name LIKE @name AND birthDate = @birthDate", clientsTableName);
 
 			clientsSelectByID.CommandText = string.Format(
-				"SELECT "
-			+ " ID, Surname, Name, BirthDate, CreationDate, "
-			+ " Gender, Address, PostalCode, City, Province, "
-			+ " BirthPlace, PhoneNumber, MobileNumber, OfficeNumber, EMail, "
-			+ " PEC, Profession, referralID, privacyModule, "
-			+ " DidNotCome, Registered, Nationality, IsSociety, isUnderTest, paintColour, "
-			+ " SSNumber, OtherID, TaxIDNumber, TaxIDNumber2, "
-			+ " BillingAddress, defaultPaymentMethod, category, insuranceASL, "
-			+ " insuranceType, insuranceName, billLinkedWithCompany, scheduleID, "
-			+ " discountedPriceListID, discountedPriceListExpiration, Profile "
+				ClientColumnsSelect
 			+ "FROM {0} "
 			+ "WHERE ID = @ID", clientsTableName);
 		}
