@@ -218,6 +218,32 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void PrestationAddedInThePanelIsSaved()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Detartrasi" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string code = "D" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+            using (WhenShown<PrestationDialog2>(dialog =>
+            {
+                Find<TextBox>(dialog, "nameTextBox").Text = name;
+                Find<TextBox>(dialog, "codeTextBox").Text = code;
+                Find<NumericUpDown>(dialog, "costNumericUpDown").Value = 80;
+                dialog.AcceptButton.PerformClick();
+            }))
+            {
+                // Saved, then the list's reload stops at its hidden text (README, "Prestations, SMS, sync").
+                Assert.Throws<ArgumentException>(() => Click(panel, "newPrestationButton"));
+            }
+
+            Prestation saved = mainDB.PrestationsDB.GetPrestationList(true).Single(p => p.Name == name);
+            Assert.True(saved.ID > 0);
+            Assert.Equal(code, saved.Code);
+            Assert.Equal(80, saved.Cost);
+        }
+
+        [Fact]
         public void CategoryAddedInThePanelIsSavedAndReadBack()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
