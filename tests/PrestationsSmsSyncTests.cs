@@ -298,6 +298,38 @@ namespace Brividor.Tests
         }
     
         [Fact]
+        public void DiscountedPriceListEditedInThePanelIsSavedAndReadBack()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
+            string name = "Convenzione" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            mainDB.PrestationsDB.SaveDiscountedPriceLists(new List<DiscountedPriceList> { new DiscountedPriceList(0, name) { DefaultDiscountPercent = 10 } }, null, null, null);
+
+            // The list chosen in the dialog's list box, renamed and given another discount through its edit item.
+            using (WhenShown<DiscountedPriceListDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Last().Text = name + " bis";
+                dialog.Controls.OfType<NumericUpDown>().Last().Value = 25;
+                dialog.AcceptButton.PerformClick();
+            }))
+            using (WhenShown<DiscountedPriceListsDialog>(dialog =>
+            {
+                ToolStrip toolStrip = dialog.Controls.OfType<ToolStrip>().First();
+                ToolStripComboBox lists = toolStrip.Items.OfType<ToolStripComboBox>().First();
+                lists.SelectedItem = lists.Items.OfType<DiscountedPriceList>().Single(l => l.Name == name);
+                toolStrip.Items.OfType<ToolStripDropDownItem>().SelectMany(d => d.DropDownItems.OfType<ToolStripItem>())
+                    .First(i => i.Name == "mEditPriceListMIt").PerformClick();
+                dialog.Close();
+            }))
+            {
+                Click(panel, "discountedPriceListsButton");
+            }
+
+            DiscountedPriceList saved = mainDB.PrestationsDB.LoadDiscountedPriceListsOnly().Single(l => l.Name == name + " bis");
+            Assert.Equal(25, saved.DefaultDiscountPercent);
+        }
+
+        [Fact]
         public void ScheduleAddedInThePanelIsSavedAndReadBack()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
