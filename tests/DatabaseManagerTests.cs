@@ -15,7 +15,7 @@ namespace Brividor.Tests
     // with a backslash: the tests run with MONO_IOMAP=all, as the program does).
     public class DatabaseManagerTests
     {
-        private const string SaConnectionString = @"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=sa";
+        internal const string SaConnectionString = @"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=sa";
         private const string RegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
 
         static DatabaseManagerTests()
@@ -30,7 +30,7 @@ namespace Brividor.Tests
         /// answered too). The administrator password dialog gets the suite's sa password; any
         /// other message box is closed with its first button, and its caption kept.
         /// </summary>
-        private sealed class DialogScript : IDisposable
+        internal sealed class DialogScript : IDisposable
         {
             private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
             private readonly HashSet<Form> handled = new HashSet<Form>();
@@ -81,12 +81,12 @@ namespace Brividor.Tests
             }
         }
 
-        private static void Click(Control form, string text)
+        internal static void Click(Control form, string text)
         {
             All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
         }
 
-        private static IEnumerable<Control> All(Control parent)
+        internal static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
@@ -96,17 +96,17 @@ namespace Brividor.Tests
         }
 
         // A step that takes the first dialog of type T.
-        private static KeyValuePair<Func<Form, bool>, Action<Form>> Dialog<T>(Action<T> act) where T : Form
+        internal static KeyValuePair<Func<Form, bool>, Action<Form>> Dialog<T>(Action<T> act) where T : Form
         {
             return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form is T, form => act((T)form));
         }
 
-        private static T Named<T>(Control parent, string name) where T : Control
+        internal static T Named<T>(Control parent, string name) where T : Control
         {
             return All(parent).OfType<T>().First(c => c.Name == name);
         }
 
-        private static object Scalar(string query, params object[] values)
+        internal static object Scalar(string query, params object[] values)
         {
             using (SqlConnection connection = new SqlConnection(SaConnectionString))
             {
@@ -148,19 +148,19 @@ namespace Brividor.Tests
                 + "BillingRecapPermission, PrestationsEditPermission, FeesPermission, ScheduleEditPermission, DatabaseLogPermission, GenericExportPermission) VALUES (1, @p0, @p1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)", login, (int)type);
         }
 
-        private static string Unique(string name)
+        internal static string Unique(string name)
         {
             return name + (DateTime.Now.Ticks / 10000 % 1000000);
         }
 
         // A step that takes the folder dialog and accepts the folder it opens on. (Mono's folder
         // tree fills itself again for each dialog; walking it is unreliable after the first.)
-        private static KeyValuePair<Func<Form, bool>, Action<Form>> AcceptFolder()
+        internal static KeyValuePair<Func<Form, bool>, Action<Form>> AcceptFolder()
         {
             return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => All(form).OfType<TreeView>().Any(), form => Click(form, "OK"));
         }
 
-        private static void RunCommand(MainForm mainForm, string text)
+        internal static void RunCommand(MainForm mainForm, string text)
         {
             ToolStripMenuItem item = mainForm.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
                 .SelectMany(menu => menu.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Text == text);
@@ -323,6 +323,82 @@ namespace Brividor.Tests
                 Assert.Empty(script.Captions);
             }
             Assert.True(new FileInfo(Path.Combine(folder, "DB.Backup")).Length > 0);
+        }
+    }
+
+    // The database creation replaces the stand-in's MedicalCabinet by a new one: in a class of its own,
+    // which puts the database that the other tests use back afterwards (attached again, its backup restored).
+    public class DatabaseCreationTests
+    {
+        [Fact]
+        public void ANewDatabaseHoldsTheDoctorsAndItsFirstDoctorLogsIn()
+        {
+            string original;
+            using (SqlConnection connection = new SqlConnection(DatabaseManagerTests.SaConnectionString))
+            {
+                connection.Open();
+                SqlDataReader files = new SqlCommand("sp_helpfile", connection).ExecuteReader();
+                files.Read();
+                original = (string)files["filename"];
+            }
+            string backup = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "BeforeCreation.bak");
+            Directory.CreateDirectory(Path.GetDirectoryName(backup));
+            DatabaseManagerTests.Scalar("BACKUP DATABASE MedicalCabinet TO DISK = @p0", backup);
+            // The doctors that the new database is made for, read from the one it replaces.
+            string first = DatabaseManagerTests.Unique("Neri"), second = DatabaseManagerTests.Unique("Gialli");
+            DatabaseManagerTests.Scalar("DELETE FROM Doctors");
+            foreach (object[] doctor in new[] { new object[] { 1, first, "Anna" }, new object[] { 2, second, "Luca" } })
+                DatabaseManagerTests.Scalar("INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (@p0, 'Dott.', @p1, @p2, @p0, 0, 0, 0)", doctor);
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DatabaseManagerTests" + first);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (MainForm mainForm = new MainForm())
+                using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(
+                    DatabaseManagerTests.Dialog<DatabaseCreationForm>(form =>
+                    {
+                        DatabaseManagerTests.Named<Button>(form, "button1").PerformClick();
+                        form.Close();
+                    }),
+                    new KeyValuePair<Func<Form, bool>, Action<Form>>(form => DatabaseManagerTests.All(form).OfType<TreeView>().Any(), form =>
+                    {
+                        // The folder, in the user's own folder (the tree's "Personal").
+                        TreeNode personal = DatabaseManagerTests.All(form).OfType<TreeView>().First().Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Personal");
+                        personal.Expand();
+                        personal.TreeView.SelectedNode = personal.Nodes.Cast<TreeNode>().First(n => n.Text == Path.GetFileName(folder));
+                        DatabaseManagerTests.Click(form, "OK");
+                    })))
+                {
+                    mainForm.Show();
+                    DatabaseManagerTests.RunCommand(mainForm, "Creazione database");
+                    Assert.Equal(0, script.Pending);
+                    Assert.Equal(new[] { "" }, script.Captions);
+                }
+                Assert.True(File.Exists(Path.Combine(folder, "MedicalCabinet.mdf")));
+                Assert.Equal(second, DatabaseManagerTests.Scalar("SELECT Surname FROM Doctors WHERE DoctorIndex = 2"));
+                string login = "Dott. " + first + " Anna";
+                Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT UserType FROM Users WHERE LoginName = @p0", login));
+                using (OutlookSync.LoginForm loginForm = new OutlookSync.LoginForm())
+                {
+                    Assert.True(loginForm.TryConnect(new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password=default", login)), login));
+                    Assert.Equal(1, loginForm.LoginOptions.DoctorIndex);
+                }
+            }
+            finally
+            {
+                try { DatabaseManagerTests.Scalar("sp_detach_db 'MedicalCabinet'"); } catch (SqlException) { }
+                using (SqlConnection connection = new SqlConnection(DatabaseManagerTests.SaConnectionString.Replace("Initial Catalog=MedicalCabinet;", "")))
+                {
+                    connection.Open();
+                    SqlCommand attach = new SqlCommand("sp_attach_db 'MedicalCabinet', @p0", connection);
+                    attach.Parameters.AddWithValue("@p0", original);
+                    attach.ExecuteNonQuery();
+                    SqlCommand restore = new SqlCommand("RESTORE DATABASE MedicalCabinet FROM DISK = @p0", connection);
+                    restore.Parameters.AddWithValue("@p0", backup);
+                    restore.ExecuteNonQuery();
+                }
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

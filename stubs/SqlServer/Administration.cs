@@ -12,7 +12,8 @@
 // - BACKUP DATABASE ... TO DISK writes a copy of the data file; RESTORE DATABASE ... FROM DISK reads
 //   one back (into MedicalCabinet, or as another database kept beside the data file, which
 //   [Name].[dbo].[Table] names reach); DROP DATABASE, ALTER DATABASE ... SET READ_ONLY/READ_WRITE/
-//   TRUSTWORTHY, sp_detach_db, sp_attach_db (a data file made by the stand-in), sp_changedbowner;
+//   TRUSTWORTHY, sp_detach_db, sp_attach_db (a data file made by the stand-in), sp_changedbowner,
+//   CREATE DATABASE ... ON (FILENAME = '...') (a new empty data file there, attached as sp_attach_db does);
 //   ALTER TABLE ... DISABLE/ENABLE TRIGGER on the triggers the schema holds.
 using System;
 using System.Collections.Generic;
@@ -130,6 +131,7 @@ namespace SqlServerStandIn
         private static readonly Regex Procedure = new Regex(@"^(?:EXEC(?:UTE)?\s+)?(?:sys\.|master\.dbo\.|dbo\.)?(sp_password|sp_grantlogin|sp_addrolemember|sp_change_users_login|sp_changedbowner|sp_detach_db|sp_attach_db)\b(.*)$", Options);
         private static readonly Regex Backup = new Regex(@"^BACKUP\s+DATABASE\s+" + NamePattern + @"\s+TO\s+DISK\s*=\s*" + ValuePattern + @"(\s+WITH\b.*)?$", Options);
         private static readonly Regex Restore = new Regex(@"^RESTORE\s+DATABASE\s+" + NamePattern + @"\s+FROM\s+DISK\s*=\s*" + ValuePattern + @"(\s+WITH\b.*)?$", Options);
+        private static readonly Regex CreateDatabase = new Regex(@"^CREATE\s+DATABASE\s+" + NamePattern + @"\s+ON\s+(?:PRIMARY\s+)?\((.*?)\)(?:\s+LOG\s+ON\s+\(.*\))?\s*$", Options);
         private static readonly Regex DropDatabase = new Regex(@"^DROP\s+DATABASE\s+" + NamePattern + @"\s*$", Options);
         private static readonly Regex AlterDatabase = new Regex(@"^ALTER\s+DATABASE\s+" + NamePattern + @"\s+SET\s+(READ_ONLY|READ_WRITE|TRUSTWORTHY\s+(?:ON|OFF))(\s+WITH\s+.*)?$", Options);
         private static readonly Regex Grant = new Regex(@"^GRANT\s+([\w\s,]+?)\s+ON\s+(?:(?:OBJECT::)?\[?dbo\]?\.)?" + NamePattern + @"\s+TO\s+" + NamePattern + @"\s*$", Options);
@@ -206,6 +208,29 @@ namespace SqlServerStandIn
             }
             else if ((m = Restore.Match(statement)).Success)
                 changed = RestoreDatabase(conn, Name(m.Groups[1].Value), HostPath(Text(conn, m.Groups[2].Value, parameters)));
+            else if ((m = CreateDatabase.Match(statement)).Success)
+            {
+                string name = Name(m.Groups[1].Value);
+                Match file = Regex.Match(m.Groups[2].Value, @"FILENAME\s*=\s*" + ValuePattern, Options);
+                if (!file.Success)
+                    throw new TSqlException(102, "Incorrect syntax near ')'.");
+                string path = HostPath(Text(conn, file.Groups[1].Value, parameters));
+                if (DatabaseFile(conn, name) != null)
+                    throw new TSqlException(1801, "Database '" + name + "' already exists. Choose a different database name.");
+                if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(path))))
+                    throw new TSqlException(5133, "Directory lookup for the file \"" + path + "\" failed with the operating system error 3(The system cannot find the path specified.).");
+                if (File.Exists(path))
+                    throw new TSqlException(5170, "Cannot create file '" + path + "' because it already exists. Change the file path or the file name, and retry the operation.");
+                // A new empty data file (WAL mode writes its header), attached as sp_attach_db attaches one.
+                using (SqliteConnection created = new SqliteConnection(ConnectionString(path)))
+                {
+                    created.Open();
+                    using SqliteCommand wal = created.CreateCommand();
+                    wal.CommandText = "PRAGMA journal_mode=WAL";
+                    wal.ExecuteNonQuery();
+                }
+                changed = Attach(conn, name, path);
+            }
             else if ((m = DropDatabase.Match(statement)).Success)
             {
                 string name = Name(m.Groups[1].Value);
@@ -329,17 +354,24 @@ namespace SqlServerStandIn
                     if (DatabaseFile(conn, name) != null)
                         throw new TSqlException(1801, "Database '" + name + "' already exists. Choose a different database name.");
                     CheckDataFile(file, 5120, "Unable to open the physical file \"" + file + "\". Operating system error 2: \"2(The system cannot find the file specified.)\".");
-                    Query(conn, "INSERT INTO master.sysdatabases (name, filename, owner) VALUES (@n, @f, @o)", "@n", name, "@f", file, "@o", CurrentLogin);
-                    if (!name.Equals(MainName, StringComparison.OrdinalIgnoreCase))
-                        return false;
-                    connectionString = ConnectionString(file);
-                    readOnly = false;
-                    System.Threading.Interlocked.Increment(ref Generation);
-                    using (SqliteConnection c = Open())
-                        CreatePrincipalStore(c);
-                    return true;
+                    return Attach(conn, name, file);
                 }
             }
+        }
+
+        /// <summary>Registers the data file as the database (MedicalCabinet: the sessions then open that file).</summary>
+        private bool Attach(SqliteConnection conn, string name, string file)
+        {
+            Query(conn, "INSERT INTO master.sysdatabases (name, filename, owner) VALUES (@n, @f, @o)", "@n", name, "@f", file, "@o", CurrentLogin);
+            if (!name.Equals(MainName, StringComparison.OrdinalIgnoreCase))
+                return false;
+            connectionString = ConnectionString(file);
+            readOnly = false;
+            System.Threading.Interlocked.Increment(ref Generation);
+            using (SqliteConnection c = Open())
+                CreatePrincipalStore(c);
+            CreatePropertyStore();
+            return true;
         }
 
         /// <summary>RESTORE: into MedicalCabinet page by page (the sessions then see the backup's data), another

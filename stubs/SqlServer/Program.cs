@@ -6,9 +6,10 @@
 // Start: dotnet run --project stubs/SqlServer -- --port 2301 --schema PATH/MedicalCabinet.sql --data /tmp/mc.db --sa-password sa
 // Settings may also come from the environment: SQLSTANDIN_PORT, SQLSTANDIN_SCHEMA, SQLSTANDIN_DATA, SQLSTANDIN_SA_PASSWORD.
 // Logins and the administrative statements: see Administration.cs.
-// The database file is created from the schema script when it is missing. SIGTERM/SIGINT stop it.
+// The database file is created from the schema script when it is missing (see Main for its placeholders). SIGTERM/SIGINT stop it.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -37,7 +38,12 @@ namespace SqlServerStandIn
             {
                 try
                 {
-                    db.CreateFromScript(File.ReadAllText(schema));
+                    // The schema is also the database manager's creation script (035's DatabaseCreation): the
+                    // stand-in's own database is made without its batches that name the manager's °placeholders°
+                    // (the new data file, the first logins), then with the first doctor's views that the
+                    // manager adds after the script (FirstDoctorViews.sql beside the schema).
+                    string script = string.Join("\nGO\n", TSql.SplitGo(File.ReadAllText(schema)).Where(batch => !batch.Contains('°')));
+                    db.CreateFromScript(script + "\nGO\n" + File.ReadAllText(Path.Combine(Path.GetDirectoryName(schema), "FirstDoctorViews.sql")));
                 }
                 catch (Exception)
                 {

@@ -1,5 +1,5 @@
 // Rewrites the T-SQL forms the suite sends into SQLite: [db].[dbo]. prefixes, TOP n, + between
-// strings, N'..', GETDATE, ISNULL, LEN, DATEADD/DATEDIFF/DATEPART, CONVERT, SCOPE_IDENTITY and
+// strings, N'..', binary literals, GETDATE, ISNULL, LEN, SUSER_SNAME, DATEADD/DATEDIFF/DATEPART, CONVERT, SCOPE_IDENTITY and
 // @@IDENTITY, OUTPUT INSERTED, IDENTITY columns, a trigger that does nothing; GO lines and statement splitting.
 using System;
 using System.Collections.Generic;
@@ -221,6 +221,8 @@ namespace SqlServerStandIn
             // Database extended properties are read from the rows sp_addextendedproperty keeps.
             s = Regex.Replace(s, @"\bDATABASEPROPERTYEX\s*\(\s*DB_NAME\s*\(\s*\)\s*,\s*(@\w+|\u0001\d+\u0001)\s*\)",
                 "(SELECT value FROM " + Database.PropertyTable + " WHERE name = $1 AND level0type IS NULL)", I);
+            // A binary literal longer than an integer (a SID): SQLite's blob literal.
+            s = Regex.Replace(s, @"\b0x([0-9A-F]{17,})\b", "X'$1'", I);
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", I);
             s = Regex.Replace(s, @"@@ROWCOUNT\b", "changes()", I);
             s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", I);
@@ -315,6 +317,8 @@ namespace SqlServerStandIn
             c.CreateFunction("DB_NAME", () => "MedicalCabinet", true);
             // Real servers give NULL for a property name DATABASEPROPERTYEX does not know.
             c.CreateFunction("DATABASEPROPERTYEX", (object database, object property) => (string)null, true);
+            // The login name of a SID: the stand-in's logins are SQL logins; of the Windows ones, the well-known BUILTIN\Administrators (S-1-5-32-544).
+            c.CreateFunction("SUSER_SNAME", (byte[] sid) => sid != null && Convert.ToHexString(sid) == "01020000000000052000000020020000" ? @"BUILTIN\Administrators" : null, true);
             c.CreateFunction("NEWID", () => Guid.NewGuid().ToString("D").ToUpperInvariant(), false);
             c.CreateFunction("CHARINDEX", (string find, string text) => text == null || find == null ? (long?)null : text.IndexOf(find, StringComparison.OrdinalIgnoreCase) + 1, true);
             c.CreateFunction("CONVERT", (string type, object v) => ConvertTo(type, v, null), true);

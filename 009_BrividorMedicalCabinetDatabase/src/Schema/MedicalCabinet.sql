@@ -1,6 +1,14 @@
 -- MedicalCabinet: the tables and columns the suite reads and writes (T-SQL, SQL Server).
 -- Written from the code's own SQL and readers; tables whose SQL is hidden behind string
 -- readers are not known and are not here.
+-- It is also 035's database creation script (the resource DatabaseCreation): the database
+-- manager fills in the new database's folder and the first logins (its placeholders) and then
+-- adds the first doctor's views (FirstDoctorViews.sql) and Doctors row.
+
+CREATE DATABASE [MedicalCabinet] ON PRIMARY (NAME = N'MedicalCabinet', FILENAME = N'°MedicalCabinetDatabasePath°\MedicalCabinet.mdf') LOG ON (NAME = N'MedicalCabinet_log', FILENAME = N'°MedicalCabinetDatabasePath°\MedicalCabinet_log.ldf')
+GO
+USE [MedicalCabinet]
+GO
 
 CREATE TABLE [dbo].[Doctors] (
 	[DoctorIndex] int NOT NULL PRIMARY KEY,
@@ -71,6 +79,31 @@ GO
 CREATE ROLE [SecretaryRole_1]
 GO
 CREATE ROLE [AdminRole_1]
+GO
+-- The first doctor's, the secretary's and the administrator's logins, users and Users rows.
+IF NOT EXISTS (SELECT * FROM sys.server_principals WHERE name = N'°FirstDoctorLogin°') CREATE LOGIN [°FirstDoctorLogin°] WITH PASSWORD=N'°D_Password°', DEFAULT_DATABASE=[MedicalCabinet], DEFAULT_LANGUAGE=[us_english], CHECK_EXPIRATION=OFF, CHECK_POLICY=OFF
+GO
+CREATE USER [°FirstDoctorLogin°] FOR LOGIN [°FirstDoctorLogin°] WITH DEFAULT_SCHEMA=[dbo]
+GO
+EXEC sp_addrolemember N'DoctorRole_1', N'°FirstDoctorLogin°'
+GO
+INSERT INTO Users (DoctorIndex, LoginName, UserType, VisitsPermission, ClientProfilePermission, ReportsPermission, BillingPermission, BillingRecapPermission, PrestationsEditPermission, FeesPermission, ScheduleEditPermission, DatabaseLogPermission, GenericExportPermission) VALUES (1, N'°FirstDoctorLogin°', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)
+GO
+IF NOT EXISTS (SELECT * FROM sys.server_principals WHERE name = N'°SecretaryLogin°') CREATE LOGIN [°SecretaryLogin°] WITH PASSWORD=N'°S_Password°', DEFAULT_DATABASE=[MedicalCabinet], DEFAULT_LANGUAGE=[us_english], CHECK_EXPIRATION=OFF, CHECK_POLICY=OFF
+GO
+CREATE USER [°SecretaryLogin°] FOR LOGIN [°SecretaryLogin°] WITH DEFAULT_SCHEMA=[dbo]
+GO
+EXEC sp_addrolemember N'SecretaryRole_1', N'°SecretaryLogin°'
+GO
+INSERT INTO Users (DoctorIndex, LoginName, UserType, VisitsPermission, ClientProfilePermission, ReportsPermission, BillingPermission, BillingRecapPermission, PrestationsEditPermission, FeesPermission, ScheduleEditPermission, DatabaseLogPermission, GenericExportPermission) VALUES (1, N'°SecretaryLogin°', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)
+GO
+IF NOT EXISTS (SELECT * FROM sys.server_principals WHERE name = N'°AdminLogin°') CREATE LOGIN [°AdminLogin°] WITH PASSWORD=N'°A_Password°', DEFAULT_DATABASE=[MedicalCabinet], DEFAULT_LANGUAGE=[us_english], CHECK_EXPIRATION=OFF, CHECK_POLICY=OFF
+GO
+CREATE USER [°AdminLogin°] FOR LOGIN [°AdminLogin°] WITH DEFAULT_SCHEMA=[dbo]
+GO
+EXEC sp_addrolemember N'AdminRole_1', N'°AdminLogin°'
+GO
+INSERT INTO Users (DoctorIndex, LoginName, UserType, VisitsPermission, ClientProfilePermission, ReportsPermission, BillingPermission, BillingRecapPermission, PrestationsEditPermission, FeesPermission, ScheduleEditPermission, DatabaseLogPermission, GenericExportPermission) VALUES (1, N'°AdminLogin°', 2, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)
 GO
 
 CREATE TABLE [dbo].[Options] (
@@ -1094,37 +1127,6 @@ CREATE TABLE [dbo].[DigitalSignatures] (
 	[RecordID] int NULL,
 	[SignatureDate] datetime NULL
 )
-GO
-
--- Bills of billing index 0: Doctor.GetSqlTableName always suffixes the bills and bill items
--- tables with their index; the database manager makes the "_0" views over Bills and BillItems
--- (tablesForViewsForZero), and BillingDatabase also reads the base tables by name.
--- Columns it reads as set but its inserts leave out (ClienteConCF, sospeso, totaleSospeso)
--- and DoctorIndex, which it never writes, take defaults; an item's totaleIvato is computed.
-CREATE VIEW Bills_0 AS SELECT * FROM Bills WHERE DoctorIndex = 0
-GO
-CREATE VIEW BillItems_0 AS SELECT * FROM BillItems WHERE DoctorIndex = 0
-GO
-
--- The first doctor's views, as the database manager makes them with a new database (DoctorIndex 1;
--- the shared ones also show DoctorIndex 0).
-CREATE VIEW Bills_1 AS SELECT * FROM Bills WHERE DoctorIndex = 1
-GO
-CREATE VIEW DiscountedPrices_1 AS SELECT * FROM DiscountedPrices WHERE DoctorIndex = 1
-GO
-CREATE VIEW Prestations_1 AS SELECT * FROM Prestations WHERE DoctorIndex = 1
-GO
-CREATE VIEW PrestationsInAppointments_1 AS SELECT * FROM PrestationsInAppointments WHERE DoctorIndex = 1
-GO
-CREATE VIEW ScheduleCustomColours_1 AS SELECT * FROM ScheduleCustomColours WHERE DoctorIndex = 1
-GO
-CREATE VIEW Thumbnails_1 AS SELECT * FROM Thumbnails WHERE DoctorIndex = 1
-GO
-CREATE VIEW Visits_1 AS SELECT * FROM Visits WHERE DoctorIndex = 1
-GO
-CREATE VIEW DigitalSignatures_1 AS SELECT * FROM DigitalSignatures WHERE DoctorIndex = 1
-GO
-CREATE VIEW Appointments_1 AS SELECT * FROM Appointments WHERE DoctorIndex = 1 OR DoctorIndex = 0
 GO
 
 -- What a new database holds from the start: which kinds of data all doctors share (MainDatabase

@@ -488,7 +488,7 @@ namespace DatabaseManager.Properties {
         }
         
         /// <summary>
-        ///   Cerca una stringa simile a Creazione database in corso....
+        ///   The creation script (009's MedicalCabinet.sql).
         /// </summary>
         internal static string DatabaseCreation {
             get {
