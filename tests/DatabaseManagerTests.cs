@@ -326,6 +326,47 @@ namespace Brividor.Tests
         }
     }
 
+    // The database chooser, in a class of its own (it hung after other 035 tests in one test host).
+    public class DatabaseChooserTests
+    {
+        [Fact]
+        public void AComputerCommittedInTheChooserIsReadBackWhenItOpensAgain()
+        {
+            Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "IsServer", 0, RegistryValueKind.DWord);
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice.exe.config");
+            string text = File.ReadAllText(settings);
+            string shown = null;
+            try
+            {
+                using (MainForm mainForm = new MainForm())
+                using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(
+                    DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
+                    {
+                        DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = "localhost";
+                        DatabaseManagerTests.Named<Button>(form, "commitButton").PerformClick();
+                        DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
+                    }),
+                    DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
+                    {
+                        shown = DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text;
+                        DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
+                    })))
+                {
+                    mainForm.Show();
+                    DatabaseManagerTests.RunCommand(mainForm, "Scelta database");
+                    DatabaseManagerTests.RunCommand(mainForm, "Scelta database");
+                    Assert.Equal(0, script.Pending);
+                }
+                Assert.Contains(@"Data Source=localhost,2301\SQLEXPRESS", File.ReadAllText(settings));
+                Assert.Equal("localhost", shown);
+            }
+            finally
+            {
+                File.WriteAllText(settings, text);
+            }
+        }
+    }
+
     // The database creation replaces the stand-in's MedicalCabinet by a new one: in a class of its own,
     // which puts the database that the other tests use back afterwards (attached again, its backup restored).
     public class DatabaseCreationTests
