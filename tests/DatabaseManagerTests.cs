@@ -385,13 +385,18 @@ namespace Brividor.Tests
             string backup = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "BeforeCreation.bak");
             Directory.CreateDirectory(Path.GetDirectoryName(backup));
             DatabaseManagerTests.Scalar("BACKUP DATABASE MedicalCabinet TO DISK = @p0", backup);
-            // The doctors that the new database is made for, read from the one it replaces.
+            // The doctors that the new database is made for, and their users, read from the one it replaces.
             string first = DatabaseManagerTests.Unique("Neri"), second = DatabaseManagerTests.Unique("Gialli");
             DatabaseManagerTests.Scalar("DELETE FROM Doctors");
+            DatabaseManagerTests.Scalar("DELETE FROM Users");
             foreach (object[] doctor in new[] { new object[] { 1, first, "Anna" }, new object[] { 2, second, "Luca" } })
+            {
                 DatabaseManagerTests.Scalar("INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (@p0, 'Dott.', @p1, @p2, @p0, 0, 0, 0)", doctor);
+                DatabaseManagerTests.Scalar("INSERT INTO Users (DoctorIndex, LoginName, UserType) VALUES (@p0, 'Dott. ' + @p1 + ' ' + @p2, 1)", doctor);
+            }
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DatabaseManagerTests" + first);
             Directory.CreateDirectory(folder);
+            object databaseDirectory = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "DatabaseDirectory", null);
             try
             {
                 using (MainForm mainForm = new MainForm())
@@ -439,6 +444,7 @@ namespace Brividor.Tests
                     restore.ExecuteNonQuery();
                 }
                 Directory.Delete(folder, true);
+                if (databaseDirectory != null) Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "DatabaseDirectory", databaseDirectory);
             }
         }
     }

@@ -134,7 +134,7 @@ namespace SqlServerStandIn
         private static readonly Regex CreateDatabase = new Regex(@"^CREATE\s+DATABASE\s+" + NamePattern + @"\s+ON\s+(?:PRIMARY\s+)?\((.*?)\)(?:\s+LOG\s+ON\s+\(.*\))?\s*$", Options);
         private static readonly Regex DropDatabase = new Regex(@"^DROP\s+DATABASE\s+" + NamePattern + @"\s*$", Options);
         private static readonly Regex AlterDatabase = new Regex(@"^ALTER\s+DATABASE\s+" + NamePattern + @"\s+SET\s+(READ_ONLY|READ_WRITE|TRUSTWORTHY\s+(?:ON|OFF))(\s+WITH\s+.*)?$", Options);
-        private static readonly Regex Grant = new Regex(@"^GRANT\s+([\w\s,]+?)\s+ON\s+(?:(?:OBJECT::)?\[?dbo\]?\.)?" + NamePattern + @"\s+TO\s+" + NamePattern + @"\s*$", Options);
+        private static readonly Regex Grant = new Regex(@"^GRANT\s+([\w\s,]+?)\s+ON\s+(?:(?:OBJECT::)?\[?dbo\]?\.)?" + NamePattern + @"\s+TO\s+(" + NamePattern + @"(?:\s*,\s*" + NamePattern + @")*)\s*$", Options);
         private static readonly Regex AlterTrigger = new Regex(@"^ALTER\s+TABLE\s+(?:\[?dbo\]?\.)?" + NamePattern + @"\s+(ENABLE|DISABLE)\s+TRIGGER\s+" + NamePattern + @"\s*$", Options);
 
         /// <summary>Runs the statement when it is one of the server's; changed tells that the schema changed.</summary>
@@ -260,14 +260,18 @@ namespace SqlServerStandIn
             }
             else if ((m = Grant.Match(statement)).Success)
             {
-                string table = Name(m.Groups[2].Value), grantee = Name(m.Groups[3].Value);
+                string table = Name(m.Groups[2].Value);
                 if (Query(conn, "SELECT name FROM sqlite_master WHERE type IN ('table', 'view') AND name = @n COLLATE NOCASE", "@n", table).Rows.Count == 0)
                     throw new TSqlException(15151, "Cannot find the object '" + table + "', because it does not exist or you do not have permission.");
-                if (Principal(conn, grantee) == null)
-                    throw new TSqlException(15151, "Cannot find the user '" + grantee + "', because it does not exist or you do not have permission.");
-                foreach (string permission in m.Groups[1].Value.Split(','))
-                    Query(conn, "INSERT OR IGNORE INTO " + DatabasePermissions + " (permission_name, object_name, grantee_name) VALUES (@p, @o, @g)",
-                        "@p", permission.Trim().ToUpperInvariant(), "@o", table, "@g", grantee);
+                foreach (Match g in Regex.Matches(m.Groups[3].Value, NamePattern))
+                {
+                    string grantee = Name(g.Value);
+                    if (Principal(conn, grantee) == null)
+                        throw new TSqlException(15151, "Cannot find the user '" + grantee + "', because it does not exist or you do not have permission.");
+                    foreach (string permission in m.Groups[1].Value.Split(','))
+                        Query(conn, "INSERT OR IGNORE INTO " + DatabasePermissions + " (permission_name, object_name, grantee_name) VALUES (@p, @o, @g)",
+                            "@p", permission.Trim().ToUpperInvariant(), "@o", table, "@g", grantee);
+                }
             }
             else if ((m = AlterTrigger.Match(statement)).Success)
                 changed = EnableTrigger(conn, Name(m.Groups[1].Value), m.Groups[2].Value.Equals("ENABLE", StringComparison.OrdinalIgnoreCase), Name(m.Groups[3].Value));

@@ -781,6 +781,20 @@ CREATE TABLE [dbo].[InternetBookings] (
 )
 GO
 
+-- Per-doctor tables that 035's database creation makes views of and grants on (tablesForViews);
+-- no code here reads a column of them but the doctor's.
+CREATE TABLE [dbo].[PrestationQueues] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [dbo].[WarehouseItems] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NOT NULL DEFAULT 0
+)
+GO
+
 CREATE TABLE [dbo].[Warehouse] (
 	[WarehouseIndex] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Code] nvarchar(max) NULL,
