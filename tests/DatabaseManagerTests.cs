@@ -369,6 +369,37 @@ namespace Brividor.Tests
 
     // The database creation replaces the stand-in's MedicalCabinet by a new one: in a class of its own,
     // which puts the database that the other tests use back afterwards (attached again, its backup restored).
+    // 035's restore, in a test host of its own: its splash (hidden image) dies on its own thread.
+    public class DatabaseRestoreTests
+    {
+        [Fact]
+        public void SettingsChangedAfterABackupAreRestoredFromIt()
+        {
+            // The restore stops and starts the server with Windows' net program: stubs/net, first on PATH as the README's start puts it.
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/net")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "Restore");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            new BackupOptions { scheduleBackupDir = folder, scheduleMedia = false }.Save();
+            string saved = DatabaseManagerTests.Unique("Saved");
+            DatabaseManagerTests.Scalar("INSERT INTO Options (DoctorIndex, UserType, GeneralOptions) VALUES (1, 1, @p0)", saved);
+            DatabaseManagerTests.Scalar("INSERT INTO VisitDetailSettings (DoctorIndex, DetailType, Text1) VALUES (1, 1, @p0)", saved);
+            using (MainForm mainForm = new MainForm())
+            using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.AcceptFolder(), DatabaseManagerTests.AcceptFolder()))
+            {
+                mainForm.Show();
+                DatabaseManagerTests.RunCommand(mainForm, "Backup...");
+                DatabaseManagerTests.Scalar("UPDATE Options SET GeneralOptions = 'changed' WHERE GeneralOptions = @p0", saved);
+                DatabaseManagerTests.Scalar("DELETE FROM VisitDetailSettings WHERE Text1 = @p0", saved);
+                DatabaseManagerTests.RunCommand(mainForm, "Restore...");
+                Assert.Equal(0, script.Pending);
+                Assert.Empty(script.Captions);
+            }
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Options WHERE GeneralOptions = @p0", saved));
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM VisitDetailSettings WHERE Text1 = @p0", saved));
+        }
+    }
+
     public class DatabaseCreationTests
     {
         [Fact]

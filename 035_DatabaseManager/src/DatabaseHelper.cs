@@ -1453,7 +1453,7 @@ INSERT INTO [MedicalCabinet].[dbo].[VisitDetailSettings]
 				return false;
 			}
 
-			string backupFile = backupFolder + @"\Db.Backup";
+			string backupFile = backupFolder + @"\DB.Backup";
 
 			if (!File.Exists(backupFile))
 			{

@@ -114,10 +114,27 @@ CREATE TABLE [dbo].[Options] (
 	[ScheduleOptions] nvarchar(max) NULL,
 	[ClientsOptions] nvarchar(max) NULL,
 	[VisitsOptions] nvarchar(max) NULL,
+	[BillsOptions] nvarchar(max) NULL,
 	[DrugsOptions] nvarchar(max) NULL,
 	[UserID] int NULL,
 	-- LabDatabase keeps its options here, serialized.
 	[LabOptions] varbinary(max) NULL
+)
+GO
+
+-- The visit controls' detail settings per doctor (what 035's restore copies of a backup's settings).
+CREATE TABLE [dbo].[VisitDetailSettings] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[DoctorIndex] int NOT NULL,
+	[DetailType] int NOT NULL,
+	[PositionIndex] int NULL,
+	[Text1] nvarchar(max) NULL,
+	[Text2] nvarchar(max) NULL,
+	[Text3] nvarchar(max) NULL,
+	[ImageIndex] int NULL,
+	[Height] int NULL,
+	[GeneratesText] bit NULL,
+	[CustomListID] int NULL
 )
 GO
 
