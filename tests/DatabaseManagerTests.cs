@@ -16,7 +16,7 @@ namespace Brividor.Tests
     public class DatabaseManagerTests
     {
         internal const string SaConnectionString = @"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID=sa;Password=sa";
-        private const string RegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
+        internal const string RegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
 
         static DatabaseManagerTests()
         {
@@ -151,6 +151,17 @@ namespace Brividor.Tests
         internal static string Unique(string name)
         {
             return name + (DateTime.Now.Ticks / 10000 % 1000000);
+        }
+
+        // An empty folder, saved as the backup options' folder for the database only (the media
+        // folder's copy names its files with backslashes).
+        internal static string EmptyBackupFolder(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", name);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            new BackupOptions { scheduleBackupDir = folder, scheduleMedia = false }.Save();
+            return folder;
         }
 
         // A step that takes the folder dialog and accepts the folder it opens on. (Mono's folder
@@ -309,11 +320,7 @@ namespace Brividor.Tests
         public void ABackupIsWrittenToTheChosenFolder()
         {
             MakeFirstDoctor();
-            string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "Backup");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Directory.CreateDirectory(folder);
-            // The database only: the media folder's copy names its files with backslashes.
-            new BackupOptions { scheduleBackupDir = folder, scheduleMedia = false }.Save();
+            string folder = EmptyBackupFolder("Backup");
             using (MainForm mainForm = new MainForm())
             using (DialogScript script = new DialogScript(AcceptFolder()))
             {
@@ -332,7 +339,7 @@ namespace Brividor.Tests
         [Fact]
         public void AComputerCommittedInTheChooserIsReadBackWhenItOpensAgain()
         {
-            Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "IsServer", 0, RegistryValueKind.DWord);
+            Registry.SetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0, RegistryValueKind.DWord);
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice.exe.config");
             string text = File.ReadAllText(settings);
             string shown = null;
@@ -367,8 +374,6 @@ namespace Brividor.Tests
         }
     }
 
-    // The database creation replaces the stand-in's MedicalCabinet by a new one: in a class of its own,
-    // which puts the database that the other tests use back afterwards (attached again, its backup restored).
     // 035's restore, in a test host of its own: its splash (hidden image) dies on its own thread.
     public class DatabaseRestoreTests
     {
@@ -377,10 +382,7 @@ namespace Brividor.Tests
         {
             // The restore stops and starts the server with Windows' net program: stubs/net, first on PATH as the README's start puts it.
             Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/net")) + ":" + Environment.GetEnvironmentVariable("PATH"));
-            string folder = Path.Combine(Path.GetTempPath(), "DatabaseManagerTests", "Restore");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Directory.CreateDirectory(folder);
-            new BackupOptions { scheduleBackupDir = folder, scheduleMedia = false }.Save();
+            DatabaseManagerTests.EmptyBackupFolder("Restore");
             string saved = DatabaseManagerTests.Unique("Saved");
             DatabaseManagerTests.Scalar("INSERT INTO Options (DoctorIndex, UserType, GeneralOptions) VALUES (1, 1, @p0)", saved);
             DatabaseManagerTests.Scalar("INSERT INTO VisitDetailSettings (DoctorIndex, DetailType, Text1) VALUES (1, 1, @p0)", saved);
@@ -400,6 +402,8 @@ namespace Brividor.Tests
         }
     }
 
+    // The database creation replaces the stand-in's MedicalCabinet by a new one: in a class of its own,
+    // which puts the database that the other tests use back afterwards (attached again, its backup restored).
     public class DatabaseCreationTests
     {
         [Fact]
@@ -427,7 +431,7 @@ namespace Brividor.Tests
             }
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DatabaseManagerTests" + first);
             Directory.CreateDirectory(folder);
-            object databaseDirectory = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "DatabaseDirectory", null);
+            object databaseDirectory = Registry.GetValue(DatabaseManagerTests.RegistryKey, "DatabaseDirectory", null);
             try
             {
                 using (MainForm mainForm = new MainForm())
@@ -475,7 +479,7 @@ namespace Brividor.Tests
                     restore.ExecuteNonQuery();
                 }
                 Directory.Delete(folder, true);
-                if (databaseDirectory != null) Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "DatabaseDirectory", databaseDirectory);
+                if (databaseDirectory != null) Registry.SetValue(DatabaseManagerTests.RegistryKey, "DatabaseDirectory", databaseDirectory);
             }
         }
     }

@@ -217,6 +217,13 @@ namespace Brividor.Tests
             panel.Controls.OfType<ToolStrip>().First().Items[button].PerformClick();
         }
 
+        // An item of the price lists dialog's toolbar menus.
+        private static ToolStripItem PriceListsMenuItem(DiscountedPriceListsDialog dialog, string name)
+        {
+            return dialog.Controls.OfType<ToolStrip>().First().Items.OfType<ToolStripDropDownItem>()
+                .SelectMany(d => d.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == name);
+        }
+
         [Fact]
         public void PrestationAddedInThePanelIsSaved()
         {
@@ -284,9 +291,7 @@ namespace Brividor.Tests
             }))
             using (WhenShown<DiscountedPriceListsDialog>(dialog =>
             {
-                ToolStripItem newList = dialog.Controls.OfType<ToolStrip>().First().Items.OfType<ToolStripDropDownItem>()
-                    .SelectMany(d => d.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == "mNewPriceListMIt");
-                newList.PerformClick();
+                PriceListsMenuItem(dialog, "mNewPriceListMIt").PerformClick();
                 dialog.Close();
             }))
             {
@@ -317,8 +322,7 @@ namespace Brividor.Tests
                 ToolStrip toolStrip = dialog.Controls.OfType<ToolStrip>().First();
                 ToolStripComboBox lists = toolStrip.Items.OfType<ToolStripComboBox>().First();
                 lists.SelectedItem = lists.Items.OfType<DiscountedPriceList>().Single(l => l.Name == name);
-                toolStrip.Items.OfType<ToolStripDropDownItem>().SelectMany(d => d.DropDownItems.OfType<ToolStripItem>())
-                    .First(i => i.Name == "mEditPriceListMIt").PerformClick();
+                PriceListsMenuItem(dialog, "mEditPriceListMIt").PerformClick();
                 dialog.Close();
             }))
             {
