@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
 using Brividor.GenericDatabaseLibrary;
@@ -65,7 +66,18 @@ namespace Brividor.Tests
             MakeDoctorAndUser();
             RestoreTestConfiguration();
             MainDatabase mainDB = new MainDatabase(UserName, "x");
-            GenericClient.Referrals = mainDB.LoadReferrals();
+            // MainForm's start step after its database (the constructor stops before it at the logger, whose
+            // database name is hidden, 009 SqlDatabaseLogger.cs:41): its configuration, by reflection. With no
+            // options saved it stops at the first start's options dialog (hidden icons, see the README).
+            OutlookSync.MainForm mainForm = (OutlookSync.MainForm)FormatterServices.GetUninitializedObject(typeof(OutlookSync.MainForm));
+            typeof(OutlookSync.MainForm).GetField("database", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mainForm, mainDB);
+            try
+            {
+                typeof(OutlookSync.MainForm).GetMethod("LoadConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, null);
+            }
+            catch (TargetInvocationException stop) when (stop.InnerException is ArgumentNullException && stop.InnerException.StackTrace.Contains("OptionsForm..ctor"))
+            {
+            }
             return mainDB;
         }
 

@@ -270,6 +270,9 @@ namespace OutlookSync
 		{
 			bool firstTime = false;
 
+			// load referrals
+			GenericClient.Referrals = database.LoadReferrals();
+
 			// load primary options
             options = Options.Load(database);
 
