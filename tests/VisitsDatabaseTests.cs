@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
@@ -16,31 +15,22 @@ namespace Brividor.Tests
     [Collection("Forms")]
     public class VisitsDatabaseTests
     {
-        /// <summary>The patient and the visit row of an appointment of doctor 1, as the patient listing and the
-        /// schedule would have made them: the visit takes its appointment's ID (the test makes the rows itself,
-        /// with parameters, and the appointment through the schedule database).</summary>
+        /// <summary>The patient and the visit of an appointment of doctor 1, as the patient listing and the
+        /// schedule would have made them (the test makes the patient's row itself, with parameters, and the
+        /// appointment, and with it its visit, through the schedule database).</summary>
         internal static int MakePatientAndVisit(MainDatabase mainDB, out int clientID)
         {
             clientID = ScheduleDatabaseTests.MakePatient("Verdi");
             return MakeVisit(mainDB, clientID, new DateTime(2026, 5, 6, 10, 30, 0));
         }
 
-        /// <summary>A visit row of the patient's appointment at that time.</summary>
+        /// <summary>The visit of the patient's appointment at that time, made as the schedule makes it.</summary>
         internal static int MakeVisit(MainDatabase mainDB, int clientID, DateTime dateTime)
         {
-            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
-            {
-                connection.Open();
-                Appointment appointment = new Appointment(0, dateTime, TimeSpan.FromMinutes(30), clientID, "Verdi", "Paolo",
-                    new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Visita", 1);
-                mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
-                SqlCommand visit = new SqlCommand("INSERT INTO Visits (VisitID, appointmentID, DoctorIndex, ClientID, DateTime) VALUES (@ID, @ID, 1, @ClientID, @DateTime)", connection);
-                visit.Parameters.AddWithValue("@ID", appointment.ID);
-                visit.Parameters.AddWithValue("@ClientID", clientID);
-                visit.Parameters.AddWithValue("@DateTime", appointment.DateTime);
-                visit.ExecuteNonQuery();
-                return appointment.ID;
-            }
+            Appointment appointment = new Appointment(0, dateTime, TimeSpan.FromMinutes(30), clientID, "Verdi", "Paolo",
+                new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Visita", 1);
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
+            return appointment.ID;
         }
 
         [Fact]

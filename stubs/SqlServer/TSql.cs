@@ -1,6 +1,6 @@
 // Rewrites the T-SQL forms the suite sends into SQLite: [db].[dbo]. prefixes, TOP n, + between
 // strings, N'..', binary literals, GETDATE, ISNULL, LEN, SUSER_SNAME, DATEADD/DATEDIFF/DATEPART, CONVERT, SCOPE_IDENTITY and
-// @@IDENTITY, OUTPUT INSERTED, IDENTITY columns, a trigger that does nothing; GO lines and statement splitting.
+// @@IDENTITY, OUTPUT INSERTED, IDENTITY columns, a trigger that does nothing or copies the inserted rows; GO lines and statement splitting.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -239,6 +239,12 @@ namespace SqlServerStandIn
             // A trigger that does nothing (CREATE TRIGGER t ON table AFTER UPDATE AS SET NOCOUNT ON): SQLite's with an empty effect.
             s = Regex.Replace(s, @"^\s*CREATE\s+TRIGGER\s+(\[\w+\]|\w+)\s+ON\s+(\[\w+\]|\w+)\s+(?:AFTER|FOR)\s+(INSERT|UPDATE|DELETE)\s+AS\s+SET\s+NOCOUNT\s+ON\s*$",
                 "CREATE TRIGGER $1 AFTER $3 ON $2 BEGIN SELECT 1; END", I);
+            // A trigger that copies each inserted row into another table (... AFTER INSERT AS SET NOCOUNT ON [SET IDENTITY_INSERT t ON]
+            // INSERT INTO t (columns) SELECT columns FROM inserted [SET IDENTITY_INSERT t OFF]): SQLite's, reading the row from NEW.
+            s = Regex.Replace(s, @"^\s*CREATE\s+TRIGGER\s+(\[\w+\]|\w+)\s+ON\s+(\[\w+\]|\w+)\s+(?:WITH\s+EXECUTE\s+AS\s+OWNER\s+)?(?:AFTER|FOR)\s+INSERT\s+AS\s+SET\s+NOCOUNT\s+ON\s+"
+                + @"(?:SET\s+IDENTITY_INSERT\s+\S+\s+ON\s+)?(INSERT\s+INTO\s+(?:\[\w+\]|\w+)\s*\([^)]*\)\s*)SELECT\s+(.*?)\s+FROM\s+inserted(?:\s+SET\s+IDENTITY_INSERT\s+\S+\s+OFF)?\s*$",
+                m => "CREATE TRIGGER " + m.Groups[1].Value + " AFTER INSERT ON " + m.Groups[2].Value + " BEGIN " + m.Groups[3].Value
+                    + "SELECT " + Regex.Replace(m.Groups[4].Value, @"\[\w+\]|\w+", "NEW.$0") + "; END", I | RegexOptions.Singleline);
 
             if (Regex.IsMatch(s, @"^\s*CREATE\s+TABLE\b", I))
             {

@@ -421,6 +421,16 @@ CREATE TABLE [dbo].[Visits] (
 )
 GO
 
+-- A visit is its appointment (VisitsDatabase reads, lists and modifies the visit of an appointment by the
+-- appointment's ID): each new appointment gets its Visits row under that ID.
+CREATE TRIGGER [dbo].[CreateVisitFromAppointment] ON [dbo].[Appointments] WITH EXECUTE AS OWNER AFTER INSERT AS
+SET NOCOUNT ON
+SET IDENTITY_INSERT [dbo].[Visits] ON
+INSERT INTO [dbo].[Visits] ([VisitID], [appointmentID], [DoctorIndex], [ClientID], [DateTime])
+	SELECT [AppointmentID], [AppointmentID], [DoctorIndex], [ClientID], [DateAndTime] FROM inserted
+SET IDENTITY_INSERT [dbo].[Visits] OFF
+GO
+
 CREATE TABLE [dbo].[Bills] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[idCliente] int NULL,
