@@ -61,6 +61,28 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void OversizedMemoAndLetterAreReadBackAsTheirTexts()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            int clientID;
+            int visitID = MakePatientAndVisit(mainDB, out clientID);
+            IMedicalVisitDatabase visitsDB = mainDB.VisitsDB;
+            // Longer than a visit row keeps (100000 characters): stored apart, in the media store.
+            string memo = @"{\rtf1 " + new string('m', 100000) + "}";
+            string letter = @"{\rtf1 " + new string('l', 100000) + "}";
+
+            MedicalVisit visit = visitsDB.GetVisit(visitID);
+            visit.Memo = memo;
+            visit.Letter = letter;
+            Assert.True(visitsDB.ModifyVisit(visit));
+
+            MedicalVisit found = visitsDB.GetClientMedicalVisits(clientID, true).Find(v => v.ID == visitID);
+            Assert.Equal(memo, found.Memo);
+            Assert.Equal(letter, found.Letter);
+        }
+
+        [Fact]
         public void TwoVisitsWithTextsAreFoundByDateAndByDrugAndReported()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();

@@ -88,15 +88,28 @@ namespace SqlServerStandIn
             Execute(c, script, new Dictionary<string, object>(), new List<Result>());
         }
 
-        /// <summary>Extended properties (sp_addextendedproperty) are kept as rows, as sys.extended_properties keeps them.</summary>
+        /// <summary>Extended properties (sp_addextendedproperty) are kept as rows, as sys.extended_properties keeps them;
+        /// stored procedures (CREATE PROCEDURE) as their body's text.</summary>
         public void CreatePropertyStore()
         {
             using SqliteConnection c = Open();
             using SqliteCommand cmd = c.CreateCommand();
             cmd.CommandText = "CREATE TABLE IF NOT EXISTS " + PropertyTable + " (name TEXT COLLATE NOCASE NOT NULL, value nvarchar, "
                 + "level0type TEXT COLLATE NOCASE, level0name TEXT COLLATE NOCASE, level1type TEXT COLLATE NOCASE, level1name TEXT COLLATE NOCASE, "
-                + "level2type TEXT COLLATE NOCASE, level2name TEXT COLLATE NOCASE)";
+                + "level2type TEXT COLLATE NOCASE, level2name TEXT COLLATE NOCASE); "
+                + "CREATE TABLE IF NOT EXISTS " + ProcedureTable + " (name TEXT COLLATE NOCASE PRIMARY KEY, body TEXT)";
             cmd.ExecuteNonQuery();
+        }
+
+        public const string ProcedureTable = "standin_procedures";
+        private static readonly Regex CreateProcedure = new Regex(@"^CREATE\s+PROC(EDURE)?\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?.*?\s+AS\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        /// <summary>The body of a stored procedure the database holds (run with the parameters its call names), or null.</summary>
+        public string ProcedureBody(SqliteConnection conn, string name)
+        {
+            Result body = new Result();
+            Run(conn, "SELECT body FROM " + ProcedureTable + " WHERE name = @name", new Dictionary<string, object> { { "@name", name } }, body);
+            return body.Rows.Count == 0 ? null : (string)body.Rows[0][0];
         }
 
         public const string PropertyTable = "standin_extended_properties";
@@ -352,6 +365,13 @@ namespace SqlServerStandIn
             if (HelpFile.IsMatch(statement))
             {
                 HelpFileResult(conn, results);
+                return false;
+            }
+            Match procedure = CreateProcedure.Match(statement);
+            if (procedure.Success)
+            {
+                Run(conn, "INSERT INTO " + ProcedureTable + " (name, body) VALUES (@name, @body)",
+                    new Dictionary<string, object> { { "@name", procedure.Groups[2].Value }, { "@body", procedure.Groups[3].Value } }, null);
                 return false;
             }
             if (Administer(conn, statement, parameters, results, out bool administered))

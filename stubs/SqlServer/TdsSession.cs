@@ -231,19 +231,24 @@ namespace SqlServerStandIn
                 return;
             }
 
-            if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) && args.Count > 0)
+            // sp_executesql runs its batch with the parameters after it; a stored procedure the database holds, its
+            // body with all the parameters of the call.
+            bool executeSql = proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) && args.Count > 0;
+            string body = executeSql ? Convert.ToString(args[0].Value) : db.ProcedureBody(conn, proc);
+            int first = executeSql ? 2 : 0;
+            if (body != null)
             {
                 Dictionary<string, object> parameters = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                for (int i = 2; i < args.Count; i++)
+                for (int i = first; i < args.Count; i++)
                     parameters[args[i].Name] = args[i].Value;
-                Tokens t = Run(Convert.ToString(args[0].Value), parameters, true);
+                Tokens t = Run(body, parameters, true);
                 t.U8(0x79).I32(0);
                 // Output parameters go back as RETURNVALUE tokens, with what the batch assigned them.
-                for (int i = 2; i < args.Count; i++)
+                for (int i = first; i < args.Count; i++)
                 {
                     if (!args[i].Output)
                         continue;
-                    t.U8(0xAC).U16(i - 2).BVarChar(args[i].Name).U8(1);
+                    t.U8(0xAC).U16(i - first).BVarChar(args[i].Name).U8(1);
                     WriteTypeInfo(t, args[i].Type);
                     WriteValue(t, args[i].Type, parameters[args[i].Name]);
                 }
@@ -252,7 +257,7 @@ namespace SqlServerStandIn
             }
             else
             {
-                // Stored procedures of a real server do not exist here.
+                // Other stored procedures of a real server do not exist here.
                 Send(Error(2812, "Could not find stored procedure '" + proc + "'."), Done(0xFE, 0x02, 0, 0));
             }
         }

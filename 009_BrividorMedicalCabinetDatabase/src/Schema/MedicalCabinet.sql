@@ -601,6 +601,23 @@ CREATE TABLE [dbo].[SharedVisitsMedia] (
 )
 GO
 
+-- The media store: a visit's memo or letter too long for its row (VisitsDatabase's AddRtfToDatabase,
+-- GetRtfFromDatabase, DeleteRtfInDatabase) and the media files, each under its path, through these procedures.
+CREATE TABLE [dbo].[Media] (
+	[mediaPath] nvarchar(450) NOT NULL PRIMARY KEY,
+	[memoryStream] varbinary(max) NULL
+)
+GO
+CREATE PROCEDURE [dbo].[AddMedia] @mediaPath nvarchar(450), @memoryStream varbinary(max) AS
+INSERT INTO [dbo].[Media] ([mediaPath], [memoryStream]) VALUES (@mediaPath, @memoryStream)
+GO
+CREATE PROCEDURE [dbo].[GetMedia] @mediaPath nvarchar(450) AS
+SELECT [memoryStream] FROM [dbo].[Media] WHERE [mediaPath] = @mediaPath
+GO
+CREATE PROCEDURE [dbo].[DeleteExactMedia] @mediaPath nvarchar(450) AS
+DELETE FROM [dbo].[Media] WHERE [mediaPath] = @mediaPath
+GO
+
 CREATE TABLE [dbo].[AutomationRules] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,

@@ -464,7 +464,7 @@ namespace VisitsDatabaseLibrary
             {
             }
             // A memo longer than MemoSizeLimit characters is stored apart through
-            // AddRtfToDatabase. The visit row then holds only the "[TOO_BIG]" marker, so readers
+            // AddRtfToDatabase. The visit row then holds only the "Rtf memorizzato in database" marker, so readers
             // must fetch the real text when they see that marker.
             if (visit.Memo != null && visit.Memo.Length > MemoSizeLimit)
             {
@@ -478,7 +478,7 @@ namespace VisitsDatabaseLibrary
                 else
                 {
                     int rtfBytesRet = AddRtfToDatabase(visit.ID, textBytes, "Memo");
-                    rows[0][VisitColumnNames.memoText] = "[TOO_BIG]";
+                    rows[0][VisitColumnNames.memoText] = "Rtf memorizzato in database";
                 }
             }
             else
@@ -486,7 +486,7 @@ namespace VisitsDatabaseLibrary
 
             try
             {
-                DeleteRtfInDatabase(visit.ID, "Letter");
+                DeleteRtfInDatabase(visit.ID, "Lettera");
             }
             catch
             {
@@ -501,8 +501,8 @@ namespace VisitsDatabaseLibrary
                 }
                 else
                 {
-                    int rtfBytesRet = AddRtfToDatabase(visit.ID, textBytes, "Letter");
-                    rows[0][VisitColumnNames.letterText] = "[TOO_BIG]";
+                    int rtfBytesRet = AddRtfToDatabase(visit.ID, textBytes, "Lettera");
+                    rows[0][VisitColumnNames.letterText] = "Rtf memorizzato in database";
                 }
             }
             else
