@@ -421,6 +421,16 @@ CREATE TABLE [dbo].[Visits] (
 )
 GO
 
+-- A visit is its appointment (VisitsDatabase reads, lists and modifies the visit of an appointment by the
+-- appointment's ID): each new appointment gets its Visits row under that ID.
+CREATE TRIGGER [dbo].[CreateVisitFromAppointment] ON [dbo].[Appointments] WITH EXECUTE AS OWNER AFTER INSERT AS
+SET NOCOUNT ON
+SET IDENTITY_INSERT [dbo].[Visits] ON
+INSERT INTO [dbo].[Visits] ([VisitID], [appointmentID], [DoctorIndex], [ClientID], [DateTime])
+	SELECT [AppointmentID], [AppointmentID], [DoctorIndex], [ClientID], [DateAndTime] FROM inserted
+SET IDENTITY_INSERT [dbo].[Visits] OFF
+GO
+
 CREATE TABLE [dbo].[Bills] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[idCliente] int NULL,
@@ -589,6 +599,23 @@ CREATE TABLE [dbo].[SharedVisitsMedia] (
 	[mediaID] AS ([ThumbnailID]),
 	[ImageID] AS ([ThumbnailID])
 )
+GO
+
+-- The media store: a visit's memo or letter too long for its row (VisitsDatabase's AddRtfToDatabase,
+-- GetRtfFromDatabase, DeleteRtfInDatabase) and the media files, each under its path, through these procedures.
+CREATE TABLE [dbo].[Media] (
+	[mediaPath] nvarchar(450) NOT NULL PRIMARY KEY,
+	[memoryStream] varbinary(max) NULL
+)
+GO
+CREATE PROCEDURE [dbo].[AddMedia] @mediaPath nvarchar(450), @memoryStream varbinary(max) AS
+INSERT INTO [dbo].[Media] ([mediaPath], [memoryStream]) VALUES (@mediaPath, @memoryStream)
+GO
+CREATE PROCEDURE [dbo].[GetMedia] @mediaPath nvarchar(450) AS
+SELECT [memoryStream] FROM [dbo].[Media] WHERE [mediaPath] = @mediaPath
+GO
+CREATE PROCEDURE [dbo].[DeleteExactMedia] @mediaPath nvarchar(450) AS
+DELETE FROM [dbo].[Media] WHERE [mediaPath] = @mediaPath
 GO
 
 CREATE TABLE [dbo].[AutomationRules] (
