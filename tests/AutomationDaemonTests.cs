@@ -6,6 +6,8 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using AutomationDaemon;
+using Brividor.ClientClassLibrary;
+using PatientDatabaseLibrary;
 using Xunit;
 using DaemonOptions = AutomationDaemon.Options;
 
@@ -291,6 +293,65 @@ namespace Brividor.Tests
             string mail = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "SmtpStandIn"), "*.eml").Select(File.ReadAllText)
                 .Single(m => m.Contains("Subject: Auguri " + marker) && m.Contains("<lucia." + marker + "@example.org>"));
             Assert.Contains("From: \"Studio Test\" <studio@example.org>", mail);
+        }
+
+        [Fact]
+        public void CycleSchedulesACategoryRuleForThePatientsOfItsCategoryAndTheOtherRuleForTheRest()
+        {
+            Login();
+            string marker = Guid.NewGuid().ToString("N").Substring(0, 10);
+            int clientID;
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand patient = new SqlCommand("INSERT INTO Clients (Surname, Name, BirthDate, MobileNumber, CreationDate, PaintColour, referralID) "
+                    + "VALUES (@Surname, 'Marco', @BirthDate, '333 7654321', @CreationDate, 0, 0); SELECT SCOPE_IDENTITY()", connection);
+                patient.Parameters.AddWithValue("@Surname", "Verdi" + marker);
+                patient.Parameters.AddWithValue("@BirthDate", DateTime.Today.AddYears(-30));
+                patient.Parameters.AddWithValue("@CreationDate", DateTime.Today);
+                clientID = Convert.ToInt32(patient.ExecuteScalar());
+            }
+
+            // A category, and the patient given it, as the patient database (007) saves them.
+            PatientDatabase clientDB = (PatientDatabase)MainDatabaseTests.OpenMainDatabase().ClientDB;
+            clientDB.LoadPatientCategories();
+            clientDB.SavePatientCategories(new List<PatientCategory>(clientDB.PatientCategories) { new PatientCategory { Name = "Sportivi " + marker } }, new List<int>());
+            PatientCategory category = clientDB.PatientCategories.Single(c => c.Name == "Sportivi " + marker);
+            clientDB.SavePatientCategoriesLinks(new List<PatientCategoryLink> { new PatientCategoryLink { PatientID = clientID, Category = category } },
+                new List<PatientCategoryLink>());
+
+            // Two birthday rules made in the rules dialog: one for the category's patients, one for the others.
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                using (AutomationsDialog rulesDialog = new AutomationsDialog(connection))
+                using (Answer(
+                    AddRule(rule => { rule.Name = "Sportivi " + marker; rule.Enabled = true; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; rule.FilterPatientCategoryID1 = category.ID; rule.FilterPatientCategoryInclude1 = true; }),
+                    AddRule(rule => { rule.Name = "Altri " + marker; rule.Enabled = true; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; rule.FilterPatientCategoryID1 = category.ID; rule.FilterPatientCategoryInclude1 = false; }),
+                    dialog =>
+                    {
+                        ButtonOf(dialog, "OK").PerformClick();
+                        return true;
+                    }))
+                    rulesDialog.ShowDialog();
+            }
+
+            // As -Background checks the rules.
+            AutomationHelpers.CheckAutomationRulesToTrigger(false, DaemonOptions.LoadOptions().MinutesBetweenRulesCheck);
+
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand select = new SqlCommand("SELECT R.Name FROM AutomationSchedule S INNER JOIN AutomationRules R ON R.ID = S.AutomationRuleID WHERE S.ClientID = @ClientID AND R.Name LIKE @Marker", connection);
+                select.Parameters.AddWithValue("@ClientID", clientID);
+                select.Parameters.AddWithValue("@Marker", "%" + marker);
+                using (SqlDataReader reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("Sportivi " + marker, reader["Name"]);
+                    Assert.False(reader.Read());
+                }
+            }
         }
     }
 }

@@ -642,19 +642,6 @@ CREATE TABLE [dbo].[AutomationSchedule] (
 )
 GO
 
-CREATE TABLE [dbo].[PatientCategories] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[Name] nvarchar(max) NULL
-)
-GO
-
-CREATE TABLE [dbo].[PatientCategoryLinks] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[ClientID] int NULL,
-	[CategoryID] int NULL
-)
-GO
-
 CREATE TABLE [dbo].[Categories] (
 	[CategoryId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Name] nvarchar(max) NULL,
@@ -965,6 +952,16 @@ CREATE TABLE [dbo].[PATIENT_CATEGORIES_LINKS] (
 	[patientID] int NULL,
 	[category] int NULL
 )
+GO
+
+-- The automation daemon reads the patient categories and the patients' categories here, under
+-- these names; the patient database keeps them in PATIENT_CATEGORIES and PATIENT_CATEGORIES_LINKS.
+CREATE VIEW [dbo].[PatientCategories] AS
+SELECT [ID] AS [CategoryID], [name] AS [Name] FROM [dbo].[PATIENT_CATEGORIES]
+GO
+
+CREATE VIEW [dbo].[PatientCategoryLinks] AS
+SELECT [ID], [patientID] AS [ClientID], [category] AS [PatientCategoryID] FROM [dbo].[PATIENT_CATEGORIES_LINKS]
 GO
 
 CREATE TABLE [dbo].[CLIENT_LINKS] (
