@@ -9,7 +9,7 @@ namespace Brividor.VelriTra.Sql
         /// <summary>
         /// The suite's settings key, as the installer writes it (SQLInstanceName, SqlServerPort...).
         /// </summary>
-        public static string baseRegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\IxveLor\DoctorsOffice";
+        public static string baseRegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
 
         public static string[] ConvertIntArrayToStringArray(int[] intArray)
         {
