@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brividor.MedicalCabinetDatabase;
@@ -11,6 +12,10 @@ namespace Brividor.Tests
 {
     public class InstallerTests
     {
+        /// <summary>The program folder typed on the Components page: under Mono the default one, in the
+        /// program files folder, which the host lacks, is the installer's own DoctorsOffice folder.</summary>
+        private static readonly string ProgramFolder = Path.Combine(Path.GetTempPath(), "InstallerTests", "DoctorsOffice");
+
         /// <summary>
         /// Goes through the wizard's pages with Next up to the given page, as a user does: the
         /// server page's administrator password (sa, as the SQL stand-in's setting says) typed into
@@ -40,6 +45,8 @@ namespace Brividor.Tests
             while (setup.CurrentPage != page)
             {
                 TabPages before = setup.CurrentPage;
+                if (before == TabPages.Components)
+                    setup.Controls.OfType<TabControl>().Single().TabPages[(int)TabPages.Components].Controls.OfType<TextBox>().Single().Text = ProgramFolder;
                 next.PerformClick();
                 Assert.NotEqual(before, setup.CurrentPage);
             }
@@ -103,6 +110,20 @@ namespace Brividor.Tests
             }
 
             Assert.Equal(before + 1, holidays());
+        }
+
+        [Fact]
+        public void ComponentsPageCopiesTheProgramsIntoTheChosenFolder()
+        {
+            if (Directory.Exists(ProgramFolder))
+                Directory.Delete(ProgramFolder, true);
+            using (DoctorsOfficeSetup setup = new DoctorsOfficeSetup())
+            {
+                setup.Show();
+                GoTo(setup, TabPages.DoctorsConfig);
+            }
+            foreach (string file in new[] { "OutlookSync.exe", "DatabaseManager.exe", "AutomationDaemon.exe", "Brividor.dll", "DoctorsOffice.exe.config" })
+                Assert.Equal(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice", file)).Length, new FileInfo(Path.Combine(ProgramFolder, file)).Length);
         }
     }
 }
