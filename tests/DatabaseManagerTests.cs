@@ -306,14 +306,12 @@ namespace Brividor.Tests
                 Named<RadioButton>(form, "permissionsRadioButton").Checked = true;
                 SelectUser(form, login);
                 CheckedListBox permissions = Named<CheckedListBox>(form, "permissionsCheckedListBox");
-                // The user's permissions (all on) are loaded; all off. (The list's entries have
-                // no text, and Mono's list checks equal entries together: one at a time cannot be
-                // told apart.)
+                // The user's permissions (all on) are loaded; every other one off.
                 Assert.True(permissions.GetItemChecked(1));
-                for (int i = 0; i < permissions.Items.Count; i++) permissions.SetItemChecked(i, false);
+                for (int i = 0; i < permissions.Items.Count; i++) permissions.SetItemChecked(i, i % 2 == 0);
             });
-            Assert.Equal(false, Scalar("SELECT ReportsPermission FROM Users WHERE LoginName = @p0", login));
-            Assert.Equal(false, Scalar("SELECT GenericExportPermission FROM Users WHERE LoginName = @p0", login));
+            Assert.Equal(new object[] { true, false, true, false, true, false, true, false, true }, new[] { "ClientProfile", "Reports", "Billing", "BillingRecap",
+                "PrestationsEdit", "Fees", "ScheduleEdit", "GenericExport", "DatabaseLog" }.Select(p => Scalar("SELECT " + p + "Permission FROM Users WHERE LoginName = @p0", login)));
         }
 
         [Fact]
