@@ -135,7 +135,7 @@ namespace Brividor.Tests
 
         // The first doctor and its login, as the database creation makes them (the stand-in's fresh
         // database holds its views), so that the doctors the tests add are the second and on.
-        private static void MakeFirstDoctor()
+        internal static void MakeFirstDoctor()
         {
             Scalar("IF NOT EXISTS (SELECT * FROM Doctors WHERE DoctorIndex = 1) INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (1, @p0, @p1, @p2, 1, 0, 0, 0)", "Dott.", "Rossi", "Anna");
             MakeUser("Dott. Rossi Anna", UserType.Doctor);
@@ -397,6 +397,41 @@ namespace Brividor.Tests
             }
             Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Options WHERE GeneralOptions = @p0", saved));
             Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM VisitDetailSettings WHERE Text1 = @p0", saved));
+        }
+    }
+
+    // 035's duplicate patients fix, in a test host of its own: its splashes (hidden image) die on their own thread.
+    public class DuplicatePatientsTests
+    {
+        [Fact]
+        public void TheFixMovesTheDuplicatesBillAndVisitToTheKeptPatient()
+        {
+            DatabaseManagerTests.MakeFirstDoctor();
+            string surname = DatabaseManagerTests.Unique("Doppio");
+            for (int i = 0; i < 2; i++)
+                DatabaseManagerTests.Scalar("INSERT INTO Clients (Surname, [Name], BirthDate, CreationDate) VALUES (@p0, 'Mario', '1970-05-04', GETDATE())", surname);
+            object second = DatabaseManagerTests.Scalar("SELECT MAX(ClientID) FROM Clients WHERE Surname = @p0", surname);
+            DatabaseManagerTests.Scalar("INSERT INTO Bills (idCliente, dottore, numero, data, DoctorIndex) VALUES (@p0, 1, 1, GETDATE(), 0)", second);
+            DatabaseManagerTests.Scalar("INSERT INTO Visits (ClientID, DoctorIndex) VALUES (@p0, 1)", second);
+            using (MainForm mainForm = new MainForm())
+            using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.Dialog<DuplicatePatientsFinderDialog>(form =>
+            {
+                ToolStripItemCollection buttons = DatabaseManagerTests.All(form).OfType<ToolStrip>().First().Items;
+                buttons["toolStripButton1"].PerformClick();
+                DatabaseManagerTests.Named<ListView>(form, "listView1").Items.Cast<ListViewItem>().First(item => item.Text.StartsWith(surname)).Checked = true;
+                buttons["toolStripButton2"].PerformClick();
+                form.Close();
+            })))
+            {
+                mainForm.Show();
+                DatabaseManagerTests.RunCommand(mainForm, "Fix Duplicate Patients");
+                Assert.Equal(0, script.Pending);
+            }
+            object kept = DatabaseManagerTests.Scalar("SELECT MAX(ClientID) FROM Clients WHERE Surname = @p0", surname);
+            Assert.NotEqual(second, kept);
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Clients WHERE Surname = @p0", surname));
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Bills WHERE idCliente = @p0", kept));
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Visits WHERE ClientID = @p0", kept));
         }
     }
 

@@ -428,13 +428,12 @@ namespace DatabaseManager {
             command.Dispose();
 
             command = new SqlCommand(string.Format(
-"UPDATE Bills{0} SET ClientID = {1} WHERE ClientID = {2}", baseTableSuffix, mainID, secondaryID), connection);
+"UPDATE Bills{0} SET idCliente = {1} WHERE idCliente = {2}", baseTableSuffix, mainID, secondaryID), connection);
             command.ExecuteNonQuery();
             command.Dispose();
 
-            // In Visits the patient is referenced through the HelperC column, not ClientID.
             command = new SqlCommand(string.Format(
-"UPDATE Visits{0} SET HelperC = {1} WHERE HelperC = {2}", baseTableSuffix, mainID, secondaryID), connection);
+"UPDATE Visits{0} SET ClientID = {1} WHERE ClientID = {2}", baseTableSuffix, mainID, secondaryID), connection);
             command.ExecuteNonQuery();
             command.Dispose();
 
