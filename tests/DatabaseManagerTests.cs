@@ -338,9 +338,14 @@ namespace Brividor.Tests
         public void AComputerCommittedInTheChooserIsReadBackWhenItOpensAgain()
         {
             Registry.SetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0, RegistryValueKind.DWord);
+            // The folder of the chooser's recent lists, that the installer makes, with no list saved yet.
+            string lists = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zalvazo Dordalin", "DoctorsOffice");
+            Directory.CreateDirectory(lists);
+            File.Delete(Path.Combine(lists, "DBChooser.cfg"));
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice.exe.config");
             string text = File.ReadAllText(settings);
             string shown = null;
+            object[] recent = null;
             try
             {
                 using (MainForm mainForm = new MainForm())
@@ -354,6 +359,7 @@ namespace Brividor.Tests
                     DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
                     {
                         shown = DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text;
+                        recent = DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Items.Cast<object>().ToArray();
                         DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
                     })))
                 {
@@ -364,6 +370,7 @@ namespace Brividor.Tests
                 }
                 Assert.Contains(@"Data Source=localhost,2301\SQLEXPRESS", File.ReadAllText(settings));
                 Assert.Equal("localhost", shown);
+                Assert.Contains("localhost", recent);
             }
             finally
             {
