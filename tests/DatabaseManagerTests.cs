@@ -135,7 +135,7 @@ namespace Brividor.Tests
 
         // The first doctor and its login, as the database creation makes them (the stand-in's fresh
         // database holds its views), so that the doctors the tests add are the second and on.
-        private static void MakeFirstDoctor()
+        internal static void MakeFirstDoctor()
         {
             Scalar("IF NOT EXISTS (SELECT * FROM Doctors WHERE DoctorIndex = 1) INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (1, @p0, @p1, @p2, 1, 0, 0, 0)", "Dott.", "Rossi", "Anna");
             MakeUser("Dott. Rossi Anna", UserType.Doctor);
@@ -306,14 +306,12 @@ namespace Brividor.Tests
                 Named<RadioButton>(form, "permissionsRadioButton").Checked = true;
                 SelectUser(form, login);
                 CheckedListBox permissions = Named<CheckedListBox>(form, "permissionsCheckedListBox");
-                // The user's permissions (all on) are loaded; all off. (The list's entries have
-                // no text, and Mono's list checks equal entries together: one at a time cannot be
-                // told apart.)
+                // The user's permissions (all on) are loaded; every other one off.
                 Assert.True(permissions.GetItemChecked(1));
-                for (int i = 0; i < permissions.Items.Count; i++) permissions.SetItemChecked(i, false);
+                for (int i = 0; i < permissions.Items.Count; i++) permissions.SetItemChecked(i, i % 2 == 0);
             });
-            Assert.Equal(false, Scalar("SELECT ReportsPermission FROM Users WHERE LoginName = @p0", login));
-            Assert.Equal(false, Scalar("SELECT GenericExportPermission FROM Users WHERE LoginName = @p0", login));
+            Assert.Equal(new object[] { true, false, true, false, true, false, true, false, true }, new[] { "ClientProfile", "Reports", "Billing", "BillingRecap",
+                "PrestationsEdit", "Fees", "ScheduleEdit", "GenericExport", "DatabaseLog" }.Select(p => Scalar("SELECT " + p + "Permission FROM Users WHERE LoginName = @p0", login)));
         }
 
         [Fact]
@@ -340,9 +338,14 @@ namespace Brividor.Tests
         public void AComputerCommittedInTheChooserIsReadBackWhenItOpensAgain()
         {
             Registry.SetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0, RegistryValueKind.DWord);
+            // The folder of the chooser's recent lists, that the installer makes, with no list saved yet.
+            string lists = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zalvazo Dordalin", "DoctorsOffice");
+            Directory.CreateDirectory(lists);
+            File.Delete(Path.Combine(lists, "DBChooser.cfg"));
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice.exe.config");
             string text = File.ReadAllText(settings);
             string shown = null;
+            object[] recent = null;
             try
             {
                 using (MainForm mainForm = new MainForm())
@@ -356,6 +359,7 @@ namespace Brividor.Tests
                     DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
                     {
                         shown = DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text;
+                        recent = DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Items.Cast<object>().ToArray();
                         DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
                     })))
                 {
@@ -366,6 +370,7 @@ namespace Brividor.Tests
                 }
                 Assert.Contains(@"Data Source=localhost,2301\SQLEXPRESS", File.ReadAllText(settings));
                 Assert.Equal("localhost", shown);
+                Assert.Contains("localhost", recent);
             }
             finally
             {
@@ -399,6 +404,41 @@ namespace Brividor.Tests
             }
             Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Options WHERE GeneralOptions = @p0", saved));
             Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM VisitDetailSettings WHERE Text1 = @p0", saved));
+        }
+    }
+
+    // 035's duplicate patients fix, in a test host of its own: its splashes (hidden image) die on their own thread.
+    public class DuplicatePatientsTests
+    {
+        [Fact]
+        public void TheFixMovesTheDuplicatesBillAndVisitToTheKeptPatient()
+        {
+            DatabaseManagerTests.MakeFirstDoctor();
+            string surname = DatabaseManagerTests.Unique("Doppio");
+            for (int i = 0; i < 2; i++)
+                DatabaseManagerTests.Scalar("INSERT INTO Clients (Surname, [Name], BirthDate, CreationDate) VALUES (@p0, 'Mario', '1970-05-04', GETDATE())", surname);
+            object second = DatabaseManagerTests.Scalar("SELECT MAX(ClientID) FROM Clients WHERE Surname = @p0", surname);
+            DatabaseManagerTests.Scalar("INSERT INTO Bills (idCliente, dottore, numero, data, DoctorIndex) VALUES (@p0, 1, 1, GETDATE(), 0)", second);
+            DatabaseManagerTests.Scalar("INSERT INTO Visits (ClientID, DoctorIndex) VALUES (@p0, 1)", second);
+            using (MainForm mainForm = new MainForm())
+            using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.Dialog<DuplicatePatientsFinderDialog>(form =>
+            {
+                ToolStripItemCollection buttons = DatabaseManagerTests.All(form).OfType<ToolStrip>().First().Items;
+                buttons["toolStripButton1"].PerformClick();
+                DatabaseManagerTests.Named<ListView>(form, "listView1").Items.Cast<ListViewItem>().First(item => item.Text.StartsWith(surname)).Checked = true;
+                buttons["toolStripButton2"].PerformClick();
+                form.Close();
+            })))
+            {
+                mainForm.Show();
+                DatabaseManagerTests.RunCommand(mainForm, "Fix Duplicate Patients");
+                Assert.Equal(0, script.Pending);
+            }
+            object kept = DatabaseManagerTests.Scalar("SELECT MAX(ClientID) FROM Clients WHERE Surname = @p0", surname);
+            Assert.NotEqual(second, kept);
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Clients WHERE Surname = @p0", surname));
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Bills WHERE idCliente = @p0", kept));
+            Assert.Equal(1, DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM Visits WHERE ClientID = @p0", kept));
         }
     }
 
