@@ -14,24 +14,22 @@ namespace Brividor.Tests
     // Templates and letters in the rich editor (014) of the patient listing, joined as MainForm joins it.
     public class TemplateJobsTests
     {
-        [Fact]
-        public void TemplateMadeInTheManagerIsSavedAndFillsALetterForThePatientShown()
+        /// <summary>The templates menu of an editor: its template items, the separator, the manage item.</summary>
+        private static ToolStripDropDownButton TemplatesButton(RichEditorControl editor)
         {
-            MainDatabase mainDB;
-            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
-            listing.TextTemplatesChanged += (sender, e) => listing.LoadProfileTemplates();
-            Patient patient = PatientJobsTests.AddThroughDialog(listing, "Neri" + Guid.NewGuid().ToString("N").Substring(0, 6), "Carla", new DateTime(1960, 7, 8));
-            string name = "Certificato " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            RichEditorControl editor = JobDialogs.Find<RichEditorControl>(listing);
-            ToolStripDropDownButton templatesButton = editor.ButtonToolStrip.Items.OfType<ToolStripDropDownButton>()
-                .Single(b => b.DropDownItems.OfType<ToolStripSeparator>().Any());
+            return editor.ButtonToolStrip.Items.OfType<ToolStripDropDownButton>().Single(b => b.DropDownItems.OfType<ToolStripSeparator>().Any());
+        }
 
-            // Manage templates: a new one, written in the editor form, kept, named, and the manager confirmed.
+        /// <summary>Manage templates from the editor's menu: a new one, written in the editor form, kept, named, and the
+        /// manager confirmed.</summary>
+        private static void MakeTemplate(RichEditorControl editor, string name, string text)
+        {
+            ToolStripDropDownButton templatesButton = TemplatesButton(editor);
             JobDialogs.Answer<TextTemplateManagerDialog>(manager =>
             {
                 JobDialogs.Answer<RichEditorForm>(form =>
                 {
-                    form.EditorControl.PlainText = "Si certifica che %[local_fullname] è in buona salute.";
+                    form.EditorControl.PlainText = text;
                     JobDialogs.AnswerMessageBox(DialogResult.Yes);
                     form.Close();
                 });
@@ -41,6 +39,20 @@ namespace Brividor.Tests
                 ((Button)manager.AcceptButton).PerformClick();
             });
             templatesButton.DropDownItems[templatesButton.DropDownItems.Count - 1].PerformClick();
+        }
+
+        [Fact]
+        public void TemplateMadeInTheManagerIsSavedAndFillsALetterForThePatientShown()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
+            listing.TextTemplatesChanged += (sender, e) => listing.LoadProfileTemplates();
+            Patient patient = PatientJobsTests.AddThroughDialog(listing, "Neri" + Guid.NewGuid().ToString("N").Substring(0, 6), "Carla", new DateTime(1960, 7, 8));
+            string name = "Certificato " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            RichEditorControl editor = JobDialogs.Find<RichEditorControl>(listing);
+            ToolStripDropDownButton templatesButton = TemplatesButton(editor);
+
+            MakeTemplate(editor, name, "Si certifica che %[local_fullname] è in buona salute.");
 
             TextTemplate saved = mainDB.LoadTextTemplates(true).Single(t => t.Name == name);
             Assert.Contains("%[local_fullname]", saved.Content);
@@ -72,6 +84,42 @@ namespace Brividor.Tests
             });
             listing.ShowLetterDialog(patient.ID);
 
+            for (int i = 0; i < 60 && pdfs() == before; i++)
+                System.Threading.Thread.Sleep(500);
+            Assert.True(pdfs() > before);
+        }
+
+        [Fact]
+        public void LetterFilledFromATemplateInTheLetterDialogIsPrintedToThePdfPrinter()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
+            listing.TextTemplatesChanged += (sender, e) => listing.LoadProfileTemplates();
+            Patient patient = PatientJobsTests.AddThroughDialog(listing, "Bruni" + Guid.NewGuid().ToString("N").Substring(0, 6), "Elena", new DateTime(1948, 9, 10));
+            string name = "Convocazione " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            // The text after a salutation paragraph: with the caret on a wrapped line of a document's first paragraph,
+            // Mono's RichTextBox.SelectionAlignment throws (README, letters and templates).
+            MakeTemplate(JobDialogs.Find<RichEditorControl>(listing), name, "Gentile paziente,\n%[local_fullname] è attesa in studio lunedì.");
+            string spools = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            Func<int> pdfs = () => Directory.Exists(spools) ? Directory.GetFiles(spools, "*.pdf").Length : 0;
+            int before = pdfs();
+            string letter = null;
+
+            // The letter dialog of the patient: the template chosen from its editor's menu, the print button, the print
+            // dialog confirmed, closed without archiving.
+            JobDialogs.Answer<LetterDialog>(dialog =>
+            {
+                RichEditorControl editor = dialog.LetterControl.LetterEditorControl;
+                TemplatesButton(editor).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == name).PerformClick();
+                letter = editor.PlainText;
+                JobDialogs.Answer(form => form.GetType().Name == "DialogForm", form => ((Button)form.AcceptButton).PerformClick());
+                editor.ButtonToolStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == "tsbtnPrint").PerformClick();
+                JobDialogs.AnswerMessageBox(DialogResult.No);
+                dialog.Close();
+            });
+            listing.ShowLetterDialog(patient.ID);
+
+            Assert.Contains(patient.FullName + " è attesa in studio lunedì.", letter);
             for (int i = 0; i < 60 && pdfs() == before; i++)
                 System.Threading.Thread.Sleep(500);
             Assert.True(pdfs() > before);
