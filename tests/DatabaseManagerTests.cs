@@ -414,6 +414,9 @@ namespace Brividor.Tests
         public void TheFixMovesTheDuplicatesBillAndVisitToTheKeptPatient()
         {
             DatabaseManagerTests.MakeFirstDoctor();
+            // The merge runs once for each doctor user (035 DatabaseHelper.GetUsers counts the doctors by them): the
+            // doctor user that the main program's tests add for the same doctor goes, as the database has one doctor.
+            DatabaseManagerTests.Scalar("DELETE FROM Users WHERE DoctorIndex = 1 AND UserType = @p0 AND LoginName <> 'Dott. Rossi Anna'", (int)UserType.Doctor);
             string surname = DatabaseManagerTests.Unique("Doppio");
             for (int i = 0; i < 2; i++)
                 DatabaseManagerTests.Scalar("INSERT INTO Clients (Surname, [Name], BirthDate, CreationDate) VALUES (@p0, 'Mario', '1970-05-04', GETDATE())", surname);
