@@ -414,15 +414,13 @@ namespace Brividor.Tests
         public void TheFixMovesTheDuplicatesBillAndVisitToTheKeptPatient()
         {
             DatabaseManagerTests.MakeFirstDoctor();
-            // The merge runs once for each doctor user (035 DatabaseHelper.GetUsers counts the doctors by them): the
-            // doctor user that the main program's tests add for the same doctor goes, as the database has one doctor.
-            DatabaseManagerTests.Scalar("DELETE FROM Users WHERE DoctorIndex = 1 AND UserType = @p0 AND LoginName <> 'Dott. Rossi Anna'", (int)UserType.Doctor);
             string surname = DatabaseManagerTests.Unique("Doppio");
             for (int i = 0; i < 2; i++)
                 DatabaseManagerTests.Scalar("INSERT INTO Clients (Surname, [Name], BirthDate, CreationDate) VALUES (@p0, 'Mario', '1970-05-04', GETDATE())", surname);
             object second = DatabaseManagerTests.Scalar("SELECT MAX(ClientID) FROM Clients WHERE Surname = @p0", surname);
             DatabaseManagerTests.Scalar("INSERT INTO Bills (idCliente, dottore, numero, data, DoctorIndex) VALUES (@p0, 1, 1, GETDATE(), 0)", second);
-            DatabaseManagerTests.Scalar("INSERT INTO Visits (ClientID, DoctorIndex) VALUES (@p0, 1)", second);
+            // An appointment of the duplicate, and with it its visit (the schema makes it).
+            DatabaseManagerTests.Scalar("INSERT INTO Appointments (ClientID, DoctorIndex, DateAndTime) VALUES (@p0, 1, GETDATE())", second);
             using (MainForm mainForm = new MainForm())
             using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.Dialog<DuplicatePatientsFinderDialog>(form =>
             {

@@ -18,7 +18,8 @@ namespace Brividor.Tests
     // MainDatabase as the program joins it, against the SQL Server stand-in that .ci/run starts on 2301.
     public class MainDatabaseTests
     {
-        private const string UserName = "standin_doctor";
+        // The first doctor's own login, as the database manager names it: 035 counts the doctors by their doctor users.
+        private const string UserName = "Dott. Rossi Anna";
         // The test's own rows go in through this; MainDatabase.GetDoctorBaseConnectionString reads the same
         // ("CustomerSpecialised") from tests/App.config, as 032's app.config gives it.
         private const string BaseConnectionString = @"Data Source=127.0.0.1,2301\DO_SQLEXPRESS;Initial Catalog=MedicalCabinet";
