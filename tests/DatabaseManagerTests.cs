@@ -420,7 +420,7 @@ namespace Brividor.Tests
             object second = DatabaseManagerTests.Scalar("SELECT MAX(ClientID) FROM Clients WHERE Surname = @p0", surname);
             DatabaseManagerTests.Scalar("INSERT INTO Bills (idCliente, dottore, numero, data, DoctorIndex) VALUES (@p0, 1, 1, GETDATE(), 0)", second);
             // An appointment of the duplicate, and with it its visit (the schema makes it).
-            DatabaseManagerTests.Scalar("INSERT INTO Appointments (ClientID, DoctorIndex, DateAndTime) VALUES (@p0, 1, GETDATE())", second);
+            DatabaseManagerTests.Scalar("INSERT INTO Appointments (ClientID, DoctorIndex, DateAndTime, DurationMinutes, Description) VALUES (@p0, 1, '2020-01-02 10:00', 30, 'Visita')", second);
             using (MainForm mainForm = new MainForm())
             using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.Dialog<DuplicatePatientsFinderDialog>(form =>
             {
