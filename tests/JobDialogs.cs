@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -27,6 +28,21 @@ namespace Brividor.Tests
                 Find<ComboBox>(form, box => box.DropDownStyle == ComboBoxStyle.DropDown && box.GetType() == typeof(ComboBox)).Text = path;
                 ((Button)form.AcceptButton).PerformClick();
             });
+        }
+
+        /// <summary>The PDFs that the printer stand-in (CUPS-PDF) has written so far, in its output folders.</summary>
+        internal static int PrintedPdfs()
+        {
+            string[] spools = { "/var/spool/cups-pdf/ANONYMOUS", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF") };
+            return spools.Where(Directory.Exists).Sum(d => Directory.GetFiles(d, "*.pdf").Length);
+        }
+
+        /// <summary>Whether the printer stand-in writes a PDF more than it had written before, within 30 s.</summary>
+        internal static bool PdfPrintedSince(int before)
+        {
+            for (int i = 0; i < 60 && PrintedPdfs() == before; i++)
+                System.Threading.Thread.Sleep(500);
+            return PrintedPdfs() > before;
         }
 
         internal static void Answer(Func<Form, bool> which, Action<Form> answer)

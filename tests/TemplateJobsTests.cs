@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
@@ -68,9 +67,7 @@ namespace Brividor.Tests
             MainDatabase mainDB;
             ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
             Patient patient = PatientJobsTests.AddThroughDialog(listing, "Viola" + Guid.NewGuid().ToString("N").Substring(0, 6), "Irene", new DateTime(1955, 2, 3));
-            string[] spools = { "/var/spool/cups-pdf/ANONYMOUS", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF") };
-            Func<int> pdfs = () => spools.Where(Directory.Exists).Sum(d => Directory.GetFiles(d, "*.pdf").Length);
-            int before = pdfs();
+            int before = JobDialogs.PrintedPdfs();
 
             // The letter dialog of the patient: a heading, the text, printed without the print dialog (to the default
             // printer), closed without saving.
@@ -84,9 +81,7 @@ namespace Brividor.Tests
             });
             listing.ShowLetterDialog(patient.ID);
 
-            for (int i = 0; i < 60 && pdfs() == before; i++)
-                System.Threading.Thread.Sleep(500);
-            Assert.True(pdfs() > before);
+            Assert.True(JobDialogs.PdfPrintedSince(before));
         }
 
         [Fact]
@@ -100,9 +95,7 @@ namespace Brividor.Tests
             // The text after a salutation paragraph: with the caret on a wrapped line of a document's first paragraph,
             // Mono's RichTextBox.SelectionAlignment throws (README, letters and templates).
             MakeTemplate(JobDialogs.Find<RichEditorControl>(listing), name, "Gentile paziente,\n%[local_fullname] è attesa in studio lunedì.");
-            string spools = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-            Func<int> pdfs = () => Directory.Exists(spools) ? Directory.GetFiles(spools, "*.pdf").Length : 0;
-            int before = pdfs();
+            int before = JobDialogs.PrintedPdfs();
             string letter = null;
 
             // The letter dialog of the patient: the template chosen from its editor's menu, the print button, the print
@@ -120,9 +113,7 @@ namespace Brividor.Tests
             listing.ShowLetterDialog(patient.ID);
 
             Assert.Contains(patient.FullName + " è attesa in studio lunedì.", letter);
-            for (int i = 0; i < 60 && pdfs() == before; i++)
-                System.Threading.Thread.Sleep(500);
-            Assert.True(pdfs() > before);
+            Assert.True(JobDialogs.PdfPrintedSince(before));
         }
     }
 }
