@@ -67,6 +67,8 @@ namespace Brividor.Tests
             using (LoginForm loginForm = new LoginForm())
             {
                 loginForm.LoginOptions.HideLoginHelp = loginForm.LoginOptions.HideWebDOHelp = true;
+                // Shown a while after it is made: the users loaded on other threads must still reach it.
+                Thread.Sleep(1000);
                 loginForm.Show();
                 for (int wait = 0; wait < 300 && !loginForm.PanelEnabled; wait++)
                 {

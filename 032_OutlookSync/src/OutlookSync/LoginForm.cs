@@ -110,13 +110,6 @@ namespace OutlookSync
             m_userLoading = true;
             LoadingMode = true;
             
-            // show the user a nice message about the connection, covering the gap
-            // between the figure loading up and it finishing
-            BackgroundTaskDelegate del = new BackgroundTaskDelegate(ShowUsersLoadingProgress);
-            m_progressDelta = 16;
-            IAsyncResult res = del.BeginInvoke(null, null);
-            // initialise the dll on another thread
-            new ThreadStart(InitialiseDatabaseDLL).BeginInvoke(new AsyncCallback(this.DatabaseInitialised), null);
         }
         private void InitialiseDatabaseDLL()
         {
@@ -200,6 +193,15 @@ namespace OutlookSync
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+
+            // show the user a nice message about the connection, covering the gap
+            // between the figure loading up and it finishing (both threads report back
+            // through Invoke, which needs the form's window: started once it is shown)
+            BackgroundTaskDelegate del = new BackgroundTaskDelegate(ShowUsersLoadingProgress);
+            m_progressDelta = 16;
+            IAsyncResult res = del.BeginInvoke(null, null);
+            // initialise the dll on another thread
+            new ThreadStart(InitialiseDatabaseDLL).BeginInvoke(new AsyncCallback(this.DatabaseInitialised), null);
 
             if (cbUserName.Text.Length == 0)
             {
