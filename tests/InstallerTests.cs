@@ -113,6 +113,26 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void WizardWalkedForTheServerLeavesTheProgramsTheirSettings()
+        {
+            if (Directory.Exists(ProgramFolder))
+                Directory.Delete(ProgramFolder, true);
+            using (DoctorsOfficeSetup setup = new DoctorsOfficeSetup())
+            {
+                setup.Show();
+                GoTo(setup, TabPages.DoctorsConfig);
+                Type(Doctors(setup)[0], "Rossi", "Mario");
+                GoTo(setup, TabPages.End);
+            }
+
+            Assert.Equal(1, Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "IsServer", 0));
+            Assert.Equal(ProgramFolder, Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "InstallationDirectory", null));
+            // The main program's configuration in the program folder, as the program reads it at its start.
+            Assert.Equal("1", System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(ProgramFolder, "OutlookSync.exe"))
+                .AppSettings.Settings["ThisPCCanSendAutomaticSms"].Value);
+        }
+
+        [Fact]
         public void ComponentsPageCopiesTheProgramsIntoTheChosenFolder()
         {
             if (Directory.Exists(ProgramFolder))

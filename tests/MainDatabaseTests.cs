@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
+using Brividor.DoctorsOffice.Configuration;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.Prestations;
@@ -64,23 +65,31 @@ namespace Brividor.Tests
         /// <summary>MainDatabase as the program makes it after the login, with its patient database.</summary>
         internal static MainDatabase OpenMainDatabase()
         {
+            OutlookSync.MainForm mainForm;
+            return OpenMainDatabase(out mainForm);
+        }
+
+        private static MainDatabase OpenMainDatabase(out OutlookSync.MainForm mainForm)
+        {
             MakeDoctorAndUser();
             RestoreTestConfiguration();
             MainDatabase mainDB = new MainDatabase(UserName, "x");
             // MainForm's start step after its database (the constructor stops before it at the logger, whose
             // database name is hidden, 009 SqlDatabaseLogger.cs:41): its configuration, by reflection. With no
             // options saved it stops at the first start's options dialog (hidden icons, see the README).
-            OutlookSync.MainForm mainForm = (OutlookSync.MainForm)FormatterServices.GetUninitializedObject(typeof(OutlookSync.MainForm));
+            mainForm = (OutlookSync.MainForm)FormatterServices.GetUninitializedObject(typeof(OutlookSync.MainForm));
             typeof(OutlookSync.MainForm).GetField("database", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mainForm, mainDB);
             try
             {
-                typeof(OutlookSync.MainForm).GetMethod("LoadConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, null);
+                LoadConfiguration.Invoke(mainForm, null);
             }
             catch (TargetInvocationException stop) when (stop.InnerException is ArgumentNullException && stop.InnerException.StackTrace.Contains("OptionsForm..ctor"))
             {
             }
             return mainDB;
         }
+
+        private static readonly MethodInfo LoadConfiguration = typeof(OutlookSync.MainForm).GetMethod("LoadConfiguration", BindingFlags.Instance | BindingFlags.NonPublic);
 
         private static PatientDatabase OpenPatientDatabase()
         {
@@ -107,6 +116,47 @@ namespace Brividor.Tests
             Assert.Equal(2, found.Count);
             Assert.Contains(found, c => c.ID == first.ID && c.Name == "Luca" && c.BirthDate == first.BirthDate);
             Assert.Contains(found, c => c.ID == second.ID && c.Name == "Marta");
+        }
+
+        [Fact]
+        public void OptionsSavedAtTheFirstStartAreLoadedAtTheNext()
+        {
+            // As Program.Main starts: the save logs what it can't store.
+            Brividor.DoctorsOffice.LogHelper.Initialize();
+            OutlookSync.MainForm mainForm;
+            MainDatabase mainDB = OpenMainDatabase(out mainForm);
+            Options options = (Options)typeof(OutlookSync.MainForm).GetField("options", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainForm);
+            try
+            {
+                options.LoaderAnimationIndex = 2;
+                options.ScheduleOptions.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME}";
+                options.ClientOptions.OnlyLastReferralLevel = true;
+                options.NonSharedOptions.SetLastLocation(1, 3);
+                // As MainForm.SaveOptions saves them; Mono's page settings keep the visits options out (README), and
+                // the save's question whether to go on is answered Yes.
+                JobDialogs.AnswerMessageBox(System.Windows.Forms.DialogResult.Yes);
+                options.Save(mainDB, true);
+
+                Options loaded = Options.Load(mainDB);
+                Assert.Equal(2, loaded.LoaderAnimationIndex);
+                Assert.Equal("Promemoria {COGNOME}", loaded.ScheduleOptions.AutoSmsOptions.presetTextToSend);
+                Assert.True(loaded.ClientOptions.OnlyLastReferralLevel);
+                Assert.NotNull(loaded.RecipeControlOptions);
+                Assert.Equal(3, loaded.NonSharedOptions.GetLastLocation(1));
+                // The next start goes past the first start's options dialog, to the visits' detail settings, whose SQL is
+                // hidden (README).
+                TargetInvocationException stop = Assert.Throws<TargetInvocationException>(() => LoadConfiguration.Invoke(mainForm, null));
+                Assert.Contains("VisitsDatabase.LoadDetailAndValuesSettings", stop.InnerException.StackTrace);
+            }
+            finally
+            {
+                // The other tests start as the first start.
+                using (SqlConnection connection = new SqlConnection(ConnectionString))
+                {
+                    connection.Open();
+                    new SqlCommand("DELETE FROM Options WHERE DoctorIndex = 1 AND UserType = 1", connection).ExecuteNonQuery();
+                }
+            }
         }
 
         [Fact]

@@ -68,6 +68,11 @@ namespace Brividor.Tests
             Appointment appointment = new Appointment(0, start, TimeSpan.FromMinutes(30), clientID, surname, "Paolo",
                 new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1);
             mainDB.ScheduleDB.CreateAppointmentSynchronous(appointment, false);
+            // A second patient's appointment the same day, without a mobile number: no reminder for it.
+            string noMobile = "NoSms" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Appointment unsent = new Appointment(0, start.AddHours(1), TimeSpan.FromMinutes(30), ScheduleDatabaseTests.MakePatient(noMobile), noMobile, "Paolo",
+                new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1);
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(unsent, false);
 
             // The schedule as MainForm.3.cs joins it (the SMS services need none of the constructor's steps
             // after the fingerprint check).
@@ -111,6 +116,28 @@ namespace Brividor.Tests
             Assert.Equal(appointment.MultiDoctorAppointmentID.ToString(), fields[1]);
             Assert.Equal("393331234567", fields[2]);
             Assert.StartsWith("Promemoria " + surname + " ", fields[5]);
+            Assert.DoesNotContain(noMobile, received);
+            // The sent reminder is marked on its appointment, the other stays unsent.
+            object sent = null;
+            for (int i = 0; i < 50 && !(sent is bool); i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+                sent = SmsScheduled(appointment);
+            }
+            Assert.Equal(true, sent);
+            Assert.Equal(DBNull.Value, SmsScheduled(unsent));
+        }
+
+        private static object SmsScheduled(Appointment appointment)
+        {
+            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand("SELECT SmsScheduled FROM Appointments WHERE AppointmentID = @ID", connection);
+                command.Parameters.AddWithValue("@ID", appointment.RealAppointmentID);
+                return command.ExecuteScalar();
+            }
         }
     
         /// <summary>Confirms the dialog of type T as soon as it is shown (its accept button).</summary>

@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Brividor.ClientClassLibrary;
 using Brividor.ClientListingControlLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.RichEditorControls;
+using Brividor.VelriTra;
 using Xunit;
 
 namespace Brividor.Tests
@@ -114,6 +116,42 @@ namespace Brividor.Tests
 
             Assert.Contains(patient.FullName + " è attesa in studio lunedì.", letter);
             Assert.True(JobDialogs.PdfPrintedSince(before));
+        }
+    }
+
+    // The letter archive, in a test host of its own: its splash (hidden image) dies on its own thread.
+    public class LetterArchiveTests
+    {
+        [Fact]
+        public void LetterArchivedWithADescriptionIsListedForThePatient()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
+            Patient patient = PatientJobsTests.AddThroughDialog(listing, "Sala" + Guid.NewGuid().ToString("N").Substring(0, 6), "Marta", new DateTime(1966, 4, 5));
+            Exception stop = null;
+            ThreadExceptionEventHandler caught = (sender, e) => stop = e.Exception;
+            Application.ThreadException += caught;
+
+            // The letter dialog closed, its archive question answered Yes and the letter described. After the letter's
+            // row, the archive stops at Windows' product name (README): the dialog stays, and is closed without archiving.
+            JobDialogs.Answer<LetterDialog>(dialog =>
+            {
+                dialog.LetterControl.LetterEditorControl.PlainText = "Gentile " + patient.FullName + ", le inviamo il referto.";
+                JobDialogs.AnswerMessageBox(DialogResult.Yes);
+                JobDialogs.Answer<SimpleTextInputDialog>(input =>
+                {
+                    input.TextInput = "Referto";
+                    ((Button)input.AcceptButton).PerformClick();
+                });
+                dialog.Close();
+                JobDialogs.AnswerMessageBox(DialogResult.No);
+                dialog.Close();
+            });
+            listing.ShowLetterDialog(patient.ID);
+            Application.ThreadException -= caught;
+
+            Assert.Contains("PrintingHelper", stop.StackTrace);
+            Assert.Contains("Referto", ((PatientDatabaseLibrary.PatientDatabase)mainDB.ClientDB).GetExtraLetters(patient.ID).Values);
         }
     }
 }

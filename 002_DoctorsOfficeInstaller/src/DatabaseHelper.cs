@@ -28,7 +28,7 @@ namespace DoctorsOfficeInstaller
         // properties
         public static string SqlInstanceName { get; set; }
 
-        private static string baseRegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
+        internal static string baseRegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice";
 
         public static string temporaryDirectory = System.IO.Path.GetTempPath();
 

@@ -181,6 +181,8 @@ namespace DoctorsOfficeInstaller
                     return true;
                 case TabPages.Server:
                     DatabaseHelper.IsServer = serverCheckBox.Checked;
+                    // the database manager reads it (035 DatabaseHelper)
+                    Registry.SetValue(DatabaseHelper.baseRegistryKey, "IsServer", DatabaseHelper.IsServer ? 1 : 0);
                     LogHelper.LogMe("SQL Server installed: " + DatabaseHelper.CheckInstallation());
                     adminPassword = DatabaseHelper.CheckMixedLoginAndAdminPassword();
                     if (adminPassword == null)
@@ -195,6 +197,8 @@ namespace DoctorsOfficeInstaller
                     return true;
                 case TabPages.Components:
                     Helpers.ProgramDirectory = programDirectoryTextBox.Text;
+                    // the automation daemon reads the main program's settings there (036 Helpers)
+                    Registry.SetValue(DatabaseHelper.baseRegistryKey, "InstallationDirectory", Helpers.ProgramDirectory);
                     // a component that can't be copied is in the log; the installation goes on
                     Try("Components", delegate
                     {
@@ -221,7 +225,8 @@ namespace DoctorsOfficeInstaller
                 case TabPages.Misc:
                     DatabaseHelper.ScheduleDefaultBackup(Path.Combine(Helpers.ProgramDirectory, "DatabaseManager.exe"));
                     if (DatabaseHelper.IsServer)
-                        Try("Settings", delegate { Helpers.AddAppSettingToAppConfig(Path.Combine(Helpers.ProgramDirectory, "DoctorsOffice.exe.config"), "ThisPCCanSendAutomaticSms", "1"); });
+                        // into the main program's own configuration, which the schedule reads (its program is OutlookSync.exe here)
+                        Try("Settings", delegate { Helpers.AddAppSettingToAppConfig(Path.Combine(Helpers.ProgramDirectory, "OutlookSync.exe.config"), "ThisPCCanSendAutomaticSms", "1"); });
                     DatabaseHelper.OpenWindowsFirewallForChat();
                     Try("Installation log", delegate
                     {

@@ -19,6 +19,7 @@ namespace Brividor.ClientClassLibrary
 {
     #region ReferralLevel
 
+    [Serializable]
     public class ReferralLevel : ICloneable
     {
         public ReferralLevel()

@@ -2363,7 +2363,7 @@ namespace PatientDatabaseLibrary
 			myCommand.Dispose();
 			connection.Close();
 
-			return (int)(decimal)obj;
+			return (int)obj;
 		}
 
 		public void DeleteExtraLetter(int id)

@@ -56,7 +56,7 @@ GO
 
 CREATE TABLE [dbo].[Users] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[NonSharedOptions] nvarchar(max) NULL,
+	[NonSharedOptions] varbinary(max) NULL,
 	[DoctorIndex] int NULL,
 	[LoginName] nvarchar(255) NULL,
 	[UserType] int NULL,
@@ -110,12 +110,12 @@ CREATE TABLE [dbo].[Options] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[DoctorIndex] int NULL,
 	[UserType] int NULL,
-	[GeneralOptions] nvarchar(max) NULL,
-	[ScheduleOptions] nvarchar(max) NULL,
-	[ClientsOptions] nvarchar(max) NULL,
-	[VisitsOptions] nvarchar(max) NULL,
+	[GeneralOptions] varbinary(max) NULL,
+	[ScheduleOptions] varbinary(max) NULL,
+	[ClientsOptions] varbinary(max) NULL,
+	[VisitsOptions] varbinary(max) NULL,
 	[BillsOptions] nvarchar(max) NULL,
-	[DrugsOptions] nvarchar(max) NULL,
+	[DrugsOptions] varbinary(max) NULL,
 	[UserID] int NULL,
 	-- LabDatabase keeps its options here, serialized.
 	[LabOptions] varbinary(max) NULL
@@ -492,7 +492,7 @@ CREATE TABLE [dbo].[billNumberings] (
 	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[billsTableIndex] int NULL,
 	[name] nvarchar(max) NULL,
-	[binaryOptions] nvarchar(max) NULL
+	[binaryOptions] varbinary(max) NULL
 )
 GO
 

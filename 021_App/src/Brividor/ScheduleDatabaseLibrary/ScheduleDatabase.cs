@@ -2226,7 +2226,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             // For example, k × doctorMultiplier + 42 gives 42.
             int id = smsIDWithMultiplier % Appointment.doctorMultiplier;
             SqlConnection conn = mainDB.CreateNewConnection();
-            SqlCommand sqlCmd = new SqlCommand(String.Format("UPDATE {0} SET SmsScheduled='{1}' WHERE ID={2}"
+            SqlCommand sqlCmd = new SqlCommand(String.Format("UPDATE {0} SET SmsScheduled='{1}' WHERE AppointmentID={2}"
                 , appointmentsTableName, scheduled.ToString(), id), conn);
             try
             {
