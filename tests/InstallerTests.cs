@@ -125,8 +125,8 @@ namespace Brividor.Tests
                 GoTo(setup, TabPages.End);
             }
 
-            Assert.Equal(1, Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "IsServer", 0));
-            Assert.Equal(ProgramFolder, Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ZalvazoDordalin\DoctorsOffice", "InstallationDirectory", null));
+            Assert.Equal(1, Registry.GetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0));
+            Assert.Equal(ProgramFolder, Registry.GetValue(DatabaseManagerTests.RegistryKey, "InstallationDirectory", null));
             // The main program's configuration in the program folder, as the program reads it at its start.
             Assert.Equal("1", System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(ProgramFolder, "OutlookSync.exe"))
                 .AppSettings.Settings["ThisPCCanSendAutomaticSms"].Value);

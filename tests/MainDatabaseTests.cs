@@ -151,11 +151,7 @@ namespace Brividor.Tests
             finally
             {
                 // The other tests start as the first start.
-                using (SqlConnection connection = new SqlConnection(ConnectionString))
-                {
-                    connection.Open();
-                    new SqlCommand("DELETE FROM Options WHERE DoctorIndex = 1 AND UserType = 1", connection).ExecuteNonQuery();
-                }
+                DatabaseManagerTests.Scalar("DELETE FROM Options WHERE DoctorIndex = 1 AND UserType = 1");
             }
         }
 

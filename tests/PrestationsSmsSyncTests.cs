@@ -123,21 +123,10 @@ namespace Brividor.Tests
             {
                 Thread.Sleep(100);
                 Application.DoEvents();
-                sent = SmsScheduled(appointment);
+                sent = DatabaseManagerTests.Scalar("SELECT SmsScheduled FROM Appointments WHERE AppointmentID = @p0", appointment.RealAppointmentID);
             }
             Assert.Equal(true, sent);
-            Assert.Equal(DBNull.Value, SmsScheduled(unsent));
-        }
-
-        private static object SmsScheduled(Appointment appointment)
-        {
-            using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
-            {
-                connection.Open();
-                SqlCommand command = new SqlCommand("SELECT SmsScheduled FROM Appointments WHERE AppointmentID = @ID", connection);
-                command.Parameters.AddWithValue("@ID", appointment.RealAppointmentID);
-                return command.ExecuteScalar();
-            }
+            Assert.Equal(DBNull.Value, DatabaseManagerTests.Scalar("SELECT SmsScheduled FROM Appointments WHERE AppointmentID = @p0", unsent.RealAppointmentID));
         }
     
         /// <summary>Confirms the dialog of type T as soon as it is shown (its accept button).</summary>
