@@ -1,7 +1,10 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brividor.MedicalCabinetDatabase;
 using DoctorsOfficeInstaller;
@@ -112,24 +115,69 @@ namespace Brividor.Tests
             Assert.Equal(before + 1, holidays());
         }
 
+        /// <summary>The visible top-level windows on the display, by xdotool, with the name given.</summary>
+        private static string[] Windows(string name)
+        {
+            using (Process search = Process.Start(new ProcessStartInfo("xdotool", "search --maxdepth 1 --onlyvisible --name \"" + name + "\"") { RedirectStandardOutput = true, UseShellExecute = false }))
+                return search.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
         [Fact]
         public void WizardWalkedForTheServerLeavesTheProgramsTheirSettings()
         {
             if (Directory.Exists(ProgramFolder))
                 Directory.Delete(ProgramFolder, true);
-            using (DoctorsOfficeSetup setup = new DoctorsOfficeSetup())
+            string program = Path.Combine(ProgramFolder, "DoctorsOffice.exe");
+            try
             {
-                setup.Show();
-                GoTo(setup, TabPages.DoctorsConfig);
-                Type(Doctors(setup)[0], "Rossi", "Mario");
-                GoTo(setup, TabPages.End);
+                using (DoctorsOfficeSetup setup = new DoctorsOfficeSetup())
+                {
+                    setup.Show();
+                    GoTo(setup, TabPages.DoctorsConfig);
+                    Type(Doctors(setup)[0], "Rossi", "Mario");
+                    GoTo(setup, TabPages.End);
+                    // The End page's Launch: the main program runs from the program folder, its splash (named) and
+                    // its login form (texts hidden, README) shown.
+                    string[] before = Windows(".*");
+                    setup.Controls.OfType<TabControl>().Single().TabPages[(int)TabPages.End].Controls.OfType<Button>().Single(b => b.Name == "launchButton").PerformClick();
+                    for (int i = 0; i < 120 && (Windows("^Brividor Medical File$").Length == 0 || Windows(".*").Except(before).Count() < 2); i++)
+                        System.Threading.Thread.Sleep(500);
+                    Assert.Single(Windows("^Brividor Medical File$"));
+                    Assert.True(Windows(".*").Except(before).Count() >= 2);
+                    using (Process running = Process.Start("pgrep", "-f " + program))
+                    {
+                        running.WaitForExit();
+                        Assert.Equal(0, running.ExitCode);
+                    }
+                }
+            }
+            finally
+            {
+                Process.Start("pkill", "-f " + program).WaitForExit();
             }
 
             Assert.Equal(1, Registry.GetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0));
             Assert.Equal(ProgramFolder, Registry.GetValue(DatabaseManagerTests.RegistryKey, "InstallationDirectory", null));
-            // The main program's configuration in the program folder, as the program reads it at its start.
-            Assert.Equal("1", System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(ProgramFolder, "OutlookSync.exe"))
-                .AppSettings.Settings["ThisPCCanSendAutomaticSms"].Value);
+            // The main program's own configuration in the program folder, as the program reads it at its start.
+            Assert.Equal("1", ConfigurationManager.OpenExeConfiguration(program).AppSettings.Settings["ThisPCCanSendAutomaticSms"].Value);
+
+            // 035 started in the program folder on a client (its settings file is the one beside it) chooses
+            // another database computer: the main program and 036, reading their settings there, follow it.
+            Registry.SetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0, RegistryValueKind.DWord);
+            typeof(DatabaseManager.DatabaseHelper).GetField("configFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, ProgramFolder + @"\DoctorsOffice.exe.config");
+            using (DatabaseManager.MainForm mainForm = new DatabaseManager.MainForm())
+            using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.Dialog<DatabaseManager.DatabaseChooserForm>(form =>
+                {
+                    DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = "localhost";
+                    DatabaseManagerTests.Named<Button>(form, "commitButton").PerformClick();
+                    DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
+                })))
+            {
+                mainForm.Show();
+                DatabaseManagerTests.RunCommand(mainForm, "Scelta database");
+            }
+            Assert.StartsWith("localhost,", new SqlConnectionStringBuilder(ConfigurationManager.OpenExeConfiguration(program).ConnectionStrings.ConnectionStrings["IWSSConn"].ConnectionString).DataSource);
+            Assert.Equal("localhost", AutomationDaemon.Helpers.DatabaseComputer);
         }
 
         [Fact]
@@ -142,7 +190,7 @@ namespace Brividor.Tests
                 setup.Show();
                 GoTo(setup, TabPages.DoctorsConfig);
             }
-            foreach (string file in new[] { "OutlookSync.exe", "DatabaseManager.exe", "AutomationDaemon.exe", "Brividor.dll", "DoctorsOffice.exe.config" })
+            foreach (string file in new[] { "DoctorsOffice.exe", "DatabaseManager.exe", "AutomationDaemon.exe", "Brividor.dll", "DoctorsOffice.exe.config" })
                 Assert.Equal(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoctorsOffice", file)).Length, new FileInfo(Path.Combine(ProgramFolder, file)).Length);
         }
     }

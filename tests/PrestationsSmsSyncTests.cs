@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Brividor.AppointmentClassLibrary;
+using Brividor.ClientListingControlLibrary;
 using Brividor.DoctorsOffice;
 using Brividor.MedicalCabinetDatabase;
 using Brividor.Prestations;
@@ -83,6 +84,7 @@ namespace Brividor.Tests
             ScheduleControlOptions options = new ScheduleControlOptions();
             options.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME} {ORA_APPUNTAMENTO}";
             options.AutoSmsOptions.DaysScheduleAhead = 6;
+            options.AutoSmsOptions.automaticPerformScheduling = true;
             scheduleControl.Options = options;
 
             // The gateway as its options dialog sets it up: the plain HTTP API, an account.
@@ -93,12 +95,18 @@ namespace Brividor.Tests
             gatewayOptions.Credentials.Add("user", "studio");
             gatewayOptions.Credentials.Add("password", "segreto");
             gateway.Options = gatewayOptions;
-            scheduleControl.InitializeSmsServices(gateway);
-            // MainForm.CheckSmsLogin
-            AutomaticSmsManagement.gatewayLoggedIn = gateway.TestLoginSuccess();
-            Assert.True(AutomaticSmsManagement.gatewayLoggedIn);
-
-            scheduleControl.PerformAutomaticSmsScheduling();
+            // It stands as MainForm's gateway where the plug-in's would (its name is hidden, README), whose login
+            // MainForm checks as it makes it; then MainForm's own step hands it on, and the schedule's first pass sends.
+            Brividor.DoctorsOffice.LogHelper.Initialize();
+            OutlookSync.MainForm mainForm = (OutlookSync.MainForm)FormatterServices.GetUninitializedObject(typeof(OutlookSync.MainForm));
+            ClientListingControl listing = new ClientListingControl();
+            SetField(mainForm, "options", new Brividor.DoctorsOffice.Configuration.Options { ScheduleOptions = options });
+            SetField(mainForm, "scheduleControl", scheduleControl);
+            SetField(mainForm, "clientListing", listing);
+            SetField(mainForm, "smsGateway", gateway);
+            Assert.True(mainForm.CheckSmsLogin(true));
+            typeof(OutlookSync.MainForm).GetMethod("InitializeSmsGateway", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, null);
+            Assert.Same(gateway, typeof(ClientListingControl).GetField("smsGateway", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(listing));
 
             // Read back from the provider stand-in.
             string received = "";
@@ -129,6 +137,11 @@ namespace Brividor.Tests
             Assert.Equal(DBNull.Value, DatabaseManagerTests.Scalar("SELECT SmsScheduled FROM Appointments WHERE AppointmentID = @p0", unsent.RealAppointmentID));
         }
     
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
         /// <summary>Confirms the dialog of type T as soon as it is shown (its accept button).</summary>
         private static System.Windows.Forms.Timer ConfirmWhenShown<T>() where T : Form
         {

@@ -225,8 +225,7 @@ namespace DoctorsOfficeInstaller
                 case TabPages.Misc:
                     DatabaseHelper.ScheduleDefaultBackup(Path.Combine(Helpers.ProgramDirectory, "DatabaseManager.exe"));
                     if (DatabaseHelper.IsServer)
-                        // into the main program's own configuration, which the schedule reads (its program is OutlookSync.exe here)
-                        Try("Settings", delegate { Helpers.AddAppSettingToAppConfig(Path.Combine(Helpers.ProgramDirectory, "OutlookSync.exe.config"), "ThisPCCanSendAutomaticSms", "1"); });
+                        Try("Settings", delegate { Helpers.AddAppSettingToAppConfig(Path.Combine(Helpers.ProgramDirectory, "DoctorsOffice.exe.config"), "ThisPCCanSendAutomaticSms", "1"); });
                     DatabaseHelper.OpenWindowsFirewallForChat();
                     Try("Installation log", delegate
                     {

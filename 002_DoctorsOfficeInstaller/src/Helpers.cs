@@ -245,7 +245,7 @@ namespace DoctorsOfficeInstaller
 
         internal static void LaunchDO()
         {
-            Process.Start(ProgramDirectory + "\\DoctorsOffice.exe");
+            Process.Start(Path.Combine(ProgramDirectory, "DoctorsOffice.exe"));
         }
 
         /// <summary>

@@ -253,6 +253,9 @@ namespace OutlookSync
 				LogHelper.LogError(ex);
 			}
 
+			// the gateway made, or none, to the schedule's reminders and the patients' listing
+			scheduleControl.InitializeSmsServices(smsGateway);
+			clientListing.InitializeSmsServices(smsGateway);
             LogHelper.LogApplicationStarting(Strings.lfinl);
 		}
 
