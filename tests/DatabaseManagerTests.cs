@@ -334,6 +334,17 @@ namespace Brividor.Tests
     // The database chooser, in a class of its own (it hung after other 035 tests in one test host).
     public class DatabaseChooserTests
     {
+        /// <summary>The chooser's step: the computer typed as the remote one, committed, the chooser closed.</summary>
+        internal static KeyValuePair<Func<Form, bool>, Action<Form>> CommitComputer(string computer)
+        {
+            return DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
+            {
+                DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = computer;
+                DatabaseManagerTests.Named<Button>(form, "commitButton").PerformClick();
+                DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
+            });
+        }
+
         [Fact]
         public void AComputerCommittedInTheChooserIsReadBackWhenItOpensAgain()
         {
@@ -350,12 +361,7 @@ namespace Brividor.Tests
             {
                 using (MainForm mainForm = new MainForm())
                 using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(
-                    DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
-                    {
-                        DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = "localhost";
-                        DatabaseManagerTests.Named<Button>(form, "commitButton").PerformClick();
-                        DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
-                    }),
+                    CommitComputer("localhost"),
                     DatabaseManagerTests.Dialog<DatabaseChooserForm>(form =>
                     {
                         shown = DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text;

@@ -166,12 +166,7 @@ namespace Brividor.Tests
             Registry.SetValue(DatabaseManagerTests.RegistryKey, "IsServer", 0, RegistryValueKind.DWord);
             typeof(DatabaseManager.DatabaseHelper).GetField("configFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, ProgramFolder + @"\DoctorsOffice.exe.config");
             using (DatabaseManager.MainForm mainForm = new DatabaseManager.MainForm())
-            using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseManagerTests.Dialog<DatabaseManager.DatabaseChooserForm>(form =>
-                {
-                    DatabaseManagerTests.Named<ComboBox>(form, "remoteDatabaseComputerComboBox").Text = "localhost";
-                    DatabaseManagerTests.Named<Button>(form, "commitButton").PerformClick();
-                    DatabaseManagerTests.Named<Button>(form, "button4").PerformClick();
-                })))
+            using (DatabaseManagerTests.DialogScript script = new DatabaseManagerTests.DialogScript(DatabaseChooserTests.CommitComputer("localhost")))
             {
                 mainForm.Show();
                 DatabaseManagerTests.RunCommand(mainForm, "Scelta database");
