@@ -179,10 +179,11 @@ namespace Brividor.AppointmentClassLibrary
                     return;
                 }
                 using (MemoryStream ms = new MemoryStream(value))
+                using (Bitmap loaded = new Bitmap(ms))
                 {
-                    // The Bitmap is built while the stream is open; GDI+ may need the stream for
-                    // the image's lifetime.
-                    Thumbnail = new Bitmap(ms);
+                    // The Bitmap is built while the stream is open and then copied, so the copy
+                    // does not need the stream for its lifetime.
+                    Thumbnail = new Bitmap(loaded);
                 }
             }
         }
@@ -290,8 +291,11 @@ namespace Brividor.AppointmentClassLibrary
             using (MemoryStream ms = new MemoryStream(array, 0, array.Length))
             {
                 ms.Write(array, 0, array.Length);
-                Image returnImage = Image.FromStream(ms, true);
-                return returnImage;
+                using (Image loaded = Image.FromStream(ms, true))
+                {
+                    Image returnImage = new Bitmap(loaded);
+                    return returnImage;
+                }
             }
         }
 
@@ -369,9 +373,21 @@ namespace Brividor.AppointmentClassLibrary
     }
 
     [Serializable()]
-    public class VisitMediaPlusContent : VisitMedia
+    public class VisitMediaPlusContent : VisitMedia, ISerializable
     {
         private byte[] content;
+
+        protected VisitMediaPlusContent(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            content = (byte[])info.GetValue("content", typeof(byte[]));
+        }
+
+        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            GetObjectData(info, context);
+            info.AddValue("content", content);
+        }
 
         public VisitMediaPlusContent(VisitMedia visitMedia, byte[] content)
             : base(visitMedia)
@@ -387,10 +403,24 @@ namespace Brividor.AppointmentClassLibrary
     }
 
     [Serializable()]
-    public class VisitMediaPlusPatient : VisitMedia
+    public class VisitMediaPlusPatient : VisitMedia, ISerializable
     {
         private string patientFullName;
         private int patientID;
+
+        protected VisitMediaPlusPatient(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            patientFullName = info.GetString("patientFullName");
+            patientID = info.GetInt32("patientID");
+        }
+
+        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            GetObjectData(info, context);
+            info.AddValue("patientFullName", patientFullName);
+            info.AddValue("patientID", patientID);
+        }
 
         public VisitMediaPlusPatient(VisitMedia visitMedia, int patientID, string patientFullName)
             : base(visitMedia)
