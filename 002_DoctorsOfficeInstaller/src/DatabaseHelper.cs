@@ -228,6 +228,7 @@ namespace DoctorsOfficeInstaller
             catch (Exception e)
             {
                 LogHelper.LogException(e, "ERROR ****************** while setting mixed mode");
+                try { File.Delete(mixedLoginFilePath); } catch { }
                 return false;
             }
             // delete file
@@ -401,8 +402,8 @@ namespace DoctorsOfficeInstaller
 
 
         /// <summary>
-        /// Returns null when the user cancels either password dialog. Otherwise it returns the sa
-        /// password to use from now on.
+        /// Returns null when the user cancels either password dialog or mixed mode cannot be set.
+        /// Otherwise it returns the sa password to use from now on.
         /// </summary>
         internal static string CheckMixedLoginAndAdminPassword()
         {
@@ -419,7 +420,11 @@ namespace DoctorsOfficeInstaller
                 // half a minute.
                 SplashScreen.StatusText = DoctorsOfficeInstaller.Properties.Resources.PleaseWaitString;
                 SplashScreen.StartSplashScreen(false, true, true, false);
-                DatabaseHelper.SetMixedLoginMode(newPassword);
+                if (!DatabaseHelper.SetMixedLoginMode(newPassword))
+                {
+                    SplashScreen.CloseForm(true);
+                    return null;
+                }
                 // restart service
                 DatabaseHelper.RestartSqlService();
 
@@ -707,7 +712,7 @@ namespace DoctorsOfficeInstaller
             File.WriteAllText(tmp, query);
 
             string sqlCmdExecPath = DatabaseHelper.GetSqlCmd();
-            string args = string.Format(@"-E -Slocalhost,2301 -i""{1}""", SqlInstanceName, tmp);
+            string args = string.Format(@"-E -Slocalhost\{0} -i""{1}""", SqlInstanceName, tmp);
             try
             {
                 DatabaseHelper.ExecuteProcessWithLoggedOutput(sqlCmdExecPath, args, false);
