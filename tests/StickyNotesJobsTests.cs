@@ -52,5 +52,26 @@ namespace Brividor.Tests
             edited.DestroyMyself();
             Assert.Null(NoteOfToday(OpenPanel(mainDB), text));
         }
+
+        [Fact]
+        public void NotesOlderThanTheChosenDayAreDeletedForGood()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            string text = "Vecchia " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            OpenPanel(mainDB).CreateNote(text, DateTime.Today.AddDays(-40), NoteAlarm.None, false);
+            Brividor.StickyNotesPanel.StickyNotesPanel panel = OpenPanel(mainDB);
+            Assert.Contains(mainDB.LoadStickyNotes(), n => (n.plainText ?? "").Trim() == text);
+
+            // The picker proposes 30 days ago; the user takes it and confirms.
+            JobDialogs.Answer<Brividor.StickyNotesPanel.CalendarPicker>(picker =>
+            {
+                JobDialogs.AnswerMessageBox(DialogResult.Yes);
+                picker.DialogResult = DialogResult.OK;
+            });
+            ((ToolStripButton)typeof(Brividor.StickyNotesPanel.StickyNotesPanel).GetField("deleteOldNotesToolStripButton",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel)).PerformClick();
+
+            Assert.DoesNotContain(mainDB.LoadStickyNotes(), n => (n.plainText ?? "").Trim() == text);
+        }
     }
 }

@@ -456,6 +456,10 @@ namespace Brividor.StickyNotesPanel
                         {
                             newList.Add( settings );
                         }
+                        else
+                        {
+                            ( ( IStickyNotesDatabase )this.mainDB).DeleteStickyNote( settings );
+                        }
                     }
                     this.noteList = newList;
                     this.PopulateNotesFromDatabase( this.noteList );
