@@ -75,5 +75,19 @@ namespace Brividor.Tests
             Assert.Equal(gauze, Assert.Single(reported).Name);
             mainWindow.Dispose();
         }
+
+        [Fact]
+        public void ArticlesAreFoundByAnyOfTwoPathologies()
+        {
+            MainDatabase database = MainDatabaseTests.OpenMainDatabase();
+            string asthma = "Asma" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string cough = "Tosse" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            database.WarehouseDB.CreateWarehouseItem(new WarehouseItem(0, database.WarehouseDB.WarehouseTableIndex, "Spray", 5f) { Pathology = asthma }, false);
+            database.WarehouseDB.CreateWarehouseItem(new WarehouseItem(0, database.WarehouseDB.WarehouseTableIndex, "Sciroppo", 5f) { Pathology = cough }, false);
+            WarehouseItemFindData findData = new WarehouseItemFindData();
+            findData.pathologies.AddRange(new[] { asthma, cough });
+
+            Assert.Equal(new[] { "Sciroppo", "Spray" }, database.WarehouseDB.FindItems(findData).ConvertAll(i => i.Name));
+        }
     }
 }

@@ -205,6 +205,10 @@ namespace Brividor.WarehouseDatabaseLibrary
             this.warehouseTable.Rows.Add(row);
             if (!this.CommitChanges())
             {
+                if (row.RowState != DataRowState.Detached)
+                {
+                    row.RejectChanges();
+                }
                 return 0;
             }
             int num = (int) row["WarehouseIndex"];
@@ -275,6 +279,10 @@ namespace Brividor.WarehouseDatabaseLibrary
             row["SupplyNotes"] = item.SupplyNotes;
             if (!this.CommitChanges())
             {
+                if (row.RowState != DataRowState.Detached)
+                {
+                    row.RejectChanges();
+                }
                 return false;
             }
             this.RefreshWarehouse();
@@ -406,19 +414,19 @@ namespace Brividor.WarehouseDatabaseLibrary
             {
                 using (List<string>.Enumerator enumerator = findData.pathologies.GetEnumerator())
                 {
+                    int pathologyIndex = 0;
+                    string pathologyParams = "";
                     while (true)
                     {
                         if (!enumerator.MoveNext())
                         {
                             break;
                         }
-                        string joinedPathologies = string.Join(",", findData.pathologies.ToArray());
-                        if (!command.Parameters.Contains("@FindPathology"))
-                        {
-                            command.Parameters.AddWithValue("@FindPathology", joinedPathologies);
-                        }
-                        command.CommandText = command.CommandText + " AND [Pathology] in (@FindPathology)";
+                        string paramName = "@FindPathology" + pathologyIndex++;
+                        command.Parameters.AddWithValue(paramName, enumerator.Current);
+                        pathologyParams += ((pathologyParams.Length > 0) ? ", " : "") + paramName;
                     }
+                    command.CommandText = command.CommandText + " AND [Pathology] in (" + pathologyParams + ")";
                 }
             }
             command.CommandText = command.CommandText + " ORDER BY [Name]";
