@@ -17,10 +17,10 @@ namespace App.Appointments
             Brividor.AppointmentClassLibrary.VisitMedia a = itemA.Tag as Brividor.AppointmentClassLibrary.VisitMedia;
             Brividor.AppointmentClassLibrary.VisitMedia b = itemB.Tag as Brividor.AppointmentClassLibrary.VisitMedia;
 
-            // An item without media sorts before any other, even when both lack media, so two such
-            // items do not compare as equal.
+            // An item without media sorts before any item with media, and two such items compare
+            // as equal.
             if (a == null)
-                return -1;
+                return b == null ? 0 : -1;
 
             if (b == null)
                 return 1;
