@@ -1441,7 +1441,7 @@ namespace Brividor.MedicalVisitControl
             switch (index)
             {
                 case 0:
-                    from = DateTime.Now.Date.Subtract(new TimeSpan(10, 0, 0, 0));
+                    from = DateTime.Now.Date.Subtract(new TimeSpan(1, 0, 0, 0));
                     break;
                 case 1:
                     from = DateTime.Now.Date.Subtract(new TimeSpan(30, 0, 0, 0));
