@@ -67,6 +67,7 @@ namespace Brividor.MedicalVisitControl
                 if (media.Thumbnail != null)
                 {
                     this.smallImages.Images.Add(media.Thumbnail);
+                    this.largeImages.Images.Add(media.Thumbnail);
                     item.ImageIndex = this.smallImages.Images.Count - 1;
                 }
                 else
