@@ -337,6 +337,8 @@ namespace Brividor.MedicalVisitControl
 			this.database.ModifyThumbnailAndImageToVisit(this.currentMediaId, array, squareThumbnail, visitMedia.Title, visitMedia.LongDescription, visitMedia.Tags);
 			VisitMedia visitMedia2 = new VisitMedia(this.currentMediaId, visitMedia.Title, squareThumbnail, this.currentVisit.ID, this.currentVisit.DateTime, visitMedia.MediaFileName);
 			visitMedia2.MediaType = MediaType.Image;
+			visitMedia2.LongDescription = visitMedia.LongDescription;
+			visitMedia2.Tags = visitMedia.Tags;
 			this.currentVisit.Medias.Add(visitMedia2);
 			string label = string.Concat(new string[]
 			{
