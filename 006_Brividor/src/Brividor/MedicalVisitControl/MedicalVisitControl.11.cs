@@ -188,11 +188,23 @@ namespace Brividor.MedicalVisitControl
             picturePanel.Visible = true;
             picturePanel.Dock = DockStyle.Fill;
 
+            DDecoder decoder = new DDecoder();
+            Image newImage;
+            try
+            {
+                decoder.DicomFileName = fname;
+                newImage = decoder.GetImage();
+            }
+            catch (Exception ex)
+            {
+                Win32MessageBox.Show(
+                    String.Format("{0}:{1}", LocalizedResources.ErrorWhileOpeningFileString, ex.Message),
+                    "DICOM");
+                return false;
+            }
             if (picturePanel.Image != null)
                 picturePanel.Image.Dispose();
-            DDecoder decoder = new DDecoder();
-            decoder.DicomFileName = fname;
-            picturePanel.Image = decoder.GetImage();
+            picturePanel.Image = newImage;
             picturePanel.DotsPerMm = 1 / decoder.pixelWidth;
             picturePanel.Description = media.Title;
             picturePanel.SetImageProperties(decoder.properties);
