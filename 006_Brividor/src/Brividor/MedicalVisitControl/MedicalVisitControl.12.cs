@@ -125,6 +125,9 @@ namespace Brividor.MedicalVisitControl
 				allergyBox.TextBoxContent = 
 				medicationBox.TextBoxContent =
 				diagnosisBox.TextBoxContent = 
+				treatmentNotesBox.TextBoxContent =
+				diagnosisNotesBox.TextBoxContent =
+				vitalsNotesBox.TextBoxContent =
 				nextVisitTextBox.Text =
 				 
 				"";
@@ -218,7 +221,7 @@ namespace Brividor.MedicalVisitControl
 						{
 							j_editor.SetLineIndentation(this.options.DetailTextIndentationMillimeters);
 
-							j_editor.AppendTextAsRtf(t);
+							j_editor.AppendTextAsRtf(t + "\r\n");
 							j_editor.ResetIndentation();
 						}
 					}
