@@ -98,8 +98,6 @@ namespace Brividor.MedicalVisitControl
 			mylettercontrol.LetterEditorControl.AdvRichEditComponent.TextChanged += OnDataChanged;
 			mylettercontrol.LetterEditorControl.Enter += TrackFocusedControl;
 			mylettercontrol.LetterEditorControl.Leave += ClearFocusedControl;
-			mylettercontrol.LetterEditorControl.LoadTemplates += AttachTemplateHandlers;
-			mylettercontrol.LetterEditorControl.ManageTemplates += OpenTextTemplateManager;
 			mylettercontrol.LetterEditorControl.AdvRichEditComponent.LinkClicked += HandleLinkClicked;
 			mylettercontrol.LetterEditorControl.AdvRichEditComponent.UseDefaultLinkHandler = false;
 			mylettercontrol.LetterEditorControl.AdvRichEditComponent.DetectUrls = true;
