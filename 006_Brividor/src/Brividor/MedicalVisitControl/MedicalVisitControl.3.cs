@@ -608,15 +608,21 @@ namespace Brividor.MedicalVisitControl
             set
             {
                 // A true value on a visible control reloads at once: the current visit is stored
-                // first, and a store failure is swallowed so the refresh still runs.
+                // first, and a store failure keeps the edits marked unsaved, skips the refresh
+                // and leaves the flag set.
                 if (this.Visible && value != false)
                 {
+                    bool unsaved = hasUnsavedChanges;
                     try
                     {
                         GetAndStoreCurrentVisit();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        hasUnsavedChanges = unsaved;
+                        LogHelper.LogMe(ex.Message);
+                        isLoading = true;
+                        return;
                     }
 
 
