@@ -512,11 +512,12 @@ namespace Brividor.MedicalVisitControl
             {
                 isLoading = false;
 
+                bool unsaved = hasUnsavedChanges;
                 try
                 {
                     GetAndStoreCurrentVisit();
                 }
-                catch { }
+                catch { hasUnsavedChanges = unsaved; }
 
                 ReloadVisitsSynchronous(true);
             }
