@@ -123,6 +123,15 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void CompleteHeadersOfTheDefaultListFollowTheDetailTypes()
+        {
+            string[] headers = new VisitControlOptions().AllKindsOfVisitsDetailsHeadersComplete;
+
+            Assert.Equal(VisitControlOptions.DefaultVisitDetailHeaders[(int)VisitDetailsType.OperationPathology], headers[(int)VisitDetailsType.OperationPathology]);
+            Assert.Equal(VisitControlOptions.DefaultVisitDetailHeaders[(int)VisitDetailsType.DismissionPathology], headers[(int)VisitDetailsType.DismissionPathology]);
+        }
+
+        [Fact]
         public void RecentMediaTagsPutTheNewestFirstWithoutRepeatsAndKeep80()
         {
             VisitControlOptions options = new VisitControlOptions();

@@ -605,11 +605,14 @@ namespace Brividor.MedicalVisitControl
         {
             get
             {
-                // This getter is kept only for old callers. Each detail type takes the next unused
-                // header in allKindsOfVisitsDetailsHeaders in enum order. The types that read a
-                // localized string instead do not move textListIndex forward.
+                // This getter is kept only for old callers. A full list of 24 headers is read by
+                // detail type value, as in DefaultVisitDetailHeaders. With a shorter list each
+                // detail type takes the next unused header in allKindsOfVisitsDetailsHeaders in
+                // enum order, and the types that read a localized string do not move textListIndex
+                // forward.
                 string[] returnValue=new string[24];
                 int textListIndex = 0;
+                bool byType = allKindsOfVisitsDetailsHeaders.Length >= 24;
                 // The loop casts 0 to 23 straight to VisitDetailsType, so this depends on the
                 // first 24 enum values being the detail types in their declared order.
                 for (int i = 0; i < 24; i++)
@@ -629,14 +632,14 @@ namespace Brividor.MedicalVisitControl
                             returnValue[i] = LocalizedResources.OperationGeneratedDRGString;
                             break;
                         case VisitDetailsType.DismissionPathology:
-                            // DismissionPathology moves the index forward by two, so one header in
-                            // the list is never returned. It must stay in step with the layout of
-                            // DefaultVisitDetailHeaders.
-                            textListIndex++; // skip one occurrence of this text
-                            returnValue[i] = allKindsOfVisitsDetailsHeaders[textListIndex++];
+                            // With a shorter list DismissionPathology moves the index forward by
+                            // two, so one header in that list is never returned. A full list is
+                            // read by type value, in the layout of DefaultVisitDetailHeaders.
+                            if (!byType) textListIndex++; // skip one occurrence of this text
+                            returnValue[i] = allKindsOfVisitsDetailsHeaders[byType ? i : textListIndex++];
                             break;
                         default:
-                            returnValue[i] = allKindsOfVisitsDetailsHeaders[textListIndex++];
+                            returnValue[i] = allKindsOfVisitsDetailsHeaders[byType ? i : textListIndex++];
                             break;
                     }
                                 
