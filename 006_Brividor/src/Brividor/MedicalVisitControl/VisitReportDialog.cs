@@ -35,9 +35,9 @@ namespace Brividor.MedicalVisitControl
         {
             if (e.ReportPath.Contains("VisitValue"))
             {
-                // When sessions are unticked, no data source is added and the history subreport
+                // When history is unticked, no data source is added and the history subreport
                 // gets no rows.
-                if (!chkSessions.Checked)
+                if (!chkHistory.Checked)
                 {
                     return;
                 }
