@@ -826,10 +826,12 @@ namespace Brividor.Billing
             Bill b = (Bill)MemberwiseClone();
             if (client != null)
                 b.client = (BillingClient)client.Clone();
-            // Only the list is new; the TotalRow objects inside it are shared with the source, and
-            // Items is not copied at all, so edits to existing items or total rows show in both
+            // Only the lists are new; the TotalRow and BillItem objects inside them are shared with
+            // the source, so edits to existing items or total rows show in both
             // bills. Throws if totalRows is null.
             b.totalRows = new List<TotalRow>(totalRows.ToArray());
+            if (items != null)
+                b.items = new List<BillItem>(items);
             return b;
         }
 
