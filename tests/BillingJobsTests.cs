@@ -144,6 +144,22 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void TotalRowLeftOffThePrintStaysOffAfterTheBillIsSavedAndReadBack()
+        {
+            MainDatabase database = MainDatabaseTests.OpenMainDatabase();
+            BillingControl billingControl = JoinBillingControl(database);
+            Bill bill = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, MakeClient(), Prestations(Certificato), null, BillType.Bill, null, false);
+            // As the total row dialog's "don't print" box leaves it.
+            bill.TotalRows.Add(new TotalRow(bill.TotalRows.Count, "Bollo", Operation.Stamp, 2) { DontPrint = true });
+            database.BillingDB.ModifyBill(bill);
+
+            database.BillingDB.ClearCache(false);
+            TotalRow found = database.BillingDB.GetBillByID(bill.ID).TotalRows.Last();
+            Assert.Equal("Bollo", found.Name);
+            Assert.True(found.DontPrint);
+        }
+
+        [Fact]
         public void CreditNoteFromABillCarriesItsItemsAndLinksBothWays()
         {
             // A cancelled bill is deleted, and the schedule clears it from its appointments: the schedule

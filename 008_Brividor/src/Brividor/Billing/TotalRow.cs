@@ -82,6 +82,13 @@ namespace Brividor.Billing
 			this.secondOperandRowIndex=info.GetInt32("SecondOperandRowIndex");
 			try
 			{
+				DontPrint=info.GetBoolean("DontPrint");
+			}
+			catch
+			{
+			}
+			try
+			{
 				this.operationToPerform=(Operation)info.GetInt32("OperationToPerform");
 			}
 			catch
@@ -274,6 +281,7 @@ namespace Brividor.Billing
 			info.AddValue("CustomValue", this.customValue);
 			info.AddValue("FirstOperandRowIndex", this.firstOperandRowIndex);
 			info.AddValue("SecondOperandRowIndex", this.secondOperandRowIndex);
+			info.AddValue("DontPrint", this.DontPrint);
 			try
 			{
 				info.AddValue("OperationToPerform", operationToPerform);
