@@ -29,14 +29,15 @@ namespace Brividor.MedicalCabinetDatabase
 
             try
             {
-                // If the recorder cannot be created, the dialog result is set to Cancel but the
-                // constructor goes on, and xPBurnCD stays null for the handler wiring below.
+                // If the recorder cannot be created, the dialog result is set to Cancel and the
+                // constructor returns before the handler wiring below.
                 xPBurnCD = new XPBurnCD();
             }
             catch
             {
                 DialogResult result = Win32MessageBox.Show(LocalizedResources.CDNotPresentString);
                 this.DialogResult = DialogResult.Cancel;
+                return;
             }
 
             // add in handlers:
@@ -112,6 +113,7 @@ namespace Brividor.MedicalCabinetDatabase
                 if (cdMedia.isWritable)
                 {
                     backupButton.Visible = true;
+                    backupButton.Enabled = true;
                     spaceStatusLabel.Text = "CD #" + (foldersCopiedSoFar + 1).ToString() + ": " + LocalizedResources.FreeDiscSpaceString + xPBurnCD.FreeDiscSpace.ToString() + " KB. " + LocalizedResources.SpaceNeededString + neededMedia.ToString() + " KB.";
                     mainStatusLabel.Text = LocalizedResources.PressBackupString;
                     // FreeDiscSpace is read in KB here, the same unit as neededMedia and the
@@ -213,8 +215,9 @@ namespace Brividor.MedicalCabinetDatabase
 
             long fileSize = 0;
 
-            foreach (string file in files)
+            for (long i = filesCopiedSoFar; i < files.Length; i++)
             {
+                string file = files[i];
                 // first find the file size.
                 try
                 {
