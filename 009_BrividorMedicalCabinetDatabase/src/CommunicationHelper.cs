@@ -190,6 +190,18 @@ namespace Brividor.MedicalCabinetDatabase
         {
             sendingUser.Port = port;
 
+            stopListening = true;
+            try
+            {
+                tcpListener.Stop();
+            }
+            catch { }
+            if (listeningThread != null)
+            {
+                listeningThread.Join();
+            }
+            stopListening = false;
+
             StartTcpListener();
 
             if (!UpdateMyUserData())
@@ -280,7 +292,7 @@ namespace Brividor.MedicalCabinetDatabase
                     try
                     {
                         externalIP = webClient.DownloadString("http://checkip.dyndns.org/");
-                        externalIP = externalIP.Substring(externalIP.IndexOf("Address: ", StringComparison.OrdinalIgnoreCase) + 6);
+                        externalIP = externalIP.Substring(externalIP.IndexOf("Address: ", StringComparison.OrdinalIgnoreCase) + "Address: ".Length);
                         sendingUser.IPAddress = externalIP.Remove(externalIP.IndexOf("<"));
                     }
                     catch
@@ -390,7 +402,12 @@ namespace Brividor.MedicalCabinetDatabase
         {
             LogHelper.LogMe("InitializeAllClients");
 
-            foreach (ConnectedUser user in userList)
+            ConnectedUser[] users;
+            lock (userList)
+            {
+                users = userList.ToArray();
+            }
+            foreach (ConnectedUser user in users)
             {
                 if (user.UserName != sendingUser.UserName)
                 {
@@ -835,7 +852,10 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 currentUser = new ConnectedUser();
                 currentUser.UserName = clientArguments.user.UserName;
-                userList.Add(currentUser);
+                lock (userList)
+                {
+                    userList.Add(currentUser);
+                }
             }
             LogHelper.LogMe("Incoming message SendInitializationMsgToSpecificUser" + incomingMsg.Arguments.user.ToString());
             //  the user is already initialized - send a message to say that we are OK
@@ -869,7 +889,10 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 currentUser = new ConnectedUser();
                 currentUser.UserName = clientArguments.user.UserName;
-                userList.Add(currentUser);
+                lock (userList)
+                {
+                    userList.Add(currentUser);
+                }
             }
             LogHelper.LogMe("Incoming message SendReinitializationMsgToAll" + currentUser.ToString());
             if (currentUser.Initialized == false)
@@ -897,7 +920,10 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 currentUser = new ConnectedUser();
                 currentUser.UserName = clientArguments.user.UserName;
-                userList.Add(currentUser);
+                lock (userList)
+                {
+                    userList.Add(currentUser);
+                }
             }
             LogHelper.LogMe("Incoming message SendInitializationMsgToSpecificUserReply" + currentUser.ToString());
             if (!currentUser.Initialized)
