@@ -84,8 +84,9 @@ namespace Brividor.MedicalCabinetDatabase
                         // returns null.
                         object          idAsObject = sqlCommand.ExecuteScalar();
                         sqlCommand.Dispose();
-                        // Convert.ToInt32(null) returns 0, so an unmatched name links its children
-                        // to parent ID 0.
+                        // An unmatched name links none of its children, so they keep their marker.
+                        if (idAsObject == null)
+                            continue;
                         int             fatherID = Convert.ToInt32(idAsObject);
                         foreach (int childID in pairs.Value)
                         {
