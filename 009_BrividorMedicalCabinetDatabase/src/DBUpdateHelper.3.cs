@@ -53,6 +53,7 @@ namespace Brividor.MedicalCabinetDatabase
 			catch (Exception e)
 			{
 				DialogResult res = MessageBox.Show(e.Message);
+				throw;
 			}
 			finally
 			{
@@ -219,6 +220,7 @@ namespace Brividor.MedicalCabinetDatabase
                 string res = StringTable.ReadString(37986) + e.Message;
                 MessageBox.Show(res);
                 LogHelper.LogMe(res);
+                throw new DBUpdateFailedException(res, e);
 			}
 			try
 			{
@@ -286,6 +288,7 @@ namespace Brividor.MedicalCabinetDatabase
 			catch(Exception e)
 			{
                 LogHelper.LogMe(StringTable.ReadString(38726) + e.Message);
+                throw new DBUpdateFailedException(StringTable.ReadString(38726) + e.Message, e);
 			}
 			try
 			{
@@ -527,7 +530,7 @@ namespace Brividor.MedicalCabinetDatabase
                     string idName = null;
                     string name = null;
                     string title = null;
-                    string[] data = pwStr.Split(' ');
+                    string[] data = pwStr == null ? new string[0] : pwStr.Split(' ');
                     switch (data.Length)
                     {
                         case 0:
