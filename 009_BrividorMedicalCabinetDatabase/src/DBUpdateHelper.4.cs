@@ -99,6 +99,7 @@ namespace Brividor.MedicalCabinetDatabase
             SqlConnection connection = new SqlConnection(
                 mainDatabase.BaseConnectionString + StringTable.ReadString(36110) + 
                 adminPassword);
+            Brividor.VelriTra.Sql.Helpers.DefaultConnection = connection;
 
             try
             {
