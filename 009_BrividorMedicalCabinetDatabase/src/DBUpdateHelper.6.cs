@@ -218,9 +218,13 @@ namespace Brividor.MedicalCabinetDatabase
                 for (int i = 1; i <= tablescount; i++)
                 {
                     string t = Strings.LocalizedResources.Update_4129;
-                    // Only table 1 skips Replace, so its copy keeps the placeholder text
-                    // unchanged. The other updates replace it with an empty string instead.
-                    if (i != 1)
+                    // Table 1 gets the placeholder replaced with an empty string, as in the
+                    // other updates.
+                    if (i == 1)
+                    {
+                        t = t.Replace(Strings.StringTable.ReadString(39407), "");
+                    }
+                    else
                     {
                         t = t.Replace(Strings.StringTable.ReadString(39407), Strings.StringTable.ReadString(22609) + i.ToString());
                     }
@@ -236,7 +240,11 @@ namespace Brividor.MedicalCabinetDatabase
                 for (int i = 1; i <= tablescount; i++)
                 {
                     string t = Strings.LocalizedResources.Update_4129b;
-                    if (i != 1)
+                    if (i == 1)
+                    {
+                        t = t.Replace(Strings.StringTable.ReadString(39407), "");
+                    }
+                    else
                     {
                         t = t.Replace(Strings.StringTable.ReadString(39407), Strings.StringTable.ReadString(22609) + i.ToString());
                     }
