@@ -467,7 +467,7 @@ namespace Brividor.MedicalCabinetDatabase
               int newBillNumber = (int)reader["NumeroUnique"];
               // Bill files are found by the old bill number after " - ". For bill 12 this matches
               // "Anything - 12.pdf", and only the first match is moved.
-              string partialBillFileName = string.Format("* - {0}*", originalBillNumber);
+              string partialBillFileName = string.Format("* - {0}.*", originalBillNumber);
               var potentialFiles = Directory.GetFiles(locationDir, partialBillFileName);
               if (potentialFiles.Length > 0)
               {
@@ -489,8 +489,8 @@ namespace Brividor.MedicalCabinetDatabase
               int newNumber = (int)reader[StringTable.ReadString(15930)];
               if (reader["Options"] != DBNull.Value && reader["Options"].ToString() == "1")
               {
-                // The wildcard pattern also serves as the text replaced in the path, so only the
-                // trailing number changes in the new name.
+                // The trailing number before ".pdf" is replaced in the path, so only that number
+                // changes in the new name.
                 string oldPartFileName = string.Format("Ordonnance lunettes*{0}.pdf", originalNumber);
                 string newPartFileName = string.Format("Ordonnance lunettes*{0}.pdf", newNumber);
                 var oldFiles = Directory.GetFiles(locationDir, oldPartFileName);
@@ -498,7 +498,8 @@ namespace Brividor.MedicalCabinetDatabase
                 {
                   var oldFileName = oldFiles[0];
 
-                  var newFileName = oldFileName.Replace(oldPartFileName, newPartFileName)
+                  var oldEnd = string.Format("{0}.pdf", originalNumber);
+                  var newFileName = (oldFileName.Substring(0, oldFileName.Length - oldEnd.Length) + string.Format("{0}.pdf", newNumber))
                     .Replace(locationDir, localDirectory);
                   File.Move(oldFileName, newFileName);
                 }
@@ -511,7 +512,8 @@ namespace Brividor.MedicalCabinetDatabase
                 if (oldFiles.Length > 0)
                 {
                   var oldFileName = oldFiles[0];
-                  var newFileName = oldFileName.Replace(oldPartFileName, newPartFileName)
+                  var oldEnd = string.Format("{0}.pdf", originalNumber);
+                  var newFileName = (oldFileName.Substring(0, oldFileName.Length - oldEnd.Length) + string.Format("{0}.pdf", newNumber))
                     .Replace(locationDir, localDirectory);
                   File.Move(oldFileName, newFileName);
                 }
@@ -526,6 +528,9 @@ namespace Brividor.MedicalCabinetDatabase
             if (result == DialogResult.Abort)
             {
               throw ex;
+            } else if (result == DialogResult.Retry)
+            {
+              locationToProcess--; //process the same location again
             } else if (result == DialogResult.Cancel)
             {
               break; //we've done what we could
