@@ -249,7 +249,7 @@ namespace Brividor.MedicalCabinetDatabase
 [contributionIndex] int,
 [professionIndex] int,
 [placeOfContractionIndex] int,
-[nationalityIndex] int", i);
+[nationalityIndex] int;", i);
                 }
 
                 object result = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(query, false);
@@ -364,7 +364,7 @@ namespace Brividor.MedicalCabinetDatabase
 [contributionIndex] int,
 [professionIndex] int,
 [placeOfContractionIndex] int,
-[nationalityIndex] int", i);
+[nationalityIndex] int;", i);
                 }
 
                 object result = Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(query, false);
