@@ -209,9 +209,9 @@ namespace Brividor.MedicalCabinetDatabase
                 // its own isMultipleRate flag; otherwise the fee-for-service price and its
                 // SupplementIsAdditive flag apply. SetPrice is still passed as @setRateMonthly in
                 // both cases, even as DBNull.
-                if (SetPrice != DBNull.Value && (int)SetPrice != 0 && readerMV["SupplementSetRateDaily_Price"] != DBNull.Value)
+                if (SetPrice != DBNull.Value && Convert.ToDouble(SetPrice) != 0 && readerMV["SupplementSetRateDaily_Price"] != DBNull.Value)
                 {
-                    price1 = (double)readerMV["SupplementSetRateDaily_Price"];
+                    price1 = Convert.ToDouble(readerMV["SupplementSetRateDaily_Price"]);
                     AdditionalRate = ((int)readerMV["SupplementSetRateDaily_isMultipleRate"]) != 0;
                 }
                 else
@@ -232,9 +232,9 @@ namespace Brividor.MedicalCabinetDatabase
                 price1 = Math.Round(price1, 1);
 
 
-                // The cast throws if SupplementRate is DBNull, because this path has no null
-                // check, unlike Generate_BillLine_Hourly.
-                bool AddSuppRate_HV_VM = (AddSupplementsInHVCharges && ((double)readerMV["SupplementRate"]) > 0);
+                // A DBNull supplement rate leaves the flag false instead of failing the cast, as in
+                // Generate_BillLine_Hourly.
+                bool AddSuppRate_HV_VM = (AddSupplementsInHVCharges && readerMV["SupplementRate"] != DBNull.Value && ((double)readerMV["SupplementRate"]) > 0);
 
                 SqlCommand command = new SqlCommand(Queries.QueryListing[Queries.SQL_Code.AddBillLine_Monthly], conn_global);
                 SqlParameter param0 = command.Parameters.AddWithValue("@bill_id", Bill_Id_ID);
@@ -259,10 +259,9 @@ namespace Brividor.MedicalCabinetDatabase
 
             SqlCommand commandMV = new SqlCommand(string.Format(Queries.QueryListing[Queries.SQL_Code.DoctorsFees_FindApptsMatchingPrestationBetweenDates], Bill_Id_ID), conn_local);
             commandMV.Parameters.AddWithValue("@min", startDateTime.Date);
-            // Unlike the other three methods, the upper bound here is endDateTime.Date, not
-            // endDateTime.Date.AddDays(1), so visits on the last day of the period are not
-            // selected if the query treats @max as an exclusive bound.
-            commandMV.Parameters.AddWithValue("@max", endDateTime.Date);
+            // As in the other three methods, the upper bound is the day after the end date, so
+            // the whole final day is included.
+            commandMV.Parameters.AddWithValue("@max", endDateTime.Date.AddDays(1));
             commandMV.CommandTimeout = 0;
 
             SqlDataReader readerMV = commandMV.ExecuteReader();
@@ -276,14 +275,12 @@ namespace Brividor.MedicalCabinetDatabase
                 object SetPrice = readerMV["SupplementSetRateDaily_Price"];
 
                 // A set daily rate takes precedence over the fee-for-service price only when it is
-                // non-null and non-zero. The (int) unbox throws if the column holds a type other
-                // than int.
-                if (SetPrice != DBNull.Value && (int)SetPrice != 0 && readerMV["SupplementSetRateDaily_Price"] != DBNull.Value)
+                // non-null and non-zero.
+                if (SetPrice != DBNull.Value && Convert.ToDouble(SetPrice) != 0 && readerMV["SupplementSetRateDaily_Price"] != DBNull.Value)
                 {
-                    // The same column is unboxed as int in the test above and as double here, so
-                    // one of the two casts throws InvalidCastException whatever type the column
-                    // has.
-                    price1 = (double)readerMV["SupplementSetRateDaily_Price"];
+                    // The column is converted to double both in the test above and here, whatever
+                    // numeric type it has.
+                    price1 = Convert.ToDouble(readerMV["SupplementSetRateDaily_Price"]);
                     AdditiveSupplement = ((int)readerMV["SupplementSetRateDaily_isMultipleRate"]) != 0;
                 }
                 else
@@ -292,7 +289,7 @@ namespace Brividor.MedicalCabinetDatabase
                     AdditiveSupplement = ((int)readerMV["SupplementIsAdditive"]) != 0;
                 }
 
-                bool AdditionalRate = (AddSupplementsInHVCharges && ((double)readerMV["SupplementRate"]) > 0);
+                bool AdditionalRate = (AddSupplementsInHVCharges && readerMV["SupplementRate"] != DBNull.Value && ((double)readerMV["SupplementRate"]) > 0);
 
                 // ReverseMode decides the sign of the line: 1 always makes the cost negative, 0
                 // makes it negative only when Price0 is negative, and any other value skips the
