@@ -35,5 +35,15 @@ namespace Brividor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void BatchQueryRunsEachBatchBetweenGoLines()
+        {
+            using (SqlConnection connection = new SqlConnection(ConnectionString))
+            {
+                object last = Helpers.ExecuteBatchQuery("SELECT 1\r\nGO\r\nSELECT 2", true, connection);
+                Assert.Equal(2, Convert.ToInt32(last));
+            }
+        }
     }
 }

@@ -78,8 +78,8 @@ namespace Brividor.MedicalCabinetDatabase {
         public static int DoctorCount {
             get {
                 // Defaults to 1 when the value is missing. A key that does not exist gives null,
-                // and the unboxing cast then throws.
-                return (int)Microsoft.Win32.Registry.GetValue(baseRegistryKey, @"DoctorCount", 1);
+                // which also defaults to 1.
+                return (int)(Microsoft.Win32.Registry.GetValue(baseRegistryKey, @"DoctorCount", 1) ?? 1);
             }
         }
         internal static string ShowAdminPasswordDialog() {
