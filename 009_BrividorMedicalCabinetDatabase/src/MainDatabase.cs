@@ -1001,7 +1001,10 @@ namespace Brividor.MedicalCabinetDatabase
 				while (reader.Read ())
 				{
 					//reused the amounts list to hold amounts and int together
-					amounts.Add ((int) reader [1], (float) (Double) reader [0]);
+					int patientID = (int) reader [1];
+					float sum;
+					amounts.TryGetValue (patientID, out sum);
+					amounts [patientID] = sum + (float) (Double) reader [0];
 				}
 			}
 			catch (Exception ex)
@@ -1278,7 +1281,7 @@ namespace Brividor.MedicalCabinetDatabase
             newConnection.Open();
             SqlCommand cmd =
                 new SqlCommand(
-                    "SELECT cod_Visita FROM [dbo].[" + currentDoctor.GetSqlTableName(DoctorTables.VisitsTable) + "] ORDER BY DateTime ASC",
+                    "SELECT COUNT(*) FROM [dbo].[" + currentDoctor.GetSqlTableName(DoctorTables.VisitsTable) + "]",
                     newConnection);
             visitsCount = (int) cmd.ExecuteScalar();
 
@@ -1408,7 +1411,7 @@ Number of visits in database: {3}
 
 			if (currentDoctor.DoctorIndex != 0)
 			{
-				condition += @"dottore=" + currentDoctor.DoctorIndex;
+				condition += @"dottore=" + currentDoctor.DoctorIndex + " AND ";
 			}
 
 			var list = new List<ListViewItem>();
@@ -1423,11 +1426,13 @@ Number of visits in database: {3}
 				@"JOIN prestazioni as p on a.cod_PrestazioneTariffa = p.cod_Prestazione " +
 				@"AND t.cod_Tariffa = p.cod_Tariffa " +
 				@"AND p.codice = t.code " +
-				@"WHERE {0} = 1) " +
+				@"WHERE {0}1 = 1) " +
 				@"AND cod_PrestazioneTariffa = {1}) " +
 				@"OR cod_PrestazioneTariffa = '{1}'; ", condition, price.ID), connection);
 
 
+			try
+			{
 			var reader = cmd.ExecuteReader ();
 
 			while (reader.Read())
@@ -1462,10 +1467,13 @@ Number of visits in database: {3}
 			reader.Dispose();
 
 			cmd.Dispose();
-
+			}
+			finally
+			{
 			if (transient)
 			{
 				connection.Close();
+			}
 			}
 
 			if (list.Count == 0)
