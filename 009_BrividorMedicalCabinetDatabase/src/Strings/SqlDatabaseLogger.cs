@@ -220,7 +220,7 @@ namespace Strings
                 return false;
 
             // if the date/time doesnt is not the same - if there is more than 10 minutes between the 2 modifications
-            if ((lastEntry.ItemDateTime - newDateTime).TotalMinutes > 10)
+            if (Math.Abs((lastEntry.ItemDateTime - newDateTime).TotalMinutes) > 10)
                 return false;
 
             return true;
