@@ -160,6 +160,31 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void DeletingABillLineKeepsTheDiscountsOfTheLinesBelowIt()
+        {
+            MainDatabase database = MainDatabaseTests.OpenMainDatabase();
+            BillingControl billingControl = JoinBillingControl(database);
+            DiscountedPriceList priceList = new DiscountedPriceList(1, "Convenzione") { DefaultDiscountPercent = 10 };
+            List<PrestationInApp> prestations = new List<PrestationInApp> { new PrestationInApp(Certificato, null),
+                new PrestationInApp(Visita, new DiscountedPrice(Visita, priceList)), new PrestationInApp(Ecg, null) };
+            Bill bill = (Bill)billingControl.CreateBillWithDetails(DateTime.Today, MakeClient(), prestations, null, BillType.Bill, null, false);
+
+            // The first line's delete button, as the user clicks it: the two lines below move up.
+            using (Form form = new Form())
+            {
+                form.Controls.Add(billingControl);
+                form.Show();
+                TableLayoutPanel grid = (TableLayoutPanel)Field(billingControl, "billLayoutPanel");
+                ((Button)grid.GetControlFromPosition(0, 1)).PerformClick();
+                billingControl.GetBillChanges();
+            }
+
+            Assert.Equal(new[] { "V1", "E1" }, bill.Items.Select(i => i.Code).ToArray());
+            Assert.NotNull(bill.Items[0].DiscountedPrice);
+            Assert.Null(bill.Items[1].DiscountedPrice);
+        }
+
+        [Fact]
         public void CreditNoteFromABillCarriesItsItemsAndLinksBothWays()
         {
             // A cancelled bill is deleted, and the schedule clears it from its appointments: the schedule

@@ -269,6 +269,7 @@ namespace BillPrinting
             //getting the values of each
             for (int a = rowNumber + 1; a < rows; a++)
             {
+                temp = new BillItem(0);
                 ReadItemFromRow(temp, a);
                 DisplayItem(temp, a - 1);
             }
@@ -888,9 +889,9 @@ namespace BillPrinting
             try
             {
                 string cpy = temp.Text;
-                //an initial . or , is dropped
+                //an initial . or , is read as the decimal separator
                 if (cpy[0] == '.' || cpy[0] == ',')
-                    cpy = cpy.Substring(1);
+                    cpy = "0" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + cpy.Substring(1);
 
 
                 db = double.Parse(cpy);
