@@ -606,9 +606,9 @@ namespace BillPrinting
 
             int linesToDisplay = rowsPerPage;
             // On the last page only the remaining items are drawn. Example: 25 items, 10 rows per
-            // page, nextBillToPrint 20 gives 5 lines.
-            if (nextBillToPrint + rowsPerPage > itemCount)
-                linesToDisplay = itemCount - nextBillToPrint;
+            // page, third page (index 2) gives 5 lines.
+            if (currentPageBeingPrinted * rowsPerPage + rowsPerPage > itemCount)
+                linesToDisplay = itemCount - currentPageBeingPrinted * rowsPerPage;
 
 
             tableSideRect.Height = rowHeight * linesToDisplay;
@@ -821,8 +821,8 @@ namespace BillPrinting
             Pen separatorPen = new Pen(configurationOptions.SeparatorColour, 1);
 
             #region Write Table Rows While Counter Is Less Than The Number of Rows To Print
-            // linesToDisplay counts source items, not drawn rows. A skipped zero-amount item still
-            // uses a slot, so a page can end with blank rows while items remain for the next page.
+            // linesToDisplay counts drawn rows. A skipped zero-amount item uses no slot; only
+            // nextBillToPrint moves past it.
             while (nCurrentItem < linesToDisplay)
             {
                 // nextBillToPrint persists across PrintPage calls and is the index into bill.Items
@@ -832,7 +832,6 @@ namespace BillPrinting
                 if (billItem.AmountPlusVat == 0 && configurationOptions.DontPrintZeroAmounts == true)
                 {
                     nextBillToPrint++;
-                    nCurrentItem++;
                     continue;
                 }
 
@@ -1113,6 +1112,7 @@ namespace BillPrinting
             // Path.Combine or the print fail.
             string filename = string.Format("{0} {1}-{2}-{3} {4}.pdf", this.bill.Number, this.bill.Date.Day, this.bill.Date.Month, this.bill.Date.Year, this.bill.ClientFullName);
             string previousPrinter = null;
+            PrinterSettings previousSettings = printDocument.PrinterSettings;
 
             string fullfilename = Path.Combine(fileDirectory, filename);
 
@@ -1191,8 +1191,9 @@ namespace BillPrinting
             }
             finally
             {
-                // The previous printer name is restored on every path. If reading it failed
-                // earlier, it is null here.
+                // The previous printer settings and name are restored on every path. If reading
+                // the name failed earlier, it is null here.
+                printDocument.PrinterSettings = previousSettings;
                 printDocument.PrinterSettings.PrinterName = previousPrinter;
             }
 
