@@ -96,21 +96,20 @@ namespace BillPrinting
             if (tb == null)
                 return 0;
 
-            string text = tb.Text;
+            string text = tb.Text.Trim();
             if (string.IsNullOrEmpty(text))
                 return 0;
 
-            // A single leading separator is dropped before parsing, so ",5" becomes "5" and parses
-            // to 5, not 0.5.
+            // A single leading separator is read as the decimal separator of the current culture,
+            // so ",5" parses to 0.5.
             if (text[0] == '.' || text[0] == ',')
-                text = text.Substring(1);
+                text = "0" + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + text.Substring(1);
 
             try
             {
                 // No format provider is passed, so the current culture decides the decimal and
                 // thousands separators: under an Italian culture "1.234,5" parses to 1234.5. Text
-                // that cannot be parsed, including a value with trailing spaces, which these
-                // styles do not allow, returns 0, so 0 cannot be told apart from invalid input.
+                // that cannot be parsed returns 0, so 0 cannot be told apart from invalid input.
                 return double.Parse(text, NumberParseStyles);
             }
             catch
