@@ -52,6 +52,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 // The list is kept as given. Rows are built below with each Bill in Tag, so the
                 // selection and sort getters can read bills back from the rows.
                 billsList = value;
+                listView1.Items.Clear();
                 List<Bill>.Enumerator enumerator = value.GetEnumerator();
                 try
                 {
