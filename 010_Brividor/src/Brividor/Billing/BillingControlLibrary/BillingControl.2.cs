@@ -534,6 +534,8 @@ namespace Brividor.Billing.BillingControlLibrary
 					}
 					billNumberSuffix = suffixTextBox.TextInput;
 				}
+				else
+					return false;
 			}
 			List<DateTime> availableDates = billingDatabase.GetAvailableDateIntervalForNumber(number, year, billType);
 
