@@ -166,11 +166,13 @@ namespace Brividor.Billing.BillingControlLibrary
                 if (Convert.ToBoolean( Options.BillColumnsToShow & BillColumnFlags.Quantity))
                 {
                     // With the quantity column shown, a prestation that matches an existing line
-                    // only raises that line's quantity by 1. Its amount is not recalculated here.
+                    // raises that line's quantity by 1 and its amount is recalculated.
                     item = BillItem.FindTaskInList(items, pia);
                     if (item != null)
                     {
                         item.Quantity += 1;
+                        item.CalculateAmount();
+                        item.AmountPlusVat = item.Amount * (1 + item.VatPercent / 100);
                         continue;
                     }
                 }
@@ -370,9 +372,9 @@ namespace Brividor.Billing.BillingControlLibrary
                 billingDatabase.SaveBillingOptions(CurrentBillNumbering);
 
                 CloseAllBills();
+                this.CurrentBillNumbering.Options.Dispose();
+                CurrentBillNumbering.Options = null;
             }
-            this.CurrentBillNumbering.Options.Dispose();
-            CurrentBillNumbering.Options = null;
             CurrentBillNumbering = billNumbering;
             // The new series' options are loaded before the database switches table index and the
             // view refreshes.
