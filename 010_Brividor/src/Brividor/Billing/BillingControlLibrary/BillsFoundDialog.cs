@@ -238,8 +238,8 @@ namespace Brividor.Billing.BillingControlLibrary
                     //3
                     bill.VatSum.ToString("0.00").Replace(".", ","),
                     text3,
-                    text,
                     text2,
+                    text,
                     flag ? "TRACCIATO" : "DA_TRACCIARE",
                     val,
                     text5,
@@ -284,9 +284,9 @@ namespace Brividor.Billing.BillingControlLibrary
                 s.Append(bill.ClientIsSociety ? "1" : "2");     //TIPO_CLIENTE
                 s.Append(";");
                 s.Append(";"); //TELEFONO
-                // In .NET format strings "YYYY" is not a year specifier, so those letters are
-                // copied literally rather than replaced by the year.
-                s.Append(String.Format("{0:ddMMYYYY}", bill.ClientBirthDate)); //DATA_NASCITA
+                // In .NET format strings "YYYY" is not a year specifier, so the lowercase "yyyy"
+                // is used for the year.
+                s.Append(String.Format("{0:ddMMyyyy}", bill.ClientBirthDate)); //DATA_NASCITA
 
                 if (flag)
                     s.Append("" + ";");       //TIPOLOGIA_SPESA_SAN
