@@ -166,9 +166,9 @@ namespace Brividor.Billing.BillingControlLibrary
                 if (MessageBox.Show("Per ottimizzare la visualizzazione dei codici fiscali, nelle prossime finestre di dialogo verrà chiesto di installare il font previsto.\nSi consiglia di accettare, altrimenti ogni volta che apparirà questa finestra bisognerà installarlo manualmente.\n\nVolete installarlo adesso?",
                     "Installazione font codice fiscale", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
-                    // The installer is started by relative file name, so it resolves against the
+                    // The installer is started from the program folder, independent of the
                     // process working directory.
-                    Process p = Process.Start("CodeFiscaleInstall.msi");
+                    Process p = Process.Start(System.IO.Path.Combine(Application.StartupPath, "CodeFiscaleInstall.msi"));
                 }
             }
         }
