@@ -103,12 +103,13 @@ namespace Brividor.Billing.BillingControlLibrary
                 {
                     if (p.ReferralLevel != null)
                     {
-                        // The root level gets no column, so a path of Depth n needs n - 1 columns.
+                        // The root level gets no column. Depth counts the levels above the
+                        // patient's own, the root included, so a path of Depth n needs n columns.
                         // The widest path among the loaded patients decides how many referral
                         // columns every row gets.
-                        if ((p.ReferralLevel.Depth - 1) > maxReferralLevels)
+                        if (p.ReferralLevel.Depth > maxReferralLevels)
                         {
-                            maxReferralLevels = (p.ReferralLevel.Depth - 1);
+                            maxReferralLevels = p.ReferralLevel.Depth;
                         }
                     }
                 }
@@ -273,9 +274,9 @@ namespace Brividor.Billing.BillingControlLibrary
                 {
                     // The referral path is written from the patient's own level upward, so the
                     // top-level name lands in the first referral column. The root (the level with
-                    // no parent) is never written, which is why only Depth - 1 columns exist. For
-                    // example, with Depth 3 the length is 2: the patient's level goes to offset 2,
-                    // its parent to offset 1, and the root is skipped, leaving offset 0 empty.
+                    // no parent) is never written. For example, with Depth 2 the length is 1: the
+                    // patient's level goes to offset 1, its parent to offset 0, and the root is
+                    // skipped.
                     data[rowIndex, (columnIndex + (lenght - fillPos))] = rl.Name;
                     ReferralLevel rlsup = rl.Parent;
                     rl = rlsup;
