@@ -323,7 +323,8 @@ namespace Brividor.Billing.BillingControlLibrary
         {
             // Hands the path to the shell, which opens it in its default handler, usually the file
             // explorer window for a folder.
-            Process.Start(textBox_exportfolder.Text);
+            if (System.IO.Directory.Exists(textBox_exportfolder.Text))
+                Process.Start(textBox_exportfolder.Text);
         }
 
         private void checkBox_usepeclient_CheckedChanged(object sender, EventArgs e)
