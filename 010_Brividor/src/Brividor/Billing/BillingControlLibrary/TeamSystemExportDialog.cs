@@ -200,6 +200,7 @@ namespace Brividor.Billing.BillingControlLibrary
             catch (StopBecauseOfCodeException) {
                 SplashScreen.CloseForm();
                 AppendLogText(Translations.BillTranslations.Bill_TeamSystem_ExportStopped);
+                return;
             }
             finally {
                 SplashScreen.CloseForm();
@@ -678,7 +679,10 @@ namespace Brividor.Billing.BillingControlLibrary
         }
 
         private void checkBoxTesseraSanitaria_CheckedChanged(object sender, EventArgs e) {
-            groupBoxTesseraSanitaria.Enabled = checkBoxTesseraSanitaria.Checked;
+            comboBoxTesseraSanitaria.Enabled = checkBoxTesseraSanitaria.Checked;
+            labelTesseraSanitaria.Enabled = checkBoxTesseraSanitaria.Checked;
+            radioButtonTesseraSanitariaCosto.Enabled = checkBoxTesseraSanitaria.Checked;
+            radioButtonTesseraSanitariaIncasso.Enabled = checkBoxTesseraSanitaria.Checked;
             if (comboBoxTesseraSanitaria.SelectedIndex == -1) {
                 comboBoxTesseraSanitaria.SelectedIndex = 0;
             }
