@@ -103,9 +103,25 @@ namespace Brividor.Billing.BillingControlLibrary
             else
                 totalRow.SecondOperandRowIndex = secondOperandComboBox.SelectedIndex;
 
-            // Text that cannot be parsed silently becomes 0.
+            // Text that cannot be parsed becomes 0; closing with OK is refused while a shown
+            // custom value cannot be parsed.
             try { totalRow.CustomValue = double.Parse(customValueTextBox.Text); }
             catch { totalRow.CustomValue = 0; }
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            double value;
+            if (DialogResult == DialogResult.OK && customValueGroupBox.Visible &&
+                !double.TryParse(customValueTextBox.Text, out value))
+            {
+                MessageBox.Show(this, "The custom value is not a valid number.", Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                customValueTextBox.Focus();
+                e.Cancel = true;
+                return;
+            }
+            base.OnFormClosing(e);
         }
 
         /// <summary>
