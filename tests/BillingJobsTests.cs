@@ -280,10 +280,10 @@ namespace Brividor.Tests
                 Assert.Equal(bill.Number.ToString(), doc.SelectSingleNode("//DatiGeneraliDocumento/Numero").InnerText);
                 Assert.Equal(bill.ClientSurname, doc.SelectSingleNode("//CessionarioCommittente//Cognome").InnerText);
                 Assert.Equal(2, doc.SelectNodes("//DettaglioLinee").Count);
-                CultureInfo it = CultureInfo.CreateSpecificCulture("it-IT");
-                XmlNode taxed = doc.SelectNodes("//DatiRiepilogo").Cast<XmlNode>().Single(n => double.Parse(n["AliquotaIVA"].InnerText, it) == 22);
-                Assert.Equal(80, double.Parse(taxed["ImponibileImporto"].InnerText, it));
-                Assert.Equal(17.6, double.Parse(taxed["Imposta"].InnerText, it));
+                CultureInfo invariant = CultureInfo.InvariantCulture;
+                XmlNode taxed = doc.SelectNodes("//DatiRiepilogo").Cast<XmlNode>().Single(n => double.Parse(n["AliquotaIVA"].InnerText, invariant) == 22);
+                Assert.Equal(80, double.Parse(taxed["ImponibileImporto"].InnerText, invariant));
+                Assert.Equal(17.6, double.Parse(taxed["Imposta"].InnerText, invariant));
             }
             finally
             {

@@ -61,9 +61,9 @@ namespace Brividor.Tests
                 Assert.Equal("RSSMRA80A01H501U", doc.SelectSingleNode("//CessionarioCommittente//CodiceFiscale").InnerText);
                 Assert.Equal("12", doc.SelectSingleNode("//CessionarioCommittente/Sede/NumeroCivico").InnerText);
                 Assert.Equal("RM", doc.SelectSingleNode("//CessionarioCommittente/Sede/Provincia").InnerText);
-                CultureInfo it = CultureInfo.CreateSpecificCulture("it-IT");
-                Assert.Equal(100, double.Parse(doc.SelectSingleNode("//DatiRiepilogo/ImponibileImporto").InnerText, it));
-                Assert.Equal(22, double.Parse(doc.SelectSingleNode("//DatiRiepilogo/Imposta").InnerText, it));
+                // The schema's amounts take a dot as the decimal separator.
+                Assert.Equal("100.00", doc.SelectSingleNode("//DatiRiepilogo/ImponibileImporto").InnerText);
+                Assert.Equal("22.00", doc.SelectSingleNode("//DatiRiepilogo/Imposta").InnerText);
             }
             finally
             {

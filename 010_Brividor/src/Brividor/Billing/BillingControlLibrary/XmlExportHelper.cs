@@ -18,7 +18,7 @@ namespace Brividor.Billing.BillingControlLibrary
 {
     public static class XmlExportHelper
     {
-        static CultureInfo _ci = CultureInfo.CreateSpecificCulture("it-IT");
+        static CultureInfo _ci = CultureInfo.InvariantCulture;
 
         /// <summary>
         /// Shared across calls and cleared at the start of each export that uses client PECs.
@@ -200,11 +200,11 @@ namespace Brividor.Billing.BillingControlLibrary
                                 {
                                     pec = _clientsPecs[bill.ClientID];
                                 }
-                                // An empty PEC, or a PEC on the fatturapa.it domain, means no
+                                // An empty PEC, or any e-mail address, means no
                                 // recipient code: the seven-zero code is written, followed by the
                                 // PEC only when one exists. Any other stored value is taken to be
                                 // the recipient code itself and written as CodiceDestinatario.
-                                if (string.IsNullOrEmpty(pec) || pec.Contains("@pec.fatturapa.it"))
+                                if (string.IsNullOrEmpty(pec) || pec.Contains("@"))
                                 {
                                     //tipicamente se pec è vuota
                                     XmlElement cod = CreateElement(doc, dt, "CodiceDestinatario", "0000000");
@@ -435,9 +435,9 @@ namespace Brividor.Billing.BillingControlLibrary
                 else
                 {
                     totDoc = bill.FinalTotal;
-                    // The total is rebuilt by adding back 20% of FirstTotal, whatever rate was
-                    // found above. For example, FinalTotal 800 and FirstTotal 1000 give 1000.00.
-                    double ritenutaDouble = bill.FirstTotal * 0.2;
+                    // The total is rebuilt by adding back the bill's withholding amount.
+                    // For example, FinalTotal 800 and Ritenuta 200 give 1000.00.
+                    double ritenutaDouble = bill.Ritenuta;
                     totDoc += ritenutaDouble;
 
                     XmlElement doci = CreateElement(doc, doct, "ImportoTotaleDocumento", totDoc.ToString("#####0.00", _ci));
