@@ -60,7 +60,7 @@ namespace Brividor.ClickATellProviderGateway
 
         public override bool TestLoginSuccess()
         {
-            if (string.IsNullOrEmpty(options.Credentials["api_id"]) || string.IsNullOrEmpty(options.Credentials["user"]) || string.IsNullOrEmpty(options.Credentials["password"]))
+            if (string.IsNullOrEmpty(options.Credentials["api_id"]) || (!options.UseNewApiUrl && (string.IsNullOrEmpty(options.Credentials["user"]) || string.IsNullOrEmpty(options.Credentials["password"]))))
                 return false;
 
             var res = QueryBalance();
@@ -287,7 +287,7 @@ namespace Brividor.ClickATellProviderGateway
                     unicode = false,
                     clientMessageId = clientMsgId,
                     charset = "UTF-8",
-                    scheduledDeliveryTime = string.Format("{0:yyyy}-{0:MM}-{0:dd}T{0:HH}:{0:mm}:{0:ss}+0200", DateTime.Now.AddMinutes(delayMinutes)) // 2015-10-30T15:00:00+0200 - This works, 2015-10-30T15:00:00Z dowsn't 
+                    scheduledDeliveryTime = string.Format("{0:yyyy}-{0:MM}-{0:dd}T{0:HH}:{0:mm}:{0:ss}+0000", DateTime.UtcNow.AddMinutes(delayMinutes)) // 2015-10-30T15:00:00+0200 - This works, 2015-10-30T15:00:00Z dowsn't 
                 };
                 postString = JsonConvert.SerializeObject(postrequest);
             }
