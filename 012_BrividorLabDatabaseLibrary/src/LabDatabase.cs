@@ -75,8 +75,8 @@ namespace Brividor.LabDatabaseLibrary
             //build WHERE criteria from the provided data
             List<string> criteria = new List<string>();
 
-            // Ids, numbers and flags are formatted straight into the SQL text. Only the workplace
-            // and notes text go through parameters.
+            // Ids, numbers and flags are formatted straight into the SQL text. Only the dates and
+            // the workplace and notes text go through parameters.
             if (findData.ID != 0)
             {
                 criteria.Add(string.Format("(LabFiles.ID = {0})", findData.ID));
@@ -93,21 +93,25 @@ namespace Brividor.LabDatabaseLibrary
             }
             if (findData.MinDate != DateTime.MinValue)
             {
-                // The date is written as a quoted string using DateTime's default ToString, so how
-                // it is read depends on the client culture and the server's date format settings.
-                criteria.Add(string.Format("(LabFiles.Date >= '{0}')", findData.MinDate.Date));
+                // The date is passed as a typed parameter, so it does not depend on the client
+                // culture or the server's date format settings.
+                criteria.Add("(LabFiles.Date >= @MinDate)");
+                command.Parameters.AddWithValue("@MinDate", findData.MinDate.Date);
             }
             if (findData.MaxDate != DateTime.MaxValue)
             {
-                criteria.Add(string.Format("(LabFiles.Date <= '{0}')", findData.MaxDate.Date));
+                criteria.Add("(LabFiles.Date <= @MaxDate)");
+                command.Parameters.AddWithValue("@MaxDate", findData.MaxDate.Date);
             }
             if (findData.MinDateReadyForPickup != DateTime.MinValue)
             {
-                criteria.Add(string.Format("(LabFiles.ReadyForPickup >= '{0}')", findData.MinDateReadyForPickup.Date));
+                criteria.Add("(LabFiles.ReadyForPickup >= @MinDateReadyForPickup)");
+                command.Parameters.AddWithValue("@MinDateReadyForPickup", findData.MinDateReadyForPickup.Date);
             }
             if (findData.MaxDateReadyForPickup != DateTime.MaxValue)
             {
-                criteria.Add(string.Format("(LabFiles.ReadyForPickup <= '{0}')", findData.MaxDateReadyForPickup.Date));
+                criteria.Add("(LabFiles.ReadyForPickup <= @MaxDateReadyForPickup)");
+                command.Parameters.AddWithValue("@MaxDateReadyForPickup", findData.MaxDateReadyForPickup.Date);
             }
             //add sections for the lists
             if (findData.ClientIDs != null)
@@ -692,11 +696,11 @@ namespace Brividor.LabDatabaseLibrary
             par = command.Parameters.AddWithValue("@defaultPrivatePrice", labTest.DefaultPrivatePrice);
             par = command.Parameters.AddWithValue("@defaultPrivateVAT", labTest.DefaultPrivateVAT);
             par = command.Parameters.AddWithValue("@daysRequired", labTest.DaysRequired);
-            // Unlike the insert, these three are added directly, so a null value here becomes a
-            // missing parameter rather than DBNull, and the command fails.
-            par = command.Parameters.AddWithValue("@regionalCode", labTest.RegionaleCode);
-            par = command.Parameters.AddWithValue("@officialDescription", labTest.OfficialDescription);
-            par = command.Parameters.AddWithValue("@notes", labTest.Notes);
+            // As in the insert, these three go through the helper, so a null value here becomes
+            // DBNull.
+            ParameterHelper.AddNullableParameter(command, "@regionalCode", labTest.RegionaleCode);
+            ParameterHelper.AddNullableParameter(command, "@officialDescription", labTest.OfficialDescription);
+            ParameterHelper.AddNullableParameter(command, "@notes", labTest.Notes);
             par = command.Parameters.AddWithValue("@isBloodSample", labTest.IsBloodSample);
             ParameterHelper.AddIntParameterOrNullForZero(command, "@bloodSampleID", labTest.BloodSampleID);
             ParameterHelper.AddIntParameterOrNullForZero(command, "@labMaterialID", labTest.LabMaterialID);
