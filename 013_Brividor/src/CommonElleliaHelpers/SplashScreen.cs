@@ -353,9 +353,12 @@ namespace Brividor.CommonElleliaHelpers
             }
 
             // Clearing these lets StartSplashScreen create a new form, because it returns early
-            // while splashScreenForm is set.
-            StarterThread = null;
-            splashScreenForm = null;
+            // while splashScreenForm is set. Without waiting, the tick handler clears it on close.
+            if (waitForClosing)
+            {
+                StarterThread = null;
+                splashScreenForm = null;
+            }
         }
 
         #region Delegate functions and routing
@@ -363,12 +366,13 @@ namespace Brividor.CommonElleliaHelpers
         //delegate function to set amount of fade
         private static void ssDelSetFade(double amount)
         {
-            // Runs on the caller's thread, not the form's thread. Any exception from setting
+            // Sets Opacity on the form's own thread. Any exception from setting
             // Opacity is discarded.
             try
             {
                 //reset to original opacity
-                splashScreenForm.Opacity = amount;
+                SplashScreen form = splashScreenForm;
+                form.Invoke(new MethodInvoker(delegate { form.Opacity = amount; }));
             }
             catch { }
         }
@@ -380,7 +384,8 @@ namespace Brividor.CommonElleliaHelpers
             try
             {
                 //reset to original opacity
-                splashScreenForm.Opacity = amount;
+                SplashScreen form = splashScreenForm;
+                form.Invoke(new MethodInvoker(delegate { form.Opacity = amount; }));
             }
             catch { }
         }
@@ -481,7 +486,7 @@ namespace Brividor.CommonElleliaHelpers
                 {
                     // Clamps to 0 so the opacity never drops below zero and the close check below
                     // is reached.
-                    if (Opacity + FadeProgress > 0)
+                    if (FadeProgress < 0 && Opacity + FadeProgress > 0)
                         Opacity += FadeProgress;
                     else
                         Opacity = 0;
