@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -218,9 +219,13 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"\bsys\s*\.\s*server_principals\b", "master." + Database.ServerPrincipals, I);
             s = Regex.Replace(s, @"\bsys\s*\.\s*database_principals\b", Database.DatabasePrincipals, I);
             s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f','now','localtime')", I);
-            // Database extended properties are read from the rows sp_addextendedproperty keeps.
-            s = Regex.Replace(s, @"\bDATABASEPROPERTYEX\s*\(\s*DB_NAME\s*\(\s*\)\s*,\s*(@\w+|\u0001\d+\u0001)\s*\)",
-                "(SELECT value FROM " + Database.PropertyTable + " WHERE name = $1 AND level0type IS NULL)", I);
+            // fn_listextendedproperty(name, level0type, level0name, ... level2name): the rows sp_addextendedproperty keeps
+            // at the level the types name (a NULL type: no deeper level; a NULL name: every object of that type).
+            s = Regex.Replace(s, @"\bfn_listextendedproperty\s*\(\s*" + string.Join(@"\s*,\s*", Enumerable.Repeat(@"(NULL|@\w+|\u0001\d+\u0001)", 7)) + @"\s*\)",
+                m => "(SELECT COALESCE(level2type, level1type, level0type) AS objtype, COALESCE(level2name, level1name, level0name) AS objname, name, value FROM "
+                    + Database.PropertyTable + " WHERE (" + m.Groups[1].Value + " IS NULL OR name = " + m.Groups[1].Value + ")"
+                    + string.Concat(Enumerable.Range(0, 3).Select(l => " AND level" + l + "type IS " + m.Groups[2 + 2 * l].Value
+                        + " AND (" + m.Groups[3 + 2 * l].Value + " IS NULL OR level" + l + "name = " + m.Groups[3 + 2 * l].Value + ")")) + ")", I);
             // A binary literal longer than an integer (a SID): SQLite's blob literal.
             s = Regex.Replace(s, @"\b0x([0-9A-F]{17,})\b", "X'$1'", I);
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", I);

@@ -26,7 +26,7 @@ namespace Brividor.CommonElleliaHelpers.Sql
 
             // ExecuteScalar returns the first column of the first row. A SQL NULL comes back as
             // DBNull.Value, not as null.
-            SqlCommand cmd = new SqlCommand("SELECT DATABASEPROPERTYEX(DB_NAME(), @propertyName) AS DatabaseVersion", connection);
+            SqlCommand cmd = new SqlCommand("SELECT value AS DatabaseVersion FROM fn_listextendedproperty(@propertyName, NULL, NULL, NULL, NULL, NULL, NULL)", connection);
             // A parameter whose Value is null is not sent at all, so a null name is passed as
             // DBNull.Value to send SQL NULL.
             cmd.Parameters.AddWithValue("@propertyName", (object)propertyName ?? DBNull.Value);
@@ -42,10 +42,10 @@ namespace Brividor.CommonElleliaHelpers.Sql
             }
             catch (SqlException ex)
             {
-                // Only this ErrorCode is rethrown, as a plain Exception without the SqlException
-                // as inner exception, so its details are lost to the caller.
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                // Only a failure that leaves the connection not open is rethrown, as a plain
+                // Exception with the SqlException as inner exception.
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 // Any other SqlException gives null, which callers cannot tell apart from an
                 // absent property.
                 return null;
@@ -103,8 +103,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             catch (SqlException ex)
             {
                 // Any other SqlException gives false instead of throwing.
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 else
                 { return false; }
             }
@@ -135,8 +135,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             }
             catch (SqlException ex)
             {
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 return null;
             }
         }
@@ -164,7 +164,7 @@ namespace Brividor.CommonElleliaHelpers.Sql
             bool bMustClose = false;
             // Level0 is fixed to schema dbo, so tables in other schemas are not found. Zero
             // matching rows give null, and SetTableProperty takes null as absent.
-            SqlCommand cmd = new SqlCommand("SELECT objtype, objname, name, value FROM fn_listextendedproperty(NULL, 'schema', 'dbo', 'table', @table, NULL, NULL) WHERE name = @propertyName", connection);
+            SqlCommand cmd = new SqlCommand("SELECT value FROM fn_listextendedproperty(NULL, 'schema', 'dbo', 'table', @table, NULL, NULL) WHERE name = @propertyName", connection);
             // Same names as in the SQL text. Null values are sent as DBNull.Value so the parameter
             // is not dropped.
             cmd.Parameters.AddWithValue("@table", (object)table ?? DBNull.Value);
@@ -182,8 +182,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             }
             catch (SqlException ex)
             {
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 return null;
             }
             finally
@@ -239,8 +239,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             {
                 // The Exception for a zero row count is not a SqlException and reaches the caller.
                 // This catch only maps SqlExceptions.
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 else
                 { return false; }
             }
@@ -274,8 +274,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             }
             catch (SqlException ex)
             {
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 return null;
             }
 
@@ -308,7 +308,7 @@ namespace Brividor.CommonElleliaHelpers.Sql
             bool bMustClose = false;
             // Level1 type comes from @objectType, so one query serves tables and views. The column
             // is the level2 name.
-            SqlCommand cmd = new SqlCommand("SELECT objtype, objname, name, value FROM fn_listextendedproperty(NULL, 'schema', 'dbo', @objectType, @table, 'column', @column) WHERE name = @propertyName", connection);
+            SqlCommand cmd = new SqlCommand("SELECT value FROM fn_listextendedproperty(NULL, 'schema', 'dbo', @objectType, @table, 'column', @column) WHERE name = @propertyName", connection);
             cmd.Parameters.AddWithValue("@table", (object)table ?? DBNull.Value);
             cmd.Parameters.AddWithValue("@propertyName", (object)propertyName ?? DBNull.Value);
             cmd.Parameters.AddWithValue("@column", (object)column ?? DBNull.Value);
@@ -328,8 +328,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             }
             catch (SqlException ex)
             {
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 return null;
             }
             finally
@@ -389,8 +389,8 @@ namespace Brividor.CommonElleliaHelpers.Sql
             {
                 // Other SqlExceptions give false. A zero row count throws a plain Exception past
                 // this catch.
-                if (ex.ErrorCode == -2146232060)
-                { throw new Exception("Connessione al database non riuscita"); }
+                if (ex.ErrorCode == -2146232060 && connection.State != ConnectionState.Open)
+                { throw new Exception("Connessione al database non riuscita", ex); }
                 else
                 { return false; }
             }
