@@ -13,7 +13,7 @@ namespace Brividor.CommonElleliaHelpers
         /// Calls the Win32 MessageBox directly so that the TOPMOST style flag can be passed, which
         /// the Windows Forms MessageBox does not expose.
         /// </summary>
-        [DllImport("user32.dll", EntryPoint = "MessageBox")]
+        [DllImport("user32.dll", EntryPoint = "MessageBox", CharSet = CharSet.Unicode)]
         public static extern int MessageBox(IntPtr handle, String text, String caption, UInt32 style);
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace Brividor.CommonElleliaHelpers
 
 
             // A zero handle means the box has no owner window.
-            int result = MessageBox(System.IntPtr.Zero, text, caption, flags);
+            int result = MessageBox(owner != null ? owner.Handle : System.IntPtr.Zero, text, caption, flags);
 
             // The numbers are the same as the ID constants above. Close, Help, Try Again and
             // Continue have no case here and fall through to OK.
