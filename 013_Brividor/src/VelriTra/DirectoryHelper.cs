@@ -31,7 +31,10 @@ namespace Brividor.VelriTra
 				{
 					// A file that fails to copy is skipped with no error, and files already in the
 					// target are overwritten.
-					FileInfo fiTarget = fi.CopyTo(Path.Combine(target.ToString(), fi.Name), true);
+					string destination = Path.Combine(target.ToString(), fi.Name);
+					if (File.Exists(destination))
+						File.SetAttributes(destination, FileAttributes.Normal);
+					FileInfo fiTarget = fi.CopyTo(destination, true);
 				}
 				catch { }
 			}
@@ -72,6 +75,10 @@ namespace Brividor.VelriTra
 				string destination = target + @"\" + filePath;
 
 				byte[] bytes = System.IO.File.ReadAllBytes(path);
+				if (System.IO.File.Exists(destination))
+				{
+					System.IO.File.SetAttributes(destination, FileAttributes.Normal);
+				}
 				System.IO.File.WriteAllBytes(destination, bytes);
 
 				// Attributes come from the source file, but all three timestamps are set to the
