@@ -55,12 +55,12 @@ namespace Brividor.VelriTra.Drawing
             if (firstColour.GetBrightness() > 0.1)
             {
                 //Create the second colour, by darkning the background
-                secondColour = Color.FromArgb(firstColour.A, ControlPaint.Dark(firstColour, percentage));
+                secondColour = Color.FromArgb(firstColour.A, ControlPaint.Dark(firstColour, percentage / 100f));
             }
             else
             {
                 //Create the second colour, by brightning the background
-                secondColour = Color.FromArgb(firstColour.A, ControlPaint.Light(firstColour, percentage));
+                secondColour = Color.FromArgb(firstColour.A, ControlPaint.Light(firstColour, percentage / 100f));
             }
 
 
