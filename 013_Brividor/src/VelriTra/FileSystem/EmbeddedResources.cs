@@ -37,10 +37,10 @@ namespace Brividor.VelriTra.FileSystem
             {
                 Assembly currentAssembly = assembly;
 
-                // This overload uses FullName, which includes version, culture and public key
-                // token, not the simple name. For the same assembly, it therefore builds a
-                // different resource name than the string overload.
-                Stream fileStream = currentAssembly.GetManifestResourceStream(assembly.FullName + App.Resources.StringTable.Get(13683) + fileName);
+                // This overload uses the simple name, not FullName, which includes version, culture
+                // and public key token. For the same assembly, it therefore builds the
+                // same resource name as the string overload.
+                Stream fileStream = currentAssembly.GetManifestResourceStream(assembly.GetName().Name + App.Resources.StringTable.Get(13683) + fileName);
 
                 if (fileStream == null)
                     throw new Exception(App.Resources.StringTable.Get(13686) + fileName + App.Resources.StringTable.Get(13759) + assembly.FullName + App.Resources.StringTable.Get(8586));
