@@ -264,7 +264,7 @@ namespace Brividor.VelriTra
                 byte[] fileContent = new byte[fileLength];
                 Array.Copy(packedFolder, pointer, fileContent, 0, fileLength);
 
-                string filePath = Path.Combine(destinationPath, relativeFilePath);
+                string filePath = Path.Combine(baseFullPath, relativeFilePath);
                 string fullFilePath = Path.GetFullPath(filePath);
                 // Every entry must resolve inside the destination folder. Otherwise the whole
                 // unpack stops with InvalidDataException, and files written before that point stay
