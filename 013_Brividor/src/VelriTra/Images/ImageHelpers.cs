@@ -91,10 +91,11 @@ namespace Brividor.VelriTra.Images
                 // The second argument asks GDI+ to apply the embedded colour-management data.
                 return Image.FromStream(ms, true);
             }
-            finally
+            catch
             {
                 if (ms != null)
                     ms.Dispose();
+                throw;
             }
         }
 
