@@ -101,14 +101,24 @@ namespace Brividor.VelriTra.Office
                     // it matches the exported column and not its position.
                     resultArray[0, c] = fullColumnList[columnsIndex[c]];
 
-                    // Types and formats are remapped to the exported column order inside the
-                    // header branch.
+                    // Types and formats are remapped to the exported column order in this
+                    // branch and in the one without a header.
                     if (columnTypes != null)
                         columnTypes2[c] = columnTypes[columnsIndex[c]];
                     if (columnsFormatting != null)
                         columnsFormatting2[c] = columnsFormatting[columnsIndex[c]];
                 }
                 r++;
+            }
+            else
+            {
+                for (int c = 0; c < cols; c++)
+                {
+                    if (columnTypes != null)
+                        columnTypes2[c] = columnTypes[columnsIndex[c]];
+                    if (columnsFormatting != null)
+                        columnsFormatting2[c] = columnsFormatting[columnsIndex[c]];
+                }
             }
 
             int origRow = 0;
@@ -370,7 +380,7 @@ namespace Brividor.VelriTra.Office
                 // equality, land in the same list and keep their original order within it.
                 for (; c < rowCount; c++)
                 {
-                    object value = sourceArray[c, splitByColumnIndex];
+                    object value = sourceArray[c, splitByColumnIndex] ?? DBNull.Value;
 
                     if (!dic.ContainsKey(value))
                         dic.Add(value, new List<object[]>());
