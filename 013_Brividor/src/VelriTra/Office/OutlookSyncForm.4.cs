@@ -417,11 +417,11 @@ namespace Brividor.VelriTra.Office
         {
             List<_ContactItem> outlookContacts = new List<_ContactItem>();
             MAPIFolder oContacts = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
-            // The foreach cast assumes every item in the folder is a contact; any other item type
-            // in that folder throws InvalidCastException.
-            foreach (_ContactItem outlookContac in oContacts.Items)
+            // Items in that folder that are not contacts, such as distribution lists, are skipped.
+            foreach (object oItem in oContacts.Items)
             {
-                outlookContacts.Add(outlookContac);
+                _ContactItem outlookContac = oItem as _ContactItem;
+                if (outlookContac != null) outlookContacts.Add(outlookContac);
             }
 
             return outlookContacts;
@@ -544,12 +544,15 @@ namespace Brividor.VelriTra.Office
 
                 // The new caption is inserted at index 9 before the old entry is removed, so the
                 // old one moves to 10 and RemoveAt(10) drops it; the option count stays the same
-                // and index 10 keeps meaning the same option. The chosen date is used whatever the
-                // dialog result was.
-                cd7b4c76027a5c626b1232d44c4bb4e43.Items.Insert(9, App.Resources.LocalizedStrings.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
-                cb8ad2a207b3a1b6e1862f25d928b6c3f = frmDate.Date;
-                cd7b4c76027a5c626b1232d44c4bb4e43.Items.RemoveAt(10);
-                cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex = 9;
+                // and index 10 keeps meaning the same option. The date is used only when the
+                // dialog is confirmed.
+                if (dialogResult == DialogResult.OK)
+                {
+                    cd7b4c76027a5c626b1232d44c4bb4e43.Items.Insert(9, App.Resources.LocalizedStrings.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
+                    cb8ad2a207b3a1b6e1862f25d928b6c3f = frmDate.Date;
+                    cd7b4c76027a5c626b1232d44c4bb4e43.Items.RemoveAt(10);
+                    cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex = 9;
+                }
 
                 frmDate.Dispose();
             }
