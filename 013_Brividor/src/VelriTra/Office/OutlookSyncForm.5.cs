@@ -28,16 +28,19 @@ namespace Brividor.VelriTra.Office
             {
                 DateDialog dateSelection = new DateDialog();
                 DialogResult result = dateSelection.ShowDialog();
-                // The new label goes in at 7 and pushes the old entry to 8. That entry is then
-                // removed, so the item count and the positions of the other presets stay the same.
-                // Example: "Custom Date" at 7 becomes the label with the chosen date at 7, and the
-                // old entry at 8 is removed.
-                this.cf0a6ee9148f45f51b06466746483e24e.Items.Insert(7,Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
-                this.ce7a737fb7dba99f8f34c75d8da0abd46 = dateSelection.Date;
-                this.cf0a6ee9148f45f51b06466746483e24e.Items.RemoveAt(8);
-                // Inserting and removing items can move the selection, so index 7 is selected
-                // again.
-                this.cf0a6ee9148f45f51b06466746483e24e.SelectedIndex = 7;
+                if (result == DialogResult.OK)
+                {
+                    // The new label goes in at 7 and pushes the old entry to 8. That entry is then
+                    // removed, so the item count and the positions of the other presets stay the same.
+                    // Example: "Custom Date" at 7 becomes the label with the chosen date at 7, and the
+                    // old entry at 8 is removed.
+                    this.cf0a6ee9148f45f51b06466746483e24e.Items.Insert(7,Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
+                    this.ce7a737fb7dba99f8f34c75d8da0abd46 = dateSelection.Date;
+                    this.cf0a6ee9148f45f51b06466746483e24e.Items.RemoveAt(8);
+                    // Inserting and removing items can move the selection, so index 7 is selected
+                    // again.
+                    this.cf0a6ee9148f45f51b06466746483e24e.SelectedIndex = 7;
+                }
                 dateSelection.Dispose();
             }
             // Turn the guard back on so the next change made by the user is handled.
@@ -58,13 +61,16 @@ namespace Brividor.VelriTra.Office
             {
                 DateDialog dateSelection = new DateDialog();
                 DialogResult result = dateSelection.ShowDialog();
-                // Same insert-then-remove swap as for the to-date combo. Here the custom slot is
-                // index 9 and the old entry moves to 10 before it is removed. The list keeps its
-                // length, so index 10 is still "Sync all dates".
-                this.cc1bc46c39f267f6c3c6a91a476c7c26d.Items.Insert(9,Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
-                this.cb8ad2a207b3a1b6e1862f25d928b6c3f = dateSelection.Date;
-                this.cc1bc46c39f267f6c3c6a91a476c7c26d.Items.RemoveAt(10);
-                this.cc1bc46c39f267f6c3c6a91a476c7c26d.SelectedIndex = 9;
+                if (result == DialogResult.OK)
+                {
+                    // Same insert-then-remove swap as for the to-date combo. Here the custom slot is
+                    // index 9 and the old entry moves to 10 before it is removed. The list keeps its
+                    // length, so index 10 is still "Sync all dates".
+                    this.cc1bc46c39f267f6c3c6a91a476c7c26d.Items.Insert(9,Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
+                    this.cb8ad2a207b3a1b6e1862f25d928b6c3f = dateSelection.Date;
+                    this.cc1bc46c39f267f6c3c6a91a476c7c26d.Items.RemoveAt(10);
+                    this.cc1bc46c39f267f6c3c6a91a476c7c26d.SelectedIndex = 9;
+                }
                 dateSelection.Dispose();
             }
             else if(this.cc1bc46c39f267f6c3c6a91a476c7c26d.SelectedIndex == 10) //Sync all dates
@@ -87,10 +93,13 @@ namespace Brividor.VelriTra.Office
             {
                 DateDialog dateSelection = new DateDialog();
                 DialogResult result = dateSelection.ShowDialog();
-                this.ca805d7fc2c42f16e3e776f91c43e5ec5.Items.Insert(7, Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
-                this.ce7a737fb7dba99f8f34c75d8da0abd46 = dateSelection.Date;
-                this.ca805d7fc2c42f16e3e776f91c43e5ec5.Items.RemoveAt(8);
-                this.ca805d7fc2c42f16e3e776f91c43e5ec5.SelectedIndex = 7;
+                if (result == DialogResult.OK)
+                {
+                    this.ca805d7fc2c42f16e3e776f91c43e5ec5.Items.Insert(7, Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
+                    this.ce7a737fb7dba99f8f34c75d8da0abd46 = dateSelection.Date;
+                    this.ca805d7fc2c42f16e3e776f91c43e5ec5.Items.RemoveAt(8);
+                    this.ca805d7fc2c42f16e3e776f91c43e5ec5.SelectedIndex = 7;
+                }
                 dateSelection.Dispose();
             }
             this.c503ed161617959b61f887f371b2ccee8 = true;
