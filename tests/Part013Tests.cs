@@ -58,6 +58,12 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void AccentedFemaleNameOfTheListIsFemale()
+        {
+            Assert.True(NameHelper.IsNameFemale("Hélène"));
+        }
+
+        [Fact]
         public void NameGetsAFirstCapital()
         {
             Assert.Equal("Mario", NameHelper.MakeNameFirstUppercase("mario"));

@@ -58,7 +58,7 @@ namespace Brividor.VelriTra.People
                                                         "RAINETTE", "REINE", "ROSE", "ROXANNE", "SARA", "SOHIE", "STAR", "SUCRÉE", "TOPAZE", "TOUNE", "TRIO", "VENUS", "YOLANDE", "ZAZIE"};
 
 
-            string name2 = MakeNameAllUppercase(name);
+            string name2 = MakeNameAllUppercase(name.ToLower());
             
             char lastChar = name2[name2.Length - 1];
             if (lastChar == 'A')
@@ -75,7 +75,7 @@ namespace Brividor.VelriTra.People
             {
                 foreach (string exeption in prenomFeminin)
                 {
-                    if (name2.EndsWith(exeption))
+                    if (name2.EndsWith(MakeNameAllUppercase(exeption.ToLower())))
                         return true;
                 }
 
