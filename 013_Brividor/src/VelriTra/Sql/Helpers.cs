@@ -60,7 +60,7 @@ namespace Brividor.VelriTra.Sql
             }
 
 
-            foreach (String line in query.Split(new string[] { "\r\nGO\r\n", "\nGO\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (String line in query.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
             {
                 // Lines are trimmed, blank lines are skipped, and GO on a line of its own is
                 // matched case-insensitively.
