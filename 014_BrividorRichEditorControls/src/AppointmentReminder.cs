@@ -265,7 +265,11 @@ namespace Brividor.RichEditorControls {
             }
             set
             {
+                ReminderPrintDocument.BeginPrint -= new PrintEventHandler(ReminderPrintDocument_BeginPrint);
+                ReminderPrintDocument.PrintPage -= new PrintPageEventHandler(ReminderPrintDocument_PrintPage);
                 ReminderPrintDocument = value;
+                ReminderPrintDocument.BeginPrint += new PrintEventHandler(ReminderPrintDocument_BeginPrint);
+                ReminderPrintDocument.PrintPage += new PrintPageEventHandler(ReminderPrintDocument_PrintPage);
             }
         }
 
@@ -542,7 +546,7 @@ namespace Brividor.RichEditorControls {
                     appointmentDetails.Height);
             }
             //Text Note
-            printHere.Y += bigSpace;
+            printHere.Y += bigSpace * 3;
 
             // The notes line is left out when it holds only whitespace.
             if (NoteTextbox.Text.Trim().Length > 0)
