@@ -430,8 +430,9 @@ namespace Brividor.RichEditorControls {
 			Args.Cancel = false;
 			Args.ShowPrintDialog = showDialog;
 			// The same args object is shared by every letter. A Cancel set by a handler skips only
-			// that letter, but it stays set unless the next handler clears it.
+			// that letter; it is cleared before each letter.
 			for (int i = 0; i < howMany; i++) {
+				Args.Cancel = false;
 				if (PrintingNextLetter != null) {
 					PrintingNextLetter(i, Args);
 					if (Args.Cancel)
