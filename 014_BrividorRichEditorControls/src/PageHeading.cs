@@ -435,9 +435,8 @@ namespace Brividor.RichEditorControls
 			SizeF textSize = new SizeF();
 			if(availableSize.IsEmpty)
 			{
-				// Unlike PrintHeading, the margin width is not scaled by 14.4 here. It is passed
-				// on as it is.
-				textSize.Width = (float)marginBounds.Width;
+				// As in PrintHeading, the margin width is scaled by 14.4 into twips.
+				textSize.Width = (float)(marginBounds.Width * 14.4);
 				textSize.Height = (float)(this.textBox.Height * unitsFactor);
 			}
 			else
