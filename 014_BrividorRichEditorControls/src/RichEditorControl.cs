@@ -549,7 +549,8 @@ namespace Brividor.RichEditorControls
 				// choice saves the RTF markup.
 				if (saveFileDialog1.FilterIndex == 2)
 				{
-					fs.Write(new ASCIIEncoding().GetBytes(AdvRichEditComponent.Text), 0, AdvRichEditComponent.Text.Length);
+					byte[] textBytes = Encoding.UTF8.GetBytes(AdvRichEditComponent.Text);
+					fs.Write(textBytes, 0, textBytes.Length);
 				}
 				else
 				{
@@ -677,7 +678,7 @@ namespace Brividor.RichEditorControls
 				// Stays -1 if nothing is found before the selection, which is then reported as
 				// "not found".
 				int searchPos = -1;
-				int nextFind = 0;
+				int nextFind = this.AdvRichEditComponent.Find(searchText, 0, findOptions);
 				// Walking stops once a match reaches or passes the current selection start.
 				// searchPos then holds the last match before it.
 				while (nextFind < prevSearchStart)
@@ -2056,31 +2057,31 @@ namespace Brividor.RichEditorControls
 		#region leftAlignmentToolStripMenuItem_Click
 		private void leftAlignmentToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// A menu click only ever turns the alignment on. These items set Checked, which does
-			// not raise the Click handlers that apply alignment.
+			// A menu click only ever turns the alignment on. These items call the button Click
+			// handlers, which apply the alignment.
 			if (!tsbtnLeftAlign.Checked)
-				this.tsbtnLeftAlign.Checked = !this.tsbtnLeftAlign.Checked;
+				LeftTextAlignClicked(this.tsbtnLeftAlign, e);
 		}
 		#endregion
 		#region rightAlignmentToolStripMenuItem_Click
 		private void rightAlignmentToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (!tsbtnRightAlign.Checked)
-				this.tsbtnRightAlign.Checked = !this.tsbtnRightAlign.Checked;
+				RightAlignTextClicked(this.tsbtnRightAlign, e);
 		}
 		#endregion
 		#region centerToolStripMenuItem_Click
 		private void centerToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (!tsbtnCenter.Checked)
-				this.tsbtnCenter.Checked = !this.tsbtnCenter.Checked;
+				CenterTextAlignClicked(this.tsbtnCenter, e);
 		}
 		#endregion
 		#region justifyToolStripMenuItem_Click
 		private void justifyToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (!tsbtnJustify.Checked)
-				this.tsbtnJustify.Checked = !this.tsbtnJustify.Checked;
+				JustifyTextClicked(this.tsbtnJustify, e);
 		}
 		#endregion
 		#region backgroundColorToolStripMenuItem_Click
