@@ -492,8 +492,8 @@ namespace Brividor.RichEditorControls.StickyNotes
                 // stop timers, alarms
                 timer.Stop();
                 timer.Enabled = false;
-                // The note is closed once its alarm has fired, whatever the alarm mode.
-                this.DestroyMyself();
+                // The alarm is cleared once it has fired, whatever the alarm mode.
+                this.CancelAlarm();
             }
         }
 
