@@ -60,7 +60,7 @@ namespace Brividor.RichEditorControls.StickyNotes {
       if (dateTime==DateTime.MinValue)
         dateTimeToUse="NULL";
       else
-        dateTimeToUse=String.Format("'{0}'",dateTime);
+        dateTimeToUse=String.Format("'{0}'",dateTime.ToString("yyyy-MM-ddTHH:mm:ss",System.Globalization.CultureInfo.InvariantCulture));
       return String.Format("AlarmMode = {0}, AutoSizeOnContent = {1}, BackColour = {2}, NoteBounds = '{3}', DateTime = {4}, DeleteAfterDateTimePassed = {5}, Importance = {6}, PlainText = '{7}', RTFText = '{8}', TitleColour = {9}, WordWrap = {10}",
         (int)alarmMode,
         ((autoSizeOnContent)?1:0),
@@ -79,7 +79,7 @@ namespace Brividor.RichEditorControls.StickyNotes {
       if (dateTime==DateTime.MinValue)
         dateTimeToUse="NULL";
       else
-        dateTimeToUse=String.Format("'{0}'",dateTime);
+        dateTimeToUse=String.Format("'{0}'",dateTime.ToString("yyyy-MM-ddTHH:mm:ss",System.Globalization.CultureInfo.InvariantCulture));
       return String.Format("AlarmMode = {0}, AutoSizeOnContent = {1}, BackColour = {2}, NoteBounds = '{3}', DateTime = {4}, DeleteAfterDateTimePassed = {5}, Importance = {6}, PlainText = '{7}', RTFText = '{8}', TitleColour = {9}, WordWrap = {10}",
         (int)alarmMode,
         ((autoSizeOnContent)?1:0),
