@@ -60,17 +60,16 @@ namespace Brividor.RichEditorControls
                 } else if (isBool) {
                     CheckBox field = new CheckBox();
                     field.Dock = DockStyle.Fill;
-                    // Cuts four characters although the prefix is two, so "b_Paid" becomes the
-                    // label "id"; the date branch cuts five and the time and rich text branches
-                    // cut four in the same way.
-                    labelText = param.Substring(4);
+                    // Cuts the two-character prefix, so "b_Paid" becomes the label "Paid"; the
+                    // date, time and rich text branches cut their prefixes in the same way.
+                    labelText = param.Substring(2);
                     field.Text = labelText;
 
                     groupBox.Controls.Add(field);
                 } else if (isDate) {
                     DateTimePicker field = new DateTimePicker();
                     field.Dock = DockStyle.Fill;
-                    labelText = param.Substring(5);
+                    labelText = param.Substring(2);
                     field.Format = DateTimePickerFormat.Custom;
                     field.CustomFormat = "MMMM dd, yyyy";
 
@@ -78,7 +77,7 @@ namespace Brividor.RichEditorControls
                 } else if (isTime) {
                     DateTimePicker field = new DateTimePicker();
                     field.Dock = DockStyle.Fill;
-                    labelText = param.Substring(4);
+                    labelText = param.Substring(2);
                     field.Format = DateTimePickerFormat.Custom;
                     field.CustomFormat = "hh:mm tt";   
                     field.ShowUpDown = true;
@@ -90,13 +89,16 @@ namespace Brividor.RichEditorControls
                     field.Dock = DockStyle.Fill;
                     groupBox.Controls.Add(field);
 
-                    labelText = param.Substring(4);
+                    labelText = param.Substring(2);
                 } else if (isMultiItemList) {
                     int indexOfBracket = param.IndexOf("[");
                     labelText = param.Substring(0, indexOfBracket);
-                    // Everything after the first "[" is split on "|", so "Color[red|blue" offers
-                    // "red" and "blue"; a trailing "]" would stay on the last option.
-                    string options = param.Substring(indexOfBracket + 1);
+                    // Everything after the first "[" up to the last "]" is split on "|", so
+                    // "Color[red|blue]" offers "red" and "blue".
+                    int indexOfClosing = param.LastIndexOf("]");
+                    string options = indexOfClosing > indexOfBracket
+                        ? param.Substring(indexOfBracket + 1, indexOfClosing - indexOfBracket - 1)
+                        : param.Substring(indexOfBracket + 1);
                     string[] spOptions = options.Split('|');
 
                     ComboBox field = new ComboBox();
