@@ -220,6 +220,13 @@ namespace PrestationsDatabaseLibrary
 
       int f = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
+      param = new SqlParameter();
+      param.SourceColumn = "PrestationID";
+      param.DbType = System.Data.DbType.Int32;
+      param.ParameterName = "@PrestationID";
+
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+
       // Key used in the WHERE clause. If no row has this PID, zero rows change and the adapter
       // reports a concurrency conflict, which the commit methods handle.
       param = new SqlParameter();
@@ -322,6 +329,12 @@ namespace PrestationsDatabaseLibrary
       param = new SqlParameter("@Price2", System.Data.SqlDbType.Float, 4, "Price2");
       SqlParameter param4 = this.discountedPricesInsert.Parameters.Add(param);
 
+      param = new SqlParameter("@Price3", System.Data.SqlDbType.Float, 4, "Price3");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("@DiscountGroupID", System.Data.SqlDbType.Int, 4, "DiscountGroupID");
+      this.discountedPricesInsert.Parameters.Add(param);
+
       param = new SqlParameter("@PackageID", System.Data.SqlDbType.Int, 4, "PackageID");
       SqlParameter param7 = this.discountedPricesInsert.Parameters.Add(param);
 
@@ -384,6 +397,15 @@ namespace PrestationsDatabaseLibrary
 
       param = new SqlParameter("@Price2", System.Data.SqlDbType.Float, 4, "Price2");
       SqlParameter param4 = this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@Price3", System.Data.SqlDbType.Float, 4, "Price3");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@PrestationID", System.Data.SqlDbType.Int, 4, "PrestationID");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("@DiscountGroupID", System.Data.SqlDbType.Int, 4, "DiscountGroupID");
+      this.discountedPricesUpdate.Parameters.Add(param);
 
       param = new SqlParameter("@PackageID", System.Data.SqlDbType.Int, 4, "PackageID");
       this.discountedPricesUpdate.Parameters.Add(param);
