@@ -746,7 +746,10 @@ CREATE TABLE [dbo].[DiscountedPrice] (
 	[DiscountLevel] int NULL,
 	[DoctorFeeModificationPercent] int NULL,
 	[DateStart] datetime NULL,
-	[DoctorFeeModification] float NULL
+	[DoctorFeeModification] float NULL,
+	[DiscountedPriceID] int NULL,
+	[DoctorFeeModification_Company] float NULL,
+	[DoctorFeeModificationPercent_Company] int NULL
 )
 GO
 

@@ -181,7 +181,7 @@ namespace PrestationsDatabaseLibrary
 
             // Each discounted price of this prestation's doctor is visited in start-date order,
             // and its Cost and percentage are rewritten below.
-            SqlCommand cmd = new SqlCommand(String.Format("SELECT DateStart, DoctorFeeModification, ID FROM DiscountedPrice where DoctorId = {0} ORDER BY DateStart", prest.DoctorIndex ), connection);
+            SqlCommand cmd = new SqlCommand(String.Format("SELECT DateStart, DoctorFeeModification, DoctorFeeModificationPercent, DiscountedPriceID, DoctorFeeModification_Company, DoctorFeeModificationPercent_Company, ID FROM DiscountedPrice where DoctorId = {0} ORDER BY DateStart", prest.DoctorIndex ), connection);
             SqlParameter newPriceDate = cmd.Parameters.AddWithValue("newPriceDate", DateTime.Now.Date);
 
             // The updates run on a second connection because the reader below keeps the shared
@@ -247,7 +247,7 @@ namespace PrestationsDatabaseLibrary
                 SqlCommand cmd2 = new SqlCommand("UPDATE DiscountedPrice SET Cost = @DoctorFeeModification, PrestationID = @prestationID, " +
                     "DiscountLevel = @discountLevel, DoctorFeeModificationPercent = @modPerc where Id = @ID", localConn);
                 SqlParameter firstPrice = cmd2.Parameters.AddWithValue("@DoctorFeeModification", price);
-                SqlParameter prestationID = cmd2.Parameters.AddWithValue("@prestationID", ID);
+                SqlParameter prestationID = cmd2.Parameters.AddWithValue("@prestationID", prest.ID);
                 // Every rewritten price is set to discount level 1.
                 SqlParameter discountLevel= cmd2.Parameters.AddWithValue("@discountLevel", 1);
                 SqlParameter compPrice = cmd2.Parameters.AddWithValue("@discountedPriceCompany", discountedPriceId);
