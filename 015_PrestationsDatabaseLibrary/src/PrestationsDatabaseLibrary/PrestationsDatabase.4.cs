@@ -172,7 +172,7 @@ namespace PrestationsDatabaseLibrary
             // The rows are removed from the cached table and then committed for this appointment.
             foreach (DataRow dr in prestationsInAppointmentsTable.Select("AppointmentID=" + appointmentID.ToString()))
             {
-                prestationsInAppointmentsTable.Rows.Remove(dr);
+                dr.Delete();
             }
             
             return CommitPrestationsInAppointmentsChanges();
@@ -293,8 +293,9 @@ namespace PrestationsDatabaseLibrary
 
             // Also altmodisch laden ohne DataTable
             SqlConnection newConn = mainDatabase.CreateNewConnection();
-            SqlCommand cmd = new SqlCommand(@"SELECT p2a.ID, p2a.SortOrder, p2a.PrestationID, p2a.ParameterValues, p2a.DiscountPriceID_Used, p2a.Company_ID_Test_DiscountedPrice, p2a.ScheduleTaskID, p.Name, p.DurationOverride, p.BasePrice,
-            p.SpecialitiesNeeded, p.SpecialitiesRestricted, p.EquipmentNeeded, p.EquipmentRestricted, p.DoctorIndex, p.AllowOverlap, p.RoomType, p.ClientShouldWait, p.Code, p.MaxTime
+            SqlCommand cmd = new SqlCommand(@"SELECT p2a.ID, p2a.SortOrder, p2a.PrestationID, p2a.ParameterValues, p2a.DiscountPriceID_Used AS DiscountPrice_ID_Used, p2a.Company_ID_Test_DiscountedPrice, p2a.ScheduleTaskID, p.Name, p.DurationOverride, p.BasePrice,
+            p.SpecialitiesNeeded, p.SpecialitiesRestricted, p.EquipmentNeeded, p.EquipmentRestricted, p.DoctorIndex, p.AllowOverlap, p.RoomType, p.ClientShouldWait, p.Code, p.MaxTime,
+            p.ProbPat, p.ProbDoc, p.ACheckDoc, p.ACheckPat
             FROM PrestationsInAppointments AS p2a
             INNER JOIN Prestations as p
             ON p2a.PrestationID = p.ID
@@ -682,7 +683,7 @@ namespace PrestationsDatabaseLibrary
 
                         if (!string.IsNullOrEmpty(prestationCode))
                         {
-                            string isLoebeOrThyroidLabTest = (string)reader["AssociatedLab"];
+                            string isLoebeOrThyroidLabTest = reader["AssociatedLab"] as string ?? "";
 
                             if (returnList.ContainsKey(prestationCode))
                             {
