@@ -266,8 +266,8 @@ WHERE dp1.PrestationID = " + prestation.ID.ToString());
         }
         /// <summary>
         /// dp.Prestation must be set, since its DoctorIndex and ID fill the parameters. Returns
-        /// false only for a DataException; other exceptions propagate after the connection is
-        /// closed.
+        /// false for a DataException or a null discount list; other exceptions propagate after
+        /// the connection is closed.
         /// </summary>
         private bool InsertDiscountedPrice(DiscountedPrice dp)
         {
@@ -276,9 +276,9 @@ WHERE dp1.PrestationID = " + prestation.ID.ToString());
             discountedPricesInsert.Parameters["PrestationID"].Value = presTask.ID;
             if (dp.DiscountedPriceList == null)
             {
-                // The message box does not stop execution. The next line still reads
-                // dp.DiscountedPriceList.ID.
+                // The price cannot be stored without a list, so nothing is inserted.
                 DialogResult result = MessageBox.Show("Some Discount is null");
+                return false;
             }
             discountedPricesInsert.Parameters["DiscountedPriceListID"].Value = dp.DiscountedPriceList.ID;
             discountedPricesInsert.Parameters["Cost"].Value = dp.Cost;
