@@ -253,8 +253,8 @@ namespace PrestationsDatabaseLibrary
             {
                 if (prestationAvailability.ToDelete)
                 {
-                    sqlCommand = new SqlCommand(SQLStrings.SavePrestationAvailabilities_Delete, connection);
-                    var prestationIDParameter = sqlCommand.Parameters.AddWithValue("@PrestationID", prestation.ID);
+                    sqlCommand = new SqlCommand("DELETE FROM PrestationAvailabilities WHERE ID = @ID", connection);
+                    var prestationIDParameter = sqlCommand.Parameters.AddWithValue("@ID", prestationAvailability.ID);
                     int rowsAffected = sqlCommand.ExecuteNonQuery();
                     sqlCommand.Dispose();
                 }
