@@ -121,6 +121,12 @@ namespace VisitsDatabaseLibrary
             int int5ValuePar = thumbUpdate.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
+            parameter.SourceColumn = "Int6Value";
+            parameter.DbType = System.Data.DbType.String;
+            parameter.ParameterName = "@Int6Value";
+            int int6ValuePar = thumbUpdate.Parameters.Add(parameter);
+
+            parameter = new SqlParameter();
             parameter.SourceColumn = "Thumbnail";
             parameter.DbType = System.Data.DbType.Binary;
             parameter.ParameterName = "@Thumbnail";
