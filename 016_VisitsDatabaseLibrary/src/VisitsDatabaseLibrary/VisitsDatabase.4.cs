@@ -160,6 +160,8 @@ namespace VisitsDatabaseLibrary
             options.AllKindOfVisitDetailsSettings.CopyTo(allSettings, 0);
             options.VisitValuesSettings.CopyTo(allSettings, options.AllKindOfVisitDetailsSettings.Length);
             connection.Open();
+            try
+            {
             foreach (VisitDetailSettings setting in allSettings)
             {
                 SqlCommand nextGetID = new SqlCommand();
@@ -180,7 +182,11 @@ namespace VisitsDatabaseLibrary
                 int n = nextGetID.ExecuteNonQuery();
                 nextGetID.Dispose();
             }
-            connection.Close();
+            }
+            finally
+            {
+                connection.Close();
+            }
         }
 
         public VisitDetailSettings[] LoadDetailAndValuesSettings(int doctorIndex)
@@ -195,6 +201,8 @@ namespace VisitsDatabaseLibrary
             // stored row, after the shift below, must fall inside that range.
             VisitDetailSettings[] allSettings = new VisitDetailSettings[Enum.GetValues(typeof(VisitDetailsType)).Length];
             connection.Open();
+            try
+            {
             int i = 0;
             int gen;
             // Always get all, in case we have older doctors without all types are introduced. Get defaults as necessary
@@ -251,7 +259,12 @@ namespace VisitsDatabaseLibrary
                     return VisitControlOptions.CreateDefaultDetailAndValuesSettings();
                 }
             }
-            connection.Close();
+            }
+            finally
+            {
+                // Closing the connection also ends any reader still open on it.
+                connection.Close();
+            }
             return allSettings;
         }
 
