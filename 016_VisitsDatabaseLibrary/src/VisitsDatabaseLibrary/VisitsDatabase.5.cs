@@ -298,6 +298,9 @@ namespace VisitsDatabaseLibrary
                 }
                 catch
                 {
+                    reader.Close();
+                    selectCommand.Connection.Close();
+                    selectCommand.Connection.Dispose();
                     return null;
                 }
             }
