@@ -383,15 +383,15 @@ namespace VisitsDatabaseLibrary
                     StringBuilder thumbnailJoin = query2.AppendFormat(LocalizedStrings.AndMedia,
                         visitsTableName, thumbnailsTableName);
 
-                    if ((bool)findVisitData.withImages)
+                    if (findVisitData.withImages == true)
                     {
                         query2 = query2.Append(LocalizedStrings.AndMediaImages);
                     }
-                    if ((bool)findVisitData.withSounds)
+                    if (findVisitData.withSounds == true)
                     {
                         query2 = query2.Append(LocalizedStrings.AndMediaSounds);
                     }
-                    if ((bool)findVisitData.withVideos)
+                    if (findVisitData.withVideos == true)
                     {
                         query2 = query2.Append(LocalizedStrings.AndMediaVideos);
                     }
