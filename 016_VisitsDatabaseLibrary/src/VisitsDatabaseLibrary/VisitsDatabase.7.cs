@@ -75,7 +75,7 @@ namespace VisitsDatabaseLibrary
             bool hasResult = dataReader.Read();
             // Headers and values are interleaved as header, value, header, value, so the result
             // holds 48 strings. Column i of the visits row pairs with DetailAndValuesSettings[i].
-            for (int i = 0; i < 24; i++)
+            for (int i = 0; hasResult && i < 24; i++)
             {
                 resultsList.Add(options.DetailAndValuesSettings[i].text);
                 resultsList.Add((string)GetNullableTypeFromDB(dataReader[i]));
@@ -86,7 +86,7 @@ namespace VisitsDatabaseLibrary
             connection.Close();
             connection.Dispose();
 
-            return resultsList.ToArray();
+            return hasResult ? resultsList.ToArray() : null;
         }
 
 
@@ -117,9 +117,9 @@ namespace VisitsDatabaseLibrary
                 }
             }
             // This strips the " AND" left after the last appended condition.
-            whereClause = whereClause.Remove(whereClause.Length - " AND".Length);
+            whereClause = whereClause == "WHERE" ? "" : whereClause.Remove(whereClause.Length - " AND".Length);
 
-            string commandText = string.Format("SELECT {0}.mediaID,{0}.visitID,{0}.viewTitle,{0}.title," +
+            string commandText = string.Format("SELECT {0}.mediaID,{0}.ID,{0}.visitID,{0}.viewTitle,{0}.title," +
                 "{0}.description,{0}.tags,{0}.type,{0}.caption,EditTime,CreationTimeStamp " +
                 "FROM {0} " +
                 "INNER JOIN {1} ON {1}.visitID={0}.visitID INNER JOIN {2} ON {1}.appointmentID={2}.appointmentID " +
@@ -183,7 +183,10 @@ namespace VisitsDatabaseLibrary
                     resultsList.Add(newVisitMedia);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                mainDB.DataExceptionCaught(ex);
+            }
             finally
             {
                 if (dataReader != null)
@@ -463,8 +466,7 @@ namespace VisitsDatabaseLibrary
             }
             try
             {
-                command.ExecuteNonQuery();
-                success = true;
+                success = command.ExecuteNonQuery() > 0;
             }
             catch (Exception ex)
             {
@@ -478,8 +480,7 @@ namespace VisitsDatabaseLibrary
                     connection.Close();
             }
 
-            // The exact-path delete runs only when the pattern delete threw. A pattern delete that
-            // succeeds but removes nothing never falls through to it.
+            // The exact-path delete runs when the pattern delete threw or removed nothing.
             if (!success)
             {
                 item = basePath + "\\" + mediaID.ToString();
