@@ -298,6 +298,7 @@ namespace VisitsDatabaseLibrary
             // execution, because the adapter will not fill it from a row.
             SqlParameter param = new SqlParameter();
             param.ParameterName = "@Id";
+            param.Value = 0;
             param.DbType = DbType.Int32;
             visSelect.Parameters.Add(param);
 
@@ -325,6 +326,12 @@ namespace VisitsDatabaseLibrary
             // ID is bound from the row, but the insert text does not list it; the server generates
             // it. SCOPE_IDENTITY at the end of the insert text returns the new value to the row.
             SqlParameter idParam2 = visInsert.Parameters.Add(idParam);
+
+            SqlParameter clientIDParam = new SqlParameter();
+            clientIDParam.SourceColumn = "ClientID";
+            clientIDParam.DbType = DbType.Int32;
+            clientIDParam.ParameterName = "@ClientID";
+            visInsert.Parameters.Add(clientIDParam);
 
             SqlParameter visitDateParam = new SqlParameter();
             visitDateParam.SourceColumn = "VisitDate";
@@ -486,6 +493,7 @@ namespace VisitsDatabaseLibrary
 
             SqlParameter param = new SqlParameter();
             param.ParameterName = "@Id";
+            param.Value = 0;
             param.DbType = DbType.Int32;
             visSelect.Parameters.Add(param);
         }
@@ -501,6 +509,12 @@ namespace VisitsDatabaseLibrary
             idParam.DbType = DbType.Int32;
             idParam.ParameterName = "@ID";
             SqlParameter idParam2 = visInsert.Parameters.Add(idParam);
+
+            SqlParameter clientIDParam = new SqlParameter();
+            clientIDParam.SourceColumn = "ClientID";
+            clientIDParam.DbType = DbType.Int32;
+            clientIDParam.ParameterName = "@ClientID";
+            visInsert.Parameters.Add(clientIDParam);
         }
 
         private void SetRestrictedSelectText()
@@ -606,8 +620,8 @@ namespace VisitsDatabaseLibrary
             detailValues = string.Join(", ", detailColumnNames);
             details = "@" + string.Join(", @", detailColumnNames);
 
-            detailValues += string.Join(", ", valuesColumnNames);
-            details = details + "@" + string.Join(", @", valuesColumnNames);
+            detailValues += ", " + string.Join(", ", valuesColumnNames);
+            details = details + ", @" + string.Join(", @", valuesColumnNames);
 
             // The trailing SELECT SCOPE_IDENTITY() returns the identity created by this insert
             // within the same scope. The adapter maps it back onto the inserted row.
