@@ -80,6 +80,7 @@ namespace Brividor.SyncLibrary
             }
             catch
             {
+                Initialized = false;
                 LogMe("Initialization failed");
                 return false;
             }
@@ -140,7 +141,14 @@ namespace Brividor.SyncLibrary
         /// </summary>
         private static void GoogleSyncTimer_Tick(object sender, EventArgs e)
         {
-            MainSyncDOToGCalendar();
+            try
+            {
+                MainSyncDOToGCalendar();
+            }
+            catch (Exception ex)
+            {
+                LogMe("Sync failed: " + ex.Message);
+            }
         }
 
         #endregion
@@ -361,25 +369,30 @@ namespace Brividor.SyncLibrary
             }
             DateTime startTime = DateTime.Now;
 
-            // With all doctors selected, each doctor gets its own pass and its own window, counted
-            // from the current time.
-            if (mainDatabase.CurrentDoctor == Doctor.allDoctors)
+            try
             {
-                for (int doctorIndex = 0; doctorIndex < Doctor.DoctorCount; doctorIndex++)
+                // With all doctors selected, each doctor gets its own pass and its own window, counted
+                // from the current time.
+                if (mainDatabase.CurrentDoctor == Doctor.allDoctors)
                 {
-                    MainSyncDOToGCalendar(DateTime.Now.AddDays(-options.SyncIntervalDaysBeforeToday), DateTime.Now.AddDays(options.SyncIntervalDaysAfterToday), doctorIndex);
+                    for (int doctorIndex = 0; doctorIndex < Doctor.DoctorCount; doctorIndex++)
+                    {
+                        MainSyncDOToGCalendar(DateTime.Now.AddDays(-options.SyncIntervalDaysBeforeToday), DateTime.Now.AddDays(options.SyncIntervalDaysAfterToday), doctorIndex);
+                    }
                 }
-            }
-            else
-            {
-                MainSyncDOToGCalendar(DateTime.Now.AddDays(-options.SyncIntervalDaysBeforeToday), DateTime.Now.AddDays(options.SyncIntervalDaysAfterToday), mainDatabase.CurrentDoctor.DoctorIndex);
-            }
+                else
+                {
+                    MainSyncDOToGCalendar(DateTime.Now.AddDays(-options.SyncIntervalDaysBeforeToday), DateTime.Now.AddDays(options.SyncIntervalDaysAfterToday), mainDatabase.CurrentDoctor.DoctorIndex);
+                }
 
-            lastSyncTime = DateTime.Now - startTime;
-
-            if (showSplashScreen == true)
+                lastSyncTime = DateTime.Now - startTime;
+            }
+            finally
             {
-                SplashScreen.CloseForm();
+                if (showSplashScreen == true)
+                {
+                    SplashScreen.CloseForm();
+                }
             }
 
         }
