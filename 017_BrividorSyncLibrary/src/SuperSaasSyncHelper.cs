@@ -223,16 +223,25 @@ namespace Brividor.SyncLibrary
         /// </summary>
         static void SuperSaasSyncTimer_Tick(object sender, EventArgs e)
         {
-            if (options.PromptBeforeSyncing)
+            ((Timer)sender).Stop();
+            try
             {
-                if (MessageBox.Show("Eseguire la sincronizzazione a SuperSaas ?", "SuperSaas", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (options.PromptBeforeSyncing)
+                {
+                    if (MessageBox.Show("Eseguire la sincronizzazione a SuperSaas ?", "SuperSaas", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    {
+                        MainSyncDOToSuperSaasCalendar();
+                    }
+                }
+                else
                 {
                     MainSyncDOToSuperSaasCalendar();
                 }
             }
-            else
+            finally
             {
-                MainSyncDOToSuperSaasCalendar();
+                if (timer != null && timer == sender)
+                    timer.Start();
             }
         }
 
@@ -294,9 +303,10 @@ namespace Brividor.SyncLibrary
             }
             var DoToSaasIDLinks = doToSaasIDLinks[saasCalendarId];
 
-            // GetAppointments returns null on an API or JSON error, and the loop below does not
-            // check for that.
+            // GetAppointments returns null on an API or JSON error; then no booking is found.
             var allAppointments = GetAppointments(saasCalendarId);
+            if (allAppointments == null)
+                return null;
 
             foreach (var ONappointment in allAppointments)
             {
@@ -775,10 +785,9 @@ namespace Brividor.SyncLibrary
                     {
                         if (HasAppointmentChanged(inSaas, inDoApp))
                         {
-                            // The wrapper writes to every calendar of the appointment's doctor,
-                            // not only to calendarSyncConfig. Its return value is ignored; only
-                            // keepGoing ends the run.
-                            UpdateAppointment(inDoApp);
+                            // Only calendarSyncConfig is written. The return value is ignored;
+                            // only keepGoing ends the run.
+                            UpdateAppointment(inDoApp, calendarSyncConfig);
                             if (!keepGoing)
                                 return false;
 
@@ -787,7 +796,7 @@ namespace Brividor.SyncLibrary
                     }
                     else
                     {
-                        InsertAppointment(inDoApp);
+                        InsertAppointment(inDoApp, calendarSyncConfig);
                         if (!keepGoing)
                             return false;
 
@@ -806,7 +815,7 @@ namespace Brividor.SyncLibrary
                     Appointment matching = filteredDoAppsSyncedInSaas.Find((x) => (x.RealAppointmentID == inSaas.RealAppointmentID));
                     if (matching == null)
                     {
-                        DeleteAppointmentByDoctorIndex(inSaas.RealAppointmentID, doctorIndex);
+                        DeleteAppointment(inSaas.RealAppointmentID, doctorIndex, calendarSyncConfig);
                         if (!keepGoing)
                             return false;
 
@@ -822,8 +831,8 @@ namespace Brividor.SyncLibrary
             {
                 keepGoing = LogError("Errore generale durante sincronizzazione, stadio: " + stage, ex);
                 MessageBox.Show("Errore generale durante sincronizzazione, stadio: " + stage);
-                // Rethrows after logging; the caller on the timer or at close has no handler.
-                throw ex;
+                // Returns false after logging, like the other failure paths.
+                return false;
             }
         }
 
