@@ -31,6 +31,8 @@ namespace App.Resources
 
 		public static System.Drawing.Text.PrivateFontCollection BarcodeFonts;
 
+		private static IntPtr barcodeFontMemory;
+
 		private static RecipesControlSettings settings;
 
 		/// <summary>
@@ -73,7 +75,8 @@ namespace App.Resources
 			Marshal.Copy(ImageResources.barcode39font, 0, intPtr, length);
 			BarcodeFonts = new System.Drawing.Text.PrivateFontCollection();
 			BarcodeFonts.AddMemoryFont(intPtr, length);
-			Marshal.FreeCoTaskMem(intPtr);
+			// The memory stays allocated for as long as the collection and its fonts use it.
+			barcodeFontMemory = intPtr;
 			// The family is looked up in the private collection, not among installed fonts. The
 			// same family gives the small 8pt name font and the 22pt barcode font.
 			FontFamily fontFamily = new FontFamily(StringDecoder.ReadPackedString(24342), BarcodeFonts);
