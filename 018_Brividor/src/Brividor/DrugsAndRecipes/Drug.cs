@@ -219,7 +219,7 @@ namespace Brividor.DrugsAndRecipes {
 		public static int GetNotaAIFA(string notaAIFAText) {
 			int notaAIFA = 0;
 			try {
-				string notaASD = notaAIFAText.Substring(notaAIFAText.IndexOf("NOTA AIFA") + 5, 2);
+				string notaASD = notaAIFAText.Substring(notaAIFAText.IndexOf("NOTA AIFA") + "NOTA AIFA".Length).TrimStart().Substring(0, 2);
 				// A single-digit note is followed by a non-digit, so only the first character is
 				// parsed.
 				if (!char.IsNumber(notaASD[1]))
