@@ -113,11 +113,11 @@ namespace Brividor.DrugsAndRecipes
         }
         private void listViewExtendedInfo_MouseDoubleClick(object sender,MouseEventArgs e)
         {
-            if (listViewExtendedInfo.SelectedItems.Count > 0)
+            if (listViewExtendedInfo.SelectedItems.Count > 0 && listViewExtendedInfo.SelectedItems[0].SubItems.Count > 1)
             {
                 string title=listViewExtendedInfo.SelectedItems[0].Text;
-                // Assumes every row has a value subitem; both the "no information" row and any row
-                // without one would throw here.
+                // Only rows with a value subitem get here; the "no information" row and any row
+                // without one are skipped by the check above.
                 string value=listViewExtendedInfo.SelectedItems[0].SubItems[1].Text;
 
                 TabPage page = new TabPage(title);
