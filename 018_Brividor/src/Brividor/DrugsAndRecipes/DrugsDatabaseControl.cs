@@ -147,7 +147,6 @@ namespace Brividor.DrugsAndRecipes
                 string version = "15.0;Jet OLEDB:Engine Type=";
                 string engine = "24";
                 cnn = new OleDbConnection("Data Source=" + opts.DatabaseFile + ";Provider=" + provider + version + engine + connString);
-                cnn = new OleDbConnection("File Name=" + opts.DatabaseFile + ";Provider=" + provider + version + engine + connString);
 
                 string command = "Select date from HardwareIdDate where HardwareKey=?";
                 OleDbCommand cmd = new OleDbCommand(command, cnn);
@@ -417,7 +416,7 @@ namespace Brividor.DrugsAndRecipes
             if (textBox6.Text.Length > 0)
                 whereAndOrderClause += String.Format(" AND Prezzo = {0}", SafeCast.ReplaceTokens(textBox6.Text));
             if (tbActiveIngredient.Text.Length > 0)
-                whereAndOrderClause = whereAndOrderClause + " AND Prezzo >= " + SafeCast.ReplaceTokens(tbActiveIngredient.Text);
+                whereAndOrderClause = whereAndOrderClause + " AND PrincipioAttivo LIKE '*" + SafeCast.ReplaceTokens(tbActiveIngredient.Text) + "*'";
             if (cb_PriceType.SelectedIndex != 0)
             {
                 if (cb_PriceType.SelectedIndex == 1)
@@ -428,9 +427,9 @@ namespace Brividor.DrugsAndRecipes
             if (comboBox2.SelectedIndex != 0)
             {
                 if (comboBox2.SelectedIndex == 1)
-                    whereAndOrderClause += " AND Informato Farmaco = 'S'";
+                    whereAndOrderClause += " AND [Informato Farmaco] = 'S'";
                 else
-                    whereAndOrderClause += " AND Informato Farmaco = '" + SafeCast.ReplaceTokens(comboBox2.SelectedItem.ToString()) + "'";
+                    whereAndOrderClause += " AND [Informato Farmaco] = '" + SafeCast.ReplaceTokens(comboBox2.SelectedItem.ToString()) + "'";
             }
             if (cb_FormaFarm.SelectedIndex != 0)
             {
@@ -468,7 +467,7 @@ namespace Brividor.DrugsAndRecipes
             }
 
             // Count the results
-            OleDbCommand countQuery = new OleDbCommand("SELECT Count(*) " + whereAndOrderClause);
+            OleDbCommand countQuery = new OleDbCommand("SELECT Count(*) FROM DatiERicette WHERE 1=1" + whereAndOrderClause);
             countQuery.Connection = cnn;
             int resultCount = 0;
             try
@@ -504,7 +503,7 @@ namespace Brividor.DrugsAndRecipes
                 SplashScreen.StartSplashScreen(false, false, false, true); 
             }
 
-            da.SelectCommand.CommandText = da.SelectCommand.CommandText + whereAndOrderClause;
+            da.SelectCommand.CommandText = da.SelectCommand.CommandText + " WHERE 1=1" + whereAndOrderClause;
 
             int rows = da.Fill(dt);
 
@@ -512,7 +511,7 @@ namespace Brividor.DrugsAndRecipes
             lvResults.Items.Clear();
             int columnCounter = 0;
 
-            DataRow[] resultRows = dt.Select(whereAndOrderClause);
+            DataRow[] resultRows = dt.Select("1=1" + whereAndOrderClause);
             
             ListViewItem[] toAdd = new ListViewItem[resultRows.Length];
 
