@@ -158,10 +158,16 @@ namespace Brividor.DrugsAndRecipes
             try
             {
                 FileStream fs = System.IO.File.OpenRead(file);
-                DrugsDatabaseOptions options = (DrugsDatabaseOptions)formatter.Deserialize(fs);
-                fs.Close();
-                fs.Dispose();
-                return options;
+                try
+                {
+                    DrugsDatabaseOptions options = (DrugsDatabaseOptions)formatter.Deserialize(fs);
+                    return options;
+                }
+                finally
+                {
+                    fs.Close();
+                    fs.Dispose();
+                }
             }
             catch (Exception e)
             {
