@@ -228,7 +228,7 @@ namespace Brividor.DrugsAndRecipes
                 drf.PatientName = txt_PatientName.Text;
                 drf.PatientAddress = txt_PatientAddress.Text;
                 drf.PatientCodiceFiscale = getFragmentedStringFromActiveControls(txt_CFDig, 16);
-                drf.PatientBirthDate = (DateTime)lbl_BirthDate.Tag;
+                if (lbl_BirthDate.Tag is DateTime) drf.PatientBirthDate = (DateTime)lbl_BirthDate.Tag;
                 drf.Flags[0] = chk_Flags1.Checked;
                 drf.Flags[5] = chk_Flags6.Checked;
                 drf.Flags[6] = chk_Flags7.Checked;
@@ -396,7 +396,7 @@ namespace Brividor.DrugsAndRecipes
                 notaCUF = Drug.GetNotaAIFA3Chars(drug.NotaAIFA2);
                 if (notaCUF == null)
                 {
-                    displayFragmentedStringOnControls(txt_NotaCUF, StringDecoder.ReadPackedString(18999), 3);
+                    displayFragmentedStringOnControls(first ? txt_NotaCUF : txt_NotaCUF2, StringDecoder.ReadPackedString(18999), 3);
                     return;
                 }
             }
@@ -420,14 +420,14 @@ namespace Brividor.DrugsAndRecipes
                     {
                         txt_PatientAddress.Text = selectedPatient.Address.Replace(StringDecoder.ReadPackedString(19006), StringDecoder.ReadPackedString(19011));
                     }
-                    catch { }
+                    catch { txt_PatientAddress.Text = ""; }
 
                     try
                     {
                         selectedPatient.TaxIDNumber = selectedPatient.TaxIDNumber.Replace(StringDecoder.ReadPackedString(975), "");
                         displayFragmentedStringOnControls(txt_CFDig, selectedPatient.TaxIDNumber, 16);
                     }
-                    catch { }
+                    catch { displayFragmentedStringOnControls(txt_CFDig, null, 16); }
 
                     lbl_BirthDate.Text = selectedPatient.BirthDate.ToShortDateString();
                     lbl_BirthDate.Tag = selectedPatient.BirthDate;
