@@ -186,7 +186,7 @@ namespace Brividor.DrugsAndRecipes
 				{
 					AddRecipeToListView(listViewSaved, recipeFields);
 				}
-				RecipePrinter.Settings = value;
+				RecipePrinter.Settings = options;
 			}
 		}
 
