@@ -40,7 +40,7 @@ namespace Brividor.ImageToolsLibrary.ImageMetadata
         public Image Image
         {
             get { return img; }
-            set { img = value; }
+            set { img = value; props = null; }
         }
 
         // 9/26 changed because it couldn't convert directly from ushort to uint
@@ -236,8 +236,7 @@ namespace Brividor.ImageToolsLibrary.ImageMetadata
         {
             get
             {
-                // The table is built once on first read and is not rebuilt when Image is set, so
-                // it keeps the earlier image's tags.
+                // The table is built on first read and built again after Image is set.
                 if (props == null)
                 {
                     props = new Hashtable();
