@@ -392,7 +392,7 @@ namespace Brividor.ImageToolsLibrary {
 			try {
 				ManagementScope scope=new ManagementScope(@"\root\cimv2");
 				scope.Connect();
-				ManagementObjectSearcher oSearcher=new ManagementObjectSearcher("SELECT DefaultPrinter  FROM  Win32_Printer  WHERE  Attributes = 2");
+				ManagementObjectSearcher oSearcher=new ManagementObjectSearcher("SELECT DefaultPrinter  FROM  Win32_Printer");
 				if(oSearcher.Get().Count>0) 
 					return true;
 			} catch {
@@ -533,8 +533,8 @@ namespace Brividor.ImageToolsLibrary {
 					pageSetupDialog1.AllowMargins=true;
 					if(pageSetupDialog1.ShowDialog()==DialogResult.OK) {
 						bSetting=false;
-						txtMarginY.Text=String.Format("{0}",(int)(pageSettings.Margins.Left/inchTocm));
-						txtMarginX.Text=String.Format("{0}",(int)(pageSettings.Margins.Top /inchTocm));
+						txtMarginY.Text=String.Format("{0}",(int)(pageSettings.Margins.Left/10));
+						txtMarginX.Text=String.Format("{0}",(int)(pageSettings.Margins.Top /10));
 						bSetting=true;
 						if(chkStretch.Checked) {
 							if(GetImagePosition()) onDynamicChange();
