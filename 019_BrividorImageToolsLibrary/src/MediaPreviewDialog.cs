@@ -210,7 +210,7 @@ namespace Brividor.ImageToolsLibrary
     }
     /// <summary>
     /// Returns the stored image itself when the size boxes match it, otherwise a new resized
-    /// Bitmap. An unparsable box falls back to that dimension of the stored image. Requires an
+    /// Bitmap. An unparsable or non-positive box falls back to that dimension of the stored image. Requires an
     /// image to have been set.
     /// </summary>
     public Image Image
@@ -219,10 +219,10 @@ namespace Brividor.ImageToolsLibrary
       {
         int w = imageVal.Width;
         int h = imageVal.Height;
-        if (!int.TryParse(imageWidthTextBox.Text, out w))
+        if (!int.TryParse(imageWidthTextBox.Text, out w) || w <= 0)
           w = imageVal.Width;
         bool heightSuccess = int.TryParse(imageHeightTextBox.Text, out h);
-        if (!heightSuccess)
+        if (!heightSuccess || h <= 0)
           h = imageVal.Height;
 
         if (w == imageVal.Width && h == imageVal.Height)
