@@ -264,18 +264,20 @@ namespace Brividor.ImageToolsLibrary
         public Image Image
         {
             get { return _image; }
-            // The caller's image goes straight into the PictureBox, while a clone is kept in
-            // _image as the source for every rescale. The previous clone is disposed before it is
-            // replaced.
+            // A clone of the caller's image goes into the PictureBox, while another clone is kept
+            // in _image as the source for every rescale. The previous clone is disposed before it
+            // is replaced.
             set
             {
-                _pbx_picture.Image = value;
+                _pbx_picture.Image = value != null ? (Image)value.Clone() : null;
                 // Resolution and measurements belong to the previous image, so they are reset
                 // before the new one is read.
                 _currentDotsPerMm = _dotsPerMm = 0.0;
                 _measurePoints.Clear();
                 if (!FitImageToSize) FromTop();
                 if (_image != null) _image.Dispose();
+                if (_cachedResizedImage != null) _cachedResizedImage.Dispose();
+                _cachedResizedImage = null;
                 if (value != null)
                 {
                     _image = (Image)value.Clone();
@@ -566,12 +568,12 @@ namespace Brividor.ImageToolsLibrary
 
         /// <summary>
         /// The zoom limit is chosen so that the zoomed bitmap stays near 30,000,000 pixels. The
-        /// division is integer. For example, 1000x1000 gives 30, and sqrt(30) is about 5.48.
+        /// division is done in floating point. For example, 1000x1000 gives 30, and sqrt(30) is about 5.48.
         /// </summary>
         private double GetMaxZoomFactor(Image img)
         {
-            long imgSize = img.Width * img.Height;
-            double maxZoomFactor = Math.Sqrt((double)(30000000 / imgSize));
+            long imgSize = (long)img.Width * img.Height;
+            double maxZoomFactor = Math.Sqrt(30000000.0 / (double)imgSize);
             return maxZoomFactor;
         }
         #endregion
@@ -596,11 +598,11 @@ namespace Brividor.ImageToolsLibrary
         }
 
         /// <summary>
-        /// Divides by ten times _dotsPerMm. For example, 378 pixels at 3.78 gives 378 / 37.8 = 10.
+        /// Divides by _dotsPerMm. For example, 378 pixels at 3.78 gives 378 / 3.78 = 100.
         /// </summary>
         private double getMMfromPixel(double pixelCount)
         {
-            return pixelCount / (_dotsPerMm * 10);
+            return pixelCount / _dotsPerMm;
         }
 
         private double getMMLengthOfLine(Point fromPoint, Point toPoint)
@@ -898,18 +900,20 @@ namespace Brividor.ImageToolsLibrary
             // Grid spacing in screen pixels is millimetres times dots per mm times zoom. For
             // example, 5 mm at 3.78 dots/mm and zoom 1 gives 18 pixels. A spacing that truncates
             // to 0 draws no grid.
-            if (_desiredDotsSpacing != 0.0)
+            if (_desiredDotsSpacing != 0.0 && _image != null)
             {
                 int wantedDotsSpacing = (int)(_desiredDotsSpacing * _dotsPerMm * CurrentZoomFactor);
+                int gridWidth = (int)(_image.Width * CurrentZoomFactor);
+                int gridHeight = (int)(_image.Height * CurrentZoomFactor);
                 if (wantedDotsSpacing > 0)
                 {
-                    for (int points = 0; points < _image.Width; points = points + wantedDotsSpacing)
+                    for (int points = 0; points < gridWidth; points = points + wantedDotsSpacing)
                     {
-                        e.DrawLine(_grid_pen, points, 0, points, _image.Height);
+                        e.DrawLine(_grid_pen, points, 0, points, gridHeight);
                     }
-                    for (int points = 0; points < _image.Height; points = points + wantedDotsSpacing)
+                    for (int points = 0; points < gridHeight; points = points + wantedDotsSpacing)
                     {
-                        e.DrawLine(_grid_pen, 0, points, _image.Width, points);
+                        e.DrawLine(_grid_pen, 0, points, gridWidth, points);
                     }
                 }
             }
