@@ -121,7 +121,12 @@ namespace Brividor.ImageToolsLibrary
         /// </summary>
         public ImageList StateImageList
         {
-            set { _stateList = value; }
+            set
+            {
+                _stateList = value;
+                if (base.View != View.LargeIcon)
+                    base.StateImageList = _stateList;
+            }
         }
 
 
