@@ -192,7 +192,7 @@ namespace Brividor.WeeklyScheduleControl
             // "no default practitioner".
             if (cbDoctors.SelectedIndex == 0)
                 colour.DefaultForDoctorIndex = 0;
-            else
+            else if (cbDoctors.SelectedIndex > 0)
                 colour.DefaultForDoctorIndex = (cbDoctors.SelectedItem as Doctor).DoctorIndex;
         }
 
