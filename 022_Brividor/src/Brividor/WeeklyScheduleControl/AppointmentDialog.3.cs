@@ -205,7 +205,7 @@ namespace Brividor.WeeklyScheduleControl
 				// A company is listed once even when several discounted prestations point to it:
 				// the Contains check skips names already in the string, which also skips a name
 				// that is a substring of one already present.
-				foreach (PrestationInApp prestation in appointment.Prestations) {
+				foreach (PrestationInApp prestation in appointment.Prestations ?? new List<PrestationInApp>()) {
 					if (prestation.DiscountedPrice != null && prestation.DiscountedPriceCompany != null) {
 						Patient company = scheduleControl.ScheduleDB.ClientSupplier.GetPatient(prestation.DiscountedPriceCompany.ID, false);
 						// Only societies whose bill is linked with the company are named as payer;
