@@ -28,6 +28,9 @@ namespace Brividor.WeeklyScheduleControl
 
             Stream reportDefinition;
 
+            if (string.IsNullOrEmpty(report.ReportEmbeddedResource))
+                return;
+
             // A report that does not parse as XML leaves the viewer untouched and the call returns
             // silently.
             try
@@ -242,7 +245,7 @@ namespace Brividor.WeeklyScheduleControl
 
             // Changing the resource name discards any definition loaded by ApplyXmlReplacements,
             // so header replacements are lost after a layout switch.
-            reportViewer1.LocalReport.ReportEmbeddedResource = "WeeklyScheduleControlLib.Reports.Task_" + reportTypeString + ".rdlc";
+            reportViewer1.LocalReport.ReportEmbeddedResource = "WeeklyScheduleControl.Reports.Task_" + reportTypeString + ".rdlc";
             refreshInfo();
         }
 
