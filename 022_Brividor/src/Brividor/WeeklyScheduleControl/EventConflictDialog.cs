@@ -104,16 +104,16 @@ namespace Brividor.WeeklyScheduleControl
 			// With no row selected, indexing SelectedIndices throws and the result falls back to
 			// -1, the same as override.
 			try
-			{selectedIndex = listView1.SelectedIndices[0];}
+			{selectedIndex = listView1.SelectedIndices[0]*2;}
 			catch
 			{selectedIndex = -1;}
 		}
 
 		private void btnSecond_Click(object sender, System.EventArgs e)
 		{
-			// Row 3 with the second booking selected gives 3+1 = 4.
+			// Row 3 with the second booking selected gives 2*3+1 = 7.
 			try
-			{selectedIndex = listView1.SelectedIndices[0]+1;}
+			{selectedIndex = listView1.SelectedIndices[0]*2+1;}
 			catch
 			{selectedIndex = -1;}
 		}
