@@ -619,7 +619,7 @@ namespace Brividor.WeeklyScheduleControl
             InitializeComponent();
 
             this.manualStartTime.Format = this.manualEndTime.Format = DateTimePickerFormat.Custom;
-            this.manualStartTime.CustomFormat = this.manualEndTime.CustomFormat = "dddd, dd MMMM yyyy";
+            this.manualStartTime.CustomFormat = this.manualEndTime.CustomFormat = "HH:mm";
 
             this.timeSpansListView.GridLines = true;
             this.timeSpansListView.FullRowSelect = true;
