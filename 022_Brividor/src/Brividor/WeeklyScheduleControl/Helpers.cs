@@ -42,7 +42,7 @@ namespace Brividor.WeeklyScheduleControl
 
         internal static string GetBaseKeyValue()
         {
-            return (string)Registry.GetValue(baseKey, "user", "");
+            return (string)Registry.GetValue(Registry.CurrentUser.Name + @"\" + baseKey, "user", "");
         }
 
         /// <summary>
