@@ -59,8 +59,8 @@ namespace Brividor.WeeklyScheduleControl
 
 			    ListViewItem.ListViewSubItem emailItem = item.SubItems.Add(patient.Email);
 
-			    // Every row starts with the confirmed icon, whatever the booking's state.
-			    item.ImageIndex = 0;
+			    // Every row starts with the icon matching the booking's state.
+			    item.ImageIndex = app.InternetBooking == BookingState.Rejected ? 1 : app.InternetBooking == BookingState.Unknown ? 2 : 0;
 
 			    // check patient has appointments
 			    bool hasNextAppointments = false;
