@@ -24,6 +24,10 @@ namespace Brividor.WeeklyScheduleControl
             
             if (defaultSearchValues != null)
             {
+                // Start on the custom entry so a default matching no preset keeps its exact value.
+                numericDaysRetrospect.SelectedIndex = 0;
+                numericDaysLookahead.SelectedIndex = 0;
+                numericDaysTolerance.SelectedIndex = 0;
                 // A default matching a preset selects that preset. A value of 0 matches index 0
                 // and so selects the custom entry.
                 for (int i = 0; i < days.Length; i++)
