@@ -171,7 +171,7 @@ namespace Brividor.WeeklyScheduleControl
 
 				foreach(Appointment appointment in dayAppointments)
 				{
-					if(appointment is PreferredTime)
+					if(appointment is PreferredTime && appointment.ID != preferredTime.ID)
 					{
 						System.DateTime A = preferredTime.DateTime;
 						System.DateTime B = appointment.DateTime;
@@ -181,8 +181,8 @@ namespace Brividor.WeeklyScheduleControl
 						//If A begins within B or B begins within A then events are overlapping
 						if((B > A && B < endA) || (A > B && A < endB) || A == B)
 						{
-							// A PreferredTime whose DateTime equals the one being modified
-							// satisfies A == B and is reported, since IDs are not compared here.
+							// A different PreferredTime whose DateTime equals the one being modified
+							// satisfies A == B and is reported.
 							conflictingAppointments.Add(preferredTime);
 							conflictingAppointments.Add(appointment);
 						}
@@ -238,6 +238,15 @@ namespace Brividor.WeeklyScheduleControl
                 {
                     ok = false;
                 }
+				else if(dialog.EraseOverlappingTimeSlot == true)
+				{
+					foreach(Appointment appointment in appointments)
+					{
+						List<Appointment> appointmentOverlaps = scheduleDB.CheckForOverlappings(appointment);
+						if(appointmentOverlaps != null)
+							scheduleDB.EraseTimeSlot(appointmentOverlaps, appointment.DateTime, appointment.DateTime.Add(appointment.Duration));
+					}
+				}
 				dialog.Dispose();
 			}
 
