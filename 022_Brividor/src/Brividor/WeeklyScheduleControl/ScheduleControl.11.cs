@@ -417,7 +417,7 @@ namespace Brividor.WeeklyScheduleControl
             // BirthdayAlertFilter is appended as raw SQL and combined with AND, so it can only
             // narrow the set of clients with a birthday today.
             if (!string.IsNullOrEmpty(options.BirthdayAlertFilter))
-                clientFilter += " AND " + options.BirthdayAlertFilter;
+                clientFilter += " AND (" + options.BirthdayAlertFilter + ")";
 
             var clients = database.ClientSupplier.FindBaseClients(clientFilter);
 
