@@ -711,8 +711,9 @@ namespace Brividor.WeeklyScheduleControl
         {
             // The threshold is a Manhattan distance of 10 pixels, e.g. 6 across and 4 down is
             // enough.
-            if (Math.Abs(mouseDownLocation.X - lastMouseLocation.X) +
-                Math.Abs(mouseDownLocation.Y - lastMouseLocation.Y) < 10)
+            Point pointerLocation = PointToClient(Control.MousePosition);
+            if (Math.Abs(pointerLocation.X - lastMouseLocation.X) +
+                Math.Abs(pointerLocation.Y - lastMouseLocation.Y) < 10)
             {
                 return false;
             }
