@@ -183,7 +183,15 @@ namespace Brividor.WeeklyScheduleControl
         /// </summary>
         private void CutAppointment()
         {
+            Appointment previousClipboard = clipboardAppointment;
+            clipboardAppointment = null;
             this.CopyAppointment();
+            if (clipboardAppointment == null)
+            {
+                // Copy was declined or nothing was selected: keep the previous clipboard entry.
+                clipboardAppointment = previousClipboard;
+                return;
+            }
             if (DeleteAppointment(this.selectedAppointment, true))
             {
                 // Marks the clipboard as coming from a cut, so the first successful paste empties
