@@ -147,7 +147,7 @@ namespace Brividor.WeeklyScheduleControl
                 if (options.PendingInternetBookingCheckInterval > 0)
                 {
                     autoSaveTimer = new Timer();
-                    autoSaveTimer.Tick += new EventHandler(OnDateChanged);
+                    autoSaveTimer.Tick += (s, args) => CheckInternetBookings(false);
 
                     autoSaveTimer.Enabled = true;
                     // The interval is set in minutes and converted to milliseconds. For example, 5
