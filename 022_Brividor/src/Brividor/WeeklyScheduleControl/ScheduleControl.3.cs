@@ -266,29 +266,30 @@ namespace Brividor.WeeklyScheduleControl
                 }
 
             // The four segment buttons sit side by side, one over each quarter of the grid width.
+            double segmentWidth = (double)this.gridBounds.Width / 4d;
             this.column1Button.Left = (int)(this.gridBounds.Left +
-                AppointmentBlock.ColumnWidth * 0);
+                segmentWidth * 0);
             this.column1Button.Top = this.gridBounds.Top - 20;
             this.column1Button.Height = 20;
-            this.column1Button.Width = (int)AppointmentBlock.ColumnWidth;
+            this.column1Button.Width = (int)segmentWidth;
 
             this.cancelButton.Left = (int)(this.gridBounds.Left +
-                AppointmentBlock.ColumnWidth * 1);
+                segmentWidth * 1);
             this.cancelButton.Top = this.gridBounds.Top - 20;
             this.cancelButton.Height = 20;
-            this.cancelButton.Width = (int)AppointmentBlock.ColumnWidth;
+            this.cancelButton.Width = (int)segmentWidth;
 
             this.applyButton.Left = (int)(this.gridBounds.Left +
-                AppointmentBlock.ColumnWidth * 2);
+                segmentWidth * 2);
             this.applyButton.Top = this.gridBounds.Top - 20;
             this.applyButton.Height = 20;
-            this.applyButton.Width = (int)AppointmentBlock.ColumnWidth;
+            this.applyButton.Width = (int)segmentWidth;
 
             this.closeButton.Left = (int)(this.gridBounds.Left +
-                AppointmentBlock.ColumnWidth * 3);
+                segmentWidth * 3);
             this.closeButton.Top = this.gridBounds.Top - 20;
             this.closeButton.Height = 20;
-            this.closeButton.Width = (int)AppointmentBlock.ColumnWidth;
+            this.closeButton.Width = (int)segmentWidth;
         }
 
         private void BuildSlotLabels()
