@@ -450,7 +450,7 @@ namespace Brividor.WeeklyScheduleControl
                 // The dragged payload is unboxed as an int colour ID. Any failure here or in
                 // saving is swallowed by the outer catch.
                 int ColourID = (int)e.Data.GetData(ColoursKeyWindow.colourDragDataFormat.Name);
-                if (this.ValidateAppointmentColour(ColourID, Target, true))
+                if (!this.ValidateAppointmentColour(ColourID, Target, true))
                     return;
 
                 Target.CustomColourID = ColourID;
