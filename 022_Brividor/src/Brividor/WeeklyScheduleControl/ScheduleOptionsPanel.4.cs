@@ -224,10 +224,10 @@ namespace Brividor.WeeklyScheduleControl
 
         private void PromptBirthdayAlerts(object sender, EventArgs e)
         {
-            string filter = "AND RIF_DATA_NASCITA LIKE \'%" + ((DateTime.Now.Month * 100) + DateTime.Now.Day);
+            string filter = "AND RIF_DATA_NASCITA LIKE \'%" + ((DateTime.Now.Month * 100) + DateTime.Now.Day).ToString("0000") + "\'";
             if (!String.IsNullOrEmpty(scheduleOptions.BirthdayAlertFilter))
             {
-                filter += " AND (" + scheduleOptions.BirthdayAlertFilter;
+                filter += " AND (" + scheduleOptions.BirthdayAlertFilter + ")";
             }
             var supplier = clientSupplierProvider();
 
