@@ -279,18 +279,17 @@ namespace Brividor.WeeklyScheduleControl
             }
             if (e.Error != null)
             {
-                // After a worker exception, queued messages are not started, and base completion
-                // is not raised.
+                // After a worker exception, the failed message is not retried and base completion
+                // is not raised (its handler reads Result), but queued messages still start.
                 LogHelper.LogException(e.Error);
-                return;
             }
 
             // look for failures and re-queue a message if it is failing
             // and attempts are less than 4
-            Sms targetMessage = ((SmsProcessingState)e.Result).relevantSms;
+            Sms targetMessage = e.Error == null ? ((SmsProcessingState)e.Result).relevantSms : null;
             // A failed message is retried up to four attempts before the queue moves on;
             // ResetState must return it to a status the switch handles.
-            if (!targetMessage.success)
+            if (targetMessage != null && !targetMessage.success)
             {
                 if (targetMessage.TimesAttemptedProcessing < 4)
                 {
@@ -322,7 +321,8 @@ namespace Brividor.WeeklyScheduleControl
                 RunWorkerAsync(toSend);
             }
 
-            base.OnRunWorkerCompleted(e);
+            if (e.Error == null)
+                base.OnRunWorkerCompleted(e);
         }
     }
 }
