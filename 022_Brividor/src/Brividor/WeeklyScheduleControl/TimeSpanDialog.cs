@@ -89,6 +89,7 @@ namespace Brividor.WeeklyScheduleControl
             // selected index.
             for ( int i=1; i<=31; i++ )
                 monthDay.Items.Add ( i.ToString () );
+            monthDay.SelectedIndex	=	0;
             weekDay.SelectedIndex	=	0;
 
             SetLocation ( locationID );
