@@ -301,7 +301,7 @@ namespace Scheduling
 				g.DrawImage(forbiddenCentreImage,
 						new Rectangle(r.Right - imgSize, r.Top, imgSize, imgSize));
 				g.DrawString(Caption,
-						HeaderFont, mUnavailableTimesBorderPen.Brush, r.Left,
+						HeaderFont, mUnavailableTimesWorkingTextPen.Brush, r.Left,
 						r.Top + r.Height / 2 - 10);
 				g.Clip = originalRegion;
 
@@ -319,7 +319,7 @@ namespace Scheduling
 				StringFormat sFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 				sFormat.Alignment = StringAlignment.Center;
 				sFormat.LineAlignment = StringAlignment.Near;
-				g.DrawString(Caption, HeaderFont, mUnavailableTimesBorderPen.Brush, rp, sFormat);
+				g.DrawString(Caption, HeaderFont, mUnavailableTimesWorkingTextPen.Brush, rp, sFormat);
 				if (Doctor.MultiDoctorEnabled)
 				{
 					DrawDoctorMarker(g, r, true);
