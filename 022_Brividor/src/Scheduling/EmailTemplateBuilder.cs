@@ -32,8 +32,8 @@ namespace Scheduling
             // for the practice-wide address below.
             try
             {
-                output = output.Replace(@"\P_Address", WebUtility.HtmlEncode(OptionSet.GetLocationGroupForLocation(appointment.LocationID).Name));
                 output = output.Replace(@"\P_Address2", WebUtility.HtmlEncode(OptionSet.GetLocationGroupForLocation(appointment.LocationID).Notes));
+                output = output.Replace(@"\P_Address", WebUtility.HtmlEncode(OptionSet.GetLocationGroupForLocation(appointment.LocationID).Name));
             }
             catch
             {
@@ -60,9 +60,9 @@ namespace Scheduling
             // Start and end are converted to UTC and written in the sortable "s" pattern with a
             // "z" suffix, e.g. 2020-03-04T09:30:00z.
             return String.Format(@"<a href=""microsoft.outlook:appointment:subject={0}&start={1}&end={2}"">{0}</a>",
-                WebUtility.HtmlEncode(DoGetLinkText(@" at :\Time with :\Doctor site" + doctor_name)), String.Format("{0:s}z", appointment.DateTime.ToUniversalTime()),
+                WebUtility.HtmlEncode(DoGetLinkText(@" at " + appointment.DateTime.ToShortTimeString() + @" with " + doctor_name)), String.Format("{0:s}z", appointment.DateTime.ToUniversalTime()),
                 String.Format("{0:s}z", appointment.End.ToUniversalTime()),
-                WebUtility.HtmlEncode(DoGetLinkText(@" at :\Time with :\Doctor site" + doctor_name)));
+                WebUtility.HtmlEncode(DoGetLinkText(@" at " + appointment.DateTime.ToShortTimeString() + @" with " + doctor_name)));
         }
 
         private static string DoGetLinkText( string textTemplate )
