@@ -164,13 +164,14 @@ namespace Scheduling
                 tmptxt += "\r\n";
                 EditForm.EditorControl.AdvRichEditComponent.AppendTextAsRtf(tmptxt, normalFnt);
             }
-            // The RTF is read before the dialog is shown.
+            // The RTF is read again after the dialog closes, so edits made there are kept.
             string rtfresult = EditForm.RTFText;
             if (hide)
                 EditForm.Close();
             else
             {
                 DialogResult res = EditForm.ShowDialog();
+                rtfresult = EditForm.RTFText;
             }
 
             EditForm.Dispose();
