@@ -140,7 +140,8 @@ namespace Brividor.LabInterfaceLibrary
         }
 
         /// <summary>
-        /// Writes only the rows that are active and currently in lvwData. Disabled rows carry a
+        /// Writes only the rows that are active in lvwItems, including rows hidden by the search
+        /// filter. Disabled rows carry a
         /// LabTest tag and are left out of cpList, so their company price is not saved.
         /// </summary>
         private void SaveToDatabase()
@@ -150,7 +151,7 @@ namespace Brividor.LabInterfaceLibrary
             List<LabTestCompanyPrice> cpList = new List<LabTestCompanyPrice>();
             // A row's state is held only in its Tag. A LabTestCompanyPrice tag means active and a
             // LabTest tag means inactive, and IsActive checks nothing else.
-            foreach (ListViewItem i in this.lvwData.Items)
+            foreach (ListViewItem i in this.lvwItems)
             {
                 if (IsActive(i))
                 {
@@ -429,6 +430,7 @@ namespace Brividor.LabInterfaceLibrary
 
         private void toolStripMenuItem7_CheckedChanged(object sender, EventArgs e)
         {
+            SaveToDatabase();
             FillPriceList();
         }
 
@@ -443,8 +445,7 @@ namespace Brividor.LabInterfaceLibrary
 
         private void toolStripSearchBox_TextChanged(object sender, EventArgs e)
         {
-            // Saving runs before filtering because rows removed from lvwData are not seen by
-            // SaveToDatabase.
+            // Saving runs before filtering so pending edits are persisted.
             SaveToDatabase();
             ApplySearchFilter();
         }
