@@ -305,10 +305,11 @@ namespace Brividor.LabInterfaceLibrary
             {
                 cbNumberInterval.Checked = true;
                 nudstart.Value = newFindData.MinNumber;
-                // int.MaxValue marks an open upper end; any other value re-enables the end box.
+                // int.MaxValue marks an open upper end, and a value above the end box maximum
+                // leaves the end box off; any other value re-enables the end box.
                 // CercaFindData stores MaxNumber equal to MinNumber when the end box is off, so a
                 // search for file 42 alone reopens with the end box checked and set to 42.
-                if (newFindData.MaxNumber != int.MaxValue)
+                if (newFindData.MaxNumber != int.MaxValue && newFindData.MaxNumber <= nudend.Maximum)
                 {
                     cbNumberEnd.Checked = true;
                     nudend.Value = newFindData.MaxNumber;
@@ -328,9 +329,9 @@ namespace Brividor.LabInterfaceLibrary
                     dicTwoDates.End = newFindData.MaxDate;
                 }
             }
-            // The pickup filter is restored only when a non-default preset was saved. The inner
-            // test repeats the outer one, so the literal pickup dates are never copied back.
-            if (newFindData.ReadyForPickupPreset != default(FutureRangePreset))
+            // The pickup filter is restored when a non-default preset or a pickup start date was
+            // saved. Without a preset the literal pickup dates are copied back.
+            if (newFindData.ReadyForPickupPreset != default(FutureRangePreset) || newFindData.MinDateReadyForPickup != default(DateTime))
             {
                 cbDatePickup.Checked = true;
                 if (newFindData.ReadyForPickupPreset != default(FutureRangePreset))
@@ -392,7 +393,7 @@ namespace Brividor.LabInterfaceLibrary
             }
             // When the option is set, loading any saved search marks the dialog to close itself
             // with OK as soon as it is shown. The search then runs without further input.
-            if (this.mOptions.SavedSearchSkipsFindWindow) mNascondiFindDialog=true;
+            if (this.mOptions != null && this.mOptions.SavedSearchSkipsFindWindow) mNascondiFindDialog=true;
 
         }
 
