@@ -431,8 +431,10 @@ namespace Brividor.LabInterfaceLibrary
             {
                 ListViewItem lvwItem = info.Item;
                 // If the click lands on the item but outside any sub-item, IndexOf returns -1 and
-                // the Columns lookup below throws, so colIndex must be a valid column index here.
+                // the click changes nothing.
                 int colIndex = lvwItem.SubItems.IndexOf( info.SubItem );
+                if( colIndex < 0 )
+                    return;
                 LabFile labFile = lvwItem.Tag as LabFile;
                 // The clicked column's Tag picks the field to toggle. Clicks on any column other
                 // than the four flag columns fall through the switch and change nothing.
