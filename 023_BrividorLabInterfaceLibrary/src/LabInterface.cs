@@ -591,9 +591,11 @@ namespace Brividor.LabInterfaceLibrary
 			if (CurrentLabFile != null)
 			{
 				// Billing changed the Bill of the matching files in the database, so the file on
-				// screen is reloaded to show it and to keep a later save from overwriting it.
-				if(labFileList.Contains(CurrentLabFile))
+				// screen, matched by ID, takes that Bill before the refresh saves and reloads it.
+				LabFile billed = labFileList.Find(f => f.ID == CurrentLabFile.ID);
+				if(billed != null)
 				{
+					CurrentLabFile.Bill = billed.Bill;
 					RefreshState();
 				}
 			}
