@@ -61,7 +61,7 @@ namespace Brividor.GenericDatabaseLibrary
 		public object Clone()
 		{
 			// Shallow copy: the copy holds the same Doctor objects as this list.
-			return this.MemberwiseClone();
+			return new DoctorList(this);
 		}
 
 		internal Doctor getDoctorByIndex(int doctorIndex)
