@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Brividor.GenericDatabaseLibrary;
 using Xunit;
 
 namespace Brividor.Tests
 {
+    [Collection("Forms")]
     public class Part024Tests
     {
         [Fact]
@@ -37,6 +39,18 @@ namespace Brividor.Tests
             Assert.Equal("Dr Smith J.", doctor.ShortName);
             Assert.Equal("Smith J.", doctor.ShortNameNoTitle);
             Assert.Equal("Smith john", doctor.FullNameNoTitle);
+        }
+
+        [Fact]
+        public void FirstReportButtonChoosesTheFirstReport()
+        {
+            using (ExportFormatDialog dialog = new ExportFormatDialog(TargetExportFormat.Report, new[] { "Files", "Tests" }))
+            {
+                JobDialogs.Answer<ExportFormatDialog>(format => JobDialogs.Find<Button>(format, b => b.Name == "btnEdtSaveAs").PerformClick());
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Equal(TargetExportFormat.Report, dialog.TargetExportFormat);
+                Assert.Equal(0, dialog.ReportIndex);
+            }
         }
 
         [Fact]

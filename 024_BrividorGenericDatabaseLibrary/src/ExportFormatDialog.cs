@@ -224,7 +224,7 @@ namespace Brividor.GenericDatabaseLibrary
 		private void reportName_Click(object sender, EventArgs e)
 		{
 			// Tag holds the report's position in the report name array. The designer button's Tag
-			// is the string "1", so int.Parse on ToString covers both that string and the int set
+			// is the string "0", so int.Parse on ToString covers both that string and the int set
 			// on the added buttons.
 			ReportIndex=int.Parse((sender as Button).Tag.ToString());
 			exportedFormat=TargetExportFormat.Report;
@@ -366,7 +366,7 @@ namespace Brividor.GenericDatabaseLibrary
             resources.ApplyResources(this.btnEdtSaveAs, "btnEdtSaveAs");
             this.btnEdtSaveAs.Image = global::Brividor.GenericDatabaseLibrary.Properties.Resources.form_blue;
             this.btnEdtSaveAs.Name = "btnEdtSaveAs";
-            this.btnEdtSaveAs.Tag = "1";
+            this.btnEdtSaveAs.Tag = "0";
             this.btnEdtSaveAs.UseVisualStyleBackColor = true;
             this.btnEdtSaveAs.Click += new System.EventHandler(this.reportName_Click);
             // 
