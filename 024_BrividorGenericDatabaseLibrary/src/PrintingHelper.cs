@@ -116,9 +116,11 @@ namespace Brividor.GenericDatabaseLibrary
             //Ok, let's back that up first, because we don't know what else we're going to be doing with this printer or how important it is.
 
             string currentPrinterName = null;
+            PrinterSettings currentPrinterSettings = null;
             // The caller's printer is saved so that the finally block can restore it after the PDF
             // printer has been swapped in.
             try { currentPrinterName = printDocument.PrinterSettings.PrinterName; } catch { }
+            try { currentPrinterSettings = printDocument.PrinterSettings; } catch { }
 
             try
             {
@@ -152,6 +154,7 @@ namespace Brividor.GenericDatabaseLibrary
                 try
                 {
 
+                    printDocument.PrinterSettings.PrintToFile = false;
                     printDocument.PrinterSettings.PrinterName = "PDFCreator";
                     // For example, "123456789.pdf" becomes "123456789".
                     printDocument.DocumentName = fileName.Replace(".pdf", ""); 
@@ -187,6 +190,8 @@ namespace Brividor.GenericDatabaseLibrary
             finally
             {
                 // Runs on every exit, including the early returns after an error message.
+                if (currentPrinterSettings != null)
+                    printDocument.PrinterSettings = currentPrinterSettings;
                 printDocument.PrinterSettings.PrinterName = currentPrinterName;
             }
 
