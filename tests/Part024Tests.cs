@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Brividor.ClientClassLibrary;
 using Brividor.GenericDatabaseLibrary;
+using Brividor.RichEditorControls;
 using Xunit;
 
 namespace Brividor.Tests
@@ -50,6 +52,20 @@ namespace Brividor.Tests
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
                 Assert.Equal(TargetExportFormat.Report, dialog.TargetExportFormat);
                 Assert.Equal(0, dialog.ReportIndex);
+            }
+        }
+
+        [Fact]
+        public void SignatureIsAskedForATemplateEndingWithItsLabel()
+        {
+            // A letter whose template ends with the patient's signature label, as the letter from a template checks it.
+            using (AdvRichTextBox letter = new AdvRichTextBox { Text = "Referto\nUnterschrift des Patienten:" })
+            {
+                bool asked = false;
+                JobDialogs.Answer(form => form.GetType().Name == "MessageBoxForm", form => { asked = true; form.DialogResult = DialogResult.No; });
+                SignatureHelper.CheckForSignatureTemplate(new Client(1, "Rossi", "Mario", new System.DateTime(1970, 1, 2), System.DateTime.Now, System.Drawing.Color.Black),
+                    letter, new System.Data.SqlClient.SqlConnection(MainDatabaseTests.ConnectionString));
+                Assert.True(asked);
             }
         }
 

@@ -37,9 +37,8 @@ namespace Brividor.GenericDatabaseLibrary
                 signatureLineLength = 1;
                 // The length starts at 1 to cover that character and then extends over the
                 // underscores after it. Example: a 27-character label at index 10 followed by
-                // "___" gives index 36 and length 4. If the text ends in underscores, indexing
-                // past the end throws.
-                while (advRichTextBox.Text[signatureLineIndex + signatureLineLength] == '_')
+                // "___" gives index 36 and length 4. The scan stops at the end of the text.
+                while (signatureLineIndex + signatureLineLength < advRichTextBox.Text.Length && advRichTextBox.Text[signatureLineIndex + signatureLineLength] == '_')
                 {
                     signatureLineLength++;
                 }
@@ -111,7 +110,8 @@ namespace Brividor.GenericDatabaseLibrary
                     Image img;
                     using (var ms = new MemoryStream(SignatureData))
                     {
-                        img = Image.FromStream(ms);
+                        using (var streamImage = Image.FromStream(ms))
+                            img = new Bitmap(streamImage);
                     }
                     // A portrait capture is rotated to landscape before scaling.
                     if (img.Width < img.Height)
@@ -163,7 +163,7 @@ namespace Brividor.GenericDatabaseLibrary
                 int index = placeholder.Length - 1;
                 int signatureLineIndex = placeholderIndex + index;
                 int signatureLineLength = 1;
-                while (advRichTextBox.Text[signatureLineIndex + signatureLineLength] == '_')
+                while (signatureLineIndex + signatureLineLength < advRichTextBox.Text.Length && advRichTextBox.Text[signatureLineIndex + signatureLineLength] == '_')
                 {
                     signatureLineLength++;
                 }
