@@ -197,7 +197,7 @@ public IntroductionDialog()
             // 
             // manualButton
             // 
-            this.manualButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.manualButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.manualButton.Image = B.book_open2;
             resources.ApplyResources(this.manualButton, "manualButton");
             this.manualButton.Name = "manualButton";
