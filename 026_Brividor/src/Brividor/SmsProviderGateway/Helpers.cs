@@ -58,9 +58,8 @@ namespace Brividor.SmsProviderGateway
             res = res.Replace("\t", "\\09");
             res = res.Replace("\b", "\\08");
             res = res.Replace("\f", "\\0D");
-            // Characters outside ASCII cannot be represented in the chosen encoding, so they do
-            // not survive the URL encoding intact.
-            res = HttpUtility.UrlEncode(res, System.Text.Encoding.ASCII);
+            // Characters outside ASCII are URL encoded as their UTF-8 bytes.
+            res = HttpUtility.UrlEncode(res, System.Text.Encoding.UTF8);
             return res;
         }
 
