@@ -373,7 +373,7 @@ namespace Brividor.WarehouseClassLibrary
             //check if user supplien a code name
             if (textBox_Name.Text.Trim().Length == 0)
             {
-                errorProvider_warning.SetError(textBox_Name, "");
+                errorProvider_warning.SetError(textBox_Name, UiResources.WarningString);
                 this.DialogResult = DialogResult.None;
                 return;
             }
