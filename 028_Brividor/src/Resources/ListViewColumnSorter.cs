@@ -74,22 +74,22 @@ namespace Resources
             switch (sortColumn)
             {
                 case 5:
-                    result = (int) (warehouseItemX.QuantityAdded - warehouseItemY.QuantityAdded);
+                    result = Comparer.Default.Compare(warehouseItemX.QuantityAdded, warehouseItemY.QuantityAdded);
                     break;
                 case 6:
-                    result = (int) (warehouseItemX.QuantityRemoved - warehouseItemY.QuantityRemoved);
+                    result = Comparer.Default.Compare(warehouseItemX.QuantityRemoved, warehouseItemY.QuantityRemoved);
                     break;
                 case 7:
-                    result = (int) (warehouseItemX.QuantityAvailable - warehouseItemY.QuantityAvailable);
+                    result = Comparer.Default.Compare(warehouseItemX.QuantityAvailable, warehouseItemY.QuantityAvailable);
                     break;
                 case 8:
-                    result = (int) (warehouseItemX.WarningTreshold - warehouseItemY.WarningTreshold);
+                    result = Comparer.Default.Compare(warehouseItemX.WarningTreshold, warehouseItemY.WarningTreshold);
                     break;
                 case 9:
-                    result = (int) (warehouseItemX.CostRetail - warehouseItemY.CostRetail);
+                    result = Comparer.Default.Compare(warehouseItemX.CostRetail, warehouseItemY.CostRetail);
                     break;
                 case 10:
-                    result = (int) (warehouseItemX.CostInternal - warehouseItemY.CostInternal);
+                    result = Comparer.Default.Compare(warehouseItemX.CostInternal, warehouseItemY.CostInternal);
                     break;
                 case 12:
                     // A missing expiry date ranks below any set date, and two missing dates
