@@ -89,7 +89,7 @@ namespace Brividor.ClientClassLibrary
             foreach (var sub in SubLevels)
             {
                 var clonedSub = (ReferralLevel)sub.Clone();
-                clonedSub.Parent = this;
+                clonedSub.Parent = cloned;
                 cloned.SubLevels.Add(clonedSub);
             }
             return cloned;
