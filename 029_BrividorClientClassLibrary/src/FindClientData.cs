@@ -77,9 +77,8 @@ namespace Brividor.ClientClassLibrary
 
             if (this.FullName != null)
             {
-                // This branch opens a parenthesis and writes no trailing "AND ", unlike every
-                // other clause.
-                sb = sb.AppendFormat("(0 LIKE '{0}%'", EscapeSQLString(this.FullName));
+                // The full name matches either "surname name" or "name surname".
+                sb = sb.AppendFormat("(surname + ' ' + name LIKE '{0}%' OR name + ' ' + surname LIKE '{0}%') AND ", EscapeSQLString(this.FullName));
             }
             else
             {
