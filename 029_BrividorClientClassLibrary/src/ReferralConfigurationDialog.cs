@@ -251,7 +251,7 @@ namespace Brividor.ClientClassLibrary
 
             // Walks up the parent chain. If a copied entry turns up as an ancestor, the paste
             // would place that entry beneath itself and create a cycle, so it is refused.
-            ReferralLevel ancestor = _current.Parent;
+            ReferralLevel ancestor = l;
             while (ancestor != null)
             {
                 foreach (ReferralLevel copied in _referralLevelsToCopy)
@@ -311,6 +311,10 @@ namespace Brividor.ClientClassLibrary
                 foreach (ReferralLevel refLevel in _referralLevelsToCopy)
                 {
                     ReferralLevel oldParent = refLevel.Parent;
+                    if (oldParent == _current)
+                    {
+                        continue;
+                    }
                     oldParent.SubLevels.Remove(refLevel);
                     refLevel.Parent = _current;
                     _current.SubLevels.Add(refLevel);
@@ -320,9 +324,10 @@ namespace Brividor.ClientClassLibrary
                     // Remove from oldParent
                     for (int i = 0; i < oldParent.SubLevels.Count; i++)
                     {
-                        if (oldParent.SubLevels[i].ID == refLevel.ID)
+                        if (oldParent.SubLevels[i] == refLevel)
                         {
                             oldParent.SubLevels.RemoveAt(i);
+                            i--;
                             // Don't break! In case there are two matching because it's recursive.
                         }
                     }
@@ -390,7 +395,10 @@ namespace Brividor.ClientClassLibrary
         /// </summary>
         private void InitiateRemoveReferrals(ReferralLevel l)
         {
-            _referralIDsToDelete.Add(l.ID);
+            if (l.ID != 0)
+            {
+                _referralIDsToDelete.Add(l.ID);
+            }
 
             foreach (ReferralLevel child in l.SubLevels)
             {
@@ -548,7 +556,11 @@ namespace Brividor.ClientClassLibrary
             // loop stops when only the kept entry is left.
             while (lstSubClients.SelectedItems.Count > 1)
             {
-                _referralIDsToDelete.Add((lstSubClients.SelectedItems[1].Tag as ReferralLevel).ID);
+                ReferralLevel gone = lstSubClients.SelectedItems[1].Tag as ReferralLevel;
+                if (gone.ID != 0)
+                {
+                    _referralIDsToDelete.Add(gone.ID);
+                }
                 lstSubClients.SelectedItems[1].Remove();
             }
 
