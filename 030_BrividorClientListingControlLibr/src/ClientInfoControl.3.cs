@@ -562,11 +562,11 @@ namespace Brividor.ClientListingControlLibrary
 
 		private void OnMapClick(object sender, EventArgs e)
 		{
-			// Each value is HTML-encoded before being placed into the formatted URL.
+			// Each value is URL-encoded before being placed into the formatted URL.
 			string url = String.Format(StringPool.ReadPooledString(2517),
-				System.Web.HttpUtility.HtmlEncode(surnameTextBox.Text.Trim()),
-				System.Web.HttpUtility.HtmlEncode(nameTextBox.Text.Trim()),
-				System.Web.HttpUtility.HtmlEncode(cityTextBox.Text.Trim()));
+				System.Web.HttpUtility.UrlEncode(surnameTextBox.Text.Trim()),
+				System.Web.HttpUtility.UrlEncode(nameTextBox.Text.Trim()),
+				System.Web.HttpUtility.UrlEncode(cityTextBox.Text.Trim()));
 
 			try
 			{
