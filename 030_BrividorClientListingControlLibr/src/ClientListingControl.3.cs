@@ -413,8 +413,8 @@ namespace Brividor.ClientListingControlLibrary
 		public void ReloadLetterAndClient( bool fromDatabase )
 		{
 			// The client and letter are captured before the list is cleared, because
-			// ClearClientList resets both. Save and commit errors are swallowed so the reload
-			// still happens.
+			// ClearClientList resets both. If saving or committing fails, the error is shown and
+			// the reload is skipped so the pending edits are kept.
 			Client oldClient = clientInfoPanel.Patient;
 			short letterIndex = this.currentLetterIndex;
 
@@ -423,8 +423,11 @@ namespace Brividor.ClientListingControlLibrary
 				bool success = GetAndStoreCurrentClient();
 				success = clientDatabase.CommitChanges();
 			}
-			catch
+			catch ( Exception ex )
 			{
+				MessageBox.Show( this, ex.Message, ResourceStrings.WarningString,
+									MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+				return;
 			}
 
 			// Reinitialize last known stuff
