@@ -124,7 +124,7 @@ namespace Brividor.ClientListingControlLibrary
                 // MaxVisibleRows itself, are shown through the search box instead.
                 if (newLetterIndex >= 0 && newLetterIndex < MaxVisibleRows)
                 {
-                    String searchedText = String.Format("Visualizza clienti con cognomi che iniziano con: {0}", newLetter);
+                    String searchedText = newLetter.ToString();
                     negotiatedButton = FindLetterButton(searchedText);
 
                     if (negotiatedButton != null)
@@ -354,6 +354,8 @@ namespace Brividor.ClientListingControlLibrary
             }
             else
                 cl = clientInfoPanel.Patient;
+            if (cl == null)
+                return fixedStrings;
             // Keys must be unique or Add throws. A null field value is stored as null and would
             // make Replace remove that placeholder from the text.
             fixedStrings.Add("%[local_surname]", cl.Surname);
