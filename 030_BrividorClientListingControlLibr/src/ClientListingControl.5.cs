@@ -57,8 +57,8 @@ namespace Brividor.ClientListingControlLibrary
             List<string> col = new List<string>();
             col.AddRange(ResourceStrings.ExportFieldsHeaders.Split(','));
 
-            // Depth counts the root level, so a chain of depth 3 contributes two extra columns
-            // (Depth - 1); the root itself is never written to a column.
+            // Depth counts the levels below the root, so a chain of depth 2 contributes two extra
+            // columns; the root itself is never written to a column.
             maxReferralDepth = 0;
             // get deapest depthe level
             foreach (Patient p in patientList)
@@ -67,8 +67,8 @@ namespace Brividor.ClientListingControlLibrary
                 {
                     System.Diagnostics.Debug.Assert(p.ReferralLevel.Depth > 0);
 
-                    if (p.ReferralLevel.Depth - 1 > maxReferralDepth)
-                        maxReferralDepth = p.ReferralLevel.Depth - 1;
+                    if (p.ReferralLevel.Depth > maxReferralDepth)
+                        maxReferralDepth = p.ReferralLevel.Depth;
                 }
             }
 
@@ -125,8 +125,8 @@ namespace Brividor.ClientListingControlLibrary
 
                 // Walks from the patient's own level up to the root and writes names in reverse,
                 // so the level nearest the root lands in the first referral column. Example: Depth
-                // 3, chain C -> B -> A(root): rev = 2, C goes to j + 2, B to j + 1, A is skipped
-                // because it has no parent, leaving column j empty.
+                // 2, chain C -> B -> A(root): rev = 1, C goes to j + 1, B to j, A is skipped
+                // because it has no parent.
                 if (p.ReferralLevel != null)
                 {
                     ReferralLevel ref_ = p.ReferralLevel;
