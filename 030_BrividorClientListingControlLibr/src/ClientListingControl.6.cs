@@ -682,6 +682,12 @@ namespace Brividor.ClientListingControlLibrary
                 try
                 {
                     bool pRes = this.saveMediaHandler(tData, lDocumentName);
+                    if (!pRes)
+                    {
+                        SplashScreen.CloseForm();
+                        MessageBox.Show("Impossibile archiviare il documento.");
+                        return;
+                    }
                 }
                 catch (Exception e)
                 {
