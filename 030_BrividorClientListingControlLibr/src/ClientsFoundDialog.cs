@@ -167,9 +167,9 @@ namespace Brividor.ClientListingControlLibrary
             if (myList.Count == 0) return;
             ExportFormatDialog theExportFormatDialog = new ExportFormatDialog(TargetExportFormat.Excel1 | TargetExportFormat.Excel2, null, null);
             DialogResult theResult = theExportFormatDialog.ShowDialog();
-            // The export runs with the chosen format even when the format dialog was cancelled,
-            // since its result is not checked.
-            myClientListingControl.ExportClients(myList, theExportFormatDialog.TargetExportFormat);
+            // The export runs with the chosen format only when the format dialog was not cancelled.
+            if (theResult != DialogResult.Cancel)
+                myClientListingControl.ExportClients(myList, theExportFormatDialog.TargetExportFormat);
             theExportFormatDialog.Dispose();
         }
 
