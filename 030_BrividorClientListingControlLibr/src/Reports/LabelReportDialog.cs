@@ -112,10 +112,9 @@ namespace Brividor.ClientListingControlLibrary.Reports
 			preset = preset.Replace("[PatientBirthPlace]", patient.BirthPlace);
 			preset = preset.Replace("[PatientEmail]", patient.Email);
 			preset = preset.Replace("[PatientMobileNumber]", patient.MobileNumber);
-			// These three replacements share one tag, so the first one fills every occurrence with
-			// MobileNumber. The office and phone replacements then find nothing left to replace.
-			preset = preset.Replace("[PatientMobileNumber]", patient.OfficeNumber);
-			preset = preset.Replace("[PatientMobileNumber]", patient.PhoneNumber);
+			// Each of the three numbers has its own tag.
+			preset = preset.Replace("[PatientOfficeNumber]", patient.OfficeNumber);
+			preset = preset.Replace("[PatientPhoneNumber]", patient.PhoneNumber);
 			preset = preset.Replace("[PatientPostalCode]", patient.PostalCode);
 			preset = preset.Replace("[PatientCity]", patient.City);
 			preset = preset.Replace("[PatientProvince]", patient.Province);
