@@ -112,6 +112,7 @@ namespace Brividor.IconsProvider
             if (needToClose) connection.Open();
 
             SqlDataReader reader = null;
+            bool readCompleted = false;
 
             try
             {
@@ -139,6 +140,7 @@ namespace Brividor.IconsProvider
                     CustomIcon newCustomIcon16 = newCustomIcon.CloneWithDimension(IconSize.Size16);
                     CustomIcons16.Add(newCustomIcon16);
                 }
+                readCompleted = true;
             }
             catch(Exception ex)
             {
@@ -155,7 +157,7 @@ namespace Brividor.IconsProvider
                 cmd.Dispose();
                 // The default set is written only when the table yielded no rows. SaveCustomIcons
                 // then reloads from the table, so the lists end up holding database-assigned IDs.
-                if (CustomIcons32.Count == 0)
+                if (readCompleted && CustomIcons32.Count == 0)
                 {
                     CreateDefaultCustomIcons();
                     bool saved = SaveCustomIcons(connection, CustomIcons32);
@@ -171,8 +173,11 @@ namespace Brividor.IconsProvider
             if (needToClose) connection.Open();
               
             cmd.Connection = connection;
+            SqlTransaction transaction = null;
             try
             {
+                transaction = connection.BeginTransaction();
+                cmd.Transaction = transaction;
                 // The whole table is replaced on every save. Rows are re-inserted below, so every
                 // IconID is new after a save.
                 cmd.CommandText = "DELETE FROM dbo.IconsParams";
@@ -185,6 +190,7 @@ namespace Brividor.IconsProvider
                 {
                     cmd = new SqlCommand();
                     cmd.Connection = connection;
+                    cmd.Transaction = transaction;
                     cmd.CommandText = @"
                     INSERT INTO dbo.IconsParams (IconIndex, BaseResourceName, Meaning)
                     OUTPUT INSERTED.IconID
@@ -198,6 +204,7 @@ namespace Brividor.IconsProvider
                     item.ID = Convert.ToInt32(cmd.ExecuteScalar());
                     cmd.Dispose();
                 }
+                transaction.Commit();
             }
             catch (Exception ex)
             {
@@ -205,6 +212,7 @@ namespace Brividor.IconsProvider
             }
             finally
             {
+                if (transaction != null) transaction.Dispose();
                 if (needToClose) connection.Close();
                 cmd.Dispose();
             }
