@@ -348,8 +348,9 @@ namespace Brividor.DoctorsOffice.Configuration
 						// try 3...sono l'utente normale: SOLO se il DoctorIndex è 0 allora vado a vedere di prendere quello di DoctorIndex = 1, cioè quello del normale Doctor
 						r.Dispose();
 						cmd.Dispose();
-						cmd = mainDB.NewSqlCommand("SELECT O.GeneralOptions, O.ScheduleOptions, O.ClientsOptions, O.VisitsOptions, O.DrugsOptions\r\n" +
+						cmd = mainDB.NewSqlCommand("SELECT O.GeneralOptions, O.ScheduleOptions, O.ClientsOptions, O.VisitsOptions, O.DrugsOptions, (SELECT TOP 1 U.NonSharedOptions FROM Users U WHERE U.LoginName = @LoginName) AS NonSharedOptions\r\n" +
 							"\t\t\t\t\t\t\t    FROM Options O WHERE O.DoctorIndex = 1 AND O.UserType = 0", conn);
+						cmd.Parameters.Add("@LoginName", System.Data.SqlDbType.VarChar).Value = mainDB.CurrentUserDetails.LoginName;
 						r = cmd.ExecuteReader();
 						debugmsg = "h";
 						if (r.Read())
