@@ -35,10 +35,10 @@ namespace OutlookSync
         {
             RegistryPath = "HKEY_LOCAL_MACHINE\\SOFTWARE\\NorroTra\\Desktop";
             assemblyVersion = null;
-            // The cast throws if the value exists but is not a DWORD, and a missing key makes
-            // GetValue return null, which also fails the cast; either would fail the type
-            // initializer.
-            IsEnabled = (int)Registry.GetValue(RegistryPath, "DirectMultipleAccess", 0) == 1;
+            // The cast throws if the value exists but is not a DWORD, which would fail the type
+            // initializer; a missing key makes GetValue return null, which leaves the flag
+            // false.
+            IsEnabled = (int?)Registry.GetValue(RegistryPath, "DirectMultipleAccess", 0) == 1;
         }
 
         public static string GetKeyPath(int index)
