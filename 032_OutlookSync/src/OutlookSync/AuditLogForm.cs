@@ -118,10 +118,10 @@ namespace OutlookSync
 			// the Today item being checked by default.
 			Date_Minimum = DateTime.Now.Date;
 			Date_Maximum = DateTime.Now.Date.AddDays(1);
-			// The item date range starts at about fifty years either side of now, which matches
-			// the "All" choice.
+			// The item date range runs from 150 years before now (a patient's birth date is an item
+			// date) to 50 years after, which matches the "All" choice.
 			Date_Item_Maximum = DateTime.Now.AddYears(+50);
-			Date_Item_Minimum = DateTime.Now.AddYears(-50);
+			Date_Item_Minimum = DateTime.Now.AddYears(-150);
 			{
 				foreach (Doctor doctor in Doctor.List_Enabled_NoAllDoctors)
 				{
@@ -211,6 +211,8 @@ namespace OutlookSync
 
 			foreach (LogEntry logEntry in log)
 			{
+				if (logEntry.ItemDateTime < Date_Item_Minimum || logEntry.ItemDateTime >= Date_Item_Maximum)
+					continue;
 				var newItem = new ListViewItem(logEntry.EntryID.ToString());
 				listViewItems.Add(newItem);
 				newItem.SubItems.Add(logEntry.ActionDateTime.ToString(ResourceStrings2.GetString(7352)));
@@ -418,7 +420,7 @@ namespace OutlookSync
 			if (senderMenuItem == ToolStripMenuItemAll2)
 			{
 				Date_Item_Maximum = DateTime.Now.AddYears(+50);
-				Date_Item_Minimum = DateTime.Now.AddYears(-50);
+				Date_Item_Minimum = DateTime.Now.AddYears(-150);
 			}
 			else
 			{
