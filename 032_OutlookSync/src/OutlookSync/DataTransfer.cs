@@ -30,7 +30,7 @@ namespace OutlookSync
 
             List<MedicalVisit> visitsWithMedia = new List<MedicalVisit>();
             foreach (MedicalVisit visit in visits)
-                visitsWithMedia.Add(data.VisitsDB.GetVisit(visit.ID));
+                visitsWithMedia.Add(data.CurrentUserDetails.VisitsPermission ? data.VisitsDB.GetVisit(visit.ID) : visit);
 
             FillVisits(toSave, data, visitsWithMedia);
             return SaveIntoFile(toSave);
