@@ -54,9 +54,13 @@ namespace OutlookSync
         {
             SplashScreen.CloseForm(true);
             LogHelper.LogError(dataException);
-            // Unlike in ShowError, this call is unguarded, so an exception here stops the report
-            // offer.
-            mainForm.Database.BusyProcessingDataEnd(null);
+            // As in ShowError, this call is guarded so that an exception here does not stop the
+            // report offer.
+            try
+            {
+                mainForm.Database.BusyProcessingDataEnd(null);
+            }
+            catch{}
             if (toWebService)
             {
                 if (MessageBox.Show(ResourceStrings.SendErrorString + "\r\n" + dataException.Message, ResourceStrings.ErrorEncounteredString, MessageBoxButtons.YesNo) == DialogResult.Yes)
