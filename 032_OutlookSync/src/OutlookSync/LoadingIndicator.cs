@@ -252,14 +252,14 @@ class LoadingIndicator {
 
     /// <summary>
     /// Must run on the UI thread, because it touches the form and status label. From a worker
-    /// thread, use FinishWorkOnUiThread. The animation is only stopped for modes above 2, so in
-    /// mode 2 it keeps running.
+    /// thread, use FinishWorkOnUiThread. The animation is stopped for every animated mode, which
+    /// is any mode above 1.
     /// </summary>
     internal void FinishWork() {
         mainForm.Cursor = Cursors.Default;
 
         statusLabel.Text = idleText;
-        if (displayMode > 2) {
+        if (displayMode > 1) {
             StopAnimation();
         }
         statusLabel.Image = ResourceStrings.information2;
