@@ -38,7 +38,7 @@ namespace Brividor.MedicalCabinetDatabase
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
             // The registry value is cast straight to int. With no value stored, the count defaults
             // to 1 and only the first database is updated.
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -94,7 +94,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -145,7 +145,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -189,7 +189,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -233,7 +233,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -282,7 +282,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -332,7 +332,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -369,7 +369,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
@@ -457,7 +457,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1);
+            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
             try
             {
                 sqlConnection.Open();
