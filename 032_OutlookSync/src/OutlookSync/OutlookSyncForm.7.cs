@@ -30,14 +30,16 @@ namespace OutlookSync
 			if(ouDoToCombo.SelectedIndex == 7)
 			{
 				DateDialog dialog = new DateDialog();
-				dialog.ShowDialog();
-				// The new text goes in before the old custom item is removed, so the custom slot
-				// stays at index 7 and the list keeps the same length and order.
-				ouDoToCombo.Items.Insert(7, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
-				loadedAt = dialog.Date;
-				ouDoToCombo.Items.RemoveAt(8);
-				// Reselect the slot, because removing the selected item clears the selection.
-				ouDoToCombo.SelectedIndex = 7;
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					// The new text goes in before the old custom item is removed, so the custom slot
+					// stays at index 7 and the list keeps the same length and order.
+					ouDoToCombo.Items.Insert(7, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
+					loadedAt = dialog.Date;
+					ouDoToCombo.Items.RemoveAt(8);
+					// Reselect the slot, because removing the selected item clears the selection.
+					ouDoToCombo.SelectedIndex = 7;
+				}
 				dialog.Dispose();
 			}
 			changeGuard = true;
@@ -57,10 +59,13 @@ namespace OutlookSync
 				DateDialog dialog = new DateDialog();
 				
 				DialogResult result = dialog.ShowDialog();
-				doOuFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
-				doOuCustomDate = dialog.Date;
-				doOuFromCombo.Items.RemoveAt(10);
-				doOuFromCombo.SelectedIndex = 9;
+				if (result == DialogResult.OK)
+				{
+					doOuFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
+					doOuCustomDate = dialog.Date;
+					doOuFromCombo.Items.RemoveAt(10);
+					doOuFromCombo.SelectedIndex = 9;
+				}
 				dialog.Dispose();
 			}
 			else if(doOuFromCombo.SelectedIndex == 10)
@@ -80,11 +85,13 @@ namespace OutlookSync
 			if(doOuToCombo.SelectedIndex == 7)
 			{
 				DateDialog dialog = new DateDialog();
-				dialog.ShowDialog();
-				doOuToCombo.Items.Insert(7, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
-				loadedAt = dialog.Date;
-				doOuToCombo.Items.RemoveAt(8);
-				doOuToCombo.SelectedIndex = 7;
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					doOuToCombo.Items.Insert(7, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
+					loadedAt = dialog.Date;
+					doOuToCombo.Items.RemoveAt(8);
+					doOuToCombo.SelectedIndex = 7;
+				}
 				dialog.Dispose();
 			}
 			changeGuard = true;
