@@ -529,10 +529,11 @@ namespace OutlookSync
         {
             List<_ContactItem> contacts = new List<_ContactItem>();
             MAPIFolder contactsFolder = GetContactsFolder();
-            // Same cast rule as the calendar scan: a non-contact item in the folder throws.
-            foreach (_ContactItem item in contactsFolder.Items)
+            // Items in that folder that are not contacts, such as distribution lists, are skipped.
+            foreach (object oItem in contactsFolder.Items)
             {
-                contacts.Add(item);
+                _ContactItem item = oItem as _ContactItem;
+                if (item != null) contacts.Add(item);
             }
             return contacts;
         }
@@ -639,14 +640,16 @@ namespace OutlookSync
                     {
                         // free range
                         DateDialog d = new DateDialog();
-                        d.ShowDialog();
-                        // Inserting at 9 and then removing index 10 replaces the custom-range
-                        // entry in place, so the list keeps the same count and indices 9 and 10
-                        // keep their meaning.
-                        ouDoFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), d.Date));
-                        doOuCustomDate = d.Date;
-                        ouDoFromCombo.Items.RemoveAt(10);
-                        ouDoFromCombo.SelectedIndex = 9;
+                        if (d.ShowDialog() == DialogResult.OK)
+                        {
+                            // Inserting at 9 and then removing index 10 replaces the custom-range
+                            // entry in place, so the list keeps the same count and indices 9 and 10
+                            // keep their meaning.
+                            ouDoFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), d.Date));
+                            doOuCustomDate = d.Date;
+                            ouDoFromCombo.Items.RemoveAt(10);
+                            ouDoFromCombo.SelectedIndex = 9;
+                        }
                         d.Dispose();
                         break;
                     }
