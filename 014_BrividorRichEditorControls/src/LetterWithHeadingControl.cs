@@ -299,12 +299,13 @@ namespace Brividor.RichEditorControls
             e.ShowPrintDialog = showDialog;
             for (int pn = 0; pn < howMany; pn++)
             {
+                e.Cancel = false;
                 if (PrintingNextLetter != null)
                 {
                     PrintingNextLetter(pn, e);
-                    // The same args object serves every letter, so a Cancel set for one letter
-                    // stays set for the following ones unless the handler clears it. A letter's
-                    // ShowPrintDialog choice also carries over.
+                    // The same args object serves every letter; Cancel is cleared before each
+                    // letter, so it skips only that one. A letter's ShowPrintDialog choice carries
+                    // over.
                     if (e.Cancel) continue;
                 }
                 rteLetter.Print(e.ShowPrintDialog);
