@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using Brividor.VelriTra.Sql;
 using Brividor.MedicalCabinetDatabase.Properties;
 using Strings;
@@ -36,9 +35,8 @@ namespace Brividor.MedicalCabinetDatabase
             // ExecuteBatchQuery is called without a connection, so it relies on this shared
             // default; it must be set before any batch in this step runs.
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            // The registry value is cast straight to int. With no value stored, the count defaults
-            // to 1 and only the first database is updated.
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            // With no doctor count stored, the count is 1 and only the first database is updated.
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -94,7 +92,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -145,7 +143,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -189,7 +187,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -233,7 +231,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -282,7 +280,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -332,7 +330,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -369,7 +367,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -457,7 +455,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = (int)(Registry.GetValue(Helpers.baseRegistryKey, RegistryEntries.BaseMaxParallels, 1) ?? 1);
+            int num = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
