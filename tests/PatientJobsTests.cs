@@ -70,21 +70,11 @@ namespace Brividor.Tests
             Assert.NotNull(second);
             List<Client> found = mainDB.ClientDB.FindBaseClients(new FindClientData { surname = surname });
             Assert.Equal(new[] { "Giulia", "Paolo" }, found.Select(c => c.Name).OrderBy(n => n).ToArray());
+            // As the billing import looks a patient up by the name it read, name first; and surname first.
+            Assert.Equal(first.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = "Giulia " + surname }).Single().ID);
+            Assert.Equal(first.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = surname + " Giulia" }).Single().ID);
         }
     
-        [Fact]
-        public void PatientIsFoundByFullNameInEitherOrder()
-        {
-            MainDatabase mainDB;
-            ClientListingControl listing = OpenListing(out mainDB);
-            string surname = "Viola" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Patient added = AddThroughDialog(listing, surname, "Irene", new DateTime(1985, 2, 3));
-
-            // As the billing import looks a patient up by the name it read, name first.
-            Assert.Equal(added.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = "Irene " + surname }).Single().ID);
-            Assert.Equal(added.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = surname + " Irene" }).Single().ID);
-        }
-
         /// <summary>The found patients exported from the found-patients dialog: the spreadsheet export, in the
         /// mode chosen in the export settings dialog.</summary>
         private static void ExportFound(ClientListingControl listing, List<Client> found, ImportExportMode mode)
