@@ -278,12 +278,12 @@ namespace OutlookSync
         /// <param name="e">Arguments associted with the event call</param>
         private void RebuildUsersMenu(object sender, EventArgs e)
         {
-            // The list is enumerated before its null check, so a null list throws on the foreach
-            // before the check is reached.
+            // The list can be null, so it is checked before it is enumerated.
             List<ConnectedUser> list = CommunicationHelper.UserList;
 
             communicationsButton.DropDown.Items.Clear();
 
+            if (list != null)
             foreach (ConnectedUser tmp in list)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(tmp.ScreenName);
