@@ -77,6 +77,7 @@ namespace OutlookSync
             if (database.VisitsDB == null)
             {
                 DialogResult warningResult = MessageBox.Show(ResourceStrings2.GetString(8423));
+                return null;
             }
             return database.VisitsDB.GetMediaFromDatabase(fileName, 0);
         }
