@@ -212,11 +212,13 @@ namespace OutlookSync {
                     case TriState.Some:
                          foreach (Appointment app in appointments) {
                              // A ClientID of 0 means the appointment has no client, so no patient
-                             // is looked up for it. The same patient can be added once per
-                             // appointment, so the list may hold duplicates.
+                             // is looked up for it. A patient already in the list is not added
+                             // again, so each patient appears only once.
                              if (app.ClientID == 0)
                                 continue;
                              int ID = app.ClientID;
+                             if (FindPatientById(patients, ID) != null)
+                                continue;
 
                              Patient patient = dataContext.ClientListing.ClientDB.GetPatient(ID, true);
                              patients.Add(patient);
