@@ -182,6 +182,8 @@ namespace OutlookSync
 			//autodetection for gender may be false sometimes, so we disable it for this operation.
 			bool bCreated = dataContext.ClientListing.ClientDB.CreateNewClientSynchronous(oPatient, false, false);
 			dataContext.ClientListing.Options.AutoDetectPatientGender = bSavedAutoDect;
+			// False with an ID is the existing patient that the user chose instead: the contact is linked to it.
+			if (!bCreated && oPatient.ID == 0) return;
 			patients.Add(oPatient);
 			// Names and birthday are written back so the contact matches what was stored. The
 			// numeric user property holds the patient ID and is what links the contact to the
