@@ -108,6 +108,8 @@ namespace OutlookSync
             }
             catch
             {
+                // A failed download closes its splash screen too.
+                SplashScreen.CloseForm();
                 return null;
             }
         }
