@@ -561,9 +561,16 @@ namespace OutlookSync
       this.AppOptions.EmailPassword = this.emailPasswordTextBox.Text;
       this.AppOptions.EmailSmtpServer = this.smtpServerTextBox.Text;
       this.AppOptions.EmailSmtpPort = this.smtpPortTextBox.Text;
-      await MailSender.SendEmailAsync(ResourceStrings2.GetString(69147), this.emailAccountTextBox.Text, ResourceStrings2.GetString(65114), ResourceStrings2.GetString(69238), this.AppOptions, null);
-      // Shown only after the send completes. Because the handler is async void, an exception from
-      // the send is not caught here.
+      try
+      {
+        await MailSender.SendEmailAsync(ResourceStrings2.GetString(69147), this.emailAccountTextBox.Text, ResourceStrings2.GetString(65114), ResourceStrings2.GetString(69238), this.AppOptions, null);
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show(ex.Message);
+        return;
+      }
+      // Shown only after the send completes. A failed send shows its error message instead.
       MessageBox.Show(string.Format(ResourceStrings2.GetString(69259), (object) this.emailAccountTextBox.Text));
     }
 
