@@ -175,12 +175,15 @@ namespace Brividor.DorriVio
 
         private void AddEntryValues(String entryCode, String entryText)
         {
+            if (entryCode == null)
+                entryCode = String.Empty;
+
             String currentEntryCode = entryCode;
             int suffixCounter = 1;
 
 
-            // A null code makes ContainsKey throw, so imported rows with an empty first cell fail
-            // here.
+            // A null code would make ContainsKey throw, so imported rows with an empty first cell
+            // are stored under an empty code.
             while (this._CodeTextEntries.ContainsKey(currentEntryCode))
                 currentEntryCode = String.Format("{0}_{1}",entryCode, suffixCounter++);
 
