@@ -26,13 +26,13 @@ namespace Brividor.DorriVio
             {
                 // FormattedValue may be null here, so ToString can throw; the raw Value is then
                 // tried instead.
-                formattedValue = FormattedValue.ToString();
+                formattedValue = GetFormattedValue(GetValue(rowIndex), rowIndex, ref cellStyle, null, null, DataGridViewDataErrorContexts.Formatting).ToString();
             }
             catch { }
             try
             {
                 if (formattedValue == null)
-                    formattedValue = Value.ToString();
+                    formattedValue = GetValue(rowIndex).ToString();
 
                 // Wraps the text to the content width plus 2 so long text grows the row height
                 // rather than the width.
