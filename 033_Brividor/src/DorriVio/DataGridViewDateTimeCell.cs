@@ -19,8 +19,9 @@ namespace Brividor.DorriVio
             DataGridViewDateTimeEditingControl ctl =
                 DataGridView.EditingControl as DataGridViewDateTimeEditingControl;
 
-            // Null or DBNull unchecks the picker; any other value must be a DateTime.
-            ctl.CellValue = Value;
+            // Null or DBNull unchecks the picker; a string is parsed to a DateTime, any other value
+            // must be a DateTime.
+            ctl.CellValue = Value is string ? (object)DateTime.Parse((string)Value) : Value;
             // Assumes the cell always belongs to a DataGridViewDateTimeColumn; any other column
             // type throws here.
             DataGridViewDateTimeColumn col = (DataGridViewDateTimeColumn)OwningColumn;
