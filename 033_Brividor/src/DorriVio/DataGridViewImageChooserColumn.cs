@@ -77,10 +77,11 @@ namespace Brividor.DorriVio
             ImageList imglst = col.ImageList;
             if (imglst == null) return;
             ImageListChooser chooser = new ImageListChooser(imglst);
-            if (Value == null)
+            int selected;
+            if (Value == null || !int.TryParse(Value.ToString(), out selected))
                 chooser.SelectedIndex = -1;
             else
-                chooser.SelectedIndex = int.Parse(Value.ToString());
+                chooser.SelectedIndex = selected;
 
             if (chooser.ShowDialog() == DialogResult.OK)
             {
@@ -98,8 +99,9 @@ namespace Brividor.DorriVio
             m_ImageIndex = -1;
             if (value == null)
                 return;
-            // A failed parse leaves m_ImageIndex at 0, so non-numeric values show the first image.
-            int.TryParse(value.ToString(), out m_ImageIndex);
+            // A failed parse resets m_ImageIndex to -1, so non-numeric values show no image.
+            if (!int.TryParse(value.ToString(), out m_ImageIndex))
+                m_ImageIndex = -1;
 
             DataGridViewImageChooserColumn col = (DataGridViewImageChooserColumn)DataGridView.Columns[ColumnIndex];
             ImageList imglst = col.ImageList;
