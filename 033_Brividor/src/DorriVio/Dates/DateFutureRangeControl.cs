@@ -153,8 +153,14 @@ namespace Brividor.DorriVio.Dates
                 return;
 
             // Editing a date by hand switches to manual. If manual is already selected, the index
-            // does not change, so the handler does not run again.
-            cbRangeType.SelectedIndex = 0;
+            // does not change, so the handler does not run again and the event is raised here.
+            if (cbRangeType.SelectedIndex == 0)
+            {
+                var handler = RangeChanged;
+                if (handler != null) handler(this, null);
+            }
+            else
+                cbRangeType.SelectedIndex = 0;
         }
     }
 }
