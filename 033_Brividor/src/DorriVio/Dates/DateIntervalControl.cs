@@ -35,6 +35,7 @@ namespace Brividor.DorriVio.Dates
             initializeComponent();
             // Replaces the fixed date assigned in initializeComponent with today.
             dtpStart.Value = dtpEnd.Value = DateTime.Now.Date;
+            _dateRangePreset = DateRangePreset.Any;
         }
 
         /// <summary>
