@@ -389,6 +389,8 @@ namespace Brividor.DorriVio
 
         private void imagePanelImage_MouseDown(Object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            if (imageToEdit == null)
+                return;
             drawingLine = true;
             lastPoint = e.Location;
 
@@ -426,6 +428,7 @@ namespace Brividor.DorriVio
             }
             else if (textButton.Checked)
             {
+                drawingLine = false;
                 SimpleTextDialog stdlg = new SimpleTextDialog(savedOptions.selectedFont);
                 if (stdlg.ShowDialog() == DialogResult.OK)
                 {
@@ -454,7 +457,7 @@ namespace Brividor.DorriVio
             drawingLine = false;
             // A line is only committed to the image on release, from the press point to the
             // release point.
-            if (lineButton.Checked)
+            if (lineButton.Checked && imageToEdit != null)
             {
                 Graphics g = Graphics.FromImage(imageToEdit);
                 g.DrawLine(lightPen, lastPoint, e.Location);
