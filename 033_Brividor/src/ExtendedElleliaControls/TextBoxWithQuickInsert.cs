@@ -272,9 +272,8 @@ namespace Brividor.DorriVio
       set 
       {
         textBox.ReadOnly = value;
-        // ReadOnly and a null Settings both write button1.Enabled, so whichever is set last
-        // decides the button state.
-        button1.Enabled = !value;
+        // The button stays disabled while Settings is null, whatever ReadOnly is set to.
+        button1.Enabled = !value && settings != null;
       }
     }
 
