@@ -54,7 +54,7 @@ namespace DatabaseManager
                 if (string.IsNullOrEmpty(directoryPath))
                 {
                     MessageBox.Show(Properties.Resources.String13);
-                    this.Close();
+                    this.Load += delegate { this.Close(); };
                 }
                 localDatabaseDirectoryComboBox.Text=directoryPath;
             }
@@ -112,6 +112,7 @@ namespace DatabaseManager
                 {
                     LogHelper.LogMe("Error: " + ex.Message);
                     MessageBox.Show(ex.Message, Properties.Resources.String15);
+                    return;
                 }
             }
             else
@@ -120,8 +121,8 @@ namespace DatabaseManager
                 return;
             }
                      
-            // This runs even when ChangeDatabase threw and the error was only shown, so the local
-            // address is still stored. Only a missing MedicalCabinet.mdf returns before this
+            // This runs only when ChangeDatabase succeeded, so the local address is stored after
+            // the switch. A missing MedicalCabinet.mdf or a failed change returns before this
             // point.
             string databaseComputer = "127.0.0.1";
             DatabaseHelper.SetNewDatabaseComputer(databaseComputer,this);
