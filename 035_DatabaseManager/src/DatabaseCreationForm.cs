@@ -183,6 +183,7 @@ INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex,
 			{
 				LogHelper.LogMe("Error while creating database: " + exc.Message);
 				System.Windows.Forms.MessageBox.Show(exc.Message, Resources.String8);
+				return false;
 			}
 
 			// Doctor i in the list gets index i + 1. For example, three doctors get indexes 1, 2
@@ -222,7 +223,7 @@ DoctorNumber, DatabaseHelper.EscapeSQLString(doctor.title), DatabaseHelper.Escap
 					System.Windows.Forms.MessageBox.Show(exc.Message, Resources.String8);
 				}
 			}
-			// These steps run even if the main script or some doctor scripts failed above.
+			// These steps run even if some doctor scripts failed above.
 			DatabaseHelper.InsertHolidays();
 			DatabaseHelper.UpdateSecurityRoles();
 			System.Windows.Forms.MessageBox.Show(Resources.String24);
