@@ -431,13 +431,8 @@ namespace DatabaseManager
 			string strConfig = File.ReadAllText(configFilePath);
 			int f = strConfig.IndexOf("=\"Data Source=") + 14;
 			string computerName = strConfig.Substring(f);
-			int x = computerName.IndexOf(',');
+			int x = computerName.IndexOfAny(new[] { ',', '\\', ';', '"' });
 			if (x != -1) computerName = computerName.Remove(x);
-			else
-			{
-				x = computerName.IndexOf('\\');
-				if (x != -1) computerName = computerName.Remove(x);
-			}
 			return computerName;
 		}
 
@@ -744,8 +739,8 @@ namespace DatabaseManager
 				{
 					try
 					{
-						command = new SqlCommand("SELECT UserType FROM Users WHERE LoginName=@NewLoginName", adminConnection);
-						command.Parameters.Add("@NewLoginName", SqlDbType.VarChar).Value = newUserName;
+						command = new SqlCommand("SELECT UserType FROM Users WHERE LoginName=@OldLoginName", adminConnection);
+						command.Parameters.Add("@OldLoginName", SqlDbType.VarChar).Value = oldUserName;
 
 						userType = (UserType)(int)command.ExecuteScalar();
 					}
@@ -1613,7 +1608,7 @@ GO
 			if (eraseBilling)
 			{
 				strCheckAppointments = "USE MedicalCabinet\r\nSELECT COUNT(DISTINCT BillsIndex) FROM Doctors";
-				bool areBillsShared = (int)DatabaseHelper.PerformSQLQuery(strCheckAppointments, true) > 1;
+				bool areBillsShared = (int)DatabaseHelper.PerformSQLQuery(strCheckAppointments, true) == 1;
 				if (!areBillsShared)
 				{
 					query += string.Format("DELETE FROM Bills WHERE DoctorIndex = {0}\r\nGO\r\n", doctorIndexToErase);
@@ -1648,7 +1643,7 @@ GO
 				string createQuery = Properties.Resources.SecondDoctor;
 				createQuery = Regex.Replace(createQuery, @"\[°SecondDoctorLogin°\]", "[" + EscapeSQLIdentifier(doctor.FullName) + "]");
 				createQuery = Regex.Replace(createQuery, @"°SecondDoctorLogin°", doctor.FullName.Replace("'", "''"));
-				createQuery = Regex.Replace(createQuery, @"°D_Password°", usersPassword);
+				createQuery = Regex.Replace(createQuery, @"°D_Password°", EscapeSQLString(usersPassword));
 				createQuery = Regex.Replace(createQuery, @"°SecondaryObject°", "_" + doctorIndex.ToString());
 				createQuery = Regex.Replace(createQuery, @"°DoctorIndex°", doctorIndex.ToString());
 
@@ -1938,14 +1933,15 @@ GO
 INNER JOIN Appointments A ON A.AppointmentID = PinA.AppointmentID WHERE A.DateAndTime BETWEEN @StartDate AND @EndDate)
 OR ID IN
 (SELECT DF.ID FROM DoctorFees DF INNER JOIN BillItems BI ON (BI.BillItemID = DF.ReferenceID AND ReferenceType = 0) 
-INNER JOIN Bills B ON B.BillID = BI.BillID WHERE B.Date BETWEEN @StartDate AND @EndDate)
+INNER JOIN Bills B ON B.BillID = BI.BillID WHERE B.Date BETWEEN @StartDate AND @BillsEndDate)
 OR ID IN
 (SELECT DF.ID FROM DoctorFees DF INNER JOIN Appointments A ON (A.AppointmentID = DF.ReferenceID AND (ReferenceType = 2 OR ReferenceType = 3))  
  WHERE A.DateAndTime BETWEEN @StartDate AND @EndDate)
 )
 ", connection);
-			cmd.Parameters.AddWithValue("@StartDate", startDate);
-			cmd.Parameters.AddWithValue("@EndDate", endDate);
+			cmd.Parameters.AddWithValue("@StartDate", startDate.Date);
+			cmd.Parameters.AddWithValue("@EndDate", endDate.Date.AddDays(1));
+			cmd.Parameters.AddWithValue("@BillsEndDate", endDate.Date);
 			cmd.Parameters.AddWithValue("@DoctorIndex", doctorIndex);
 			cmd.ExecuteNonQuery();
 			cmd.Dispose();
