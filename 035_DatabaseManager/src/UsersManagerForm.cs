@@ -906,7 +906,7 @@ namespace DatabaseManager
                 // Reselecting fires docComboBox_SelectedIndexChanged, which clears
                 // pendingDoctorChanges and hides the rename panel. That is why both are set again
                 // only after this line.
-                docComboBox.SelectedIndex = counter;
+                docComboBox.SelectedItem = doctor;
 
                 doItButton.Image = Resources.warning;
                 pendingDoctorChanges = true; //non è detto che le modifiche siano salvate
