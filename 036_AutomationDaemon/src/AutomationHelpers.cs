@@ -66,23 +66,25 @@ namespace AutomationDaemon {
         /// </summary>
         public static List<int> GetPatientIDsFromTaskTriggerRule(AutomationRule automationRule) {
             List<int> triggeredPatientIDs = new List<int>();
+            bool seeded = false;
             // A rule with no prestation and no birthday trigger has nothing to match on.
             if (automationRule.TriggerPrestationID1 == 0 && automationRule.TriggerPrestationID2 == 0 && automationRule.TriggerPrestationID3 == 0 && automationRule.TriggerBirthdayToday == false) return null;
 
             // PRESTATION LOGIC
             if (automationRule.TriggerPrestationID1 != 0 && automationRule.TriggerPrestationPresent1 == true) {
-                // Only the first required prestation seeds the list; the second and third only
-                // narrow it. If slot 1 is an exclusion, a required slot 2 or 3 starts from an
-                // empty list.
+                // Only the first required prestation seeds the list; later required ones only
+                // narrow it.
                 List<int> patients = DatabaseHelpers.GetTriggeredPatientIDs(automationRule, 0);
                 // Any required prestation with no patients empties the whole intersection, so this
                 // returns early.
                 if (patients.Count == 0) return null;
                 triggeredPatientIDs.AddRange(patients.ToArray());
+                seeded = true;
             }
             if (automationRule.TriggerPrestationID2 != 0 && automationRule.TriggerPrestationPresent2 == true) {
                 List<int> patients = DatabaseHelpers.GetTriggeredPatientIDs(automationRule, 1);
                 if (patients.Count == 0) return null;
+                if (!seeded) { triggeredPatientIDs.AddRange(patients.ToArray()); seeded = true; }
                 // Index is stepped back after RemoveAt so the element shifted into place is not
                 // skipped.
                 for (int i = 0; i < triggeredPatientIDs.Count; i++) {
@@ -95,12 +97,17 @@ namespace AutomationDaemon {
             if (automationRule.TriggerPrestationID3 != 0 && automationRule.TriggerPrestationPresent3 == true) {
                 List<int> patients = DatabaseHelpers.GetTriggeredPatientIDs(automationRule, 2);
                 if (patients.Count == 0) return null;
+                if (!seeded) { triggeredPatientIDs.AddRange(patients.ToArray()); seeded = true; }
                 for (int i = 0; i < triggeredPatientIDs.Count; i++) {
                     if (patients.Contains(triggeredPatientIDs[i]) == false) {
                         triggeredPatientIDs.RemoveAt(i);
                         i--;
                     }
                 }
+            }
+            if (!seeded && automationRule.TriggerBirthdayToday == true) {
+                triggeredPatientIDs.AddRange(DatabaseHelpers.GetBirthdayToday().ToArray());
+                seeded = true;
             }
             // Exclusions run after all inclusions, so they subtract from the final intersected
             // set.
@@ -137,13 +144,13 @@ namespace AutomationDaemon {
                     }
                 }
             }
-            // The birthday list intersects any list already built. It only replaces the list when
-            // the list is empty, as with a birthday-only rule.
+            // The birthday list intersects any list already built. A rule with no required
+            // prestation, such as a birthday-only rule, was seeded with it before the exclusions.
             if (automationRule.TriggerBirthdayToday == true) {
                 List<int> patients = new List<int>();
                 patients = DatabaseHelpers.GetBirthdayToday();
                 if (patients.Count == 0) return null;
-                if (triggeredPatientIDs.Count > 0) {
+                if (seeded) {
                     for (int i = 0; i < triggeredPatientIDs.Count; i++) {
                         if (patients.Contains(triggeredPatientIDs[i]) == false) {
                             triggeredPatientIDs.RemoveAt(i);
