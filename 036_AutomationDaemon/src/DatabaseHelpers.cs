@@ -203,26 +203,31 @@ namespace AutomationDaemon
 			cmd.ExecuteNonQuery();
 			cmd.Dispose();
 
-			// Both triggers must be disabled before the update and re-enabled after it, in this
-			// order, so that only the SmsScheduled change is written.
-			cmd = new SqlCommand("ALTER TABLE Appointments DISABLE TRIGGER CreateDoctorFeeFromDay", connection);
-			cmd.ExecuteNonQuery();
-			cmd.Dispose();
+			try
+			{
+				// Both triggers must be disabled before the update and re-enabled after it, in this
+				// order, so that only the SmsScheduled change is written.
+				cmd = new SqlCommand("ALTER TABLE Appointments DISABLE TRIGGER CreateDoctorFeeFromDay", connection);
+				cmd.ExecuteNonQuery();
+				cmd.Dispose();
 
-			// The IDs are ints, so joining them into the IN list yields only digits and commas.
-			// For example, 4, 9 and 12 become "4, 9, 12".
-			string idSList = string.Join(", ", appointmentIDs.ToArray());
-			cmd = new SqlCommand(String.Format(@"UPDATE Appointments SET SmsScheduled = 1 WHERE AppointmentID IN ({0})", idSList), connection);
-			cmd.ExecuteNonQuery();
-			cmd.Dispose();
+				// The IDs are ints, so joining them into the IN list yields only digits and commas.
+				// For example, 4, 9 and 12 become "4, 9, 12".
+				string idSList = string.Join(", ", appointmentIDs.ToArray());
+				cmd = new SqlCommand(String.Format(@"UPDATE Appointments SET SmsScheduled = 1 WHERE AppointmentID IN ({0})", idSList), connection);
+				cmd.ExecuteNonQuery();
+				cmd.Dispose();
+			}
+			finally
+			{
+				cmd = new SqlCommand("ALTER TABLE Appointments ENABLE TRIGGER CreateDoctorFeeFromAppointment", connection);
+				cmd.ExecuteNonQuery();
+				cmd.Dispose();
 
-			cmd = new SqlCommand("ALTER TABLE Appointments ENABLE TRIGGER CreateDoctorFeeFromAppointment", connection);
-			cmd.ExecuteNonQuery();
-			cmd.Dispose();
-
-			cmd = new SqlCommand("ALTER TABLE Appointments ENABLE TRIGGER CreateDoctorFeeFromDay", connection);
-			cmd.ExecuteNonQuery();
-			cmd.Dispose();
+				cmd = new SqlCommand("ALTER TABLE Appointments ENABLE TRIGGER CreateDoctorFeeFromDay", connection);
+				cmd.ExecuteNonQuery();
+				cmd.Dispose();
+			}
 
 		}
 
@@ -839,7 +844,7 @@ namespace AutomationDaemon
 
 		/// <summary>
 		/// Callers must pass a non-empty list, because an empty one yields IN (), which is not
-		/// valid SQL. A patient linked to several categories can come back more than once.
+		/// valid SQL.
 		/// </summary>
 		internal static List<int> FilterByCategories(List<int> totalPatientIDs, int filterPatientCategoryID, bool filterPatientCategoryInclude)
 		{
@@ -850,7 +855,7 @@ namespace AutomationDaemon
 			if (filterPatientCategoryInclude)
 				cmd = new SqlCommand($"SELECT C.ClientID FROM Clients C LEFT JOIN PatientCategoryLinks PCL ON PCL.ClientID = C.ClientID WHERE C.ClientID IN ({patiendIDList}) AND PatientCategoryID = @CategoryID", connection);
 			else
-				cmd = new SqlCommand($"SELECT C.ClientID FROM Clients C LEFT JOIN PatientCategoryLinks PCL ON PCL.ClientID = C.ClientID WHERE C.ClientID IN ({patiendIDList}) AND (PatientCategoryID != @CategoryID OR PatientCategoryID IS NULL)", connection);
+				cmd = new SqlCommand($"SELECT C.ClientID FROM Clients C WHERE C.ClientID IN ({patiendIDList}) AND NOT EXISTS (SELECT 1 FROM PatientCategoryLinks PCL WHERE PCL.ClientID = C.ClientID AND PCL.PatientCategoryID = @CategoryID)", connection);
 			
 			cmd.Parameters.AddWithValue("@CategoryID", filterPatientCategoryID);
 
@@ -1049,10 +1054,11 @@ namespace AutomationDaemon
 			{
 				// With a fixed time of 09:00 and step 0, a run at 08:00 schedules for 09:00 today,
 				// while a run at 10:00 schedules for 09:00 tomorrow. The roll-over to the next day
-				// happens only once, and it checks the time after the step offset has been added.
-				scheduleSendDateTime = DateTime.Now.Date.Add(automationRule.FixedSendTime.Value).AddHours(intervalHours);
+				// happens only once, and it checks the base time before the step offset is added.
+				scheduleSendDateTime = DateTime.Now.Date.Add(automationRule.FixedSendTime.Value);
 				if (scheduleSendDateTime < DateTime.Now) // programmare invio a domani se l'ora odierna è passata
 					scheduleSendDateTime = scheduleSendDateTime.AddDays(1);
+				scheduleSendDateTime = scheduleSendDateTime.AddHours(intervalHours);
 			}
 			else
 			{
