@@ -294,7 +294,8 @@ namespace AutomationDaemon
                         break;
 
                     case 1: // AUTOMATIC
-                        this.StartThreads();
+                        if (this.rulesThread == null && this.scheduleThread == null)
+                            this.StartThreads();
 
                         break;
 
