@@ -54,12 +54,12 @@ namespace AutomationDaemon
                 string installationDirectory = (string)Registry.GetValue(baseRegistryKey, "InstallationDirectory", @"C:\Program Files\Zalvazo Dordalin\DoctorsOffice2021");
                 string configFile = installationDirectory + @"\DoctorsOffice.exe.config";
                 string configFileText = File.ReadAllText(configFile);
-                // Keeps the text after the first Data Source= up to the next comma, so "Data
-                // Source=SRV01,1433;..." yields "SRV01". Remove throws when no comma follows, and
-                // DatabaseComputer then stays null.
+                // Keeps the text after the first Data Source= up to the next comma, backslash,
+                // semicolon or quote, so "Data Source=SRV01,1433;..." yields "SRV01". Remove throws
+                // when none of these follows, and DatabaseComputer then stays null.
                 int pos1 = configFileText.IndexOf(@"=""Data Source=") + @"=""Data Source=".Length;
                 string configDataSource = configFileText.Substring(pos1);
-                int pos2 = configDataSource.IndexOf(',');
+                int pos2 = configDataSource.IndexOfAny(new[] { ',', '\\', ';', '"' });
                 DatabaseComputer = configDataSource.Remove(pos2);
             }
             catch (Exception ex)
