@@ -23,7 +23,7 @@ namespace Brividor.Prestations.PanelLibrary
 		
 		private void lvCategories_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Commit edits to the previously selected category before the text boxes are
+			// Commit edits to the previously selected list item before the text boxes are
 			// overwritten. Selection changes also fire when the old item is deselected, before the
 			// new one is selected.
 			categoryUpdateChanges();
@@ -38,8 +38,8 @@ namespace Brividor.Prestations.PanelLibrary
 
 			grpCategoryDetails.Enabled = true;
 			Category category = lvCategories.SelectedItems[0].Tag as Category;
-			txtCategoryName.Text = category.Name;
-			txtCategoryNotes.Text = category.Notes;
+			txtCategoryName.Text = lvCategories.SelectedItems[0].Text;
+			txtCategoryNotes.Text = lvCategories.SelectedItems[0].SubItems[1].Text;
 			currentCategory = category;
 		}
 
@@ -48,8 +48,6 @@ namespace Brividor.Prestations.PanelLibrary
 		{
 			if (currentCategory != null)
 			{
-				currentCategory.Name = txtCategoryName.Text;
-				currentCategory.Notes = txtCategoryNotes.Text;
 				foreach (ListViewItem itm in lvCategories.Items)
 				{
 					// Match by reference to the Category in Tag, so two categories with the same
@@ -117,7 +115,10 @@ namespace Brividor.Prestations.PanelLibrary
 			Prestation.Categories.Clear();
 			foreach (ListViewItem itm in lvCategories.Items)
 			{
-				Prestation.Categories.Add(itm.Tag as Category);
+				Category category = itm.Tag as Category;
+				category.Name = itm.Text;
+				category.Notes = itm.SubItems[1].Text;
+				Prestation.Categories.Add(category);
 			}
 		}
 	}
