@@ -406,6 +406,7 @@ namespace Brividor.Prestations.PanelLibrary
             if (!String.IsNullOrEmpty(newList.Name))
             {
                 int index = this.mDiscountedPriceListCombobox.Items.Add(newList);
+                mLists.Add(newList);
                 this.mDiscountedPriceListCombobox.SelectedItem = newList;
                 ListsToModifyOrAdd.Add(newList);
             }
@@ -692,6 +693,7 @@ namespace Brividor.Prestations.PanelLibrary
             if (this.mDiscountedPriceListCombobox.SelectedItem == null)
                 return;
 
+            UpdateActivePriceList();
             DiscountedPriceList list = this.mDiscountedPriceListCombobox.SelectedItem as DiscountedPriceList;
             List<SimpleDiscountedPrice> prices = new List<SimpleDiscountedPrice>();
             foreach (DiscountedPrice discountedPrice in list.DiscountedPrices)
