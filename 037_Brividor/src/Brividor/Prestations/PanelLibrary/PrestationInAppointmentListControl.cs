@@ -80,8 +80,8 @@ namespace Brividor.Prestations.PanelLibrary
                 }
             }
 
-            // Rows are appended to whatever the list already holds; nothing here clears earlier
-            // items.
+            // Earlier rows are cleared so the list only holds rows built for the current columns.
+            this.m_prestationListview.Items.Clear();
             this.m_prestationListview.Items.AddRange(items.ToArray());
         }
 
