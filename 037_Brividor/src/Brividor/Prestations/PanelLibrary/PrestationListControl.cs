@@ -72,7 +72,10 @@ namespace Brividor.Prestations.PanelLibrary
                         columnHeaderFee.Text = UiResources.FeeString;
                         columnHeaderFee.Width = 60;
                         columnHeaderFee.TextAlign = HorizontalAlignment.Right;
-                        listViewExtendedPrestations.Columns.Add(columnHeaderFee);
+                        if (listViewExtendedPrestations.Columns.Contains(columnHeaderDoctor))
+                            listViewExtendedPrestations.Columns.Insert(listViewExtendedPrestations.Columns.IndexOf(columnHeaderDoctor), columnHeaderFee);
+                        else
+                            listViewExtendedPrestations.Columns.Add(columnHeaderFee);
                     }
             }
         }
