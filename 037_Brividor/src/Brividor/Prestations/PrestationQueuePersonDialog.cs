@@ -78,6 +78,7 @@ namespace Brividor.Prestations
 				// Without a start time the pickers are disabled and keep their constructor values.
 				if (!this.pqPerson.StartTime.HasValue)
 				{
+					this.ckDoorStep.Checked = true;
 					this.dtpEntryDate.Enabled = this.timePicker.Enabled = false;
 				}
 				else
