@@ -30,13 +30,13 @@ namespace Brividor.Prestations
 
                 for ( int i = 0; i < 6; i++ )
                 {
-                    if ( checkedListBoxDays.GetItemChecked ( i ) )
+                    if ( checkedListBoxDays.GetItemChecked ( i + 1 ) )
                     {
                         selected.Add ( ( DayOfWeek ) ( i + 1 ) );
                     }
                 }
 
-                if ( checkedListBoxDays.GetItemChecked ( 6 ) )
+                if ( checkedListBoxDays.GetItemChecked ( 0 ) )
                 {
                     selected.Add ( DayOfWeek.Sunday );
                 }
@@ -54,13 +54,13 @@ namespace Brividor.Prestations
                 {
                     if ( value.Contains ( ( DayOfWeek ) ( i + 1 ) ) )
                     {
-                        checkedListBoxDays.SetItemChecked ( i, true );
+                        checkedListBoxDays.SetItemChecked ( i + 1, true );
                     }
                 }
 
                 if ( value.Contains ( DayOfWeek.Sunday ) )
                 {
-                    checkedListBoxDays.SetItemChecked ( 6, true );
+                    checkedListBoxDays.SetItemChecked ( 0, true );
                 }
 
                 if ( value.Contains ( null ) )
