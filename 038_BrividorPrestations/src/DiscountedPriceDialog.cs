@@ -251,8 +251,8 @@ namespace Brividor.Prestations
                 (this.numMedicFeePercentage.Value / 100.0m);
 
             // NumericUpDown throws if the value falls outside its range, so a fixed amount above
-            // the cost gives a negative result that this assignment does not accept.
-            this.numMedicFee.Value = medicFee;
+            // the cost gives the minimum.
+            this.numMedicFee.Value = Math.Max(this.numMedicFee.Minimum, medicFee);
         }
 
         #endregion
