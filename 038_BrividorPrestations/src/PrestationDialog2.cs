@@ -220,7 +220,15 @@ namespace Brividor.Prestations
             if (!feesPermission)
             {
                 doctorFeeGroupBox.Visible = false;
-                priceListView.Columns.Remove(doctorFeeColumnHeader);
+                doctorFeeColumnHeader.Width = 0;
+                priceListView.ColumnWidthChanging += (s, ev) =>
+                {
+                    if (ev.ColumnIndex == doctorFeeColumnHeader.Index)
+                    {
+                        ev.Cancel = true;
+                        ev.NewWidth = 0;
+                    }
+                };
             }
 
             // Icons
@@ -700,11 +708,16 @@ namespace Brividor.Prestations
                                 DiscountedPrice prezzoScontato = (DiscountedPrice)foundItem.Tag;
                                 prezzoScontato.Notes = item.Notes;
                                 DiscountedPriceToRow(prezzoScontato, foundItem);
+                                PricesToAddOrModify.Add(prezzoScontato);
+                                modified = true;
                                 continue;
                         }
                     }
                     item.ID = 0;
+                    item.Prestation = Prestation;
                     ListViewItem addedItem = AddDiscountedPriceItem(item, false);
+                    PricesToAddOrModify.Add(item);
+                    modified = true;
                 }
             }
             catch (Exception ex)
@@ -799,11 +812,17 @@ namespace Brividor.Prestations
             {
                 return;
             }
-            foreach (ListViewItem item in priceListView.Items)
+            for (int i = priceListView.Items.Count - 1; i >= 0; i--)
             {
-                this.PricesToDelete.Add(item.Tag as DiscountedPrice);
+                ListViewItem item = priceListView.Items[i];
+                DiscountedPrice price = item.Tag as DiscountedPrice;
+                if (CheckIfItsOkToModifyADiscountedPriceInUse.Invoke(price))
+                {
+                    this.PricesToDelete.Add(price);
+                    item.Remove();
+                    modified = true;
+                }
             }
-            priceListView.Items.Clear();
         }
 
         private void codeGenerationButton_Click(object sender, EventArgs e)
