@@ -204,9 +204,8 @@ namespace Brividor.Prestations
                 int next = result.IndexOf('[', index);
                 if (next == -1)
                 {
-                    // With more values than placeholders, this returns the unreplaced text, so
-                    // values already placed in "replaced" are dropped.
-                    return result;
+                    // With more values than placeholders, the remaining values are ignored.
+                    break;
                 }
 
                 replaced += result.Substring(index, next - index);
