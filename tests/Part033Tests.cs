@@ -14,6 +14,7 @@ namespace Brividor.Tests
 		public void LastMonthPresetSpansThePreviousCalendarMonth()
 		{
 			DateIntervalControl control = new DateIntervalControl();
+			Assert.Equal(DateRangePreset.Any, control.DateRangePreset);
 			control.DateRangePreset = DateRangePreset.LastMonth;
 			DateTime firstOfThisMonth = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 			Assert.Equal(firstOfThisMonth.AddMonths(-1), control.Start);
@@ -40,6 +41,15 @@ namespace Brividor.Tests
 			Assert.Equal(DateTime.Now.Date, control.RangeStart);
 			control.Preset = FutureRangePreset.Mese;
 			Assert.Equal(DateTime.Now.Date.AddMonths(1), control.RangeEnd);
+		}
+
+		[Fact]
+		public void QuickInsertButtonStaysOffWithoutSettings()
+		{
+			TextBoxWithQuickInsert box = new TextBoxWithQuickInsert();
+			box.Settings = null;
+			box.ReadOnly = false;
+			Assert.False(box.Controls.Find("button1", true)[0].Enabled);
 		}
 
 		[Fact]
