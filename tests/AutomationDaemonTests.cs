@@ -171,6 +171,7 @@ namespace Brividor.Tests
             int clientID;
             int ruleID;
             int memoRuleID;
+            int noVisitRuleID;
             int appointmentID;
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
@@ -188,8 +189,9 @@ namespace Brividor.Tests
                     + "TriggerBirthdayToday, FilterPatientCategoryID1, FilterPatientCategoryInclude1, FilterPatientCategoryID2, FilterPatientCategoryInclude2, "
                     + "FilterPatientCategoryID3, FilterPatientCategoryInclude3, ActionSendSms, ActionSendEmail, ActionEmailContent, ActionEmailSubject, "
                     + "ActionEmailMessageInterval, ActionSmsContent, ActionSmsMessageInterval, CooldownInterval, MemoStyleTrigger) "
-                    + "VALUES (@Name, 1, 0, @Interval, 0, 0, 0, 0, 0, 0, 0, @Birthday, 0, 0, 0, 0, 0, 0, 1, @SendEmail, @Email, @Subject, 1, @Sms, 1, 0, @Memo); SELECT SCOPE_IDENTITY()", connection);
+                    + "VALUES (@Name, 1, @Prestation, @Interval, 0, 0, 0, 0, 0, 0, 0, @Birthday, 0, 0, 0, 0, 0, 0, 1, @SendEmail, @Email, @Subject, 1, @Sms, 1, 0, @Memo); SELECT SCOPE_IDENTITY()", connection);
                 rule.Parameters.AddWithValue("@Name", "Compleanno " + marker);
+                rule.Parameters.AddWithValue("@Prestation", 0);
                 rule.Parameters.AddWithValue("@Interval", 0);
                 rule.Parameters.AddWithValue("@Birthday", true);
                 rule.Parameters.AddWithValue("@SendEmail", true);
@@ -206,6 +208,12 @@ namespace Brividor.Tests
                 rule.Parameters["@Sms"].Value = "Promemoria [name] " + marker;
                 rule.Parameters["@Memo"].Value = true;
                 memoRuleID = Convert.ToInt32(rule.ExecuteScalar());
+                // A birthday rule for the patients with no appointment (any prestation, -1, absent) in the next 24 hours: not her.
+                rule.Parameters["@Name"].Value = "Compleanno senza visita " + marker;
+                rule.Parameters["@Prestation"].Value = -1;
+                rule.Parameters["@Birthday"].Value = true;
+                rule.Parameters["@Memo"].Value = false;
+                noVisitRuleID = Convert.ToInt32(rule.ExecuteScalar());
             }
 
             // The appointment made as the schedule makes it.
@@ -272,6 +280,9 @@ namespace Brividor.Tests
                     Assert.Equal("OK", reader["Result"]);
                     Assert.False(reader.Read());
                 }
+                select.Parameters["@ID"].Value = noVisitRuleID;
+                using (SqlDataReader reader = select.ExecuteReader())
+                    Assert.False(reader.Read());
             }
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
@@ -312,21 +323,23 @@ namespace Brividor.Tests
                 clientID = Convert.ToInt32(patient.ExecuteScalar());
             }
 
-            // A category, and the patient given it, as the patient database (007) saves them.
+            // Two categories, and the patient given both, as the patient database (007) saves them.
             PatientDatabase clientDB = (PatientDatabase)MainDatabaseTests.OpenMainDatabase().ClientDB;
             clientDB.LoadPatientCategories();
-            clientDB.SavePatientCategories(new List<PatientCategory>(clientDB.PatientCategories) { new PatientCategory { Name = "Sportivi " + marker } }, new List<int>());
+            clientDB.SavePatientCategories(new List<PatientCategory>(clientDB.PatientCategories) { new PatientCategory { Name = "Sportivi " + marker }, new PatientCategory { Name = "Fumatori " + marker } }, new List<int>());
             PatientCategory category = clientDB.PatientCategories.Single(c => c.Name == "Sportivi " + marker);
-            clientDB.SavePatientCategoriesLinks(new List<PatientCategoryLink> { new PatientCategoryLink { PatientID = clientID, Category = category } },
-                new List<PatientCategoryLink>());
+            clientDB.SavePatientCategoriesLinks(new List<PatientCategoryLink> { new PatientCategoryLink { PatientID = clientID, Category = category },
+                new PatientCategoryLink { PatientID = clientID, Category = clientDB.PatientCategories.Single(c => c.Name == "Fumatori " + marker) } }, new List<PatientCategoryLink>());
 
-            // Two birthday rules made in the rules dialog: one for the category's patients, one for the others.
+            // Two birthday rules made in the rules dialog: one for the category's patients (two SMS a day apart, at midnight, already
+            // passed today), one for the others.
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
                 using (AutomationsDialog rulesDialog = new AutomationsDialog(connection))
                 using (Answer(
-                    AddRule(rule => { rule.Name = "Sportivi " + marker; rule.Enabled = true; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; rule.FilterPatientCategoryID1 = category.ID; rule.FilterPatientCategoryInclude1 = true; }),
+                    AddRule(rule => { rule.Name = "Sportivi " + marker; rule.Enabled = true; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.FixedSendTime = TimeSpan.Zero; rule.ActionSmsMessageInterval = 24;
+                        rule.ActionSmsContent = AutomationRule.GenerateSplittedContentToSave(new[] { "Auguri [name]", "Ancora auguri [name]" }); rule.FilterPatientCategoryID1 = category.ID; rule.FilterPatientCategoryInclude1 = true; }),
                     AddRule(rule => { rule.Name = "Altri " + marker; rule.Enabled = true; rule.TriggerBirthdayToday = true; rule.ActionSendSms = true; rule.ActionSmsContent = "Auguri [name]"; rule.FilterPatientCategoryID1 = category.ID; rule.FilterPatientCategoryInclude1 = false; }),
                     dialog =>
                     {
@@ -342,13 +355,17 @@ namespace Brividor.Tests
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
-                SqlCommand select = new SqlCommand("SELECT R.Name FROM AutomationSchedule S INNER JOIN AutomationRules R ON R.ID = S.AutomationRuleID WHERE S.ClientID = @ClientID AND R.Name LIKE @Marker", connection);
+                SqlCommand select = new SqlCommand("SELECT R.Name, S.ScheduledDateTime FROM AutomationSchedule S INNER JOIN AutomationRules R ON R.ID = S.AutomationRuleID WHERE S.ClientID = @ClientID AND R.Name LIKE @Marker ORDER BY S.ScheduledDateTime", connection);
                 select.Parameters.AddWithValue("@ClientID", clientID);
                 select.Parameters.AddWithValue("@Marker", "%" + marker);
                 using (SqlDataReader reader = select.ExecuteReader())
                 {
                     Assert.True(reader.Read());
                     Assert.Equal("Sportivi " + marker, reader["Name"]);
+                    Assert.Equal(DateTime.Today.AddDays(1), reader["ScheduledDateTime"]);
+                    Assert.True(reader.Read());
+                    Assert.Equal("Sportivi " + marker, reader["Name"]);
+                    Assert.Equal(DateTime.Today.AddDays(2), reader["ScheduledDateTime"]);
                     Assert.False(reader.Read());
                 }
             }
