@@ -21,11 +21,19 @@ namespace Brividor.Tests
 
             using (CategoriesDialog dialog = new CategoriesDialog())
             {
+                // An edit left by selecting another category stays in the dialog until it is confirmed.
+                dialog.Show();
+                ListView list = JobDialogs.Find<ListView>(dialog);
+                list.Items[0].Selected = true;
+                JobDialogs.Find<TextBox>(dialog, t => t.Name == "txtCategoryName").Text = "Surgery 2";
+                list.Items[1].Selected = true;
+                Assert.Equal("Surgery", first.Name);
                 Prestation.Categories.Clear();
                 dialog.GetCategories();
             }
 
             Assert.Equal(new[] { first, second }, Prestation.Categories);
+            Assert.Equal("Surgery 2", first.Name);
             Assert.Same(second, new Prestation(1, 1, "Cleaning") { CategoryID = 2 }.Category);
             Assert.Same(Category.NoCategory, new Prestation(2, 1, "Other") { CategoryID = 9 }.Category);
             Prestation.Categories.Clear();
@@ -49,6 +57,13 @@ namespace Brividor.Tests
                 person = dialog.PrestationQueuePerson;
                 Assert.Null(person.StartTime);
                 Assert.Equal(TimeSpan.Zero, person.Duration);
+            }
+
+            // Edited and confirmed unchanged, a door-step person keeps no start time.
+            using (PrestationQueuePersonDialog dialog = new PrestationQueuePersonDialog(queue))
+            {
+                dialog.PrestationQueuePerson = new PrestationQueuePerson("Bianchi");
+                Assert.Null(dialog.PrestationQueuePerson.StartTime);
             }
         }
     }
