@@ -145,6 +145,20 @@ namespace Brividor.Tests
         }
 
         [Fact]
+        public void DayOfTheWeekDialogReturnsTheCheckedDays()
+        {
+            using (DayOfTheWeekDialog dialog = new DayOfTheWeekDialog())
+            {
+                // The list runs from Sunday to Saturday, then all days.
+                CheckedListBox days = dialog.Controls.OfType<CheckedListBox>().Single();
+                days.SetItemChecked(0, true);
+                days.SetItemChecked(6, true);
+
+                Assert.Equal(new DayOfWeek?[] { DayOfWeek.Saturday, DayOfWeek.Sunday }, dialog.Selected);
+            }
+        }
+
+        [Fact]
         public void DiscountedPriceDialogRecomputesPercentageFeeAndSavesIt()
         {
             DiscountedPrice price = new DiscountedPrice(NewPrestation(1, 120, 0), null);
@@ -154,6 +168,11 @@ namespace Brividor.Tests
             using (DiscountedPriceDialog dialog = new DiscountedPriceDialog())
             {
                 dialog.SelectedDiscountedPrice = price;
+                NumericUpDown fixedCost = (NumericUpDown)dialog.Controls.Find("numMedicFeeFixedCost", true)[0];
+                // A fixed amount above the cost gives no fee, not a negative one.
+                fixedCost.Value = 150;
+                Assert.Equal(0, ((NumericUpDown)dialog.Controls.Find("numMedicFee", true)[0]).Value);
+                fixedCost.Value = 20;
                 ((NumericUpDown)dialog.Controls.Find("numCostValue", true)[0]).Value = 220;
                 dialog.Show();
                 dialog.AcceptButton.PerformClick();
