@@ -219,7 +219,7 @@ namespace Brividor.Tests
                 }),
                 Dialog<ChangePasswordDialog>(dialog =>
                 {
-                    dialog.Controls.OfType<TextBox>().First().Text = "Verdi123";
+                    dialog.Controls.OfType<TextBox>().First().Text = "Verdi'123";
                     Click(dialog, "OK");
                 })))
             {
@@ -234,8 +234,38 @@ namespace Brividor.Tests
             using (OutlookSync.LoginForm loginForm = new OutlookSync.LoginForm())
             {
                 Assert.False(loginForm.TryConnect(new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password=x", login)), login));
-                Assert.True(loginForm.TryConnect(new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password=Verdi123", login)), login));
+                Assert.True(loginForm.TryConnect(new SqlConnection(string.Format(@"Data Source=127.0.0.1,2301\SQLEXPRESS;Initial Catalog=MedicalCabinet;User ID={0};Password=Verdi'123", login)), login));
                 Assert.Equal(Scalar("SELECT DoctorIndex FROM Doctors WHERE Surname = @p0", surname), loginForm.LoginOptions.DoctorIndex);
+            }
+        }
+
+        [Fact]
+        public void ErasingADoctorThatBillsOnItsOwnDeletesItsBills()
+        {
+            MakeFirstDoctor();
+            // A doctor whose bills are its own (BillsIndex is its index), with a bill.
+            Scalar("DELETE FROM Doctors WHERE DoctorIndex = 99");
+            Scalar("INSERT INTO Doctors (DoctorIndex, Title, Surname, [Name], PrestationQueuesIndex, BillsIndex, ScheduleColoursIndex, WarehouseItemsIndex) VALUES (99, 'Dott.', @p0, 'Ugo', 99, 99, 0, 0)", Unique("Bruni"));
+            Scalar("INSERT INTO Bills (idCliente, dottore, numero, data, DoctorIndex) VALUES (0, 99, 1, GETDATE(), 99)");
+            try
+            {
+                using (MainForm mainForm = new MainForm())
+                using (DialogScript script = new DialogScript(Dialog<ChangePasswordDialog>(dialog => dialog.Close()),
+                    new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form.GetType().Name == "MessageBoxForm", form => Click(form, "Yes"))))
+                {
+                    mainForm.Show();
+                    // A first command fills the doctors' list, where the doctor is chosen.
+                    RunCommand(mainForm, "Login medici");
+                    ToolStripComboBox doctors = mainForm.MainMenuStrip.Items.OfType<ToolStripComboBox>().First();
+                    doctors.SelectedItem = doctors.Items.Cast<Doctor>().First(d => d.doctorIndex == 99);
+                    RunCommand(mainForm, "Cancella medico");
+                    Assert.Equal(0, script.Pending);
+                }
+                Assert.Equal(0, Scalar("SELECT COUNT(*) FROM Bills WHERE DoctorIndex = 99"));
+            }
+            finally
+            {
+                Scalar("DELETE FROM Doctors WHERE DoctorIndex = 99");
             }
         }
 
