@@ -770,6 +770,27 @@ CREATE TABLE [dbo].[Artisan_Acts] (
 )
 GO
 
+-- MainDatabase.CheckIfItsOkToModifyADiscountedPriceInUse joins these to Artisan_Acts and Visits.
+CREATE TABLE [dbo].[tariffa_prestazioni] (
+	[code] nvarchar(255) NULL,
+	[cod_Tariffa] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[TariffaFissaIDs] (
+	[defaultTariffaID] int NULL,
+	[patientTariffaID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[prestazioni] (
+	[cod_Prestazione] nvarchar(255) NULL,
+	[cod_Tariffa] int NULL,
+	[codice] nvarchar(255) NULL,
+	[name] nvarchar(255) NULL
+)
+GO
+
 CREATE TABLE [dbo].[Configuration] (
 	[ConfigurationId] int NOT NULL PRIMARY KEY
 )
