@@ -59,8 +59,8 @@ namespace AutomationDaemon {
         }
 
         /// <summary>
-        /// Builds the patient set in a fixed order. Required prestations intersect, excluded
-        /// prestations subtract, the birthday check intersects (or seeds), then already-scheduled
+        /// Builds the patient set in a fixed order. Required prestations intersect, the birthday
+        /// check intersects (or seeds), excluded prestations subtract, then already-scheduled
         /// patients are removed and the category filters run. Returns null instead of an empty list
         /// whenever nobody is left.
         /// </summary>
@@ -105,9 +105,21 @@ namespace AutomationDaemon {
                     }
                 }
             }
-            if (!seeded && automationRule.TriggerBirthdayToday == true) {
-                triggeredPatientIDs.AddRange(DatabaseHelpers.GetBirthdayToday().ToArray());
-                seeded = true;
+            // The birthday list intersects any list already built. It seeds the list when no
+            // required prestation did, as with a birthday-only rule, before the exclusions run.
+            if (automationRule.TriggerBirthdayToday == true) {
+                List<int> patients = new List<int>();
+                patients = DatabaseHelpers.GetBirthdayToday();
+                if (patients.Count == 0) return null;
+                if (seeded) {
+                    for (int i = 0; i < triggeredPatientIDs.Count; i++) {
+                        if (patients.Contains(triggeredPatientIDs[i]) == false) {
+                            triggeredPatientIDs.RemoveAt(i);
+                            i--;
+                        }
+                    }
+                }
+                else triggeredPatientIDs.AddRange(patients.ToArray());
             }
             // Exclusions run after all inclusions, so they subtract from the final intersected
             // set.
@@ -143,22 +155,6 @@ namespace AutomationDaemon {
                         }
                     }
                 }
-            }
-            // The birthday list intersects any list already built. A rule with no required
-            // prestation, such as a birthday-only rule, was seeded with it before the exclusions.
-            if (automationRule.TriggerBirthdayToday == true) {
-                List<int> patients = new List<int>();
-                patients = DatabaseHelpers.GetBirthdayToday();
-                if (patients.Count == 0) return null;
-                if (seeded) {
-                    for (int i = 0; i < triggeredPatientIDs.Count; i++) {
-                        if (patients.Contains(triggeredPatientIDs[i]) == false) {
-                            triggeredPatientIDs.RemoveAt(i);
-                            i--;
-                        }
-                    }
-                }
-                else triggeredPatientIDs.AddRange(patients.ToArray());
             }
             // HOW MANY WE GOT?
             if (triggeredPatientIDs.Count == 0) return null;
