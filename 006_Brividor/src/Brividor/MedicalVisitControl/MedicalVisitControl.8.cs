@@ -28,23 +28,23 @@ namespace Brividor.MedicalVisitControl
             Dictionary<string, string> BuildFieldValues ()
 		{
 			Dictionary<string, string> r = new Dictionary<string, string>();
-			// Dictionary.Add throws on a repeated key, so every R field name used here must be
+			// Dictionary.Add throws on a repeated key, so every TemplatePlaceholders field used here must be
 			// distinct.
-			r.Add (R.VisitDate, DateTime.Now.ToShortDateString());
-			r.Add (R.VisitTime, DateTime.Now.ToShortTimeString());
+			r.Add (TemplatePlaceholders.VisitDate, DateTime.Now.ToShortDateString());
+			r.Add (TemplatePlaceholders.VisitTime, DateTime.Now.ToShortTimeString());
 			Doctor doctor;
 
 			// A hidden control fills the fields from the stored visit and its doctor; a visible
 			// one uses the last refresh time and the attending doctor.
 			if (currentVisit != null && !Visible)
 			{
-                    r.Add (R.SchedulingDate, currentVisit.DateTime.ToShortDateString());
+                    r.Add (TemplatePlaceholders.SchedulingDate, currentVisit.DateTime.ToShortDateString());
 
                     doctor = Doctor.GetByDoctorIndex(currentVisit.DoctorIndex);
 			}
 			else
 			{
-				r.Add (R.SchedulingDate, LastRefreshTime.ToShortDateString());
+				r.Add (TemplatePlaceholders.SchedulingDate, LastRefreshTime.ToShortDateString());
 
                     doctor = attendingDoctor;
 			}
@@ -55,54 +55,54 @@ namespace Brividor.MedicalVisitControl
 
             if (p != null)
             {
-                r.Add(R.PatientLastName, p.Surname);
-                r.Add(R.PatientFirstName, p.Name);
-                r.Add(R.PatientFullName, p.FullName);
-                r.Add(R.PatientBirthDate, p.BirthDate.ToString(R._ddmmyyyy));
+                r.Add(TemplatePlaceholders.PatientLastName, p.Surname);
+                r.Add(TemplatePlaceholders.PatientFirstName, p.Name);
+                r.Add(TemplatePlaceholders.PatientFullName, p.FullName);
+                r.Add(TemplatePlaceholders.PatientBirthDate, p.BirthDate.ToString(TemplatePlaceholders._ddmmyyyy));
                 // The gender field holds "True" for male and "False" otherwise.
-                r.Add(R.PatientGender, (p.Gender == Gender.Male).ToString());
-                r.Add(R.PatientBirthPlace, p.BirthPlace);
-                r.Add(R.PatientProfession, p.Profession);
-                r.Add(R.PatientReferral, p.Referral);
-                r.Add(R.PatientCreationDate, p.CreationDate.ToString());
-                r.Add(R.PatientEmail, p.Email);
-                r.Add(R.PatientPEC, p.PEC);
-                r.Add(R.PatientAddress, p.Address);
-                r.Add(R.PatientPostalCode, p.PostalCode);
-                r.Add(R.PatientCity, p.City);
-                r.Add(R.PatientProvince, p.Province);
-                r.Add(R.PatientFullAddress, p.FullAddress.Replace(D.sep, D.comma));
-                r.Add(R.PatientNationality, p.Nationality);
-                r.Add(R.PatientPhone, p.PhoneNumber);
-                r.Add(R.PatientCellPhone, p.MobileNumber);
-                r.Add(R.PatientOfficePhone, p.OfficeNumber);
-                r.Add(R.PatientTaxID, p.TaxIDNumber);
-                r.Add(R.PatientTaxID2, p.TaxIDNumber2);
-                r.Add(R.PatientFiscalCode, p.SSNumber);
-                r.Add(R.PatientEHICCode, p.OtherID);
-                r.Add(R.PatientInsuranceAsl,p.InsuranceAsl);
-                r.Add(R.PatientInsuranceName, p.InsuranceName);
-                r.Add(R.PatientInsuranceType, p.InsuranceType);
+                r.Add(TemplatePlaceholders.PatientGender, (p.Gender == Gender.Male).ToString());
+                r.Add(TemplatePlaceholders.PatientBirthPlace, p.BirthPlace);
+                r.Add(TemplatePlaceholders.PatientProfession, p.Profession);
+                r.Add(TemplatePlaceholders.PatientReferral, p.Referral);
+                r.Add(TemplatePlaceholders.PatientCreationDate, p.CreationDate.ToString());
+                r.Add(TemplatePlaceholders.PatientEmail, p.Email);
+                r.Add(TemplatePlaceholders.PatientPEC, p.PEC);
+                r.Add(TemplatePlaceholders.PatientAddress, p.Address);
+                r.Add(TemplatePlaceholders.PatientPostalCode, p.PostalCode);
+                r.Add(TemplatePlaceholders.PatientCity, p.City);
+                r.Add(TemplatePlaceholders.PatientProvince, p.Province);
+                r.Add(TemplatePlaceholders.PatientFullAddress, p.FullAddress.Replace(Separators.sep, Separators.comma));
+                r.Add(TemplatePlaceholders.PatientNationality, p.Nationality);
+                r.Add(TemplatePlaceholders.PatientPhone, p.PhoneNumber);
+                r.Add(TemplatePlaceholders.PatientCellPhone, p.MobileNumber);
+                r.Add(TemplatePlaceholders.PatientOfficePhone, p.OfficeNumber);
+                r.Add(TemplatePlaceholders.PatientTaxID, p.TaxIDNumber);
+                r.Add(TemplatePlaceholders.PatientTaxID2, p.TaxIDNumber2);
+                r.Add(TemplatePlaceholders.PatientFiscalCode, p.SSNumber);
+                r.Add(TemplatePlaceholders.PatientEHICCode, p.OtherID);
+                r.Add(TemplatePlaceholders.PatientInsuranceAsl,p.InsuranceAsl);
+                r.Add(TemplatePlaceholders.PatientInsuranceName, p.InsuranceName);
+                r.Add(TemplatePlaceholders.PatientInsuranceType, p.InsuranceType);
             }
 
             if (doctor != null)
             {
-                r.Add(R.DoctorTitle, doctor.Title);
-                r.Add(R.DoctorFullname, doctor.FullName);
-                r.Add(R.DoctorLastname, doctor.Surname);
-                r.Add(R.DoctorName, doctor.FullName);
-                r.Add(R.DoctorBirthDate, doctor.BirthDate.ToShortDateString());
-                r.Add(R.DoctorBirthPlace, doctor.BirthPlace);
-                r.Add(R.DoctorProfession, doctor.Profession);
-                r.Add(R.DoctorTaxID1, doctor.TaxID1);
-                r.Add(R.DoctorTaxID2, doctor.TaxID2);
-                r.Add(R.DoctorEmail, doctor.Email);
-                r.Add(R.DoctorFullAddress, doctor.AddressStreet);
-                r.Add(R.DoctorPostalCode, doctor.AddressPostalCode);
-                r.Add(R.DoctorCity, doctor.AddressCity);
-                r.Add(R.DoctorProvince, doctor.AddressProvince);
-                r.Add(R.DoctorPhone, doctor.Phone);
-                r.Add(R.DoctorCellPhone, doctor.Mobile);
+                r.Add(TemplatePlaceholders.DoctorTitle, doctor.Title);
+                r.Add(TemplatePlaceholders.DoctorFullname, doctor.FullName);
+                r.Add(TemplatePlaceholders.DoctorLastname, doctor.Surname);
+                r.Add(TemplatePlaceholders.DoctorName, doctor.FullName);
+                r.Add(TemplatePlaceholders.DoctorBirthDate, doctor.BirthDate.ToShortDateString());
+                r.Add(TemplatePlaceholders.DoctorBirthPlace, doctor.BirthPlace);
+                r.Add(TemplatePlaceholders.DoctorProfession, doctor.Profession);
+                r.Add(TemplatePlaceholders.DoctorTaxID1, doctor.TaxID1);
+                r.Add(TemplatePlaceholders.DoctorTaxID2, doctor.TaxID2);
+                r.Add(TemplatePlaceholders.DoctorEmail, doctor.Email);
+                r.Add(TemplatePlaceholders.DoctorFullAddress, doctor.AddressStreet);
+                r.Add(TemplatePlaceholders.DoctorPostalCode, doctor.AddressPostalCode);
+                r.Add(TemplatePlaceholders.DoctorCity, doctor.AddressCity);
+                r.Add(TemplatePlaceholders.DoctorProvince, doctor.AddressProvince);
+                r.Add(TemplatePlaceholders.DoctorPhone, doctor.Phone);
+                r.Add(TemplatePlaceholders.DoctorCellPhone, doctor.Mobile);
             }
 		
 		return r;
@@ -153,12 +153,12 @@ namespace Brividor.MedicalVisitControl
 			// those units; at 96 DPI it is about 1.04, and 30 pixels become about 31 hundredths.
 			double inchesToPixels = 100.0f / e.Graphics.DpiX;
 
-			string headString = string.Format (R.VisitFormPrintPageHeader, client.Surname, client.Name, LocalizedResources.BornString, client.BirthDate);
+			string headString = string.Format (TemplatePlaceholders.VisitFormPrintPageHeader, client.Surname, client.Name, LocalizedResources.BornString, client.BirthDate);
 			
 			e.Graphics.DrawString (headString, options.MemoDatePageAndNameFont, System.Drawing.Brushes.Black,
 														e.MarginBounds.Left, e.MarginBounds.Top);
 
-			string footString = string.Format (R.VisitFormPrintPageFooter, LocalizedResources.DateString, currentVisit.DateTime, 
+			string footString = string.Format (TemplatePlaceholders.VisitFormPrintPageFooter, LocalizedResources.DateString, currentVisit.DateTime, 
 									LocalizedResources.PageString, ++columnCount);
 			SizeF footerStringSize = e.Graphics.MeasureString (footString, options.MemoDatePageAndNameFont);
 			
@@ -211,87 +211,87 @@ namespace Brividor.MedicalVisitControl
 
 			foreach (string aux in source)
 			{
-				if (aux == R.PatientName)
+				if (aux == TemplatePlaceholders.PatientName)
 				{
-					obj.Add (client.Surname + D.sep + client.Name);
+					obj.Add (client.Surname + Separators.sep + client.Name);
 				}
-				else if (aux == R.PatientLastName)
+				else if (aux == TemplatePlaceholders.PatientLastName)
 				{
 					obj.Add (client.Surname);
 				}
-				else if (aux == R.PatientFirstName)
+				else if (aux == TemplatePlaceholders.PatientFirstName)
 				{
 					obj.Add (client.Name);
 				}
-				else if (aux == R.PatientAddress)
+				else if (aux == TemplatePlaceholders.PatientAddress)
 				{
 					obj.Add (p.Address);
 				}
-                    else if (aux == R.PatientFullAddress)
+                    else if (aux == TemplatePlaceholders.PatientFullAddress)
                     {
                         obj.Add(p.FullAddress);
                     }
-				else if (aux == R.PatientPostalCode)
+				else if (aux == TemplatePlaceholders.PatientPostalCode)
 				{
 					obj.Add (p.PostalCode);
 				}
-				else if (aux == R.PatientCity)
+				else if (aux == TemplatePlaceholders.PatientCity)
 				{
 					obj.Add (p.City);
 				}
-				else if (aux == R.PatientProvince)
+				else if (aux == TemplatePlaceholders.PatientProvince)
 				{
 					obj.Add (p.Province);
 				}
-				else if (aux == R.PatientTaxID)
+				else if (aux == TemplatePlaceholders.PatientTaxID)
 				{
 					obj.Add (p.TaxIDNumber);
 				}
-				else if (aux == R.PatientTaxID2)
+				else if (aux == TemplatePlaceholders.PatientTaxID2)
 				{
 					obj.Add (p.TaxIDNumber2);
 				}
-				else if (aux == R.PatientBirthDate)
+				else if (aux == TemplatePlaceholders.PatientBirthDate)
 				{
 					obj.Add (p.BirthDate);
 				}
-				else if (aux == R.PatientBirthPlace)
+				else if (aux == TemplatePlaceholders.PatientBirthPlace)
 				{
 					obj.Add (p.BirthPlace);
 				}
-                    else if (aux == R.PatientPhone)
+                    else if (aux == TemplatePlaceholders.PatientPhone)
                     {
                         obj.Add(p.PhoneNumber);
                     }
-                    else if (aux == R.PatientCellPhone)
+                    else if (aux == TemplatePlaceholders.PatientCellPhone)
                     {
                         obj.Add(p.MobileNumber);
                     }
-                    else if (aux == R.PatientOfficePhone)
+                    else if (aux == TemplatePlaceholders.PatientOfficePhone)
                     {
                         obj.Add(p.OfficeNumber);
                     }
-				else if (aux == R.PatientEmail)
+				else if (aux == TemplatePlaceholders.PatientEmail)
 				{
 					obj.Add (p.Email);
 				}
-				else if (aux == R.PatientPEC)
+				else if (aux == TemplatePlaceholders.PatientPEC)
 				{
 					obj.Add (p.PEC);
 				}
-				else if (aux == R.PatientProfession)
+				else if (aux == TemplatePlaceholders.PatientProfession)
 				{
 					obj.Add (p.Profession);
 				}
-				else if (aux == R.PatientReferral)
+				else if (aux == TemplatePlaceholders.PatientReferral)
 				{
 					obj.Add (p.Referral);
 				}
-				else if (aux == R.PatientCreationDate)
+				else if (aux == TemplatePlaceholders.PatientCreationDate)
 				{
 					obj.Add (p.CreationDate);
 				}					
-				else if (aux == R.PresenceFlag)
+				else if (aux == TemplatePlaceholders.PresenceFlag)
 				{
 					// True only when the current visit is the first entry of visits.
 					if (currentVisit == visits [0])
@@ -299,7 +299,7 @@ namespace Brividor.MedicalVisitControl
 					else
 						obj.Add (false);
 				}
-                    else if (aux == R.SchedulingDate)
+                    else if (aux == TemplatePlaceholders.SchedulingDate)
                     {
                         obj.Add(currentVisit.DateTime);
                     }
@@ -418,7 +418,7 @@ namespace Brividor.MedicalVisitControl
 				catch{}
 
 				// The base name is placed under tempDir using the program's separator.
-				thumbName = tempDir + D.sep + thumbName;
+				thumbName = tempDir + Separators.sep + thumbName;
 				Image newImagePointer = null;
 				try
 				{
@@ -426,7 +426,7 @@ namespace Brividor.MedicalVisitControl
 				}
 				catch (Exception graphicsException)
 				{
-					string messageText = R.FileCanNotBeOpened + file + " => " + graphicsException.Message;
+					string messageText = TemplatePlaceholders.FileCanNotBeOpened + file + " => " + graphicsException.Message;
 					MessageBox.Show (this, messageText, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					ret = false;
 					LogHelper.LogMe (messageText);
@@ -468,7 +468,7 @@ namespace Brividor.MedicalVisitControl
 				catch { }
 
 				if (newImage == null)
-					throw new Exception (R.ImageCanNotBeLoaded);
+					throw new Exception (TemplatePlaceholders.ImageCanNotBeLoaded);
 			}
 			finally
 			{

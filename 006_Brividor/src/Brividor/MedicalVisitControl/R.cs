@@ -5,7 +5,7 @@ namespace Brividor.MedicalVisitControl
     /// BuildTagValues); the patient and doctor ones are those the client listing fills too, since
     /// both read the same templates. Also the formats of the printed memo page.
     /// </summary>
-    internal static class R
+    internal static class TemplatePlaceholders
     {
         public const string VisitDate = "%[common_today_date]";
         public const string VisitTime = "%[common_today_time]";
