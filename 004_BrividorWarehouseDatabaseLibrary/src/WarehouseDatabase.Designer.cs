@@ -211,12 +211,12 @@ namespace Brividor.WarehouseDatabaseLibrary
                 }
                 return 0;
             }
-            int num = (int) row["WarehouseIndex"];
+            int newIndex = (int) row["WarehouseIndex"];
             if (reload)
             {
                 this.RefreshWarehouse();
             }
-            return num;
+            return newIndex;
         }
 
         public virtual bool DeleteWarehouseItem(int id)
@@ -625,23 +625,23 @@ namespace Brividor.WarehouseDatabaseLibrary
         public bool RemoveQuantity(WarehouseItem item, float quantity)
         {
             item.QuantityRemoved += quantity;
-            bool flag = this.ModifyWarehouseItem(item);
-            if (flag)
+            bool modified = this.ModifyWarehouseItem(item);
+            if (modified)
             {
                 this.warehouseControl.ReloadWarehouse();
             }
-            return flag;
+            return modified;
         }
 
         public bool AddBackQuantity(WarehouseItem item, float quantity)
         {
             item.QuantityRemoved -= quantity;
-            bool flag = this.ModifyWarehouseItem(item);
-            if (flag)
+            bool modified = this.ModifyWarehouseItem(item);
+            if (modified)
             {
                 this.warehouseControl.ReloadWarehouse();
             }
-            return flag;
+            return modified;
         }
 
         private bool SetRetailStation(SelectedWarehouseItem selItem)

@@ -3070,45 +3070,45 @@ namespace Brividor.BillingDatabaseLibrary
 
         public string GetUserWhoCreatedBill(int billNumber, DateTime billDate)
         {
-            string retr = "";
+            string result = "";
             connection.Open();
             // This reads the log rows with action 0 for this number in this year. A NULL user
             // replaces everything collected so far with "NA".
-            SqlCommand test = new SqlCommand(String.Format("select * from log where tableID = '03' AND actionID = '0' AND IDValue = '{0}' AND YEAR(date) = '{1}'", billNumber, billDate.Year), connection);
-            SqlDataReader R = test.ExecuteReader();
+            SqlCommand command = new SqlCommand(String.Format("select * from log where tableID = '03' AND actionID = '0' AND IDValue = '{0}' AND YEAR(date) = '{1}'", billNumber, billDate.Year), connection);
+            SqlDataReader reader = command.ExecuteReader();
 
 
 
-            while (R.Read())
+            while (reader.Read())
             {
-                if (R["userID"] == null || R["userID"] == DBNull.Value) retr = "NA";
+                if (reader["userID"] == null || reader["userID"] == DBNull.Value) result = "NA";
                 else
                 {
-                    retr = retr + R["userID"] + " " + R["date"] + "\n";
+                    result = result + reader["userID"] + " " + reader["date"] + "\n";
                 }
             }
-            R.Close();
-            test.Dispose();
+            reader.Close();
+            command.Dispose();
 
 
             // This second query reads the rows with action 1 and appends them. A NULL user here
             // replaces the whole result with "Non disponibile".
-            test = new SqlCommand(String.Format("select * from log where tableID = '03' AND actionID = '1' AND IDValue = '{0}' AND YEAR(date) = '{1}'", billNumber, billDate.Year), connection);
-            R = test.ExecuteReader();
+            command = new SqlCommand(String.Format("select * from log where tableID = '03' AND actionID = '1' AND IDValue = '{0}' AND YEAR(date) = '{1}'", billNumber, billDate.Year), connection);
+            reader = command.ExecuteReader();
 
-            while (R.Read())
+            while (reader.Read())
             {
-                if (R["userID"] == null || R["userID"] == DBNull.Value)
-                    retr = "Non disponibile";
+                if (reader["userID"] == null || reader["userID"] == DBNull.Value)
+                    result = "Non disponibile";
                 else
                 {
-                    retr = retr + R["userID"] + " " + R["date"] + "\n";
+                    result = result + reader["userID"] + " " + reader["date"] + "\n";
                 }
             }
-            R.Close();
-            test.Dispose();
+            reader.Close();
+            command.Dispose();
             connection.Close();
-            return retr;
+            return result;
         }
 
         public virtual int[] GetMinMaxBillingYear()

@@ -165,7 +165,7 @@ namespace Brividor.MedicalVisitControl
 			return builder;
 		}
 
-		private void AddCustomFormFieldForTextGeneration(AdvRichTextBox j_editor, EditorType editorType, VisitDetailSettings currentSetting)
+		private void AddCustomFormFieldForTextGeneration(AdvRichTextBox editor, EditorType editorType, VisitDetailSettings currentSetting)
 		{
 			String txt = GetSectionText(currentSetting.detailType);
 
@@ -195,7 +195,7 @@ namespace Brividor.MedicalVisitControl
 								tempFont = new Font(options.MemoFont.FontFamily, options.MemoFont.Size, FontStyle.Bold);
 								break;
 						}
-						j_editor.AppendTextAsRtf(to_display, tempFont, this.options.HeadingTextColour);
+						editor.AppendTextAsRtf(to_display, tempFont, this.options.HeadingTextColour);
 
 						// The bold font is created for this one heading only and is disposed here.
 						tempFont.Dispose();
@@ -203,13 +203,13 @@ namespace Brividor.MedicalVisitControl
 					}
 					else
 					{
-						j_editor.AppendTextAsRtf(to_display, j_editor.Font, this.options.HeadingTextColour);
+						editor.AppendTextAsRtf(to_display, editor.Font, this.options.HeadingTextColour);
 					}
 
 
 
 					if (this.options.NewLineAfterHeadingInLetterCreation)
-						j_editor.AppendTextAsRtf("\r\n");
+						editor.AppendTextAsRtf("\r\n");
 
 					// The text is split so indentation is set and reset around each line on its
 					// own. A heading or separator that follows is then not indented.
@@ -219,30 +219,30 @@ namespace Brividor.MedicalVisitControl
 
 						foreach (string t in txt_split)
 						{
-							j_editor.SetLineIndentation(this.options.DetailTextIndentationMillimeters);
+							editor.SetLineIndentation(this.options.DetailTextIndentationMillimeters);
 
-							j_editor.AppendTextAsRtf(t + "\r\n");
-							j_editor.ResetIndentation();
+							editor.AppendTextAsRtf(t + "\r\n");
+							editor.ResetIndentation();
 						}
 					}
 					else
 					{
-						j_editor.SetLineIndentation(this.options.DetailTextIndentationMillimeters);
-						j_editor.AppendTextAsRtf(txt + "\n");
-						j_editor.ResetIndentation();
+						editor.SetLineIndentation(this.options.DetailTextIndentationMillimeters);
+						editor.AppendTextAsRtf(txt + "\n");
+						editor.ResetIndentation();
 					}
 
 					if (this.options.SeparatorBetweenEntriesInTextGeneration)
-						j_editor.AppendTextAsRtf("".PadLeft(40, '_') + "\r\n");
+						editor.AppendTextAsRtf("".PadLeft(40, '_') + "\r\n");
 
 					if (this.options.ExtraSpaceBetweenEntriesInLetterCreation)
-						j_editor.AppendTextAsRtf("\r\n");
+						editor.AppendTextAsRtf("\r\n");
 				}
 			}
 
 		}
 
-		private void AddStandardFieldForTextGeneration(AdvRichTextBox j_editor, EditorType editorType, int index)
+		private void AddStandardFieldForTextGeneration(AdvRichTextBox editor, EditorType editorType, int index)
 		{
 
 			if (options.VisitValuesSettings[index].generatesText)
@@ -276,17 +276,17 @@ namespace Brividor.MedicalVisitControl
 						tempFont = new Font(options.MemoFont.FontFamily, options.MemoFont.Size, FontStyle.Bold);
 						break;
 					}
-					j_editor.AppendTextAsRtf(to_display, tempFont, this.options.HeadingTextColour);
+					editor.AppendTextAsRtf(to_display, tempFont, this.options.HeadingTextColour);
 
 					tempFont.Dispose();
 
 				}
 				else
 				{
-					j_editor.AppendTextAsRtf(to_display, j_editor.Font, this.options.HeadingTextColour);
+					editor.AppendTextAsRtf(to_display, editor.Font, this.options.HeadingTextColour);
 				}
 
-				j_editor.AppendTextAsRtf(to_append + "\r\n");
+				editor.AppendTextAsRtf(to_append + "\r\n");
 			}
 		}
 

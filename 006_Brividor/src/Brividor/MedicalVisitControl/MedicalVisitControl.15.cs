@@ -19,7 +19,7 @@ namespace Brividor.MedicalVisitControl
     /// Either argument may be missing: without a current patient the patient fields stay at their
     /// defaults, and without a visit the visit fields do.
     /// </summary>
-    private MainDatabaseVisitInfo BuildVisitInfo(MedicalVisit vt_visit)
+    private MainDatabaseVisitInfo BuildVisitInfo(MedicalVisit visit)
     {
       MainDatabaseVisitInfo visitInfo = new MainDatabaseVisitInfo();
       Patient patient = CurrentPatient;
@@ -48,12 +48,12 @@ namespace Brividor.MedicalVisitControl
         visitInfo.patientEmail = patient.Email;
         visitInfo.patientCreationDate = patient.CreationDate;
       }
-      if (vt_visit != null)
+      if (visit != null)
       {
-        visitInfo.visitDateTime = vt_visit.DateTime;
-        visitInfo.visitDescription = vt_visit.Description;
-        visitInfo.visitDurationMinutes = vt_visit.DurationMinutes;
-        visitInfo.visitID = vt_visit.ID;
+        visitInfo.visitDateTime = visit.DateTime;
+        visitInfo.visitDescription = visit.Description;
+        visitInfo.visitDurationMinutes = visit.DurationMinutes;
+        visitInfo.visitID = visit.ID;
       }
       return visitInfo;
     }
