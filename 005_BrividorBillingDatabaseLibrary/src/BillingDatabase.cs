@@ -2905,7 +2905,7 @@ namespace Brividor.BillingDatabaseLibrary
 
             returnBill.DueID = GetNullableIntFromDB(row[BillTableHandler.importIDCol]);
             // The tassa column is read by name because it has no handler constant. NULL becomes 0.
-            returnBill.DueTotalAmount = (float)GetNullableIntFromDB(row["tassa"]);
+            returnBill.DueTotalAmount = GetNullableIntFromDB(row["tassa"]);
 
             returnBill.PaymentCode = (string)GetNullableTypeFromDB(row[BillTableHandler.paymentMethodConfigCol]);
             if (row[BillTableHandler.dueDateCol] != DBNull.Value)
@@ -2957,7 +2957,7 @@ namespace Brividor.BillingDatabaseLibrary
             MemoryStream stream = new MemoryStream((byte[])o);
             try
             {
-                return (object)formatter.Deserialize(stream);
+                return formatter.Deserialize(stream);
             }
             catch (Exception)
             {

@@ -696,7 +696,7 @@ namespace PatientDatabaseLibrary
 
 			try
 			{
-				currentClientID = ((Client)clientsControl.CurrentClientInfo).ID;
+				currentClientID = clientsControl.CurrentClientInfo.ID;
 			}
 			catch
 			{

@@ -381,7 +381,7 @@ namespace Brividor.AppointmentClassLibrary
 
         public static Appointment MarkedTimeSpanToAppointmentConverter(MarkedTimeSpan time)
         {
-            return time as Appointment;
+            return time;
         }
 
         /// <summary>

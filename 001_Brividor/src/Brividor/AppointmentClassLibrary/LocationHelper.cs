@@ -90,21 +90,21 @@ namespace Brividor.AppointmentClassLibrary
                             switch (i % 5)
                             {
                                 case 0:
-                                    return new System.Drawing.Pen(Color.Yellow, (float)width);
+                                    return new System.Drawing.Pen(Color.Yellow, width);
                                 case 1:
-                                    return new System.Drawing.Pen(Color.Blue, (float)width);
+                                    return new System.Drawing.Pen(Color.Blue, width);
                                 case 2:
-                                    return new System.Drawing.Pen(Color.Red, (float)width);
+                                    return new System.Drawing.Pen(Color.Red, width);
                                 case 3:
-                                    return new System.Drawing.Pen(Color.Green, (float)width);
+                                    return new System.Drawing.Pen(Color.Green, width);
                                 case 4:
-                                    return new System.Drawing.Pen(Color.Orange, (float)width);
+                                    return new System.Drawing.Pen(Color.Orange, width);
                             }
                         }
                     }
                 }
             }
-            return new System.Drawing.Pen(Color.Black, (float)width);
+            return new System.Drawing.Pen(Color.Black, width);
         }
         public static System.Drawing.SolidBrush CreateLocationGroupBrush(AppointmentLocation location, List<AppointmentLocationGroup> groupsList, int alpha = 255)
         {

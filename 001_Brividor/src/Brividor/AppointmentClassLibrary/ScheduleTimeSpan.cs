@@ -139,7 +139,7 @@ namespace Brividor.AppointmentClassLibrary
             {
                 try
                 {
-                    return LocationStrings[(int)locationID];
+                    return LocationStrings[locationID];
                 }
                 catch
                 {
@@ -167,7 +167,7 @@ namespace Brividor.AppointmentClassLibrary
         {
             DayOfWeek dow = dateTime.DayOfWeek;
             if (dow != DayOfWeek.Sunday)
-                dow = (DayOfWeek)(dow-1);//Monday -> Sunday
+                dow = dow-1;//Monday -> Sunday
             else
                 dow = DayOfWeek.Saturday;
 

@@ -211,7 +211,7 @@ namespace Brividor.MedicalVisitControl
 
 				// Passing true to GetVisitMedia differs from the single-argument call used when
 				// printing.
-				AppointmentClassLibrary.VisitMedia vm = ((IMedicalMediaDatabase)database).GetVisitMedia(id, true);
+				AppointmentClassLibrary.VisitMedia vm = database.GetVisitMedia(id, true);
 				msc.title = vm.Title;
 				msc.description = vm.LongDescription;
 				msc.fileNameWithExtension = Path.GetFileName(vm.MediaFileName);
@@ -518,7 +518,7 @@ namespace Brividor.MedicalVisitControl
 						// A non-numeric id leaves id at 0, and the lookup below then decides
 						// whether anything is printed.
 						Int32.TryParse(theText.Substring(n3, n4 - n3), out id);
-						VisitMedia vm = ((IMedicalMediaDatabase)database).GetVisitMedia(id);
+						VisitMedia vm = database.GetVisitMedia(id);
 						byte[] bytes = database.GetMediaRaw(id);
 						Image im = null;
 

@@ -102,12 +102,12 @@ namespace Brividor.MedicalVisitControl
 
 		private void tb_DragDrop(object sender, DragEventArgs e)
 		{
-			HandleEditorDrop((RichEditorControl)memoEditor, e);
+			HandleEditorDrop(memoEditor, e);
 		}
 
 		private void OnLetterDragDrop(object sender, DragEventArgs e)
 		{
-			HandleEditorDrop((RichEditorControl)letterEditor.LetterEditorControl, e);
+			HandleEditorDrop(letterEditor.LetterEditorControl, e);
 		}
 
 		#endregion

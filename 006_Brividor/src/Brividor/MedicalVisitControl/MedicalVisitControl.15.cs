@@ -111,7 +111,7 @@ namespace Brividor.MedicalVisitControl
             // Looks up the thumbnail before the database change, so an exception here leaves the
             // database record untouched.
             thumbnailBar.FindThumbnail(TVM2);
-            ((IMedicalMediaDatabase)database).ModifyMedia(cvm.databaseID, cvm.name, cvm.description, null);
+            database.ModifyMedia(cvm.databaseID, cvm.name, cvm.description, null);
             thumbnailBar.ModifyThumbnail(TVM2, cvm.name, null);
           }
           catch (Exception ex)
@@ -315,7 +315,7 @@ namespace Brividor.MedicalVisitControl
       // index 3, ".jpg" gives "#42_media-Eye_1_3.jpg". Load, save and delete must build the same
       // string or they will not find each other's records.
       string fullName = string.Format("#{0}_media-{1}_{2}_{3}{4}", visitID, customFormName, doctorIndex, mediaIndex, extension);
-      return ((IMedicalMediaDatabase)database).GetMediaFromDatabase(fullName, doctorIndex);
+      return database.GetMediaFromDatabase(fullName, doctorIndex);
     }
     private bool StoreCustomFormMedia(
                     byte[] media,

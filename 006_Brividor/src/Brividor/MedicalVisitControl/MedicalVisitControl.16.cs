@@ -408,7 +408,7 @@ namespace Brividor.MedicalVisitControl
 			{
 				// If the patient cannot be looked up or cast, the e-mail is prepared with an empty
 				// address instead of failing.
-				Email = ((Patient)database.ClientSupplier.GetPatient(currentVisit.ClientID, false)).Email;
+				Email = database.ClientSupplier.GetPatient(currentVisit.ClientID, false).Email;
 			}
 			catch { }
 			printLayout.EmailVisitPdf(currentVisit, this.letterEditor.LetterEditorControl.PrintDocumentRTF, Email);

@@ -522,7 +522,7 @@ namespace Brividor.MedicalVisitControl
 
             // Name pattern: visit word, surname, name, date word, then the visit date as
             // day_month_year with underscores.
-            memoEditor.FileName = LocalizedResources.VisitString + "_" + client.Surname + "_" + client.Name + "_" + LocalizedResources.DateString + "_" + ((ScheduleTimeSpan)currentVisit).DateTime.ToString("dd_MM_yyyy");
+            memoEditor.FileName = LocalizedResources.VisitString + "_" + client.Surname + "_" + client.Name + "_" + LocalizedResources.DateString + "_" + currentVisit.DateTime.ToString("dd_MM_yyyy");
             // Leftover letter tabs from the previous visit are removed before any new ones are
             // created.
             RemoveEmptyLetterTabs();
@@ -565,7 +565,7 @@ namespace Brividor.MedicalVisitControl
             if (letterEditor.LetterEditorControl.PlainText.Length == 0)
                 letterEditor.LetterEditorControl.SelectDefaultFont();
 
-            letterEditor.LetterDate = ((ScheduleTimeSpan)visit).DateTime;
+            letterEditor.LetterDate = visit.DateTime;
             // The letter's patient string needs a Patient, so a client of another type is replaced
             // by CurrentPatient first.
             if (!(client is Patient))
@@ -601,7 +601,7 @@ namespace Brividor.MedicalVisitControl
             // Depends on currentVisit, so this must run after LoadVisit has set it. The date is
             // written as yyyyMMdd and the time as HH-mm-ss, which keeps the name free of colons
             // and letters from the same day apart.
-            letterControl.LetterEditorControl.FileName = String.Format("{0}_{1}_{2}_{3}_{4:yyyyMMdd}_{4:HH-mm-ss}", LocalizedResources.LetterString, client.Surname, client.Name, LocalizedResources.DateString, ((ScheduleTimeSpan)currentVisit).DateTime);
+            letterControl.LetterEditorControl.FileName = String.Format("{0}_{1}_{2}_{3}_{4:yyyyMMdd}_{4:HH-mm-ss}", LocalizedResources.LetterString, client.Surname, client.Name, LocalizedResources.DateString, currentVisit.DateTime);
         }
     }
 }
