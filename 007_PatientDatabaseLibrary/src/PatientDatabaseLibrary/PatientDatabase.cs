@@ -1903,8 +1903,7 @@ namespace PatientDatabaseLibrary
 			if (obj == System.DBNull.Value)
 				return DateTime.MinValue;
 
-			DateTime dateTime = (DateTime)obj;
-			return dateTime;
+			return (DateTime)obj;
 		}
 
 		protected Gender GetNullableSexFromDB(object obj)

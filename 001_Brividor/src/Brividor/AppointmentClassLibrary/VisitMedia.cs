@@ -293,8 +293,7 @@ namespace Brividor.AppointmentClassLibrary
                 ms.Write(array, 0, array.Length);
                 using (Image loaded = Image.FromStream(ms, true))
                 {
-                    Image returnImage = new Bitmap(loaded);
-                    return returnImage;
+                    return new Bitmap(loaded);
                 }
             }
         }

@@ -228,8 +228,7 @@ namespace Brividor.MedicalVisitControl
 
         internal Client FindClient(string surname, string name)
         {
-            Client pc = database.ClientSupplier.FindBaseClient(surname, name);
-            return pc;
+            return database.ClientSupplier.FindBaseClient(surname, name);
         }
 
         private VisitDetailsType GetVisitDetailsType(TextBoxWithQuickInsert textBox)
