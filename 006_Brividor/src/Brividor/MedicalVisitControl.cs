@@ -264,7 +264,7 @@ namespace Brividor
 			private void LoadValueFields(MedicalVisit visit) {
 				// Assumes exactly 20 value controls and at least 20 entries in visit.Values; fewer
 				// in either throws IndexOutOfRangeException.
-				for (int x = 0; x < 20; x++) {
+				for (int x = 0; x < MedicalVisit.ValuesCount; x++) {
 					valueControls [x].Value = visit.Values [x];
 				}
 			}

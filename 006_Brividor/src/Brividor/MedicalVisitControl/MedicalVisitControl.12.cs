@@ -40,15 +40,15 @@ namespace Brividor.MedicalVisitControl
 					this.VisitDetailCache[selectedVisit.DoctorIndex] = allDetailsSettings;
 				}
 				
-				VisitDetailSettings[] detailsSettings = new VisitDetailSettings[24];
+				VisitDetailSettings[] detailsSettings = new VisitDetailSettings[MedicalVisit.DetailsCount];
 				// The cached array must hold at least 44 entries: 0–23 lay out the detail boxes
 				// and 24–43 configure the 20 value controls. A shorter array makes Array.Copy
 				// throw.
-				Array.Copy(allDetailsSettings, 0, detailsSettings, 0, 24);
+				Array.Copy(allDetailsSettings, 0, detailsSettings, 0, MedicalVisit.DetailsCount);
 				LayoutVisitDetails(detailsSettings);
 
-				VisitDetailSettings[] valuesSettings = new VisitDetailSettings[20];
-				Array.Copy(allDetailsSettings, 24, valuesSettings, 0, 20);
+				VisitDetailSettings[] valuesSettings = new VisitDetailSettings[MedicalVisit.ValuesCount];
+				Array.Copy(allDetailsSettings, MedicalVisit.DetailsCount, valuesSettings, 0, MedicalVisit.ValuesCount);
 				ApplyDetailSettings(valuesSettings);
 			}
 		}
@@ -476,7 +476,7 @@ namespace Brividor.MedicalVisitControl
 				{
 
 						// The 20 value entries line up one to one with valueControls.
-						for (int i = 0; i < 20; ++i)
+						for (int i = 0; i < MedicalVisit.ValuesCount; ++i)
 							AddStandardFieldForTextGeneration(editorBox, type, i);
 				}
 

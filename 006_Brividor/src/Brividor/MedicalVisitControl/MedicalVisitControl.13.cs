@@ -53,12 +53,12 @@ namespace Brividor.MedicalVisitControl
 					}
 				}
 
-			for (int i = 18; i < 24; i++)
+			for (int i = 18; i < MedicalVisit.DetailsCount; i++)
 				{
 				AddCustomFormFieldForTextGeneration(box, EditorType.NewLetter, options.AllKindOfVisitDetailsSettings[i]);
 				}
 
-			for (int i = 0; i < 20; i++)
+			for (int i = 0; i < MedicalVisit.ValuesCount; i++)
 				{
 				AddStandardFieldForTextGeneration(box, EditorType.NewLetter, i);
 				}

@@ -386,7 +386,7 @@ namespace Brividor.MedicalVisitControl
         {
             // This is a fixed pool of 20 value controls made once at startup; any more
             // measurements than that get no control of their own.
-            valueControls = new VisitValueControl[20];
+            valueControls = new VisitValueControl[MedicalVisit.ValuesCount];
             for (int i = 0; i < valueControls.Length; i++)
             {
                 VisitValueControl valueControl = new VisitValueControl();

@@ -31,7 +31,7 @@ namespace Brividor.MedicalVisitControl
             imagesTab.Controls.Clear(); imagesTab.Controls.Add(leftPanel);
 
             // Detail labels
-            for (int i = 0; i < 24; i++)
+            for (int i = 0; i < MedicalVisit.DetailsCount; i++)
             {
                 VisitDetailsType type = settings[i].detailType;
                 // Caption labels are looked up by the numeric value of the detail type, so labels
