@@ -61,7 +61,7 @@ namespace Brividor.VelriTra.Office
                     _syncFromDate = DateTime.Now.Date.Subtract(YearTimeSpan);
                     break;
                 case FromDatePreset.CustomDate:
-                    _syncFromDate = cb8ad2a207b3a1b6e1862f25d928b6c3f;
+                    _syncFromDate = _customFromDate;
                     break;
                 case FromDatePreset.DontSynchronize:
                     // MaxValue together with watchAppDate = false means no appointments are
@@ -103,7 +103,7 @@ namespace Brividor.VelriTra.Office
                     _syncToDate = DateTime.Now.Date.AddYears(1);
                     break;
                 case ToDatePreset.CustomDate:
-                    _syncToDate = ce7a737fb7dba99f8f34c75d8da0abd46;
+                    _syncToDate = _customToDate;
                     break;
                 default:
                     errorProvider1.SetError(cbOuToDate, OutlookSyncStrings.PleaseChooseDateString);

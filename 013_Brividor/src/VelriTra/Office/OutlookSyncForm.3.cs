@@ -40,7 +40,7 @@ namespace Brividor.VelriTra.Office {
 				case FromDatePreset.TwoMonthsAgo: _syncFromDate = DateTime.Now.Date.Subtract(OneHalfMonthTimeSpan); break;
 				case FromDatePreset.SixMonthsAgo: _syncFromDate = DateTime.Now.Date.Subtract(HalfYearTimeSpan); break;
 				case FromDatePreset.OneYearAgo: _syncFromDate = DateTime.Now.Date.Subtract(YearTimeSpan); break;
-				case FromDatePreset.CustomDate: _syncFromDate = cb8ad2a207b3a1b6e1862f25d928b6c3f; break;
+				case FromDatePreset.CustomDate: _syncFromDate = _customFromDate; break;
 				// Skipping the date range sets fromDate to MaxValue and turns syncDateRange off,
 				// so no appointments are read or compared from either side; only contacts can
 				// still be synchronized.
@@ -58,7 +58,7 @@ namespace Brividor.VelriTra.Office {
 				case ToDatePreset.TwoMonthsFromNow: _syncToDate = DateTime.Now.Date.AddMonths(2); break;
 				case ToDatePreset.SixMonthsFromNow: _syncToDate = DateTime.Now.Date.AddMonths(6); break;
 				case ToDatePreset.OneYearFromNow: _syncToDate = DateTime.Now.Date.AddYears(1); break;
-				case ToDatePreset.CustomDate: _syncToDate = ce7a737fb7dba99f8f34c75d8da0abd46; break;
+				case ToDatePreset.CustomDate: _syncToDate = _customToDate; break;
 
 				default:
 					errorProvider1.SetError(cbOuDateTo, Strings.PleaseChooseDateString);

@@ -164,10 +164,10 @@ namespace Brividor.VelriTra.Office
         {
             // Only the first linked contact is used. The in-memory list is searched first, then
             // the other contact source; if neither finds it, "Inconnu" is prefixed.
-            if (c94ae5cf0fb9dcb81bbd44b793f934f9a.addPatientInSubject && appointment.ContactIDs.Count > 0)
+            if (_options.addPatientInSubject && appointment.ContactIDs.Count > 0)
             {
-                GenericContact contact = GetStoreContactByID(ce1c06163fcc547a74690fa20cda74133, appointment.ContactIDs[0]);
-                if (contact == null) contact = cc1626ddfb23d5ead96a51760e973a816.GetContactByID(appointment.ContactIDs[0]);
+                GenericContact contact = GetStoreContactByID(_dbOrganizerContacts, appointment.ContactIDs[0]);
+                if (contact == null) contact = _dbConnectionToUse.GetContactByID(appointment.ContactIDs[0]);
 
                 if (contact != null)
                 {
@@ -192,8 +192,8 @@ namespace Brividor.VelriTra.Office
             // "Inconnu".
             if (appointment.ContactIDs.Count == 0) return "Inconnu";
 
-            GenericContact contact = GetStoreContactByID(ce1c06163fcc547a74690fa20cda74133, appointment.ContactIDs[0]);
-            if (contact == null) contact = cc1626ddfb23d5ead96a51760e973a816.GetContactByID(appointment.ContactIDs[0]);
+            GenericContact contact = GetStoreContactByID(_dbOrganizerContacts, appointment.ContactIDs[0]);
+            if (contact == null) contact = _dbConnectionToUse.GetContactByID(appointment.ContactIDs[0]);
 
             if (contact != null)
             {
@@ -209,8 +209,8 @@ namespace Brividor.VelriTra.Office
         {
             // Cached hits return without scanning. An ID recorded in the second collection is
             // treated as known-missing and returns null straight away.
-            if (cfa70a9cc4ffc90b392d07d091ff05108.ContainsKey(ID)) return cfa70a9cc4ffc90b392d07d091ff05108[ID];
-            if (c1d6fd93f07c64ee54879c40dfde21f34.Contains(ID)) return null;
+            if (_refToOutlookContacts.ContainsKey(ID)) return _refToOutlookContacts[ID];
+            if (_contactsOlToDelete.Contains(ID)) return null;
 
             foreach (_ContactItem outlookContact in outlookContacts)
             {
@@ -238,8 +238,8 @@ namespace Brividor.VelriTra.Office
         {
             // Same lookup order as getOutlookContactByID: the cache first, then the known-missing
             // set, then a linear scan of the list.
-            if (c634ca04ad766fcc514c0000fdddbb504.ContainsKey(ID)) return c634ca04ad766fcc514c0000fdddbb504[ID];
-            if (cd12f0951f5d6e6fb2b05d196e71f3f92.Contains(ID)) return null;
+            if (_refToOutlookAppointments.ContainsKey(ID)) return _refToOutlookAppointments[ID];
+            if (_appsOlToDelete.Contains(ID)) return null;
             foreach (_AppointmentItem outlookAppointment in outlookAppointments)
             {
                 try
@@ -266,12 +266,12 @@ namespace Brividor.VelriTra.Office
         /// </summary>
         private void PurgeOutlookCache()
         {
-            cfa70a9cc4ffc90b392d07d091ff05108.Clear();
-            c634ca04ad766fcc514c0000fdddbb504.Clear();
-            cd12f0951f5d6e6fb2b05d196e71f3f92.Clear();
-            c1d6fd93f07c64ee54879c40dfde21f34.Clear();
-            ccd082b2aca567b466b9bc7cbb084f510.Clear();
-            cf18bc430777894b923d139603560ba36.Clear();
+            _refToOutlookContacts.Clear();
+            _refToOutlookAppointments.Clear();
+            _appsOlToDelete.Clear();
+            _contactsOlToDelete.Clear();
+            _newApptsForOl.Clear();
+            _newContactsForOl.Clear();
 
         }
 
@@ -281,10 +281,10 @@ namespace Brividor.VelriTra.Office
             // Items already known to carry no stored identifier return 0 without reading Outlook
             // properties again. The known-item dictionary is checked next, using a reverse linear
             // search over its values.
-            if (ccd082b2aca567b466b9bc7cbb084f510.Contains(outlookAppointment)) id = 0;
-            else if (c634ca04ad766fcc514c0000fdddbb504.ContainsValue(outlookAppointment))
+            if (_newApptsForOl.Contains(outlookAppointment)) id = 0;
+            else if (_refToOutlookAppointments.ContainsValue(outlookAppointment))
             {
-                foreach (KeyValuePair<int, _AppointmentItem> kv in c634ca04ad766fcc514c0000fdddbb504)
+                foreach (KeyValuePair<int, _AppointmentItem> kv in _refToOutlookAppointments)
                 {
                     if (kv.Value == outlookAppointment)
                     {
@@ -306,13 +306,13 @@ namespace Brividor.VelriTra.Office
 
                 if (id != 0)
                 {
-                    if (c634ca04ad766fcc514c0000fdddbb504.ContainsKey(id))
+                    if (_refToOutlookAppointments.ContainsKey(id))
                     {
-                        c634ca04ad766fcc514c0000fdddbb504[id] = outlookAppointment;
+                        _refToOutlookAppointments[id] = outlookAppointment;
                     }
                     else
                     {
-                        c634ca04ad766fcc514c0000fdddbb504.Add(id, outlookAppointment);
+                        _refToOutlookAppointments.Add(id, outlookAppointment);
                     }
                 }
                 else
@@ -320,7 +320,7 @@ namespace Brividor.VelriTra.Office
                     // Remembering items without an identifier avoids a COM property read for the
                     // same item on every later lookup. PurgeOutlookCache must be called when items
                     // change, or stale results are returned.
-                    ccd082b2aca567b466b9bc7cbb084f510.Add(outlookAppointment);
+                    _newApptsForOl.Add(outlookAppointment);
                 }
 
             }
@@ -334,10 +334,10 @@ namespace Brividor.VelriTra.Office
             // Same caching rules as GetOutlookAppointmentID: items without an identifier give 0,
             // known items are found by reverse lookup, otherwise the property is parsed and the
             // result cached.
-            if (cf18bc430777894b923d139603560ba36.Contains(outlookContact)) id = 0;
-            else if (cfa70a9cc4ffc90b392d07d091ff05108.ContainsValue(outlookContact))
+            if (_newContactsForOl.Contains(outlookContact)) id = 0;
+            else if (_refToOutlookContacts.ContainsValue(outlookContact))
             {
-                foreach (KeyValuePair<int, _ContactItem> kv in cfa70a9cc4ffc90b392d07d091ff05108)
+                foreach (KeyValuePair<int, _ContactItem> kv in _refToOutlookContacts)
                 {
                     if (kv.Value == outlookContact)
                     {
@@ -356,12 +356,12 @@ namespace Brividor.VelriTra.Office
 
                 if (id != 0)
                 {
-                    if (cfa70a9cc4ffc90b392d07d091ff05108.ContainsKey(id)) cfa70a9cc4ffc90b392d07d091ff05108[id] = outlookContact;
-                    else cfa70a9cc4ffc90b392d07d091ff05108.Add(id, outlookContact);
+                    if (_refToOutlookContacts.ContainsKey(id)) _refToOutlookContacts[id] = outlookContact;
+                    else _refToOutlookContacts.Add(id, outlookContact);
                 }
                 else
                 {
-                    cf18bc430777894b923d139603560ba36.Add(outlookContact);
+                    _newContactsForOl.Add(outlookContact);
                 }
             }
 
@@ -400,7 +400,7 @@ namespace Brividor.VelriTra.Office
         {
             // The range is start-inclusive and end-exclusive, and only the Start time is compared.
             // Every item in the calendar is enumerated and filtered in memory.
-            MAPIFolder folder = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder
+            MAPIFolder folder = outlookApplication.Session.GetDefaultFolder
             (OlDefaultFolders.olFolderCalendar);
             List<_AppointmentItem> outlookAppointments = new List<_AppointmentItem>();
             foreach (_AppointmentItem outlookAppointment in folder.Items)
@@ -416,7 +416,7 @@ namespace Brividor.VelriTra.Office
         private List<_ContactItem> GetOutlookContacts()
         {
             List<_ContactItem> outlookContacts = new List<_ContactItem>();
-            MAPIFolder oContacts = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            MAPIFolder oContacts = outlookApplication.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
             // Items in that folder that are not contacts, such as distribution lists, are skipped.
             foreach (object oItem in oContacts.Items)
             {
@@ -434,7 +434,7 @@ namespace Brividor.VelriTra.Office
     	private List<_ContactItem> GetOutlookContacts(List<_AppointmentItem> outlookAppointments)
         {
             List<_ContactItem> outlookContacts = new List<_ContactItem>();
-            MAPIFolder oContacts = c88a32a31fa18aaf208307a6e3ef62463.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            MAPIFolder oContacts = outlookApplication.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
             foreach (_AppointmentItem outlookAppointment in outlookAppointments)
             {
                 _ContactItem outlookContact = GetOutlookAppointmentContact(outlookAppointment);
@@ -504,17 +504,17 @@ namespace Brividor.VelriTra.Office
 
         private void btn_SynchronizeAppointments_Click(object sender, EventArgs e)
         {
-            c3f3babe02c079c4d354555160c43a542.Visible = false;
-            ce120d53a84d25723ac2f24ee557e0c1d.Visible = ca38da278c899bfed3574e650fbd7c0f3.Visible = true;
+            button2.Visible = false;
+            label2.Visible = panel3.Visible = true;
             // Widens the panel to make room for the controls shown above.
-            c0aec3dfeadfe9e2fea90dfeb7d69e90f.Width = 940;
+            groupBox1.Width = 940;
         }
 
         private void btn_SynchronizeContacts_Click(object sender, EventArgs e)
         {
-            c3c4152dd71a7dfae90f5f2e1d6cc7646.Visible = false;
-            ce89cf0423f4d8d49194f50aebd375d03.Visible = c85f26fe78fee8695e050886db06d3a4a.Visible = true;
-            c27cb5734d12ab1bf16c9241f74400532.Width = 940;
+            button4.Visible = false;
+            label10.Visible = panel5.Visible = true;
+            groupBox5.Width = 940;
         }
 
         private void btn_RunAppointmentSync_Click(object sender, EventArgs e)
@@ -532,12 +532,12 @@ namespace Brividor.VelriTra.Office
             // Re-entrancy guard: this handler edits the combo box items and sets SelectedIndex
             // itself, which raises this event again; the flag is cleared for the duration and set
             // back at the end so the nested call returns at once.
-            if (!c381d2c704ad40c440016fa971aea3735) return;
-            c381d2c704ad40c440016fa971aea3735 = false;
+            if (!_fromDateHandlerEnabled) return;
+            _fromDateHandlerEnabled = false;
 
-            cf0a6ee9148f45f51b06466746483e24e.Enabled = true;
+            cbOuDateTo.Enabled = true;
 
-            if (cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex == 9)
+            if (cbOuDateFrom.SelectedIndex == 9)
             {
                 DateDialog frmDate = new DateDialog();
                 DialogResult dialogResult = frmDate.ShowDialog();
@@ -548,22 +548,22 @@ namespace Brividor.VelriTra.Office
                 // dialog is confirmed.
                 if (dialogResult == DialogResult.OK)
                 {
-                    cd7b4c76027a5c626b1232d44c4bb4e43.Items.Insert(9, App.Resources.LocalizedStrings.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
-                    cb8ad2a207b3a1b6e1862f25d928b6c3f = frmDate.Date;
-                    cd7b4c76027a5c626b1232d44c4bb4e43.Items.RemoveAt(10);
-                    cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex = 9;
+                    cbOuDateFrom.Items.Insert(9, App.Resources.LocalizedStrings.CustomDateString + " (" + frmDate.Date.ToShortDateString() + ")");
+                    _customFromDate = frmDate.Date;
+                    cbOuDateFrom.Items.RemoveAt(10);
+                    cbOuDateFrom.SelectedIndex = 9;
                 }
 
                 frmDate.Dispose();
             }
-            else if (cd7b4c76027a5c626b1232d44c4bb4e43.SelectedIndex == 10)
+            else if (cbOuDateFrom.SelectedIndex == 10)
             {
                 // Index 10 disables the control enabled above; every other selection leaves it
                 // enabled.
-                cf0a6ee9148f45f51b06466746483e24e.Enabled = false;
+                cbOuDateTo.Enabled = false;
             }
 
-            c381d2c704ad40c440016fa971aea3735 = true;
+            _fromDateHandlerEnabled = true;
         }
 
         #endregion

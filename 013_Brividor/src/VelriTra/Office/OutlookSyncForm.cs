@@ -20,22 +20,10 @@ namespace Brividor.VelriTra.Office
         /// </summary>
         private Outlook._Application _outlookApp = null;
         private Outlook.Application outlookApplication = null;
-        private OutlookSyncOptions c94ae5cf0fb9dcb81bbd44b793f934f9a { get { return _options; } }
-        private bool c503ed161617959b61f887f371b2ccee8 = true;
-        private bool c381d2c704ad40c440016fa971aea3735 = true;
-        private DateTime ce7a737fb7dba99f8f34c75d8da0abd46;
-        private DateTime cb8ad2a207b3a1b6e1862f25d928b6c3f;
-        private Outlook.Application c88a32a31fa18aaf208307a6e3ef62463 { get { return outlookApplication; } }
-        private OutlookSyncDataProvider cc1626ddfb23d5ead96a51760e973a816 { get { return _dbConnectionToUse; } }
-        private List<GenericContact> ce1c06163fcc547a74690fa20cda74133 { get { return _dbOrganizerContacts; } }
-        private List<GenericAppointment> cb6a09748d9b85c05f1a81d73981d582c { get { return _dbOrganizerAppointments; } }
-        private Dictionary<int, Outlook._ContactItem> cfa70a9cc4ffc90b392d07d091ff05108 = new Dictionary<int, Outlook._ContactItem>();
-        private Dictionary<int, Outlook._AppointmentItem> c634ca04ad766fcc514c0000fdddbb504 = new Dictionary<int, Outlook._AppointmentItem>();
-        private List<int> c1d6fd93f07c64ee54879c40dfde21f34 = new List<int>();
-        private List<int> cd12f0951f5d6e6fb2b05d196e71f3f92 = new List<int>();
-        private List<Outlook._ContactItem> cf18bc430777894b923d139603560ba36 = new List<Outlook._ContactItem>();
-        private List<Outlook._AppointmentItem> ccd082b2aca567b466b9bc7cbb084f510 = new List<Outlook._AppointmentItem>();
-        private System.ComponentModel.IContainer c4994da1460caaa755f7b9044d19f3231 { get { return components; } }
+        private bool _toDateHandlerEnabled = true;
+        private bool _fromDateHandlerEnabled = true;
+        private DateTime _customToDate;
+        private DateTime _customFromDate;
 
         private DateTime _syncFromDate;
         private DateTime _syncToDate;
@@ -89,44 +77,6 @@ namespace Brividor.VelriTra.Office
         private System.Windows.Forms.ComboBox cbOuToDate;
         private System.Windows.Forms.ComboBox cbOuFromDate;
         private System.Windows.Forms.ErrorProvider errorProvider1;
-        private System.Windows.Forms.ComboBox cc1bc46c39f267f6c3c6a91a476c7c26d { get { return this.cbOuFromDate; } }
-        private System.Windows.Forms.ComboBox ca805d7fc2c42f16e3e776f91c43e5ec5 { get { return this.cbOuToDate; } }
-        private System.Windows.Forms.ComboBox cf0a6ee9148f45f51b06466746483e24e { get { return this.cbOuDateTo; } }
-        private System.Windows.Forms.ComboBox cd7b4c76027a5c626b1232d44c4bb4e43 { get { return this.cbOuDateFrom; } }
-        private System.Windows.Forms.RadioButton c508e50a8edd61d655de9b56d2eedfc50 { get { return this.rbOuSyncAllContacts; } }
-        private System.Windows.Forms.RadioButton c76249af90f10ed6eb219bfcfd78c3c06 { get { return this.rbOuSyncSomeContacts; } }
-        private System.Windows.Forms.RadioButton c2ce27b7c13b90ddae98e4ac0a0bff973 { get { return this.rbOuSyncNoneContacts; } }
-        private System.Windows.Forms.RadioButton c31ea4062e11c9fbb849dbef9b676fe0f { get { return this.rbOuHowCreateYes; } }
-        private System.Windows.Forms.RadioButton c1a4993eeffce5c47c649003a3ced54a4 { get { return this.rbOuHowCreateSome; } }
-        private System.Windows.Forms.RadioButton c561ed957645f37decfb5c1eb8959239e { get { return this.rbOuHowCreateNo; } }
-        private System.Windows.Forms.RadioButton cab2c562e1461d91e0af4a3e2cc3815cc { get { return this.rbOuHowModifyYes; } }
-        private System.Windows.Forms.RadioButton cb53d45af317f9cce10a9854c38168c6b { get { return this.rbOuHowModifySome; } }
-        private System.Windows.Forms.RadioButton c355304fdae4d35b8f23d9d15cc777473 { get { return this.rbOuHowModifyNo; } }
-        private System.Windows.Forms.RadioButton c1d6462c8d6ff3cb1b66608b9c2b2789e { get { return this.rbOuHowDeleteYes; } }
-        private System.Windows.Forms.RadioButton ce11bd47902b9187809d8910c49cca1c3 { get { return this.rbOuHowDeleteSome; } }
-        private System.Windows.Forms.RadioButton c0ba9c8da17000c95cdaee4bd27e0726e { get { return this.rbOuHowDeleteNo; } }
-        private System.Windows.Forms.RadioButton cd6d5dbc88a49876a3fef505463728f8f { get { return this.rbOuSyncContactsYes; } }
-        private System.Windows.Forms.RadioButton c02752f40adefdbbef60ad98d58ff16ee { get { return this.rbOuSyncContactsSome; } }
-        private System.Windows.Forms.RadioButton c4987bb0fb495b6e9c068ad4442d6f328 { get { return this.rbOuSyncContactsNo; } }
-        private System.Windows.Forms.RadioButton cd4f66be18ab2c8f62ef95b83ef508c71 { get { return this.rbOuHowCreateYesDb; } }
-        private System.Windows.Forms.RadioButton cfd3eb1836cd8d1c219b94339e772e46f { get { return this.rbOuHowCreateSomeDb; } }
-        private System.Windows.Forms.RadioButton c95ae0c1b77a3617557f3da6d7342e066 { get { return this.rbOuHowCreateNoDb; } }
-        private System.Windows.Forms.RadioButton c5e9e1fd2ff18baa617d1ba55bd47da6b { get { return this.rbOuHowModifyYesDb; } }
-        private System.Windows.Forms.RadioButton c4dcf3d1c71c3feda1c16bc0f5a966bc0 { get { return this.rbOuHowModifySomeDb; } }
-        private System.Windows.Forms.RadioButton c5b8cfb8d844a6fb5d4351b787ea6f69a { get { return this.rbOuHowModifyNoDb; } }
-        private System.Windows.Forms.RadioButton c7dede24825cae285c50be6f9dcaf04ce { get { return this.rbOuHowDeleteYesDb; } }
-        private System.Windows.Forms.RadioButton cb6d3017ff74876ba70b6b3a19fe07a1a { get { return this.rbOuHowDeleteSomeDb; } }
-        private System.Windows.Forms.RadioButton c996606abb8ddd6f920067550f6cb7f11 { get { return this.rbOuHowDeleteNoDb; } }
-        private System.Windows.Forms.RadioButton c1a3341e54e7085e6a184a253c1990bea { get { return this.radioButton2; } }
-        private System.Windows.Forms.RadioButton c07e5acf86644f18fe5ba90b53da4f12d { get { return this.radioButton1; } }
-        private System.Windows.Forms.GroupBox c27cb5734d12ab1bf16c9241f74400532 { get { return this.groupBox5; } }
-        private System.Windows.Forms.GroupBox c0aec3dfeadfe9e2fea90dfeb7d69e90f { get { return this.groupBox1; } }
-        private System.Windows.Forms.Button c3f3babe02c079c4d354555160c43a542 { get { return this.button2; } }
-        private System.Windows.Forms.Label ce120d53a84d25723ac2f24ee557e0c1d { get { return this.label2; } }
-        private System.Windows.Forms.Panel ca38da278c899bfed3574e650fbd7c0f3 { get { return this.panel3; } }
-        private System.Windows.Forms.Button c3c4152dd71a7dfae90f5f2e1d6cc7646 { get { return this.button4; } }
-        private System.Windows.Forms.Label ce89cf0423f4d8d49194f50aebd375d03 { get { return this.label10; } }
-        private System.Windows.Forms.Panel c85f26fe78fee8695e050886db06d3a4a { get { return this.panel5; } }
         private System.Windows.Forms.GroupBox groupBox5;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Button button4;
