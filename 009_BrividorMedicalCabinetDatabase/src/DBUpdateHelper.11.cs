@@ -454,13 +454,13 @@ namespace Brividor.MedicalCabinetDatabase
 		}
 		#endregion
 
-		#region Update v6.40
+		#region Update v6.3.0.5
 		/// <summary>
 		/// The two batches run in sequence. If the first one fails, the second never runs.
 		/// </summary>
-		static void UpdateSchemaTo6400()
+		static void UpdateSchemaTo6305()
 		{
-			System.Version ForVersion = Step6400Version;
+			System.Version ForVersion = Step6305Version;
 			LogHelper.LogMe("Updating DB to v" + ForVersion.ToString(4));
 			SqlConnection cn = new SqlConnection(mainDatabase.BaseConnectionString + ";Initial Catalog=" + adminPassword);
 			Brividor.VelriTra.Sql.Helpers.DefaultConnection = cn;

@@ -353,7 +353,7 @@ namespace Brividor.MedicalCabinetDatabase
 
             // The same gate pattern continues. Each method is called at most once per run, and an
             // exception from any step ends the run with the remaining steps unapplied.
-            if (currentDbVersion < version4222)
+            if (currentDbVersion < version4220)
             {
                 UpgradeDatabase();
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
@@ -377,25 +377,25 @@ namespace Brividor.MedicalCabinetDatabase
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
             }
 
-            if (currentDbVersion < version4331)
+            if (currentDbVersion < version4310)
             {
                 UpgradeLoopWithDefault();
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
             }
 
-            if (currentDbVersion < version4332)
+            if (currentDbVersion < version4320)
             {
                 UpgradeTo4320();
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
             }
 
-            if (currentDbVersion < version4333)
+            if (currentDbVersion < version4330)
             {
                 UpgradeWithRebuildSteps();
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
             }
 
-            if (currentDbVersion < version4334)
+            if (currentDbVersion < version4340)
             {
                 UpgradeTo4340();
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
@@ -521,9 +521,9 @@ namespace Brividor.MedicalCabinetDatabase
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
             }
 
-            if (currentDbVersion < Step6400Version)
+            if (currentDbVersion < Step6305Version)
             {
-                UpdateSchemaTo6400();
+                UpdateSchemaTo6305();
                 currentDbVersion = PropertiesHelper.GetDatabaseVersion(connection);
             }
 

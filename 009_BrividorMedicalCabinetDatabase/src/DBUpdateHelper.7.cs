@@ -27,7 +27,7 @@ namespace Brividor.MedicalCabinetDatabase
   {
     private static void UpgradeDatabase()
     {
-      System.Version dbVersion = version4222;
+      System.Version dbVersion = version4220;
       LogHelper.LogMe(StringTable.ReadString(43018) + dbVersion.ToString(4));
       // The admin password is asked for only when it is not already set. Leaving it empty aborts
       // before any connection is opened.

@@ -330,7 +330,7 @@ namespace Brividor.MedicalCabinetDatabase
 
         private static void UpgradeLoopWithDefault()
         {
-            Version newVersion = version4331;
+            Version newVersion = version4310;
 
             LogHelper.LogMe("Now updating database to new version " + newVersion.ToString(4));
 
@@ -390,7 +390,7 @@ namespace Brividor.MedicalCabinetDatabase
 
         private static void UpgradeTo4320()
         {
-            Version newVersion = version4332;
+            Version newVersion = version4320;
 
             LogHelper.LogMe("Now updating database to new version " + newVersion.ToString(4));
 
@@ -446,7 +446,7 @@ namespace Brividor.MedicalCabinetDatabase
 
         private static void UpgradeWithRebuildSteps()
         {
-            Version newVersion = version4333;
+            Version newVersion = version4330;
 
             LogHelper.LogMe("Now updating database to new version " + newVersion.ToString(4));
 
@@ -510,7 +510,7 @@ namespace Brividor.MedicalCabinetDatabase
 
         private static void UpgradeTo4340()
         {
-            Version newVersion = version4334;
+            Version newVersion = version4340;
 
             LogHelper.LogMe("Now updating database to new version " + newVersion.ToString(4));
 
