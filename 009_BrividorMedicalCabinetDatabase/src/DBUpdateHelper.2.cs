@@ -31,14 +31,14 @@ namespace Brividor.MedicalCabinetDatabase
             // previous one. Order: check the connection, read the version, return early if nothing
             // is pending, require the local server, get the admin password, back up, then run each
             // pending step in ascending order.
-            backupPath = userNameParameter;
+            currentUserName = userNameParameter;
             LogHelper.LogMe("Am apelat un nou update");
             mainDatabase = mainDBParam;
-            adminConnection2 = connection;
+            mainConnection = connection;
 
             // The connection string is kept, not the connection, so later work can build its own
             // connections from it.
-            configPath = connection.ConnectionString;
+            connectionString = connection.ConnectionString;
 
             LogHelper.LogMe(@"Deschidem o conexiune cu ""connection"" pentru a determina versiunea bazei de date");
 

@@ -72,7 +72,7 @@ namespace Brividor.MedicalCabinetDatabase
             while (dlg.ShowDialog() == DialogResult.OK)
             {
                 adminPassword = dlg.AdminPassword;
-                adminConnection = new SqlConnection(new SqlConnectionStringBuilder(configPath)
+                adminConnection = new SqlConnection(new SqlConnectionStringBuilder(connectionString)
                 {
                     UserID = StringTable.ReadString(1),
                     Password = adminPassword
@@ -191,7 +191,7 @@ namespace Brividor.MedicalCabinetDatabase
             DropCustomFormsTable();
             RunUpdates1_6Script();
             CreateRoles();
-            bool assignVersionRes = PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 0, 0), adminConnection2);
+            bool assignVersionRes = PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 0, 0), mainConnection);
         }
 
 		private static void RunUpdates1_6Script()
@@ -302,10 +302,10 @@ namespace Brividor.MedicalCabinetDatabase
 
         private static void DropCustomFormsTable()
         {
-            SqlCommand createInstalledTableCmd = new SqlCommand(LocalizedResources.InstalledCustomFormsTable, adminConnection2);
+            SqlCommand createInstalledTableCmd = new SqlCommand(LocalizedResources.InstalledCustomFormsTable, mainConnection);
             try
             {
-                adminConnection2.Open();
+                mainConnection.Open();
                 int transactAffected = createInstalledTableCmd.ExecuteNonQuery();
             }
             catch
@@ -313,7 +313,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             finally
             {
-                adminConnection2.Close();
+                mainConnection.Close();
             }
         }
 
@@ -331,15 +331,15 @@ namespace Brividor.MedicalCabinetDatabase
             RenumberDoctorUsers();
             RemoveLegacyObjects();
 
-            bool vAssignRes = PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 1, 5), adminConnection2);
+            bool vAssignRes = PropertiesHelper.SetDatabaseVersion(new Version(1, 6, 1, 5), mainConnection);
         }
 
         private static void RemoveLegacyObjects()
         {
             try
             {
-                SqlCommand initCmd = new SqlCommand(StringTable.ReadString(38821), adminConnection2);
-                adminConnection2.Open();
+                SqlCommand initCmd = new SqlCommand(StringTable.ReadString(38821), mainConnection);
+                mainConnection.Open();
                 initCmd.ExecuteNonQuery();
             }
             catch
@@ -347,19 +347,19 @@ namespace Brividor.MedicalCabinetDatabase
             }
             finally
             {
-                adminConnection2.Close();
+                mainConnection.Close();
             }
             DropCustomFormsTable();
         }
 
         private static void RenumberDoctorUsers()
         {
-            SqlCommand countCmd = new SqlCommand(StringTable.ReadString(38900), adminConnection2);
-            adminConnection2.Open();
+            SqlCommand countCmd = new SqlCommand(StringTable.ReadString(38900), mainConnection);
+            mainConnection.Open();
 
             int transactAffected = countCmd.ExecuteNonQuery();
 
-            SqlCommand usersInitCmd = new SqlCommand(StringTable.ReadString(38999), adminConnection2);
+            SqlCommand usersInitCmd = new SqlCommand(StringTable.ReadString(38999), mainConnection);
             SqlDataReader reader = usersInitCmd.ExecuteReader();
             List<string> selectedLecNumStrs = new List<string>();
             while (reader.Read())
@@ -371,7 +371,7 @@ namespace Brividor.MedicalCabinetDatabase
             bool repGewCounterFlag = false;
             foreach (string s in selectedLecNumStrs)
             {
-                SqlCommand initLecNumCmd = new SqlCommand(string.Format(StringTable.ReadString(39054), repGewCounter, s), adminConnection2);
+                SqlCommand initLecNumCmd = new SqlCommand(string.Format(StringTable.ReadString(39054), repGewCounter, s), mainConnection);
                 int transactAffected2 = initLecNumCmd.ExecuteNonQuery();
                 if (repGewCounterFlag)
                 {
@@ -379,7 +379,7 @@ namespace Brividor.MedicalCabinetDatabase
                 }
                 repGewCounterFlag = !repGewCounterFlag;
             }
-            adminConnection2.Close();
+            mainConnection.Close();
         }
 		
 		private static void ApplyUpdate2100()

@@ -317,7 +317,7 @@ namespace Brividor.MedicalCabinetDatabase
         totalQuery += StringTable.ReadString(39412);
 
         string localDirectory = null;
-        localDirectory = System.IO.Path.GetDirectoryName(Brividor.VelriTra.Sql.DatabaseHelper.GetDatabaseFile(adminConnection2)) + @"\MedicalCabinetUI\";
+        localDirectory = System.IO.Path.GetDirectoryName(Brividor.VelriTra.Sql.DatabaseHelper.GetDatabaseFile(mainConnection)) + @"\MedicalCabinetUI\";
 
         var exImgFailed = false;
         var locationsDirectory = new string[numberOfLocations];
@@ -392,8 +392,8 @@ namespace Brividor.MedicalCabinetDatabase
         {
           var locationId = (int)reader[1];
           var originalName = (string)reader[0];
-          // The entry matching backupPath is skipped and produces no statements.
-          if (originalName == backupPath)
+          // The entry matching currentUserName is skipped and produces no statements.
+          if (originalName == currentUserName)
           {
             continue;
           }

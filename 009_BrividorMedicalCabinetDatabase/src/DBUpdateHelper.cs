@@ -17,9 +17,9 @@ namespace Brividor.MedicalCabinetDatabase
 {
     public static partial class DBUpdateHelper
     {
-        static SqlConnection adminConnection2;
+        static SqlConnection mainConnection;
         static SqlConnection adminConnection;
-        static string configPath;
+        static string connectionString;
 
         /// <summary>
         /// Null until a version is read, so CurrentDBVersion callers must handle null.
@@ -118,7 +118,7 @@ namespace Brividor.MedicalCabinetDatabase
         static Version version1600 = new Version(1, 6, 0, 0);
         #endregion
 
-        static string backupPath;
+        static string currentUserName;
 
         static MainDatabase mainDatabase;
         static string databasePath;
@@ -154,9 +154,9 @@ namespace Brividor.MedicalCabinetDatabase
         }
 
         /// <summary>
-        /// Write-only; the value goes to adminConnection2, not adminConnection.
+        /// Write-only; the value goes to mainConnection, not adminConnection.
         /// </summary>
-        public static System.Data.SqlClient.SqlConnection Connection { set { adminConnection2 = value; } }
+        public static System.Data.SqlClient.SqlConnection Connection { set { mainConnection = value; } }
 
         public static System.Version CurrentDBVersion { get { return currentDbVersion; } }
     }
