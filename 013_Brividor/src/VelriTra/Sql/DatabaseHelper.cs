@@ -55,7 +55,7 @@ namespace Brividor.VelriTra.Sql
 
             bool connWasOpen = (connection.State == System.Data.ConnectionState.Open);
             SqlCommand comm = new SqlCommand(q, connection);
-            comm.Parameters.AddWithValue("@tableName", (object)tableName ?? string.Empty);
+            comm.Parameters.AddWithValue("@tableName", tableName ?? string.Empty);
             try
             {
                 if (!connWasOpen)

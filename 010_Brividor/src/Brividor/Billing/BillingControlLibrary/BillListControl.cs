@@ -84,9 +84,9 @@ namespace Brividor.Billing.BillingControlLibrary
                         // is appended so bills from different doctors can be told apart.
                         if (billingControl.OverviewMode && !billingControl.BillingDB.MainDB.BillingIsShared)
                         {
-                            item.Text += string.Format(BillPrinting.ResourceStrings.GetString(3585), (object)Doctor.GetByDoctorIndex(current.DoctorIndex).Surname);
+                            item.Text += string.Format(BillPrinting.ResourceStrings.GetString(3585), Doctor.GetByDoctorIndex(current.DoctorIndex).Surname);
                         }
-                        string text = string.Format(BillPrinting.ResourceStrings.GetString(13199), (object)current.Date);
+                        string text = string.Format(BillPrinting.ResourceStrings.GetString(13199), current.Date);
                         item.SubItems.Add(text);
                         item.SubItems.Add(current.ClientFullName);
                         // Subitems must be added in column order: date, client, the two totals,
@@ -205,11 +205,11 @@ namespace Brividor.Billing.BillingControlLibrary
                 ImageSize = new Size(16, 16),
                 ColorDepth = ColorDepth.Depth32Bit,
                 Images = {
-                (Image)BillPrinting.BillingStrings.currency_euro_16,
-                (Image)BillPrinting.BillingStrings.currency_euro_red,
-                (Image)BillPrinting.BillingStrings.undo1,
-                (Image)BillPrinting.BillingStrings.information2,
-                (Image)BillPrinting.ImageResources.hand_money
+                BillPrinting.BillingStrings.currency_euro_16,
+                BillPrinting.BillingStrings.currency_euro_red,
+                BillPrinting.BillingStrings.undo1,
+                BillPrinting.BillingStrings.information2,
+                BillPrinting.ImageResources.hand_money
             }
             };
         }
@@ -268,9 +268,9 @@ namespace Brividor.Billing.BillingControlLibrary
             colHeaderPaymentDate = new ColumnHeader();
             colHeaderPreset = new ColumnHeader();
             columnHeader1 = new ColumnHeader();
-            ((Control)this).SuspendLayout();
-            componentResourceManager.ApplyResources((object)listView1, (string)BillPrinting.ResourceStrings.GetString(13235));
-            ((ListView.ColumnHeaderCollection)listView1.Columns).AddRange(new ColumnHeader[9]
+            this.SuspendLayout();
+            componentResourceManager.ApplyResources(listView1, BillPrinting.ResourceStrings.GetString(13235));
+            listView1.Columns.AddRange(new ColumnHeader[9]
             {
                 colHeaderNumber,
                 colHeaderDate,
@@ -283,26 +283,26 @@ namespace Brividor.Billing.BillingControlLibrary
                 columnHeader1
             });
             listView1.Name = BillPrinting.ResourceStrings.GetString(13235);
-            ((ListView)listView1).FullRowSelect = true;
-            ((ListView)listView1).GridLines = true;
-            ((ListView)listView1).UseCompatibleStateImageBehavior = false;
-            ((ListView)listView1).View = View.Details;
-            ((ListView)listView1).ColumnClick += listView1_ColumnClick;
-            ((Control)listView1).MouseDoubleClick += listView1_MouseDoubleClick;
-            componentResourceManager.ApplyResources((object)colHeaderNumber, (string)BillPrinting.ResourceStrings.GetString(2471));
-            componentResourceManager.ApplyResources((object)colHeaderDate, (string)BillPrinting.ResourceStrings.GetString(2498));
-            componentResourceManager.ApplyResources((object)colHeaderClient, (string)BillPrinting.ResourceStrings.GetString(12896));
-            componentResourceManager.ApplyResources((object)colHeaderTotalIVA, (string)BillPrinting.ResourceStrings.GetString(12035));
-            componentResourceManager.ApplyResources((object)colHeaderTotal, (string)BillPrinting.ResourceStrings.GetString(12062));
-            componentResourceManager.ApplyResources((object)colHeaderPaymentMethod, (string)BillPrinting.ResourceStrings.GetString(12118));
-            componentResourceManager.ApplyResources((object)colHeaderPaymentDate, (string)BillPrinting.ResourceStrings.GetString(12145));
-            componentResourceManager.ApplyResources((object)colHeaderPreset, (string)BillPrinting.ResourceStrings.GetString(12923));
-            componentResourceManager.ApplyResources((object)columnHeader1, (string)BillPrinting.ResourceStrings.GetString(12869));
-            componentResourceManager.ApplyResources((object)this, (string)BillPrinting.ResourceStrings.GetString(719));
-            ((ContainerControl)(object)this).AutoScaleMode = AutoScaleMode.Font;
-            ((Control)this).Controls.Add((Control)(object)listView1);
-            ((Control)this).Name = BillPrinting.ResourceStrings.GetString(13262);
-            ((Control)this).ResumeLayout(false);
+            listView1.FullRowSelect = true;
+            listView1.GridLines = true;
+            listView1.UseCompatibleStateImageBehavior = false;
+            listView1.View = View.Details;
+            listView1.ColumnClick += listView1_ColumnClick;
+            listView1.MouseDoubleClick += listView1_MouseDoubleClick;
+            componentResourceManager.ApplyResources(colHeaderNumber, BillPrinting.ResourceStrings.GetString(2471));
+            componentResourceManager.ApplyResources(colHeaderDate, BillPrinting.ResourceStrings.GetString(2498));
+            componentResourceManager.ApplyResources(colHeaderClient, BillPrinting.ResourceStrings.GetString(12896));
+            componentResourceManager.ApplyResources(colHeaderTotalIVA, BillPrinting.ResourceStrings.GetString(12035));
+            componentResourceManager.ApplyResources(colHeaderTotal, BillPrinting.ResourceStrings.GetString(12062));
+            componentResourceManager.ApplyResources(colHeaderPaymentMethod, BillPrinting.ResourceStrings.GetString(12118));
+            componentResourceManager.ApplyResources(colHeaderPaymentDate, BillPrinting.ResourceStrings.GetString(12145));
+            componentResourceManager.ApplyResources(colHeaderPreset, BillPrinting.ResourceStrings.GetString(12923));
+            componentResourceManager.ApplyResources(columnHeader1, BillPrinting.ResourceStrings.GetString(12869));
+            componentResourceManager.ApplyResources(this, BillPrinting.ResourceStrings.GetString(719));
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(listView1);
+            this.Name = BillPrinting.ResourceStrings.GetString(13262);
+            this.ResumeLayout(false);
         }
     }
 }

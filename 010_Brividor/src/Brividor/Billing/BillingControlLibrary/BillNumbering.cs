@@ -70,7 +70,7 @@ namespace Brividor.Billing.BillingControlLibrary
         /// </summary>
         public override string ToString()
         {
-            return string.Format(BillPrinting.ResourceStrings.GetString(13293), (object)BillTableIndex, (object)Name);
+            return string.Format(BillPrinting.ResourceStrings.GetString(13293), BillTableIndex, Name);
         }
     }
 }

@@ -39,16 +39,16 @@ namespace Brividor.Billing.BillingControlLibrary
         {
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(BillingRecapForm));
             billingRecapControl = new BillingRecapControl();
-            ((Control)this).SuspendLayout();
-            componentResourceManager.ApplyResources((object)billingRecapControl, (string)BillPrinting.ResourceStrings.GetString(13125));
-            ((Control)billingRecapControl).Name = BillPrinting.ResourceStrings.GetString(13125);
-            componentResourceManager.ApplyResources((object)this, (string)BillPrinting.ResourceStrings.GetString(719));
-            ((ContainerControl)(object)this).AutoScaleMode = AutoScaleMode.Font;
-            ((Control)this).Controls.Add((Control)(object)billingRecapControl);
-            ((Form)(object)this).FormBorderStyle = FormBorderStyle.FixedSingle;
-            ((Form)(object)this).MaximizeBox = false;
-            ((Control)this).Name = BillPrinting.ResourceStrings.GetString(13166);
-            ((Control)this).ResumeLayout(false);
+            this.SuspendLayout();
+            componentResourceManager.ApplyResources(billingRecapControl, BillPrinting.ResourceStrings.GetString(13125));
+            billingRecapControl.Name = BillPrinting.ResourceStrings.GetString(13125);
+            componentResourceManager.ApplyResources(this, BillPrinting.ResourceStrings.GetString(719));
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(billingRecapControl);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = BillPrinting.ResourceStrings.GetString(13166);
+            this.ResumeLayout(false);
         }
     }
 }
