@@ -537,7 +537,7 @@ namespace Brividor.VelriTra.Office
 
             cbOuDateTo.Enabled = true;
 
-            if (cbOuDateFrom.SelectedIndex == 9)
+            if (cbOuDateFrom.SelectedIndex == (int)FromDatePreset.CustomDate)
             {
                 DateDialog frmDate = new DateDialog();
                 DialogResult dialogResult = frmDate.ShowDialog();
@@ -556,7 +556,7 @@ namespace Brividor.VelriTra.Office
 
                 frmDate.Dispose();
             }
-            else if (cbOuDateFrom.SelectedIndex == 10)
+            else if (cbOuDateFrom.SelectedIndex == (int)FromDatePreset.DontSynchronize)
             {
                 // Index 10 disables the control enabled above; every other selection leaves it
                 // enabled.

@@ -24,7 +24,7 @@ namespace Brividor.VelriTra.Office
                 return;
             }
             this._toDateHandlerEnabled = false;
-            if(this.cbOuDateTo.SelectedIndex == 7) //Custom Date
+            if(this.cbOuDateTo.SelectedIndex == (int)ToDatePreset.CustomDate) //Custom Date
             {
                 DateDialog dateSelection = new DateDialog();
                 DialogResult result = dateSelection.ShowDialog();
@@ -57,7 +57,7 @@ namespace Brividor.VelriTra.Office
             // Re-enable the to-date combo first, so that any choice other than "Sync all dates"
             // undoes a disable made earlier.
             this.cbOuToDate.Enabled = true;
-            if(this.cbOuFromDate.SelectedIndex == 9) //Custom Date
+            if(this.cbOuFromDate.SelectedIndex == (int)FromDatePreset.CustomDate) //Custom Date
             {
                 DateDialog dateSelection = new DateDialog();
                 DialogResult result = dateSelection.ShowDialog();
@@ -73,7 +73,7 @@ namespace Brividor.VelriTra.Office
                 }
                 dateSelection.Dispose();
             }
-            else if(this.cbOuFromDate.SelectedIndex == 10) //Sync all dates
+            else if(this.cbOuFromDate.SelectedIndex == (int)FromDatePreset.DontSynchronize) //Sync all dates
             {
                 // With every date included, no end date applies, so the to-date combo is disabled.
                 this.cbOuToDate.Enabled = false;
@@ -89,7 +89,7 @@ namespace Brividor.VelriTra.Office
             this._toDateHandlerEnabled = false;
             // Custom date (index 7) for this combo, handled with the same guard flag and the same
             // insert-then-remove swap.
-            if (this.cbOuToDate.SelectedIndex == 7) //Custom Date
+            if (this.cbOuToDate.SelectedIndex == (int)ToDatePreset.CustomDate) //Custom Date
             {
                 DateDialog dateSelection = new DateDialog();
                 DialogResult result = dateSelection.ShowDialog();
