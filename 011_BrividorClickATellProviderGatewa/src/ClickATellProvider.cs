@@ -352,8 +352,7 @@ namespace Brividor.ClickATellProviderGateway
         private SmsRequestResult DeleteSmsByRest(string msgID)
         {
 
-            SmsRequestResult result = new SmsRequestResult();
-            return result;
+            return new SmsRequestResult();
         }
 
         SmsRequestResult SendRestRequest(string toNumber, string contentMessage, string clientMsgId = "", int delayMinutes = 0)

@@ -330,8 +330,7 @@ namespace Brividor.VelriTra
                 // Only the ";\r" pair is removed from the code field here.
                 if (elements[i + 2].Replace(";\r", "") == townCode)
                 {
-                    string[] ret = { elements[i], elements[i + 1] };
-                    return ret;
+                    return new string[] { elements[i], elements[i + 1] };
                 }
             }
             return null;
@@ -441,8 +440,7 @@ namespace Brividor.VelriTra
         {
             // Characters 11-14 hold the town code. The result is null if the code is unknown.
             string townCode = cf.Substring(11, 4);
-            string[] townAndProvince = GetTownAndProvinceFromCode(townCode);
-            return townAndProvince;
+            return GetTownAndProvinceFromCode(townCode);
         }
     }
 

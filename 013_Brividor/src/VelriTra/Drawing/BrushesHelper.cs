@@ -31,8 +31,7 @@ namespace Brividor.VelriTra.Drawing
             //Create the second color, given the first
             Color secondColor = CreateSecondaryColour(firstColour, percentage);            
             //Create the hatch brush and return it
-            HatchBrush newHatchBrush = new HatchBrush(hatchStyle, firstColour, secondColor);
-            return newHatchBrush;
+            return new HatchBrush(hatchStyle, firstColour, secondColor);
         }
         /// <summary>
         /// Given a color it creates another color, that is a brighter or a darker version of the initial color.

@@ -8,8 +8,7 @@ namespace Brividor.VelriTra.People
     {
         public static Address ParseFullAddress(string fullAddress)
         {
-            Address adress = new Address(fullAddress);
-            return adress;
+            return new Address(fullAddress);
         }
 
         public class Address

@@ -13,16 +13,14 @@ namespace Brividor.VelriTra.Sql
 
         public static string[] ConvertIntArrayToStringArray(int[] intArray)
         {
-            string[] result = Array.ConvertAll<int, string>(intArray, delegate(int x) { return x.ToString(); });
-            return result;
+            return Array.ConvertAll<int, string>(intArray, delegate(int x) { return x.ToString(); });
         }
 
         public static string ConvertIntArrayToCommaSeparatedString(int[] intArray)
         {
             string[] stringArray = ConvertIntArrayToStringArray(intArray);
             // [1, 2, 3] gives "1,2,3"; an empty array gives an empty string.
-            string separetedString = string.Join(",", stringArray);
-            return separetedString;
+            return string.Join(",", stringArray);
         }
 
         public static SqlConnection DefaultConnection  {get; set;}
