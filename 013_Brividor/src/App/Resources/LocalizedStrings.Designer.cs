@@ -197,8 +197,8 @@ namespace App.Resources {
         /// </summary>
         internal static byte[] CAPItaliani_mdb {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(11903), resourceCulture);
-                return ((byte[])(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(11903), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -234,8 +234,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap date_time {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12014), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12014), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -244,8 +244,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap date_time_add {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12033), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12033), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -254,8 +254,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap date_time_delete {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12060), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12060), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -264,8 +264,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap date_time_edit {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12093), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12093), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -338,8 +338,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap exchange {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12599), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12599), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -348,8 +348,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap exchange1 {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12616), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12616), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -358,8 +358,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap exchange2 {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12635), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12635), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -377,8 +377,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap flag_england {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12705), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12705), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -387,8 +387,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap flag_italy {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12730), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12730), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -415,8 +415,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap nav_down_green {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12823), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12823), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -425,8 +425,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap nav_right_green {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12852), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12852), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -435,8 +435,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap nav_right_green1 {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12883), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12883), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -445,8 +445,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap nav_up_green {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12916), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12916), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -455,8 +455,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap navigate_right2 {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(12941), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(12941), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -513,8 +513,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap splashdefaultbackground {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(13153), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(13153), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -541,8 +541,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap user1_add {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(13300), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(13300), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -551,8 +551,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap user1_delete {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(13319), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(13319), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -561,8 +561,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap user1_edit {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(13344), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(13344), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -571,8 +571,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap users2 {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(13365), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(13365), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -581,8 +581,8 @@ namespace App.Resources {
         /// </summary>
         internal static System.Drawing.Bitmap view {
             get {
-                object a = ResourceManager.GetObject(StringTable.Get(13378), resourceCulture);
-                return ((System.Drawing.Bitmap)(a));
+                object obj = ResourceManager.GetObject(StringTable.Get(13378), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
