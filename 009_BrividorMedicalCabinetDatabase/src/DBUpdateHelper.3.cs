@@ -103,11 +103,11 @@ namespace Brividor.MedicalCabinetDatabase
 			return (Int32)Registry.GetValue(Helpers.baseRegistryKey, StringTable.ReadString(15056), 1);
 		}
 		
-		private static string GetDoctorNameFromRegistry(int p)
+		private static string GetDoctorNameFromRegistry(int doctorNumber)
 		{
 			try
 			{
-				return (string)Registry.GetValue(Helpers.baseRegistryKey + StringTable.ReadString(36490) + p.ToString(), StringTable.ReadString(36493), null);
+				return (string)Registry.GetValue(Helpers.baseRegistryKey + StringTable.ReadString(36490) + doctorNumber.ToString(), StringTable.ReadString(36493), null);
 			}
 			catch (Exception e)
 			{
@@ -526,11 +526,11 @@ namespace Brividor.MedicalCabinetDatabase
                 for (int i = 0; i < GetDoctorCountFromRegistry(); i++)
 				{
                     int number = (i + 1);
-                    string pwStr = GetDoctorNameFromRegistry(number);
+                    string doctorName = GetDoctorNameFromRegistry(number);
                     string idName = null;
                     string name = null;
                     string title = null;
-                    string[] data = pwStr == null ? new string[0] : pwStr.Split(' ');
+                    string[] data = doctorName == null ? new string[0] : doctorName.Split(' ');
                     switch (data.Length)
                     {
                         case 0:

@@ -67,17 +67,17 @@ namespace Brividor.VelriTra.Office
             // read right below.
             if (!skipInterface)
             {
-                ImportExportSettingsDialog ied = new ImportExportSettingsDialog(fullColumnList);
-                if (options != null) ied.Options = options;
-                if (ied.ShowDialog() == DialogResult.Cancel)
+                ImportExportSettingsDialog settingsDialog = new ImportExportSettingsDialog(fullColumnList);
+                if (options != null) settingsDialog.Options = options;
+                if (settingsDialog.ShowDialog() == DialogResult.Cancel)
                 {
-                    ied.Dispose();
+                    settingsDialog.Dispose();
                     // Cancelling exports nothing and returns the options the caller passed in,
                     // unchanged.
                     return options;
                 }
-                options = ied.Options;
-                ied.Dispose();
+                options = settingsDialog.Options;
+                settingsDialog.Dispose();
             }
 
             List<int> columnsIndex = options.ColumnIndexesToExport;

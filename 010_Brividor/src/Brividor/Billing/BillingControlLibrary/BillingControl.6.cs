@@ -601,31 +601,31 @@ namespace Brividor.Billing.BillingControlLibrary
             }
             else
             {
-                List<Bill> bbb = FindAndSelectBills();
-                if (bbb == null || bbb.Count == 0)
+                List<Bill> selectedBills = FindAndSelectBills();
+                if (selectedBills == null || selectedBills.Count == 0)
                     return;
                 // Only the first selected bill is linked. The link is written on both bills, and
                 // the copy held by an open tab is updated too, so that storing that tab later does
                 // not overwrite the link.
-                currentBill.IDRef = bbb[0].ID;
+                currentBill.IDRef = selectedBills[0].ID;
                 billChanged = true;
                 GetAndStoreCurrentBill();
                 idRefButton.Visible = true;
                 idRefMenuItem.Text = BillingStrings.RemoveIDRefString;
-                bbb[0].IDRef = currentBill.ID;
-                billingDatabase.ModifyBill(bbb[0]);
+                selectedBills[0].IDRef = currentBill.ID;
+                billingDatabase.ModifyBill(selectedBills[0]);
                 foreach (TabPage tp in billTabs.TabPages)
                 {
                     if (tp.Tag != null)
                     {
                         if (tp.Tag is Bill)
                         {
-                            Bill bll = (Bill)tp.Tag;
+                            Bill tabBill = (Bill)tp.Tag;
                             // The tab bill is matched by ID because it may be a different object
                             // from the one returned by the search.
-                            if (bll.ID == currentBill.IDRef)
+                            if (tabBill.ID == currentBill.IDRef)
                             {
-                                bll.IDRef = currentBill.ID;
+                                tabBill.IDRef = currentBill.ID;
                                 break;
                             }
                         }

@@ -256,17 +256,17 @@ namespace Brividor.Billing.BillingControlLibrary
         /// runs from 0 to 1: above 0.5 the text is black, otherwise white. For example, yellow at
         /// 0.5 gets white text.
         /// </summary>
-        private void ApplyButtonColour(Button seps, Color c)
+        private void ApplyButtonColour(Button button, Color c)
         {
             if (c.GetBrightness() > 0.5)
             {
-                seps.ForeColor = Color.Black;
+                button.ForeColor = Color.Black;
             }
             else
             {
-                seps.ForeColor = Color.White;
+                button.ForeColor = Color.White;
             }
-            seps.BackColor = c;
+            button.BackColor = c;
         }
 
         private void OnNoOpClick(object sender, EventArgs e)

@@ -430,7 +430,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 double totDoc;
                 if (!bill.HasRitenuta)
                 {
-                    XmlElement doci = CreateElement(doc, doct, "ImportoTotaleDocumento", bill.FinalTotal.ToString("#####0.00", _ci));
+                    XmlElement importoTotale = CreateElement(doc, doct, "ImportoTotaleDocumento", bill.FinalTotal.ToString("#####0.00", _ci));
                 }
                 else
                 {
@@ -440,7 +440,7 @@ namespace Brividor.Billing.BillingControlLibrary
                     double ritenutaDouble = bill.Ritenuta;
                     totDoc += ritenutaDouble;
 
-                    XmlElement doci = CreateElement(doc, doct, "ImportoTotaleDocumento", totDoc.ToString("#####0.00", _ci));
+                    XmlElement importoTotale = CreateElement(doc, doct, "ImportoTotaleDocumento", totDoc.ToString("#####0.00", _ci));
                 }
 
                 XmlElement causale = CreateElement(doc, doct, "Causale", options.Causale);
@@ -504,32 +504,32 @@ namespace Brividor.Billing.BillingControlLibrary
                     double perc = pair.Key;
                     double val = pair.Value;
 
-                    XmlElement dbs3 = CreateElement(doc, xdg, "DatiRiepilogo", null);
-                    var a = CreateElement(doc, dbs3, "AliquotaIVA", perc.ToString("#####0.00", _ci));
+                    XmlElement datiRiepilogo = CreateElement(doc, xdg, "DatiRiepilogo", null);
+                    var aliquotaIVA = CreateElement(doc, datiRiepilogo, "AliquotaIVA", perc.ToString("#####0.00", _ci));
 
                     // Zero-rate summaries need a Natura. The options index is stored 0-based and
                     // written as N plus one, e.g. 1 gives "N2".
                     if (perc == 0.0)
                     {
-                        var natura = CreateElement(doc, dbs3, "Natura", "N" + (options.NaturaEsenzione + 1));
+                        var natura = CreateElement(doc, datiRiepilogo, "Natura", "N" + (options.NaturaEsenzione + 1));
                     }
 
-                    XmlElement lidxcosto = CreateElement(doc, dbs3, "ImponibileImporto", val.ToString("#####0.00", _ci));
+                    XmlElement imponibileImporto = CreateElement(doc, datiRiepilogo, "ImponibileImporto", val.ToString("#####0.00", _ci));
                     // Tax is the taxable amount times the rate, e.g. 250 at 22 gives 55.00.
-                    XmlElement lidxiva = CreateElement(doc, dbs3, "Imposta", (val * perc / 100.0).ToString("#####0.00", _ci));
+                    XmlElement imposta = CreateElement(doc, datiRiepilogo, "Imposta", (val * perc / 100.0).ToString("#####0.00", _ci));
 
                     if (perc != 0)
                     {
                         string[] esigibilitaIVA = { "I", "D", "S" };
                         // The options value indexes this array and must be 0, 1 or 2. Anything
                         // else throws.
-                        XmlElement c = CreateElement(doc, dbs3, "EsigibilitaIVA", esigibilitaIVA[options.EsigibilitaIVA]);
+                        XmlElement esigibilita = CreateElement(doc, datiRiepilogo, "EsigibilitaIVA", esigibilitaIVA[options.EsigibilitaIVA]);
                     }
                     else
                     {
                         if (!string.IsNullOrEmpty(options.RiferimentoNormativo))
                         {
-                            XmlElement riferimento = CreateElement(doc, dbs3, "RiferimentoNormativo",
+                            XmlElement riferimento = CreateElement(doc, datiRiepilogo, "RiferimentoNormativo",
                                 options.RiferimentoNormativo);
                         }
                     }
@@ -542,21 +542,21 @@ namespace Brividor.Billing.BillingControlLibrary
                     {
                         if (options.NaturaEsenzione != 0)
                         {
-                            XmlElement dbs3 = CreateElement(doc, xdg, "DatiRiepilogo", null);
-                            XmlElement err = CreateElement(doc, dbs3, "AliquotaIVA", 0.0.ToString("#####0.00", _ci));
-                            XmlElement lbox2 = CreateElement(doc, dbs3, "Natura", "N" + (options.NaturaEsenzioneBollo + 1));
-                            XmlElement dbs5 = CreateElement(doc, dbs3, "ImponibileImporto", bill.Stamps.ToString("#####0.00", _ci));
-                            XmlElement dove = CreateElement(doc, dbs3, "Imposta", 0.0.ToString("#####0.00", _ci));
+                            XmlElement datiRiepilogo = CreateElement(doc, xdg, "DatiRiepilogo", null);
+                            XmlElement aliquotaIVA = CreateElement(doc, datiRiepilogo, "AliquotaIVA", 0.0.ToString("#####0.00", _ci));
+                            XmlElement naturaBollo = CreateElement(doc, datiRiepilogo, "Natura", "N" + (options.NaturaEsenzioneBollo + 1));
+                            XmlElement imponibileImporto = CreateElement(doc, datiRiepilogo, "ImponibileImporto", bill.Stamps.ToString("#####0.00", _ci));
+                            XmlElement imposta = CreateElement(doc, datiRiepilogo, "Imposta", 0.0.ToString("#####0.00", _ci));
 
                             if (options.NaturaEsenzioneBollo == 3)
                             {
-                                var natura = CreateElement(doc, dbs3, "RiferimentoNormativo", "Escluso ex-art.15 c. 1 n. 13 Dpr 633/72");
+                                var riferimento = CreateElement(doc, datiRiepilogo, "RiferimentoNormativo", "Escluso ex-art.15 c. 1 n. 13 Dpr 633/72");
                             }
                             else
                             {
                                 // A single space is non-empty, so unlike an empty string it is
                                 // written as element text.
-                                var natura = CreateElement(doc, dbs3, "RiferimentoNormativo", " ");
+                                var riferimento = CreateElement(doc, datiRiepilogo, "RiferimentoNormativo", " ");
                             }
                         }
                     }
@@ -572,13 +572,13 @@ namespace Brividor.Billing.BillingControlLibrary
 
                         // The condition is fixed and the whole FinalTotal is paid in one detail,
                         // even when a withholding tax applies.
-                        XmlElement el1 = CreateElement(doc, dp, "CondizioniPagamento", "TP02");
+                        XmlElement condizioniPagamento = CreateElement(doc, dp, "CondizioniPagamento", "TP02");
 
-                            XmlElement db = doc.CreateElement("DettaglioPagamento");
-                            dp.AppendChild(db);
+                            XmlElement dettaglioPagamento = doc.CreateElement("DettaglioPagamento");
+                            dp.AppendChild(dettaglioPagamento);
 
-                            XmlElement b = CreateElement(doc, db, "ModalitaPagamento", _paymentMethodsStrings[bill.PaymentMethod]);
-                            XmlElement dc = CreateElement(doc, db, "ImportoPagamento", bill.FinalTotal.ToString("#####0.00", _ci));
+                            XmlElement modalitaPagamento = CreateElement(doc, dettaglioPagamento, "ModalitaPagamento", _paymentMethodsStrings[bill.PaymentMethod]);
+                            XmlElement importoPagamento = CreateElement(doc, dettaglioPagamento, "ImportoPagamento", bill.FinalTotal.ToString("#####0.00", _ci));
                     }
                 }
 
@@ -634,35 +634,35 @@ namespace Brividor.Billing.BillingControlLibrary
             string description, double qty, double unitPrice, double totalValue, 
             double vatPercentage, string naturaEsenzione, bool hasRitenuta = false)
         {
-            XmlElement dbs0 = CreateElement(doc, xDatiDettaglioLinea, "DettaglioLinee", null);
-            XmlElement dbs1 = CreateElement(doc, dbs0, "NumeroLinea", lineNumber.ToString());
+            XmlElement dettaglioLinee = CreateElement(doc, xDatiDettaglioLinea, "DettaglioLinee", null);
+            XmlElement numeroLinea = CreateElement(doc, dettaglioLinee, "NumeroLinea", lineNumber.ToString());
             // Text up to 999 characters goes in one Descrizione. Longer text is split into two
             // 1000-character elements, and anything past 2000 characters is dropped, e.g. 2500
             // gives 1000 + 1000.
             if (description.Length < 1000)
             {
-                XmlElement dbs2 = CreateElement(doc, dbs0, "Descrizione", description);
+                XmlElement descrizione = CreateElement(doc, dettaglioLinee, "Descrizione", description);
             }
             else
             {
-                XmlElement dbs2 = CreateElement(doc, dbs0, "Descrizione", description.Substring(0, 1000));
-                XmlElement dbs2b = CreateElement(doc, dbs0, "Descrizione",
+                XmlElement descrizione = CreateElement(doc, dettaglioLinee, "Descrizione", description.Substring(0, 1000));
+                XmlElement descrizioneSeguito = CreateElement(doc, dettaglioLinee, "Descrizione",
                     description.Substring(1000, Math.Min(1000, description.Length - 1000)));
             }
-            XmlElement dbs3 = CreateElement(doc, dbs0, "Quantita", qty.ToString("#####0.00", _ci));
-            XmlElement dbs4 = CreateElement(doc, dbs0, "PrezzoUnitario", unitPrice.ToString("#####0.00", _ci));
-            XmlElement dbs5 = CreateElement(doc, dbs0, "PrezzoTotale", totalValue.ToString("#####0.00", _ci));
-            XmlElement dbs6 = CreateElement(doc, dbs0, "AliquotaIVA", vatPercentage.ToString("#####0.00", _ci));
+            XmlElement quantita = CreateElement(doc, dettaglioLinee, "Quantita", qty.ToString("#####0.00", _ci));
+            XmlElement prezzoUnitario = CreateElement(doc, dettaglioLinee, "PrezzoUnitario", unitPrice.ToString("#####0.00", _ci));
+            XmlElement prezzoTotale = CreateElement(doc, dettaglioLinee, "PrezzoTotale", totalValue.ToString("#####0.00", _ci));
+            XmlElement aliquotaIVA = CreateElement(doc, dettaglioLinee, "AliquotaIVA", vatPercentage.ToString("#####0.00", _ci));
 
             // Ritenuta must come after AliquotaIVA and before Natura to keep this element order.
             if (hasRitenuta)
             {
-                XmlElement dbs8 = CreateElement(doc, dbs0, "Ritenuta", "SI");
+                XmlElement ritenuta = CreateElement(doc, dettaglioLinee, "Ritenuta", "SI");
             }
 
             if (vatPercentage == 0.0)
             {
-                XmlElement dbs7 = CreateElement(doc, dbs0, "Natura", naturaEsenzione);
+                XmlElement natura = CreateElement(doc, dettaglioLinee, "Natura", naturaEsenzione);
             }
         }
 
