@@ -348,7 +348,7 @@ namespace Brividor.MedicalCabinetDatabase
               {
                 try
                 {
-                  var lol = Directory.CreateDirectory(localDirectory);
+                  Directory.CreateDirectory(localDirectory);
                   var files = Directory.GetFiles(locationsDirectory[0]);
                   foreach (string s in files)
                   {
