@@ -37,7 +37,7 @@ namespace BillPrinting
         private int codeColumn;
         private int descColumn;
         private int unitColumn;
-        private int qunatColumn;
+        private int quantityColumn;
         private int unitPriceColumn;
         private int totalPriceColumn;
         private int vatColumn;
@@ -145,17 +145,17 @@ namespace BillPrinting
                 LayoutPanel.Controls.Add(unit, unitColumn, rowNumber);
             }
 
-            if (qunatColumn != -1)
+            if (quantityColumn != -1)
             {
-                TextBox qunat = new TextBox();
-                qunat.ReadOnly = !ParentBillingControl.WriteModeEnabled;
-                qunat.Dock = DockStyle.Fill;
-                qunat.TextAlign = HorizontalAlignment.Right;
-                qunat.BorderStyle = ConfigOptions.TextBoxBorder;
-                qunat.TextChanged+=new EventHandler(changesToModel);
-                qunat.TextChanged+=new EventHandler(handleAmountOrVatChanged);
+                TextBox quantityBox = new TextBox();
+                quantityBox.ReadOnly = !ParentBillingControl.WriteModeEnabled;
+                quantityBox.Dock = DockStyle.Fill;
+                quantityBox.TextAlign = HorizontalAlignment.Right;
+                quantityBox.BorderStyle = ConfigOptions.TextBoxBorder;
+                quantityBox.TextChanged+=new EventHandler(changesToModel);
+                quantityBox.TextChanged+=new EventHandler(handleAmountOrVatChanged);
 
-                LayoutPanel.Controls.Add(qunat, qunatColumn, rowNumber);
+                LayoutPanel.Controls.Add(quantityBox, quantityColumn, rowNumber);
             }
             if (unitPriceColumn != -1)
             {
@@ -181,7 +181,7 @@ namespace BillPrinting
             price.TextChanged+=new EventHandler(changesToModel);
             price.TextChanged+=new EventHandler(handleAmountOrVatChanged);
             price.Leave += new EventHandler(handleLeaveAmount);
-            if (unitPriceColumn != -1 && qunatColumn != -1)
+            if (unitPriceColumn != -1 && quantityColumn != -1)
             {
                 price.ReadOnly = true;
             }
@@ -346,9 +346,9 @@ namespace BillPrinting
             {
                 SetCellText(rowNo, unitColumn, item.UnitName);
             }
-            if (qunatColumn != -1)
+            if (quantityColumn != -1)
             {
-                SetCellText(rowNo, qunatColumn, item.Quantity.ToString());
+                SetCellText(rowNo, quantityColumn, item.Quantity.ToString());
             }
             if (unitPriceColumn != -1)
             {
@@ -433,9 +433,9 @@ namespace BillPrinting
             {
                 item.UnitName = "";
             }
-            if (qunatColumn != -1)
+            if (quantityColumn != -1)
             {
-                item.Quantity = GetCellDouble(rowNo, qunatColumn);
+                item.Quantity = GetCellDouble(rowNo, quantityColumn);
             }
             else
             {
@@ -593,7 +593,7 @@ namespace BillPrinting
                 int unit = LayoutPanel.ColumnStyles.Add(
                     new ColumnStyle(SizeType.Absolute, ConfigOptions.ColumnWidths[3]));
             }
-            if (qunatColumn != -1)
+            if (quantityColumn != -1)
             {
                 int quant = LayoutPanel.ColumnStyles.Add(
                     new ColumnStyle(SizeType.Absolute, ConfigOptions.ColumnWidths[4]));
@@ -679,7 +679,7 @@ namespace BillPrinting
             int column = 0;
             // Every optional column is reset to hidden first, so a flag that was turned off leaves
             // no stale index.
-            priceVatColumn = vatColumn = totalPriceColumn = unitPriceColumn = qunatColumn =
+            priceVatColumn = vatColumn = totalPriceColumn = unitPriceColumn = quantityColumn =
                 unitColumn = descColumn = codeColumn = ordinalColumn = -1;
             //this is the header label
             Label temp = createLabel(ResourceStrings.GetString(34422));
@@ -713,7 +713,7 @@ namespace BillPrinting
             }
             if (Convert.ToBoolean(ParentBillingControl.BillColumnsToShow & BillColumnFlags.Quantity))
             {
-                qunatColumn = column;
+                quantityColumn = column;
                 LayoutPanel.ColumnCount++;
                 temp = createLabel(ConfigOptions.ColumnStrings[4]);
                 LayoutPanel.Controls.Add(temp, column++, 0);
@@ -780,10 +780,10 @@ namespace BillPrinting
         private void calculateColumnRowValue(int rowNo)
         {
             double amount = 0;// initially a price of 0 when no data is available
-            if (unitPriceColumn != -1 && qunatColumn != -1)
+            if (unitPriceColumn != -1 && quantityColumn != -1)
             {
                 double unitPrice = GetCellDouble(rowNo, unitPriceColumn);
-                amount = GetCellDouble(rowNo, qunatColumn) * unitPrice;
+                amount = GetCellDouble(rowNo, quantityColumn) * unitPrice;
                 bool price = SetCellDouble(rowNo, totalPriceColumn, amount);
             }
             else

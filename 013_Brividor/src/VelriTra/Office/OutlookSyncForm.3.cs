@@ -255,13 +255,13 @@ namespace Brividor.VelriTra.Office {
 				SplashScreen.Progress = 0;
 				// The splash is closed only after the recap is built and before it is shown
 				// modally, so the two never overlap on screen.
-				OutlookRecapDialog unb = new OutlookRecapDialog(appointmentSync, contactSync, false);
+				OutlookRecapDialog recapDialog = new OutlookRecapDialog(appointmentSync, contactSync, false);
 				SplashScreen.CloseForm(true);
 
 				// Nothing is written unless the recap is confirmed. Contacts are applied before
 				// appointments, so contacts created here exist in the database by the time
 				// appointments are processed.
-				if (unb.ShowDialog() == DialogResult.OK) {
+				if (recapDialog.ShowDialog() == DialogResult.OK) {
 
 					// *** CONTACTS ***
 					foreach (ContactSyncOperation match in contactSync) {
@@ -353,7 +353,7 @@ namespace Brividor.VelriTra.Office {
 					}
 				}
 				// cleanup
-				unb.Dispose();
+				recapDialog.Dispose();
 				PurgeOutlookCache();
 				SplashScreen.CloseForm(true);
 			}

@@ -355,7 +355,7 @@ namespace Brividor.Billing.BillingControlLibrary
 			date = date.Date;
 			List<int> availableNumbers = billingDatabase.GetAvailableNumbersForDate(date, billType);
 
-			int nnn = 0;
+			int billNumber = 0;
 
 			// A preferred number that is still free overrides every other choice; 0 is normally
 			// not in the list, so it means "no preference".
@@ -371,7 +371,7 @@ namespace Brividor.Billing.BillingControlLibrary
 
 					break;
 				case 1:
-					nnn = availableNumbers[0];
+					billNumber = availableNumbers[0];
 					break;
 				// With several free numbers Ctrl opens a chooser, and cancelling it aborts
 				// creation without a warning; otherwise the first free number is taken.
@@ -380,17 +380,17 @@ namespace Brividor.Billing.BillingControlLibrary
 					{
 						ChooseBillNumberDialog choosedialog = new ChooseBillNumberDialog(date, availableNumbers);
 						if (choosedialog.ShowDialog() == DialogResult.OK)
-							nnn = choosedialog.GetChosenNumber();
+							billNumber = choosedialog.GetChosenNumber();
 						choosedialog.Dispose();
-						if (nnn == 0)
+						if (billNumber == 0)
 							return null;
 					}
 					else
-						nnn = availableNumbers[0];
+						billNumber = availableNumbers[0];
 					break;
 			}
 			// Reached when no number is free for this date.
-			if (nnn == 0)
+			if (billNumber == 0)
 			{
 				MessageBox.Show(BillingStrings.NoBillNumberAvailableString1, BillingStrings.CantCreateBillString, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return null;
@@ -403,7 +403,7 @@ namespace Brividor.Billing.BillingControlLibrary
 				clientRef = billingDatabase.GetClient(client.ID);
 			}
 
-			Bill nuovaFattura = billingDatabase.CreateBill(nnn, Options.BillNumberSuffix, date, clientRef, billType);
+			Bill nuovaFattura = billingDatabase.CreateBill(billNumber, Options.BillNumberSuffix, date, clientRef, billType);
 			if (nuovaFattura == null || nuovaFattura.ID == 0)
 			{
 
