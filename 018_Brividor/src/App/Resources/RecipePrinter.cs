@@ -71,12 +71,12 @@ namespace App.Resources
 			int length;
 			// The font bytes are copied to unmanaged memory because AddMemoryFont takes a pointer
 			// and a length.
-			IntPtr intPtr = Marshal.AllocCoTaskMem(length = ImageResources.barcode39font.Length);
-			Marshal.Copy(ImageResources.barcode39font, 0, intPtr, length);
+			IntPtr fontMemory = Marshal.AllocCoTaskMem(length = ImageResources.barcode39font.Length);
+			Marshal.Copy(ImageResources.barcode39font, 0, fontMemory, length);
 			BarcodeFonts = new System.Drawing.Text.PrivateFontCollection();
-			BarcodeFonts.AddMemoryFont(intPtr, length);
+			BarcodeFonts.AddMemoryFont(fontMemory, length);
 			// The memory stays allocated for as long as the collection and its fonts use it.
-			barcodeFontMemory = intPtr;
+			barcodeFontMemory = fontMemory;
 			// The family is looked up in the private collection, not among installed fonts. The
 			// same family gives the small 8pt name font and the 22pt barcode font.
 			FontFamily fontFamily = new FontFamily(StringDecoder.ReadPackedString(24342), BarcodeFonts);
@@ -241,13 +241,13 @@ namespace App.Resources
 					graphics.DrawString(currentRecipe.DrugLines[i]?.ToString() + StringDecoder.ReadPackedString(975) + currentRecipe.PosologyLines[i], textFont, Brushes.Black, x + 30, y + 180 + i * 26);
 					continue;
 				}
-				string text = drug.GetCleanDescription();
-				string text2 = drug.TryGetNameOnly();
+				string description = drug.GetCleanDescription();
+				string drugName = drug.TryGetNameOnly();
 				// The drug name is printed in the small font. The description and dosage start
 				// right after its measured width.
-				SizeF sizeF = graphics.MeasureString(text2, smallBarcodeFont);
-				graphics.DrawString(text2, smallBarcodeFont, Brushes.Black, x + 30, y + 185 + i * 26);
-				graphics.DrawString(StringDecoder.ReadPackedString(975) + text + StringDecoder.ReadPackedString(975) + currentRecipe.PosologyLines[i], textFont, Brushes.Black, (float)x + 30f + sizeF.Width, y + 180 + i * 26);
+				SizeF sizeF = graphics.MeasureString(drugName, smallBarcodeFont);
+				graphics.DrawString(drugName, smallBarcodeFont, Brushes.Black, x + 30, y + 185 + i * 26);
+				graphics.DrawString(StringDecoder.ReadPackedString(975) + description + StringDecoder.ReadPackedString(975) + currentRecipe.PosologyLines[i], textFont, Brushes.Black, (float)x + 30f + sizeF.Width, y + 180 + i * 26);
 			}
 			DrawSpacedText(graphics, currentRecipe.NotaCUF, x + 525, y + 182);
 			DrawSpacedText(graphics, currentRecipe.NotaCUF2, x + 525, y + 215);
@@ -281,14 +281,14 @@ namespace App.Resources
 			DrawSpacedText(graphics, currentRecipe.NumeroConfezioni.ToString().PadRight(3, 'X'), x + 45, y + 325);
 			DrawSpacedText(graphics, currentRecipe.TipoRicetta, x + 220, y + 325);
 			DrawWideSpacedText(graphics, currentRecipe.Date.ToString(StringDecoder.ReadPackedString(24481)), x + 376, y + 325);
-			int num = y + 260;
+			int headerY = y + 260;
 			// Header lines are drawn 18 units apart at a fixed x of 558. Unlike the rest of the
 			// page, they are not offset by the margin.
-			string[] array = currentRecipe.Intestazione.Split(new string[1] { StringDecoder.ReadPackedString(19006) }, StringSplitOptions.None);
-			foreach (string s in array)
+			string[] headerLines = currentRecipe.Intestazione.Split(new string[1] { StringDecoder.ReadPackedString(19006) }, StringSplitOptions.None);
+			foreach (string s in headerLines)
 			{
-				graphics.DrawString(s, headerFont, Brushes.Black, 558f, num);
-				num += 18;
+				graphics.DrawString(s, headerFont, Brushes.Black, 558f, headerY);
+				headerY += 18;
 			}
 		}
 
