@@ -192,14 +192,14 @@ namespace Brividor.RichEditorControls
 			// Now copy the display image of the rich text box into the
 			// memory device context.  We need to do this to get rid of
 			// black bars that will otherwise appear in the image.
-			bool retVal = BitBlt(memDC, 0, 0, richTextBox.Width, richTextBox.Height, IntPtrDC, 0, 0, SRCCOPY);
+			BitBlt(memDC, 0, 0, richTextBox.Width, richTextBox.Height, IntPtrDC, 0, 0, SRCCOPY);
 			// Now create a bitmap from the memory bitmap handle
 			Bitmap bitmap = System.Drawing.Image.FromHbitmap(memBM);
 			// select old bitmap back into device context
-			var temp = SelectObject(memDC, oldBitmap);
+			SelectObject(memDC, oldBitmap);
 			//Free the GDI resources
 			DeleteObject(memBM);
-			var temp2 = DeleteDC(memDC);
+			DeleteDC(memDC);
 			return bitmap;
 		}
 		
@@ -281,13 +281,13 @@ namespace Brividor.RichEditorControls
 			
 			// The bitmap must be selected out of the DC before the DC is deleted and the bitmap is
 			// used.
-			var temp = SelectObject(memDC, oldBitmap);
-			var temp2 = DeleteDC(memDC);
+			SelectObject(memDC, oldBitmap);
+			DeleteDC(memDC);
 			//-----------------
 			Bitmap bmp = Bitmap.FromHbitmap(memBM);
 			// FromHbitmap gives a GDI+ bitmap with its own copy of the pixels, so the GDI handle
 			// can be deleted here.
-			var temp3 = DeleteObject(memBM);
+			DeleteObject(memBM);
 			return bmp;
 		}
 	}
