@@ -231,8 +231,8 @@ namespace Brividor.RichEditorControls
 			
 			// EM_FORMATRANGE rectangles are given in twips. HORSIZE and VERTSIZE return the device
 			// size in millimetres. Example: 300 * 56.8 gives 17040.
-			int nHorzRes = (int)(GetDeviceCaps(memDC, (int)PrintingHelper.HORSIZE) * twipsPerCentimeter);
-			int nVertRes = (int)(GetDeviceCaps(memDC, (int)PrintingHelper.VERTSIZE) * twipsPerCentimeter);			
+			int nHorzRes = (int)(GetDeviceCaps(memDC, PrintingHelper.HORSIZE) * twipsPerCentimeter);
+			int nVertRes = (int)(GetDeviceCaps(memDC, PrintingHelper.VERTSIZE) * twipsPerCentimeter);			
 			// Area for rendering
 			PrintingHelper.RECT rectBounds;
 			rectBounds.Left = 0;

@@ -247,7 +247,7 @@ namespace App.Resources
 				// right after its measured width.
 				SizeF sizeF = graphics.MeasureString(drugName, smallBarcodeFont);
 				graphics.DrawString(drugName, smallBarcodeFont, Brushes.Black, x + 30, y + 185 + i * 26);
-				graphics.DrawString(StringDecoder.ReadPackedString(975) + description + StringDecoder.ReadPackedString(975) + currentRecipe.PosologyLines[i], textFont, Brushes.Black, (float)x + 30f + sizeF.Width, y + 180 + i * 26);
+				graphics.DrawString(StringDecoder.ReadPackedString(975) + description + StringDecoder.ReadPackedString(975) + currentRecipe.PosologyLines[i], textFont, Brushes.Black, x + 30f + sizeF.Width, y + 180 + i * 26);
 			}
 			DrawSpacedText(graphics, currentRecipe.NotaCUF, x + 525, y + 182);
 			DrawSpacedText(graphics, currentRecipe.NotaCUF2, x + 525, y + 215);
