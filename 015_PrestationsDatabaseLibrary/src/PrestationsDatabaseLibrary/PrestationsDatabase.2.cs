@@ -84,7 +84,7 @@ namespace PrestationsDatabaseLibrary
       SqlParameter param = new SqlParameter();
       param.ParameterName = "@AppointmentID";
       param.DbType = System.Data.DbType.Int32;
-      int a = prestationsInAppointmentsSelect.Parameters.Add(param);
+      prestationsInAppointmentsSelect.Parameters.Add(param);
     }
 
     private void CreatePrestationsInAppointmentsInsert()
@@ -107,42 +107,42 @@ namespace PrestationsDatabaseLibrary
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@AppointmentID";
 
-      int b = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "OtherPrestation";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@OtherPrestation";
 
-      int c = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "PrestationPrice";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@PrestationPrice";
 
-      int d = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "DiscountedPrice";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@DiscountedPrice";
 
-      int e = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "TaxFree";
       param.DbType = System.Data.DbType.String;
       param.ParameterName = "@TaxFree";
 
-      int f = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "Done";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@Done";
 
-      int g = this.prestationsInAppointmentsInsert.Parameters.Add(param);
+      this.prestationsInAppointmentsInsert.Parameters.Add(param);
 
       // Output parameter bound to the PID column. After each inserted row the adapter copies the
       // generated key back into that row, so later updates and deletes can find it by PID.
@@ -168,7 +168,7 @@ namespace PrestationsDatabaseLibrary
       param.ParameterName = "@PID";
       param.DbType = System.Data.DbType.Int32;
       param.SourceColumn = "PID";
-      int a = this.prestationsInAppointmentsDelete.Parameters.Add(param);
+      this.prestationsInAppointmentsDelete.Parameters.Add(param);
     }
 
     private void CreatePrestationsInAppointmentsUpdate()
@@ -183,42 +183,42 @@ namespace PrestationsDatabaseLibrary
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@AppointmentID";
 
-      int a = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "OtherPrestation";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@OtherPrestation";
 
-      int b = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "PrestationPrice";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@PrestationPrice";
 
-      int c = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "DiscountedPrice";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@DiscountedPrice";
 
-      int d = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "TaxFree";
       param.DbType = System.Data.DbType.String;
       param.ParameterName = "@TaxFree";
 
-      int e = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "Done";
       param.DbType = System.Data.DbType.Int32;
       param.ParameterName = "@Done";
 
-      int f = this.prestationsInAppointmentsUpdate.Parameters.Add(param);
+      this.prestationsInAppointmentsUpdate.Parameters.Add(param);
 
       param = new SqlParameter();
       param.SourceColumn = "PrestationID";

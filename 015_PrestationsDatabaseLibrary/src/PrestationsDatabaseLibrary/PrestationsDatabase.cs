@@ -244,7 +244,7 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_OrdinalIndex;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_OrdinalIndex;
-            SqlParameter par1 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             // Category
             parameter = new SqlParameter();
@@ -265,7 +265,7 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_PricePoints;
             parameter.DbType = DbType.Double;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_PricePoints;
-            SqlParameter par6 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             // Name
             parameter = new SqlParameter();
@@ -279,28 +279,28 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_Description;
             parameter.DbType = DbType.String;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Description;
-            SqlParameter par9 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             // PreText
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_PreText;
             parameter.DbType = DbType.String;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_PreText;
-            SqlParameter par10 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             // PostText
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_PostText;
             parameter.DbType = DbType.String;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_PostText;
-            SqlParameter par11 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             // DefaultText
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_DefaultText;
             parameter.DbType = DbType.String;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_DefaultText;
-            SqlParameter par12 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             // settings
             parameter = new SqlParameter();
@@ -313,7 +313,7 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_PrintOrderIndex;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_PrintOrderIndex;
-            SqlParameter par17 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_ComputedValue;
@@ -321,13 +321,13 @@ namespace PrestationsDatabaseLibrary
             // the minimum are sent as doubles.
             parameter.DbType = DbType.Single;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_ComputedValue;
-            SqlParameter par18 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_PricePointsMinimum;
             parameter.DbType = DbType.Double;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_PricePointsMinimum;
-            SqlParameter par19 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_SpecialFlags;
@@ -341,25 +341,25 @@ namespace PrestationsDatabaseLibrary
             // are sent as Int32.
             parameter.DbType = DbType.Boolean;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Calculator;
-            SqlParameter par22 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_Discount;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Discount;
-            SqlParameter par23 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_ShowBoxText;
             parameter.DbType = DbType.Boolean;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_ShowBoxText;
-            SqlParameter par24 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_ShowInfoDialog;
             parameter.DbType = DbType.Boolean;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_ShowInfoDialog;
-            SqlParameter par25 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_ShowDescriptionInList;
@@ -377,7 +377,7 @@ namespace PrestationsDatabaseLibrary
             // adapter writes the value the insert returns back into the new row's Id column. This
             // only works if the SQL text assigns @Id.
             parameter.Direction = ParameterDirection.Output;
-            SqlParameter par27 = prestationsInsert.Parameters.Add(parameter);
+            prestationsInsert.Parameters.Add(parameter);
         }
 
         private void InitPrestationsDelete()
@@ -393,7 +393,7 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@Original_" + Properties.Resources.cDatabasePrestation_Id;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Id;
-            SqlParameter par1 = prestationsDelete.Parameters.Add(parameter);
+            prestationsDelete.Parameters.Add(parameter);
         }
 
         private void InitPrestationsUpdate()
@@ -416,7 +416,7 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_Calculable;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Calculable;
-            SqlParameter par2 = prestationsUpdate.Parameters.Add(parameter);
+            prestationsUpdate.Parameters.Add(parameter);
 
             // Points
             parameter = new SqlParameter();
@@ -471,7 +471,7 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_PrintOrderIndex;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_PrintOrderIndex;
-            SqlParameter par18 = prestationsUpdate.Parameters.Add(parameter);
+            prestationsUpdate.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_ComputedValue;
@@ -495,13 +495,13 @@ namespace PrestationsDatabaseLibrary
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_Calculator;
             parameter.DbType = DbType.Boolean;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Calculator;
-            SqlParameter par21 = prestationsUpdate.Parameters.Add(parameter);
+            prestationsUpdate.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_Discount;
             parameter.DbType = DbType.Int32;
             parameter.SourceColumn = Properties.Resources.cDatabasePrestation_Discount;
-            SqlParameter par22 = prestationsUpdate.Parameters.Add(parameter);
+            prestationsUpdate.Parameters.Add(parameter);
 
             parameter = new SqlParameter();
             parameter.ParameterName = "@" + Properties.Resources.cDatabasePrestation_ShowBoxText;

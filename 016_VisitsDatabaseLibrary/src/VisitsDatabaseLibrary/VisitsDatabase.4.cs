@@ -167,18 +167,18 @@ namespace VisitsDatabaseLibrary
                 SqlCommand nextGetID = new SqlCommand();
                 nextGetID.Connection = connection;
                 nextGetID.CommandText = StringResources.ReadPackedString(9341);
-                SqlParameter p1 = nextGetID.Parameters.AddWithValue("@doctorIndex", doctorIndex);
-                SqlParameter p2 = nextGetID.Parameters.AddWithValue("@detailType", (int)setting.detailType);
-                SqlParameter p3 = nextGetID.Parameters.AddWithValue("@generalIndex", setting.generalIndex);
+                nextGetID.Parameters.AddWithValue("@doctorIndex", doctorIndex);
+                nextGetID.Parameters.AddWithValue("@detailType", (int)setting.detailType);
+                nextGetID.Parameters.AddWithValue("@generalIndex", setting.generalIndex);
                 // Null texts are sent as DBNull, because a null parameter value would not be sent
                 // as a database NULL.
-                SqlParameter s = nextGetID.Parameters.AddWithValue("@text", setting.text ?? (object)DBNull.Value);
-                SqlParameter s2 = nextGetID.Parameters.AddWithValue("@text2", setting.text2 ?? (object)DBNull.Value);
-                SqlParameter s3 = nextGetID.Parameters.AddWithValue("@text3", setting.text3 ?? (object)DBNull.Value);
-                SqlParameter p4 = nextGetID.Parameters.AddWithValue("@imageIndex", setting.imageIndex);
-                SqlParameter p6 = nextGetID.Parameters.AddWithValue("@height", setting.height);
-                SqlParameter p7 = nextGetID.Parameters.AddWithValue("@generatesText", setting.generatesText);
-                SqlParameter p8 = nextGetID.Parameters.AddWithValue("@customListID", setting.CustomListID);
+                nextGetID.Parameters.AddWithValue("@text", setting.text ?? (object)DBNull.Value);
+                nextGetID.Parameters.AddWithValue("@text2", setting.text2 ?? (object)DBNull.Value);
+                nextGetID.Parameters.AddWithValue("@text3", setting.text3 ?? (object)DBNull.Value);
+                nextGetID.Parameters.AddWithValue("@imageIndex", setting.imageIndex);
+                nextGetID.Parameters.AddWithValue("@height", setting.height);
+                nextGetID.Parameters.AddWithValue("@generatesText", setting.generatesText);
+                nextGetID.Parameters.AddWithValue("@customListID", setting.CustomListID);
                 int n = nextGetID.ExecuteNonQuery();
                 nextGetID.Dispose();
             }
@@ -213,8 +213,8 @@ namespace VisitsDatabaseLibrary
                 SqlCommand nextGetID = new SqlCommand();
                 nextGetID.Connection = connection;
                 nextGetID.CommandText = StringResources.ReadPackedString(10890);
-                SqlParameter p1 = nextGetID.Parameters.AddWithValue("@doctorIndex", doctorIndex);
-                SqlParameter p2 = nextGetID.Parameters.AddWithValue("@detailType", (int)detailType);
+                nextGetID.Parameters.AddWithValue("@doctorIndex", doctorIndex);
+                nextGetID.Parameters.AddWithValue("@detailType", (int)detailType);
                 SqlDataReader reader = nextGetID.ExecuteReader();
 
                 if (reader.Read())
