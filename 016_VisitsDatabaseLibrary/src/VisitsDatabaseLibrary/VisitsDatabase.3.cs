@@ -177,7 +177,7 @@ namespace VisitsDatabaseLibrary
 
                 // 255 is used as the location ID for visits that come from client rows and not
                 // from an appointment.
-                visit.LocationID = (byte) 255;
+                visit.LocationID = 255;
                 FillVisitFromRow(row, visit);
                 GetVisitThumbnails(visit, forceReload);
                 if (visit.Shared)
@@ -240,7 +240,7 @@ namespace VisitsDatabaseLibrary
                     visit.Client = client;
                     visit.DoctorIndex = (int)dr["Medico_ID"];
                     visit.SavedDoctorName = (string)GetNullableTypeFromDB(dr["Nome_Medico"]);
-                    visit.LocationID = (byte)255;
+                    visit.LocationID = 255;
                     this.FillVisitFromReader(dr, visit);
 
                     if (visit.Memo == "Rtf memorizzato in database")
