@@ -1085,13 +1085,13 @@ namespace Brividor.ImageToolsLibrary
                     // The wParam word carries SB_THUMBPOSITION in the low word and the thumb
                     // position in the high word. For example, NewValue 300 gives 0x012C0004.
                     int lParam = SB_THUMBPOSITION | e.NewValue << 16;
-                    int ret = SendMessage(_scroller.Handle, WM_HSCROLL, lParam, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_HSCROLL, lParam, IntPtr.Zero);
                 }
                 else
                 {
                     int oldPos = GetScrollPos(_scroller.Handle, SB_VERT);
                     int lParam = SB_THUMBPOSITION | e.NewValue << 16;
-                    int ret = SendMessage(_scroller.Handle, WM_VSCROLL, lParam, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_VSCROLL, lParam, IntPtr.Zero);
                 }
             }
         }
@@ -1104,10 +1104,10 @@ namespace Brividor.ImageToolsLibrary
                     SendMessage(_scroller.Handle, WM_HSCROLL, SB_LINELEFT, IntPtr.Zero);
                     break;
                 case ArrowDirection.Up:
-                    int ret = SendMessage(_scroller.Handle, WM_VSCROLL, SB_LINEUP, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_VSCROLL, SB_LINEUP, IntPtr.Zero);
                     break;
                 case ArrowDirection.Down:
-                    int ret2 = SendMessage(_scroller.Handle, WM_VSCROLL, SB_LINEDOWN, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_VSCROLL, SB_LINEDOWN, IntPtr.Zero);
                     break;
                 case ArrowDirection.Right:
                     SendMessage(_scroller.Handle, WM_HSCROLL, SB_LINERIGHT, IntPtr.Zero);
@@ -1119,16 +1119,16 @@ namespace Brividor.ImageToolsLibrary
             switch (direction)
             {
                 case ArrowDirection.Left:
-                    int ret = SendMessage(_scroller.Handle, WM_HSCROLL, SB_PAGELEFT, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_HSCROLL, SB_PAGELEFT, IntPtr.Zero);
                     break;
                 case ArrowDirection.Up:
-                    int ret2 = SendMessage(_scroller.Handle, WM_VSCROLL, SB_PAGEUP, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_VSCROLL, SB_PAGEUP, IntPtr.Zero);
                     break;
                 case ArrowDirection.Down:
-                    int ret3 = SendMessage(_scroller.Handle, WM_VSCROLL, SB_PAGEDOWN, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_VSCROLL, SB_PAGEDOWN, IntPtr.Zero);
                     break;
                 case ArrowDirection.Right:
-                    int ret4 = SendMessage(_scroller.Handle, WM_HSCROLL, SB_PAGERIGHT, IntPtr.Zero);
+                    SendMessage(_scroller.Handle, WM_HSCROLL, SB_PAGERIGHT, IntPtr.Zero);
                     break;
             }
         }
