@@ -617,7 +617,7 @@ namespace VisitsDatabaseLibrary
 
         public List<VisitMediaPlusPatient> FindVisitMedia(FindVisitMediaData findData)
         {
-            return FindVisitMedia2(findData);
+            return FindVisitMediaInDatabase(findData);
         }
         #endregion 
 

@@ -91,7 +91,7 @@ namespace VisitsDatabaseLibrary
 
 
 
-        private List<VisitMediaPlusPatient> FindVisitMedia2(FindVisitMediaData data)
+        private List<VisitMediaPlusPatient> FindVisitMediaInDatabase(FindVisitMediaData data)
         {
             string whereClause = "WHERE";
             if (data.patientID != 0)
