@@ -149,7 +149,7 @@ namespace Brividor.ImageToolsLibrary
             // 
             this.toggleActionPanelVisibility_btn.BackColor = System.Drawing.SystemColors.Menu;
             resources.ApplyResources(this.toggleActionPanelVisibility_btn, ResourceStrings.ReadPackedString(1258));
-            this.toggleActionPanelVisibility_btn.Image = (System.Drawing.Image)DisplayResources.nav_right_yellow;
+            this.toggleActionPanelVisibility_btn.Image = DisplayResources.nav_right_yellow;
             this.toggleActionPanelVisibility_btn.Name = ResourceStrings.ReadPackedString(1258);
             this.toggleActionPanelVisibility_btn.UseVisualStyleBackColor = false;
             this.toggleActionPanelVisibility_btn.Click += new System.EventHandler(this.toggleActionPanelVisibility_Click);
@@ -215,41 +215,41 @@ namespace Brividor.ImageToolsLibrary
             this._tsm_printImageWithOverlays,
             this._tsm_copyImage,
             this._tsm_editImage});
-            this._tsb_image.Image = (System.Drawing.Image)DisplayResources.photo_scenery;
+            this._tsb_image.Image = DisplayResources.photo_scenery;
             resources.ApplyResources(this._tsb_image, ResourceStrings.ReadPackedString(1442));
             this._tsb_image.Name = ResourceStrings.ReadPackedString(1442);
             // 
             // _tsm_saveImage
             // 
-            this._tsm_saveImage.Image = (System.Drawing.Image)DisplayResources.disk_blue;
+            this._tsm_saveImage.Image = DisplayResources.disk_blue;
             this._tsm_saveImage.Name = ResourceStrings.ReadPackedString(1491);
             resources.ApplyResources(this._tsm_saveImage, ResourceStrings.ReadPackedString(1491));
             this._tsm_saveImage.Click += new System.EventHandler(this._mnu_saveImage_Click);
             // 
             // _tsm_printImage
             // 
-            this._tsm_printImage.Image = (System.Drawing.Image)DisplayResources.printer2;
+            this._tsm_printImage.Image = DisplayResources.printer2;
             this._tsm_printImage.Name = ResourceStrings.ReadPackedString(1546);
             resources.ApplyResources(this._tsm_printImage, ResourceStrings.ReadPackedString(1546));
             this._tsm_printImage.Click += new System.EventHandler(this._mnu_printImage_Click);
             // 
             // _tsm_printImageWithOverlays
             // 
-            this._tsm_printImageWithOverlays.Image = (System.Drawing.Image)DisplayResources.printer2;
+            this._tsm_printImageWithOverlays.Image = DisplayResources.printer2;
             this._tsm_printImageWithOverlays.Name = ResourceStrings.ReadPackedString(1591);
             resources.ApplyResources(this._tsm_printImageWithOverlays, ResourceStrings.ReadPackedString(1591));
             this._tsm_printImageWithOverlays.Click += new System.EventHandler(this._mnu_printImageWithOverlays_Click);
             // 
             // _tsm_copyImage
             // 
-            this._tsm_copyImage.Image = (System.Drawing.Image)DisplayResources.copy;
+            this._tsm_copyImage.Image = DisplayResources.copy;
             this._tsm_copyImage.Name = ResourceStrings.ReadPackedString(1658);
             resources.ApplyResources(this._tsm_copyImage, ResourceStrings.ReadPackedString(1658));
             this._tsm_copyImage.Click += new System.EventHandler(this._mnu_copyImage_Click);
             // 
             // _tsm_editImage
             // 
-            this._tsm_editImage.Image = (System.Drawing.Image)DisplayResources.brush4;
+            this._tsm_editImage.Image = DisplayResources.brush4;
             this._tsm_editImage.Name = ResourceStrings.ReadPackedString(1723);
             resources.ApplyResources(this._tsm_editImage, ResourceStrings.ReadPackedString(1723));
             this._tsm_editImage.Click += new System.EventHandler(this._cmn_edit_Click);
@@ -261,26 +261,26 @@ namespace Brividor.ImageToolsLibrary
             this._tsm_panningMode,
             this._tsm_zoomingMode,
             this._tsm_measuringMode});
-            this._tsb_mode.Image = (System.Drawing.Image)DisplayResources.cursor_grab_open;
+            this._tsb_mode.Image = DisplayResources.cursor_grab_open;
             this._tsb_mode.Name = ResourceStrings.ReadPackedString(1792);
             // 
             // _tsm_panningMode
             // 
-            this._tsm_panningMode.Image = (System.Drawing.Image)DisplayResources.cursor_grab_open;
+            this._tsm_panningMode.Image = DisplayResources.cursor_grab_open;
             this._tsm_panningMode.Name = ResourceStrings.ReadPackedString(1841);
             resources.ApplyResources(this._tsm_panningMode, ResourceStrings.ReadPackedString(1841));
             this._tsm_panningMode.Click += new System.EventHandler(this._mnu_panningMode_Click);
             // 
             // _tsm_zoomingMode
             // 
-            this._tsm_zoomingMode.Image = (System.Drawing.Image)DisplayResources.selection_view;
+            this._tsm_zoomingMode.Image = DisplayResources.selection_view;
             this._tsm_zoomingMode.Name = ResourceStrings.ReadPackedString(1904);
             resources.ApplyResources(this._tsm_zoomingMode, ResourceStrings.ReadPackedString(1904));
             this._tsm_zoomingMode.Click += new System.EventHandler(this._mnu_zoomingMode_Click);
             // 
             // _tsm_measuringMode
             // 
-            this._tsm_measuringMode.Image = (System.Drawing.Image)DisplayResources.graph_edge_directed;
+            this._tsm_measuringMode.Image = DisplayResources.graph_edge_directed;
             this._tsm_measuringMode.Name = ResourceStrings.ReadPackedString(1969);
             resources.ApplyResources(this._tsm_measuringMode, ResourceStrings.ReadPackedString(1969));
             this._tsm_measuringMode.Click += new System.EventHandler(this._mnu_measuringMode_Click);
@@ -295,27 +295,27 @@ namespace Brividor.ImageToolsLibrary
             this._tsm_switchSizeMode,
             this._tss_view2,
             this._tsm_applyBlindMode});
-            this._tsb_view.Image = (System.Drawing.Image)DisplayResources.view;
+            this._tsb_view.Image = DisplayResources.view;
             resources.ApplyResources(this._tsb_view, ResourceStrings.ReadPackedString(2040));
             this._tsb_view.Name = ResourceStrings.ReadPackedString(2040);
             // 
             // _tsm_resetZoom
             // 
-            this._tsm_resetZoom.Image = (System.Drawing.Image)DisplayResources.view_1_1;
+            this._tsm_resetZoom.Image = DisplayResources.view_1_1;
             this._tsm_resetZoom.Name = ResourceStrings.ReadPackedString(2089);
             resources.ApplyResources(this._tsm_resetZoom, ResourceStrings.ReadPackedString(2089));
             this._tsm_resetZoom.Click += new System.EventHandler(this._mnu_resetZoom_Click);
             // 
             // _tsm_zoomIn
             // 
-            this._tsm_zoomIn.Image = (System.Drawing.Image)DisplayResources.zoom_in;
+            this._tsm_zoomIn.Image = DisplayResources.zoom_in;
             this._tsm_zoomIn.Name = ResourceStrings.ReadPackedString(2126);
             resources.ApplyResources(this._tsm_zoomIn, ResourceStrings.ReadPackedString(2126));
             this._tsm_zoomIn.Click += new System.EventHandler(this._mnu_zoomIn_Click);
             // 
             // _tsm_zoomOut
             // 
-            this._tsm_zoomOut.Image = (System.Drawing.Image)DisplayResources.zoom_out;
+            this._tsm_zoomOut.Image = DisplayResources.zoom_out;
             this._tsm_zoomOut.Name = ResourceStrings.ReadPackedString(2163);
             resources.ApplyResources(this._tsm_zoomOut, ResourceStrings.ReadPackedString(2163));
             this._tsm_zoomOut.Click += new System.EventHandler(this._mnu_zoomOut_Click);
@@ -327,7 +327,7 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _tsm_switchSizeMode
             // 
-            this._tsm_switchSizeMode.Image = (System.Drawing.Image)DisplayResources.fit_to_size;
+            this._tsm_switchSizeMode.Image = DisplayResources.fit_to_size;
             this._tsm_switchSizeMode.Name = ResourceStrings.ReadPackedString(2239);
             resources.ApplyResources(this._tsm_switchSizeMode, ResourceStrings.ReadPackedString(2239));
             this._tsm_switchSizeMode.Click += new System.EventHandler(this._switchSizeMode_Click);
@@ -340,7 +340,7 @@ namespace Brividor.ImageToolsLibrary
             // _tsm_applyBlindMode
             // 
             this._tsm_applyBlindMode.CheckOnClick = true;
-            this._tsm_applyBlindMode.Image = (System.Drawing.Image)DisplayResources.gear_view;
+            this._tsm_applyBlindMode.Image = DisplayResources.gear_view;
             this._tsm_applyBlindMode.Name = ResourceStrings.ReadPackedString(2337);
             resources.ApplyResources(this._tsm_applyBlindMode, ResourceStrings.ReadPackedString(2337));
             this._tsm_applyBlindMode.Click += new System.EventHandler(this._tsm_applyBlindMode_Click);
@@ -356,13 +356,13 @@ namespace Brividor.ImageToolsLibrary
             this._tsm_desiredDotsSpacing,
             this._tsm_measureDirect,
             this._tss_info3});
-            this._tsb_info.Image = (System.Drawing.Image)DisplayResources.window_information;
+            this._tsb_info.Image = DisplayResources.window_information;
             resources.ApplyResources(this._tsb_info, ResourceStrings.ReadPackedString(2408));
             this._tsb_info.Name = ResourceStrings.ReadPackedString(2408);
             // 
             // _tsm_showProperties
             // 
-            this._tsm_showProperties.Image = (System.Drawing.Image)DisplayResources.window_information;
+            this._tsm_showProperties.Image = DisplayResources.window_information;
             this._tsm_showProperties.Name = ResourceStrings.ReadPackedString(2457);
             resources.ApplyResources(this._tsm_showProperties, ResourceStrings.ReadPackedString(2457));
             this._tsm_showProperties.Click += new System.EventHandler(this._showProperties_Click);
@@ -374,7 +374,7 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _tsm_resetViewParameters
             // 
-            this._tsm_resetViewParameters.Image = (System.Drawing.Image)DisplayResources.sun;
+            this._tsm_resetViewParameters.Image = DisplayResources.sun;
             this._tsm_resetViewParameters.Name = ResourceStrings.ReadPackedString(2559);
             resources.ApplyResources(this._tsm_resetViewParameters, ResourceStrings.ReadPackedString(2559));
             this._tsm_resetViewParameters.Click += new System.EventHandler(this._resetViewControl_Click);
@@ -386,14 +386,14 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _tsm_clearMeasures
             // 
-            this._tsm_clearMeasures.Image = (System.Drawing.Image)DisplayResources.fit_to_size;
+            this._tsm_clearMeasures.Image = DisplayResources.fit_to_size;
             this._tsm_clearMeasures.Name = ResourceStrings.ReadPackedString(2655);
             resources.ApplyResources(this._tsm_clearMeasures, ResourceStrings.ReadPackedString(2655));
             this._tsm_clearMeasures.Click += new System.EventHandler(this._doMeasureMenu_Click);
             // 
             // _tsm_desiredDotsSpacing
             // 
-            this._tsm_desiredDotsSpacing.Image = (System.Drawing.Image)DisplayResources.table;
+            this._tsm_desiredDotsSpacing.Image = DisplayResources.table;
             this._tsm_desiredDotsSpacing.Name = ResourceStrings.ReadPackedString(2724);
             resources.ApplyResources(this._tsm_desiredDotsSpacing, ResourceStrings.ReadPackedString(2724));
             this._tsm_desiredDotsSpacing.Click += new System.EventHandler(this._desiredDotsSpacing_Click);
@@ -407,7 +407,7 @@ namespace Brividor.ImageToolsLibrary
             this._tsm_measureDirect4,
             this._tss_measureDirect,
             this._tsm_measureDirectOff});
-            this._tsm_measureDirect.Image = (System.Drawing.Image)DisplayResources.table_edit;
+            this._tsm_measureDirect.Image = DisplayResources.table_edit;
             this._tsm_measureDirect.Name = ResourceStrings.ReadPackedString(2775);
             resources.ApplyResources(this._tsm_measureDirect, ResourceStrings.ReadPackedString(2775));
             // 
@@ -561,21 +561,21 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _mnu_panningMode
             // 
-            this._mnu_panningMode.Image = (System.Drawing.Image)DisplayResources.cursor_grab_open;
+            this._mnu_panningMode.Image = DisplayResources.cursor_grab_open;
             this._mnu_panningMode.Name = ResourceStrings.ReadPackedString(3641);
             resources.ApplyResources(this._mnu_panningMode, ResourceStrings.ReadPackedString(3641));
             this._mnu_panningMode.Click += new System.EventHandler(this._mnu_panningMode_Click);
             // 
             // _mnu_zoomingMode
             // 
-            this._mnu_zoomingMode.Image = (System.Drawing.Image)DisplayResources.view;
+            this._mnu_zoomingMode.Image = DisplayResources.view;
             this._mnu_zoomingMode.Name = ResourceStrings.ReadPackedString(3682);
             resources.ApplyResources(this._mnu_zoomingMode, ResourceStrings.ReadPackedString(3682));
             this._mnu_zoomingMode.Click += new System.EventHandler(this._mnu_zoomingMode_Click);
             // 
             // _mnu_measuringMode
             // 
-            this._mnu_measuringMode.Image = (System.Drawing.Image)DisplayResources.graph_edge_directed;
+            this._mnu_measuringMode.Image = DisplayResources.graph_edge_directed;
             this._mnu_measuringMode.Name = ResourceStrings.ReadPackedString(3725);
             resources.ApplyResources(this._mnu_measuringMode, ResourceStrings.ReadPackedString(3725));
             this._mnu_measuringMode.Click += new System.EventHandler(this._mnu_measuringMode_Click);
@@ -592,21 +592,21 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _mnu_zoomIn
             // 
-            this._mnu_zoomIn.Image = (System.Drawing.Image)DisplayResources.zoom_in;
+            this._mnu_zoomIn.Image = DisplayResources.zoom_in;
             this._mnu_zoomIn.Name = ResourceStrings.ReadPackedString(3858);
             resources.ApplyResources(this._mnu_zoomIn, ResourceStrings.ReadPackedString(3858));
             this._mnu_zoomIn.Click += new System.EventHandler(this._mnu_zoomIn_Click);
             // 
             // _mnu_zoomOut
             // 
-            this._mnu_zoomOut.Image = (System.Drawing.Image)DisplayResources.zoom_out;
+            this._mnu_zoomOut.Image = DisplayResources.zoom_out;
             this._mnu_zoomOut.Name = ResourceStrings.ReadPackedString(3905);
             resources.ApplyResources(this._mnu_zoomOut, ResourceStrings.ReadPackedString(3905));
             this._mnu_zoomOut.Click += new System.EventHandler(this._mnu_zoomOut_Click);
             // 
             // _mnu_resetZoom
             // 
-            this._mnu_resetZoom.Image = (System.Drawing.Image)DisplayResources.view_1_1;
+            this._mnu_resetZoom.Image = DisplayResources.view_1_1;
             this._mnu_resetZoom.Name = ResourceStrings.ReadPackedString(3954);
             resources.ApplyResources(this._mnu_resetZoom, ResourceStrings.ReadPackedString(3954));
             this._mnu_resetZoom.Click += new System.EventHandler(this._mnu_resetZoom_Click);
@@ -614,7 +614,7 @@ namespace Brividor.ImageToolsLibrary
             // _mnu_applyBlindMode
             // 
             this._mnu_applyBlindMode.CheckOnClick = true;
-            this._mnu_applyBlindMode.Image = (System.Drawing.Image)DisplayResources.gear_view;
+            this._mnu_applyBlindMode.Image = DisplayResources.gear_view;
             this._mnu_applyBlindMode.Name = ResourceStrings.ReadPackedString(4007);
             resources.ApplyResources(this._mnu_applyBlindMode, ResourceStrings.ReadPackedString(4007));
             this._mnu_applyBlindMode.Click += new System.EventHandler(this._mnu_applyBlindMode_Click);
@@ -626,7 +626,7 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _mnu_switchSizeMode
             // 
-            this._mnu_switchSizeMode.Image = (System.Drawing.Image)DisplayResources.fit_to_size;
+            this._mnu_switchSizeMode.Image = DisplayResources.fit_to_size;
             this._mnu_switchSizeMode.Name = ResourceStrings.ReadPackedString(4099);
             resources.ApplyResources(this._mnu_switchSizeMode, ResourceStrings.ReadPackedString(4099));
             this._mnu_switchSizeMode.Click += new System.EventHandler(this._switchSizeMode_Click);
@@ -643,28 +643,28 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _mnu_printImage
             // 
-            this._mnu_printImage.Image = (System.Drawing.Image)DisplayResources.printer2;
+            this._mnu_printImage.Image = DisplayResources.printer2;
             this._mnu_printImage.Name = ResourceStrings.ReadPackedString(4240);
             resources.ApplyResources(this._mnu_printImage, ResourceStrings.ReadPackedString(4240));
             this._mnu_printImage.Click += new System.EventHandler(this._mnu_printImage_Click);
             // 
             // _mnu_copyImage
             // 
-            this._mnu_copyImage.Image = (System.Drawing.Image)DisplayResources.copy;
+            this._mnu_copyImage.Image = DisplayResources.copy;
             this._mnu_copyImage.Name = ResourceStrings.ReadPackedString(4295);
             resources.ApplyResources(this._mnu_copyImage, ResourceStrings.ReadPackedString(4295));
             this._mnu_copyImage.Click += new System.EventHandler(this._mnu_copyImage_Click);
             // 
             // _mnu_saveImage
             // 
-            this._mnu_saveImage.Image = (System.Drawing.Image)DisplayResources.disk_blue;
+            this._mnu_saveImage.Image = DisplayResources.disk_blue;
             this._mnu_saveImage.Name = ResourceStrings.ReadPackedString(4358);
             resources.ApplyResources(this._mnu_saveImage, ResourceStrings.ReadPackedString(4358));
             this._mnu_saveImage.Click += new System.EventHandler(this._mnu_saveImage_Click);
             // 
             // _cmn_edit
             // 
-            this._cmn_edit.Image = (System.Drawing.Image)DisplayResources.brush4;
+            this._cmn_edit.Image = DisplayResources.brush4;
             this._cmn_edit.Name = ResourceStrings.ReadPackedString(4423);
             resources.ApplyResources(this._cmn_edit, ResourceStrings.ReadPackedString(4423));
             this._cmn_edit.Click += new System.EventHandler(this._cmn_edit_Click);
@@ -676,7 +676,7 @@ namespace Brividor.ImageToolsLibrary
             // 
             // _mnu_metadataMenu
             // 
-            this._mnu_metadataMenu.Image = (System.Drawing.Image)DisplayResources.information2;
+            this._mnu_metadataMenu.Image = DisplayResources.information2;
             this._mnu_metadataMenu.Name = ResourceStrings.ReadPackedString(4515);
             resources.ApplyResources(this._mnu_metadataMenu, ResourceStrings.ReadPackedString(4515));
             this._mnu_metadataMenu.Click += new System.EventHandler(this._showProperties_Click);
