@@ -450,7 +450,7 @@ namespace VisitsDatabaseLibrary
             if (rows.Length == 0)
             {
                 visitsDataAdapter.SelectCommand.Parameters[0].Value = visit.ID;
-                int ret = visitsDataAdapter.Fill(dataSet, visitsTableName);
+                visitsDataAdapter.Fill(dataSet, visitsTableName);
                 rows = visitsTable.Select(String.Format("AppointmentID={0}", visit.ID));
 
                 if (rows.Length == 0)

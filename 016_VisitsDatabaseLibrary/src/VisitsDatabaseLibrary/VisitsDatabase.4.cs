@@ -33,7 +33,7 @@ namespace VisitsDatabaseLibrary
             try
             {
                 connection.Open();
-                int n = visDetach.ExecuteNonQuery();
+                visDetach.ExecuteNonQuery();
                 connection.Close();
 
                 // The in-memory visit row is updated to match the detach, so cached visits show
@@ -73,7 +73,7 @@ namespace VisitsDatabaseLibrary
                 nextGetID.CommandText += string.Format(StringResources.ReadPackedString(8688), DatabaseHelper.EscapeSQLString(entry.Key),
                     DatabaseHelper.EscapeSQLString(entry.Value), customListID);
             }
-            int res = nextGetID.ExecuteNonQuery();
+            nextGetID.ExecuteNonQuery();
             nextGetID.Dispose();
             threadConnection.Dispose();
         }
@@ -179,7 +179,7 @@ namespace VisitsDatabaseLibrary
                 nextGetID.Parameters.AddWithValue("@height", setting.height);
                 nextGetID.Parameters.AddWithValue("@generatesText", setting.generatesText);
                 nextGetID.Parameters.AddWithValue("@customListID", setting.CustomListID);
-                int n = nextGetID.ExecuteNonQuery();
+                nextGetID.ExecuteNonQuery();
                 nextGetID.Dispose();
             }
             }
@@ -383,7 +383,7 @@ namespace VisitsDatabaseLibrary
                 // back to the by-visit query that the adapter normally uses.
                 thumbDataAdapter.SelectCommand = thumbSelectByID;
                 thumbDataAdapter.SelectCommand.Parameters["@ID"].Value = mediaID;
-                int n = thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
+                thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
                 thumbDataAdapter.SelectCommand = thumbSelectByVisitID;
                 dataRows = thumbnailsTable.Select(string.Format("ThumbnailID = {0}", mediaID));
             }

@@ -541,7 +541,7 @@ namespace VisitsDatabaseLibrary
             {
                 thumbDataAdapter.SelectCommand = thumbSelectByVisitID;
                 thumbDataAdapter.SelectCommand.Parameters[LocalizedStrings.filterByVisitIDParameterName].Value = visit.ID;
-                int r = thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
+                thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
 
                 if (!thumbnailsRetrieved)
                 {
@@ -573,7 +573,7 @@ namespace VisitsDatabaseLibrary
                     thumbnailsTableName, LocalizedStrings.sharedVisitsMediaTableName);
 
                 thumbDataAdapter.SelectCommand.Parameters[LocalizedStrings.filterByVisitIDParameterName].Value = visit.ID;
-                int r = thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
+                thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
                 thumbDataAdapter.SelectCommand.CommandText = selectCommandTextOld;
 
                 if (!thumbnailsRetrieved)
@@ -606,7 +606,7 @@ namespace VisitsDatabaseLibrary
         {
             thumbDataAdapter.SelectCommand = thumbSelectByVisitID;
             thumbDataAdapter.SelectCommand.Parameters[LocalizedStrings.filterByVisitIDParameterName].Value = id;
-            int r = thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
+            thumbDataAdapter.Fill(dataSet, thumbnailsTableName);
 
             DataRow[] thumbRows = thumbnailsTable.Select(
                 string.Format(LocalizedStrings.visitThumbnailsListFilter, id));

@@ -486,7 +486,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                 LogHelper.TraceMessage("Filling appointments table");
                 // Fill merges rows into the cached table by primary key, so weeks loaded earlier
                 // stay in memory alongside the new rows.
-                int n = appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
+                appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
 
                 LogHelper.TraceMessage(LanguageHelper.Strings._068_Data_retrieved_N_records);
             }
@@ -1009,7 +1009,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             {
                 appDataAdapter.SelectCommand = appSelectByID;
                 appDataAdapter.SelectCommand.Parameters["@ID"].Value = app.ID;
-                int n = appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
+                appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
                 // The by-date select is restored, because other methods assume the adapter is left
                 // on it.
                 appDataAdapter.SelectCommand = appSelectByDate; //restore original select command
@@ -1648,7 +1648,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             try
             {
                 conn.Open();
-                int n = sqlCmd.ExecuteNonQuery();
+                sqlCmd.ExecuteNonQuery();
                 string locGrIDstring = "null";
                 int locGrID;
                 // LocationGroupID 0 means no group and is stored as SQL null.
@@ -1675,7 +1675,7 @@ namespace Brividor.ScheduleDatabaseLibrary
                         , Brividor.GenericDatabaseLibrary.DatabaseHelper.EscapeSQLString(locationsList[i].Name), locationsList[i].IconIndex, locGrIDstring, locationsList[i].InternetBooking?1:0);
                     
                 }
-                int n2 = sqlCmd.ExecuteNonQuery();
+                sqlCmd.ExecuteNonQuery();
 
                 if (DatabaseModified != null)
                     DatabaseModified(DoctorTables.LocationsTable, 0);
@@ -2175,7 +2175,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             try
             {
                 deleteCmd.Connection.Open();
-                int n = deleteCmd.ExecuteNonQuery();
+                deleteCmd.ExecuteNonQuery();
                 scheduleControl.ReloadCurrentWeek(true);
             }
             catch (Exception ex)
@@ -2202,7 +2202,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             try
             {
                 deleteCmd.Connection.Open();
-                int n = deleteCmd.ExecuteNonQuery();
+                deleteCmd.ExecuteNonQuery();
                 // The cache is dropped without committing, because the bill fields changed
                 // directly on the server.
                 ClearCache(false);
@@ -2231,7 +2231,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             try
             {
                 conn.Open();
-                int n = sqlCmd.ExecuteNonQuery();                
+                sqlCmd.ExecuteNonQuery();                
             }
             catch (Exception ex)
             {
@@ -2842,7 +2842,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             // date.
             appDataAdapter.SelectCommand = appSelectByID;
             appDataAdapter.SelectCommand.Parameters["@ID"].Value = appID;
-            int n = appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
+            appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
             appDataAdapter.SelectCommand = appSelectByDate; //restore original select command
 
             DataRow[] rows = appointmentsTable.Select(String.Format(ScheduleDatabaseResources.selectByIDText, appID));
