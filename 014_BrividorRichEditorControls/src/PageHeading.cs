@@ -596,8 +596,7 @@ namespace Brividor.RichEditorControls
 			get
 			{
 				// The total size ignores componentsMargin and the padding.
-				Size size = new Size(rtfTextSize.Width + imageSize.Width, Math.Max(rtfTextSize.Height, imageSize.Height));
-				return size;
+				return new Size(rtfTextSize.Width + imageSize.Width, Math.Max(rtfTextSize.Height, imageSize.Height));
 			}
 		}
 

@@ -493,8 +493,7 @@ namespace Brividor.SyncLibrary
         {
             // Description is the prestations text, a line break and the free text, trimmed, so an
             // empty line is dropped.
-            string description = (mainDatabase.PrestationsSupplier.GetPrestationsString(inDoApp.Prestations, false) + "\r\n" + inDoApp.Description).Trim();
-            return description;
+            return (mainDatabase.PrestationsSupplier.GetPrestationsString(inDoApp.Prestations, false) + "\r\n" + inDoApp.Description).Trim();
         }
 
         public static bool InsertAppointment(Appointment appointment, CalendarSyncConfig calendarConfig)

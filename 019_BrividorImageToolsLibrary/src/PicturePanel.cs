@@ -573,8 +573,7 @@ namespace Brividor.ImageToolsLibrary
         private double GetMaxZoomFactor(Image img)
         {
             long imgSize = (long)img.Width * img.Height;
-            double maxZoomFactor = Math.Sqrt(30000000.0 / (double)imgSize);
-            return maxZoomFactor;
+            return Math.Sqrt(30000000.0 / (double)imgSize);
         }
         #endregion
         #region -Other Tools-
@@ -608,8 +607,7 @@ namespace Brividor.ImageToolsLibrary
         private double getMMLengthOfLine(Point fromPoint, Point toPoint)
         {
             double analogMMValue = getMMRealLengthOfLine(fromPoint, toPoint);
-            double mmValue = getMMfromPixel(analogMMValue);
-            return mmValue;
+            return getMMfromPixel(analogMMValue);
         }
 
         /// <summary>

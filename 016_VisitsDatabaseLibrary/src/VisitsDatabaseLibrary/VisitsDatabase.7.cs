@@ -41,8 +41,7 @@ namespace VisitsDatabaseLibrary
                 command.Connection.Open();
                 // ExecuteScalar returns null when no row matches, and the cast then throws. That
                 // case ends in the catch below.
-                DateTime dateTime = (DateTime)command.ExecuteScalar();
-                return dateTime;
+                return (DateTime)command.ExecuteScalar();
             }
             catch (Exception ex)
             {

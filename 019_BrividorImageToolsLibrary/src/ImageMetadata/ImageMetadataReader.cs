@@ -157,8 +157,7 @@ namespace Brividor.ImageToolsLibrary.ImageMetadata
             int hr = int.Parse(val[3]);
             int mi = int.Parse(val[4]);
             int sc = int.Parse(val[5]);
-            DateTime ret = new DateTime(yr, mo, da, hr, mi, sc);
-            return ret;
+            return new DateTime(yr, mo, da, hr, mi, sc);
         }
 
         // Warning, normal DateTime attributes aren't what they appear us underlying Exif

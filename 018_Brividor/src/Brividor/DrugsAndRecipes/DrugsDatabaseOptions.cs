@@ -160,8 +160,7 @@ namespace Brividor.DrugsAndRecipes
                 FileStream fs = System.IO.File.OpenRead(file);
                 try
                 {
-                    DrugsDatabaseOptions options = (DrugsDatabaseOptions)formatter.Deserialize(fs);
-                    return options;
+                    return (DrugsDatabaseOptions)formatter.Deserialize(fs);
                 }
                 finally
                 {

@@ -2533,8 +2533,7 @@ namespace Brividor.ScheduleDatabaseLibrary
             // cache.
             if (doLoad)
                 GetWeekAppointments(weekstart, doLoad);
-            List<Appointment> apps = GetAppointmentsInInterval(day.Date, day.Date.AddHours(24), false);
-            return apps;
+            return GetAppointmentsInInterval(day.Date, day.Date.AddHours(24), false);
         }
 
 
