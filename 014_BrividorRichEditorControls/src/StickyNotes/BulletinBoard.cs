@@ -261,13 +261,13 @@ namespace Brividor.RichEditorControls.StickyNotes
                     intersection = Rectangle.Intersect(testRegion, note.Bounds);
                     // The helper gives the difference of two areas, so a result above 0 means this
                     // overlap is larger than the biggest one found so far for this try.
-                    if (GetRectangeArea(intersection, intsectionBest) > 0)
+                    if (GetAreaDifference(intersection, intsectionBest) > 0)
                     {
                         intsectionBest = intersection;
                     }
                 }
                 // Below 0 means this try's worst overlap is smaller than the best kept so far.
-                if (GetRectangeArea(intsectionBest, currentBest) < 0)
+                if (GetAreaDifference(intsectionBest, currentBest) < 0)
                 {
                     retValue = testRegion.Location;
                     currentBest = intsectionBest;
@@ -277,10 +277,10 @@ namespace Brividor.RichEditorControls.StickyNotes
         }
 
         /// <summary>
-        /// Returns the area of rec1 minus the area of rec2, not the area of a single rectangle. For
+        /// Returns the area of rec1 minus the area of rec2. For
         /// example, 10x10 against 5x4 gives 100 - 20 = 80.
         /// </summary>
-        int GetRectangeArea(Rectangle rec1, Rectangle rec2)
+        int GetAreaDifference(Rectangle rec1, Rectangle rec2)
         {
             return (rec1.Width * rec1.Height) - (rec2.Width * rec2.Height);
         }
