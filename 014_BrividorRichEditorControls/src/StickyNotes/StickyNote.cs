@@ -40,7 +40,7 @@ namespace Brividor.RichEditorControls.StickyNotes
 		{
 		}
 
-		private bool initializing = true;
+		private bool handleSizeEvents = true;
 		private System.ComponentModel.IContainer components = null;
 
 		public StickyNote(StickyNoteSettings settings)
@@ -53,12 +53,12 @@ namespace Brividor.RichEditorControls.StickyNotes
             this.alarmTimer = new System.Windows.Forms.Timer();
             this.alarmTimer.Tag = this;
             this.alarmTimer.Tick += new EventHandler(alarmTimer_Tick);
-			// The `initializing` flag is inverted: true means normal use, so ContentsResized and
+			// handleSizeEvents is true in normal use, so ContentsResized and
 			// Move/SizeChanged are acted on; false suppresses them while this control changes its
 			// own size or settings.
-			initializing = false;
+			handleSizeEvents = false;
             settings.ApplyToStickyNote(this);
-			initializing = true;
+			handleSizeEvents = true;
 		}
 		public static StickyNoteComparer noteComparer = new StickyNoteComparer();
 		public static Rectangle defaultBounds = new Rectangle(50, 50, 120, 120);
@@ -109,9 +109,9 @@ namespace Brividor.RichEditorControls.StickyNotes
 			}
 			set
 			{
-				initializing = false;
+				handleSizeEvents = false;
 				richTextBox.WordWrap = value;
-				initializing = true;
+				handleSizeEvents = true;
 			}
 		}
 
@@ -264,8 +264,8 @@ namespace Brividor.RichEditorControls.StickyNotes
 		{
 			// Saves and restores the flag so a nested call from RichEditContentsResized leaves it
 			// as the caller had it.
-			bool prevInitFlag = initializing;
-			initializing = false;
+			bool prevHandleSizeEvents = handleSizeEvents;
+			handleSizeEvents = false;
 			// Starts at 10 extra pixels and adds one per pass until no scroll bar shows, with the
 			// loop counter ending it after 50 passes. Example: 10 + 10 side panels + 10 slack +
 			// 200 text = 230 wide on the first pass.
@@ -294,19 +294,19 @@ namespace Brividor.RichEditorControls.StickyNotes
 			}
 			while(loops++ < 50 && richTextBox.HasAnyScrollBar);
 			Visible = prevVis;
-			initializing = prevInitFlag;
+			handleSizeEvents = prevHandleSizeEvents;
 		}
 
 		public void AdjustHeightWithThisWidth()
 		{
-			bool prevInitFlag = initializing;
+			bool prevHandleSizeEvents = handleSizeEvents;
 			bool prevInvsblty = Visible;
-			initializing = false;
+			handleSizeEvents = false;
 			Visible = false;
 			int h = richTextBox.PrefHeightAtCurrentWidth();
 			Height = titleBar.Height + bottomBar.Height + h;
 			Visible = prevInvsblty;
-			initializing = prevInitFlag;
+			handleSizeEvents = prevHandleSizeEvents;
 		}
 
 		private void DragTitleBar(object sender, MouseEventArgs e)
@@ -406,25 +406,25 @@ namespace Brividor.RichEditorControls.StickyNotes
 		{
 			// Only acts when auto-size is on and the change came from outside this control's own
 			// resizing.
-			if(initializing && settings.autoSizeOnContent)
+			if(handleSizeEvents && settings.autoSizeOnContent)
 			{
-				bool prevInitFlag = initializing;
-				initializing = false;
+				bool prevHandleSizeEvents = handleSizeEvents;
+				handleSizeEvents = false;
 				AdjustSize(e.NewRectangle.Size);
-				initializing = prevInitFlag;
+				handleSizeEvents = prevHandleSizeEvents;
 			}
 		}
 
 		private void ForwardMovedOrSized(object sender, EventArgs e)
 		{
 			// Move and size events raised by this control's own adjustments are not forwarded.
-			if(!initializing)
+			if(!handleSizeEvents)
 				return;
-			bool prevInitFlag = initializing;
-			initializing = false;
+			bool prevHandleSizeEvents = handleSizeEvents;
+			handleSizeEvents = false;
 			if(MovedOrSized != null)
 				MovedOrSized(this, null);
-			initializing = prevInitFlag;
+			handleSizeEvents = prevHandleSizeEvents;
 		}
 
         internal void CancelAlarm()
