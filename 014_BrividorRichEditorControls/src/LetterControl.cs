@@ -449,9 +449,9 @@ namespace Brividor.RichEditorControls {
 		/// </summary>
 		void HandlePrintingPages(object sender, PrintPageEventArgs e) {
 
-			// Despite the name, this is hundredths of an inch per device pixel. At 100 DPI it is
+			// Hundredths of an inch per device pixel. At 100 DPI it is
 			// 1, so the 20-unit gaps below equal 20 hundredths of an inch.
-			double cmFromInch = 100F / e.Graphics.DpiX;
+			double hundredthsPerPixel = 100F / e.Graphics.DpiX;
 
 			float heading4Height = 0;
 			// The count is reset to 0 in BeginPrint, so the first page is 1. Both the
@@ -462,11 +462,11 @@ namespace Brividor.RichEditorControls {
 				pageHeading4.PrintHeading(e, new Point(e.MarginBounds.Left, e.MarginBounds.Top), SizeF.Empty);
 				// A gap of 2 × 20 units is added below the letterhead. When the letterhead is
 				// skipped, the height stays 0 and the text starts at the top margin.
-				heading4Height = (float)(someSize.Height + (20 * cmFromInch * 2));
+				heading4Height = (float)(someSize.Height + (20 * hundredthsPerPixel * 2));
 			}
 
 			SizeF headingSize = pageHeading1.MeasureHeadingPrinting(e, SizeF.Empty);
-			float headingHeight = (float)(headingSize.Height + (20 * cmFromInch * 2));
+			float headingHeight = (float)(headingSize.Height + (20 * hundredthsPerPixel * 2));
 
 			// Check for print letter place requested
 			string headData = "";
@@ -512,9 +512,9 @@ namespace Brividor.RichEditorControls {
 			// The body starts below whichever is lower, the place/date line or the custom string,
 			// plus a gap of 20 units.
 			if (offsetHeightended > headDataHeight)
-				newDataHeight = (float)(offsetHeightended + (20 * cmFromInch));
+				newDataHeight = (float)(offsetHeightended + (20 * hundredthsPerPixel));
 			else
-				newDataHeight = (float)(headDataHeight + (20 * cmFromInch));
+				newDataHeight = (float)(headDataHeight + (20 * hundredthsPerPixel));
 			heading4Height = newDataHeight;
 
 			RectangleF textPosition = new RectangleF();
