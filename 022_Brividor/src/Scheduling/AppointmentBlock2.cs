@@ -19,7 +19,7 @@ namespace Scheduling
     /// Block for one appointment in the weekly grid. The static scales below must be set before any
     /// block is built, since the constructor reads them.
     /// </summary>
-    internal class AppointmentBlock2 : AppointmentRenderer
+    internal class WeekAppointmentBlock : AppointmentRenderer
 	{
 		#region Instance Variables
 
@@ -30,7 +30,7 @@ namespace Scheduling
 
 		#region Constructors
 
-		public AppointmentBlock2(Brividor.AppointmentClassLibrary.Appointment appointment)
+		public WeekAppointmentBlock(Brividor.AppointmentClassLibrary.Appointment appointment)
 		{
 			this.Appointment               = appointment;
             this.IsPast       = appointment.DateTime < System.DateTime.Now;
@@ -39,7 +39,7 @@ namespace Scheduling
 
 			// Only whole days count here, so the time of day never shifts the column.
 			TimeSpan offset = appointment.DateTime - ReferenceDate;
-			this.Area.X += (int) (offset.Days * AppointmentBlock2.PixelsPerDay);
+			this.Area.X += (int) (offset.Days * WeekAppointmentBlock.PixelsPerDay);
 
 			// The start is measured from SlotDuration past midnight, so an appointment at 08:30
 			// with a 30 minute slot sits 480 minutes down. Earlier starts are pinned to the top.
@@ -48,11 +48,11 @@ namespace Scheduling
 			{
 				minutes = 0;
 			}
-			this.Area.Y += (int) (minutes * AppointmentBlock2.PixelsPerMinute);
+			this.Area.Y += (int) (minutes * WeekAppointmentBlock.PixelsPerMinute);
 
-			this.Area.Width  = (int) AppointmentBlock2.PixelsPerDay;
+			this.Area.Width  = (int) WeekAppointmentBlock.PixelsPerDay;
 			// Height follows duration, e.g. 45 minutes at 2 pixels per minute gives 90 pixels.
-			this.Area.Height = (int) (AppointmentBlock2.PixelsPerMinute * appointment.Duration.TotalMinutes);
+			this.Area.Height = (int) (WeekAppointmentBlock.PixelsPerMinute * appointment.Duration.TotalMinutes);
 
 			// Won't bother about minimum height here.
 			if (this.Area.Bottom > DefaultBounds.Bottom)

@@ -11,7 +11,7 @@ namespace Scheduling
 	/// <summary>
 	/// Placed like an appointment but drawn only as a plain body.
 	/// </summary>
-	internal class PreferredTimeBlock : AppointmentBlock2
+	internal class PreferredTimeBlock : WeekAppointmentBlock
 	{
 		public PreferredTimeBlock(PreferredTime preferredTime) : base(preferredTime)
 		{

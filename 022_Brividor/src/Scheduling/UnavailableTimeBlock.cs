@@ -10,7 +10,7 @@ namespace Scheduling
     /// <summary>
     /// Placed like an appointment but drawn only as unavailable time.
     /// </summary>
-    internal class UnavailableTimeBlock : AppointmentBlock2
+    internal class UnavailableTimeBlock : WeekAppointmentBlock
     {
         public UnavailableTimeBlock(UnavailableTime unavailableTime) : base(unavailableTime)
         {

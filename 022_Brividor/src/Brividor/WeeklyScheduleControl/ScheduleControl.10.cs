@@ -93,13 +93,13 @@ namespace Brividor.WeeklyScheduleControl
             // Day column from the click position, e.g. with 120 pixels per day and the grid left
             // edge at 40, a click at X 400 gives (400 - 40) / 120 = 3. The byte cast wraps a
             // negative offset instead of failing.
-            this.selectedDayIndex = (byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.AppointmentBlock2.PixelsPerDay);
+            this.selectedDayIndex = (byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay);
             this.SetDisplayMode(ScheduleDisplayMode.Day);
         }
 
         private void OnDeleteDayEventsClick(object sender, EventArgs e)
         {
-            this.selectedDayIndex = (byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.AppointmentBlock2.PixelsPerDay);
+            this.selectedDayIndex = (byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay);
             // The list is gathered before the confirmations so the dialogs cannot change which day
             // is deleted.
             List<Appointment> list = this.GetDayAppointments(this.selectedDayIndex, true, false);
@@ -147,7 +147,7 @@ namespace Brividor.WeeklyScheduleControl
 
         private void OnDeleteDayAppointmentsClick(object sender, EventArgs e)
         {
-            this.selectedDayIndex = (byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.AppointmentBlock2.PixelsPerDay);
+            this.selectedDayIndex = (byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay);
             // Unlike the events handler, this passes false so the day list is built differently,
             // and every entry goes through the delete handler.
             List<Appointment> list = this.GetDayAppointments(this.selectedDayIndex, false, false);
@@ -281,7 +281,7 @@ namespace Brividor.WeeklyScheduleControl
         private void OnClearColourClick(object sender, EventArgs e)
         {
             // 255 is passed as the colour value for clearing a day's colour.
-            Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.AppointmentBlock2.PixelsPerDay), 255);
+            Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay), 255);
         }
 
         private void OnSetColourFromTagClick(object sender, EventArgs e)
@@ -291,7 +291,7 @@ namespace Brividor.WeeklyScheduleControl
                 // The menu item's Tag must hold a boxed byte; any other type makes the unbox throw
                 // and lands in the catch.
                 byte colourValue = (byte)((ToolStripMenuItem)sender).Tag;
-                Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.AppointmentBlock2.PixelsPerDay), colourValue);
+                Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay), colourValue);
             }
             catch (Exception ex)
             {

@@ -440,7 +440,7 @@ namespace Brividor.WeeklyScheduleControl
         {
             // The day index comes from the click's x position within the grid: for example, 500 px
             // right of the grid start at 140 px per day gives day 3. It is stored in a byte.
-            this.selectedDayIndex = (byte) ((mouseDownPoint.X - this.gridBounds.Left) / AppointmentBlock2.PixelsPerDay);
+            this.selectedDayIndex = (byte) ((mouseDownPoint.X - this.gridBounds.Left) / WeekAppointmentBlock.PixelsPerDay);
             List<Appointment> list = this.GetDayAppointments(
                 selectedDayIndex,
                 false, false);

@@ -250,7 +250,7 @@ namespace Brividor.WeeklyScheduleControl {
         private bool allowEditing2 = true;
         private bool showGridLines = true;
         private bool autoScroll = true;
-        private List<AppointmentBlock2> appointments2 = new List<AppointmentBlock2>();
+        private List<WeekAppointmentBlock> weekBlocks = new List<WeekAppointmentBlock>();
         private List<AppointmentBlock> timeBlocks = new List<AppointmentBlock>();
         private List<AppointmentPainter> resources = new List<AppointmentPainter>();
 

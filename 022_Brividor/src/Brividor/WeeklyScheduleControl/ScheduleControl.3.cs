@@ -223,8 +223,8 @@ namespace Brividor.WeeklyScheduleControl
 
             #endregion
             // With rows 60 high, this gives 1 pixel per minute.
-            AppointmentBlock2.PixelsPerMinute = (double)(this.cellSize.Height / 60d);
-            AppointmentBlock2.PixelsPerDay = this.cellSize.Width;
+            WeekAppointmentBlock.PixelsPerMinute = (double)(this.cellSize.Height / 60d);
+            WeekAppointmentBlock.PixelsPerDay = this.cellSize.Width;
             // 60 / columnCount is integer division. It is exact for the 1 and 4 column layouts
             // used here. For example, a height of 600 with 10 hours gives 1 pixel per minute for
             // one column, and 600 / (10 * 15) = 4 for four columns.
@@ -256,7 +256,7 @@ namespace Brividor.WeeklyScheduleControl
             columnBounds[0] = new Rectangle(
                 this.gridBounds.Left,
                 this.gridBounds.Top,
-                (int)AppointmentBlock2.PixelsPerDay,
+                (int)WeekAppointmentBlock.PixelsPerDay,
                 this.gridBounds.Height);
                 for (int i = 1; i < 7; i++)
                 {

@@ -16,9 +16,9 @@ namespace Brividor.WeeklyScheduleControl
 			AppointmentRenderer.ReferenceDate = weekStart;
 
 			#region empty the others
-			foreach (AppointmentBlock2 c in appointments2)
+			foreach (WeekAppointmentBlock c in weekBlocks)
 				c.Dispose();
-			appointments2.Clear();
+			weekBlocks.Clear();
 			#endregion
 
 			if (appointments == null)
@@ -31,14 +31,14 @@ namespace Brividor.WeeklyScheduleControl
 				if (!IsAppointmentVisible(app))
 					continue;
 
-				AppointmentBlock2 cdApp;
+				WeekAppointmentBlock cdApp;
 
 				#region regular appointment
 				if (!(app is MarkedTimeSpan))
 				{
 					if (allowEditing2 == false)
 						continue;
-					cdApp = new AppointmentBlock2(app);
+					cdApp = new WeekAppointmentBlock(app);
 
 					if (app.CustomColourID != 0)
 					{
@@ -81,7 +81,7 @@ namespace Brividor.WeeklyScheduleControl
 					throw new Exception("Unrecognized type.");
 				#endregion
 
-				appointments2.Add(cdApp);
+				weekBlocks.Add(cdApp);
 			}
 
 			#region empty the others

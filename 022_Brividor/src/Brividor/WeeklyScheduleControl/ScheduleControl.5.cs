@@ -161,7 +161,7 @@ namespace Brividor.WeeklyScheduleControl
             // The click's x offset in the grid, divided by the day width, gives the day column.
             // Example: with 100 pixels per day, an offset of 250 gives day 2. A click left of the
             // grid gives a negative value that wraps in the byte cast.
-            selectedDayIndex = (byte)((mouseDownPoint.X - gridBounds.Left) / Scheduling.AppointmentBlock2.PixelsPerDay);
+            selectedDayIndex = (byte)((mouseDownPoint.X - gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay);
 
             List<Appointment> appointments = GetDayAppointments(selectedDayIndex, sameDateTime, false);
             // When the chosen day has no matching appointments, no dialog is shown.

@@ -245,7 +245,7 @@ namespace Brividor.WeeklyScheduleControl
 
         internal void DrawWeekGrid(Graphics g)
         {
-            Rectangle cellBounds = new Rectangle(gridBounds.X, gridBounds.Y, (int)AppointmentBlock2.PixelsPerDay, (int)(AppointmentBlock2.PixelsPerMinute * 60));
+            Rectangle cellBounds = new Rectangle(gridBounds.X, gridBounds.Y, (int)WeekAppointmentBlock.PixelsPerDay, (int)(WeekAppointmentBlock.PixelsPerMinute * 60));
 
             // Time intervals
             for (int d = 0; d < dayCount; d++)
@@ -287,9 +287,9 @@ namespace Brividor.WeeklyScheduleControl
             if (options.ShadeWeekend)
             {
                 // Columns 5 and 6 get the weekend hatch, with the second one darker.
-                Rectangle x = new Rectangle(gridBounds.X + cellBounds.Width * 5, gridBounds.Y, (int)AppointmentBlock2.PixelsPerDay, gridBounds.Height);
+                Rectangle x = new Rectangle(gridBounds.X + cellBounds.Width * 5, gridBounds.Y, (int)WeekAppointmentBlock.PixelsPerDay, gridBounds.Height);
                 g.FillRectangle(hatchBrushLight, x);
-                x.Offset((int)AppointmentBlock2.PixelsPerDay, 0);
+                x.Offset((int)WeekAppointmentBlock.PixelsPerDay, 0);
                 g.FillRectangle(hatchBrushDark, x);
             }
 
@@ -300,7 +300,7 @@ namespace Brividor.WeeklyScheduleControl
 
             // Paint order matters: preferred blocks first, then appointments, then unavailable
             // time on top, so later layers cover earlier ones.
-            foreach (AppointmentBlock2 obj in appointments2)
+            foreach (WeekAppointmentBlock obj in weekBlocks)
             {
                 if (obj is PreferredTimeBlock)
                 {
@@ -315,7 +315,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
             }
 
-            foreach (AppointmentBlock2 obj in appointments2)
+            foreach (WeekAppointmentBlock obj in weekBlocks)
             {
                 if (!(obj is UnavailableTimeBlock) && !(obj is PreferredTimeBlock))
                 {
@@ -323,7 +323,7 @@ namespace Brividor.WeeklyScheduleControl
                 }
             }
 
-            foreach (AppointmentBlock2 obj in appointments2)
+            foreach (WeekAppointmentBlock obj in weekBlocks)
             {
                 if (obj is UnavailableTimeBlock)
                 {

@@ -149,7 +149,7 @@ namespace Brividor.WeeklyScheduleControl
                     // Column index comes from the horizontal offset into the grid. For example,
                     // with a grid left of 40, PixelsPerDay 100 and X 345, the index is 3. The
                     // earlier gridBounds check keeps the offset non-negative.
-                    selectedDayIndex = (byte)((e.X - gridBounds.Left) / AppointmentBlock2.PixelsPerDay);
+                    selectedDayIndex = (byte)((e.X - gridBounds.Left) / WeekAppointmentBlock.PixelsPerDay);
                     this.SetDisplayMode(ScheduleDisplayMode.Day);
                 }
                 else
@@ -260,7 +260,7 @@ namespace Brividor.WeeklyScheduleControl
 
             // Same column calculation as the week-mode left click. It picks the day abbreviation
             // shown in the menu header.
-            byte DayIdx = (byte)((e.X - gridBounds.Left) / AppointmentBlock2.PixelsPerDay);
+            byte DayIdx = (byte)((e.X - gridBounds.Left) / WeekAppointmentBlock.PixelsPerDay);
             viewMonthItem.Text = dayAbbreviations[DayIdx];
             slotMenu.Show(Cursor.Position);
         }
