@@ -361,9 +361,9 @@ namespace Brividor.WeeklyScheduleControl
 
                         // The timer runs every hour after one immediate scheduling pass; each tick
                         // re-checks the option so turning it off stops further passes.
-                        refreshTimer2.Interval = 1000 * 3600; // fires automatically every 3600 seconds (1 hour)
-                        refreshTimer2.Tick += new EventHandler(OnSmsSchedulingTick);
-                        refreshTimer2.Start();
+                        smsSchedulingTimer.Interval = 1000 * 3600; // fires automatically every 3600 seconds (1 hour)
+                        smsSchedulingTimer.Tick += new EventHandler(OnSmsSchedulingTick);
+                        smsSchedulingTimer.Start();
                     }
                 }
                 // Birthday greetings go out at most once per calendar day, keyed on

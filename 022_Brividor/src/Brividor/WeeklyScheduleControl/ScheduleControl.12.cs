@@ -529,9 +529,9 @@ namespace Brividor.WeeklyScheduleControl
         /// </summary>
         private void OnHighlightCheckedChanged(object sender, EventArgs e)
         {
-            // When highlighting is on, grid lines and allowEditing2 are both turned off.
+            // When highlighting is on, grid lines and showRegularAppointments are both turned off.
             showGridLines = exportPrinterItem.Checked == false;
-            allowEditing2 = showGridLines;
+            showRegularAppointments = showGridLines;
             if (exportPrinterItem.Checked)
             {
                 shareSplitButton.Image = Scheduling.SchedulerResources.star_blue1;
@@ -572,8 +572,8 @@ namespace Brividor.WeeklyScheduleControl
             // Dragging is only possible in Day view and only when the option allows it.
             if (options.DragAppointments && displayMode == ScheduleDisplayMode.Day)
             {
-                selectedAppointment2 = GetAppointmentAt(e.Location, false, true);
-                if (selectedAppointment2 == null)
+                draggedAppointment = GetAppointmentAt(e.Location, false, true);
+                if (draggedAppointment == null)
                 {
                     isBusy = false;
                 }
@@ -584,7 +584,7 @@ namespace Brividor.WeeklyScheduleControl
                     foreach (AppointmentBlock block in timeBlocks)
                     {
                         // Matched by reference to find the drawn block of the clicked appointment.
-                        if ((object)block.Appointment == selectedAppointment2)
+                        if ((object)block.Appointment == draggedAppointment)
                         {
                             dayLayout = block;
                             // Records where on the block the press happened, relative to the
@@ -634,7 +634,7 @@ namespace Brividor.WeeklyScheduleControl
             if (callbackLocationId == 255)
             {
                 int index = options.MultiLocationsFiltered.IndexOf(
-                    (int)selectedAppointment2.LocationID);
+                    (int)draggedAppointment.LocationID);
                 left += (index * dayLayout.Bounds.Width);
             }
 
@@ -683,21 +683,21 @@ namespace Brividor.WeeklyScheduleControl
                     return;
                 }
                 DateTime origDate = lastRefresh;
-                DateTime apptOrigDate = selectedAppointment2.DateTime;
+                DateTime apptOrigDate = draggedAppointment.DateTime;
                 // The new time is applied first so the dialog shows it, and the old time is put
                 // back if the edit is refused.
-                selectedAppointment2.DateTime = origDate;
+                draggedAppointment.DateTime = origDate;
                 
-                if (selectedAppointment2 is UnavailableTime)
+                if (draggedAppointment is UnavailableTime)
                 {
-                    if (ModifyUnavailableTime((UnavailableTime)selectedAppointment2) == false)
+                    if (ModifyUnavailableTime((UnavailableTime)draggedAppointment) == false)
                     {
-                        selectedAppointment2.DateTime = apptOrigDate;
+                        draggedAppointment.DateTime = apptOrigDate;
                     }
                 }
-                else if (PopAppointmentDialog(selectedAppointment2, false, true, false) == false)
+                else if (PopAppointmentDialog(draggedAppointment, false, true, false) == false)
                 {
-                    selectedAppointment2.DateTime = apptOrigDate;
+                    draggedAppointment.DateTime = apptOrigDate;
                 }
                 isBusy = false;
                 Invalidate();

@@ -65,11 +65,11 @@ namespace Brividor.WeeklyScheduleControl
             try
             {
                 int daysX = mousePos.X - this.gridBounds.X;
-                int unitX = (daysX % this.cellSize2.Width);
+                int unitX = (daysX % this.dayColumnSize.Width);
                 // Integer division leaves a few pixels at the right edge of the cell when the
                 // width is not a multiple of the count; a click there gives an index equal to
                 // Count and lands in the catch.
-                int dimX = this.cellSize2.Width / options.MultiLocationsFiltered.Count;
+                int dimX = this.dayColumnSize.Width / options.MultiLocationsFiltered.Count;
                 int locIndex = unitX / dimX;
 
                 // The location ID is narrowed to a byte, so only values 0 to 255 keep their

@@ -247,7 +247,7 @@ namespace Brividor.WeeklyScheduleControl {
         private int columnCount = 4;
 
         private DateTime weekStart = DateTime.MinValue;
-        private bool allowEditing2 = true;
+        private bool showRegularAppointments = true;
         private bool showGridLines = true;
         private bool autoScroll = true;
         private List<WeekAppointmentBlock> weekBlocks = new List<WeekAppointmentBlock>();
@@ -281,7 +281,7 @@ namespace Brividor.WeeklyScheduleControl {
         private bool billingEnabled = true;
         private AppointmentListSorter appointmentComparer = new AppointmentListSorter();
         private ToolStripDropDownButton locationGroupButton = new ToolStripDropDownButton();
-        private System.Windows.Forms.Timer refreshTimer2 = new System.Windows.Forms.Timer();
+        private System.Windows.Forms.Timer smsSchedulingTimer = new System.Windows.Forms.Timer();
 
         private bool[] buttonStates = new bool[3];
 

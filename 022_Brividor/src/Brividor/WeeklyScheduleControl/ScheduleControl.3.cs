@@ -196,20 +196,20 @@ namespace Brividor.WeeklyScheduleControl
             if (this.columnCount == 4)
             {
                 // Numero colonne giorno - dimensioni blocco
-                this.cellSize2.Height = this.cellSize.Height;
+                this.dayColumnSize.Height = this.cellSize.Height;
                 // In the four column layout each column is a quarter of the grid width and one
                 // hour high.
-                this.cellSize2.Width = this.gridBounds.Width / 4;
+                this.dayColumnSize.Width = this.gridBounds.Width / 4;
 
                 // Block size
-                this.minimumSize.Height = this.cellSize2.Height * 4;
-                this.minimumSize.Width = this.cellSize2.Width * 4;
+                this.minimumSize.Height = this.dayColumnSize.Height * 4;
+                this.minimumSize.Width = this.dayColumnSize.Width * 4;
             }
             else
             {
                 // Numero colonne giorno - dimensioni blocco
-                this.cellSize2.Height = this.cellSize.Height / 4;
-                this.cellSize2.Width = this.gridBounds.Width;
+                this.dayColumnSize.Height = this.cellSize.Height / 4;
+                this.dayColumnSize.Width = this.gridBounds.Width;
 
                 // Block size
                 this.minimumSize.Height = this.cellSize.Height * 4;

@@ -36,7 +36,7 @@ namespace Brividor.WeeklyScheduleControl
 				#region regular appointment
 				if (!(app is MarkedTimeSpan))
 				{
-					if (allowEditing2 == false)
+					if (showRegularAppointments == false)
 						continue;
 					cdApp = new WeekAppointmentBlock(app);
 
@@ -101,7 +101,7 @@ namespace Brividor.WeeklyScheduleControl
 				#region regular appointment
 				if (!(app is MarkedTimeSpan))
 				{
-					if (allowEditing2 == false)
+					if (showRegularAppointments == false)
 						continue;
 					cdApp = new AppointmentBlock(app, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
 
@@ -172,7 +172,7 @@ namespace Brividor.WeeklyScheduleControl
 				#region regular appointment
 				if (!(app is MarkedTimeSpan))
 				{
-					if (allowEditing2 == false)
+					if (showRegularAppointments == false)
 						continue;
 					else if ((((ScheduleTimeSpan)app).LocationID != callbackLocationId && !(callbackLocationId == 255 
 						&& options.MultiLocationsFiltered.Contains(((ScheduleTimeSpan)app).LocationID) && ((ScheduleTimeSpan)app).LocationID < options.Locations.Count))

@@ -581,7 +581,7 @@ namespace Brividor.WeeklyScheduleControl
                         // While dragging, the selected appointment shows only its background in
                         // place; the dragged copy is painted at the end of this method, on top of
                         // everything else.
-                        if (isBusy && ReferenceEquals(so.Appointment, selectedAppointment2))
+                        if (isBusy && ReferenceEquals(so.Appointment, draggedAppointment))
                         {
                             so.DrawBackground(g);
                             continue;

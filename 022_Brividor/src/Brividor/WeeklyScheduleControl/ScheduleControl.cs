@@ -40,7 +40,7 @@ namespace Brividor.WeeklyScheduleControl
         private byte callbackLocationId;
         private bool dragInProgress;
         private Size cellSize;
-        private Size cellSize2;
+        private Size dayColumnSize;
         private Size minimumSize;
         private Rectangle gridBounds;
         private Rectangle headerBounds;
@@ -125,10 +125,11 @@ namespace Brividor.WeeklyScheduleControl
         private bool isDirty;
         private bool isBusy;
         /// <summary>
-        /// A second selection slot, separate from the one above. Code that clears or compares the
-        /// selection has to decide which slot it means.
+        /// The appointment pressed to start a drag in the day view, kept apart from
+        /// selectedAppointment. Code that clears or compares the selection has to decide which one
+        /// it means.
         /// </summary>
-        private Appointment selectedAppointment2;
+        private Appointment draggedAppointment;
         private AppointmentBlock dayLayout;
         /// <summary>
         /// Timer here is the Windows Forms timer, since no other Timer namespace is imported. Its
