@@ -20,7 +20,7 @@ namespace Brividor.WeeklyScheduleControl
     public partial class ScheduleOptionsPanel : UserControl
     {
         #region Init
-        private void LoadColourSettings()
+        private void WriteSettingsToControls()
         {
     #region  Couleurs
             holidayBrushPreview.AlphaBackColour = scheduleOptions.WeekBoxColourSetting1.backFillColour;

@@ -288,7 +288,7 @@ namespace Brividor.WeeklyScheduleControl
                 // The panel stores the object itself and later writes into it on get. The caller's
                 // instance is the one that gets changed.
                 scheduleOptions = value;
-                LoadColourSettings();
+                WriteSettingsToControls();
             }
         }
 
