@@ -90,10 +90,10 @@ namespace Brividor.WeeklyScheduleControl
                     else
                     {
                         b.Text = String.Format(SchedulerResources.FormatString1,
-                                               ((ScheduleTimeSpan)(a)).DateTime, a.ClientFullName, a.Description);
+                                               a.DateTime, a.ClientFullName, a.Description);
                         b.BackColor = Color.White;
                         b.ForeColor = Color.Blue;
-                        b.Image = sc.Options.GetLocationIcon(((ScheduleTimeSpan)(a)).LocationID, IconSize.Size32);
+                        b.Image = sc.Options.GetLocationIcon(a.LocationID, IconSize.Size32);
                     }
                     b.Click += new EventHandler(button_Click);
                     b.Tag = a;

@@ -584,7 +584,7 @@ namespace Brividor.WeeklyScheduleControl
                     foreach (AppointmentBlock block in timeBlocks)
                     {
                         // Matched by reference to find the drawn block of the clicked appointment.
-                        if ((object)block.Appointment == draggedAppointment)
+                        if (block.Appointment == draggedAppointment)
                         {
                             dayLayout = block;
                             // Records where on the block the press happened, relative to the

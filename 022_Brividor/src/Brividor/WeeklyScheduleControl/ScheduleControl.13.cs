@@ -448,7 +448,7 @@ namespace Brividor.WeeklyScheduleControl
             if (list.Count == 0)
                 return;
 
-            DateTime c = this.weekStart.AddDays((double)this.selectedDayIndex);
+            DateTime c = this.weekStart.AddDays(this.selectedDayIndex);
             DialogResult r = MessageBox.Show(string.Format(SchedulerResources.ScheduleSMSQuestionString,c.ToShortDateString(),list.Count),
             ResourceStrings.GetString(68980),
             MessageBoxButtons.YesNo,

@@ -179,7 +179,7 @@ namespace Brividor.WeeklyScheduleControl
             AppointmentBlock.SlotsPerHour = this.columnCount;
 
             // Dimensioni Controlgrid
-            this.gridBounds.X = (int)this.margin;
+            this.gridBounds.X = this.margin;
             // The top 30 pixels below the margin stay free for the row of segment buttons, which
             // sit 20 pixels above the grid.
             this.gridBounds.Y = this.margin + 30;
@@ -295,7 +295,7 @@ namespace Brividor.WeeklyScheduleControl
         private void BuildSlotLabels()
         {
             this.hourLabels.Clear();
-            for (int i = 0; i < (int)this.displayEndHour; i++)
+            for (int i = 0; i < this.displayEndHour; i++)
             {
                 TimeSpan thisSpan = this.dayStartTime + new TimeSpan(i, 0, 0);
                 this.hourLabels.Add(String.Format(ResourceStrings.GetString(67604), thisSpan.Hours, thisSpan.Minutes));
@@ -312,7 +312,7 @@ namespace Brividor.WeeklyScheduleControl
                 // Each column holds 15 minute slots: 4 per hour for one column, 1 per hour for
                 // four. Either way headerLabels and slotTimes end with 4 * displayEndHour entries,
                 // and the columns follow on without gaps.
-                for (int j = 0; j < (int)this.displayEndHour * (4 / (int)this.columnCount); j++)
+                for (int j = 0; j < this.displayEndHour * (4 / this.columnCount); j++)
                 {
                     TimeSpan additionalTimeForBlock = new TimeSpan(0, j * 15 + i * (int)timePassage.TotalMinutes, 0);
                     TimeSpan thisSpan = this.dayStartTime + additionalTimeForBlock;
@@ -338,7 +338,7 @@ namespace Brividor.WeeklyScheduleControl
             applyButton.Text = this.headerLabels[2 * (int)this.displayEndHour];
             closeButton.Text = this.headerLabels[3 * (int)this.displayEndHour];
 
-            TimeSpan lastHour = dayStartTime + new TimeSpan((int)this.displayEndHour, 0, 0);
+            TimeSpan lastHour = dayStartTime + new TimeSpan(this.displayEndHour, 0, 0);
 
             // The closing end time is added after the slots, so headerLabels has one entry more
             // than slotTimes.

@@ -57,7 +57,7 @@ namespace Brividor.WeeklyScheduleControl
 				{
 					if (showGridLines == false)
 						continue;
-					else if (hasUnavailableTime && (!options.ShowUnavailableTimeInOverview && ((ScheduleTimeSpan)app).DoctorIndex != 0))
+					else if (hasUnavailableTime && (!options.ShowUnavailableTimeInOverview && app.DoctorIndex != 0))
 						continue;
 
 					cdApp = new UnavailableTimeBlock(app as UnavailableTime);
@@ -103,7 +103,7 @@ namespace Brividor.WeeklyScheduleControl
 				{
 					if (showRegularAppointments == false)
 						continue;
-					cdApp = new AppointmentBlock(app, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
+					cdApp = new AppointmentBlock(app, (byte)(app.DateTime - weekStart).Days);
 
 					if (app.CustomColourID != 0)
 					{
@@ -127,10 +127,10 @@ namespace Brividor.WeeklyScheduleControl
 				{
 					if (showGridLines == false)
 						continue;
-					else if (hasUnavailableTime && (!options.ShowUnavailableTimeInOverview && ((ScheduleTimeSpan)app).DoctorIndex != 0))
+					else if (hasUnavailableTime && (!options.ShowUnavailableTimeInOverview && app.DoctorIndex != 0))
 						continue;
 
-					cdApp = new UnavailableBlock(app as UnavailableTime, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
+					cdApp = new UnavailableBlock(app as UnavailableTime, (byte)(app.DateTime - weekStart).Days);
 				}
 				#endregion
 
@@ -142,7 +142,7 @@ namespace Brividor.WeeklyScheduleControl
 					else if (hasUnavailableTime && doctorGroup == null && !options.ShowPreferredTimeInOverview)
 						continue;
 
-					cdApp = new PreferredBlock(app as PreferredTime, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
+					cdApp = new PreferredBlock(app as PreferredTime, (byte)(app.DateTime - weekStart).Days);
 				}
 				#endregion
 
@@ -174,14 +174,14 @@ namespace Brividor.WeeklyScheduleControl
 				{
 					if (showRegularAppointments == false)
 						continue;
-					else if ((((ScheduleTimeSpan)app).LocationID != callbackLocationId && !(callbackLocationId == 255 
-						&& options.MultiLocationsFiltered.Contains(((ScheduleTimeSpan)app).LocationID) && ((ScheduleTimeSpan)app).LocationID < options.Locations.Count))
-						|| IsLocationOutsideGroup(((ScheduleTimeSpan)app).LocationID))
+					else if ((app.LocationID != callbackLocationId && !(callbackLocationId == 255 
+						&& options.MultiLocationsFiltered.Contains(app.LocationID) && app.LocationID < options.Locations.Count))
+						|| IsLocationOutsideGroup(app.LocationID))
 					{
 						continue;
 					}
 
-					cdApp = new AppointmentPainter(app, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
+					cdApp = new AppointmentPainter(app, (byte)(app.DateTime - weekStart).Days);
 
 					if (app.CustomColourID != 0)
 					{
@@ -200,10 +200,10 @@ namespace Brividor.WeeklyScheduleControl
 				{
 					if (showGridLines == false)
 						continue;
-					else if (hasUnavailableTime && (!options.ShowUnavailableTimeInOverview && ((ScheduleTimeSpan)app).DoctorIndex != 0))
+					else if (hasUnavailableTime && (!options.ShowUnavailableTimeInOverview && app.DoctorIndex != 0))
 						continue;
 
-					cdApp = new UnavailableAppointmentPainter(app as UnavailableTime, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
+					cdApp = new UnavailableAppointmentPainter(app as UnavailableTime, (byte)(app.DateTime - weekStart).Days);
 				}
 				#endregion
 
@@ -215,7 +215,7 @@ namespace Brividor.WeeklyScheduleControl
 					else if (hasUnavailableTime && doctorGroup == null && !options.ShowPreferredTimeInOverview)
 						continue;
 
-					cdApp = new PreferredAppointmentPainter(app as PreferredTime, (byte)(((ScheduleTimeSpan)app).DateTime - weekStart).Days);
+					cdApp = new PreferredAppointmentPainter(app as PreferredTime, (byte)(app.DateTime - weekStart).Days);
 				}
 				#endregion
 
@@ -268,7 +268,7 @@ namespace Brividor.WeeklyScheduleControl
 
 		bool IsAppointmentVisible(Appointment SchedTimeSpanToCheck, bool checkLocation = true)
 		{
-			TimeSpan dTime = ((ScheduleTimeSpan)SchedTimeSpanToCheck).DateTime.TimeOfDay;
+			TimeSpan dTime = SchedTimeSpanToCheck.DateTime.TimeOfDay;
 
 			#region excluded by time of day?
 			if (dTime < dayStartTime ||
@@ -279,9 +279,9 @@ namespace Brividor.WeeklyScheduleControl
 			#region specified by a doctor?
 			if (hasUnavailableTime && doctorGroup != null)
 			{
-				if (((ScheduleTimeSpan)SchedTimeSpanToCheck).DoctorIndex != 0)
+				if (SchedTimeSpanToCheck.DoctorIndex != 0)
 				{
-					if (!doctorGroup.DoctorIndexes.Contains(((ScheduleTimeSpan)SchedTimeSpanToCheck).DoctorIndex))
+					if (!doctorGroup.DoctorIndexes.Contains(SchedTimeSpanToCheck.DoctorIndex))
 						return false;
 				}
 			}
@@ -296,7 +296,7 @@ namespace Brividor.WeeklyScheduleControl
 			#endregion
 
 			//the location is in a location group, but it's not the selected location group. we will not show it
-			if (IsLocationOutsideGroup(((ScheduleTimeSpan)SchedTimeSpanToCheck).LocationID))
+			if (IsLocationOutsideGroup(SchedTimeSpanToCheck.LocationID))
 				return false;
 
 			#region excluded by the service group category

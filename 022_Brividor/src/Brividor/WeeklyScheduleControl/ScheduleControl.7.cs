@@ -167,7 +167,7 @@ namespace Brividor.WeeklyScheduleControl
                         // With unavailable time shown in overview, blocks with a non-zero
                         // DoctorIndex are merged into one region and filled once; index 0 blocks
                         // are painted as usual.
-                        if (((ScheduleTimeSpan)brick.Appointment).DoctorIndex != 0)
+                        if (brick.Appointment.DoctorIndex != 0)
                         {
                             regUnavailable.Union(brick.Bounds);
                         }
