@@ -120,7 +120,7 @@ namespace Brividor.WeeklyScheduleControl
 			UpdateBillingInfo();
 			
 			// Expand
-			Height = 617;
+			Height = ExpandedHeight2;
 			// The dialog is marked as having pending changes on load, while the confirm button
 			// stays disabled until a change is applied.
 			hasPendingChanges = true;

@@ -22,14 +22,14 @@ namespace Brividor.WeeklyScheduleControl
         public static bool IsScheduleTimeSpanVisible(ScheduleTimeSpan timeSpan, byte currentLocation, ScheduleControlOptions options)
         {
             if (timeSpan is MarkedTimeSpan)
-                if (timeSpan.LocationID == 255)
+                if (timeSpan.LocationID == AppointmentLocation.MultiLocationValue)
                     return true;
 
             // This runs after the 255 test so marked all-location spans still show, since 255 is
             // never below Locations.Count.
             if (timeSpan.LocationID >= options.Locations.Count) return false;
 
-            if (currentLocation == 255)
+            if (currentLocation == AppointmentLocation.MultiLocationValue)
                 return options.MultiLocationsFiltered.Contains(timeSpan.LocationID);
             else
                 return timeSpan.LocationID == currentLocation;

@@ -55,7 +55,7 @@ namespace Brividor.WeeklyScheduleControl
 
         // 255 means the schedule is in multi view, so rows are checked from multiLocations instead
         // of selected.
-        if (scheduleControl.CurrentLocation != 255)
+        if (scheduleControl.CurrentLocation != AppointmentLocation.MultiLocationValue)
         {
           lvi.Selected = scheduleControl.CurrentLocation == lvi.Index ;
         }
@@ -65,7 +65,7 @@ namespace Brividor.WeeklyScheduleControl
 
       // Setting this raises CheckedChanged, which turns on checkboxes and rechecks rows from
       // multiLocations.
-      if (scheduleControl.CurrentLocation == 255)
+      if (scheduleControl.CurrentLocation == AppointmentLocation.MultiLocationValue)
         showMultiView.Checked = true;
 		}
 
@@ -100,7 +100,7 @@ namespace Brividor.WeeklyScheduleControl
       lvi.ImageIndex = 10;
       ListViewItem.ListViewSubItem subItem = lvi.SubItems.Add("($)");
 			ListViewItem item = this.locationsListView.Items.Add(lvi);
-			lvi.Tag = (byte)255;
+			lvi.Tag = AppointmentLocation.MultiLocationValue;
 		}
 
     #endregion
@@ -154,7 +154,7 @@ namespace Brividor.WeeklyScheduleControl
           foreach (int index in locationsListView.CheckedIndices)
             _scheduleControl.Options.multiLocations.Add(index);
 
-          _scheduleControl.SetSelectedLocation((byte)255);
+          _scheduleControl.SetSelectedLocation(AppointmentLocation.MultiLocationValue);
         }
         else
         {
