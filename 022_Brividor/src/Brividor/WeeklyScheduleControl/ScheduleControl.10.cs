@@ -278,20 +278,20 @@ namespace Brividor.WeeklyScheduleControl
             }
         }
 
-        private void OnClearColourClick(object sender, EventArgs e)
+        private void OnPrintDayAllLocationsClick(object sender, EventArgs e)
         {
-            // 255 is passed as the colour value for clearing a day's colour.
+            // 255 prints the day for all locations.
             Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay), 255);
         }
 
-        private void OnSetColourFromTagClick(object sender, EventArgs e)
+        private void OnPrintDayForLocationClick(object sender, EventArgs e)
         {
             try
             {
                 // The menu item's Tag must hold a boxed byte; any other type makes the unbox throw
                 // and lands in the catch.
-                byte colourValue = (byte)((ToolStripMenuItem)sender).Tag;
-                Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay), colourValue);
+                byte location = (byte)((ToolStripMenuItem)sender).Tag;
+                Scheduling.SchedulePrinter.PrintDay((byte)((this.mouseDownPoint.X - this.gridBounds.Left) / Scheduling.WeekAppointmentBlock.PixelsPerDay), location);
             }
             catch (Exception ex)
             {
@@ -299,12 +299,12 @@ namespace Brividor.WeeklyScheduleControl
             }
         }
 
-        private void OnApplyColourClick(object sender, EventArgs e)
+        private void OnPrintWeekForLocationClick(object sender, EventArgs e)
         {
             try
             {
-                byte colourValue = (byte)((ToolStripMenuItem)sender).Tag;
-                Scheduling.SchedulePrinter.PrintWeek(colourValue);
+                byte location = (byte)((ToolStripMenuItem)sender).Tag;
+                Scheduling.SchedulePrinter.PrintWeek(location);
             }
             catch (Exception ex)
             {
@@ -312,12 +312,12 @@ namespace Brividor.WeeklyScheduleControl
             }
         }
 
-        private void OnClearColourFromMenuClick(object sender, EventArgs e)
+        private void OnPrintWeekAllLocationsClick(object sender, EventArgs e)
         {
             Scheduling.SchedulePrinter.PrintWeek(255);
         }
 
-        private void OnColourIndexChanged(object sender, EventArgs e)
+        private void OnPrintDayViewClick(object sender, EventArgs e)
         {
             // Wraps the index to 0 once it reaches the day count so dayAbbreviations is never read
             // past its end.
@@ -328,12 +328,12 @@ namespace Brividor.WeeklyScheduleControl
             Scheduling.SchedulePrinter.PrintControlImage(this.firstDayOfWeek, this.dayAbbreviations[this.firstDayOfWeek]);
         }
 
-        private void OnColourNameChanged(object sender, EventArgs e)
+        private void OnShowControlImageClick(object sender, EventArgs e)
         {
             Scheduling.SchedulePrinter.ShowControlImage(this.headerLabel.Text);
         }
 
-        private void OnEditAppointmentClick2(object sender, EventArgs e)
+        private void OnPrintAppointmentReminderClick(object sender, EventArgs e)
         {
             if (this.selectedAppointment == null)
             {
@@ -342,7 +342,7 @@ namespace Brividor.WeeklyScheduleControl
             this.PrintAppointmentReminder(this.selectedAppointment, null, null);
         }
 
-        private void OnShowClientClick(object sender, EventArgs e)
+        private void OnFindTimeSpanForClientClick(object sender, EventArgs e)
         {
             if (this.selectedAppointment == null)
             {
@@ -351,7 +351,7 @@ namespace Brividor.WeeklyScheduleControl
             this.FindTimeSpanAndBookClientAppointment(this.selectedAppointment.Client);
         }
 
-        private void OnCopyAppointmentClick(object sender, EventArgs e)
+        private void OnFindAndMoveAppointmentClick(object sender, EventArgs e)
         {
             if (this.selectedAppointment == null)
             {
@@ -361,22 +361,22 @@ namespace Brividor.WeeklyScheduleControl
             this.FindAndMoveAppointmentTimeSpan(this.selectedAppointment);
         }
 
-        private void OnRefreshViewClick(object sender, EventArgs e)
+        private void OnMoveBackwardClick(object sender, EventArgs e)
         {
             this.MoveBackward();
         }
 
-        private void OnPasteClick(object sender, EventArgs e)
+        private void OnMoveForwardClick(object sender, EventArgs e)
         {
             this.MoveForward();
         }
 
-        private void OnClearFilterClick(object sender, EventArgs e)
+        private void OnFindAppointmentsClick(object sender, EventArgs e)
         {
             this.ShowFindAppointmentDialog(null);
         }
 
-        private void OnApplyFilterClick(object sender, EventArgs e)
+        private void OnFindAppointmentsAgainClick(object sender, EventArgs e)
         {
             this.ShowFindAppointmentDialog(this.findData);
         }

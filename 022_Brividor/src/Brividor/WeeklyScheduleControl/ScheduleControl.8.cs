@@ -90,7 +90,7 @@ namespace Brividor.WeeklyScheduleControl
                 item1.Image = img;
                 item1.Text = name;
                 item1.Tag = locationID;
-                item1.Click += new EventHandler(this.OnSetColourFromTagClick);
+                item1.Click += new EventHandler(this.OnPrintDayForLocationClick);
 
                 pasteMenuItem.DropDown.Items.Add(item1);
 
@@ -98,7 +98,7 @@ namespace Brividor.WeeklyScheduleControl
                 item1.Image = img;
                 item1.Text = name;
                 item1.Tag = locationID;
-                item1.Click += new EventHandler(this.OnApplyColourClick);
+                item1.Click += new EventHandler(this.OnPrintWeekForLocationClick);
 
                 copyMenuItem.DropDown.Items.Add(item1);
 
@@ -113,14 +113,14 @@ namespace Brividor.WeeklyScheduleControl
             item11.Image = imgAll;
             item11.Text = Scheduling.SchedulerResources.AllLocationsString;
             item11.Tag = (byte)255;
-            item11.Click += new EventHandler(this.OnClearColourClick);
+            item11.Click += new EventHandler(this.OnPrintDayAllLocationsClick);
             pasteMenuItem.DropDown.Items.Add(item11);
 
             item11 = new ToolStripMenuItem();
             item11.Image = imgAll;
             item11.Text = Scheduling.SchedulerResources.AllLocationsString;
             item11.Tag = (byte)255;
-            item11.Click += new EventHandler(this.OnClearColourFromMenuClick);
+            item11.Click += new EventHandler(this.OnPrintWeekAllLocationsClick);
             copyMenuItem.DropDown.Items.Add(item11);
 
             if (options.UseOldLocationsInterface)

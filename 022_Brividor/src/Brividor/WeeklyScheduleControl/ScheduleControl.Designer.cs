@@ -274,7 +274,7 @@ namespace Brividor.WeeklyScheduleControl
             this.contextSaveItem.Image = Scheduling.SchedulerResources.note1;
             this.contextSaveItem.Name = Scheduling.LocalizedStrings.GetString(72173);
             resources.ApplyResources(this.contextSaveItem, Scheduling.LocalizedStrings.GetString(72173));
-            this.contextSaveItem.Click += new System.EventHandler(this.OnEditAppointmentClick2);
+            this.contextSaveItem.Click += new System.EventHandler(this.OnPrintAppointmentReminderClick);
             // 
             // contextCopyItem
             // 
@@ -426,14 +426,14 @@ namespace Brividor.WeeklyScheduleControl
             this.printRangeItem.Image = Scheduling.SchedulerResources.day;
             this.printRangeItem.Name = Scheduling.LocalizedStrings.GetString(73543);
             resources.ApplyResources(this.printRangeItem, Scheduling.LocalizedStrings.GetString(73543));
-            this.printRangeItem.Click += new System.EventHandler(this.OnShowClientClick);
+            this.printRangeItem.Click += new System.EventHandler(this.OnFindTimeSpanForClientClick);
             // 
             // printCopiesItem
             // 
             this.printCopiesItem.Image = Scheduling.SchedulerResources.nav_right_blue1;
             this.printCopiesItem.Name = Scheduling.LocalizedStrings.GetString(73640);
             resources.ApplyResources(this.printCopiesItem, Scheduling.LocalizedStrings.GetString(73640));
-            this.printCopiesItem.Click += new System.EventHandler(this.OnCopyAppointmentClick);
+            this.printCopiesItem.Click += new System.EventHandler(this.OnFindAndMoveAppointmentClick);
             // 
             // printHeaderItem
             // 
@@ -498,14 +498,14 @@ namespace Brividor.WeeklyScheduleControl
             this.viewDayItem.Image = Scheduling.SchedulerResources.nav_left_green1;
             this.viewDayItem.Name = Scheduling.LocalizedStrings.GetString(74268);
             resources.ApplyResources(this.viewDayItem, Scheduling.LocalizedStrings.GetString(74268));
-            this.viewDayItem.Click += new System.EventHandler(this.OnRefreshViewClick);
+            this.viewDayItem.Click += new System.EventHandler(this.OnMoveBackwardClick);
             // 
             // viewWeekItem
             // 
             this.viewWeekItem.Image = Scheduling.SchedulerResources.nav_right_green1;
             this.viewWeekItem.Name = Scheduling.LocalizedStrings.GetString(74331);
             resources.ApplyResources(this.viewWeekItem, Scheduling.LocalizedStrings.GetString(74331));
-            this.viewWeekItem.Click += new System.EventHandler(this.OnPasteClick);
+            this.viewWeekItem.Click += new System.EventHandler(this.OnMoveForwardClick);
             // 
             // mainToolStrip
             // 
@@ -648,7 +648,7 @@ namespace Brividor.WeeklyScheduleControl
             this.savedSearchesButton.Image = Scheduling.SchedulerResources.search;
             resources.ApplyResources(this.savedSearchesButton, Scheduling.LocalizedStrings.GetString(75313));
             this.savedSearchesButton.Name = Scheduling.LocalizedStrings.GetString(75313);
-            this.savedSearchesButton.ButtonClick += new System.EventHandler(this.OnClearFilterClick);
+            this.savedSearchesButton.ButtonClick += new System.EventHandler(this.OnFindAppointmentsClick);
             // 
             // printSetupItem
             // 
@@ -667,7 +667,7 @@ namespace Brividor.WeeklyScheduleControl
             this.languageItem.Image = Scheduling.SchedulerResources.reload;
             this.languageItem.Name = Scheduling.LocalizedStrings.GetString(75470);
             resources.ApplyResources(this.languageItem, Scheduling.LocalizedStrings.GetString(75470));
-            this.languageItem.Click += new System.EventHandler(this.OnApplyFilterClick);
+            this.languageItem.Click += new System.EventHandler(this.OnFindAppointmentsAgainClick);
             // 
             // languageSeparatorThree
             // 
@@ -722,7 +722,7 @@ namespace Brividor.WeeklyScheduleControl
             resources.ApplyResources(this.navRightButton, Scheduling.LocalizedStrings.GetString(75942));
             this.navRightButton.Name = Scheduling.LocalizedStrings.GetString(75942);
             this.navRightButton.Overflow = ToolStripItemOverflow.Never;
-            this.navRightButton.Click += new System.EventHandler(this.OnPasteClick);
+            this.navRightButton.Click += new System.EventHandler(this.OnMoveForwardClick);
             // 
             // backButton
             // 
@@ -741,7 +741,7 @@ namespace Brividor.WeeklyScheduleControl
             resources.ApplyResources(this.exportButton, Scheduling.LocalizedStrings.GetString(76028));
             this.exportButton.Name = Scheduling.LocalizedStrings.GetString(76028);
             this.exportButton.Overflow = ToolStripItemOverflow.Never;
-            this.exportButton.Click += new System.EventHandler(this.OnRefreshViewClick);
+            this.exportButton.Click += new System.EventHandler(this.OnMoveBackwardClick);
             // 
             // gridSeparatorTwo
             // 
@@ -907,14 +907,14 @@ namespace Brividor.WeeklyScheduleControl
             this.copyMenuItem.Image = Scheduling.SchedulerResources.Week;
             this.copyMenuItem.Name = Scheduling.LocalizedStrings.GetString(77121);
             resources.ApplyResources(this.copyMenuItem, Scheduling.LocalizedStrings.GetString(77121));
-            this.copyMenuItem.Click += new System.EventHandler(this.OnClearColourFromMenuClick);
+            this.copyMenuItem.Click += new System.EventHandler(this.OnPrintWeekAllLocationsClick);
             // 
             // pasteMenuItem
             // 
             this.pasteMenuItem.Image = Scheduling.SchedulerResources.GoToDay;
             this.pasteMenuItem.Name = Scheduling.LocalizedStrings.GetString(77210);
             resources.ApplyResources(this.pasteMenuItem, Scheduling.LocalizedStrings.GetString(77210));
-            this.pasteMenuItem.Click += new System.EventHandler(this.OnClearColourClick);
+            this.pasteMenuItem.Click += new System.EventHandler(this.OnPrintDayAllLocationsClick);
             // 
             // cutMenuItem
             // 
@@ -930,14 +930,14 @@ namespace Brividor.WeeklyScheduleControl
             this.selectAllMenuItem.Image = Scheduling.SchedulerResources.Week;
             this.selectAllMenuItem.Name = Scheduling.LocalizedStrings.GetString(77376);
             resources.ApplyResources(this.selectAllMenuItem, Scheduling.LocalizedStrings.GetString(77376));
-            this.selectAllMenuItem.Click += new System.EventHandler(this.OnColourNameChanged);
+            this.selectAllMenuItem.Click += new System.EventHandler(this.OnShowControlImageClick);
             // 
             // deleteMenuItem
             // 
             this.deleteMenuItem.Image = Scheduling.SchedulerResources.GoToDay;
             this.deleteMenuItem.Name = Scheduling.LocalizedStrings.GetString(77467);
             resources.ApplyResources(this.deleteMenuItem, Scheduling.LocalizedStrings.GetString(77467));
-            this.deleteMenuItem.Click += new System.EventHandler(this.OnColourIndexChanged);
+            this.deleteMenuItem.Click += new System.EventHandler(this.OnPrintDayViewClick);
             // 
             // slotMenuSeparatorOne
             // 
@@ -961,14 +961,14 @@ namespace Brividor.WeeklyScheduleControl
             this.blockMenuCreate.Image = Scheduling.SchedulerResources.nav_left_blue1;
             this.blockMenuCreate.Name = Scheduling.LocalizedStrings.GetString(77745);
             resources.ApplyResources(this.blockMenuCreate, Scheduling.LocalizedStrings.GetString(77745));
-            this.blockMenuCreate.Click += new System.EventHandler(this.OnRefreshViewClick);
+            this.blockMenuCreate.Click += new System.EventHandler(this.OnMoveBackwardClick);
             // 
             // blockMenuEdit
             // 
             this.blockMenuEdit.Image = Scheduling.SchedulerResources.nav_right_blue1;
             this.blockMenuEdit.Name = Scheduling.LocalizedStrings.GetString(77796);
             resources.ApplyResources(this.blockMenuEdit, Scheduling.LocalizedStrings.GetString(77796));
-            this.blockMenuEdit.Click += new System.EventHandler(this.OnPasteClick);
+            this.blockMenuEdit.Click += new System.EventHandler(this.OnMoveForwardClick);
             // 
             // blockMenu
             // 
@@ -1053,14 +1053,14 @@ namespace Brividor.WeeklyScheduleControl
             this.slotMenuBook.Image = Scheduling.SchedulerResources.nav_left_green1;
             this.slotMenuBook.Name = Scheduling.LocalizedStrings.GetString(78473);
             resources.ApplyResources(this.slotMenuBook, Scheduling.LocalizedStrings.GetString(78473));
-            this.slotMenuBook.Click += new System.EventHandler(this.OnRefreshViewClick);
+            this.slotMenuBook.Click += new System.EventHandler(this.OnMoveBackwardClick);
             // 
             // slotMenuRepeat
             // 
             this.slotMenuRepeat.Image = Scheduling.SchedulerResources.nav_right_green1;
             this.slotMenuRepeat.Name = Scheduling.LocalizedStrings.GetString(78534);
             resources.ApplyResources(this.slotMenuRepeat, Scheduling.LocalizedStrings.GetString(78534));
-            this.slotMenuRepeat.Click += new System.EventHandler(this.OnPasteClick);
+            this.slotMenuRepeat.Click += new System.EventHandler(this.OnMoveForwardClick);
             // 
             // dayMenu
             // 
