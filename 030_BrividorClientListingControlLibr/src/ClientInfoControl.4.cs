@@ -210,7 +210,7 @@ namespace Brividor.ClientListingControlLibrary
             comboBoxLinkCategory.Items.AddRange( priceLists.ToArray() );
             isFiscalCodeValid = oldIgnoreEvents;
         }
-        private void OnPlaceholderEvent1(object sender, EventArgs e)
+        private void OnLinkCategoryDropDownClosed(object sender, EventArgs e)
         {
         }
         private void SetDiscountExpiration(DateTime value)
@@ -310,7 +310,7 @@ namespace Brividor.ClientListingControlLibrary
                 SelectSchedule(true);
         }
 
-        private void OnPlaceholderEvent2(object sender, EventArgs e)
+        private void OnPaymentMethodLabelClick(object sender, EventArgs e)
         { }
         private void OnPlaceholderEvent3(object sender, EventArgs e)
         { }
@@ -339,7 +339,7 @@ namespace Brividor.ClientListingControlLibrary
                 }
             }
         }
-        private void OnPlaceholderEvent4(object sender, EventArgs e)
+        private void OnScheduleSelectedIndexChanged(object sender, EventArgs e)
         {
         }
 
@@ -490,7 +490,7 @@ namespace Brividor.ClientListingControlLibrary
             }
             rcd.Dispose();
         }
-        private void OnPlaceholderEvent5(object sender, EventArgs e)
+        private void OnLinkDescriptionLabelClick(object sender, EventArgs e)
         {
         }
         private void OnContactSearchChanged(object sender, EventArgs e)

@@ -192,7 +192,7 @@ namespace Brividor.ClientListingControlLibrary
             // 
             resources.ApplyResources(this.labelPaymentMethod, StringPool.ReadPooledString(388));
             this.labelPaymentMethod.Name = StringPool.ReadPooledString(388);
-            this.labelPaymentMethod.Click += new System.EventHandler(this.OnPlaceholderEvent2);
+            this.labelPaymentMethod.Click += new System.EventHandler(this.OnPaymentMethodLabelClick);
             // 
             // comboBoxLinkCategory
             // 
@@ -204,13 +204,13 @@ namespace Brividor.ClientListingControlLibrary
             this.comboBoxLinkCategory.Sorted = true;
             this.comboBoxLinkCategory.DropDown += new System.EventHandler(this.OnDiscountListRefreshClick);
             this.comboBoxLinkCategory.SelectedIndexChanged += new System.EventHandler(this.OnDiscountListChanged);
-            this.comboBoxLinkCategory.DropDownClosed += new System.EventHandler(this.OnPlaceholderEvent1);
+            this.comboBoxLinkCategory.DropDownClosed += new System.EventHandler(this.OnLinkCategoryDropDownClosed);
             // 
             // labelLinkDescription
             // 
             resources.ApplyResources(this.labelLinkDescription, StringPool.ReadPooledString(3179));
             this.labelLinkDescription.Name = StringPool.ReadPooledString(3179);
-            this.labelLinkDescription.Click += new System.EventHandler(this.OnPlaceholderEvent5);
+            this.labelLinkDescription.Click += new System.EventHandler(this.OnLinkDescriptionLabelClick);
             // 
             // pictureBoxSchedule
             // 
@@ -483,7 +483,7 @@ namespace Brividor.ClientListingControlLibrary
             this.scheduleComboBox.Name = StringPool.ReadPooledString(4340);
             this.scheduleComboBox.Sorted = true;
             this.scheduleComboBox.DropDown += new System.EventHandler(this.OnScheduleDropDown);
-            this.scheduleComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPlaceholderEvent4);
+            this.scheduleComboBox.SelectedIndexChanged += new System.EventHandler(this.OnScheduleSelectedIndexChanged);
             this.scheduleComboBox.TextChanged += new System.EventHandler(this.OnPatientTextChanged);
             // 
             // labelLinkOrder

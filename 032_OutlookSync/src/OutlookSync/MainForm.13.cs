@@ -50,7 +50,7 @@ namespace OutlookSync {
 			/// When SkipPrompt is set, the reload refresh is skipped but the title is still
 			/// updated.
 			/// </summary>
-			internal void Refresh2() {
+			internal void RefreshNotice() {
 				if (!SkipPrompt) {
 					ParentForm.RefreshAfterReload(ParentForm, null);
 				}

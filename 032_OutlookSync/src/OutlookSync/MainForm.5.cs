@@ -90,7 +90,7 @@ namespace OutlookSync
             // Invoke marshals the notice refresh to the UI thread, which suggests this method runs
             // on a worker thread; it blocks until the refresh is done and throws if the form
             // handle does not exist yet.
-            this.Invoke(new System.Action(state.Refresh2));
+            this.Invoke(new System.Action(state.RefreshNotice));
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace OutlookSync {
     /// </summary>
     public partial class OutlookSyncForm : System.Windows.Forms.Form {
         
-        private void RunSync2() {
+        private void RunSyncToOutlook() {
             validationErrors.Clear();
             
 

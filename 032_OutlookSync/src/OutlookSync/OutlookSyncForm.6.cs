@@ -613,7 +613,7 @@ namespace OutlookSync
 
         private void HandleRefreshClick(object sender, EventArgs e)
         {
-            RunSync2();
+            RunSyncToOutlook();
         }
 
         private void HandleSyncClick(object sender, EventArgs e)
