@@ -16,7 +16,7 @@ namespace OutlookSync
     public delegate void ResultHandler3(object sender, IntResultArgs7 e);
 
     /// <remarks/>
-    public delegate void ResultHandler4(object sender, AsyncCompletedEventArgs e);
+    public delegate void SendInstallationLogv2CompletedEventHandler(object sender, AsyncCompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler5(object sender, IntResultArgs3 e);
@@ -25,13 +25,13 @@ namespace OutlookSync
     public delegate void ResultHandler6(object sender, IntResultArgs2 e);
 
     /// <remarks/>
-    public delegate void ResultHandler7(object sender, SummaryCompletedEventArgs e);
+    public delegate void SendMailToRecipientCompletedEventHandler(object sender, SendMailToRecipientCompletedEventArgs e);
 
     /// <remarks/>
-    public delegate void ResultHandler8(object sender, AsyncCompletedEventArgs e);
+    public delegate void SendInstallationLogCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
 
     /// <remarks/>
-    public delegate void ResultHandler9(object sender, ContentCompletedEventArgs e);
+    public delegate void LogWebServiceCompletedEventHandler(object sender, LogWebServiceCompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler10(object sender, IntResultArgs6 e);
@@ -40,25 +40,25 @@ namespace OutlookSync
     public delegate void ResultHandler11(object sender, IntResultArgs4 e);
 
     /// <remarks/>
-    public delegate void ResultHandler12(object sender, NameCompletedEventArgs e);
+    public delegate void LogWebServicev2CompletedEventHandler(object sender, LogWebServicev2CompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler13(object sender, IntArrayResultArgs e);
 
     /// <remarks/>
-    public delegate void ResultHandler14(object sender, TextCompletedEventArgs e);
+    public delegate void SendAnythingCompletedEventHandler(object sender, SendAnythingCompletedEventArgs e);
 
     /// <remarks/>
-    public delegate void ResultHandler15(object sender, ValueCompletedEventArgs e);
+    public delegate void SendAnythingViaMailCompletedEventHandler(object sender, SendAnythingViaMailCompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler16(object sender, StringResultArgs e);
 
     /// <remarks/>
-    public delegate void ResultHandler17(object sender, MessageCompletedEventArgs e);
+    public delegate void SendAnythingv2CompletedEventHandler(object sender, SendAnythingv2CompletedEventArgs e);
 
     /// <remarks/>
-    public delegate void ResultHandler18(object sender, AsyncCompletedEventArgs e);
+    public delegate void WhyDoYouUninstallCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler19(object sender, StringResultArgs2 e);
@@ -67,13 +67,13 @@ namespace OutlookSync
     public delegate void ResultHandler20(object sender, BoolResultArgs2 e);
 
     /// <remarks/>
-    public delegate void ResultHandler21(object sender, AsyncCompletedEventArgs e);
+    public delegate void HowWeFoundYouSurveyCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler22(object sender, StringResultArgs4 e);
 
     /// <remarks/>
-    public delegate void ResultHandler23(object sender, AsyncCompletedEventArgs e);
+    public delegate void UpdateGeneralStuffCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
 
     /// <remarks/>
     public delegate void ResultHandler24(object sender, IntResultArgs5 e);
@@ -198,11 +198,11 @@ namespace OutlookSync
     }
 
     /// <remarks/>
-    public partial class SummaryCompletedEventArgs : AsyncCompletedEventArgs
+    public partial class SendMailToRecipientCompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
 
-        internal SummaryCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+        internal SendMailToRecipientCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
             this.results = results;
@@ -220,11 +220,11 @@ namespace OutlookSync
     }
 
     /// <remarks/>
-    public partial class ContentCompletedEventArgs : AsyncCompletedEventArgs
+    public partial class LogWebServiceCompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
 
-        internal ContentCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+        internal LogWebServiceCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
             this.results = results;
@@ -286,11 +286,11 @@ namespace OutlookSync
     }
 
     /// <remarks/>
-    public partial class NameCompletedEventArgs : AsyncCompletedEventArgs
+    public partial class LogWebServicev2CompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
 
-        internal NameCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+        internal LogWebServicev2CompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
             this.results = results;
@@ -330,11 +330,11 @@ namespace OutlookSync
     }
 
     /// <remarks/>
-    public partial class TextCompletedEventArgs : AsyncCompletedEventArgs
+    public partial class SendAnythingCompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
 
-        internal TextCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+        internal SendAnythingCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
             this.results = results;
@@ -352,11 +352,11 @@ namespace OutlookSync
     }
 
     /// <remarks/>
-    public partial class ValueCompletedEventArgs : AsyncCompletedEventArgs
+    public partial class SendAnythingViaMailCompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
 
-        internal ValueCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+        internal SendAnythingViaMailCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
             this.results = results;
@@ -396,11 +396,11 @@ namespace OutlookSync
     }
 
     /// <remarks/>
-    public partial class MessageCompletedEventArgs : AsyncCompletedEventArgs
+    public partial class SendAnythingv2CompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
 
-        internal MessageCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+        internal SendAnythingv2CompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
             this.results = results;

@@ -76,27 +76,27 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
             }
         }
         
-        public event ResultHandler21 HowWeFoundYouSurveyCompleted;
+        public event HowWeFoundYouSurveyCompletedEventHandler HowWeFoundYouSurveyCompleted;
 
-	public event ResultHandler8 SendInstallationLogCompleted;
+	public event SendInstallationLogCompletedEventHandler SendInstallationLogCompleted;
 
-	public event ResultHandler14 SendAnythingCompleted;
+	public event SendAnythingCompletedEventHandler SendAnythingCompleted;
         
-        public event ResultHandler18 WhyDoYouUninstallCompleted;
+        public event WhyDoYouUninstallCompletedEventHandler WhyDoYouUninstallCompleted;
         
-        public event ResultHandler9 LogWebServiceCompleted;
+        public event LogWebServiceCompletedEventHandler LogWebServiceCompleted;
         
-        public event ResultHandler4 SendInstallationLogv2Completed;
+        public event SendInstallationLogv2CompletedEventHandler SendInstallationLogv2Completed;
         
-        public event ResultHandler17 SendAnythingv2Completed;
+        public event SendAnythingv2CompletedEventHandler SendAnythingv2Completed;
         
-        public event ResultHandler12 LogWebServicev2Completed;
+        public event LogWebServicev2CompletedEventHandler LogWebServicev2Completed;
         
-        public event ResultHandler15 SendAnythingViaMailCompleted;
+        public event SendAnythingViaMailCompletedEventHandler SendAnythingViaMailCompleted;
         
-        public event ResultHandler7 SendMailToRecipientCompleted;
+        public event SendMailToRecipientCompletedEventHandler SendMailToRecipientCompleted;
         
-        public event ResultHandler23 UpdateGeneralStuffCompleted;
+        public event UpdateGeneralStuffCompletedEventHandler UpdateGeneralStuffCompleted;
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://www.medpractice.example/HowWeFoundYouSurvey", RequestNamespace="https://www.medpractice.example/", ResponseNamespace="https://www.medpractice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void HowWeFoundYouSurvey(string how, string comment, string who, string when, string hardwareFingerprint, int userCount, bool isServer, string version) {
@@ -200,7 +200,7 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
         private void OnSendAnythingOperationCompleted(object arg) {
             if ((this.SendAnythingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SendAnythingCompleted(this, new TextCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SendAnythingCompleted(this, new SendAnythingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -283,7 +283,7 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
         private void OnLogWebServiceOperationCompleted(object arg) {
             if ((this.LogWebServiceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LogWebServiceCompleted(this, new ContentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.LogWebServiceCompleted(this, new LogWebServiceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -358,7 +358,7 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
         private void OnSendAnythingv2OperationCompleted(object arg) {
             if ((this.SendAnythingv2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SendAnythingv2Completed(this, new MessageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SendAnythingv2Completed(this, new SendAnythingv2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -406,7 +406,7 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
         private void OnLogWebServicev2OperationCompleted(object arg) {
             if ((this.LogWebServicev2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LogWebServicev2Completed(this, new NameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.LogWebServicev2Completed(this, new LogWebServicev2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -436,7 +436,7 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
         private void OnSendAnythingViaMailOperationCompleted(object arg) {
             if ((this.SendAnythingViaMailCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SendAnythingViaMailCompleted(this, new ValueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SendAnythingViaMailCompleted(this, new SendAnythingViaMailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -468,7 +468,7 @@ namespace Brividor.DoctorsOffice.it.doctorsoffice.www {
         private void OnSendMailToRecipientOperationCompleted(object arg) {
             if ((this.SendMailToRecipientCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SendMailToRecipientCompleted(this, new SummaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SendMailToRecipientCompleted(this, new SendMailToRecipientCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
