@@ -150,7 +150,7 @@ namespace OutlookSync
             resources.ApplyResources(mainToolStrip, ResourceStrings2.GetString(7812));
             mainToolStrip.Name = ResourceStrings2.GetString(7812);
             mainToolStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
-            newButton.Image = (System.Drawing.Image) ImageResources.schedule;
+            newButton.Image = ImageResources.schedule;
             resources.ApplyResources(newButton, ResourceStrings2.GetString(20027));
             newButton.Name = ResourceStrings2.GetString(20027);
             // Overflow.Never keeps this button on the strip when the window is narrow, instead of
@@ -163,14 +163,14 @@ namespace OutlookSync
             resources.ApplyResources(firstSeparator, ResourceStrings2.GetString(9307));
             Brividor.DoctorsOffice.LogHelper.LogApplicationStarting(step.ToString());
             step++;
-            clientsButton.Image = (System.Drawing.Image) ResourceStrings.people16;
+            clientsButton.Image = ResourceStrings.people16;
             resources.ApplyResources(clientsButton, ResourceStrings2.GetString(20074));
             clientsButton.Name = ResourceStrings2.GetString(20074);
             clientsButton.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
             clientsButton.Click += this.OpenClientListing;
             secondSeparator.Name = ResourceStrings2.GetString(8154);
             resources.ApplyResources(secondSeparator, ResourceStrings2.GetString(8154));
-            medicalVisitButton.Image = (System.Drawing.Image) ResourceStrings.clipboard;
+            medicalVisitButton.Image = ResourceStrings.clipboard;
             resources.ApplyResources(medicalVisitButton, ResourceStrings2.GetString(20119));
             medicalVisitButton.Name = ResourceStrings2.GetString(20119);
             medicalVisitButton.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -185,7 +185,7 @@ namespace OutlookSync
             // what split it into groups.
             fileDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[]{tileMenuItem, helpMenuItem, toolsMenuItem, manualMenuItem, prestationsMenuItem, toolsSeparator, closeAllMenuItem, fileExitMenuItem,
             notesMenuItem, windowMenuSeparator, languageMenuItem, optionsMenuItem, cascadeMenuItem, helpMenuSeparator, themeMenuItem, licenseMenuItem, registerMenuItem});
-            fileDropDownButton.Image = (System.Drawing.Image) ImageResources.help2;
+            fileDropDownButton.Image = ImageResources.help2;
             resources.ApplyResources(fileDropDownButton, ResourceStrings2.GetString(20160));
             fileDropDownButton.Name = ResourceStrings2.GetString(20160);
             Brividor.DoctorsOffice.LogHelper.LogApplicationStarting(step.ToString());
@@ -196,19 +196,19 @@ namespace OutlookSync
             tileMenuItem.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(tileMenuItem, ResourceStrings2.GetString(20199));
             tileMenuItem.Name = ResourceStrings2.GetString(20199);
-            helpMenuItem.Image = (System.Drawing.Image) ResourceStrings.help;
+            helpMenuItem.Image = ResourceStrings.help;
             helpMenuItem.Name = ResourceStrings2.GetString(20274);
             resources.ApplyResources(helpMenuItem, ResourceStrings2.GetString(20274));
             helpMenuItem.Click += this.OnHelpTipsClicked;
-            toolsMenuItem.Image = (System.Drawing.Image) ImageResources.contents;
+            toolsMenuItem.Image = ImageResources.contents;
             toolsMenuItem.Name = ResourceStrings2.GetString(20333);
             resources.ApplyResources(toolsMenuItem, ResourceStrings2.GetString(20333));
             toolsMenuItem.Click += this.OpenOnlineHelp;
-            manualMenuItem.Image = (System.Drawing.Image) ImageResources.magicwand;
+            manualMenuItem.Image = ImageResources.magicwand;
             manualMenuItem.Name = ResourceStrings2.GetString(20380);
             resources.ApplyResources(manualMenuItem, ResourceStrings2.GetString(20380));
             manualMenuItem.Click += this.OpenOptionsDialog;
-            prestationsMenuItem.Image = (System.Drawing.Image) ResourceStrings.gear;
+            prestationsMenuItem.Image = ResourceStrings.gear;
             prestationsMenuItem.Name = ResourceStrings2.GetString(20453);
             resources.ApplyResources(prestationsMenuItem, ResourceStrings2.GetString(20453));
             prestationsMenuItem.Click += this.LaunchExternalProgram;
@@ -230,11 +230,11 @@ namespace OutlookSync
             languageMenuItem.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(languageMenuItem, ResourceStrings2.GetString(20771));
             languageMenuItem.Name = ResourceStrings2.GetString(20771);
-            optionsMenuItem.Image = (System.Drawing.Image) ResourceStrings.information2;
+            optionsMenuItem.Image = ResourceStrings.information2;
             optionsMenuItem.Name = ResourceStrings2.GetString(20848);
             resources.ApplyResources(optionsMenuItem, ResourceStrings2.GetString(20848));
             optionsMenuItem.Click += this.LaunchBackupTool;
-            cascadeMenuItem.Image = (System.Drawing.Image) ResourceStrings.refresh;
+            cascadeMenuItem.Image = ResourceStrings.refresh;
             cascadeMenuItem.Name = ResourceStrings2.GetString(20897);
             resources.ApplyResources(cascadeMenuItem, ResourceStrings2.GetString(20897));
             cascadeMenuItem.Click += this.CheckForUpdates;
@@ -243,11 +243,11 @@ namespace OutlookSync
             themeMenuItem.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(themeMenuItem, ResourceStrings2.GetString(21001));
             themeMenuItem.Name = ResourceStrings2.GetString(21001);
-            licenseMenuItem.Image = (System.Drawing.Image) ImageResources.user_headset;
+            licenseMenuItem.Image = ImageResources.user_headset;
             licenseMenuItem.Name = ResourceStrings2.GetString(21066);
             resources.ApplyResources(licenseMenuItem, ResourceStrings2.GetString(21066));
             licenseMenuItem.Click += this.OpenUserManual;
-            registerMenuItem.Image = (System.Drawing.Image) ImageResources.first_aid;
+            registerMenuItem.Image = ImageResources.first_aid;
             registerMenuItem.Name = ResourceStrings2.GetString(21143);
             resources.ApplyResources(registerMenuItem, ResourceStrings2.GetString(21143));
             registerMenuItem.Click += this.RunExternalTool;
@@ -262,47 +262,47 @@ namespace OutlookSync
             // The order here is the display order of the help drop-down, with the separators
             // between groups.
             helpDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[]{checkUpdatesMenuItem, supportMenuItem, warehouseMenuItem, helpSeparator, aboutMenuItem, warehouseSeparatorTwo, warehouseExtraMenuItem, windowSeparator, updateMenuItem});
-            helpDropDownButton.Image = (System.Drawing.Image) ResourceStrings.options;
+            helpDropDownButton.Image = ResourceStrings.options;
             resources.ApplyResources(helpDropDownButton, ResourceStrings2.GetString(21228));
             helpDropDownButton.Name = ResourceStrings2.GetString(21228);
             helpDropDownButton.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
             // This handler is on the drop-down button itself. It is separate from the Click
             // handlers of the items inside it.
             helpDropDownButton.Click += this.OnPlaceholderClick;
-            checkUpdatesMenuItem.Image = (System.Drawing.Image) ImageResources.ganttchart;
+            checkUpdatesMenuItem.Image = ImageResources.ganttchart;
             checkUpdatesMenuItem.Name = ResourceStrings2.GetString(21285);
             resources.ApplyResources(checkUpdatesMenuItem, ResourceStrings2.GetString(21285));
             checkUpdatesMenuItem.Click += this.OpenManualFolder;
-            supportMenuItem.Image = (System.Drawing.Image) ImageResources.data_gear;
+            supportMenuItem.Image = ImageResources.data_gear;
             supportMenuItem.Name = ResourceStrings2.GetString(21360);
             resources.ApplyResources(supportMenuItem, ResourceStrings2.GetString(21360));
             supportMenuItem.Click += this.ConfirmAndExit;
-            warehouseMenuItem.Image = (System.Drawing.Image) ImageResources.history;
+            warehouseMenuItem.Image = ImageResources.history;
             warehouseMenuItem.Name = ResourceStrings2.GetString(21431);
             resources.ApplyResources(warehouseMenuItem, ResourceStrings2.GetString(21431));
             warehouseMenuItem.Click += this.OnPreferencesClick;
             helpSeparator.Name = ResourceStrings2.GetString(21488);
             resources.ApplyResources(helpSeparator, ResourceStrings2.GetString(21488));
-            aboutMenuItem.Image = (System.Drawing.Image) ImageResources.exchange2;
+            aboutMenuItem.Image = ImageResources.exchange2;
             aboutMenuItem.Name = ResourceStrings2.GetString(21529);
             resources.ApplyResources(aboutMenuItem, ResourceStrings2.GetString(21529));
             aboutMenuItem.Click += this.ShowStartupChoice;
             warehouseSeparatorTwo.Name = ResourceStrings2.GetString(21590);
             resources.ApplyResources(warehouseSeparatorTwo, ResourceStrings2.GetString(21590));
-            warehouseExtraMenuItem.Image = (System.Drawing.Image) ImageResources.branch;
+            warehouseExtraMenuItem.Image = ImageResources.branch;
             warehouseExtraMenuItem.Name = ResourceStrings2.GetString(21631);
             resources.ApplyResources(warehouseExtraMenuItem, ResourceStrings2.GetString(21631));
             warehouseExtraMenuItem.Click += this.OpenHelp;
             windowSeparator.Name = ResourceStrings2.GetString(21706);
             resources.ApplyResources(windowSeparator, ResourceStrings2.GetString(21706));
-            updateMenuItem.Image = (System.Drawing.Image) ImageResources.preferences;
+            updateMenuItem.Image = ImageResources.preferences;
             updateMenuItem.Name = ResourceStrings2.GetString(21747);
             resources.ApplyResources(updateMenuItem, ResourceStrings2.GetString(21747));
             updateMenuItem.Click += this.OnDataRefreshClicked;
             fourthSeparator.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             fourthSeparator.Name = ResourceStrings2.GetString(9346);
             resources.ApplyResources(fourthSeparator, ResourceStrings2.GetString(9346));
-            billingButton.Image = (System.Drawing.Image) ImageResources.billing_small;
+            billingButton.Image = ImageResources.billing_small;
             resources.ApplyResources(billingButton, ResourceStrings2.GetString(21796));
             billingButton.Name = ResourceStrings2.GetString(21796);
             billingButton.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -323,31 +323,31 @@ namespace OutlookSync
             // what runs when it is pressed.
             communicationsButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             communicationsButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            communicationsButton.Image = (System.Drawing.Image) ResourceStrings.user1_message;
+            communicationsButton.Image = ResourceStrings.user1_message;
             resources.ApplyResources(communicationsButton, ResourceStrings2.GetString(21841));
             communicationsButton.Name = ResourceStrings2.GetString(21841);
             communicationsButton.Click += this.FlushChatQueue;
             Brividor.DoctorsOffice.LogHelper.LogApplicationStarting(step.ToString());
             step++;
-            notesButton.Image = (System.Drawing.Image) ResourceStrings.medical_bag;
+            notesButton.Image = ResourceStrings.medical_bag;
             resources.ApplyResources(notesButton, ResourceStrings2.GetString(21880));
             notesButton.Name = ResourceStrings2.GetString(21880);
             notesButton.Click += this.OpenPrestations;
             reportsSeparator.Name = ResourceStrings2.GetString(9385);
             resources.ApplyResources(reportsSeparator, ResourceStrings2.GetString(9385));
-            warehouseButton.Image = (System.Drawing.Image) ImageResources.first_aid_box;
+            warehouseButton.Image = ImageResources.first_aid_box;
             resources.ApplyResources(warehouseButton, ResourceStrings2.GetString(21933));
             warehouseButton.Name = ResourceStrings2.GetString(21933);
             warehouseButton.Click += this.OpenWarehouse;
             themeSeparator.Name = ResourceStrings2.GetString(21982);
             resources.ApplyResources(themeSeparator, ResourceStrings2.GetString(21982));
-            reportsButton.Image = (System.Drawing.Image) ResourceStrings.note_pinned;
+            reportsButton.Image = ResourceStrings.note_pinned;
             resources.ApplyResources(reportsButton, ResourceStrings2.GetString(22023));
             reportsButton.Name = ResourceStrings2.GetString(22023);
             reportsButton.Click += this.OpenStickyNotes;
             notesSeparator.Name = ResourceStrings2.GetString(22064);
             resources.ApplyResources(notesSeparator, ResourceStrings2.GetString(22064));
-            extrasButton.Image = (System.Drawing.Image) ResourceStrings.product2;
+            extrasButton.Image = ResourceStrings.product2;
             resources.ApplyResources(extrasButton, ResourceStrings2.GetString(22103));
             extrasButton.Name = ResourceStrings2.GetString(22103);
             extrasButton.Click += this.OpenExtras;
@@ -355,7 +355,7 @@ namespace OutlookSync
             languageSeparator.Name = ResourceStrings2.GetString(22146);
             resources.ApplyResources(languageSeparator, ResourceStrings2.GetString(22146));
             windowDropDownButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            windowDropDownButton.Image = (System.Drawing.Image) ImageResources.doctor1;
+            windowDropDownButton.Image = ImageResources.doctor1;
             resources.ApplyResources(windowDropDownButton, ResourceStrings2.GetString(22187));
             windowDropDownButton.Name = ResourceStrings2.GetString(22187);
             windowDropDownButton.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -363,10 +363,10 @@ namespace OutlookSync
             // This drop-down gets one menu item followed by a separator. The separator comes last
             // in the list.
             warehouseDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[]{warehouseSubMenuItem, warehouseSeparatorOne});
-            warehouseDropDownButton.Image = (System.Drawing.Image) ResourceStrings.doctors;
+            warehouseDropDownButton.Image = ResourceStrings.doctors;
             resources.ApplyResources(warehouseDropDownButton, ResourceStrings2.GetString(22258));
             warehouseDropDownButton.Name = ResourceStrings2.GetString(22258);
-            warehouseSubMenuItem.Image = (System.Drawing.Image) ResourceStrings.gear;
+            warehouseSubMenuItem.Image = ResourceStrings.gear;
             warehouseSubMenuItem.Name = ResourceStrings2.GetString(22317);
             resources.ApplyResources(warehouseSubMenuItem, ResourceStrings2.GetString(22317));
             warehouseSubMenuItem.Click += this.OnEditDoctorGroupsClick;
@@ -418,7 +418,7 @@ namespace OutlookSync
             statusTimeLabel.BackColor = System.Drawing.SystemColors.Control;
             statusTimeLabel.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
             statusTimeLabel.BorderStyle = System.Windows.Forms.Border3DStyle.Sunken;
-            statusTimeLabel.Image = (System.Drawing.Image) ImageResources.clock;
+            statusTimeLabel.Image = ImageResources.clock;
             statusTimeLabel.Margin = new System.Windows.Forms.Padding(0, 3, 5, 2);
             statusTimeLabel.Name = ResourceStrings2.GetString(22622);
             
@@ -480,16 +480,16 @@ namespace OutlookSync
             // that uses these links must set them before relying on them.
             clientListing.BillingControl = null;
             clientListing.ClientProfileShown = false;
-            clientListing.CustomAction1ButtonImage = (System.Drawing.Image) ResourceStrings.clipboard;
+            clientListing.CustomAction1ButtonImage = ResourceStrings.clipboard;
             clientListing.CustomAction1ButtonText = ResourceStrings2.GetString(22970);
             clientListing.CustomAction1ButtonVisible = true;
-            clientListing.CustomAction2ButtonImage = (System.Drawing.Image) ImageResources.mail;
+            clientListing.CustomAction2ButtonImage = ImageResources.mail;
             clientListing.CustomAction2ButtonText = ResourceStrings2.GetString(23001);
             clientListing.CustomAction2ButtonVisible = true;
-            clientListing.CustomAction4ButtonImage = (System.Drawing.Image) ImageResources.billing_small;
+            clientListing.CustomAction4ButtonImage = ImageResources.billing_small;
             clientListing.CustomAction4ButtonText = ResourceStrings2.GetString(23032);
             clientListing.CustomAction4ButtonVisible = true;
-            clientListing.CustomAction5ButtonImage = (System.Drawing.Image) ResourceStrings.product2;
+            clientListing.CustomAction5ButtonImage = ResourceStrings.product2;
             clientListing.CustomAction5ButtonText = ResourceStrings2.GetString(23063);
             clientListing.CustomAction5ButtonVisible = true;
             // Button 6 is hidden, but its CustomAction6 handler is still attached below. Making
@@ -516,10 +516,10 @@ namespace OutlookSync
             scheduleControl.BillingPermission = true;
             // The location and grid margin properties are byte-typed. Values must fit 0 to 255.
             scheduleControl.CurrentLocation = ((byte) (0));
-            scheduleControl.CustomAction1MenuStripItemImage = (System.Drawing.Image) ImageResources.clipboard_32;
+            scheduleControl.CustomAction1MenuStripItemImage = ImageResources.clipboard_32;
             scheduleControl.CustomAction1MenuStripItemText = ResourceStrings2.GetString(22970);
             scheduleControl.CustomAction1MenuStripItemVisible = true;
-            scheduleControl.CustomAction2MenuStripItemImage = (System.Drawing.Image) ImageResources.billing_small;
+            scheduleControl.CustomAction2MenuStripItemImage = ImageResources.billing_small;
             scheduleControl.CustomAction2MenuStripItemText = ResourceStrings2.GetString(23001);
             scheduleControl.CustomAction2MenuStripItemVisible = true;
             scheduleControl.CustomClientName = "";

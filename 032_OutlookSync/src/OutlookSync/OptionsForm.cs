@@ -725,7 +725,7 @@ namespace OutlookSync
             // magicWand
             // 
             this.magicWand.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.magicWand.Image = ((System.Drawing.Image)(ImageResources.magicwand));
+            this.magicWand.Image = ImageResources.magicwand;
             resources.ApplyResources(this.magicWand, "magicWand");
             this.magicWand.Name = "magicWand";
             this.magicWand.TabStop = false;
@@ -833,7 +833,7 @@ namespace OutlookSync
             // editLocationBtn
             // 
             resources.ApplyResources(this.editLocationBtn, "editLocationBtn");
-            this.editLocationBtn.Image = ((System.Drawing.Image)(ImageResources.edit));
+            this.editLocationBtn.Image = ImageResources.edit;
             this.editLocationBtn.Name = "editLocationBtn";
             this.editLocationBtn.UseVisualStyleBackColor = true;
             this.editLocationBtn.Click += new System.EventHandler(this.editLocationButton_Click);
@@ -878,7 +878,7 @@ namespace OutlookSync
             // deleteLocationBtn
             // 
             resources.ApplyResources(this.deleteLocationBtn, "deleteLocationBtn");
-            this.deleteLocationBtn.Image = ((System.Drawing.Image)(ImageResources.navigate_minus));
+            this.deleteLocationBtn.Image = ImageResources.navigate_minus;
             this.deleteLocationBtn.Name = "deleteLocationBtn";
             this.deleteLocationBtn.UseVisualStyleBackColor = true;
             this.deleteLocationBtn.Click += new System.EventHandler(this.deleteLocationButton_Click);
@@ -905,7 +905,7 @@ namespace OutlookSync
             // addLocationButton
             // 
             resources.ApplyResources(this.addLocationButton, "addLocationButton");
-            this.addLocationButton.Image = ((System.Drawing.Image)(ImageResources.AddIconSmall));
+            this.addLocationButton.Image = ImageResources.AddIconSmall;
             this.addLocationButton.Name = "addLocationButton";
             this.addLocationButton.UseVisualStyleBackColor = true;
             this.addLocationButton.Click += new System.EventHandler(this.addLocationButton_Click);
@@ -1725,7 +1725,7 @@ namespace OutlookSync
             // magicWand1
             // 
             this.magicWand1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.magicWand1.Image = ((System.Drawing.Image)(ImageResources.magicwand));
+            this.magicWand1.Image = ImageResources.magicwand;
             resources.ApplyResources(this.magicWand1, "magicWand1");
             this.magicWand1.Name = "magicWand1";
             this.magicWand1.TabStop = false;

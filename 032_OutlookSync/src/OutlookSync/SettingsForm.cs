@@ -162,8 +162,8 @@ namespace OutlookSync
       ImageList imageList = new ImageList();
       imageList.ImageSize = new Size(16, 16);
       imageList.ColorDepth = ColorDepth.Depth32Bit;
-      imageList.Images.Add((Image) ImageResources.data);
-      imageList.Images.Add((Image) ResourceStrings.doctors);
+      imageList.Images.Add(ImageResources.data);
+      imageList.Images.Add(ResourceStrings.doctors);
       this.advancedTabControl.ImageList = imageList;
       for (int index = 0; index < this.advancedTabControl.TabCount; ++index)
         this.advancedTabControl.TabPages[index].ImageIndex = index;
@@ -752,7 +752,7 @@ namespace OutlookSync
       resources.ApplyResources((object) this.similarUsersLabel, ResourceStrings2.GetString(7072));
       this.similarUsersLabel.Name = ResourceStrings2.GetString(7072);
       resources.ApplyResources((object) this.similarUsersPictureBox, ResourceStrings2.GetString(1107));
-      this.similarUsersPictureBox.Image = (Image) ImageResources.preferences1;
+      this.similarUsersPictureBox.Image = ImageResources.preferences1;
       this.similarUsersPictureBox.Name = ResourceStrings2.GetString(1107);
       this.similarUsersPictureBox.TabStop = false;
       this.storageGroupBox.Controls.Add((Control) this.storageLabel);
@@ -763,7 +763,7 @@ namespace OutlookSync
       resources.ApplyResources((object) this.storageLabel, ResourceStrings2.GetString(39980));
       this.storageLabel.Name = ResourceStrings2.GetString(39980);
       resources.ApplyResources((object) this.storagePictureBox, ResourceStrings2.GetString(1149));
-      this.storagePictureBox.Image = (Image) ImageResources.harddisk;
+      this.storagePictureBox.Image = ImageResources.harddisk;
       this.storagePictureBox.Name = ResourceStrings2.GetString(1149);
       this.storagePictureBox.TabStop = false;
       this.generalGroupBox.Controls.Add((Control) this.queueChatMessagesCheckBox);
@@ -782,7 +782,7 @@ namespace OutlookSync
       this.instantMessageSoundCheckBox.Name = ResourceStrings2.GetString(40065);
       this.instantMessageSoundCheckBox.UseVisualStyleBackColor = true;
       this.logoPictureBox.BorderStyle = BorderStyle.Fixed3D;
-      this.logoPictureBox.Image = (Image) ImageResources.doctorsoffice2014_new_300x59;
+      this.logoPictureBox.Image = ImageResources.doctorsoffice2014_new_300x59;
       resources.ApplyResources((object) this.logoPictureBox, ResourceStrings2.GetString(904));
       this.logoPictureBox.Name = ResourceStrings2.GetString(904);
       this.logoPictureBox.TabStop = false;
