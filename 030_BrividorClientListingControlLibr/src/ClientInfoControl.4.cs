@@ -293,7 +293,7 @@ namespace Brividor.ClientListingControlLibrary
                 scheduleComboBox.Items.Clear();
                 foreach(Schedule s in LoadScheduleList())
                 {
-                    int dummy = scheduleComboBox.Items.Add(s);
+                    scheduleComboBox.Items.Add(s);
                 }
             }
             foreach(Schedule s in scheduleComboBox.Items)
@@ -327,7 +327,7 @@ namespace Brividor.ClientListingControlLibrary
             scheduleComboBox.Items.Clear();
             foreach (Schedule s in LoadScheduleList())
             {
-                int dummy = scheduleComboBox.Items.Add(s);
+                scheduleComboBox.Items.Add(s);
             }
 
             foreach (Schedule s in scheduleComboBox.Items)
@@ -403,7 +403,7 @@ namespace Brividor.ClientListingControlLibrary
 
                 foreach (ReferralLevel sub in toUse.SubLevels)
                 {
-                    int dummy = referralComboBox.Items.Add(sub);
+                    referralComboBox.Items.Add(sub);
                 }
             }
             else
@@ -422,7 +422,7 @@ namespace Brividor.ClientListingControlLibrary
 
                 foreach (ReferralLevel lvl in levels)
                 {
-                    int dummy = referralComboBox.Items.Add(lvl);
+                    referralComboBox.Items.Add(lvl);
                 }
             }
 
@@ -458,7 +458,7 @@ namespace Brividor.ClientListingControlLibrary
                     }
                     if (!found)
                     {
-                        int dummy = referralComboBox.Items.Add(rfd.SelectedReferralLevel);
+                        referralComboBox.Items.Add(rfd.SelectedReferralLevel);
                         referralComboBox.SelectedItem = rfd.SelectedReferralLevel;
                     }
                     SettingPatientIgnoreEvents = false;
@@ -508,7 +508,7 @@ namespace Brividor.ClientListingControlLibrary
                 {
                     // The link holds the current client's ID; nothing prevents adding the same
                     // category twice.
-                    int dummy = categoriesListBox.Items.Add(new PatientCategoryLink()
+                    categoriesListBox.Items.Add(new PatientCategoryLink()
                         {
                             Category = sed.SelectedObject as PatientCategory,
                             PatientID = currentPatient.ID

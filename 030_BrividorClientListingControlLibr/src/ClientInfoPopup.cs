@@ -150,7 +150,7 @@ namespace Brividor.ClientListingControlLibrary
         {
             if (this.clientInfoCtrl1.ClientInfoChanged)
             {
-                var foo = this.clientInfoCtrl1.GetClientInfo();
+                this.clientInfoCtrl1.GetClientInfo();
             }
 
             // Stores the patient in a static field on ClientListingControl, where it is read as
@@ -162,7 +162,7 @@ namespace Brividor.ClientListingControlLibrary
         {
             if (clientInfoCtrl1.ClientInfoChanged)
             {
-                var foo = clientInfoCtrl1.GetClientInfo();
+                clientInfoCtrl1.GetClientInfo();
             }
 
             bool areFieldEmpty = false;

@@ -424,8 +424,7 @@ namespace Brividor.ClientListingControlLibrary
             // back to the enum.
             for (int i = 0; i < Enum.GetValues(typeof(TextPresetTypes)).Length; i++)
             {
-                List<string> temp = clientDatabase.LoadTextPresets((TextPresetTypes)i);
-                clientInfoPanel.SetTextPresets((TextPresetTypes)i, temp.ToArray());
+                clientInfoPanel.SetTextPresets((TextPresetTypes)i, clientDatabase.LoadTextPresets((TextPresetTypes)i).ToArray());
             }
         }
         #endregion

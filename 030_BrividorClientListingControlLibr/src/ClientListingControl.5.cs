@@ -44,7 +44,7 @@ namespace Brividor.ClientListingControlLibrary
             RichEditorForm f = new RichEditorForm();
             f.RTFText = tooltip.Rtf;
             tooltip.Dispose();
-            DialogResult ret = f.ShowDialog();
+            f.ShowDialog();
             f.Dispose();
         }
 

@@ -610,13 +610,10 @@ namespace Brividor.DoctorsOffice.Configuration
 			{
 				return null;
 			}
-			byte[] Binary = (byte[])o;
-			object obj2;
-			MemoryStream serializationStream = new MemoryStream(Binary);
+			MemoryStream serializationStream = new MemoryStream((byte[])o);
 			try
 			{
-				obj2 = binFormat.Deserialize(serializationStream);
-				return obj2;
+				return binFormat.Deserialize(serializationStream);
 			}
 			catch (Exception)
 			{
