@@ -254,7 +254,7 @@ namespace Brividor.ClientListingControlLibrary
                 IHCL.ContactLinks = LoadContactLinks(currentPatient.ID);
                 foreach (ContactLink cl in IHCL.ContactLinks)
                 {
-                    int idx = contactLinksListBox.Items.Add(cl);
+                    contactLinksListBox.Items.Add(cl);
                 }
                 // The company-billing option is shown only for records flagged as a society.
                 billLinkedWithCompanyCheckBox.Visible = currentPatient.IsSociety;

@@ -212,7 +212,7 @@ namespace Brividor.ClientListingControlLibrary
 				{
 					if ( !clientListView.Columns.Contains( doctorColumnHeader ) )
 					{
-						int col = clientListView.Columns.Add( doctorColumnHeader );
+						clientListView.Columns.Add( doctorColumnHeader );
 					}
 				}
 				else if ( !this.isDoctorMenuLocked )

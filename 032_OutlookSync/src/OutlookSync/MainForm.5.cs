@@ -294,7 +294,7 @@ namespace OutlookSync
                 // shown later without rebuilding the menu.
                 item.Visible = tmp.Initialized;
                 item.Click += new EventHandler(OnUserMenuClick);
-                int testInt = communicationsButton.DropDown.Items.Add(item);
+                communicationsButton.DropDown.Items.Add(item);
             }
 
             if (list != null)
@@ -302,7 +302,7 @@ namespace OutlookSync
                 {
                     // The separator is added only when at least one user item exists, so the menu
                     // never starts with a separator.
-                    int testInt = communicationsButton.DropDown.Items.Add(new ToolStripSeparator());
+                    communicationsButton.DropDown.Items.Add(new ToolStripSeparator());
                 }
 
             ToolStripMenuItem itemRefresh = new ToolStripMenuItem(ResourceStrings.RefreshString);
@@ -313,7 +313,7 @@ namespace OutlookSync
             itemRefresh.Tag = 0; // tag it as the "Refresh" button
             itemRefresh.Visible = true;
             itemRefresh.Click += new EventHandler(OnHelpMenuClick);
-            int testInt2 = communicationsButton.DropDown.Items.Add(itemRefresh);
+            communicationsButton.DropDown.Items.Add(itemRefresh);
 
             communicationsButton.Enabled = true;
         }
