@@ -30,20 +30,20 @@ namespace Brividor.ClientListingControlLibrary
         {
             // Used only as an off-screen RTF builder; it is disposed once its Rtf has been copied
             // to the editor form.
-            AdvRichTextBox tooltip = new AdvRichTextBox();
+            AdvRichTextBox rtfBuilder = new AdvRichTextBox();
 
             foreach (Patient p in patientList)
             {
-                tooltip.AppendTextAsRtf(p.Surname + " " + p.Name + Environment.NewLine, clientOptions.ExportNameFont);
+                rtfBuilder.AppendTextAsRtf(p.Surname + " " + p.Name + Environment.NewLine, clientOptions.ExportNameFont);
 
                 string content = p.GetCompleteDetails(clientOptions.ReplaceNewLineWhenExportingToText);
 
-                tooltip.AppendTextAsRtf(content + Environment.NewLine, clientOptions.ExportNormalFont);
+                rtfBuilder.AppendTextAsRtf(content + Environment.NewLine, clientOptions.ExportNormalFont);
             }
 
             RichEditorForm f = new RichEditorForm();
-            f.RTFText = tooltip.Rtf;
-            tooltip.Dispose();
+            f.RTFText = rtfBuilder.Rtf;
+            rtfBuilder.Dispose();
             f.ShowDialog();
             f.Dispose();
         }

@@ -284,15 +284,15 @@ namespace OutlookSync
             communicationsButton.DropDown.Items.Clear();
 
             if (list != null)
-            foreach (ConnectedUser tmp in list)
+            foreach (ConnectedUser user in list)
             {
-                ToolStripMenuItem item = new ToolStripMenuItem(tmp.ScreenName);
+                ToolStripMenuItem item = new ToolStripMenuItem(user.ScreenName);
                 item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 item.Image = ResourceStrings.message;
-                item.Tag = tmp.UserName;
+                item.Tag = user.UserName;
                 // Users that are not yet initialized still get a hidden menu item, so they can be
                 // shown later without rebuilding the menu.
-                item.Visible = tmp.Initialized;
+                item.Visible = user.Initialized;
                 item.Click += new EventHandler(OnUserMenuClick);
                 communicationsButton.DropDown.Items.Add(item);
             }
