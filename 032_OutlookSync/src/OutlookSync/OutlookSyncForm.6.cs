@@ -636,7 +636,7 @@ namespace OutlookSync
             ouDoToCombo.Enabled = true;
             switch (ouDoFromCombo.SelectedIndex)
             {
-                case 9:
+                case (int)Brividor.DoctorsOffice.FromDatePreset.CustomDate:
                     {
                         // free range
                         DateDialog d = new DateDialog();
@@ -648,12 +648,12 @@ namespace OutlookSync
                             ouDoFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), d.Date));
                             doOuCustomDate = d.Date;
                             ouDoFromCombo.Items.RemoveAt(10);
-                            ouDoFromCombo.SelectedIndex = 9;
+                            ouDoFromCombo.SelectedIndex = (int)Brividor.DoctorsOffice.FromDatePreset.CustomDate;
                         }
                         d.Dispose();
                         break;
                     }
-                case 10:
+                case (int)Brividor.DoctorsOffice.FromDatePreset.DontSynchronize:
                     {
                         // current range
                         ouDoToCombo.Enabled = false;

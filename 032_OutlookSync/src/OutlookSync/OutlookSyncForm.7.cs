@@ -27,7 +27,7 @@ namespace OutlookSync
 			// further down, which raises this event again.
 			if(!changeGuard) return;
 			changeGuard = false;
-			if(ouDoToCombo.SelectedIndex == 7)
+			if(ouDoToCombo.SelectedIndex == (int)ToDatePreset.CustomDate)
 			{
 				DateDialog dialog = new DateDialog();
 				if (dialog.ShowDialog() == DialogResult.OK)
@@ -38,7 +38,7 @@ namespace OutlookSync
 					loadedAt = dialog.Date;
 					ouDoToCombo.Items.RemoveAt(8);
 					// Reselect the slot, because removing the selected item clears the selection.
-					ouDoToCombo.SelectedIndex = 7;
+					ouDoToCombo.SelectedIndex = (int)ToDatePreset.CustomDate;
 				}
 				dialog.Dispose();
 			}
@@ -54,7 +54,7 @@ namespace OutlookSync
 			// Every selection re-enables the To combo first; only index 10 turns it off again.
 			doOuToCombo.Enabled = true;
 			
-			if(doOuFromCombo.SelectedIndex == 9)
+			if(doOuFromCombo.SelectedIndex == (int)FromDatePreset.CustomDate)
 			{
 				DateDialog dialog = new DateDialog();
 				
@@ -64,11 +64,11 @@ namespace OutlookSync
 					doOuFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
 					doOuCustomDate = dialog.Date;
 					doOuFromCombo.Items.RemoveAt(10);
-					doOuFromCombo.SelectedIndex = 9;
+					doOuFromCombo.SelectedIndex = (int)FromDatePreset.CustomDate;
 				}
 				dialog.Dispose();
 			}
-			else if(doOuFromCombo.SelectedIndex == 10)
+			else if(doOuFromCombo.SelectedIndex == (int)FromDatePreset.DontSynchronize)
 			{
 				// With the last From preset selected, the To range is not used, so its combo is
 				// locked.
@@ -82,7 +82,7 @@ namespace OutlookSync
 		{
 			if(!changeGuard) return;
 			changeGuard = false;
-			if(doOuToCombo.SelectedIndex == 7)
+			if(doOuToCombo.SelectedIndex == (int)ToDatePreset.CustomDate)
 			{
 				DateDialog dialog = new DateDialog();
 				if (dialog.ShowDialog() == DialogResult.OK)
@@ -90,7 +90,7 @@ namespace OutlookSync
 					doOuToCombo.Items.Insert(7, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
 					loadedAt = dialog.Date;
 					doOuToCombo.Items.RemoveAt(8);
-					doOuToCombo.SelectedIndex = 7;
+					doOuToCombo.SelectedIndex = (int)ToDatePreset.CustomDate;
 				}
 				dialog.Dispose();
 			}
