@@ -23,12 +23,12 @@ namespace Brividor.ModuleTemplateInterface
             }
         }
         /// <summary>
-        /// n must be a valid XML element name, or CreateElement throws.
+        /// name must be a valid XML element name, or CreateElement throws.
         /// </summary>
-        public static void AppendXMLParameter(XmlDocument xmlDoc, XmlElement patientNode, string n, string v)
+        public static void AppendXMLParameter(XmlDocument xmlDoc, XmlElement patientNode, string name, string value)
         {
-            XmlElement e = xmlDoc.CreateElement(n);
-            e.InnerText = v;
+            XmlElement e = xmlDoc.CreateElement(name);
+            e.InnerText = value;
             patientNode.AppendChild(e);
         }
     }
