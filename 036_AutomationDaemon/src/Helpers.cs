@@ -97,14 +97,14 @@ namespace AutomationDaemon
             }
         }
 
-        internal static void LogFakeSms(string v)
+        internal static void LogFakeSms(string text)
         {
-            File.AppendAllText(smsLogFile, v);
+            File.AppendAllText(smsLogFile, text);
         }
 
-        internal static void LogFakeEmail(string v)
+        internal static void LogFakeEmail(string text)
         {
-            File.AppendAllText(emailLogFile, v);
+            File.AppendAllText(emailLogFile, text);
         }
 
         /// <summary>
