@@ -104,8 +104,8 @@ namespace Brividor.Prestations
                 __Prestation.AutoCallbackList.Clear();
                 foreach (ListViewItem item in autoCallbackListView.Items)
                 {
-                    AutoCallback aut = (item.Tag as AutoCallback);
-                    __Prestation.AutoCallbackList.Add(aut);
+                    AutoCallback autoCallback = (item.Tag as AutoCallback);
+                    __Prestation.AutoCallbackList.Add(autoCallback);
                 }
                 
                 return __Prestation;
@@ -472,13 +472,13 @@ namespace Brividor.Prestations
         private void addCallbackButton_Click(object sender, EventArgs e)
         {
             if (prestationList.Count == 0) return;
-            AutoCallback aut = new AutoCallback();
+            AutoCallback autoCallback = new AutoCallback();
             Prestation prestazione = prestationList[0];
-            aut.CallbackPrestationID = prestazione.ID;
-            ListViewItem item = new ListViewItem(aut.DaysLater.ToString());
-            item.Tag = aut;
+            autoCallback.CallbackPrestationID = prestazione.ID;
+            ListViewItem item = new ListViewItem(autoCallback.DaysLater.ToString());
+            item.Tag = autoCallback;
             item.SubItems.Add(prestazione.Name);
-            ListViewItem.ListViewSubItem subItem = item.SubItems.Add(aut.Description);
+            ListViewItem.ListViewSubItem subItem = item.SubItems.Add(autoCallback.Description);
             ListViewItem newitem = autoCallbackListView.Items.Add(item);
             item.Selected = true;
             modified = true;
@@ -489,33 +489,33 @@ namespace Brividor.Prestations
             if (autoCallbackListView.SelectedIndices.Count > 0)
             {
                 ListViewItem item = autoCallbackListView.SelectedItems[0];
-                AutoCallback aut = item.Tag as AutoCallback;
-                SaveAutoCallback(aut, item);
-                item.Tag = aut;
+                AutoCallback autoCallback = item.Tag as AutoCallback;
+                SaveAutoCallback(autoCallback, item);
+                item.Tag = autoCallback;
             }
         }
 
-        private void SaveAutoCallback(AutoCallback aut, ListViewItem currentItem)
+        private void SaveAutoCallback(AutoCallback autoCallback, ListViewItem currentItem)
         {
             if (doctorComboBox.SelectedIndex == -1) return;
-            aut.DaysLater = (int)daysNumericUpDown.Value;
-            aut.CallbackPrestationID = (int) doctorComboBox.SelectedValue;
-            currentItem.SubItems[2].Text = aut.Description = descriptionTextBox.Text;
-            aut.AskConfirmation = chkAskForConfirmation.Checked;
-            currentItem.Tag = aut;
-            currentItem.Text = aut.DaysLater.ToString();
+            autoCallback.DaysLater = (int)daysNumericUpDown.Value;
+            autoCallback.CallbackPrestationID = (int) doctorComboBox.SelectedValue;
+            currentItem.SubItems[2].Text = autoCallback.Description = descriptionTextBox.Text;
+            autoCallback.AskConfirmation = chkAskForConfirmation.Checked;
+            currentItem.Tag = autoCallback;
+            currentItem.Text = autoCallback.DaysLater.ToString();
             currentItem.SubItems[1].Text = doctorComboBox.Text;
             autoCallbackEditGroupBox.Visible = false;
             modified = true;
         }
 
-        private void AutoCallbackForm(AutoCallback aut)
+        private void AutoCallbackForm(AutoCallback autoCallback)
         {
             autoCallbackEditGroupBox.Visible = true;
-            doctorComboBox.SelectedValue = aut.CallbackPrestationID;
-            descriptionTextBox.Text = aut.Description;
-            daysNumericUpDown.Value = aut.DaysLater;
-            chkAskForConfirmation.Checked = aut.AskConfirmation;
+            doctorComboBox.SelectedValue = autoCallback.CallbackPrestationID;
+            descriptionTextBox.Text = autoCallback.Description;
+            daysNumericUpDown.Value = autoCallback.DaysLater;
+            chkAskForConfirmation.Checked = autoCallback.AskConfirmation;
         }
 
         private void autoCallbackListView_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
@@ -594,17 +594,17 @@ namespace Brividor.Prestations
             if (priceListView.SelectedItems.Count == 0) return false;
             DiscountedPrice item = priceListView.SelectedItems[0].Tag as DiscountedPrice;
             if (!CheckIfItsOkToModifyADiscountedPriceInUse.Invoke(item)) return false; 
-            DiscountedPriceDialog ff = new DiscountedPriceDialog(true);
-            ff.SelectedDiscountedPrice = item;
+            DiscountedPriceDialog dialog = new DiscountedPriceDialog(true);
+            dialog.SelectedDiscountedPrice = item;
             bool found = false;
-            if (ff.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 found = true;
                 modified = true;
                 DiscountedPriceToRow(item, priceListView.SelectedItems[0]);
                 PricesToAddOrModify.Add(item);        
             }
-            ff.Dispose();
+            dialog.Dispose();
             return found;
         }
 
