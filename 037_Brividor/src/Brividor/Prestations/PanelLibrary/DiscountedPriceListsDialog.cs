@@ -527,7 +527,7 @@ namespace Brividor.Prestations.PanelLibrary
                 SplashScreen.StatusText = String.Format("database_check_discountedpricelists_{0}_{1}", (i + 1), this.mLists.Count);
                 DiscountedPriceList source= this.mLists[i];
 
-                List<DiscountedPriceList> tbd= new List<DiscountedPriceList>();
+                List<DiscountedPriceList> duplicates= new List<DiscountedPriceList>();
                 for (int n = i + 1; n < this.mLists.Count; n++)
                 {
                     DiscountedPriceList target = this.mLists[n];
@@ -555,7 +555,7 @@ namespace Brividor.Prestations.PanelLibrary
                             if (all_equal)
                             {
                                 //Found a duplicate! (equal is not 100% !)
-                                tbd.Add(target);
+                                duplicates.Add(target);
                                 // Removing the duplicate here keeps it from being used as a source
                                 // in a later outer iteration.
                                 Boolean success = this.mLists.Remove(target); //delete from lists collection
@@ -568,9 +568,9 @@ namespace Brividor.Prestations.PanelLibrary
                 }
 
                 //Cleanup
-                if (tbd.Count != 0)
+                if (duplicates.Count != 0)
                 {
-                    foreach (DiscountedPriceList toBeDeleted in tbd)
+                    foreach (DiscountedPriceList toBeDeleted in duplicates)
                     {
                         SplashScreen.StatusText = String.Format("database_check_discountedpricelists_{0}_{1}_2", (i + 1), this.mLists.Count);
                         // Each duplicate found for this source is folded into it in the database.
