@@ -230,12 +230,12 @@ namespace Brividor.Prestations.PanelLibrary
 
             ListViewItem LVI = new ListViewItem(P.Name);
             LVI.SubItems.Add(P.TimeMinutes.ToString());
-            ListViewItem.ListViewSubItem ttt = LVI.SubItems.Add(costString);
-            ListViewItem.ListViewSubItem cc = LVI.SubItems.Add(P.Code.ToString());
+            ListViewItem.ListViewSubItem costSubItem = LVI.SubItems.Add(costString);
+            ListViewItem.ListViewSubItem codeSubItem = LVI.SubItems.Add(P.Code.ToString());
             ListViewItem.ListViewSubItem cat = LVI.SubItems.Add(P.Category.Name);
 
             LVI.SubItems.Add(autoCallbacksString);
-            ListViewItem.ListViewSubItem d = LVI.SubItems.Add(P.Description.Replace(EncodedStringTable.DecodeString(94), EncodedStringTable.DecodeString(6380)));
+            ListViewItem.ListViewSubItem descriptionSubItem = LVI.SubItems.Add(P.Description.Replace(EncodedStringTable.DecodeString(94), EncodedStringTable.DecodeString(6380)));
 
             if (feesPermission)
             {
