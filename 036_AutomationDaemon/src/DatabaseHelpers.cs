@@ -1070,7 +1070,7 @@ namespace AutomationDaemon
 			// AutomationRuleDate records when the message was queued, not when it is sent.
 			cmd.Parameters.AddWithValue("@AutomationRuleDate", System.DateTime.Now);
 			cmd.Parameters.AddWithValue("@ScheduledDateTime", scheduleSendDateTime);
-			cmd.Parameters.AddWithValue("@IsEmail", (bool)isEmail);
+			cmd.Parameters.AddWithValue("@IsEmail", isEmail);
 			cmd.Parameters.AddWithValue("@Recipient", recipient);
 
 			cmd.ExecuteNonQuery();
