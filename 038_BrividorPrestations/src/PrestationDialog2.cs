@@ -136,7 +136,7 @@ namespace Brividor.Prestations
                 internetBookingCheckBox.Checked = __Prestation.InternetBooking;
                 doctorFeeCalculationEnabled = false;
                 doctorFeeNumericUpDown.Value = (decimal)__Prestation.DoctorFee;
-                doctorFeePercentageNumericUpDown.Value = (decimal)__Prestation.DoctorFeePercentage;
+                doctorFeePercentageNumericUpDown.Value = __Prestation.DoctorFeePercentage;
                 doctorFeeFixedCostNumericUpDown.Value = (decimal)__Prestation.DoctorFeeFixedCost;
                 if (__Prestation.DoctorFeePercentage != 0)
                 {
