@@ -41,7 +41,7 @@ namespace Brividor.Prestations
         /// Duration is in minutes, e.g. 09:30 with Duration 45 gives 10:15. It is recomputed on
         /// every read, so it follows later changes to DateAndTime or Duration.
         /// </summary>
-        public DateTime End { get { DateTime x = DateAndTime; return x.AddMinutes(Duration); } }
+        public DateTime End { get { return DateAndTime.AddMinutes(Duration); } }
         public bool ToDelete { get { return _ToDelete; } set { _ToDelete = value; } }
         #endregion
     }
