@@ -722,7 +722,7 @@ namespace Brividor.Prestations
             }
             catch (Exception ex)
             {
-                DialogResult dr = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
             finally
             {

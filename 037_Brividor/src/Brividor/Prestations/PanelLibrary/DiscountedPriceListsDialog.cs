@@ -746,7 +746,7 @@ namespace Brividor.Prestations.PanelLibrary
                 }
             }
 
-            DialogResult drr = MessageBox.Show("count of double DiscountedPrices: ");
+            MessageBox.Show("count of double DiscountedPrices: ");
         }
 
         //-------------------------------------------------------------------
