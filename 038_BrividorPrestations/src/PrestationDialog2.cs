@@ -589,7 +589,7 @@ namespace Brividor.Prestations
             dlpf.Dispose();
         }
 
-        private bool button7_MouseDoubleClick()
+        private bool EditSelectedDiscountedPrice()
         {
             if (priceListView.SelectedItems.Count == 0) return false;
             DiscountedPrice item = priceListView.SelectedItems[0].Tag as DiscountedPrice;
@@ -732,7 +732,7 @@ namespace Brividor.Prestations
 
         private void button7_Click(object sender, EventArgs e)
         {
-            button7_MouseDoubleClick();
+            EditSelectedDiscountedPrice();
         }
 
         private void button9_Click(object sender, EventArgs e)
@@ -803,7 +803,7 @@ namespace Brividor.Prestations
 
         private void priceListView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            bool result = button7_MouseDoubleClick();
+            bool result = EditSelectedDiscountedPrice();
         }
 
         private void removeAllDiscountsButton_Click(object sender, EventArgs e)
