@@ -1,8 +1,0 @@
-using System.Windows.Forms;
-
-namespace Brividor.ClientListingControlLibrary
-{
-    public partial class ClientInfoControl : UserControl
-    {
-    }
-}
