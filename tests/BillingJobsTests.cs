@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    // The billing jobs from the billing control, made and joined as MainForm joins it (MainForm.3.cs), against
+    // The billing jobs from the billing control, made and joined as MainForm joins it (MainForm.Panels.cs), against
     // the SQL Server stand-in on 2301. Where the README lists a hidden-string stop, the job is not tried past it.
     [Collection("Forms")]
     public class BillingJobsTests
@@ -48,7 +48,7 @@ namespace Brividor.Tests
             return billingControl;
         }
 
-        /// <summary>The control joined to the database as MainForm.3.cs joins it. SetupBillNumberings stops at
+        /// <summary>The control joined to the database as MainForm.Panels.cs joins it. SetupBillNumberings stops at
         /// the bill printer's hidden registry key (README), after the numbering, its options and the bill
         /// grid are set up.</summary>
         private static BillingControl JoinBillingControl(MainDatabase database)

@@ -14,7 +14,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     // A visit's images as the visit control shows them: the thumbnail bar and the slide exporter. Storing a new media
-    // (VisitsDatabase.4.cs:262) and the picture panel that prints an image (PicturePanel.cs:129) stop at hidden names.
+    // (VisitsDatabase.MediaAndSettings.cs:262) and the picture panel that prints an image (PicturePanel.cs:129) stop at hidden names.
     [Collection("Forms")]
     public class ImagesJobsTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     // The patient jobs from the listing control that the user works, joined to MainDatabase as MainForm joins it
-    // (MainForm.3.cs), against the SQL Server stand-in on 2301.
+    // (MainForm.Panels.cs), against the SQL Server stand-in on 2301.
     public class PatientJobsTests
     {
         internal static ClientListingControl OpenListing(out MainDatabase mainDB)

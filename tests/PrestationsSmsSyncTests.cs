@@ -22,13 +22,13 @@ using ClickATellOptions = Brividor.ClickATellProviderGateway.Options;
 
 namespace Brividor.Tests
 {
-    // Prestations, SMS reminders and sync, joined as MainForm (MainForm.3.cs, MainForm.4.cs) joins them,
+    // Prestations, SMS reminders and sync, joined as MainForm (MainForm.Panels.cs, MainForm.Configuration.cs) joins them,
     // against the SQL Server stand-in (2301) and the ClickATell provider stand-in (2303, the gateway's proxy).
     [Collection("Forms")]
     public class PrestationsSmsSyncTests
     {
         /// <summary>The schedule control: its constructor stops where the fingerprint check reads its hidden
-        /// registry key (ScheduleControl.2.cs:128); the constructor runs to there on the object.</summary>
+        /// registry key (ScheduleControl.EventsFieldsAndConstructor.cs:128); the constructor runs to there on the object.</summary>
         private static ScheduleControl NewScheduleControl()
         {
             object control = FormatterServices.GetUninitializedObject(typeof(ScheduleControl));
@@ -75,7 +75,7 @@ namespace Brividor.Tests
                 new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1);
             mainDB.ScheduleDB.CreateAppointmentSynchronous(unsent, false);
 
-            // The schedule as MainForm.3.cs joins it (the SMS services need none of the constructor's steps
+            // The schedule as MainForm.Panels.cs joins it (the SMS services need none of the constructor's steps
             // after the fingerprint check).
             ScheduleControl scheduleControl = NewScheduleControl();
             scheduleControl.ScheduleDB = mainDB.ScheduleDB;
@@ -228,7 +228,7 @@ namespace Brividor.Tests
             return (T)parent.Controls.Find(name, true)[0];
         }
 
-        /// <summary>The prestations panel as MainForm.3.cs joins it, for a user with every permission.</summary>
+        /// <summary>The prestations panel as MainForm.Panels.cs joins it, for a user with every permission.</summary>
         private static PrestationsPanelControl NewPrestationsPanel(MainDatabase mainDB)
         {
             PrestationsPanelControl panel = new PrestationsPanelControl();

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    // The sticky notes panel joined to MainDatabase as MainForm joins it (MainForm.3.cs: Initialize, ReloadStickyNotes).
+    // The sticky notes panel joined to MainDatabase as MainForm joins it (MainForm.Panels.cs: Initialize, ReloadStickyNotes).
     public class StickyNotesJobsTests
     {
         private static Brividor.StickyNotesPanel.StickyNotesPanel OpenPanel(MainDatabase mainDB)

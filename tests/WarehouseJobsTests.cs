@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    // The warehouse panel joined as MainForm joins it (MainForm.3.cs), its jobs through the 028 dialogs, against
+    // The warehouse panel joined as MainForm joins it (MainForm.Panels.cs), its jobs through the 028 dialogs, against
     // the SQL Server stand-in on 2301.
     [Collection("Forms")]
     public class WarehouseJobsTests

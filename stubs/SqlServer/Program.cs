@@ -25,7 +25,7 @@ namespace SqlServerStandIn
         {
             int port = int.Parse(Setting(args, "--port", "SQLSTANDIN_PORT", "2301"));
             string schema = Setting(args, "--schema", "SQLSTANDIN_SCHEMA",
-                Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "009_BrividorMedicalCabinetDatabase", "src", "Schema", "MedicalCabinet.sql"));
+                Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "Brividor", "MedicalCabinetDatabase", "Schema", "MedicalCabinet.sql"));
             string data = Setting(args, "--data", "SQLSTANDIN_DATA", Path.Combine(Path.GetTempPath(), "MedicalCabinet.db"));
             // sa's password when the server's master file is made (as SQL Server's setup takes it); later ALTER LOGIN sa changes it.
             string saPassword = Setting(args, "--sa-password", "SQLSTANDIN_SA_PASSWORD", "sa");
