@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part007Tests
+    public class PatientDatabaseLibraryTests
     {
         [Fact]
         public void DeletePatientDialogOpensWithDeleteAsOkAndCloseAsCancel()

@@ -8,7 +8,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     [Collection("Forms")]
-    public class Part038Tests
+    public class PrestationsTests
     {
         private static Prestation NewPrestation(int id, double cost, double doctorFee)
         {

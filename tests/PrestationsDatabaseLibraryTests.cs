@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part015Tests
+    public class PrestationsDatabaseLibraryTests
     {
         // The prestations database as MainDatabase joins it, against the SQL Server stand-in on 2301.
         private static IPrestationsSupplier OpenDatabase()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part003Tests
+    public class StickyNotesPanelTests
     {
         static StickyNoteSettings Note(DateTime when)
         {

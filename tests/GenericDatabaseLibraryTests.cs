@@ -8,7 +8,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     [Collection("Forms")]
-    public class Part024Tests
+    public class GenericDatabaseLibraryTests
     {
         [Fact]
         public void DoctorTablesFollowTheirOwnIndexesAndClientsStayShared()

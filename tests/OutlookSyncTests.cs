@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part032Tests
+    public class OutlookSyncTests
     {
         private static ListViewItem DoctorRow(int doctorIndex, DateTime birthDate)
         {

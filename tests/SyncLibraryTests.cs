@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part017Tests
+    public class SyncLibraryTests
     {
         static Appointment NewAppointment(int doctorIndex)
         {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part026Tests
+    public class SmsProviderGatewayTests
     {
         [Fact]
         public void PhoneNumberGetsInternationalCodeAndDigitsOnly()

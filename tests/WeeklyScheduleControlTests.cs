@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part022Tests
+    public class WeeklyScheduleControlTests
     {
         [Fact]
         public void ColourSwatchIsFilledWithTheBackColourAndFramedWithTheBorderColour()

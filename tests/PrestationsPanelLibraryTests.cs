@@ -8,7 +8,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     [Collection("Forms")]
-    public class Part037Tests
+    public class PrestationsPanelLibraryTests
     {
         [Fact]
         public void CategoriesDialogWritesItsListBackAndPrestationsFindTheirCategory()

@@ -5,8 +5,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    // Rename to .cs once CodiceFiscaleCalculator compiles (it needs Gender from 029).
-    public class Part013CodiceFiscaleTests
+    public class CodiceFiscaleTests
     {
         [Fact]
         public void TaxCodeIsBuiltFromNameDateAndTown()

@@ -5,7 +5,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     [Collection("Forms")]
-    public class Part023Tests
+    public class LabInterfaceLibraryTests
     {
         private static RadioButton Radio(LabFileTestPriceDialog dialog, string name)
         {

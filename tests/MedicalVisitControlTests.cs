@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part006Tests
+    public class MedicalVisitControlTests
     {
         static IComparer Create(string typeName)
         {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Brividor.Tests
 {
     [Collection("Forms")]
-    public class Part010Tests
+    public class BillingControlLibraryTests
     {
         [Fact]
         public void ElectronicInvoiceXmlCarriesTypeNumberAndVatSummary()

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part013Tests
+    public class VelriTraTests
     {
         [Fact]
         public void EasterFollowsTheCalendar()

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part018Tests
+    public class DrugsAndRecipesTests
     {
         [Fact]
         public void NewRecipeIsACopyOfTheDefaultDatedToday()

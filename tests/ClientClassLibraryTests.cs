@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part029Tests
+    public class ClientClassLibraryTests
     {
         [Fact]
         public void PatientIsReadFromAClientsTableRow()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part030Tests
+    public class ClientListingControlLibraryTests
     {
         [Fact]
         public void MergeSwitchTakesTheFinalValueWhenBothSidesHoldOne()

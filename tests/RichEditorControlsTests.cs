@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-	public class Part014Tests
+	public class RichEditorControlsTests
 	{
 		[Fact]
 		public void TemplateParametersAreFoundAndFilled()

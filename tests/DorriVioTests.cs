@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-	public class Part033Tests
+	public class DorriVioTests
 	{
 		[Fact]
 		public void LastMonthPresetSpansThePreviousCalendarMonth()

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part028Tests
+    public class WarehouseClassLibraryTests
     {
         [Fact]
         public void AvailableStockIsAddedMinusRemovedAndCanGoNegative()

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part009Tests
+    public class MedicalCabinetDatabaseTests
     {
         [Fact]
         public void EscapeSQLStringDoublesSingleQuotes()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part019Tests
+    public class ImageToolsLibraryTests
     {
         private static PropertyItem Item(PropertyTagId id, PropertyTagType type, byte[] value)
         {

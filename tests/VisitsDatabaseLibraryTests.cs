@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part016Tests
+    public class VisitsDatabaseLibraryTests
     {
         [Fact]
         public void MediaRowsAreReadBackWithTheirTypeTitleAndTags()

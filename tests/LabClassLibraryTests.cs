@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part027Tests
+    public class LabClassLibraryTests
     {
         [Fact]
         public void LabTestIDsJoinWithCommasForTheTestSearch()

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part031Tests
+    public class IconsProviderTests
     {
         [Fact]
         public void IconIdHoldsOneBitPerIcon()

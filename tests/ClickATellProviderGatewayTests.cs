@@ -5,7 +5,7 @@ using ClickATellOptions = Brividor.ClickATellProviderGateway.Options;
 
 namespace Brividor.Tests
 {
-    public class Part011Tests
+    public class ClickATellProviderGatewayTests
     {
         [Fact]
         public void SendingInTestingModeReportsOkAndRaisesSmsSent()

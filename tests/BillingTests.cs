@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brividor.Tests
 {
-    public class Part008Tests
+    public class BillingTests
     {
         private static BillItem Item(double amount, double vatPercent)
         {
