@@ -436,7 +436,7 @@ namespace Brividor.VelriTra.Office
             {
                 // Worksheet indexes are 1-based, so group 0 goes to sheet 1.
                 Excel.Worksheet worksheet = (Excel.Worksheet)wb.Worksheets[wa_loopIndex + 1];
-                object[,] array = list_arrays[wa_loopIndex];
+                object[,] sheetData = list_arrays[wa_loopIndex];
 
 
                 if (worksheet == null)
@@ -460,8 +460,8 @@ namespace Brividor.VelriTra.Office
 				// override it for the typed columns only.
 				range.NumberFormat = StringTable.Get(1504);
 
-				int rows = array.GetLength(0);
-                int cols = array.GetLength(1);
+				int rows = sheetData.GetLength(0);
+                int cols = sheetData.GetLength(1);
 
 				SplashScreen.StatusText = StringTable.Get(15587);
 				SplashScreen.StartSplashScreen(true, true, true);
@@ -476,7 +476,7 @@ namespace Brividor.VelriTra.Office
                     {
                         try
                         {
-                            ((Excel._Worksheet)worksheet).Cells[r + 1, c + 1] = array[r, c]; //this is superfast
+                            ((Excel._Worksheet)worksheet).Cells[r + 1, c + 1] = sheetData[r, c]; //this is superfast
                         }
                         catch (Exception ex)
                         {
@@ -556,7 +556,7 @@ namespace Brividor.VelriTra.Office
 
                 if (firstRowHeaders)
                 {
-                    ((Excel._Worksheet)worksheet).get_Range(Helpers.GetExcelCellString(1, 1), Helpers.GetExcelCellString(1, array.GetLength(1) + 1)).Font.Bold = true;
+                    ((Excel._Worksheet)worksheet).get_Range(Helpers.GetExcelCellString(1, 1), Helpers.GetExcelCellString(1, sheetData.GetLength(1) + 1)).Font.Bold = true;
                 }
                 excelAppl.Visible = true;
 
