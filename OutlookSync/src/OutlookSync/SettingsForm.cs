@@ -185,10 +185,10 @@ namespace OutlookSync
       }
       // The second query, with true, runs only when the first found other similar users. Its
       // result alone decides whether the warning and the error icons are shown.
-      bool flag = mainForm.Database.AreOtherSimilarUsers(false);
-      this.similarUsersGroupBox.Visible = flag;
+      bool otherSimilarUsers = mainForm.Database.AreOtherSimilarUsers(false);
+      this.similarUsersGroupBox.Visible = otherSimilarUsers;
       bool similarUsers = false;
-      if (flag)
+      if (otherSimilarUsers)
         similarUsers = mainForm.Database.AreOtherSimilarUsers(true);
       this.similarUsersWarningLabel.Visible = similarUsers;
       if (similarUsers)
@@ -278,7 +278,7 @@ namespace OutlookSync
     private void SettingsForm_Load(object sender, EventArgs e)
     {
       // The return value is ignored. A failure to come to the front does not stop the dialog.
-      int num = AppEnvironment.SetForegroundWindow((IntPtr) this.Handle);
+      AppEnvironment.SetForegroundWindow((IntPtr) this.Handle);
     }
 
     [Browsable(false)]
@@ -533,7 +533,7 @@ namespace OutlookSync
       if (this.AppOptions.SyncOptions.GoogleSyncOptions.Enabled)
       {
         // The result of the initialize call is discarded.
-        int num = GoogleSyncHelper.Initialize(this.mainForm.Database, this.AppOptions.SyncOptions.GoogleSyncOptions) ? 1 : 0;
+        GoogleSyncHelper.Initialize(this.mainForm.Database, this.AppOptions.SyncOptions.GoogleSyncOptions);
       }
       else
         GoogleSyncHelper.Close();
