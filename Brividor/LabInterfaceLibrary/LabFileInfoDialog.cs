@@ -283,12 +283,12 @@ namespace Brividor.LabInterfaceLibrary
 			}
 
 			// controllo numero
-			int num = 0;
-			bool tryparse = int.TryParse(cbLabNumber.Text, out num);
+			int labNumber = 0;
+			bool tryparse = int.TryParse(cbLabNumber.Text, out labNumber);
 
-			// A failed parse leaves num at 0, so empty or non-numeric text and a typed 0 are all
+			// A failed parse leaves labNumber at 0, so empty or non-numeric text and a typed 0 are all
 			// rejected by this single check.
-			if (num == 0)
+			if (labNumber == 0)
 			{
 				this.DialogResult = DialogResult.None;
 				this.ep.SetError(this.cbLabNumber, Strings.SelezionareNumero);
@@ -318,7 +318,7 @@ namespace Brividor.LabInterfaceLibrary
 
 			
 			// controllo se il numero e la data sono disponibili
-			this.Number = num;
+			this.Number = labNumber;
 			this.Date = dpLabDate.Value.Date;
 			this.LabLocation = (cbLabLocation.SelectedItem as LabLocation);
 
