@@ -451,7 +451,7 @@ namespace Brividor.MedicalVisitControl
 		/// </summary>
 		private string SubstituteLinksWithImages(string theText)
 			{
-			StringBuilder text = new StringBuilder();
+			StringBuilder result = new StringBuilder();
 			string stringBase = Brividor.VisitCustomFormsLibrary.Strings.LinkPrefix;
 			string stringEnd = Brividor.VisitCustomFormsLibrary.Strings.LinkSuffix;
 			int lenBase = stringBase.Length;
@@ -502,15 +502,15 @@ namespace Brividor.MedicalVisitControl
 					// Copies the text from start up to the beginning of the prefix, so the link
 					// markup itself is dropped.
 					string firstPart = theText.Substring(start, n1 - lenBase - start);
-					text = text.Append(firstPart);
+					result = result.Append(firstPart);
 
 					if (options.insertDescriptionWhenSubstitutingLinksWithImages)
 						{
 						string secondPart = theText.Substring(n1, n2 - n1);
-						text = text.Append(secondPart);
+						result = result.Append(secondPart);
 						}
 
-					text = text.Append(Brividor.VisitCustomFormsLibrary.Strings.RemovedImage);
+					result = result.Append(Brividor.VisitCustomFormsLibrary.Strings.RemovedImage);
 
 					try
 						{
@@ -554,7 +554,7 @@ namespace Brividor.MedicalVisitControl
 						rtb.Text = "";
 						rtb.InsertImage(im);
 						string imageRtf = rtb.Rtf;
-						text = text.Append(imageRtf);
+						result = result.Append(imageRtf);
 						im.Dispose();
 						}
 					catch {	}
@@ -575,13 +575,13 @@ namespace Brividor.MedicalVisitControl
 				{
 				// Appends whatever follows the last handled link. When no link was handled, n4 is
 				// still 0, so the whole text is appended.
-				text = text.Append(theText.Substring(n4));
+				result = result.Append(theText.Substring(n4));
 				}
 			catch { }
 
 			rtb.Dispose();
 
-			return text.ToString();
+			return result.ToString();
 			}
 
 		private void OnSubstituteLinksChecked(object sender, EventArgs e)
