@@ -4,5 +4,5 @@ namespace Brividor.DorriVio
 	/// <summary>
 	/// Receives all entered strings at once as one array.
 	/// </summary>
-	public delegate void InsertMultipleStringsHandler(string[] text);
+	public delegate void InsertMultipleStringsHandler(string[] strings);
 }
