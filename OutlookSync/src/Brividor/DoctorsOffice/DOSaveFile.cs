@@ -111,8 +111,8 @@ namespace Brividor.DoctorsOffice {
 
 			int row = 0;
 			// Row 0 is skipped only when its first cell matches the header text.
-			string text = cells[0, 0] != null ? cells[0, 0].ToString() : null;
-			if (string.Compare(text, ResourceStrings2.GetString(30773), true) == 0) {
+			string cellText = cells[0, 0] != null ? cells[0, 0].ToString() : null;
+			if (string.Compare(cellText, ResourceStrings2.GetString(30773), true) == 0) {
 				row = 1;
 			}
 			while (row < rowCount) {
@@ -121,21 +121,21 @@ namespace Brividor.DoctorsOffice {
 				for (int i = 0; i < columnCount; i++) {
 					object obj = cells[row, i];
 					if (obj != null) {
-						text = obj.ToString();
+						cellText = obj.ToString();
 						// Column 2 is the birth date. A numeric cell is reformatted as text so
 						// that ParsePatient's first date format can read it. Non-numeric text is
 						// passed through unchanged.
 						if (i == 2) {
 							try {
 								// The birth date column may hold an OLE Automation date number.
-								double oaDate = double.Parse(text);
+								double oaDate = double.Parse(cellText);
 								DateTime dateTime = DateTime.FromOADate(oaDate);
 								fields[i] = dateTime.ToString(ResourceStrings2.GetString(808));
 							} catch {
-								fields[i] = text;
+								fields[i] = cellText;
 							}
 						} else {
-							fields[i] = text;
+							fields[i] = cellText;
 						}
 					}
 				}
@@ -159,14 +159,14 @@ namespace Brividor.DoctorsOffice {
 		/// </summary>
 		private static Patient ParsePatient(string[] fields) {
 			Patient patient = new Patient();
-			int num = 0;
-			patient.Surname = fields[num++];
-			patient.Name = fields[num++];
+			int fieldIndex = 0;
+			patient.Surname = fields[fieldIndex++];
+			patient.Name = fields[fieldIndex++];
 			if (string.IsNullOrEmpty(patient.Surname)) {
 				return null;
 			}
 			DateTime dateTime = Brividor.ClientClassLibrary.Client.DefaultBirthDate;
-			string text = fields[num++];
+			string birthDateText = fields[fieldIndex++];
 			string[] dateFormats = new string[] {
 				ResourceStrings2.GetString(808),
 				ResourceStrings2.GetString(24077),
@@ -174,34 +174,34 @@ namespace Brividor.DoctorsOffice {
 				ResourceStrings2.GetString(30885)
 			};
 			int formatIndex = 0;
-			bool flag;
+			bool parsed;
 			// The date formats are tried in order, and the first one that matches wins.
 			do {
-				flag = DateTime.TryParseExact(text, dateFormats[formatIndex++], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out dateTime);
-			} while (!flag && formatIndex < dateFormats.Length);
-			if (!flag) {
+				parsed = DateTime.TryParseExact(birthDateText, dateFormats[formatIndex++], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out dateTime);
+			} while (!parsed && formatIndex < dateFormats.Length);
+			if (!parsed) {
 				// Fallback for day/month/year order with '/' or '-' separators. For example,
 				// "5-3-1980" becomes 5 March 1980. Any failure falls back to DefaultBirthDate.
 				try {
-					string[] dateParts = text.Split(new char[] {
+					string[] dateParts = birthDateText.Split(new char[] {
 						'/',
 						'-'
 					});
 					dateTime = new DateTime(int.Parse(dateParts[2]), int.Parse(dateParts[1]), int.Parse(dateParts[0]));
-					flag = true;
+					parsed = true;
 				} catch {
 				}
 			}
-			if (!flag) {
+			if (!parsed) {
 				dateTime = Brividor.ClientClassLibrary.Client.DefaultBirthDate;
 			}
 			patient.BirthDate = dateTime;
-			patient.BirthPlace = fields[num++];
-			string text2 = fields[num++];
+			patient.BirthPlace = fields[fieldIndex++];
+			string genderText = fields[fieldIndex++];
 			// Only the first letter counts: 'F' means female, 'M' male, anything else undefined.
 			// An empty field leaves the gender as it was.
-			if (!string.IsNullOrEmpty(text2)) {
-				char c = text2[0];
+			if (!string.IsNullOrEmpty(genderText)) {
+				char c = genderText[0];
 				switch (c) {
 				case 'F':
 					patient.Gender = Brividor.ClientClassLibrary.Gender.Female;
@@ -214,26 +214,26 @@ namespace Brividor.DoctorsOffice {
 					break;
 				}
 			}
-			patient.Address = fields[num++];
-			patient.PostalCode = fields[num++];
-			patient.City = fields[num++];
-			patient.Province = fields[num++];
-			patient.PhoneNumber = fields[num++];
-			patient.MobileNumber = fields[num++];
-			patient.OfficeNumber = fields[num++];
-			patient.TaxIDNumber = fields[num++];
-			patient.TaxIDNumber2 = fields[num++];
-			patient.SSNumber = fields[num++];
-			patient.OtherID = fields[num++];
-			patient.Email = fields[num++];
-			patient.Profession = fields[num++];
+			patient.Address = fields[fieldIndex++];
+			patient.PostalCode = fields[fieldIndex++];
+			patient.City = fields[fieldIndex++];
+			patient.Province = fields[fieldIndex++];
+			patient.PhoneNumber = fields[fieldIndex++];
+			patient.MobileNumber = fields[fieldIndex++];
+			patient.OfficeNumber = fields[fieldIndex++];
+			patient.TaxIDNumber = fields[fieldIndex++];
+			patient.TaxIDNumber2 = fields[fieldIndex++];
+			patient.SSNumber = fields[fieldIndex++];
+			patient.OtherID = fields[fieldIndex++];
+			patient.Email = fields[fieldIndex++];
+			patient.Profession = fields[fieldIndex++];
 			// Column 18 is skipped.
-			num++;
-			patient.Category = fields[num++];
-			patient.Nationality = fields[num++];
-			string text3 = fields[num++];
-			if (!string.IsNullOrEmpty(text3)) {
-				char c2 = text3[0];
+			fieldIndex++;
+			patient.Category = fields[fieldIndex++];
+			patient.Nationality = fields[fieldIndex++];
+			string personTypeText = fields[fieldIndex++];
+			if (!string.IsNullOrEmpty(personTypeText)) {
+				char c2 = personTypeText[0];
 				// 'P' marks a person and 'S' a society. Other letters leave IsSociety unchanged.
 				switch (c2) {
 				case 'P':
@@ -244,9 +244,9 @@ namespace Brividor.DoctorsOffice {
 					break;
 				}
 			}
-			patient.InsuranceAsl = fields[num++];
-			patient.InsuranceType = fields[num++];
-			patient.InsuranceName = fields[num++];
+			patient.InsuranceAsl = fields[fieldIndex++];
+			patient.InsuranceType = fields[fieldIndex++];
+			patient.InsuranceName = fields[fieldIndex++];
 			return patient;
 		}
 	}
