@@ -37,7 +37,7 @@ namespace Brividor.MedicalCabinetDatabase
 
             // A timeout of 0 means no limit, so a large period can block this call indefinitely.
             command1.CommandTimeout = 0;
-            int num1 = command1.ExecuteNonQuery();
+            int rowsAffected = command1.ExecuteNonQuery();
             command1.Dispose();
 
             // An enum value not listed here writes no fee lines after the first query.
