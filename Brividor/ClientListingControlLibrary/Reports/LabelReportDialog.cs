@@ -157,10 +157,10 @@ namespace Brividor.ClientListingControlLibrary.Reports
 					// Field numbers are 1-based against the profile's lines.
 					// "[PatientDarkTextField:3]" takes Lines[2], and a number past the last line
 					// throws and ends the scan.
-					string text = element.Lines[fieldIdx - 1];
+					string profileLine = element.Lines[fieldIdx - 1];
 
-					preset = preset.Replace(tag + fieldIdx.ToString() + "]", text);
-					i = index + text.Length;
+					preset = preset.Replace(tag + fieldIdx.ToString() + "]", profileLine);
+					i = index + profileLine.Length;
 				}
 				catch
 				{
