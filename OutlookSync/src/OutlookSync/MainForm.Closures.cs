@@ -75,7 +75,7 @@ namespace OutlookSync {
 			}
 		}
 
-		private delegate void PanelRefreshDelegate(bool flag, bool setToolTip);
+		private delegate void PanelRefreshDelegate(bool warning, bool setToolTip);
 
 		/// <summary>
 		/// Drives the asynchronous mail-sender call. State is -1 while running, 0 while waiting on
@@ -99,17 +99,17 @@ namespace OutlookSync {
 
 			System.Runtime.CompilerServices.TaskAwaiter<bool> Awaiter;
 			void System.Runtime.CompilerServices.IAsyncStateMachine.MoveNext() {
-				int num = State;
+				int state = State;
 				MainForm mainForm = ParentForm;
 				bool result;
 				try {
 					System.Runtime.CompilerServices.TaskAwaiter<bool> taskAwaiter;
-					if (num != 0) {
+					if (state != 0) {
 						taskAwaiter = MailSender.SendEmailAsync(HostName, DatabaseName, UserName, Password, mainForm.options, Entries).GetAwaiter();
 						// If the send has not finished, the awaiter is stored and MoveNext
 						// returns. It runs again with State 0 when the send completes.
 						if (!taskAwaiter.IsCompleted) {
-							num = State = 0;
+							state = State = 0;
 							Awaiter = taskAwaiter;
 							Builder.AwaitUnsafeOnCompleted<System.Runtime.CompilerServices.TaskAwaiter<bool>, MainForm.ConnectionCheckStateMachine>(ref taskAwaiter, ref this);
 							return;
@@ -119,7 +119,7 @@ namespace OutlookSync {
 						// kept alive by this struct.
 						taskAwaiter = Awaiter;
 						Awaiter = default(System.Runtime.CompilerServices.TaskAwaiter<bool>);
-						num = State = -1;
+						state = State = -1;
 					}
 					result = taskAwaiter.GetResult();
 				} catch (System.Exception exception) {
