@@ -19,16 +19,16 @@ namespace Brividor.MedicalVisitControl
 		private int AddMediaFile(string shortDescription, bool doImage, string externalImage)
 		{
 			ImageToolsHelper.FileToByteArray(externalImage);
-			string text = EncodedStringTable.ReadString(27168);
+			string mediaTitle = EncodedStringTable.ReadString(27168);
 			string longDescription;
 			string[] tags;
 			try
 			{
 				// Any failure while building the default title leaves the initial text in place.
-				text = Path.GetFileNameWithoutExtension(externalImage);
+				mediaTitle = Path.GetFileNameWithoutExtension(externalImage);
 				if (!string.IsNullOrEmpty(shortDescription))
 				{
-					text = shortDescription + EncodedStringTable.ReadString(3996) + text;
+					mediaTitle = shortDescription + EncodedStringTable.ReadString(3996) + mediaTitle;
 				}
 			}
 			catch
@@ -36,7 +36,7 @@ namespace Brividor.MedicalVisitControl
 			}
 			LogHelper.LogMe(EncodedStringTable.ReadString(27191));
 			MediaPreviewDialog mediaPreviewDialog = new MediaPreviewDialog(null, this.options.RecentMediaTags);
-			mediaPreviewDialog.ShortDescription = text;
+			mediaPreviewDialog.ShortDescription = mediaTitle;
 			if (doImage)
 			{
 				mediaPreviewDialog.MediaPlayerVisible = true;
@@ -52,7 +52,7 @@ namespace Brividor.MedicalVisitControl
 				mediaPreviewDialog.Dispose();
 				return 0;
 			}
-			text = mediaPreviewDialog.ShortDescription;
+			mediaTitle = mediaPreviewDialog.ShortDescription;
 			longDescription = mediaPreviewDialog.LongDescription;
 			tags = mediaPreviewDialog.Tags;
 			// Recent tags are recorded as soon as the dialog is accepted, so they are kept even if
@@ -60,12 +60,12 @@ namespace Brividor.MedicalVisitControl
 			this.options.AddToRecentMediaTags(tags);
 			mediaPreviewDialog.Dispose();
             LogHelper.LogMe(EncodedStringTable.ReadString(27298));
-			string text2 = Path.GetExtension(externalImage).ToLower();
+			string extension = Path.GetExtension(externalImage).ToLower();
 			Image thumb;
 			MediaType mediaType;
 			// The lower-cased extension is checked against ButtonTexts before SectionTitles, so an
 			// extension in both lists becomes Audio.
-			if (Array.IndexOf<string>(this.ButtonTexts, text2) != -1)
+			if (Array.IndexOf<string>(this.ButtonTexts, extension) != -1)
 			{
 				LogHelper.LogMe(EncodedStringTable.ReadString(27387));
 				mediaType = MediaType.Audio;
@@ -73,7 +73,7 @@ namespace Brividor.MedicalVisitControl
 			}
 			else
 			{
-				if (Array.IndexOf<string>(this.SectionTitles, text2) != -1)
+				if (Array.IndexOf<string>(this.SectionTitles, extension) != -1)
 				{
 					LogHelper.LogMe(EncodedStringTable.ReadString(27468));
 					mediaType = MediaType.Video;
@@ -95,7 +95,7 @@ namespace Brividor.MedicalVisitControl
 					}
 				}
 			}
-			int num = 0;
+			int mediaId = 0;
 			Brividor.CommonElleliaHelpers.SplashScreen.StatusText = LocalizedResources.PleaseWaitString;
 			Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen(false, false, false);
 			try
@@ -103,13 +103,13 @@ namespace Brividor.MedicalVisitControl
 				string fileType = "";
 				// Path.GetExtension keeps the leading dot, so ".mp4" is stored as "mp4"; a file
 				// with no extension gets an empty type.
-				if (text2.Length > 0)
+				if (extension.Length > 0)
 				{
-					fileType = text2.Substring(1);
+					fileType = extension.Substring(1);
 				}
 				// The file is read in full here and stored with the thumbnail; a zero ID from the
 				// database means nothing was stored, and the check after the catch relies on that.
-				num = this.database.AddThumbnailAndMediaToVisit(this.currentVisit.ID, this.currentVisit.DoctorIndex, ImageToolsHelper.FileToByteArray(externalImage), thumb, text, longDescription, tags, mediaType, fileType, externalImage);
+				mediaId = this.database.AddThumbnailAndMediaToVisit(this.currentVisit.ID, this.currentVisit.DoctorIndex, ImageToolsHelper.FileToByteArray(externalImage), thumb, mediaTitle, longDescription, tags, mediaType, fileType, externalImage);
 				Brividor.CommonElleliaHelpers.SplashScreen.CloseForm(true);
 			}
 			catch (Exception ex)
@@ -121,11 +121,11 @@ namespace Brividor.MedicalVisitControl
 			}
 			// A zero result, from a failed insert or a cancelled dialog, leaves the visit's media
 			// list and thumbnail bar unchanged.
-			if (num == 0)
+			if (mediaId == 0)
 			{
 				return 0;
 			}
-			VisitMedia visitMedia = new VisitMedia(num, text, thumb, this.currentVisit.ID, this.currentVisit.DateTime, externalImage);
+			VisitMedia visitMedia = new VisitMedia(mediaId, mediaTitle, thumb, this.currentVisit.ID, this.currentVisit.DateTime, externalImage);
 			visitMedia.LongDescription = longDescription;
 			visitMedia.Tags = tags;
 			visitMedia.MediaType = mediaType;
@@ -141,7 +141,7 @@ namespace Brividor.MedicalVisitControl
 			});
 			this.thumbnailBar.AddThumbnail(thumb, visitMedia.Title, label, visitMedia);
 			LogHelper.LogMe(EncodedStringTable.ReadString(27717));
-			return num;
+			return mediaId;
 		}
 
 		/// <summary>
@@ -155,7 +155,7 @@ namespace Brividor.MedicalVisitControl
 			mediaPreviewDialog.ShortDescription = theVisitMedia.Title;
 			mediaPreviewDialog.LongDescription = theVisitMedia.LongDescription;
 			Image image = null;
-			string text = null;
+			string audioVideoFileName = null;
 			if (theVisitMedia.MediaType == MediaType.Image)
 			{
 				image = ImageToolsHelper.ByteArrayToImage(this.database.GetMediaRaw(theVisitMedia.ID));
@@ -185,10 +185,10 @@ namespace Brividor.MedicalVisitControl
 					{
 						// The audio/video temp file must outlive the dialog, so it is deleted only
 						// after ShowDialog returns.
-						text = Path.GetTempFileName();
+						audioVideoFileName = Path.GetTempFileName();
 						byte[] mediaRaw2 = this.database.GetMediaRaw(theVisitMedia.ID);
-						File.WriteAllBytes(text, mediaRaw2);
-						mediaPreviewDialog.AudioVideoFileName = text;
+						File.WriteAllBytes(audioVideoFileName, mediaRaw2);
+						mediaPreviewDialog.AudioVideoFileName = audioVideoFileName;
 					}
 				}
 			}
@@ -199,9 +199,9 @@ namespace Brividor.MedicalVisitControl
 				theVisitMedia.LongDescription = mediaPreviewDialog.LongDescription;
 				theVisitMedia.Tags = mediaPreviewDialog.Tags;
 				this.database.ModifyMedia(theVisitMedia.ID, theVisitMedia.Title, theVisitMedia.LongDescription, theVisitMedia.Tags);
-				bool flag = this.thumbnailBar.ModifyThumbnail(theVisitMedia, theVisitMedia.Title, null);
+				bool modified = this.thumbnailBar.ModifyThumbnail(theVisitMedia, theVisitMedia.Title, null);
 			}
-			// Only one of image and text is ever set, so this disposes whichever resource the
+			// Only one of image and audioVideoFileName is ever set, so this disposes whichever resource the
 			// branch above created.
 			if (image != null)
 			{
@@ -209,9 +209,9 @@ namespace Brividor.MedicalVisitControl
 			}
 			else
 			{
-				if (text != null)
+				if (audioVideoFileName != null)
 				{
-					File.Delete(text);
+					File.Delete(audioVideoFileName);
 				}
 			}
 			mediaPreviewDialog.Dispose();
@@ -229,26 +229,26 @@ namespace Brividor.MedicalVisitControl
 				DialogResult dialogResult = MessageBox.Show(this, LocalizedResources.NoEditorString, LocalizedResources.WarningString, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			string text = this.reportTitle + EncodedStringTable.ReadString(27778);
+			string bmpFileName = this.reportTitle + EncodedStringTable.ReadString(27778);
 			try
 			{
-				string text2 = this.reportTitle + EncodedStringTable.ReadString(27787);
-				File.Delete(text2);
-				bool flag = this.database.SaveMediaFileToDisk(this.currentMediaId, text2);
+				string storedFileName = this.reportTitle + EncodedStringTable.ReadString(27787);
+				File.Delete(storedFileName);
+				bool saved = this.database.SaveMediaFileToDisk(this.currentMediaId, storedFileName);
 				// A Bitmap opened from a file keeps it locked, so it is disposed before that file
 				// is deleted.
-				Bitmap bitmap = new Bitmap(text2);
-				File.Delete(text);
-				bitmap.Save(text, System.Drawing.Imaging.ImageFormat.Bmp);
+				Bitmap bitmap = new Bitmap(storedFileName);
+				File.Delete(bmpFileName);
+				bitmap.Save(bmpFileName, System.Drawing.Imaging.ImageFormat.Bmp);
 				bitmap.Dispose();
-				File.Delete(text2);
+				File.Delete(storedFileName);
 			}
 			catch
 			{
 				// If the export fails the editor is never started.
 				return;
 			}
-			ProcessStartInfo proccessInfoStruct = new ProcessStartInfo(this.options.ExternalImageEditorFileName, EncodedStringTable.ReadString(27796) + text + EncodedStringTable.ReadString(27796));
+			ProcessStartInfo proccessInfoStruct = new ProcessStartInfo(this.options.ExternalImageEditorFileName, EncodedStringTable.ReadString(27796) + bmpFileName + EncodedStringTable.ReadString(27796));
 			Process process = null;
 			Brividor.CommonElleliaHelpers.SplashScreen.StatusText = EncodedStringTable.ReadString(27799);
 			Brividor.CommonElleliaHelpers.SplashScreen.StartSplashScreen(false, false, false);
@@ -259,7 +259,7 @@ namespace Brividor.MedicalVisitControl
 			catch (Exception ex)
 			{
 				LogHelper.LogMe(EncodedStringTable.ReadString(27826) + ex.Message);
-				File.Delete(text);
+				File.Delete(bmpFileName);
 				return;
 			}
 			finally
@@ -272,18 +272,18 @@ namespace Brividor.MedicalVisitControl
 				// WaitForInputIdle throws for a process without a message loop; the empty catch
 				// means the control simply continues, and otherwise it blocks until the editor
 				// exits.
-				bool flag2 = process.WaitForInputIdle();
+				bool inputIdle = process.WaitForInputIdle();
 				process.WaitForExit();
 				process.Dispose();
 			}
 			catch
 			{
 			}
-			byte[] array = null;
+			byte[] encodedImage = null;
 			Image image = null;
 			try
 			{
-				image = this.LoadImageFile(text);
+				image = this.LoadImageFile(bmpFileName);
 				File.Delete(this.reportTitle);
 				if (this.options.ImageSaveFormat == ImageSaveFormat.Png)
 				{
@@ -293,16 +293,16 @@ namespace Brividor.MedicalVisitControl
 				{
 					image.Save(this.reportTitle, System.Drawing.Imaging.ImageFormat.Jpeg);
 				}
-				array = ImageToolsHelper.FileToByteArray(this.reportTitle);
+				encodedImage = ImageToolsHelper.FileToByteArray(this.reportTitle);
 			}
 			catch (Exception ex2)
 			{
 				LogHelper.LogMe(EncodedStringTable.ReadString(27877) + ex2.Message);
-				array = null;
+				encodedImage = null;
 			}
-			// A null array means the edited file could not be loaded or re-encoded; the stored
+			// A null encodedImage means the edited file could not be loaded or re-encoded; the stored
 			// media is left untouched.
-			if (array == null)
+			if (encodedImage == null)
 			{
 				if (image != null)
 				{
@@ -326,7 +326,7 @@ namespace Brividor.MedicalVisitControl
 			// The old entry is found through the thumbnail bar by ID and replaced with a new
 			// VisitMedia that keeps its title and file name and is typed as Image.
 			VisitMedia visitMedia = (VisitMedia)this.thumbnailBar.FindThumbnailByComparer(new MediaIdComparer(), this.currentMediaId);
-			bool flag3 = this.currentVisit.Medias.Remove(visitMedia);
+			bool removed = this.currentVisit.Medias.Remove(visitMedia);
 			// The panel's previous image is disposed before the new one is assigned.
 			if (this.picturePanel.Image != null)
 			{
@@ -334,7 +334,7 @@ namespace Brividor.MedicalVisitControl
 			}
 			this.picturePanel.Image = image;
 			this.picturePanel.SetImageProperties(null);
-			this.database.ModifyThumbnailAndImageToVisit(this.currentMediaId, array, squareThumbnail, visitMedia.Title, visitMedia.LongDescription, visitMedia.Tags);
+			this.database.ModifyThumbnailAndImageToVisit(this.currentMediaId, encodedImage, squareThumbnail, visitMedia.Title, visitMedia.LongDescription, visitMedia.Tags);
 			VisitMedia visitMedia2 = new VisitMedia(this.currentMediaId, visitMedia.Title, squareThumbnail, this.currentVisit.ID, this.currentVisit.DateTime, visitMedia.MediaFileName);
 			visitMedia2.MediaType = MediaType.Image;
 			visitMedia2.LongDescription = visitMedia.LongDescription;
@@ -349,11 +349,11 @@ namespace Brividor.MedicalVisitControl
 				EncodedStringTable.ReadString(16929),
 				visitMedia2.DateTime.ToString(EncodedStringTable.ReadString(16784))
 			});
-			bool flag4 = this.thumbnailBar.ModifyThumbnail(visitMedia, visitMedia2, squareThumbnail, visitMedia.Title, label);
+			bool modified = this.thumbnailBar.ModifyThumbnail(visitMedia, visitMedia2, squareThumbnail, visitMedia.Title, label);
 			try
 			{
 				File.Delete(this.reportTitle);
-				File.Delete(text);
+				File.Delete(bmpFileName);
 			}
 			catch
 			{
@@ -432,7 +432,7 @@ namespace Brividor.MedicalVisitControl
 			{
 				// autoRequestMedia is switched off while the patient's visits load and the saved
 				// value is restored afterwards.
-				bool flag = this.autoRequestMedia;
+				bool savedAutoRequestMedia = this.autoRequestMedia;
 				this.autoRequestMedia = false;
 				// The Memo section is selected before loading and Media after, so the media
 				// section is entered only once the target visit is current.
@@ -444,7 +444,7 @@ namespace Brividor.MedicalVisitControl
 					this.HandleMediaChanged(theMedia);
 				}
 				this.SelectSection(MedicalVisitControlSection.Media);
-				this.autoRequestMedia = flag;
+				this.autoRequestMedia = savedAutoRequestMedia;
 			}
 		}
 
@@ -487,10 +487,10 @@ namespace Brividor.MedicalVisitControl
 		{
 			List<ListViewItem> list = new List<ListViewItem>();
 			List<int> list2 = new List<int>();
-			ListViewItem[] array = selectedListViewItems;
-			for (int i = 0; i < array.Length; i++)
+			ListViewItem[] items = selectedListViewItems;
+			for (int i = 0; i < items.Length; i++)
 			{
-				ListViewItem listViewItem = array[i];
+				ListViewItem listViewItem = items[i];
 				// Every item's Tag must be a VisitMedia, or the cast throws.
 				VisitMedia visitMedia = (VisitMedia)listViewItem.Tag;
 				list2.Add(visitMedia.ID);
