@@ -74,11 +74,11 @@ namespace Brividor.Billing.BillingControlLibrary
             if (duplicates.Count > 0)
             {
                 this.groupBox1.Visible = true;
-                var text = ResourceStrings.GetString(13310);
+                var message = ResourceStrings.GetString(13310);
                 // Steps by two to read the pairs as written above; one message line per pair.
                 for (int i = 0; i < duplicates.Count; i += 2)
-                    text += string.Format(ResourceStrings.GetString(13389), duplicates[i].ToString(), duplicates[i + 1]);
-                this.HighlightedRecordsLabel.Text = text;
+                    message += string.Format(ResourceStrings.GetString(13389), duplicates[i].ToString(), duplicates[i + 1]);
+                this.HighlightedRecordsLabel.Text = message;
             }
         }
 
@@ -194,15 +194,15 @@ namespace Brividor.Billing.BillingControlLibrary
             var s = new StringBuilder("DATAOP;NUMERO_FATTURA_INT;TOTALEFATTURA;IVA;CODICE_FISC_MITT;COGNOME;NOME;PAGAMENTO;ALIQUOTA;DIVIDENDO_DETRAZ;ISARCHIVIATO\n");
             foreach (Bill bill in this.billListControl1.SortedBills)
             {
-                string text = bill.ClientName.Replace(";", "");
-                string text2 = bill.ClientSurname.Replace(";", "");
+                string name = bill.ClientName.Replace(";", "");
+                string surname = bill.ClientSurname.Replace(";", "");
                 // Line breaks are removed as well because a multi-line tax ID would break the
                 // one-row-per-bill layout.
-                string text3 = bill.ClientTaxIDNumber1Or2.Replace(";", "").Replace(Environment.NewLine, "");
-                string text4 = bill.PaymentMethodString;
-                bool flag = bill.IsPaymentTraced;
+                string taxId = bill.ClientTaxIDNumber1Or2.Replace(";", "").Replace(Environment.NewLine, "");
+                string paymentMethod = bill.PaymentMethodString;
+                bool paymentTraced = bill.IsPaymentTraced;
                 string val = "";
-                string text5 = "";
+                string dividendColumn = "";
                 string str = "";
                 if (bill.PaymentDate != null)
                 {
@@ -213,7 +213,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 // NO_IVA.
                 if (bill.VatSum == 0)
                 {
-                    text5 = "NO_IVA";
+                    dividendColumn = "NO_IVA";
                 }
                 else
                 {
@@ -237,12 +237,12 @@ namespace Brividor.Billing.BillingControlLibrary
                     bill.AmountsSum.ToString("0.00").Replace(".", ","),
                     //3
                     bill.VatSum.ToString("0.00").Replace(".", ","),
-                    text3,
-                    text2,
-                    text,
-                    flag ? "TRACCIATO" : "DA_TRACCIARE",
+                    taxId,
+                    surname,
+                    name,
+                    paymentTraced ? "TRACCIATO" : "DA_TRACCIARE",
                     val,
-                    text5,
+                    dividendColumn,
                     str
                 );
 
@@ -250,10 +250,10 @@ namespace Brividor.Billing.BillingControlLibrary
             // Both files are written to the desktop with fixed names, overwriting earlier exports.
             File.WriteAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "output730TXT.csv"), s.ToString());
             DialogResult dialogResult = MessageBox.Show("Fine recap! Sono stati creati 2 file - output730TXT.csv e info_campi_output_730TXT.txt - sul desktop");
-            string text6 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "info_campi_output_730TXT.txt");
-            File.WriteAllText(text6, BillingStrings.Fattura730Info);
+            string infoFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "info_campi_output_730TXT.txt");
+            File.WriteAllText(infoFileName, BillingStrings.Fattura730Info);
             // Opens the field description file with the program associated with .txt.
-            Process.Start(text6);
+            Process.Start(infoFileName);
         }
 
         private void ExportClientsCsv()
@@ -263,20 +263,20 @@ namespace Brividor.Billing.BillingControlLibrary
             var s = new StringBuilder("");
             foreach (Bill bill in this.billListControl1.SortedBills)
             {
-                string text = bill.ClientName.Replace(";", "");
-                string text2 = bill.ClientSurname.Replace(";", "");
-                string text4 = bill.PaymentMethodString;
-                bool flag = bill.IsPaymentTraced;
+                string name = bill.ClientName.Replace(";", "");
+                string surname = bill.ClientSurname.Replace(";", "");
+                string paymentMethod = bill.PaymentMethodString;
+                bool paymentTraced = bill.IsPaymentTraced;
                 s.Append("INTESTAZIONE;");
                 // Falls back to the second tax ID when the first is null or empty.
-                var text3 = string.IsNullOrEmpty(bill.ClientTaxIDNumber) ? bill.ClientTaxIDNumber2 : bill.ClientTaxIDNumber;
+                var taxId = string.IsNullOrEmpty(bill.ClientTaxIDNumber) ? bill.ClientTaxIDNumber2 : bill.ClientTaxIDNumber;
                 // Fields are padded to fixed widths but never cut, so longer values exceed the
                 // width.
-                text3 = text3.PadRight(16);
-                s.Append(text3 + ";");
+                taxId = taxId.PadRight(16);
+                s.Append(taxId + ";");
                 s.Append(bill.ClientTaxIDNumber2.PadRight(11) + ";");
-                s.Append(text2.PadRight(40) + ";");
-                s.Append(text.PadRight(40) + ";");
+                s.Append(surname.PadRight(40) + ";");
+                s.Append(name.PadRight(40) + ";");
                 s.Append("".PadRight(40) + ";");
                 // These three codes are appended with no separator between them.
                 s.Append(bill.ClientIsSociety ? "S" : "F");     //FORMA_GIURIDICA
@@ -288,7 +288,7 @@ namespace Brividor.Billing.BillingControlLibrary
                 // is used for the year.
                 s.Append(String.Format("{0:ddMMyyyy}", bill.ClientBirthDate)); //DATA_NASCITA
 
-                if (flag)
+                if (paymentTraced)
                     s.Append("" + ";");       //TIPOLOGIA_SPESA_SAN
                 else
                     s.Append("" + ";");       //TIPOLOGIA_SPESA_SAN
