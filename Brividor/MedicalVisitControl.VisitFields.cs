@@ -163,31 +163,31 @@ namespace Brividor
 				}
 				copyDlg.Dispose ();
 
-				int flag = 0;
+				int bit = 0;
 
 				// Bit order of CopyVisitFlags, lowest bit first: memo, letter, visit, chart,
-				// operation, discharge, values. flag is post-incremented, so reordering or
+				// operation, discharge, values. bit is post-incremented, so reordering or
 				// removing a test shifts every later section onto the wrong bit. Example: flags
 				// 0b1010 copies the letter and the chart.
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadMemoIntoEditor (visit);
 				}
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadLetterIntoEditor (visit);
 				}
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadVisitFields (visit);
 				}
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadChartFields (visit);
 				}
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadOperationFields (visit);
 				}
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadDismissionFields (visit);
 				}
-				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << flag++))) {
+				if (Convert.ToBoolean (options.CopyVisitFlags & (1 << bit++))) {
 					LoadValueFields (visit);
 				}
 
