@@ -217,12 +217,12 @@ namespace Brividor.WeeklyScheduleControl
             }
             else
             {
-                int num = Doctor.SelectDoctorIndex(true, null, 0);
-                if (num == -1)
+                int doctorIndex = Doctor.SelectDoctorIndex(true, null, 0);
+                if (doctorIndex == -1)
                 {
                     return;
                 }
-                defaultTimespan.DoctorIndex = num;
+                defaultTimespan.DoctorIndex = doctorIndex;
             }
             // The block is created for the location currently selected.
             defaultTimespan.LocationID = this.callbackLocationId;
@@ -485,7 +485,7 @@ namespace Brividor.WeeklyScheduleControl
             // Rebuilt from scratch each time, recording the position of every checked item in the
             // drop-down.
             this.options.multiLocations.Clear();
-            int num = 0;
+            int position = 0;
             ToolStripItemCollection toolStripItemCollection;
             // The options flag decides which menu holds the location check items.
             if (this.options.UseOldLocationsInterface)
@@ -505,9 +505,9 @@ namespace Brividor.WeeklyScheduleControl
                     // ending the scan and keeping only positions found before it.
                     if ((toolStripItem as ToolStripMenuItem).Checked)
                     {
-                        this.options.multiLocations.Add(num);
+                        this.options.multiLocations.Add(position);
                     }
-                    num++;
+                    position++;
                 }
             }
             catch (Exception ex)
