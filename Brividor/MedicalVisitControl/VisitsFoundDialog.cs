@@ -389,7 +389,7 @@ namespace Brividor.MedicalVisitControl
                 {
                     if (field.visible)
                     {
-                        string text;
+                        string fieldValue;
                         switch (field.visitField)
                         {
                             case VisitField.VisitDate:
@@ -405,9 +405,9 @@ namespace Brividor.MedicalVisitControl
                                 detailBuf = detailBuf.AppendFormat("{0} ", LocationString(visit.LocationID));
                                 break;
                             case VisitField.VisitDescription:
-                                text = GetDescription(visit);
-                                if (!string.IsNullOrEmpty(text))
-                                    detailBuf = detailBuf.AppendFormat("\"{0}\" "  , text );
+                                fieldValue = GetDescription(visit);
+                                if (!string.IsNullOrEmpty(fieldValue))
+                                    detailBuf = detailBuf.AppendFormat("\"{0}\" "  , fieldValue );
                                 break;
                             case VisitField.PatientFullName:
                                 params1Buf = params1Buf.Append(visit.ClientFullName + ". ");
@@ -477,37 +477,37 @@ namespace Brividor.MedicalVisitControl
                                 break;
 
                             case VisitField.VisitDetail:
-                                text = visit.GetVisitDetail(field.detailType);
-                                if (string.IsNullOrEmpty(text))
+                                fieldValue = visit.GetVisitDetail(field.detailType);
+                                if (string.IsNullOrEmpty(fieldValue))
                                     continue;
                                 // The label comes from AllKindOfVisitDetailsSettings indexed by
                                 // the numeric value of detailType, so that list must hold an entry
                                 // for every detail type.
-                                params2Buf = params2Buf.Append(visitsControlOptions.AllKindOfVisitDetailsSettings[(int)field.detailType].text + ": " + text + ". ");
+                                params2Buf = params2Buf.Append(visitsControlOptions.AllKindOfVisitDetailsSettings[(int)field.detailType].text + ": " + fieldValue + ". ");
                                 break;
                             case VisitField.MemoFirstLine:
-                                text = GetFirstLine(visit.Memo, true);
-                                if (string.IsNullOrEmpty(text))
+                                fieldValue = GetFirstLine(visit.Memo, true);
+                                if (string.IsNullOrEmpty(fieldValue))
                                     continue;
-                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.MemoString, text );
+                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.MemoString, fieldValue );
                                 break;
                             case VisitField.MemoComplete:
-                                text = GetFirstLine(visit.Memo, false);
-                                if (string.IsNullOrEmpty(text))
+                                fieldValue = GetFirstLine(visit.Memo, false);
+                                if (string.IsNullOrEmpty(fieldValue))
                                     continue;
-                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.MemoString, text);
+                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.MemoString, fieldValue);
                                 break;
                             case VisitField.LetterFirstLine:
-                                text = GetFirstLine(visit.Letter, true);
-                                if (string.IsNullOrEmpty(text))
+                                fieldValue = GetFirstLine(visit.Letter, true);
+                                if (string.IsNullOrEmpty(fieldValue))
                                     continue;
-                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.LetterString, text);
+                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.LetterString, fieldValue);
                                 break;
                             case VisitField.LetterComplete:
-                                text = GetFirstLine(visit.Letter, false);
-                                if (string.IsNullOrEmpty(text))
+                                fieldValue = GetFirstLine(visit.Letter, false);
+                                if (string.IsNullOrEmpty(fieldValue))
                                     continue;
-                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.LetterString, text);
+                                params2Buf = params2Buf.AppendFormat("{0}: {1}. ", LocalizedResources.LetterString, fieldValue);
                                 break;
                         }
                     }
@@ -569,28 +569,28 @@ namespace Brividor.MedicalVisitControl
             // The text goes through a rich text box to strip RTF. Input that the control rejects
             // as RTF yields an empty string rather than the plain text.
             AdvRichTextBox rtbAppo = new AdvRichTextBox();
-            string text;
+            string plainText;
             try
             {
                 rtbAppo.Rtf = (memo);
-                text = rtbAppo.Text;
+                plainText = rtbAppo.Text;
                 if (firstline)
                 {
                     // Only '\n' is searched for. For "Line one\nLine two" the result is "Line
                     // one".
-                    int index = text.IndexOf('\n');
+                    int index = plainText.IndexOf('\n');
                     if (index != -1)
-                        text = text.Remove(index);
+                        plainText = plainText.Remove(index);
                 }
             }
             catch
             {
                 // Non c'è un formato valido interpretabile in RTF; pertanto restituisce una stringa vuota
-                text = "";
+                plainText = "";
             }
             // The box is disposed on both paths, because the catch block never rethrows.
             rtbAppo.Dispose();
-            return text;
+            return plainText;
         }
 
         /// <summary>
