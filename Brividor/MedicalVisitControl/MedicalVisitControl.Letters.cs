@@ -272,7 +272,7 @@ namespace Brividor.MedicalVisitControl
 		/// Sets currentPatient, LastRefreshTime and attendingDoctor on this control as a side
 		/// effect, not only on the returned dialog.
 		/// </summary>
-		public LetterDialog CreateLetterDialog(Patient patient, DateTime visitDateTime, Doctor doctor, string text)
+		public LetterDialog CreateLetterDialog(Patient patient, DateTime visitDateTime, Doctor doctor, string plainText)
 		{
 			currentPatient = patient;
 			LastRefreshTime = visitDateTime;
@@ -335,9 +335,9 @@ namespace Brividor.MedicalVisitControl
 			}
 			catch (NullReferenceException) { }
 			//load the current string/plaintext into the letter
-			if (text != null)
+			if (plainText != null)
 			{
-				ReturnDialog.LetterControl.LetterEditorControl.PlainText = text;
+				ReturnDialog.LetterControl.LetterEditorControl.PlainText = plainText;
 			}
 			return ReturnDialog;
 		}
