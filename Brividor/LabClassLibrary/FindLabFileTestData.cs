@@ -27,8 +27,8 @@ namespace Brividor.LabClassLibrary
 		{
 			get
 			{
-				var array = Array.ConvertAll(LabTestIDs.ToArray(), c => c.ToString());
-				return String.Join(",", array);
+				var idStrings = Array.ConvertAll(LabTestIDs.ToArray(), c => c.ToString());
+				return String.Join(",", idStrings);
 			}
 		}
 	}
