@@ -143,7 +143,7 @@ namespace Brividor.ClientListingControlLibrary
 
 		void SaveReferralLevel( ReferralLevel referralSource )
 		{
-			bool flag = this.ClientDB.SaveNewReferral( referralSource );
+			bool saved = this.ClientDB.SaveNewReferral( referralSource );
 		}
 				
 
