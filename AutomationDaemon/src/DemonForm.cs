@@ -462,14 +462,14 @@ namespace AutomationDaemon
 
             // The message text is cut to its first 100 characters, followed by a continuation
             // marker.
-            string text = string.Format("Destinatario: {0} ({1})\r\nMessaggio: {2}\r\nInviato il: {3}\r\nResponso Invio: {4}\r\nInvio programmato: {5}",
+            string details = string.Format("Destinatario: {0} ({1})\r\nMessaggio: {2}\r\nInviato il: {3}\r\nResponso Invio: {4}\r\nInvio programmato: {5}",
                 automationSchedule.RecipientName, automationSchedule.Recipient, automationSchedule.TextToSend.Length > 100 ? (automationSchedule.TextToSend.Substring(0, 100) + "... (continua)") : automationSchedule.TextToSend,
                 automationSchedule.SentOn.HasValue ? automationSchedule.SentOn.Value.ToString("dd/MM HH:mm:ss") : "NON INVIATO", automationSchedule.Result, automationSchedule.ScheduleSendDateTime);
 
             if (automationSchedule.SentOn.HasValue)
-                MessageBox.Show(text, "Inviato");
+                MessageBox.Show(details, "Inviato");
             else
-                MessageBox.Show(text, "NON Inviato ");
+                MessageBox.Show(details, "NON Inviato ");
         }
 
         #endregion
