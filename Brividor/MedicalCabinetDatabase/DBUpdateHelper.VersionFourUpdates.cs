@@ -36,26 +36,26 @@ namespace Brividor.MedicalCabinetDatabase
             // default; it must be set before any batch in this step runs.
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
             // With no doctor count stored, the count is 1 and only the first database is updated.
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
                 // Databases are numbered from 1. The first one has no suffix, and database i > 1
                 // takes " i", for example " 3" for the third.
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string text = null;
+                    string databaseSuffix = null;
                     if (i == 1)
                     {
-                        text = "";
+                        databaseSuffix = "";
                     }
                     else
                     {
-                        text = " " + i.ToString();
+                        databaseSuffix = " " + i.ToString();
                     }
                     // The last argument, 30, is the timeout passed to each batch. A long script on
                     // a large database has to finish within it.
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3570.Replace("<NOM_BASE_N>", text), false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3570.Replace("<NOM_BASE_N>", databaseSuffix), false, null, 30);
                 }
 
                 // The version is stamped on the same connection the scripts ran on, after the loop
@@ -92,22 +92,22 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string str = LocalizedResources.Update_3_5_6_0_Inscriptions_Etablissement;
-                    string str2 = LocalizedResources.UpdatesBases_3_5_6_0_Inscriptions;
+                    string databaseName = LocalizedResources.Update_3_5_6_0_Inscriptions_Etablissement;
+                    string parallelDatabaseName = LocalizedResources.UpdatesBases_3_5_6_0_Inscriptions;
                     if (i > 1)
                     {
-                        str = str + " " + i.ToString();
-                        str2 = str2 + " " + i.ToString();
+                        databaseName = databaseName + " " + i.ToString();
+                        parallelDatabaseName = parallelDatabaseName + " " + i.ToString();
                     }
                     // Both placeholders are replaced for each database. For database 2 that gives
                     // the two resource names, each followed by " 2".
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3600.Replace("<NOM_BASE_N>", str).Replace("<NOMBASEPARALELLE>", str2), false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3600.Replace("<NOM_BASE_N>", databaseName).Replace("<NOMBASEPARALELLE>", parallelDatabaseName), false, null, 30);
                 }
 
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3600Version, sqlConnection);
@@ -143,18 +143,18 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string text = LocalizedResources.UpdateBase_3_5_57_0;
+                    string databaseName = LocalizedResources.UpdateBase_3_5_57_0;
                     if (i > 1)
                     {
-                        text = text + " " + i.ToString();
+                        databaseName = databaseName + " " + i.ToString();
                     }
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3610.Replace("<NOM_BASE_N>", text), false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3610.Replace("<NOM_BASE_N>", databaseName), false, null, 30);
                 }
 
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3610Version, sqlConnection);
@@ -187,18 +187,18 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string text = LocalizedResources.UpdateBase_3_5_711_0;
+                    string databaseName = LocalizedResources.UpdateBase_3_5_711_0;
                     if (i > 1)
                     {
-                        text = text + " " + i.ToString();
+                        databaseName = databaseName + " " + i.ToString();
                     }
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3620.Replace("<NOM_BASE_N>", text), false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3620.Replace("<NOM_BASE_N>", databaseName), false, null, 30);
                 }
 
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update3620Version, sqlConnection);
@@ -231,21 +231,21 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
                 // This script runs only once, ahead of the loop, so the parallel scripts that
                 // follow can depend on what it creates.
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_3_5_4_0_Prestations_Remedes_RemisesPoids, false, null, 30);
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string text = LocalizedResources.Update_3_5_4_0_VisiteR;
+                    string databaseName = LocalizedResources.Update_3_5_4_0_VisiteR;
                     if (i > 1)
                     {
-                        text = text + " " + i.ToString();
+                        databaseName = databaseName + " " + i.ToString();
                     }
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4000.Replace("<NOM_BASE_N>", text), false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4000.Replace("<NOM_BASE_N>", databaseName), false, null, 30);
                 }
 
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(Update4000Version, sqlConnection);
@@ -280,22 +280,22 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
                 // This shared script runs once before the parallel loop.
                 global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.UpdatesBases_3_5_5_0_Relances, false, null, 30);
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string text = LocalizedResources.UpdatesBases_3_5_6_0_Inscriptions;
+                    string databaseName = LocalizedResources.UpdatesBases_3_5_6_0_Inscriptions;
                     if (i > 1)
                     {
-                        text = text + " " + i.ToString();
+                        databaseName = databaseName + " " + i.ToString();
                     }
                     // Only <NOMBASEPARALELLE> is replaced here. Any <NOM_BASE_N> left in this
                     // script stays as literal text.
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4010.Replace("<NOMBASEPARALELLE>", text), false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(LocalizedResources.Update_4010.Replace("<NOMBASEPARALELLE>", databaseName), false, null, 30);
                 }
 
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
@@ -330,7 +330,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -367,7 +367,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -376,53 +376,53 @@ namespace Brividor.MedicalCabinetDatabase
                 SqlCommand sqlCommand = new SqlCommand("SELECT ParametreEnum FROM Sab_Parametres WHERE ParametreNom = 'Tarifs_MaxTarifsParPrestation'", sqlConnection);
                 // When the flag is true, the limit is one price per service, so every database
                 // uses the shared price set 0 and the operator comparison.
-                bool flag = (int)sqlCommand.ExecuteScalar() == 1;
+                bool onePricePerService = (int)sqlCommand.ExecuteScalar() == 1;
                 sqlCommand.Dispose();
                 // The insurance-type script comes first in the batch, ahead of every per-database
                 // section.
-                string text = LocalizedResources.Update_3_7_0_InsuranceTypesUpdate;
-                for (int i = 1; i <= num; i++)
+                string batch = LocalizedResources.Update_3_7_0_InsuranceTypesUpdate;
+                for (int i = 1; i <= databaseCount; i++)
                 {
-                    string str = LocalizedResources.Update_4100_DiscountedPrices;
+                    string databaseSection = LocalizedResources.Update_4100_DiscountedPrices;
                     if (i == 1)
                     {
-                        str = str.Replace("<NOM_BASE_N>", "");
+                        databaseSection = databaseSection.Replace("<NOM_BASE_N>", "");
                     }
                     else
                     {
-                        str = str.Replace("<NOM_BASE_N>", " " + i.ToString());
+                        databaseSection = databaseSection.Replace("<NOM_BASE_N>", " " + i.ToString());
                     }
                     // Database 1 always uses 0. For example, with 3 databases and no flag, the
                     // enums are 0, 2 and 3.
-                    if (i == 1 || flag)
+                    if (i == 1 || onePricePerService)
                     {
-                        str = str.Replace("<ParametreEnum>", "0");
+                        databaseSection = databaseSection.Replace("<ParametreEnum>", "0");
                     }
                     else
                     {
-                        str = str.Replace("<ParametreEnum>", "" + i.ToString());
+                        databaseSection = databaseSection.Replace("<ParametreEnum>", "" + i.ToString());
                     }
-                    if (i == 1 || flag)
+                    if (i == 1 || onePricePerService)
                     {
                         // The format argument {0} receives i, the number of the database,
                         // including 1.
-                        str += string.Format(LocalizedResources.Update_3_7_0_Prices_CompareMoneyTypesOperator, i);
+                        databaseSection += string.Format(LocalizedResources.Update_3_7_0_Prices_CompareMoneyTypesOperator, i);
                     }
                     else
                     {
-                        str += string.Format(LocalizedResources.Update_3_7_0_Prices_CompareMoneyTypesCases, i);
+                        databaseSection += string.Format(LocalizedResources.Update_3_7_0_Prices_CompareMoneyTypesCases, i);
                     }
 
-                    str += LocalizedResources.Update_4100_AppointmentBills.Replace("<NOM_BASE_N>", i == 1 ? "" : " " + i.ToString());
+                    databaseSection += LocalizedResources.Update_4100_AppointmentBills.Replace("<NOM_BASE_N>", i == 1 ? "" : " " + i.ToString());
                     // The sections are joined with a space. Each resource therefore has to end on
                     // a statement boundary so that the pieces can be concatenated.
-                    text += " " + str;
+                    batch += " " + databaseSection;
                 }
 
                 // The whole generated SQL is logged before it runs, which makes a failing batch
                 // reproducible.
-                LogHelper.LogMe(StringTable.ReadString(44531) + text);
-                global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(text, false, null, 30);
+                LogHelper.LogMe(StringTable.ReadString(44531) + batch);
+                global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(batch, false, null, 30);
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
             }
             catch (Exception ex)
@@ -455,7 +455,7 @@ namespace Brividor.MedicalCabinetDatabase
             }
             SqlConnection sqlConnection = new SqlConnection(mainDatabase.BaseConnectionString + Settings.Default.BD_Etablissement_Nom + ";Password=" + adminPassword);
             global::Brividor.VelriTra.Sql.Helpers.DefaultConnection = sqlConnection;
-            int num = Helpers.DoctorCount;
+            int databaseCount = Helpers.DoctorCount;
             try
             {
                 sqlConnection.Open();
@@ -465,38 +465,38 @@ namespace Brividor.MedicalCabinetDatabase
                 global::Brividor.CommonElleliaHelpers.Sql.PropertiesHelper.SetDatabaseVersion(version, sqlConnection);
                 try
                 {
-                    string text = LocalizedResources.Update_3_7_0_InsurancePrices;
+                    string batch = LocalizedResources.Update_3_7_0_InsurancePrices;
                     // Visits every ordered pair of distinct databases. With 3 databases that gives
                     // 6 pairs, and with 1 database it gives no pairs, so an empty batch is sent.
-                    for (int i = 1; i <= num; i++)
+                    for (int i = 1; i <= databaseCount; i++)
                     {
-                        for (int j = 1; j <= num; j++)
+                        for (int j = 1; j <= databaseCount; j++)
                         {
                             if (i != j)
                             {
-                                string str = LocalizedResources.update_4100_Security;
+                                string fragment = LocalizedResources.update_4100_Security;
                                 // <N> always gets a space and a number, even for database 1,
                                 // unlike <X>, which is empty for database 1.
-                                str = str.Replace("<N>", " " + i.ToString());
+                                fragment = fragment.Replace("<N>", " " + i.ToString());
                                 if (j > 1)
                                 {
-                                    str = str.Replace("<X>", " " + j.ToString());
+                                    fragment = fragment.Replace("<X>", " " + j.ToString());
                                 }
                                 else
                                 {
-                                    str = str.Replace("<X>", "");
+                                    fragment = fragment.Replace("<X>", "");
                                 }
-                                text += str;
+                                batch += fragment;
                                 // This second fragment is appended once per pair, so for a given i
-                                // it is repeated num-1 times.
-                                str = LocalizedResources.update_4100_Security2.Replace("<N>", " " + i.ToString());
-                                text += str;
+                                // it is repeated databaseCount-1 times.
+                                fragment = LocalizedResources.update_4100_Security2.Replace("<N>", " " + i.ToString());
+                                batch += fragment;
                             }
                         }
                     }
                     // The batch starts with the insurance-prices script, so that script also runs
                     // inside this caught block, and an error in it is only logged.
-                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(text, false, null, 30);
+                    global::Brividor.VelriTra.Sql.Helpers.ExecuteBatchQuery(batch, false, null, 30);
                 }
                 catch (Exception ex)
                 {
