@@ -404,8 +404,8 @@ namespace Brividor.LabDatabaseLibrary
                 rd = command.ExecuteReader();
                 while (rd.Read())
                 {
-                    int num=(int)rd[0];
-                    Numbers.Add(num);
+                    int usedNumber=(int)rd[0];
+                    Numbers.Add(usedNumber);
                 }
                 // Starting at 0 and incrementing first means 0 is never offered, even when the
                 // list is empty, in which case the result is 1.
@@ -446,8 +446,8 @@ namespace Brividor.LabDatabaseLibrary
                 rd = command.ExecuteReader();
                 while (rd.Read())
                 {
-                    int num = (int)rd[0];
-                    Numbers.Add(num);
+                    int usedNumber = (int)rd[0];
+                    Numbers.Add(usedNumber);
                 }
                 // The loop always ends because the used numbers are finite, so 200 gaps are always
                 // reached.
