@@ -821,12 +821,12 @@ namespace BillPrinting
                 ToolTip t = new ToolTip();
                 Button b = btnsender as Button;
                 BillItem temp = (BillItem)b.Tag;
-                string text = temp.DiscountedPriceName;
+                string discountedPriceName = temp.DiscountedPriceName;
                 t.IsBalloon = false;
                 t.AutomaticDelay = Int32.MaxValue;
                 t.AutoPopDelay = Int32.MaxValue;
                 t.ToolTipTitle = ResourceStrings.GetString(36978);
-                t.Show(text, b);
+                t.Show(discountedPriceName, b);
             }
             catch
             {
