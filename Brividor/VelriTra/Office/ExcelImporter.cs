@@ -284,21 +284,21 @@ namespace Brividor.VelriTra.Office
             }
             // Empty lines are dropped here, so blank lines in the file produce no rows.
             string[] substrs = fileS.ToString().Split(new string[] { "\r\n", "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries);
-            string[,] str = GetMatrixFromTextLines(substrs, separator);
+            string[,] cells = GetMatrixFromTextLines(substrs, separator);
 
-            for (int row = 0; row < str.GetLength(0); row++)
+            for (int row = 0; row < cells.GetLength(0); row++)
             {
-                for (int column = 0; column < str.GetLength(1); column++)
+                for (int column = 0; column < cells.GetLength(1); column++)
                 {
                     // A doubled quote comes back as a single quote character.
-                    str[row, column] = str[row, column].Replace(@"¡!?=", "\"");
-                    str[row, column] = str[row, column].Replace('\x05', separator);
-                    str[row, column] = str[row, column].Replace('\x06', '\n');
-                    str[row, column] = str[row, column].Replace('\x07', '\r');
+                    cells[row, column] = cells[row, column].Replace(@"¡!?=", "\"");
+                    cells[row, column] = cells[row, column].Replace('\x05', separator);
+                    cells[row, column] = cells[row, column].Replace('\x06', '\n');
+                    cells[row, column] = cells[row, column].Replace('\x07', '\r');
                 }
             }
 
-            return str;
+            return cells;
         }
 
         /// <summary>
