@@ -82,7 +82,7 @@ namespace OutlookSync
                         string exeFile = System.IO.Path.GetTempPath() + "DB_Instal.exe";
                         using (System.Net.WebClient myClient = new System.Net.WebClient())
                         {
-                            myClient.DownloadFile("http://downloads.example/Farmaci/DB_Instal.exe", exeFile);
+                            myClient.DownloadFile("https://downloads.example/Farmaci/DB_Instal.exe", exeFile);
                         }
                         SplashScreen.StatusText = "Installazione in corso attendere...";
                         System.Diagnostics.Process p = System.Diagnostics.Process.Start(exeFile, "/S"); //silent parameter
