@@ -202,7 +202,7 @@ namespace Brividor.DrugsAndRecipes
                     string path = Path.GetTempPath() + "U201209web.exe";
                     using (WebClient webClient = new WebClient())
                     {
-                        webClient.DownloadFile("http://downloads.example/U201209web/U201209web.exe", path);
+                        webClient.DownloadFile("https://downloads.example/U201209web/U201209web.exe", path);
                     }
                     SplashScreen.StatusText = "Aggiornamento scaricato";
                     Process updateProcess = Process.Start(path, "/S");
