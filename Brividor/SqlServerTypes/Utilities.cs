@@ -27,8 +27,8 @@ namespace SqlServerTypes
             var nativeBinaryPath = Path.Combine(rootApplicationPath, subfolder);
             // Each library is loaded by full path so later lookups by name find the already loaded
             // copy.
-            LoadNativeAssembly(nativeBinaryPath, "SqlServerSpatial120.dll");
             LoadNativeAssembly(nativeBinaryPath, "msvcr120.dll");
+            LoadNativeAssembly(nativeBinaryPath, "SqlServerSpatial120.dll");
         }
     
         private static void LoadNativeAssembly(string nativeBinaryPath, string assemblyName)
