@@ -86,7 +86,7 @@ namespace AutomationDaemon
             try
             {
                 byte[] everything = File.ReadAllBytes(DataFileName);
-                o = (Options)SerializationHelper.Deserialize(everything);
+                o = (Options)SerializationHelper.Deserialize(everything, typeof(Options));
                 // Zero means the value was missing from an older saved file. Note that the
                 // rules-check interval falls back to 30 here, not to the constructor's 60.
                 if (o.ScheduleThreadTimeout == 0) o.ScheduleThreadTimeout = 30;

@@ -63,14 +63,18 @@ namespace Brividor.VelriTra.Serialization
         /// Deserializes the specified obj.
         /// </summary>
         /// <param name="buffer">The bytes.</param>
+        /// <param name="callerTypes">Types of a caller outside this library that its graph holds.</param>
         /// <returns></returns>
-        public static Object Deserialize(byte[] buffer)
+        public static Object Deserialize(byte[] buffer, params Type[] callerTypes)
         {
             MemoryStream ms = null;
             try
             {
                 ms = new MemoryStream(buffer);
                 BinaryFormatter binForm = new BinaryFormatter();
+                // The binder lets only the types of the graphs that the callers write be read
+                // back; any other type throws, and null is returned.
+                binForm.Binder = new CallersTypesBinder(callerTypes);
                 return binForm.Deserialize(ms);
             }
             catch
@@ -99,6 +103,104 @@ namespace Brividor.VelriTra.Serialization
             
             byte[] buffer = File.ReadAllBytes(file);
             return Deserialize(buffer);
+        }
+
+        private sealed class CallersTypesBinder : SerializationBinder
+        {
+            // The lab options, a bill's total rows, the visit options (page settings as the .NET
+            // Framework writes them) and the automation daemon's options.
+            private static readonly Type[] allowedTypes = new Type[] {
+                typeof(Brividor.LabClassLibrary.LabOptions),
+                typeof(List<Brividor.LabClassLibrary.FindLabFileData>),
+                typeof(Brividor.LabClassLibrary.FindLabFileData),
+                typeof(Brividor.LabClassLibrary.FindLabFileData[]),
+                typeof(Brividor.LabClassLibrary.LabFile.LabFileField),
+                typeof(Brividor.AppointmentClassLibrary.DateRangePreset),
+                typeof(Brividor.ExtendedElleliaControls.Dates.FutureRangePreset),
+                typeof(List<int>),
+                typeof(bool?),
+                typeof(Brividor.RichEditorControls.HeadingInfo),
+                typeof(List<Brividor.RichEditorControls.HeadingInfo>),
+                typeof(Brividor.RichEditorControls.HeadingInfo[]),
+                typeof(System.Drawing.Image),
+                typeof(System.Drawing.Bitmap),
+                typeof(System.Drawing.Size),
+                typeof(Brividor.VelriTra.Office.ImportExportOptions),
+                typeof(Brividor.VelriTra.Office.ImportExportMode),
+                typeof(Brividor.VelriTra.Office.ImportExportColumn),
+                typeof(List<Brividor.VelriTra.Office.ImportExportColumn>),
+                typeof(Brividor.VelriTra.Office.ImportExportColumn[]),
+                typeof(List<Brividor.Billing.TotalRow>),
+                typeof(Brividor.Billing.TotalRow),
+                typeof(Brividor.Billing.TotalRow[]),
+                typeof(Brividor.Billing.Operation),
+                typeof(Brividor.Billing.ArithmeticOperation),
+                typeof(Brividor.MedicalVisitControl.VisitControlOptions),
+                typeof(Brividor.MedicalVisitControl.VisitDetailSettings),
+                typeof(Brividor.MedicalVisitControl.VisitDetailSettings[]),
+                typeof(Brividor.AppointmentClassLibrary.VisitDetailsType),
+                typeof(Brividor.MedicalVisitControl.AllKindsOfVisitDetailsPanel),
+                typeof(Brividor.MedicalVisitControl.QuickInsertType),
+                typeof(Brividor.MedicalVisitControl.VisitDeleteBehaviour),
+                typeof(Brividor.MedicalVisitControl.SearchResultsFieldList),
+                typeof(Brividor.MedicalVisitControl.SearchResultsField),
+                typeof(Brividor.MedicalVisitControl.SearchResultsField[]),
+                typeof(Brividor.MedicalVisitControl.VisitField),
+                typeof(Brividor.MedicalVisitControl.ImageSaveFormat),
+                typeof(Brividor.MedicalVisitControl.QuickMediaDirectory),
+                typeof(List<Brividor.MedicalVisitControl.QuickMediaDirectory>),
+                typeof(Brividor.MedicalVisitControl.QuickMediaDirectory[]),
+                typeof(Brividor.DorriVio.TextBoxWithQuickInsertSettings),
+                typeof(List<string>),
+                typeof(System.Drawing.Point),
+                typeof(System.Drawing.Rectangle),
+                typeof(System.Drawing.Color),
+                typeof(System.Drawing.Font),
+                typeof(System.Drawing.FontStyle),
+                typeof(System.Drawing.GraphicsUnit),
+                typeof(Orientation),
+                typeof(TabAlignment),
+                typeof(View),
+                typeof(System.Drawing.Printing.PageSettings),
+                typeof(System.Drawing.Printing.PrinterSettings),
+                typeof(System.Drawing.Printing.PaperSize),
+                typeof(System.Drawing.Printing.PaperSource),
+                typeof(System.Drawing.Printing.PrinterResolution),
+                typeof(System.Drawing.Printing.Margins),
+                typeof(System.Drawing.Printing.PaperKind),
+                typeof(System.Drawing.Printing.PaperSourceKind),
+                typeof(System.Drawing.Printing.PrinterResolutionKind),
+                typeof(System.Drawing.Printing.Duplex),
+                typeof(System.Drawing.Printing.PrintRange),
+                typeof(System.Drawing.Printing.PageSettings).Assembly.GetType("System.Drawing.Printing.TriState"),
+                typeof(Brividor.ClickATellProviderGateway.Options),
+                typeof(Brividor.SmsProviderGateway.SmsPreset),
+                typeof(List<Brividor.SmsProviderGateway.SmsPreset>),
+                typeof(Brividor.SmsProviderGateway.SmsPreset[]),
+                typeof(Dictionary<string, string>),
+                typeof(KeyValuePair<string, string>),
+                typeof(KeyValuePair<string, string>[]),
+                EqualityComparer<string>.Default.GetType()
+            };
+
+            private readonly Type[] callerTypes;
+
+            public CallersTypesBinder(Type[] callerTypes)
+            {
+                this.callerTypes = callerTypes;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                // Types are matched by full name only; the assembly name is ignored. TriState is
+                // null where the framework has no such type.
+                foreach (Type allowedType in allowedTypes.Concat(callerTypes))
+                {
+                    if (allowedType != null && allowedType.FullName == typeName)
+                        return allowedType;
+                }
+                throw new SerializationException("Unexpected type in serialized data: " + typeName);
+            }
         }
     }
 
