@@ -6,6 +6,7 @@ namespace Brividor.Prestations
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.IO;
 
@@ -673,6 +674,8 @@ namespace Brividor.Prestations
         private void ImportDiscountedScheduleFrom(string fileName)
         {
             BinaryFormatter b = new BinaryFormatter();
+            // The binder lets only the types of an exported price list be read back.
+            b.Binder = new PriceListBinder();
             FileStream fs = null;
             try
             {
@@ -1040,6 +1043,31 @@ namespace Brividor.Prestations
                 }
                 result *= sortOrder;
                 return result;
+            }
+        }
+
+        private sealed class PriceListBinder : SerializationBinder
+        {
+            private static readonly Type[] allowedTypes = new Type[] {
+                typeof(List<DiscountedPrice>),
+                typeof(DiscountedPrice),
+                typeof(DiscountedPrice[]),
+                typeof(DiscountedPriceList),
+                typeof(Prestation),
+                typeof(List<AutoCallback>),
+                typeof(AutoCallback),
+                typeof(AutoCallback[])
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                // Types are matched by full name only; the assembly name is ignored.
+                foreach (Type allowedType in allowedTypes)
+                {
+                    if (allowedType.FullName == typeName)
+                        return allowedType;
+                }
+                throw new SerializationException("Unexpected type in price list file: " + typeName);
             }
         }
     }
