@@ -1,9 +1,12 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
+using Brividor.GenericDatabaseLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Xunit;
 
@@ -79,6 +82,26 @@ namespace Brividor.Tests
                 Assert.False(BackupHelper.BackupDatabase(null, connection, "MedicalCabinet.bak"));
                 Assert.Equal(System.Data.ConnectionState.Closed, connection.State);
             }
+        }
+
+        [Fact]
+        public void DeletedDoctorGroupIsNotLoadedAgain()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            // The login form's start step, which gives the groups' loader its database.
+            DatabaseHelper.Init(ConfigurationManager.ConnectionStrings["IWSSConn"].ConnectionString);
+            string name = "Gruppo" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            DoctorGroupsManager.LoadDoctorGroups();
+            DoctorGroupsManager.DoctorGroups.Add(new DoctorGroup(name) { Notes = "Mattina" });
+            DoctorGroupsManager.SaveDoctorGroups(mainDB);
+            DoctorGroupsManager.LoadDoctorGroups();
+
+            // As the group editor leaves a deleted group, then the main window saves the groups.
+            DoctorGroupsManager.DoctorGroups.Single(g => g.Name == name).SaveStatus = SaveStatus.PendingDelete;
+            DoctorGroupsManager.SaveDoctorGroups(mainDB);
+            DoctorGroupsManager.LoadDoctorGroups();
+
+            Assert.DoesNotContain(DoctorGroupsManager.DoctorGroups, g => g.Name == name);
         }
     }
 }

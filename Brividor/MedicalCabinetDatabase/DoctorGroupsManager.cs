@@ -206,8 +206,8 @@ namespace Brividor.MedicalCabinetDatabase {
         }
 
         /// <summary>
-        /// Removes only the rows from the three relation tables named below. The order of these
-        /// deletes does not matter.
+        /// Removes the rows from the three relation tables named below, then the group's own row.
+        /// The order of these deletes does not matter.
         /// </summary>
         private static void DeleteDoctorGroup(DoctorGroup doctorGroup, SqlConnection conn) {
             SqlCommand command = new SqlCommand(@"DELETE FROM dbo.rel_sablon_medic WHERE idGrup = @id", conn);
@@ -222,6 +222,11 @@ namespace Brividor.MedicalCabinetDatabase {
 
             command = new SqlCommand(@"DELETE FROM dbo.rel_grupmedic_medic WHERE idGrup = @grupid", conn);
             grupIDp = command.Parameters.AddWithValue(@"grupid", doctorGroup.ID);
+            rowCount = command.ExecuteNonQuery();
+            command.Dispose();
+
+            command = new SqlCommand(@"DELETE FROM dbo.GrupuriMedici WHERE id = @id", conn);
+            grupIDp = command.Parameters.AddWithValue(@"id", doctorGroup.ID);
             rowCount = command.ExecuteNonQuery();
             command.Dispose();
         }
