@@ -85,19 +85,25 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void DeletedDoctorGroupIsNotLoadedAgain()
+        public void SavedDoctorGroupIsLoadedWithItsDoctorsAndLocationsAndOnceDeletedNotAgain()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
             // The login form's start step, which gives the groups' loader its database.
             DatabaseHelper.Init(ConfigurationManager.ConnectionStrings["IWSSConn"].ConnectionString);
             string name = "Gruppo" + Guid.NewGuid().ToString("N").Substring(0, 6);
             DoctorGroupsManager.LoadDoctorGroups();
-            DoctorGroupsManager.DoctorGroups.Add(new DoctorGroup(name) { Notes = "Mattina" });
+            DoctorGroup group = new DoctorGroup(name) { Notes = "Mattina" };
+            group.AddDoctorIndex(1);
+            group.AddLocationIndex(2);
+            DoctorGroupsManager.DoctorGroups.Add(group);
             DoctorGroupsManager.SaveDoctorGroups(mainDB);
             DoctorGroupsManager.LoadDoctorGroups();
+            DoctorGroup loaded = DoctorGroupsManager.DoctorGroups.Single(g => g.Name == name);
+            Assert.Equal(new[] { 1 }, loaded.DoctorIndexes);
+            Assert.Equal(new[] { 2 }, loaded.LocationIndexes);
 
             // As the group editor leaves a deleted group, then the main window saves the groups.
-            DoctorGroupsManager.DoctorGroups.Single(g => g.Name == name).SaveStatus = SaveStatus.PendingDelete;
+            loaded.SaveStatus = SaveStatus.PendingDelete;
             DoctorGroupsManager.SaveDoctorGroups(mainDB);
             DoctorGroupsManager.LoadDoctorGroups();
 

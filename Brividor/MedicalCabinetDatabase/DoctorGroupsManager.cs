@@ -51,7 +51,8 @@ namespace Brividor.MedicalCabinetDatabase {
 
                 while(reader.Read()) {
                     int doctorGroupID = (int)reader[@"idGrup"];
-                    int doctorIndex = (int)reader[@"index_medic"];
+                    // The index columns of both link tables are nvarchar, so the text is converted.
+                    int doctorIndex = Convert.ToInt32(reader[@"index_medic"]);
 
                     // Link rows are applied only after every group is loaded. Rows whose group ID
                     // matches no loaded group are dropped.
@@ -70,7 +71,7 @@ namespace Brividor.MedicalCabinetDatabase {
 
                 while(reader.Read()) {
                     int doctorGroupID = (int)reader[@"idGrup"];
-                    int locationIndex = (int)reader[@"index_locatie"];
+                    int locationIndex = Convert.ToInt32(reader[@"index_locatie"]);
 
                     DoctorGroup doctorGroup = FindByID(doctorGroupID);
                     if(doctorGroup != null) {
