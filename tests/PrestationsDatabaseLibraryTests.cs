@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Brividor.GenericDatabaseLibrary;
 using Brividor.Prestations;
+using Brividor.Prestations.PanelLibrary;
 using Xunit;
 
 namespace Brividor.Tests
@@ -34,6 +37,26 @@ namespace Brividor.Tests
         {
             List<PrestationInApp> list = new List<PrestationInApp> { NewPrestationInApp("Visit", 30), NewPrestationInApp("X-ray", 45) };
             Assert.Equal("Visit\r\nX-ray", OpenDatabase().GetPrestationsString(list, true));
+        }
+
+        [Fact]
+        public void DiscountedPriceSavedWithANewPrestationIsReadBackWithItsDoctorFee()
+        {
+            IPrestationsDatabase prestationsDB = MainDatabaseTests.OpenMainDatabase().PrestationsDB;
+            string name = "Convenzione" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            prestationsDB.SaveDiscountedPriceLists(new List<DiscountedPriceList> { new DiscountedPriceList(0, name) { DefaultDiscountPercent = 10 } }, null, null, null);
+            DiscountedPriceList list = prestationsDB.LoadDiscountedPriceListsOnly().Single(l => l.Name == name);
+            Prestation prestation = new Prestation(0, 1, "Visita" + name, 30, 45.5, "V1", "", "", "", 10, 20, 0, 22, 0, false, 0, false, false);
+            // The doctor's fee of the price is a percentage and a fixed cost.
+            DiscountedPrice price = new DiscountedPrice(prestation, list) { DoctorFeePercentage = 30, DoctorFeeFixedCost = 5 };
+
+            prestationsDB.GetPrestationList(false);
+            prestationsDB.CreatePrestation(prestation, new List<DiscountedPrice> { price }, true);
+
+            DiscountedPrice saved = prestationsDB.LoadDiscountedPricesFromTask(prestation).Single();
+            Assert.Equal(price.ID, saved.ID);
+            Assert.Equal(30, saved.DoctorFeePercentage);
+            Assert.Equal(5, saved.DoctorFeeFixedCost);
         }
     }
 }

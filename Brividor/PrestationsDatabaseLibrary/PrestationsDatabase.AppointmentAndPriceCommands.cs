@@ -239,14 +239,14 @@ namespace PrestationsDatabaseLibrary
 
     private void BuildDiscountedPricesInsertText()
     {
-      // As with the appointments insert, the closing SELECT returns the new identity through @ID.
+      // As with the appointments insert, the closing SELECT returns the new identity through @DiscountedPriceID.
       this.discountedPricesInsert.CommandText =
         String.Format(
-@"INSERT INTO {0} (PrestationID, WebserviceID, PriceCardID, PackageID, DiscountGroupID, Price,
-                    Price1, Price2, Price3, PackageQty, WindowsFormName, ColumnSortingKey) ", discountedPricesSource) +
-"VALUES (@PrestationID, @WebserviceID, @PriceCardID, @PackageID, @DiscountGroupID, @Price, " +
-"@Price1, @Price2, @Price3, @PackageQty, @WindowsFormName, @ColumnSortingKey);" +
-"SELECT @ID = @@Identity;";
+@"INSERT INTO {0} (DoctorIndex, PrestationID, DiscountedPriceListID, Cost, DoctorFee, DoctorFeePercentage,
+                    DoctorFeeFixedCost, VAT, Notes, Disabled) ", discountedPricesSource) +
+"VALUES (@DoctorIndex, @PrestationID, @DiscountedPriceListID, @Cost, @DoctorFee, @DoctorFeePercentage, " +
+"@DoctorFeeFixedCost, @VAT, @Notes, @Disabled);" +
+"SELECT @DiscountedPriceID = @@Identity;";
     }
 
     private void BuildDiscountedPricesDeleteText()
@@ -310,55 +310,47 @@ namespace PrestationsDatabaseLibrary
       this.discountedPricesInsert.Connection = connection;
 
       // The four-argument constructor gives name, type, size and source column. For Int the size
-      // is the 4-byte width of the type.
-      SqlParameter param = new SqlParameter("@PrestationID", System.Data.SqlDbType.Int, 4, "PrestationID");
-      SqlParameter param1 = this.discountedPricesInsert.Parameters.Add(param);
-
-      param = new SqlParameter("@WebserviceID", System.Data.SqlDbType.Int, 4, "WebserviceID");
-      SqlParameter param2 = this.discountedPricesInsert.Parameters.Add(param);
-
-      param = new SqlParameter("@PriceCardID", System.Data.SqlDbType.Int, 4, "PriceCardID");
+      // is the 4-byte width of the type. The names have no @, as InsertDiscountedPrice looks them
+      // up; SqlClient adds it when the command is sent.
+      SqlParameter param = new SqlParameter("DoctorIndex", System.Data.SqlDbType.Int, 4, "DoctorIndex");
       this.discountedPricesInsert.Parameters.Add(param);
 
-      param = new SqlParameter("@Price", System.Data.SqlDbType.Float, 4, "Price");
+      param = new SqlParameter("PrestationID", System.Data.SqlDbType.Int, 4, "PrestationID");
       this.discountedPricesInsert.Parameters.Add(param);
 
-      param = new SqlParameter("@Price1", System.Data.SqlDbType.Float, 4, "Price1");
-      SqlParameter param3 = this.discountedPricesInsert.Parameters.Add(param);
-
-      param = new SqlParameter("@Price2", System.Data.SqlDbType.Float, 4, "Price2");
-      SqlParameter param4 = this.discountedPricesInsert.Parameters.Add(param);
-
-      param = new SqlParameter("@Price3", System.Data.SqlDbType.Float, 4, "Price3");
+      param = new SqlParameter("DiscountedPriceListID", System.Data.SqlDbType.Int, 4, "DiscountedPriceListID");
       this.discountedPricesInsert.Parameters.Add(param);
 
-      param = new SqlParameter("@DiscountGroupID", System.Data.SqlDbType.Int, 4, "DiscountGroupID");
+      param = new SqlParameter("Cost", System.Data.SqlDbType.Float, 8, "Cost");
       this.discountedPricesInsert.Parameters.Add(param);
 
-      param = new SqlParameter("@PackageID", System.Data.SqlDbType.Int, 4, "PackageID");
-      SqlParameter param7 = this.discountedPricesInsert.Parameters.Add(param);
-
-      param = new SqlParameter("@PackageQty", System.Data.SqlDbType.Float, 4, "PackageQty");
-      SqlParameter param8 = this.discountedPricesInsert.Parameters.Add(param);
-
-      // VarChar values longer than the declared size do not fit the parameter. The insert allows
-      // 1024 characters here.
-      param = new SqlParameter("@WindowsFormName", System.Data.SqlDbType.VarChar, 1024, "WindowsFormName");
+      param = new SqlParameter("DoctorFee", System.Data.SqlDbType.Float, 8, "DoctorFee");
       this.discountedPricesInsert.Parameters.Add(param);
 
-      // TinyInt holds 0 to 255. A sort key outside that range fails when the row is sent.
-      param = new SqlParameter("@ColumnSortingKey", System.Data.SqlDbType.TinyInt, 1, "ColumnSortingKey");
-      SqlParameter param9 = this.discountedPricesInsert.Parameters.Add(param);
+      param = new SqlParameter("DoctorFeePercentage", System.Data.SqlDbType.Int, 4, "DoctorFeePercentage");
+      this.discountedPricesInsert.Parameters.Add(param);
 
-      // Output parameter mapped to the ID column, so each inserted price row gets its database key
-      // written back after the update.
+      param = new SqlParameter("DoctorFeeFixedCost", System.Data.SqlDbType.Float, 8, "DoctorFeeFixedCost");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("VAT", System.Data.SqlDbType.Float, 8, "VAT");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("Notes", System.Data.SqlDbType.NVarChar, -1, "Notes");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      param = new SqlParameter("Disabled", System.Data.SqlDbType.Bit, 1, "Disabled");
+      this.discountedPricesInsert.Parameters.Add(param);
+
+      // Output parameter mapped to the key column, so each inserted price row gets its database key
+      // written back after the insert.
       param = new SqlParameter();
       param.SqlDbType = System.Data.SqlDbType.Int;
-      param.ParameterName = "@ID";
-      param.SourceColumn = "ID";
+      param.ParameterName = "DiscountedPriceID";
+      param.SourceColumn = "DiscountedPriceID";
       param.Direction = ParameterDirection.Output;
 
-      SqlParameter param10 = this.discountedPricesInsert.Parameters.Add(param);
+      this.discountedPricesInsert.Parameters.Add(param);
     }
 
     private void CreateDiscountedPricesDelete()

@@ -283,6 +283,8 @@ WHERE dp1.PrestationID = " + prestation.ID.ToString());
             discountedPricesInsert.Parameters["DiscountedPriceListID"].Value = dp.DiscountedPriceList.ID;
             discountedPricesInsert.Parameters["Cost"].Value = dp.Cost;
             discountedPricesInsert.Parameters["DoctorFee"].Value = dp.DoctorFee;
+            discountedPricesInsert.Parameters["DoctorFeePercentage"].Value = dp.DoctorFeePercentage;
+            discountedPricesInsert.Parameters["DoctorFeeFixedCost"].Value = dp.DoctorFeeFixedCost;
             discountedPricesInsert.Parameters["VAT"].Value = dp.VAT;
             discountedPricesInsert.Parameters["Notes"].Value = dp.Notes != null ? (object)dp.Notes : DBNull.Value;
             discountedPricesInsert.Parameters["Disabled"].Value = dp.Disabled;
