@@ -40,7 +40,7 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void DiscountedPriceSavedWithANewPrestationIsReadBackWithItsDoctorFee()
+        public void DiscountedPriceSavedWithANewPrestationIsReadBackWithItsDoctorFeeThenEdited()
         {
             IPrestationsDatabase prestationsDB = MainDatabaseTests.OpenMainDatabase().PrestationsDB;
             string name = "Convenzione" + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -57,6 +57,11 @@ namespace Brividor.Tests
             Assert.Equal(price.ID, saved.ID);
             Assert.Equal(30, saved.DoctorFeePercentage);
             Assert.Equal(5, saved.DoctorFeeFixedCost);
+
+            // As the discounted price lists dialog saves an edited price.
+            price.DoctorFeePercentage = 40;
+            prestationsDB.SaveDiscountedPriceLists(new List<DiscountedPriceList>(), new List<DiscountedPrice> { price }, null, null);
+            Assert.Equal(40, prestationsDB.LoadDiscountedPricesFromTask(prestation).Single().DoctorFeePercentage);
         }
     }
 }

@@ -253,7 +253,7 @@ namespace PrestationsDatabaseLibrary
     {
       this.discountedPricesDelete.CommandText =
         String.Format(
-        @"DELETE FROM {0} WHERE ID = @ID",
+        @"DELETE FROM {0} WHERE DiscountedPriceID = @DiscountedPriceID",
              discountedPricesSource);
     }
     private void BuildDiscountedPricesUpdateText()
@@ -262,18 +262,15 @@ namespace PrestationsDatabaseLibrary
       String.Format(
       @"UPDATE {0} " +
          "SET PrestationID = @PrestationID, " +
-         "WebServiceID = @WebserviceID, " +
-         "PriceCardID = @PriceCardID, " +
-         "PackageID = @PackageID, " +
-         "DiscountGroupID = @DiscountGroupID, " +
-         "Price = @Price, " +
-         "Price1 = @Price1, " +
-         "Price2 = @Price2, " +
-         "Price3 = @Price3, " +
-         "PackageQty = @PackageQty, " +
-         "WindowsFormName = @WindowsFormName, " +
-         "ColumnSortingKey = @ColumnSortingKey " +
-     "WHERE ID = @ID;",
+         "DiscountedPriceListID = @DiscountedPriceListID, " +
+         "Cost = @Cost, " +
+         "VAT = @VAT, " +
+         "DoctorFee = @DoctorFee, " +
+         "DoctorFeePercentage = @DoctorFeePercentage, " +
+         "DoctorFeeFixedCost = @DoctorFeeFixedCost, " +
+         "Notes = @Notes, " +
+         "Disabled = @Disabled " +
+     "WHERE DiscountedPriceID = @DiscountedPriceID;",
     discountedPricesSource);
     }
 
@@ -361,10 +358,10 @@ namespace PrestationsDatabaseLibrary
 
       this.BuildDiscountedPricesDeleteText();
 
-      // Delete matches on ID alone. A missing row counts as zero affected and raises
-      // DBConcurrencyException.
-      SqlParameter param = new SqlParameter("@ID", System.Data.SqlDbType.Int, 4, "ID");
-      SqlParameter param1 = this.discountedPricesDelete.Parameters.Add(param);
+      // Delete matches on the key alone. A missing row counts as zero affected. As with the insert,
+      // the names have no @, as DeleteDiscountedPrice and UpdateDiscountedPrice look them up.
+      SqlParameter param = new SqlParameter("DiscountedPriceID", System.Data.SqlDbType.Int, 4, "DiscountedPriceID");
+      this.discountedPricesDelete.Parameters.Add(param);
     }
 
     private void CreateDiscountedPricesUpdate()
@@ -375,47 +372,37 @@ namespace PrestationsDatabaseLibrary
 
       this.BuildDiscountedPricesUpdateText();
 
-      SqlParameter param = new SqlParameter("@WebserviceID", System.Data.SqlDbType.Int, 4, "WebserviceID");
-      SqlParameter param2 = this.discountedPricesUpdate.Parameters.Add(param);
-
-      param = new SqlParameter("@PriceCardID", System.Data.SqlDbType.Int, 4, "PriceCardID");
-      SqlParameter param1 = this.discountedPricesUpdate.Parameters.Add(param);
-
-      param = new SqlParameter("@Price", System.Data.SqlDbType.Float, 4, "Price");
+      SqlParameter param = new SqlParameter("PrestationID", System.Data.SqlDbType.Int, 4, "PrestationID");
       this.discountedPricesUpdate.Parameters.Add(param);
 
-      param = new SqlParameter("@Price1", System.Data.SqlDbType.Float, 4, "Price1");
-      SqlParameter param3 = this.discountedPricesUpdate.Parameters.Add(param);
-
-      param = new SqlParameter("@Price2", System.Data.SqlDbType.Float, 4, "Price2");
-      SqlParameter param4 = this.discountedPricesUpdate.Parameters.Add(param);
-
-      param = new SqlParameter("@Price3", System.Data.SqlDbType.Float, 4, "Price3");
+      param = new SqlParameter("DiscountedPriceListID", System.Data.SqlDbType.Int, 4, "DiscountedPriceListID");
       this.discountedPricesUpdate.Parameters.Add(param);
 
-      param = new SqlParameter("@PrestationID", System.Data.SqlDbType.Int, 4, "PrestationID");
+      param = new SqlParameter("Cost", System.Data.SqlDbType.Float, 8, "Cost");
       this.discountedPricesUpdate.Parameters.Add(param);
 
-      param = new SqlParameter("@DiscountGroupID", System.Data.SqlDbType.Int, 4, "DiscountGroupID");
+      param = new SqlParameter("VAT", System.Data.SqlDbType.Float, 8, "VAT");
       this.discountedPricesUpdate.Parameters.Add(param);
 
-      param = new SqlParameter("@PackageID", System.Data.SqlDbType.Int, 4, "PackageID");
+      param = new SqlParameter("DoctorFee", System.Data.SqlDbType.Float, 8, "DoctorFee");
       this.discountedPricesUpdate.Parameters.Add(param);
 
-      param = new SqlParameter("@PackageQty", System.Data.SqlDbType.Float, 4, "PackageQty");
-      SqlParameter param7 = this.discountedPricesUpdate.Parameters.Add(param);
-
-      // The update declares 255 characters for this column.
-      param = new SqlParameter("@WindowsFormName", System.Data.SqlDbType.VarChar, 255, "WindowsFormName");
-      SqlParameter param8 = this.discountedPricesUpdate.Parameters.Add(param);
-
-      param = new SqlParameter("@ColumnSortingKey", System.Data.SqlDbType.TinyInt, 1, "ColumnSortingKey");
+      param = new SqlParameter("DoctorFeePercentage", System.Data.SqlDbType.Int, 4, "DoctorFeePercentage");
       this.discountedPricesUpdate.Parameters.Add(param);
 
-      // The WHERE clause uses @ID, so it must match the row's key as loaded. A row with no ID
-      // affects nothing, and the adapter then raises a concurrency exception.
-      param = new SqlParameter("@ID", System.Data.SqlDbType.Int, 4, "ID");
-      SqlParameter param9 = this.discountedPricesUpdate.Parameters.Add(param);
+      param = new SqlParameter("DoctorFeeFixedCost", System.Data.SqlDbType.Float, 8, "DoctorFeeFixedCost");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("Notes", System.Data.SqlDbType.NVarChar, -1, "Notes");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      param = new SqlParameter("Disabled", System.Data.SqlDbType.Bit, 1, "Disabled");
+      this.discountedPricesUpdate.Parameters.Add(param);
+
+      // The WHERE clause uses the price's key, so it must match the row's key as loaded. A row with
+      // no key affects nothing.
+      param = new SqlParameter("DiscountedPriceID", System.Data.SqlDbType.Int, 4, "DiscountedPriceID");
+      this.discountedPricesUpdate.Parameters.Add(param);
     }
 
     public object GetNullableTypeFromDB(object dbObject)
