@@ -343,93 +343,43 @@ namespace VisitsDatabaseLibrary
             {
                 letter = visit.Letter;
             }
-            // The column list and the value list below must stay in the same order and the same
-            // count: 27 fixed columns plus 20 Valore_Testuale columns, matched by position against
-            // the 47 parameters.
-            string valuesColumns = @"UPDATE Visite SET  Tipo_Vista,
-	                             Memo,
-	                             Lettera,
-	                             Visita_Esame_Obbiettivo,
-	                             Esami_Strumentali,
-	                             Farmaci,
-	                             Terapie_Fisiche,
-	                             Operazione_Proposta,
-	                             Anamnesi_Malattie_Pregresse,
-	                             Anamnesi_Operazioni_Pregresse,
-	                             Anamnesi_Anamnesi_Familiare,
-	                             Anamnesi_Allergie,
-	                             Anamnesi_Visita_Esame_Obbiettivo,
-	                             Anamnesi_Esami_Strumentali,
-	                             Anamnesi_Note_Diverse,
-	                             Operazione_Anatomia_Patologica,
-	                             Operazione_Operazione,
-	                             Operazione_Descrizione,
-	                             Operazione_Codice_ICD_9,
-	                             Operazione_Codice_Operazione,
-	                             Operazione_Generato_DRG,
-	                             Dimissione_Anatomia_Patologica,
-	                             Dimissione_Operazione,
-	                             Dimissione_Farmaci,
-	                             Dimissione_Terapie_Fisiche,
-	                             Dimissione_Prossimo_Controllo,
-	                             Dimissione_Firma ";
-            // The 20 here must match the 20 @Valore_Testuale_ parameters in the value list and the
-            // loop that adds their values; valuesColumnNames[i] supplies each column suffix.
+            // Each of the 27 fixed columns and the 20 Valore_Testuale columns is set from the
+            // parameter of the same name.
+            string valuesColumns = @"UPDATE Visite SET  Tipo_Vista = @Tipo_Vista,
+	                             Memo = @Memo,
+	                             Lettera = @Lettera,
+	                             Visita_Esame_Obbiettivo = @Visita_Esame_Obbiettivo,
+	                             Esami_Strumentali = @Esami_Strumentali,
+	                             Farmaci = @Farmaci,
+	                             Terapie_Fisiche = @Terapie_Fisiche,
+	                             Operazione_Proposta = @Operazione_Proposta,
+	                             Anamnesi_Malattie_Pregresse = @Anamnesi_Malattie_Pregresse,
+	                             Anamnesi_Operazioni_Pregresse = @Anamnesi_Operazioni_Pregresse,
+	                             Anamnesi_Anamnesi_Familiare = @Anamnesi_Anamnesi_Familiare,
+	                             Anamnesi_Allergie = @Anamnesi_Allergie,
+	                             Anamnesi_Visita_Esame_Obbiettivo = @Anamnesi_Visita_Esame_Obbiettivo,
+	                             Anamnesi_Esami_Strumentali = @Anamnesi_Esami_Strumentali,
+	                             Anamnesi_Note_Diverse = @Anamnesi_Note_Diverse,
+	                             Operazione_Anatomia_Patologica = @Operazione_Anatomia_Patologica,
+	                             Operazione_Operazione = @Operazione_Operazione,
+	                             Operazione_Descrizione = @Operazione_Descrizione,
+	                             Operazione_Codice_ICD_9 = @Operazione_Codice_ICD_9,
+	                             Operazione_Codice_Operazione = @Operazione_Codice_Operazione,
+	                             Operazione_Generato_DRG = @Operazione_Generato_DRG,
+	                             Dimissione_Anatomia_Patologica = @Dimissione_Anatomia_Patologica,
+	                             Dimissione_Operazione = @Dimissione_Operazione,
+	                             Dimissione_Farmaci = @Dimissione_Farmaci,
+	                             Dimissione_Terapie_Fisiche = @Dimissione_Terapie_Fisiche,
+	                             Dimissione_Prossimo_Controllo = @Dimissione_Prossimo_Controllo,
+	                             Dimissione_Firma = @Dimissione_Firma ";
+            // The 20 here must match the loop that adds the @Valore_Testuale_ parameters;
+            // valuesColumnNames[i] supplies each column and parameter suffix.
             for ( int i = 0; i < 20; i ++)
             {
                 valuesColumns += String.Format(@",
-                Valore_Testuale_{0}", this.valuesColumnNames[i]);
+                Valore_Testuale_{0} = @Valore_Testuale_{0}", this.valuesColumnNames[i]);
             }
-            string command = valuesColumns + @" )= ( 
-		                        @Tipo_Vista,
-		                        @Memo,
-		                        @Lettera,
-		                        @Visita_Esame_Obbiettivo,
-		                        @Esami_Strumentali, 
-		                        @Farmaci,
-		                        @Terapie_Fisiche,
-		                        @Operazione_Proposta,
-		                        @Anamnesi_Malattie_Pregresse,
-		                        @Anamnesi_Operazioni_Pregresse,
-		                        @Anamnesi_Anamnesi_Familiare,
-		                        @Anamnesi_Allergie,
-		                        @Anamnesi_Visita_Esame_Obbiettivo,
-		                        @Anamnesi_Esami_Strumentali,
-		                        @Anamnesi_Note_Diverse,
-		                        @Operazione_Anatomia_Patologica,
-		                        @Operazione_Operazione,
-		                        @Operazione_Descrizione,
-		                        @Operazione_Codice_ICD_9,
-		                        @Operazione_Codice_Operazione,
-		                        @Operazione_Generato_DRG,
-		                        @Dimissione_Anatomia_Patologica,
-		                        @Dimissione_Operazione,
-		                        @Dimissione_Farmaci,
-		                        @Dimissione_Terapie_Fisiche,
-		                        @Dimissione_Prossimo_Controllo,
-		                        @Dimissione_Firma,
-		                        @Valore_Testuale_1,
-		                        @Valore_Testuale_2,
-		                        @Valore_Testuale_3,
-		                        @Valore_Testuale_4,
-		                        @Valore_Testuale_5,
-		                        @Valore_Testuale_6,
-		                        @Valore_Testuale_7,
-		                        @Valore_Testuale_8,
-		                        @Valore_Testuale_9,
-		                        @Valore_Testuale_10,
-		                        @Valore_Testuale_11,
-		                        @Valore_Testuale_12,
-		                        @Valore_Testuale_13,
-		                        @Valore_Testuale_14,
-		                        @Valore_Testuale_15,
-		                        @Valore_Testuale_16,
-		                        @Valore_Testuale_17,
-		                        @Valore_Testuale_18,
-		                        @Valore_Testuale_19,
-		                        @Valore_Testuale_20
-
-		                        ) WHERE Appuntamento_ID = @Appuntamento_ID";
+            string command = valuesColumns + @" WHERE Appuntamento_ID = @Appuntamento_ID";
 
             SqlCommand cm = new SqlCommand(command, this.connection);
             // If the caller already opened the connection, it is left open; it is only closed here
@@ -472,9 +422,7 @@ namespace VisitsDatabaseLibrary
             cm.Parameters.AddWithValue("@Dimissione_Firma", (visit.DismissionSignature == null) ? (Object)DBNull.Value : visit.DismissionSignature);
             for ( int i = 0; i < 20; i ++)
             {
-                // The parameter name is built from valuesColumnNames[i], so it matches a
-                // @Valore_Testuale_ placeholder only when that entry is one of the suffixes listed
-                // in the value list. A null value is sent as DBNull.
+                // The parameter name is built from valuesColumnNames[i], as the SET clause names it.
                 cm.Parameters.AddWithValue("@Valore_Testuale_" + valuesColumnNames[i], visit.Values[i]);
             }
 
