@@ -449,6 +449,9 @@ WHERE dp1.PrestationID = " + prestation.ID.ToString());
             {
                 return null;
             }
+            // The prestations are cached before the reader opens: FindPrestation below would load
+            // them on first use on this same connection, while the reader still holds it.
+            GetPrestationList(false);
             SqlDataReader reader = null;
             try
             {
