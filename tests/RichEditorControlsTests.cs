@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
 using Brividor.RichEditorControls;
 using Brividor.RichEditorControls.StickyNotes;
 using Xunit;
@@ -74,6 +75,23 @@ namespace Brividor.Tests
 			Assert.Equal(@"{\rtf1 Dr. X}", loaded.rtfText);
 			Assert.Equal(new Size(240, 50), loaded.TotalSize);
 			Assert.Equal(new Size(40, 30), loaded.image.Size);
+		}
+
+		[Fact]
+		public void SavedHeadingWithoutImageDropsThePictureShownBefore()
+		{
+			HeadingInfo withImage = new HeadingInfo { headingName = "Studio", imageSize = new Size(40, 30), image = new Bitmap(40, 30) };
+			HeadingInfo plain = new HeadingInfo { headingName = "Plain" };
+			using (HeadingDetailsDialog dialog = new HeadingDetailsDialog(withImage, "Heading"))
+			{
+				dialog.SavedHeadingInfos = new List<HeadingInfo> { plain };
+				dialog.Show();
+				// The saved heading is picked from the editor's load/save button, then OK.
+				ToolStrip buttons = JobDialogs.Find<RichEditorControl>(dialog).ButtonToolStrip;
+				((ToolStripSplitButton)buttons.Items[buttons.Items.Count - 1]).DropDown.Items[0].PerformClick();
+				((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+				Assert.Null(dialog.HeadingInfo.image);
+			}
 		}
 	}
 }

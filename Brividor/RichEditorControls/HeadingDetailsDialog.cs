@@ -79,9 +79,15 @@ namespace Brividor.RichEditorControls
 
 		private void LoadNewImageAndSize(Image newImage, Size newSize)
 		{
-			// A null image leaves the current picture and size boxes untouched, so loading a
-			// heading without a picture keeps the previous one on screen.
-			if (newImage == null) return;
+			// A heading without a picture clears the one shown and the size boxes, and keeps its
+			// own stored size.
+			if (newImage == null)
+			{
+				imageBox.Image = null;
+				imageWidthTextBox.Text = imageHeightTextBox.Text = "";
+				newImageSize = newSize;
+				return;
+			}
 			imageBox.Image = newImage;
 			dontResetTextboxes = false;
 			imageWidthTextBox.Text = newSize.Width.ToString();
