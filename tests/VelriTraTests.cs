@@ -50,7 +50,7 @@ namespace Brividor.Tests
         public void FemaleNamesAreGuessedFromTheLastLetter()
         {
             Assert.True(NameHelper.IsNameFemale("Giulia"));
-            Assert.False(NameHelper.IsNameFemale("Alba"));
+            Assert.True(NameHelper.IsNameFemale("Alba"));
             Assert.True(NameHelper.IsNameFemale("Emmanuelle"));
             Assert.False(NameHelper.IsNameFemale("Daniele"));
             Assert.False(NameHelper.IsNameFemale("Marco"));

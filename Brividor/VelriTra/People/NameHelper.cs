@@ -65,7 +65,8 @@ namespace Brividor.VelriTra.People
             {
                 foreach (string exeption in prenomMasculins)
                 {
-                    if (name2.EndsWith(exeption))
+                    // A known feminine name is never a masculine exception.
+                    if (name2.EndsWith(exeption) && Array.IndexOf(prenomFeminin, exeption) < 0)
                         return false;
                 }
 
