@@ -78,7 +78,8 @@ namespace Brividor.Tests
             public override bool ModifyContact(GenericContact contact) { return true; }
             public override bool DeleteContact(int id) { return true; }
             public override List<GenericAppointment> GetAllAppointments() { return new List<GenericAppointment>(); }
-            public override List<GenericAppointment> GetAppointmentsInRange(DateTime from, DateTime to) { return new List<GenericAppointment>(); }
+            public DateTime RangeTo;
+            public override List<GenericAppointment> GetAppointmentsInRange(DateTime from, DateTime to) { RangeTo = to; return new List<GenericAppointment>(); }
             public override int FillAppointmentList(List<GenericAppointment> appointmentsToFill) { return 0; }
             public override List<GenericContact> GetAllContacts() { return new List<GenericContact>(); }
             public override List<GenericContact> GetContactsForAppointments(List<GenericAppointment> appointments) { return new List<GenericContact>(); }
@@ -143,6 +144,25 @@ namespace Brividor.Tests
                 Assert.Equal(false, differ.Invoke(form, new object[] { "~", null }));
                 Assert.Equal(true, differ.Invoke(form, new object[] { "Via Roma 1", "" }));
                 Assert.Equal(true, differ.Invoke(form, new object[] { "Via Roma 1", "Via Roma 2" }));
+            }
+        }
+
+        [Fact]
+        public void EachSyncDirectionKeepsItsOwnCustomEndDate()
+        {
+            FixedIdProvider provider = new FixedIdProvider();
+            using (OutlookSyncForm form = new OutlookSyncForm(provider))
+            {
+                form.Show();
+                // A custom end date for the Outlook-to-database pass, then another for the database-to-Outlook one; the first pass keeps its own.
+                foreach (Tuple<string, DateTime> pick in new[] { Tuple.Create("cbOuDateTo", new DateTime(2031, 3, 1)), Tuple.Create("cbOuToDate", new DateTime(2031, 6, 1)) })
+                {
+                    JobDialogs.Answer<DateDialog>(dialog => { dialog.Date = pick.Item2; dialog.DialogResult = DialogResult.OK; });
+                    ((ComboBox)form.Controls.Find(pick.Item1, true)[0]).SelectedIndex = (int)ToDatePreset.CustomDate;
+                }
+                JobDialogs.Answer<OutlookRecapDialog>(recap => recap.DialogResult = DialogResult.Cancel);
+                ((Button)form.Controls.Find("button5", true)[0]).PerformClick();
+                Assert.Equal(new DateTime(2031, 3, 1), provider.RangeTo);
             }
         }
     }

@@ -67,7 +67,7 @@ namespace Brividor.VelriTra.Office
                     // index 9 and the old entry moves to 10 before it is removed. The list keeps its
                     // length, so index 10 is still "Sync all dates".
                     this.cbOuFromDate.Items.Insert(9,Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
-                    this._customFromDate = dateSelection.Date;
+                    this._customOutlookFromDate = dateSelection.Date;
                     this.cbOuFromDate.Items.RemoveAt(10);
                     this.cbOuFromDate.SelectedIndex = 9;
                 }
@@ -96,7 +96,7 @@ namespace Brividor.VelriTra.Office
                 if (result == DialogResult.OK)
                 {
                     this.cbOuToDate.Items.Insert(7, Resources.CustomDateString + string.Format("({0:d})", dateSelection.Date));
-                    this._customToDate = dateSelection.Date;
+                    this._customOutlookToDate = dateSelection.Date;
                     this.cbOuToDate.Items.RemoveAt(8);
                     this.cbOuToDate.SelectedIndex = 7;
                 }

@@ -61,7 +61,7 @@ namespace Brividor.VelriTra.Office
                     _syncFromDate = DateTime.Now.Date.Subtract(YearTimeSpan);
                     break;
                 case FromDatePreset.CustomDate:
-                    _syncFromDate = _customFromDate;
+                    _syncFromDate = _customOutlookFromDate;
                     break;
                 case FromDatePreset.DontSynchronize:
                     // MaxValue together with watchAppDate = false means no appointments are
@@ -103,7 +103,7 @@ namespace Brividor.VelriTra.Office
                     _syncToDate = DateTime.Now.Date.AddYears(1);
                     break;
                 case ToDatePreset.CustomDate:
-                    _syncToDate = _customToDate;
+                    _syncToDate = _customOutlookToDate;
                     break;
                 default:
                     errorProvider1.SetError(cbOuToDate, OutlookSyncStrings.PleaseChooseDateString);

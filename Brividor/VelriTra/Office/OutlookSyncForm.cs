@@ -24,6 +24,9 @@ namespace Brividor.VelriTra.Office
         private bool _fromDateHandlerEnabled = true;
         private DateTime _customToDate;
         private DateTime _customFromDate;
+        // The database-to-Outlook combos keep their own custom dates.
+        private DateTime _customOutlookToDate;
+        private DateTime _customOutlookFromDate;
 
         private DateTime _syncFromDate;
         private DateTime _syncToDate;
