@@ -165,5 +165,23 @@ namespace Brividor.Tests
                 Assert.Equal(new DateTime(2031, 3, 1), provider.RangeTo);
             }
         }
+
+        [Fact]
+        public void AppointmentsSyncAgainAfterAContactsOnlyPass()
+        {
+            FixedIdProvider provider = new FixedIdProvider();
+            using (OutlookSyncForm form = new OutlookSyncForm(provider))
+            {
+                form.Show();
+                ((RadioButton)form.Controls.Find("rbOuSyncAllContacts", true)[0]).Checked = true;
+                foreach (FromDatePreset preset in new[] { FromDatePreset.DontSynchronize, FromDatePreset.AWeekAgo })
+                {
+                    ((ComboBox)form.Controls.Find("cbOuFromDate", true)[0]).SelectedIndex = (int)preset;
+                    JobDialogs.Answer<OutlookRecapDialog>(recap => recap.DialogResult = DialogResult.Cancel);
+                    ((Button)form.Controls.Find("button3", true)[0]).PerformClick();
+                }
+                Assert.Equal(DateTime.Now.Date.AddMonths(1), provider.RangeTo);
+            }
+        }
     }
 }

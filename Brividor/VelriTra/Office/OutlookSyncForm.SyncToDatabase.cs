@@ -29,7 +29,8 @@ namespace Brividor.VelriTra.Office {
 			SplashScreen.AutoAdvanceProgress = 2;
 			SplashScreen.ProgressOverflowToZero = true;
 
-			// prepare sync dates
+			// prepare sync dates; each pass syncs its range unless its from-date combo says not to
+			syncDateRange = true;
 			switch ((FromDatePreset)cbOuDateFrom.SelectedIndex) {
 				case FromDatePreset.Today: _syncFromDate = DateTime.Now.Date; break;
 				case FromDatePreset.Yesterday: _syncFromDate = DateTime.Now.Date.Subtract(HelperTimespan1Day); break;

@@ -28,6 +28,8 @@ namespace Brividor.VelriTra.Office
 
             PurgeOutlookCache();
 
+            // Each pass syncs its date range unless its from-date combo says not to.
+            syncDateRange = true;
             // From.
             switch ((FromDatePreset)cbOuFromDate.SelectedIndex)
             {
