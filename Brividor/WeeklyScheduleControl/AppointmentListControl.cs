@@ -84,10 +84,10 @@ namespace Brividor.WeeklyScheduleControl
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.Time;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.PatientSurname;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.PatientName;
+			this.listAppointments.Columns[i++].Tag =  AppointmentField.Duration;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.Description;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.Tasks;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.TasksPrice;
-			this.listAppointments.Columns[i++].Tag =  AppointmentField.Duration;
 			this.listAppointments.Columns[i++].Tag =  AppointmentField.Location;
 
 			// The one-time invalidate starts only when the list becomes visible inside a Form.
@@ -190,9 +190,8 @@ namespace Brividor.WeeklyScheduleControl
 			{
 				item.SubItems.Add ("", Color.Red, Color.Gainsboro, font);
 				item.SubItems.Add ("", Color.Red, Color.Gainsboro, font);
-				// For unavailable times the Time column is followed by two blank cells, then the
-				// duration lands in the Description column's slot, so subitem positions differ
-				// from regular appointments.
+				// For unavailable times the Time column is followed by two blank cells in place of
+				// the patient's surname and name, then the duration and the description.
 				item.SubItems.Add (appointment.Duration.TotalMinutes.ToString());
 				if (appointment.Description!="")
 				{item.SubItems.Add (appointment.Description.Replace ("\n\r","   • "), Color.Red, Color.Gainsboro, font);}
@@ -386,10 +385,10 @@ namespace Brividor.WeeklyScheduleControl
 				this.columnTime,
 				this.columnSurname,
 				this.columnName,
+				this.columnLength,
 				this.columnDesc,
 				this.columnPrestations,
 				this.columnPrice,
-				this.columnLength,
 				this.columnLocation});
 			this.listAppointments.FullRowSelect = true;
 			this.listAppointments.GridLines = true;
