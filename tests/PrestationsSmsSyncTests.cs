@@ -53,12 +53,18 @@ namespace Brividor.Tests
             mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
             string surname = "Sms" + Guid.NewGuid().ToString("N").Substring(0, 6);
             int clientID = ScheduleDatabaseTests.MakePatient(surname);
+            // A second patient whose number has the country prefix in its "00" form and a space after it.
+            string spaced = "Sms" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int spacedID = ScheduleDatabaseTests.MakePatient(spaced);
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
                 SqlCommand mobile = new SqlCommand("UPDATE Clients SET MobileNumber = @MobileNumber WHERE ID = @ID", connection);
                 mobile.Parameters.AddWithValue("@MobileNumber", "+393331234567");
                 mobile.Parameters.AddWithValue("@ID", clientID);
+                mobile.ExecuteNonQuery();
+                mobile.Parameters["@MobileNumber"].Value = "0039 3331234568";
+                mobile.Parameters["@ID"].Value = spacedID;
                 mobile.ExecuteNonQuery();
             }
             // An appointment three working days ahead, inside the reminders' window (a week ahead) and booked
@@ -74,6 +80,8 @@ namespace Brividor.Tests
             Appointment unsent = new Appointment(0, start.AddHours(1), TimeSpan.FromMinutes(30), ScheduleDatabaseTests.MakePatient(noMobile), noMobile, "Paolo",
                 new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1);
             mainDB.ScheduleDB.CreateAppointmentSynchronous(unsent, false);
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(new Appointment(0, start.AddHours(2), TimeSpan.FromMinutes(30), spacedID, spaced, "Paolo",
+                new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Controllo", 1), false);
 
             // The schedule as MainForm.Panels.cs joins it (the SMS services need none of the constructor's steps
             // after the fingerprint check).
@@ -89,7 +97,7 @@ namespace Brividor.Tests
 
             // The gateway as its options dialog sets it up: the plain HTTP API, an account.
             ClickATellGateway gateway = new ClickATellGateway();
-            ClickATellOptions gatewayOptions = new ClickATellOptions { UseNewApiUrl = false };
+            ClickATellOptions gatewayOptions = new ClickATellOptions { UseNewApiUrl = false, TwoDigitDefaultPrefix = "39" };
             gatewayOptions.Credentials.Add("from", "DocOffice");
             gatewayOptions.Credentials.Add("api_id", "1234");
             gatewayOptions.Credentials.Add("user", "studio");
@@ -110,7 +118,7 @@ namespace Brividor.Tests
 
             // Read back from the provider stand-in.
             string received = "";
-            for (int i = 0; i < 100 && !received.Contains(surname); i++)
+            for (int i = 0; i < 100 && !(received.Contains(surname) && received.Contains(spaced)); i++)
             {
                 
                 Thread.Sleep(100);
@@ -125,6 +133,9 @@ namespace Brividor.Tests
             Assert.Equal("393331234567", fields[2]);
             Assert.StartsWith("Promemoria " + surname + " ", fields[5]);
             Assert.DoesNotContain(noMobile, received);
+            string spacedLine = Array.Find(received.Split('\n'), l => l.Contains(spaced));
+            Assert.NotNull(spacedLine);
+            Assert.Equal("393331234568", spacedLine.Split('\t')[2]);
             // The sent reminder is marked on its appointment, the other stays unsent.
             object sent = null;
             for (int i = 0; i < 50 && !(sent is bool); i++)

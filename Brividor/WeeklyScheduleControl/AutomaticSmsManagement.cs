@@ -167,22 +167,22 @@ namespace Brividor.WeeklyScheduleControl
                     continue;
                 }
 
-                // A number that fails is rewritten by removing the default country prefix, in
-                // either "+NN" or "00NN" form, and tested again. Replace removes every occurrence
-                // of the prefix, not just the leading one. The stripped number is written back to
-                // the client object.
+                // A number that fails and starts with the default country prefix, in either "+NN"
+                // or "00NN" form, is tested again as "+NN" followed by the rest without spaces.
+                // The client's number stays as it is; the gateway formats it for sending.
                 if (!reg.IsMatch(genericClient.MobileNumber))
                 {
                     // try replacing prefixes
+                    string mobileNumber = genericClient.MobileNumber;
                     string prefix = "+" + this.smsGateway.Options.TwoDigitDefaultPrefix;
-                    if (genericClient.MobileNumber.StartsWith(prefix))
-                        genericClient.MobileNumber = genericClient.MobileNumber.Replace(prefix, "");
+                    if (mobileNumber.StartsWith(prefix))
+                        mobileNumber = mobileNumber.Substring(prefix.Length);
 
                     prefix = "00" + this.smsGateway.Options.TwoDigitDefaultPrefix;
-                    if (genericClient.MobileNumber.StartsWith(prefix))
-                        genericClient.MobileNumber = genericClient.MobileNumber.Replace(prefix, "");
+                    if (mobileNumber.StartsWith(prefix))
+                        mobileNumber = mobileNumber.Substring(prefix.Length);
 
-                    if (!reg.IsMatch(genericClient.MobileNumber))
+                    if (mobileNumber == genericClient.MobileNumber || !reg.IsMatch("+" + this.smsGateway.Options.TwoDigitDefaultPrefix + mobileNumber.Replace(" ", "")))
                     {
                         log(String.Format("Patient {0} has an invalid mobile number ({1}), skipping...", genericClient.FullName, genericClient.MobileNumber));
                         continue;
