@@ -1,5 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
+using Brividor.ClientClassLibrary;
+using Brividor.LabClassLibrary;
+using Brividor.LabDatabaseLibrary;
 using Brividor.LabInterfaceLibrary;
+using Brividor.MedicalCabinetDatabase;
+using Brividor.Prestations;
 using Xunit;
 
 namespace Brividor.Tests
@@ -33,6 +41,27 @@ namespace Brividor.Tests
             {
                 Assert.False(Radio(dialog, "companyPriceRadioButton").Enabled);
                 Assert.Equal(40f, dialog.FinalPrice);
+            }
+        }
+
+        [Fact]
+        public void LabFileOpenedInItsDialogKeepsItsOwnNumber()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            LabDatabase labDB = new LabDatabase(mainDB);
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
+            // A lab location, added to the program's custom list of lab locations.
+            mainDB.AddCustomListEntry(mainDB.GetCustomList(SystemListType.LabLocations), new CustomListEntry { Text = "Sede" + suffix, Code = suffix });
+            labDB.ReloadLabLocations();
+            LabLocation location = labDB.LabLocations.Find(l => l.Name == "Sede" + suffix);
+            DateTime date = new DateTime(2031, 3, 4);
+            int number = labDB.GetNextAvailableLabFileNumberForDate(date, location.ID);
+            LabFile labFile = new LabFile(number, date, location, new Patient(ScheduleDatabaseTests.MakePatient("Verdi" + suffix)));
+            Assert.True(labDB.InsertLabFile(labFile));
+
+            using (LabFileInfoDialog dialog = new LabFileInfoDialog(labDB, new LabOptions(), labFile))
+            {
+                Assert.Equal(number.ToString(), dialog.Controls.Find("cbLabNumber", true)[0].Text);
             }
         }
     }

@@ -188,8 +188,6 @@ namespace Brividor.LabInterfaceLibrary
 
 		private void updateLabFileFields(LabFile lab_file)
 		{
-			cbLabNumber.Text = lab_file.Number.ToString();
-
 			// Only an existing patient found here gets shown; when none is found the patient
 			// fields stay empty and OK will ask for a selection.
 			Patient p = client_db.GetPatient(lab_file.Patient.ID, false);
@@ -198,6 +196,8 @@ namespace Brividor.LabInterfaceLibrary
 			
 			setLabFileLocation(lab_file.LocationID);
 			dpLabDate.Value = lab_file.Date.Date;
+			// Set last, since a change of location or date rebuilds the number combo.
+			cbLabNumber.Text = lab_file.Number.ToString();
 		}
 
 		private void setLabFileLocation(int location_id)
