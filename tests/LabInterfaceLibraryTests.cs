@@ -45,7 +45,7 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void LabFileOpenedInItsDialogKeepsItsOwnNumber()
+        public void LabFileOpenedInItsDialogKeepsItsOwnNumberAndIsConfirmedWithIt()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
             LabDatabase labDB = new LabDatabase(mainDB);
@@ -62,6 +62,10 @@ namespace Brividor.Tests
             using (LabFileInfoDialog dialog = new LabFileInfoDialog(labDB, new LabOptions(), labFile))
             {
                 Assert.Equal(number.ToString(), dialog.Controls.Find("cbLabNumber", true)[0].Text);
+                dialog.Show();
+                ((Button)dialog.Controls.Find("btOK", true)[0]).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(number, dialog.Number);
             }
         }
     }

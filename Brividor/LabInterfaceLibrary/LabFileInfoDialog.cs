@@ -26,6 +26,7 @@ namespace Brividor.LabInterfaceLibrary
 		private bool newPatientCreated;
 		PatientInfoIDHandler popPatientInfo;
 		bool new_lab_file;
+		LabFile existing_lab_file;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Button btOK;
 		private System.Windows.Forms.GroupBox gbLabFileInfo;
@@ -100,6 +101,7 @@ namespace Brividor.LabInterfaceLibrary
 
 			// Set after the combos are filled, and it decides whether OK updates LastUsedDate.
 			new_lab_file = (existingLabFile == null);
+			existing_lab_file = existingLabFile;
 
 			// se non è NULL carico i dati del file esistente
 			if (existingLabFile != null)
@@ -323,8 +325,11 @@ namespace Brividor.LabInterfaceLibrary
 			this.LabLocation = (cbLabLocation.SelectedItem as LabLocation);
 
 			// The free-number list was built when the date or location last changed, so the number
-			// is checked again here in case it was taken since.
-			if (!labdb.IsNumberAvailable(this.Number, this.Date, this.LabLocation))
+			// is checked again here in case it was taken since; an existing record's own number,
+			// date and location are its own, not taken.
+			bool ownNumber = existing_lab_file != null && existing_lab_file.Number == this.Number
+				&& existing_lab_file.Date.Date == this.Date && existing_lab_file.LocationID == this.LabLocation.ID;
+			if (!ownNumber && !labdb.IsNumberAvailable(this.Number, this.Date, this.LabLocation))
 			{
 				this.DialogResult = DialogResult.None;
 				this.ep.SetError(this.cbLabNumber, Strings.NumeroNonDisponibilePerDataEPuntoPrelievo);
