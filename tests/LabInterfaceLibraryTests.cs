@@ -68,5 +68,23 @@ namespace Brividor.Tests
                 Assert.Equal(number, dialog.Number);
             }
         }
+
+        private static LabFileTest NewLabFileTest(string code)
+        {
+            LabTest labTest = new LabTest { Code = code, Description = "Esame " + code };
+            return new LabFileTest(new LabFile(1, DateTime.Today, null, new Patient(1)), labTest, 10f, 22);
+        }
+
+        [Fact]
+        public void TestsAddedInARangeFollowTheListedOnes()
+        {
+            using (LabFileTestListControl list = new LabFileTestListControl())
+            {
+                list.AddLabFileTest(NewLabFileTest("GLU"));
+                list.AddRange(new List<LabFileTest> { NewLabFileTest("FER"), NewLabFileTest("AZO") });
+
+                Assert.Equal(new[] { "GLU", "FER", "AZO" }, list.LabFileTestList.ConvertAll(t => t.LabTest.Code));
+            }
+        }
     }
 }

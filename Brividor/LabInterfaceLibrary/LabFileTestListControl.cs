@@ -61,9 +61,6 @@ namespace Brividor.LabInterfaceLibrary
         /// <param name="labFileTests">List of lab file tests to add</param>
         public void AddRange(List<LabFileTest> labFileTests)
         {
-            // The list is replaced, not appended to, so AddRange also drops any existing rows; the
-            // event then reports only the new count.
-            lvLabFileTests.Items.Clear();
             List<ListViewItem> listViewItems = new List<ListViewItem>();    // List of the lab file tests to add
 
             // Add each lab file test
