@@ -86,5 +86,25 @@ namespace Brividor.Tests
                 Assert.Equal(new[] { "GLU", "FER", "AZO" }, list.LabFileTestList.ConvertAll(t => t.LabTest.Code));
             }
         }
+
+        [Fact]
+        public void LabTestSearchNameTakesLettersAndNumericCodeOnlyDigits()
+        {
+            using (LabTestManagementDialog dialog = new LabTestManagementDialog(new LabDatabase(MainDatabaseTests.OpenMainDatabase())))
+            {
+                ToolStrip searchBar = (ToolStrip)dialog.Controls.Find("showLabTestsToolStrip", true)[0];
+                Func<string, char, bool> dropped = (box, key) =>
+                {
+                    KeyPressEventArgs press = new KeyPressEventArgs(key);
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(((ToolStripTextBox)searchBar.Items[box]).TextBox, new object[] { press });
+                    return press.Handled;
+                };
+
+                Assert.False(dropped("nomeTextBox", 'a'));
+                Assert.True(dropped("numericaTextBox", 'a'));
+                Assert.False(dropped("numericaTextBox", '7'));
+            }
+        }
     }
 }

@@ -716,7 +716,6 @@ namespace Brividor.LabInterfaceLibrary
             // 
             this.nomeTextBox.Name = "nomeTextBox";
             resources.ApplyResources(this.nomeTextBox, "nomeTextBox");
-            this.nomeTextBox.KeyPress += new KeyPressEventHandler(this.numericaTextBox_KeyPress);
             this.nomeTextBox.TextChanged += new System.EventHandler(this.nomeTextBox_TextChanged);
             // 
             // toolStripSeparator6
@@ -749,6 +748,7 @@ namespace Brividor.LabInterfaceLibrary
             // 
             this.numericaTextBox.Name = "numericaTextBox";
             resources.ApplyResources(this.numericaTextBox, "numericaTextBox");
+            this.numericaTextBox.KeyPress += new KeyPressEventHandler(this.numericaTextBox_KeyPress);
             this.numericaTextBox.TextChanged += new System.EventHandler(this.numericaTextBox_TextChanged);
             // 
             // toolStripSeparator8
