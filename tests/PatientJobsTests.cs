@@ -140,6 +140,29 @@ namespace Brividor.Tests
         }
     
         [Fact]
+        public void DiscountListChosenInThePatientPanelTakesTheDateShown()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            string surname = "Viola" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            mainDB.PrestationsDB.SaveDiscountedPriceLists(new List<Brividor.Prestations.DiscountedPriceList> { new Brividor.Prestations.DiscountedPriceList(0, "Convenzione " + surname) }, null, null, null);
+            AddThroughDialog(listing, surname, "Sara", new DateTime(1985, 2, 3));
+            ClientInfoControl panel = JobDialogs.Find<ClientInfoControl>(listing);
+
+            // The panel's discount list combo, opened (it reloads the lists) and a list chosen; the picker's date kept.
+            ComboBox lists = JobDialogs.Find<ComboBox>(panel, c => c.Sorted && c.Parent.Controls.OfType<DateTimePicker>().Any());
+            DateTimePicker expiration = lists.Parent.Controls.OfType<DateTimePicker>().Single();
+            lists.DroppedDown = true;
+            lists.DroppedDown = false;
+            lists.SelectedItem = lists.Items.Cast<Brividor.Prestations.DiscountedPriceList>().Single(l => l.Name == "Convenzione " + surname);
+
+            // What the panel hands to the listing's save of the patient's discount list.
+            Patient saved = panel.Patient;
+            Assert.Equal(((Brividor.Prestations.DiscountedPriceList)lists.SelectedItem).ID, saved.DiscountedPriceListID);
+            Assert.Equal(expiration.Value.Date, saved.DiscountedPriceListExpiration);
+        }
+    
+        [Fact]
         public void CategoryMadeInItsDialogAndALinkBetweenPatientsAreSavedAndReadBack()
         {
             MainDatabase mainDB;

@@ -170,17 +170,15 @@ namespace Brividor.ClientListingControlLibrary
             // would save the client.
             if (isFiscalCodeValid)
                 return;
-            // The expiration is read before the ID is stored and before the picker is enabled
-            // below, so choosing a list for the first time saves MinValue until a date is picked.
-            currentPatient.DiscountedPriceListExpiration = GetDiscountExpiration();
             currentPatient.DiscountedPriceListID = GetSelectedDiscountListId();
-            SavePatientDiscountedPriceList(currentPatient);
             // An ID of 0 means no discount list; the expiry date only applies when one is
-            // selected.
+            // selected, so the picker is enabled before its shown date is read and saved.
             if (currentPatient.DiscountedPriceListID != 0)
                 dateTimePickerLinkDate.Enabled = true;
             else
                 dateTimePickerLinkDate.Enabled = false;
+            currentPatient.DiscountedPriceListExpiration = GetDiscountExpiration();
+            SavePatientDiscountedPriceList(currentPatient);
         }
         private void OnDiscountDateChanged(object sender, EventArgs e)
         {
