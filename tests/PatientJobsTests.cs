@@ -248,5 +248,24 @@ namespace Brividor.Tests
             Assert.Equal("Via Roma 1", imported.Address);
             Assert.Equal("anna@example.org", imported.Email);
         }
+
+        [Fact]
+        public void PatientWithACategoryIsExportedToASaveFile()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = OpenListing(out mainDB);
+            string surname = "Gialli" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Patient patient = AddThroughDialog(listing, surname, "Anna", new DateTime(1975, 1, 2));
+            // The links the patient panel gives the patient it shows (ClientInfoControl.PatientBinding.cs).
+            patient.Categories = new List<PatientCategoryLink> { new PatientCategoryLink { Category = new PatientCategory { Name = "Diabete" }, PatientID = patient.ID } };
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), surname);
+
+            // The main window's export: the contents confirmed, the file named.
+            JobDialogs.Answer<OutlookSync.SaveFileImportForm>(form => ((Button)form.AcceptButton).PerformClick());
+            JobDialogs.AnswerFileDialog(path);
+            Assert.True(OutlookSync.DataTransfer.ExportPatients(mainDB, new List<Patient> { patient }));
+            Assert.NotEmpty(System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), surname + "*"));
+        }
     }
 }

@@ -3,6 +3,7 @@ namespace Brividor.ClientClassLibrary
 	/// <summary>
 	/// A named category that patients can be linked to.
 	/// </summary>
+	[System.Serializable]
 	public class PatientCategory
 	{
 		private int id;

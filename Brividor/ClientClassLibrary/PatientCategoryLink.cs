@@ -3,6 +3,7 @@ namespace Brividor.ClientClassLibrary
 	/// <summary>
 	/// Links one category to one patient by the patient's id.
 	/// </summary>
+	[System.Serializable]
 	public class PatientCategoryLink
 	{
 		private int id;

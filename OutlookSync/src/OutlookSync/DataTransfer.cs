@@ -447,6 +447,7 @@ namespace OutlookSync
                 typeof(List<PatientCategoryLink>),
                 typeof(PatientCategoryLink),
                 typeof(PatientCategoryLink[]),
+                typeof(PatientCategory),
                 typeof(List<ContactLink>),
                 typeof(ContactLink),
                 typeof(ContactLink[]),
