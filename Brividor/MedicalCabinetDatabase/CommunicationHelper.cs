@@ -9,7 +9,6 @@ using System.Threading;
 
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 
@@ -35,8 +34,27 @@ namespace Brividor.MedicalCabinetDatabase
         private static List<ConnectedUser> userList = new List<ConnectedUser>();
         private static ConnectedUser sendingUser = new ConnectedUser();
 
+        // The types of the messages that this class sends; declared before the formatter, whose
+        // initializer reads it.
+        private static readonly Type[] messageTypes = new Type[] {
+            typeof(ClientMessage),
+            typeof(SyncStage),
+            typeof(ClientMessageArguments),
+            typeof(ClientInitializationArguments),
+            typeof(ClientChatArguments),
+            typeof(ClientStickyNoteArguments),
+            typeof(DatabaseModifiedArguments),
+            typeof(ConnectedUser),
+            typeof(DoctorTables),
+            typeof(StickyNoteSettings),
+            typeof(NoteAlarm),
+            typeof(Importance),
+            typeof(System.Drawing.Color),
+            typeof(System.Drawing.Rectangle)
+        };
+
         // The binder lets only the types of the messages that this class sends be read back.
-        private static BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new MessageBinder() };
+        private static BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new Brividor.VelriTra.Serialization.AllowedTypesBinder(messageTypes) };
 
         private static Thread listeningThread = null;
 
@@ -1035,36 +1053,5 @@ namespace Brividor.MedicalCabinetDatabase
                 
 
         #endregion
-
-        private sealed class MessageBinder : SerializationBinder
-        {
-            private static readonly Type[] allowedTypes = new Type[] {
-                typeof(ClientMessage),
-                typeof(SyncStage),
-                typeof(ClientMessageArguments),
-                typeof(ClientInitializationArguments),
-                typeof(ClientChatArguments),
-                typeof(ClientStickyNoteArguments),
-                typeof(DatabaseModifiedArguments),
-                typeof(ConnectedUser),
-                typeof(DoctorTables),
-                typeof(StickyNoteSettings),
-                typeof(NoteAlarm),
-                typeof(Importance),
-                typeof(System.Drawing.Color),
-                typeof(System.Drawing.Rectangle)
-            };
-
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                // Types are matched by full name only; the assembly name is ignored.
-                foreach (Type allowedType in allowedTypes)
-                {
-                    if (allowedType.FullName == typeName)
-                        return allowedType;
-                }
-                throw new SerializationException("Unexpected type in message: " + typeName);
-            }
-        }
     }
 }

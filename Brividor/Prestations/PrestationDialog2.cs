@@ -6,7 +6,6 @@ namespace Brividor.Prestations
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.IO;
 
@@ -675,7 +674,7 @@ namespace Brividor.Prestations
         {
             BinaryFormatter b = new BinaryFormatter();
             // The binder lets only the types of an exported price list be read back.
-            b.Binder = new PriceListBinder();
+            b.Binder = new Brividor.VelriTra.Serialization.AllowedTypesBinder(priceListTypes);
             FileStream fs = null;
             try
             {
@@ -1046,29 +1045,16 @@ namespace Brividor.Prestations
             }
         }
 
-        private sealed class PriceListBinder : SerializationBinder
-        {
-            private static readonly Type[] allowedTypes = new Type[] {
-                typeof(List<DiscountedPrice>),
-                typeof(DiscountedPrice),
-                typeof(DiscountedPrice[]),
-                typeof(DiscountedPriceList),
-                typeof(Prestation),
-                typeof(List<AutoCallback>),
-                typeof(AutoCallback),
-                typeof(AutoCallback[])
-            };
-
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                // Types are matched by full name only; the assembly name is ignored.
-                foreach (Type allowedType in allowedTypes)
-                {
-                    if (allowedType.FullName == typeName)
-                        return allowedType;
-                }
-                throw new SerializationException("Unexpected type in price list file: " + typeName);
-            }
-        }
+        // The types of an exported price list.
+        private static readonly Type[] priceListTypes = new Type[] {
+            typeof(List<DiscountedPrice>),
+            typeof(DiscountedPrice),
+            typeof(DiscountedPrice[]),
+            typeof(DiscountedPriceList),
+            typeof(Prestation),
+            typeof(List<AutoCallback>),
+            typeof(AutoCallback),
+            typeof(AutoCallback[])
+        };
     }
 }

@@ -335,7 +335,7 @@ namespace Brividor.WarehousePanelLibrary
 		{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			// The binder lets only the types of an exported warehouse list be read back.
-			bf.Binder = new WarehouseListBinder();
+			bf.Binder = new Brividor.VelriTra.Serialization.AllowedTypesBinder(warehouseListTypes);
 			System.IO.FileStream fs = null;
 			OpenFileDialog ofd = new OpenFileDialog();
 			ofd.Filter = "Brividor Warehouse|*.swhl";
@@ -366,26 +366,13 @@ namespace Brividor.WarehousePanelLibrary
 			ofd.Dispose();
 		}
 
-		private sealed class WarehouseListBinder : System.Runtime.Serialization.SerializationBinder
-		{
-			private static readonly Type[] allowedTypes = new Type[] {
-				typeof(List<WarehouseItem>),
-				typeof(WarehouseItem),
-				typeof(WarehouseItem[]),
-				typeof(DateTime?)
-			};
-
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				// Types are matched by full name only; the assembly name is ignored.
-				foreach (Type allowedType in allowedTypes)
-				{
-					if (allowedType.FullName == typeName)
-						return allowedType;
-				}
-				throw new System.Runtime.Serialization.SerializationException("Unexpected type in warehouse list file: " + typeName);
-			}
-		}
+		// The types of an exported warehouse list.
+		private static readonly Type[] warehouseListTypes = new Type[] {
+			typeof(List<WarehouseItem>),
+			typeof(WarehouseItem),
+			typeof(WarehouseItem[]),
+			typeof(DateTime?)
+		};
 
 		#endregion
 

@@ -74,7 +74,7 @@ namespace Brividor.VelriTra.Serialization
                 BinaryFormatter binForm = new BinaryFormatter();
                 // The binder lets only the types of the graphs that the callers write be read
                 // back; any other type throws, and null is returned.
-                binForm.Binder = new CallersTypesBinder(callerTypes);
+                binForm.Binder = new AllowedTypesBinder(callersTypes.Concat(callerTypes).ToArray());
                 return binForm.Deserialize(ms);
             }
             catch
@@ -105,102 +105,106 @@ namespace Brividor.VelriTra.Serialization
             return Deserialize(buffer);
         }
 
-        private sealed class CallersTypesBinder : SerializationBinder
+        // The lab options, a bill's total rows, the visit options (page settings as the .NET
+        // Framework writes them) and the automation daemon's options.
+        private static readonly Type[] callersTypes = new Type[] {
+            typeof(Brividor.LabClassLibrary.LabOptions),
+            typeof(List<Brividor.LabClassLibrary.FindLabFileData>),
+            typeof(Brividor.LabClassLibrary.FindLabFileData),
+            typeof(Brividor.LabClassLibrary.FindLabFileData[]),
+            typeof(Brividor.LabClassLibrary.LabFile.LabFileField),
+            typeof(Brividor.AppointmentClassLibrary.DateRangePreset),
+            typeof(Brividor.ExtendedElleliaControls.Dates.FutureRangePreset),
+            typeof(List<int>),
+            typeof(bool?),
+            typeof(Brividor.RichEditorControls.HeadingInfo),
+            typeof(List<Brividor.RichEditorControls.HeadingInfo>),
+            typeof(Brividor.RichEditorControls.HeadingInfo[]),
+            typeof(System.Drawing.Image),
+            typeof(System.Drawing.Bitmap),
+            typeof(System.Drawing.Size),
+            typeof(Brividor.VelriTra.Office.ImportExportOptions),
+            typeof(Brividor.VelriTra.Office.ImportExportMode),
+            typeof(Brividor.VelriTra.Office.ImportExportColumn),
+            typeof(List<Brividor.VelriTra.Office.ImportExportColumn>),
+            typeof(Brividor.VelriTra.Office.ImportExportColumn[]),
+            typeof(List<Brividor.Billing.TotalRow>),
+            typeof(Brividor.Billing.TotalRow),
+            typeof(Brividor.Billing.TotalRow[]),
+            typeof(Brividor.Billing.Operation),
+            typeof(Brividor.Billing.ArithmeticOperation),
+            typeof(Brividor.MedicalVisitControl.VisitControlOptions),
+            typeof(Brividor.MedicalVisitControl.VisitDetailSettings),
+            typeof(Brividor.MedicalVisitControl.VisitDetailSettings[]),
+            typeof(Brividor.AppointmentClassLibrary.VisitDetailsType),
+            typeof(Brividor.MedicalVisitControl.AllKindsOfVisitDetailsPanel),
+            typeof(Brividor.MedicalVisitControl.QuickInsertType),
+            typeof(Brividor.MedicalVisitControl.VisitDeleteBehaviour),
+            typeof(Brividor.MedicalVisitControl.SearchResultsFieldList),
+            typeof(Brividor.MedicalVisitControl.SearchResultsField),
+            typeof(Brividor.MedicalVisitControl.SearchResultsField[]),
+            typeof(Brividor.MedicalVisitControl.VisitField),
+            typeof(Brividor.MedicalVisitControl.ImageSaveFormat),
+            typeof(Brividor.MedicalVisitControl.QuickMediaDirectory),
+            typeof(List<Brividor.MedicalVisitControl.QuickMediaDirectory>),
+            typeof(Brividor.MedicalVisitControl.QuickMediaDirectory[]),
+            typeof(Brividor.DorriVio.TextBoxWithQuickInsertSettings),
+            typeof(List<string>),
+            typeof(System.Drawing.Point),
+            typeof(System.Drawing.Rectangle),
+            typeof(System.Drawing.Color),
+            typeof(System.Drawing.Font),
+            typeof(System.Drawing.FontStyle),
+            typeof(System.Drawing.GraphicsUnit),
+            typeof(Orientation),
+            typeof(TabAlignment),
+            typeof(View),
+            typeof(System.Drawing.Printing.PageSettings),
+            typeof(System.Drawing.Printing.PrinterSettings),
+            typeof(System.Drawing.Printing.PaperSize),
+            typeof(System.Drawing.Printing.PaperSource),
+            typeof(System.Drawing.Printing.PrinterResolution),
+            typeof(System.Drawing.Printing.Margins),
+            typeof(System.Drawing.Printing.PaperKind),
+            typeof(System.Drawing.Printing.PaperSourceKind),
+            typeof(System.Drawing.Printing.PrinterResolutionKind),
+            typeof(System.Drawing.Printing.Duplex),
+            typeof(System.Drawing.Printing.PrintRange),
+            typeof(System.Drawing.Printing.PageSettings).Assembly.GetType("System.Drawing.Printing.TriState"),
+            typeof(Brividor.ClickATellProviderGateway.Options),
+            typeof(Brividor.SmsProviderGateway.SmsPreset),
+            typeof(List<Brividor.SmsProviderGateway.SmsPreset>),
+            typeof(Brividor.SmsProviderGateway.SmsPreset[]),
+            typeof(Dictionary<string, string>),
+            typeof(KeyValuePair<string, string>),
+            typeof(KeyValuePair<string, string>[]),
+            EqualityComparer<string>.Default.GetType()
+        };
+    }
+
+    /// <summary>
+    /// Lets a BinaryFormatter read back only the listed types; any other type throws. Types are
+    /// matched by full name only and the assembly name is ignored, so files stay loadable across
+    /// assembly versions.
+    /// </summary>
+    public sealed class AllowedTypesBinder : SerializationBinder
+    {
+        private readonly Type[] allowedTypes;
+
+        public AllowedTypesBinder(params Type[] allowedTypes)
         {
-            // The lab options, a bill's total rows, the visit options (page settings as the .NET
-            // Framework writes them) and the automation daemon's options.
-            private static readonly Type[] allowedTypes = new Type[] {
-                typeof(Brividor.LabClassLibrary.LabOptions),
-                typeof(List<Brividor.LabClassLibrary.FindLabFileData>),
-                typeof(Brividor.LabClassLibrary.FindLabFileData),
-                typeof(Brividor.LabClassLibrary.FindLabFileData[]),
-                typeof(Brividor.LabClassLibrary.LabFile.LabFileField),
-                typeof(Brividor.AppointmentClassLibrary.DateRangePreset),
-                typeof(Brividor.ExtendedElleliaControls.Dates.FutureRangePreset),
-                typeof(List<int>),
-                typeof(bool?),
-                typeof(Brividor.RichEditorControls.HeadingInfo),
-                typeof(List<Brividor.RichEditorControls.HeadingInfo>),
-                typeof(Brividor.RichEditorControls.HeadingInfo[]),
-                typeof(System.Drawing.Image),
-                typeof(System.Drawing.Bitmap),
-                typeof(System.Drawing.Size),
-                typeof(Brividor.VelriTra.Office.ImportExportOptions),
-                typeof(Brividor.VelriTra.Office.ImportExportMode),
-                typeof(Brividor.VelriTra.Office.ImportExportColumn),
-                typeof(List<Brividor.VelriTra.Office.ImportExportColumn>),
-                typeof(Brividor.VelriTra.Office.ImportExportColumn[]),
-                typeof(List<Brividor.Billing.TotalRow>),
-                typeof(Brividor.Billing.TotalRow),
-                typeof(Brividor.Billing.TotalRow[]),
-                typeof(Brividor.Billing.Operation),
-                typeof(Brividor.Billing.ArithmeticOperation),
-                typeof(Brividor.MedicalVisitControl.VisitControlOptions),
-                typeof(Brividor.MedicalVisitControl.VisitDetailSettings),
-                typeof(Brividor.MedicalVisitControl.VisitDetailSettings[]),
-                typeof(Brividor.AppointmentClassLibrary.VisitDetailsType),
-                typeof(Brividor.MedicalVisitControl.AllKindsOfVisitDetailsPanel),
-                typeof(Brividor.MedicalVisitControl.QuickInsertType),
-                typeof(Brividor.MedicalVisitControl.VisitDeleteBehaviour),
-                typeof(Brividor.MedicalVisitControl.SearchResultsFieldList),
-                typeof(Brividor.MedicalVisitControl.SearchResultsField),
-                typeof(Brividor.MedicalVisitControl.SearchResultsField[]),
-                typeof(Brividor.MedicalVisitControl.VisitField),
-                typeof(Brividor.MedicalVisitControl.ImageSaveFormat),
-                typeof(Brividor.MedicalVisitControl.QuickMediaDirectory),
-                typeof(List<Brividor.MedicalVisitControl.QuickMediaDirectory>),
-                typeof(Brividor.MedicalVisitControl.QuickMediaDirectory[]),
-                typeof(Brividor.DorriVio.TextBoxWithQuickInsertSettings),
-                typeof(List<string>),
-                typeof(System.Drawing.Point),
-                typeof(System.Drawing.Rectangle),
-                typeof(System.Drawing.Color),
-                typeof(System.Drawing.Font),
-                typeof(System.Drawing.FontStyle),
-                typeof(System.Drawing.GraphicsUnit),
-                typeof(Orientation),
-                typeof(TabAlignment),
-                typeof(View),
-                typeof(System.Drawing.Printing.PageSettings),
-                typeof(System.Drawing.Printing.PrinterSettings),
-                typeof(System.Drawing.Printing.PaperSize),
-                typeof(System.Drawing.Printing.PaperSource),
-                typeof(System.Drawing.Printing.PrinterResolution),
-                typeof(System.Drawing.Printing.Margins),
-                typeof(System.Drawing.Printing.PaperKind),
-                typeof(System.Drawing.Printing.PaperSourceKind),
-                typeof(System.Drawing.Printing.PrinterResolutionKind),
-                typeof(System.Drawing.Printing.Duplex),
-                typeof(System.Drawing.Printing.PrintRange),
-                typeof(System.Drawing.Printing.PageSettings).Assembly.GetType("System.Drawing.Printing.TriState"),
-                typeof(Brividor.ClickATellProviderGateway.Options),
-                typeof(Brividor.SmsProviderGateway.SmsPreset),
-                typeof(List<Brividor.SmsProviderGateway.SmsPreset>),
-                typeof(Brividor.SmsProviderGateway.SmsPreset[]),
-                typeof(Dictionary<string, string>),
-                typeof(KeyValuePair<string, string>),
-                typeof(KeyValuePair<string, string>[]),
-                EqualityComparer<string>.Default.GetType()
-            };
+            this.allowedTypes = allowedTypes;
+        }
 
-            private readonly Type[] callerTypes;
-
-            public CallersTypesBinder(Type[] callerTypes)
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            // A null entry (a type the framework lacks, such as TriState under Mono) matches nothing.
+            foreach (Type allowedType in allowedTypes)
             {
-                this.callerTypes = callerTypes;
+                if (allowedType != null && allowedType.FullName == typeName)
+                    return allowedType;
             }
-
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                // Types are matched by full name only; the assembly name is ignored. TriState is
-                // null where the framework has no such type.
-                foreach (Type allowedType in allowedTypes.Concat(callerTypes))
-                {
-                    if (allowedType != null && allowedType.FullName == typeName)
-                        return allowedType;
-                }
-                throw new SerializationException("Unexpected type in serialized data: " + typeName);
-            }
+            throw new SerializationException("Unexpected type in serialized data: " + typeName);
         }
     }
 

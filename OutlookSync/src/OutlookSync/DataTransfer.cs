@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Brividor.DoctorsOffice;
 using Brividor.MedicalCabinetDatabase;
@@ -364,7 +363,7 @@ namespace OutlookSync
                 {
                     BinaryFormatter deserializer = new BinaryFormatter();
                     // The binder lets only the types of a save file's graph be read back.
-                    deserializer.Binder = new SaveFileBinder();
+                    deserializer.Binder = new Brividor.VelriTra.Serialization.AllowedTypesBinder(saveFileTypes);
                     stream = File.OpenRead(path);
                     toLoad = (DOSaveFile)deserializer.Deserialize(stream);
                 }
@@ -427,90 +426,77 @@ namespace OutlookSync
             return null;
         }
 
-        private sealed class SaveFileBinder : SerializationBinder
-        {
-            private static readonly Type[] allowedTypes = new Type[] {
-                typeof(DOSaveFile),
-                typeof(Version),
-                typeof(Doctor),
-                typeof(Doctor.DoctorFeeMethod),
-                typeof(System.Drawing.Bitmap),
-                typeof(System.Drawing.Color),
-                typeof(Brividor.VelriTra.Serialization.SerializableDictionary<DoctorTables, int>),
-                typeof(DoctorTables),
-                typeof(KeyValuePair<DoctorTables, int>),
-                typeof(KeyValuePair<DoctorTables, int>[]),
-                EqualityComparer<DoctorTables>.Default.GetType(),
-                typeof(List<Patient>),
-                typeof(Patient),
-                typeof(Patient[]),
-                typeof(List<PatientCategoryLink>),
-                typeof(PatientCategoryLink),
-                typeof(PatientCategoryLink[]),
-                typeof(PatientCategory),
-                typeof(List<ContactLink>),
-                typeof(ContactLink),
-                typeof(ContactLink[]),
-                typeof(Client),
-                typeof(BillingClient),
-                typeof(Gender),
-                typeof(List<MedicalVisit>),
-                typeof(MedicalVisit),
-                typeof(MedicalVisit[]),
-                typeof(VisitType),
-                typeof(BookingState),
-                typeof(List<VisitMedia>),
-                typeof(VisitMedia),
-                typeof(VisitMedia[]),
-                typeof(List<PrestationInApp>),
-                typeof(PrestationInApp),
-                typeof(PrestationInApp[]),
-                typeof(List<Prestation>),
-                typeof(Prestation),
-                typeof(Prestation[]),
-                typeof(List<AutoCallback>),
-                typeof(AutoCallback),
-                typeof(AutoCallback[]),
-                typeof(List<DiscountedPrice>),
-                typeof(DiscountedPrice),
-                typeof(DiscountedPrice[]),
-                typeof(DiscountedPriceList),
-                typeof(Dictionary<int, byte[]>),
-                typeof(KeyValuePair<int, byte[]>),
-                typeof(KeyValuePair<int, byte[]>[]),
-                EqualityComparer<int>.Default.GetType(),
-                typeof(List<Brividor.Billing.Bill>),
-                typeof(Brividor.Billing.Bill),
-                typeof(Brividor.Billing.Bill[]),
-                typeof(Brividor.Billing.BillType),
-                typeof(Brividor.Billing.TaxIDType),
-                typeof(DateTime?),
-                typeof(List<Brividor.Billing.BillItem>),
-                typeof(Brividor.Billing.BillItem),
-                typeof(Brividor.Billing.BillItem[]),
-                typeof(List<Brividor.Billing.TotalRow>),
-                typeof(Brividor.Billing.TotalRow),
-                typeof(Brividor.Billing.TotalRow[]),
-                typeof(Brividor.Billing.Operation),
-                typeof(Brividor.Billing.ArithmeticOperation),
-                typeof(List<AppointmentColour>),
-                typeof(AppointmentColour),
-                typeof(AppointmentColour[]),
-                typeof(BoxColourSetting),
-                typeof(System.Drawing.Drawing2D.HatchStyle?),
-                typeof(System.Drawing.Drawing2D.HatchStyle)
-            };
-
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                // Types are matched by full name only; the assembly name is ignored.
-                foreach (Type allowedType in allowedTypes)
-                {
-                    if (allowedType.FullName == typeName)
-                        return allowedType;
-                }
-                throw new SerializationException("Unexpected type in save file: " + typeName);
-            }
-        }
+        // The types of a save file's graph.
+        private static readonly Type[] saveFileTypes = new Type[] {
+            typeof(DOSaveFile),
+            typeof(Version),
+            typeof(Doctor),
+            typeof(Doctor.DoctorFeeMethod),
+            typeof(System.Drawing.Bitmap),
+            typeof(System.Drawing.Color),
+            typeof(Brividor.VelriTra.Serialization.SerializableDictionary<DoctorTables, int>),
+            typeof(DoctorTables),
+            typeof(KeyValuePair<DoctorTables, int>),
+            typeof(KeyValuePair<DoctorTables, int>[]),
+            EqualityComparer<DoctorTables>.Default.GetType(),
+            typeof(List<Patient>),
+            typeof(Patient),
+            typeof(Patient[]),
+            typeof(List<PatientCategoryLink>),
+            typeof(PatientCategoryLink),
+            typeof(PatientCategoryLink[]),
+            typeof(PatientCategory),
+            typeof(List<ContactLink>),
+            typeof(ContactLink),
+            typeof(ContactLink[]),
+            typeof(Client),
+            typeof(BillingClient),
+            typeof(Gender),
+            typeof(List<MedicalVisit>),
+            typeof(MedicalVisit),
+            typeof(MedicalVisit[]),
+            typeof(VisitType),
+            typeof(BookingState),
+            typeof(List<VisitMedia>),
+            typeof(VisitMedia),
+            typeof(VisitMedia[]),
+            typeof(List<PrestationInApp>),
+            typeof(PrestationInApp),
+            typeof(PrestationInApp[]),
+            typeof(List<Prestation>),
+            typeof(Prestation),
+            typeof(Prestation[]),
+            typeof(List<AutoCallback>),
+            typeof(AutoCallback),
+            typeof(AutoCallback[]),
+            typeof(List<DiscountedPrice>),
+            typeof(DiscountedPrice),
+            typeof(DiscountedPrice[]),
+            typeof(DiscountedPriceList),
+            typeof(Dictionary<int, byte[]>),
+            typeof(KeyValuePair<int, byte[]>),
+            typeof(KeyValuePair<int, byte[]>[]),
+            EqualityComparer<int>.Default.GetType(),
+            typeof(List<Brividor.Billing.Bill>),
+            typeof(Brividor.Billing.Bill),
+            typeof(Brividor.Billing.Bill[]),
+            typeof(Brividor.Billing.BillType),
+            typeof(Brividor.Billing.TaxIDType),
+            typeof(DateTime?),
+            typeof(List<Brividor.Billing.BillItem>),
+            typeof(Brividor.Billing.BillItem),
+            typeof(Brividor.Billing.BillItem[]),
+            typeof(List<Brividor.Billing.TotalRow>),
+            typeof(Brividor.Billing.TotalRow),
+            typeof(Brividor.Billing.TotalRow[]),
+            typeof(Brividor.Billing.Operation),
+            typeof(Brividor.Billing.ArithmeticOperation),
+            typeof(List<AppointmentColour>),
+            typeof(AppointmentColour),
+            typeof(AppointmentColour[]),
+            typeof(BoxColourSetting),
+            typeof(System.Drawing.Drawing2D.HatchStyle?),
+            typeof(System.Drawing.Drawing2D.HatchStyle)
+        };
     }
 }

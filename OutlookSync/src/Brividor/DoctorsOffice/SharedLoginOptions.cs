@@ -150,9 +150,9 @@ public class SharedLoginOptions {
         try {
             stream = File.OpenRead(OptionsFilePath);
             BinaryFormatter formatter = new BinaryFormatter();
-            // The binder limits deserialization to the types in allowedTypes. Adding a field of a
+            // The binder limits deserialization to the types in optionsTypes. Adding a field of a
             // new type means adding that type there, or else every saved file fails to load.
-            formatter.Binder = new OptionsSerializationBinder();
+            formatter.Binder = new Brividor.VelriTra.Serialization.AllowedTypesBinder(optionsTypes);
             return (SharedLoginOptions)formatter.Deserialize(stream);
         } catch {
             return null;
@@ -185,27 +185,15 @@ public class SharedLoginOptions {
         }
     }
 
-    private sealed class OptionsSerializationBinder : SerializationBinder {
-        private static readonly Type[] allowedTypes = new Type[] {
-            typeof(SharedLoginOptions),
-            typeof(UserType),
-            typeof(Dictionary<string, byte[]>),
-            typeof(KeyValuePair<string, byte[]>),
-            typeof(KeyValuePair<string, byte[]>[]),
-            EqualityComparer<string>.Default.GetType()
-        };
-
-        public override Type BindToType(string assemblyName, string typeName) {
-            foreach (Type allowedType in allowedTypes) {
-                // Types are matched by full name only and the assembly name is ignored, so files
-                // stay loadable across assembly versions.
-                if (allowedType.FullName == typeName) {
-                    return allowedType;
-                }
-            }
-            throw new SerializationException("Unexpected type in options file: " + typeName);
-        }
-    }
+    // The types an options file holds.
+    private static readonly Type[] optionsTypes = new Type[] {
+        typeof(SharedLoginOptions),
+        typeof(UserType),
+        typeof(Dictionary<string, byte[]>),
+        typeof(KeyValuePair<string, byte[]>),
+        typeof(KeyValuePair<string, byte[]>[]),
+        EqualityComparer<string>.Default.GetType()
+    };
 }
 
 }
