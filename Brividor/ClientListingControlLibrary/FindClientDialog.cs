@@ -251,9 +251,10 @@ namespace Brividor.ClientListingControlLibrary
 				if (m_data.CreationRangePreset == DateRangePreset.Custom)
 				{
 					// A Custom preset is expected to carry a start date; the end date is optional.
+					// The stored end is the midnight after the last chosen day, so the picker shows that day.
 					creationStartPicker.Value = m_data.creationDateStart.Value;
 					if (m_data.creationDateEnd.HasValue)
-						creationEndPicker.Value = m_data.creationDateEnd.Value;
+						creationEndPicker.Value = m_data.creationDateEnd.Value.AddDays(-1);
 				}
 				else
 				{
