@@ -283,13 +283,12 @@ namespace Brividor.ClientListingControlLibrary
 					}
 				professionCheckBox.Checked = true;
 			}
-			if (!string.IsNullOrEmpty(m_data.category))
+			if (m_data.categoryID != 0)
 			{
-				// The category is looked up by categoryID, while the category text only decides
-				// whether to look it up.
+				// The category is looked up by categoryID, as UpdateFromControls stores it.
 				categoryComboBox.SelectedItem = parentForm.ClientDB.PatientCategories.Find(
 					delegate(PatientCategory cc) { return cc.ID == m_data.categoryID; });
-				professionCheckBox.Checked = true;
+				idCheckBox.Checked = true;
 			}
 			if (!string.IsNullOrEmpty(m_data.profile))
 			{
