@@ -2656,14 +2656,14 @@ namespace PatientDatabaseLibrary
 				{
 					PatientTask pt = new PatientTask()
 					{
-						lastDateAndTime = (DateTime)reader[0],
-						patientID = (int)reader[1],
-						patientName = (string)reader[2],
-						lastTaskID = (int)reader[3],
-						lastTaskName = (string)reader[4],
-						lastTaskCategory = reader[5] == DBNull.Value ? "" : (string)reader[5],
-						lastTaskCode = (string)reader[6],
-						lastTaskDoctor = (string)reader[7]
+						lastDateAndTime = (DateTime)reader[1],
+						patientID = (int)reader[0],
+						patientName = (string)reader[8],
+						lastTaskID = (int)reader[2],
+						lastTaskName = (string)reader[3],
+						lastTaskCategory = reader[4] == DBNull.Value ? "" : (string)reader[4],
+						lastTaskCode = (string)reader[5],
+						lastTaskDoctor = (string)reader[6]
 					};
 
 					if (!tasksForPatients.ContainsKey(pt.patientID))
