@@ -239,7 +239,6 @@ namespace Brividor.MedicalCabinetDatabase
                         from [patient controls table]
                         where not controlid  in  
                         ( select max(controlid) from [patient controls table] 
-                          group by controlid
                         )";
 
                 for (int i = 1; i <= count; i++)
