@@ -64,6 +64,26 @@ namespace Brividor.Tests
         }
     
         [Fact]
+        public void TemplateThatRepeatsAParameterAsksForItOnceAndFillsItEverywhere()
+        {
+            MainDatabase mainDB;
+            ClientListingControl listing = PatientJobsTests.OpenListing(out mainDB);
+            listing.TextTemplatesChanged += (sender, e) => listing.LoadProfileTemplates();
+            RichEditorControl editor = JobDialogs.Find<RichEditorControl>(listing);
+            string name = "Richiamo " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MakeTemplate(editor, name, "La attendiamo in [#reparto#]; chieda di [#reparto#] all'ingresso.");
+
+            // The template chosen from the editor's menu: its parameters dialog, one box for the repeated name, confirmed.
+            JobDialogs.Answer<TemplateParametersDialog>(dialog =>
+            {
+                JobDialogs.Find<GroupBox>(dialog).Controls[0].Text = "Cardiologia";
+                ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+            });
+            TemplatesButton(editor).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == name).PerformClick();
+            Assert.Contains("La attendiamo in Cardiologia; chieda di Cardiologia all'ingresso.", editor.PlainText);
+        }
+
+        [Fact]
         public void LetterWithAPageHeadingIsPrintedToThePdfPrinter()
         {
             MainDatabase mainDB;

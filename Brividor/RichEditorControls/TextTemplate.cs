@@ -58,11 +58,11 @@ namespace Brividor.RichEditorControls {
             Dictionary<string, string[]> parameterLists = new Dictionary<string, string[]>();
 
             foreach (string param in parameters) {
-                // A name that occurs more than once is looked up again, and Add then throws on the
-                // second non-null result.
+                // A name that occurs more than once is looked up again, and its last non-null
+                // result is kept.
                 string[] items = LoadListItems(param);
                 if (items != null)
-                    parameterLists.Add(param, items);
+                    parameterLists[param] = items;
             }
 
             TemplateParametersDialog tpDlg = new TemplateParametersDialog(parameters.ToArray(), parameterLists);
