@@ -39,5 +39,19 @@ namespace Brividor.Tests
             // One media by its ID, as the media preview asks for it when it is not held yet.
             Assert.Equal("Auscultazione", MainDatabaseTests.OpenMainDatabase().VisitsDB.GetVisitMedia(media.ID, true).Title);
         }
+
+        [Fact]
+        public void CachedVisitOfAPatientIsKeptWhenItsAppointmentIsDeleted()
+        {
+            MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
+            mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
+            int clientID;
+            int visitID = VisitsDatabaseTests.MakePatientAndVisit(mainDB, out clientID);
+            mainDB.VisitsDB.GetClientMedicalVisits(clientID, true);
+
+            // As MainForm calls it for a deleted appointment: the visit has its patient, so it stays in the cache.
+            Assert.False(mainDB.VisitsDB.RemoveMedicalVisitFromDataSet(visitID));
+            Assert.Contains(mainDB.VisitsDB.GetClientMedicalVisits(clientID, false), v => v.ID == visitID);
+        }
     }
 }

@@ -467,7 +467,7 @@ namespace VisitsDatabaseLibrary
         }
 
         /// <summary>
-        /// Removes a visit from the cache only when its row has no Client_ID value; rows that have
+        /// Removes a visit from the cache only when its row has no Cliente_ID value; rows that have
         /// one are kept and false is returned. Also returns false when no row is found.
         /// </summary>
         public virtual bool RemoveMedicalVisitFromDataSet(int appointmentID)
@@ -477,7 +477,7 @@ namespace VisitsDatabaseLibrary
             {
                 return false;
             }
-            if (GetNullableTypeFromDB(row[0]["Client_ID"]) != null)
+            if (GetNullableTypeFromDB(row[0]["Cliente_ID"]) != null)
             {
                 return false;
             }
