@@ -1,4 +1,7 @@
+using System;
 using System.Data.SqlClient;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Brividor.AppointmentClassLibrary;
 using Brividor.MedicalCabinetDatabase;
 using Xunit;
@@ -52,6 +55,18 @@ namespace Brividor.Tests
             // As MainForm calls it for a deleted appointment: the visit has its patient, so it stays in the cache.
             Assert.False(mainDB.VisitsDB.RemoveMedicalVisitFromDataSet(visitID));
             Assert.Contains(mainDB.VisitsDB.GetClientMedicalVisits(clientID, false), v => v.ID == visitID);
+        }
+
+        [Fact]
+        public void MediaKeepsItsVisitDateWhenSerialized()
+        {
+            // As the save file holds a visit's media.
+            VisitMedia media = new VisitMedia(3, "Fondo", null, 7, new DateTime(2026, 5, 6, 10, 30, 0), "fondo.jpg");
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
+            formatter.Serialize(stream, media);
+            stream.Position = 0;
+            Assert.Equal(new DateTime(2026, 5, 6, 10, 30, 0), ((VisitMedia)formatter.Deserialize(stream)).DateTime);
         }
     }
 }

@@ -88,7 +88,8 @@ namespace Brividor.AppointmentClassLibrary
         }
         /// <summary>
         /// The reading order does not matter, but each key must match what GetObjectData writes;
-        /// dateTime and longDescription-less streams are not handled, and DateTime is not restored.
+        /// longDescription-less streams are not handled, and a stream without dateTime, written
+        /// before it was stored, leaves DateTime at its default.
         /// </summary>
         public VisitMedia(SerializationInfo info, StreamingContext context)
         {
@@ -104,6 +105,12 @@ namespace Brividor.AppointmentClassLibrary
 
             visitID = info.GetInt32("visitID");
             mediaFileName = info.GetString("mediaFileName");
+            try
+            {
+                dateTime = info.GetDateTime("dateTime");
+            }
+            catch (SerializationException)
+            { }
 
             // A null stored value means there was no thumbnail.
             byte[] thumb = (byte[])info.GetValue("thumbnail", typeof(byte[]));
@@ -241,6 +248,7 @@ namespace Brividor.AppointmentClassLibrary
 
             info.AddValue("visitID", visitID);
             info.AddValue("mediaFileName", mediaFileName);
+            info.AddValue("dateTime", dateTime);
 
             // The thumbnail is stored as JPEG at quality 90, so each round trip loses some detail.
             try
