@@ -41,6 +41,10 @@ namespace Brividor.Tests
 			Assert.Equal(DateTime.Now.Date, control.RangeStart);
 			control.Preset = FutureRangePreset.Mese;
 			Assert.Equal(DateTime.Now.Date.AddMonths(1), control.RangeEnd);
+			// The combo's last item, as the user picks it.
+			ComboBox presets = (ComboBox)control.Controls.Find("cbRangeType", true)[0];
+			presets.SelectedIndex = presets.Items.Count - 1;
+			Assert.Equal(DateTime.Now.Date.AddYears(2), control.RangeEnd);
 		}
 
 		[Fact]

@@ -8,10 +8,11 @@ namespace Brividor.DorriVio.Dates
     public partial class DateFutureRangeControl : UserControl
     {
         /// <summary>
-        /// Offsets in days for each preset, indexed by the combo box's selected index. Values under
-        /// 30 are day counts; 30 and above stand for whole months or a year.
+        /// Offsets in days for each preset, indexed by the combo box's selected index, one for each
+        /// of its fourteen items. Values under 30 are day counts; 30 and above stand for whole
+        /// months or years.
         /// </summary>
-        private int[] _refferenceDays = new int[] { 0, 1, 2, 3, 5, 7, 14, 30, 60, 90, 120, 180, 365 };
+        private int[] _refferenceDays = new int[] { 0, 1, 2, 3, 5, 7, 14, 30, 60, 90, 120, 180, 365, 730 };
         /// <summary>
         /// When false, RangeChanged_ValueChanged returns early, so the preset code can set the
         /// pickers without switching the combo back to manual.
@@ -113,6 +114,9 @@ namespace Brividor.DorriVio.Dates
                         break;
                     case 365:
                         start = start.AddYears(1);
+                        break;
+                    case 730:
+                        start = start.AddYears(2);
                         break;
                 }
             }
