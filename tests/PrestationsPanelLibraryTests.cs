@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brividor.Prestations;
 using Brividor.Prestations.PanelLibrary;
@@ -37,6 +39,32 @@ namespace Brividor.Tests
             Assert.Same(second, new Prestation(1, 1, "Cleaning") { CategoryID = 2 }.Category);
             Assert.Same(Category.NoCategory, new Prestation(2, 1, "Other") { CategoryID = 9 }.Category);
             Prestation.Categories.Clear();
+        }
+
+        [Fact]
+        public void DiscountedPricesAreListedByNameAscendingAfterAnotherColumnWasSorted()
+        {
+            Prestation visit = new Prestation(1, 1, "Visit", 30, 100, "V1", "", "", "", 0, 0, 0, 22, 0, false, 0, false, false);
+            List<DiscountedPrice> prices = new List<DiscountedPrice>
+            {
+                new DiscountedPrice(visit, new DiscountedPriceList(1, "Beta") { DefaultDiscountPercent = 50 }),
+                new DiscountedPrice(visit, new DiscountedPriceList(2, "Alfa") { DefaultDiscountPercent = 10 }),
+            };
+            using (Form form = new Form())
+            {
+                DiscountedPriceListsControl control = new DiscountedPriceListsControl();
+                form.Controls.Add(control);
+                form.Show();
+                ListView list = JobDialogs.Find<ListView>(control);
+                control.SetDiscountedPrices(visit, prices);
+                Assert.Equal(SortOrder.Ascending, list.Sorting);
+                Assert.Equal(new[] { "Alfa", "Beta" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                // The cost column's header clicked, then the list filled again.
+                typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new ColumnClickEventArgs(1) });
+                control.SetDiscountedPrices(visit, prices);
+                Assert.Equal(new[] { "Alfa", "Beta" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
         }
 
         [Fact]

@@ -67,11 +67,11 @@ namespace Brividor.Prestations.PanelLibrary
             else
                 SetDiscountedPricesNormal(prestation, prices);
 
-            // Sorting is set to ascending before SetSortColumn(0). If column 0 was already the
-            // sort column, the toggle inside SetSortColumn flips it to descending. A refill
-            // therefore does not always end up ascending.
-            lvwList.Sorting = SortOrder.Ascending;
+            // SetSortColumn(0) makes column 0 the sort column, toggling the order if it already
+            // was; the order is then set to ascending, so every refill lists the names A to Z.
             itemlvwItemComparer.SetSortColumn(0);
+            lvwList.Sorting = SortOrder.Ascending;
+            lvwList.Sort();
         }
 
         //Don't filter for prices from client's companies
@@ -243,12 +243,12 @@ namespace Brividor.Prestations.PanelLibrary
                 if (price1 == null || price2 == null)
                     return 0;
 
-                // The base multiplier is -1, so an ascending sort returns the negated comparison,
-                // and descending returns it unchanged. For example, if "A" is compared with "B"
-                // under ascending, String.Compare gives -1, which becomes 1.
-                int compare = -1;
+                // An ascending sort returns the comparison unchanged, and descending negates it.
+                // For example, if "A" is compared with "B" under descending, String.Compare gives
+                // -1, which becomes 1.
+                int compare = 1;
                 if (_listView.Sorting == SortOrder.Descending)
-                    compare = 1;
+                    compare = -1;
 
                 switch (_col)
                 {
