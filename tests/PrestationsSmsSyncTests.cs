@@ -374,7 +374,7 @@ namespace Brividor.Tests
         }
 
         [Fact]
-        public void ScheduleAddedInThePanelIsSavedAndReadBack()
+        public void ScheduleAddedAndEditedInThePanelIsSavedAndReadBack()
         {
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase();
             PrestationsPanelControl panel = NewPrestationsPanel(mainDB);
@@ -389,6 +389,10 @@ namespace Brividor.Tests
             using (WhenShown<SchedulesDialog>(dialog =>
             {
                 Find<ToolStrip>(dialog, "m_Toolbar").Items["m_addSchedule"].PerformClick();
+                // The new schedule, the list's last, edited again before the dialog closes.
+                ListView list = Find<ListView>(dialog, "m_lv_SchedulesList");
+                list.Items[list.Items.Count - 1].Selected = true;
+                Find<ToolStrip>(dialog, "m_Toolbar").Items["m_editSchedule"].PerformClick();
                 dialog.Close();
             }))
             {

@@ -101,9 +101,9 @@ namespace Brividor.Prestations.PanelLibrary
             listViewItem.Text = schedule.Name;
             // Index 1 is the description subitem created in Add. Index 0 is the item text.
             listViewItem.SubItems[1].Text = schedule.Description;
-            // This overwrites the action, so a schedule added in this session and then edited is
-            // switched from Insert to Update.
-            schedule.DatabaseAction = DatabaseAction.UPDATE;
+            // A schedule added in this session and then edited keeps its Insert action.
+            if (schedule.DatabaseAction != DatabaseAction.INSERT)
+                schedule.DatabaseAction = DatabaseAction.UPDATE;
         }
         //============================================================================
         private void m_removeSchedule_Click(object sender, EventArgs e)
