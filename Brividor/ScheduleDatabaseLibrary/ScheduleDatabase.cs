@@ -3385,8 +3385,10 @@ namespace Brividor.ScheduleDatabaseLibrary
                 }
                 else if (existingAppointment.End < newAppDateTimeEnd)
                 {
-
-                    existingAppointment.DurationMinutes -= (int)(newAppDateTimeEnd - existingAppointment.End).TotalMinutes;
+                    // An appointment that starts before the slot and ends inside it is cut at the
+                    // slot start. For example, 9:00–10:15 against a 10:00–11:00 slot becomes 9:00
+                    // for 60 minutes.
+                    existingAppointment.DurationMinutes -= (int)(existingAppointment.End - newAppDateTimeStart).TotalMinutes;
                     ModifyAppointmentSynchronous(existingAppointment, false);  
                 }
                 else
