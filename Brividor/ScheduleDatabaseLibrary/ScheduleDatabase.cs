@@ -3365,10 +3365,10 @@ namespace Brividor.ScheduleDatabaseLibrary
         {
             foreach (Appointment existingAppointment in overlappingAppointments)
             {
-                // An appointment lying fully inside the slot is deleted.
-                if (existingAppointment.DateTime > newAppDateTimeStart)
+                // An appointment lying fully inside the slot, its ends included, is deleted.
+                if (existingAppointment.DateTime >= newAppDateTimeStart)
                 {
-                    if (existingAppointment.End < newAppDateTimeEnd)
+                    if (existingAppointment.End <= newAppDateTimeEnd)
                     {
                         DeleteAppointmentSynchronous(existingAppointment);
                         continue;
@@ -3377,13 +3377,13 @@ namespace Brividor.ScheduleDatabaseLibrary
                 // An appointment that starts inside the slot and ends after it is moved to the
                 // slot end. For example, 10:30–12:00 against a 10:00–11:00 slot becomes 11:00 for
                 // 60 minutes.
-                if (existingAppointment.DateTime > newAppDateTimeStart)
+                if (existingAppointment.DateTime >= newAppDateTimeStart)
                 {
                     existingAppointment.DurationMinutes -= (int)(newAppDateTimeEnd - existingAppointment.DateTime).TotalMinutes;                    
                     existingAppointment.DateTime = newAppDateTimeEnd;
                     ModifyAppointmentSynchronous(existingAppointment, false);
                 }
-                else if (existingAppointment.End < newAppDateTimeEnd)
+                else if (existingAppointment.End <= newAppDateTimeEnd)
                 {
                     // An appointment that starts before the slot and ends inside it is cut at the
                     // slot start. For example, 9:00–10:15 against a 10:00–11:00 slot becomes 9:00
