@@ -59,8 +59,10 @@ namespace Brividor.Tests
             using (SqlConnection connection = new SqlConnection(MainDatabaseTests.ConnectionString))
             {
                 connection.Open();
-                SqlCommand mobile = new SqlCommand("UPDATE Clients SET MobileNumber = @MobileNumber WHERE ID = @ID", connection);
+                SqlCommand mobile = new SqlCommand("UPDATE Clients SET MobileNumber = @MobileNumber, TaxIDNumber = @TaxIDNumber, TaxIDNumber2 = @TaxIDNumber2 WHERE ID = @ID", connection);
                 mobile.Parameters.AddWithValue("@MobileNumber", "+393331234567");
+                mobile.Parameters.AddWithValue("@TaxIDNumber", "RSSPLA70A02H501X");
+                mobile.Parameters.AddWithValue("@TaxIDNumber2", "01234567890");
                 mobile.Parameters.AddWithValue("@ID", clientID);
                 mobile.ExecuteNonQuery();
                 mobile.Parameters["@MobileNumber"].Value = "0039 3331234568";
@@ -90,7 +92,7 @@ namespace Brividor.Tests
             scheduleControl.PrestationsSupplier = mainDB.PrestationsDB;
             mainDB.ScheduleDB.ScheduleControl = scheduleControl;
             ScheduleControlOptions options = new ScheduleControlOptions();
-            options.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME} {ORA_APPUNTAMENTO}";
+            options.AutoSmsOptions.presetTextToSend = "Promemoria {COGNOME} {CODICE_FISCALE} {PARTITA_IVA} {ID_APPUNTAMENTO_PER_CLIENTE} {ORA_APPUNTAMENTO}";
             options.AutoSmsOptions.DaysScheduleAhead = 6;
             options.AutoSmsOptions.automaticPerformScheduling = true;
             scheduleControl.Options = options;
@@ -131,7 +133,7 @@ namespace Brividor.Tests
             string[] fields = line.Split('\t');
             Assert.Equal(appointment.MultiDoctorAppointmentID.ToString(), fields[1]);
             Assert.Equal("393331234567", fields[2]);
-            Assert.StartsWith("Promemoria " + surname + " ", fields[5]);
+            Assert.StartsWith("Promemoria " + surname + " RSSPLA70A02H501X 01234567890 " + appointment.ID + " ", fields[5]);
             Assert.DoesNotContain(noMobile, received);
             string spacedLine = Array.Find(received.Split('\n'), l => l.Contains(spaced));
             Assert.NotNull(spacedLine);

@@ -398,6 +398,10 @@ Do you still want to proceed with appointment scheduling? This may result in ine
             preset = preset.Replace(ClientClassLibrary.GenericClient.OfficeString, genericClient.OfficeNumber);
             preset = preset.Replace(ClientClassLibrary.GenericClient.PhoneString, genericClient.PhoneNumber);
             preset = preset.Replace(ClientClassLibrary.GenericClient.ProfessionString, genericClient.Profession);
+            // The tax IDs are a patient's; a client without them leaves their tokens empty.
+            IHasTaxIDNumber taxIDs = genericClient as IHasTaxIDNumber;
+            preset = preset.Replace("{CODICE_FISCALE}", taxIDs == null ? "" : taxIDs.TaxIDNumber);
+            preset = preset.Replace("{PARTITA_IVA}", taxIDs == null ? "" : taxIDs.TaxIDNumber2);
             preset = preset.Replace(ClientClassLibrary.GenericClient.AppointmentDateString, appointment.DateTime.ToString(Options.LocalCultureInfo.DateTimeFormat.ShortDatePattern));
             preset = preset.Replace(ClientClassLibrary.GenericClient.AppointmentTimeString, appointment.DateTime.ToString(Options.LocalCultureInfo.DateTimeFormat.ShortTimePattern));
             // Duration is written as total minutes in the default number format, so 1h30 becomes
@@ -405,6 +409,7 @@ Do you still want to proceed with appointment scheduling? This may result in ine
             preset = preset.Replace(ClientClassLibrary.GenericClient.AppointmentDuration, appointment.Duration.TotalMinutes.ToString());
             preset = preset.Replace(ClientClassLibrary.GenericClient.AppointmentEndString, appointment.End.ToString(Options.LocalCultureInfo.DateTimeFormat.ShortTimePattern));
             preset = preset.Replace(ClientClassLibrary.GenericClient.AppointmentDescriptionString, appointment.Description);
+            preset = preset.Replace("{ID_APPUNTAMENTO_PER_CLIENTE}", appointment.ID.ToString());
 
             try
             {
