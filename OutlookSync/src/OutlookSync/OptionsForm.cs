@@ -95,11 +95,11 @@ namespace OutlookSync
             whereToShowTextBox.Text = AppOptions.VisitOptions.LetterPlace;
 
             // The bit test gives a nonzero value when the flag is set, and Convert.ToBoolean turns
-            // that into true. Boxes whose flag is clear keep the state set by the designer.
+            // that into true. Boxes whose flag is clear keep the state set by the designer
+            // (unchecked); the credit box, checked by the designer, takes its flag's state.
             if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Ordinal))
                 debetCheckBox.Checked = true;
-            if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Code))
-                creditCheckBox.Checked = true;
+            creditCheckBox.Checked = Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Code);
             if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.AmountPlusVat))
                 patientCreditCheckBox.Checked = true;
             if (Convert.ToBoolean(billOpt.BillColumnsToPrint & BillColumnFlags.Quantity))
