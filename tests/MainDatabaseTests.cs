@@ -69,7 +69,7 @@ namespace Brividor.Tests
             return OpenMainDatabase(out mainForm);
         }
 
-        private static MainDatabase OpenMainDatabase(out OutlookSync.MainForm mainForm)
+        internal static MainDatabase OpenMainDatabase(out OutlookSync.MainForm mainForm)
         {
             MakeDoctorAndUser();
             RestoreTestConfiguration();

@@ -35,7 +35,7 @@ namespace OutlookSync
 					// The new text goes in before the old custom item is removed, so the custom slot
 					// stays at index 7 and the list keeps the same length and order.
 					ouDoToCombo.Items.Insert(7, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), dialog.Date));
-					loadedAt = dialog.Date;
+					ouDoCustomToDate = dialog.Date;
 					ouDoToCombo.Items.RemoveAt(8);
 					// Reselect the slot, because removing the selected item clears the selection.
 					ouDoToCombo.SelectedIndex = (int)ToDatePreset.CustomDate;

@@ -646,7 +646,7 @@ namespace OutlookSync
                             // entry in place, so the list keeps the same count and indices 9 and 10
                             // keep their meaning.
                             ouDoFromCombo.Items.Insert(9, ResourceStrings.CustomDateString + string.Format(ResourceStrings2.GetString(47621), d.Date));
-                            doOuCustomDate = d.Date;
+                            ouDoCustomDate = d.Date;
                             ouDoFromCombo.Items.RemoveAt(10);
                             ouDoFromCombo.SelectedIndex = (int)Brividor.DoctorsOffice.FromDatePreset.CustomDate;
                         }

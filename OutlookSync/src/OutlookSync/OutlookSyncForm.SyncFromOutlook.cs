@@ -66,7 +66,7 @@ namespace OutlookSync
 						windowStartDate = DateTime.Now.Date.Subtract(oneYear);
 						break;
 					case FromDatePreset.CustomDate:
-						windowStartDate = doOuCustomDate;
+						windowStartDate = ouDoCustomDate;
 						break;
 					case FromDatePreset.DontSynchronize:
 						// MaxValue makes the appointment window empty, and clearing isFirstLoad
@@ -104,7 +104,7 @@ namespace OutlookSync
 					windowEndDate = DateTime.Now.Date.AddYears(1);
 					break;
 				case ToDatePreset.CustomDate:
-					windowEndDate = loadedAt;
+					windowEndDate = ouDoCustomToDate;
 					break;
 				default:
 					validationErrors.SetError(ouDoToCombo,ResourceStrings.PleaseChooseDateString);

@@ -28,7 +28,7 @@ namespace OutlookSync
         private TriState doOuCreateSync;
         private TriState doOuModifySync;
         private TriState doOuDeleteSync;
-        private bool changeGuard;
+        private bool changeGuard = true;
         private IContainer components;
         private PictureBox headerLogo;
         private Panel headerPanel;
@@ -137,11 +137,14 @@ namespace OutlookSync
         private TimeSpan halfYear = new TimeSpan( 183, 0, 0, 0 );
         private TimeSpan oneYear = new TimeSpan( 365, 0, 0, 0 );
         /// <summary>
-        /// Both stamps hold local time from when the form object is created, not when it is shown
-        /// or when a sync runs.
+        /// The custom from and to dates; until one is picked, each holds local time from when the
+        /// form object is created, not when it is shown or when a sync runs.
         /// </summary>
         private DateTime doOuCustomDate = DateTime.Now;
         private DateTime loadedAt = DateTime.Now;
+        // The Outlook-to-database combos keep their own custom dates.
+        private DateTime ouDoCustomDate = DateTime.Now;
+        private DateTime ouDoCustomToDate = DateTime.Now;
         private Dictionary<int, _ContactItem> contactsById = new Dictionary<int, _ContactItem>();
         private Dictionary<int, _AppointmentItem> appointmentsById = new Dictionary<int, _AppointmentItem>();
         private List<int> contactIds = new List<int>();
