@@ -102,20 +102,47 @@ namespace Brividor.Tests
             Assert.False(RegistrationForm.IsLicenseValid());
         }
 
-        [Fact]
-        public void EachSyncDirectionKeepsItsOwnCustomEndDate()
+        /// <summary>The Outlook sync form as the main window opens it, set to sync appointments alone from Outlook to the
+        /// database, with a patient's appointment the given days on in the schedule.</summary>
+        private static OutlookSync.OutlookSyncForm SyncFormWithAppointment(int days, out int clientID)
         {
             OutlookSync.MainForm mainForm;
             MainDatabase mainDB = MainDatabaseTests.OpenMainDatabase(out mainForm);
             mainDB.ScheduleDB.PrestationsSupplier = mainDB.PrestationsDB;
             string surname = "Custom" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            int clientID = ScheduleDatabaseTests.MakePatient(surname);
-            mainDB.ScheduleDB.CreateAppointmentSynchronous(new Appointment(0, DateTime.Today.AddDays(40).AddHours(9), TimeSpan.FromMinutes(30), clientID, surname, "Anna",
+            clientID = ScheduleDatabaseTests.MakePatient(surname);
+            mainDB.ScheduleDB.CreateAppointmentSynchronous(new Appointment(0, DateTime.Today.AddDays(days).AddHours(9), TimeSpan.FromMinutes(30), clientID, surname, "Anna",
                 new DateTime(1970, 1, 2), new DateTime(2020, 5, 6), System.Drawing.Color.Empty, "Visita", 1), false);
 
-            using (OutlookSync.OutlookSyncForm form = new OutlookSync.OutlookSyncForm(mainForm, null))
+            OutlookSync.OutlookSyncForm form = new OutlookSync.OutlookSyncForm(mainForm, null);
+            form.Show();
+            ((RadioButton)form.Controls.Find("c1a3341e54e7085e6a184a253c1990bea", true)[0]).Checked = true;
+            ((RadioButton)form.Controls.Find("c4987bb0fb495b6e9c068ad4442d6f328", true)[0]).Checked = true;
+            return form;
+        }
+
+        /// <summary>Runs the Outlook-to-database pass: whether it lists the patient's appointment, in the database and not
+        /// in Outlook, to be deleted.</summary>
+        private static bool ListedToDelete(Form form, int clientID)
+        {
+            bool listed = false;
+            JobDialogs.Answer<SyncSelectionForm>(selection =>
             {
-                form.Show();
+                listed = JobDialogs.Find<ListView>(selection, list => list.Items.Cast<ListViewItem>().Any(item =>
+                    item.Tag is AppointmentSyncEntry && ((AppointmentSyncEntry)item.Tag).SyncAppointment != null && ((AppointmentSyncEntry)item.Tag).SyncAppointment.ClientID == clientID)) != null;
+                selection.DialogResult = DialogResult.Cancel;
+            });
+            JobDialogs.AnswerMessageBox(DialogResult.OK);
+            ((Button)form.Controls.Find("c92f4b4cb3403685213208b682f93f51f", true)[0]).PerformClick();
+            return listed;
+        }
+
+        [Fact]
+        public void EachSyncDirectionKeepsItsOwnCustomEndDate()
+        {
+            int clientID;
+            using (OutlookSync.OutlookSyncForm form = SyncFormWithAppointment(40, out clientID))
+            {
                 // Outlook to the database: from today to a custom day 60 days on; then the other direction's custom end, 20 days on.
                 ((ComboBox)form.Controls.Find("cd7b4c76027a5c626b1232d44c4bb4e43", true)[0]).SelectedIndex = (int)FromDatePreset.Today;
                 foreach (Tuple<string, int> pick in new[] { Tuple.Create("cf0a6ee9148f45f51b06466746483e24e", 60), Tuple.Create("ca805d7fc2c42f16e3e776f91c43e5ec5", 20) })
@@ -123,19 +150,23 @@ namespace Brividor.Tests
                     JobDialogs.Answer<DateDialog>(dialog => { dialog.Date = DateTime.Today.AddDays(pick.Item2); dialog.DialogResult = DialogResult.OK; });
                     ((ComboBox)form.Controls.Find(pick.Item1, true)[0]).SelectedIndex = (int)ToDatePreset.CustomDate;
                 }
-                // Appointments alone: the patient's, in the database and not in Outlook, is listed to be deleted.
-                ((RadioButton)form.Controls.Find("c1a3341e54e7085e6a184a253c1990bea", true)[0]).Checked = true;
-                ((RadioButton)form.Controls.Find("c4987bb0fb495b6e9c068ad4442d6f328", true)[0]).Checked = true;
-                bool listed = false;
-                JobDialogs.Answer<SyncSelectionForm>(selection =>
-                {
-                    listed = JobDialogs.Find<ListView>(selection, list => list.Items.Cast<ListViewItem>().Any(item =>
-                        item.Tag is AppointmentSyncEntry && ((AppointmentSyncEntry)item.Tag).SyncAppointment != null && ((AppointmentSyncEntry)item.Tag).SyncAppointment.ClientID == clientID)) != null;
-                    selection.DialogResult = DialogResult.Cancel;
-                });
+                Assert.True(ListedToDelete(form, clientID));
+            }
+        }
+
+        [Fact]
+        public void APassWithoutDatesLeavesTheNextPassItsAppointments()
+        {
+            int clientID;
+            using (OutlookSync.OutlookSyncForm form = SyncFormWithAppointment(3, out clientID))
+            {
+                // Neither dates nor patients: nothing to do. Then from today (to a month on), the appointment is there.
+                ComboBox from = (ComboBox)form.Controls.Find("cd7b4c76027a5c626b1232d44c4bb4e43", true)[0];
+                from.SelectedIndex = (int)FromDatePreset.DontSynchronize;
                 JobDialogs.AnswerMessageBox(DialogResult.OK);
                 ((Button)form.Controls.Find("c92f4b4cb3403685213208b682f93f51f", true)[0]).PerformClick();
-                Assert.True(listed);
+                from.SelectedIndex = (int)FromDatePreset.Today;
+                Assert.True(ListedToDelete(form, clientID));
             }
         }
     }

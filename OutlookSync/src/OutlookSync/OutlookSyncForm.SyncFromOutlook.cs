@@ -34,7 +34,8 @@ namespace OutlookSync
 			// zero instead of stopping at the maximum.
 			SplashScreen.AutoAdvanceProgress = 2;
 			SplashScreen.ProgressOverflowToZero = true;
-			// Parse the options
+			// Parse the options; each pass syncs its appointments unless its from-date combo says not to
+			isFirstLoad = true;
 			FromDatePreset fromPreset = (FromDatePreset)ouDoFromCombo.SelectedIndex;
 			switch (fromPreset)
 			{

@@ -43,6 +43,8 @@ namespace OutlookSync {
 
             // DATE FROM SETTINGS
             List<DateTime> birthdays = new List<DateTime>();
+            // Each pass syncs its appointments unless its from-date combo says not to.
+            isFirstLoad = true;
 
             // The combo's SelectedIndex maps directly onto FromDatePreset, so the item order in
             // the combo must match the enum order. An index of -1 (no selection) falls to default,
@@ -81,7 +83,7 @@ namespace OutlookSync {
                     break;
                 case FromDatePreset.DontSynchronize:
                     // DontSynchronize pushes the window start to DateTime.MaxValue and clears
-                    // isFirstLoad, so no appointments are read from either side. From here on,
+                    // isFirstLoad, so no appointments are read from either side. In this pass,
                     // only contacts can be synced, and only when the patients option is Yes.
                     windowStartDate = DateTime.MaxValue;
                     isFirstLoad = false;
