@@ -63,5 +63,29 @@ namespace Brividor.Tests
             prestationsDB.SaveDiscountedPriceLists(new List<DiscountedPriceList>(), new List<DiscountedPrice> { price }, null, null);
             Assert.Equal(40, prestationsDB.LoadDiscountedPricesFromTask(prestation).Single().DoctorFeePercentage);
         }
+
+        [Fact]
+        public void ListFixedOrMergedIntoAnotherLosesThePointsAndCalculatedPricesOfTheirSharedPrestation()
+        {
+            IPrestationsDatabase prestationsDB = MainDatabaseTests.OpenMainDatabase().PrestationsDB;
+            string name = "Convenzione" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            prestationsDB.SaveDiscountedPriceLists(new List<DiscountedPriceList> { new DiscountedPriceList(0, name + "A"), new DiscountedPriceList(0, name + "B"), new DiscountedPriceList(0, name + "C") }, null, null, null);
+            List<DiscountedPriceList> lists = prestationsDB.LoadDiscountedPriceListsOnly().Where(l => l.Name.StartsWith(name)).OrderBy(l => l.Name).ToList();
+            Prestation prestation = new Prestation(0, 1, "Visita" + name, 30, 50, "V1", "", "", "", 10, 20, 0, 22, 0, false, 0, false, false);
+            prestationsDB.GetPrestationList(false);
+            // The prices are made in the lists' reverse order, so that no price shares its number with its list.
+            prestationsDB.CreatePrestation(prestation, lists.Select(l => new DiscountedPrice(prestation, l)).Reverse().ToList(), true);
+            // Each list's points and calculated price for the prestation, as an older database holds them.
+            foreach (DiscountedPrice price in prestationsDB.LoadDiscountedPricesFromTask(prestation))
+                foreach (string table in new[] { "SetOfPricesPoints", "CalculatedPrices" })
+                    DatabaseManagerTests.Scalar("INSERT INTO " + table + " (PrestationPriceId, DiscountedPriceListId, DiscountedPriceId) VALUES (@p0, @p1, @p2)", prestation.ID, price.DiscountedPriceList.ID, price.ID);
+
+            lists = prestationsDB.LoadDiscountedPricesAndLists().Where(l => l.Name.StartsWith(name)).OrderBy(l => l.Name).ToList();
+            prestationsDB.FixDuplicateDiscountedPriceList(lists[0], lists[1]);
+            prestationsDB.MergeDiscountedPriceLists(lists[0], lists[2]);
+
+            foreach (string table in new[] { "SetOfPricesPoints", "CalculatedPrices" })
+                Assert.Equal(new[] { 1, 0, 0 }, lists.Select(l => (int)DatabaseManagerTests.Scalar("SELECT COUNT(*) FROM " + table + " WHERE DiscountedPriceListId = @p0", l.ID)));
+        }
     }
 }

@@ -164,15 +164,15 @@ namespace PrestationsDatabaseLibrary
                     duplicate.DiscountedPrices.Remove(duplicateDiscountedPrice);
 
                     SqlCommand sqlCommand1 = new SqlCommand("DELETE FROM SetOfPricesPoints WHERE PrestationPriceId = @PrestationPriceId AND DiscountedPriceListId = @DiscountedPriceListId", connection);
-                    SqlParameter prestationPriceIdParameter1 = sqlCommand1.Parameters.AddWithValue("@PrestationPriceId", thisDiscountedPrice.ID);
-                    SqlParameter DiscountedPriceListParameter1 = sqlCommand1.Parameters.AddWithValue("@DiscountedPriceListId", duplicateDiscountedPrice.ID);
+                    SqlParameter prestationPriceIdParameter1 = sqlCommand1.Parameters.AddWithValue("@PrestationPriceId", thisDiscountedPrice.Prestation.ID);
+                    SqlParameter DiscountedPriceListParameter1 = sqlCommand1.Parameters.AddWithValue("@DiscountedPriceListId", duplicate.ID);
 
                     sqlCommand1.ExecuteNonQuery();
                     sqlCommand1.Dispose();
 
                     SqlCommand sqlCommand = new SqlCommand("DELETE FROM CalculatedPrices WHERE PrestationPriceId = @PrestationPriceId AND DiscountedPriceListId = @DiscountedPriceListId", connection);
-                    SqlParameter prestationPriceIdParameter = sqlCommand.Parameters.AddWithValue("@PrestationPriceId", thisDiscountedPrice.ID);
-                    SqlParameter DiscountedPriceListParameter = sqlCommand.Parameters.AddWithValue("@DiscountedPriceListId", duplicateDiscountedPrice.ID);
+                    SqlParameter prestationPriceIdParameter = sqlCommand.Parameters.AddWithValue("@PrestationPriceId", thisDiscountedPrice.Prestation.ID);
+                    SqlParameter DiscountedPriceListParameter = sqlCommand.Parameters.AddWithValue("@DiscountedPriceListId", duplicate.ID);
 
                      int rowsAffected = sqlCommand.ExecuteNonQuery();
                      sqlCommand.Dispose();
@@ -246,16 +246,16 @@ namespace PrestationsDatabaseLibrary
                 {
                     // If a discounted price in the new list is in the mainList (same prestation), we have to delete their SetOfPoints
                     SqlCommand sqlCommand = new SqlCommand("DELETE FROM SetOfPricesPoints WHERE PrestationPriceId = @PrestationPriceId AND DiscountedPriceListId = @DiscountedPriceListId", connection);
-                    sqlCommand.Parameters.AddWithValue("@PrestationPriceId", mainDiscountedPrice.ID);
-                    SqlParameter sqlPriceListIdParameter = sqlCommand.Parameters.AddWithValue("@DiscountedPriceListId", thisDiscountedPrice.ID);
+                    sqlCommand.Parameters.AddWithValue("@PrestationPriceId", mainDiscountedPrice.Prestation.ID);
+                    SqlParameter sqlPriceListIdParameter = sqlCommand.Parameters.AddWithValue("@DiscountedPriceListId", listToMerge.ID);
                     
                     int rowsAffected = sqlCommand.ExecuteNonQuery();
                     sqlCommand.Dispose();
 
                     // also, we have to delete their CalculatedPrices
                     sqlCommand = new SqlCommand("DELETE FROM CalculatedPrices WHERE PrestationPriceId = @PrestationPriceId AND DiscountedPriceListId = @DiscountedPriceListId", connection);
-                    sqlCommand.Parameters.AddWithValue("@PrestationPriceId", mainDiscountedPrice.ID);
-                    SqlParameter DiscountedPriceListParameter = sqlCommand.Parameters.AddWithValue("@DiscountedPriceListId", thisDiscountedPrice.ID);
+                    sqlCommand.Parameters.AddWithValue("@PrestationPriceId", mainDiscountedPrice.Prestation.ID);
+                    SqlParameter DiscountedPriceListParameter = sqlCommand.Parameters.AddWithValue("@DiscountedPriceListId", listToMerge.ID);
 
                     rowsAffected = sqlCommand.ExecuteNonQuery();
                     sqlCommand.Dispose();
