@@ -424,7 +424,7 @@ namespace PrestationsDatabaseLibrary
                     insertCategoryCommand.CommandText = "INSERT INTO Categories (Name, Notes) VALUES (@Name, @Notes); SELECT @Identity = CAST(scope_identity() as int);";
                     insertCategoryCommand.Connection = this.connection;
                     insertCategoryCommand.Parameters.Add("@Name", SqlDbType.VarChar).Value = category.Name;
-                    insertCategoryCommand.Parameters.Add("@Notes", SqlDbType.VarChar).Value = category.Notes;
+                    insertCategoryCommand.Parameters.Add("@Notes", SqlDbType.VarChar).Value = category.Notes ?? (object)DBNull.Value;
                     insertCategoryCommand.Parameters.Add("@Identity", SqlDbType.Int).Direction = ParameterDirection.Output;
                     object returnValue = insertCategoryCommand.ExecuteScalar();
                     // The output parameter is filled by the SELECT in the same batch; the scalar
@@ -441,7 +441,7 @@ namespace PrestationsDatabaseLibrary
                     updateCategoryCommand.CommandText = "UPDATE Categories SET Name = @Name, Notes = @Notes WHERE CategoryId = @CategoryId;";
                     updateCategoryCommand.Connection = this.connection;
                     updateCategoryCommand.Parameters.Add("@Name", SqlDbType.VarChar).Value = category.Name;
-                    updateCategoryCommand.Parameters.Add("@Notes", SqlDbType.VarChar).Value = category.Notes;
+                    updateCategoryCommand.Parameters.Add("@Notes", SqlDbType.VarChar).Value = category.Notes ?? (object)DBNull.Value;
                     updateCategoryCommand.Parameters.Add("@CategoryId", SqlDbType.Int).Value = category.ID;
                     int affectedRows = updateCategoryCommand.ExecuteNonQuery();
                     updateCategoryCommand.Dispose();
