@@ -249,14 +249,15 @@ namespace VisitsDatabaseLibrary
                 }
                 else
                 {
-                    // The reader must be closed before the shared connection is closed and
-                    // defaults are returned. Otherwise the connection stays busy for the next
-                    // caller.
+                    // The reader must be closed before the next type is read on the shared
+                    // connection. A type with no stored row, as for a doctor saved before the
+                    // type was introduced, gets its default setting in its default slot, and
+                    // the stored settings of the other types are kept.
                     reader.Close();
                     reader.Dispose();
                     nextGetID.Dispose();
-                    connection.Close();
-                    return VisitControlOptions.CreateDefaultDetailAndValuesSettings();
+                    int slot = (int)detailType >= 100 ? (int)detailType - 100 + 24 : (int)detailType;
+                    allSettings[slot] = VisitControlOptions.CreateDefaultDetailAndValuesSettings()[slot];
                 }
             }
             }
