@@ -1069,8 +1069,17 @@ namespace Brividor.ScheduleDatabaseLibrary
         public virtual bool DeleteAppointmentSynchronous(Appointment appointment)
         {
             // The cached row is marked Deleted, and the following commit sends the DELETE. If the
-            // row is not cached, nothing is deleted on the server, but the action is still logged.
+            // appointment's week was never loaded, the row is fetched from the server by ID first.
+            // A row no longer on the server is not deleted, but the action is still logged.
             DataRow[] rows = appointmentsTable.Select(String.Format(ScheduleDatabaseResources.selectByIDText, appointment.ID));
+            if (rows.Length == 0)
+            {
+                appDataAdapter.SelectCommand = appSelectByID;
+                appDataAdapter.SelectCommand.Parameters["@ID"].Value = appointment.ID;
+                appDataAdapter.Fill(dataSet, appointmentsTableName); //download data from server
+                appDataAdapter.SelectCommand = appSelectByDate; //restore original select command
+                rows = appointmentsTable.Select(String.Format(ScheduleDatabaseResources.selectByIDText, appointment.ID));
+            }
             if (rows.Length != 0)
             {
                 rows[0].Delete();
