@@ -73,6 +73,11 @@ namespace Brividor.Tests
             // As the billing import looks a patient up by the name it read, name first; and surname first.
             Assert.Equal(first.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = "Giulia " + surname }).Single().ID);
             Assert.Equal(first.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = surname + " Giulia" }).Single().ID);
+            // As the appointment dialog looks its patient up by name and birth date, under a day-first culture.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+            try { Assert.Equal(second.ID, mainDB.ClientDB.GetPatient(surname, "Paolo", new DateTime(1972, 3, 4), false).ID); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
     
         /// <summary>The found patients exported from the found-patients dialog: the spreadsheet export, in the

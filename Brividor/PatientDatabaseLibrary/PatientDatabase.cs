@@ -1147,13 +1147,13 @@ namespace PatientDatabaseLibrary
 
 			// searching cached table first
 			DataRow[] foundRows = clientsTable.Select(string.Format("surname = '{0}' AND name = '{1}' AND birthDate = #{2}#",
-				surname.Replace("'", "''"), name.Replace("'", "''"), birthDate));
+				surname.Replace("'", "''"), name.Replace("'", "''"), birthDate.ToString(CultureInfo.InvariantCulture)));
 			if (forceReload || foundRows.Length == 0 || GetNullableTypeFromDB(foundRows[0]["gender"]) == null)
 			{
 				// after searching in cache load db
 				clientsDataAdapterComplete.Fill(dataSet, clientsTableName);
 				foundRows = clientsTable.Select(string.Format("surname = '{0}' AND name = '{1}' AND birthDate = #{2}#",
-					surname.Replace("'", "''"), name.Replace("'", "''"), birthDate));
+					surname.Replace("'", "''"), name.Replace("'", "''"), birthDate.ToString(CultureInfo.InvariantCulture)));
 			}
 
 			if (foundRows.Length != 0)
