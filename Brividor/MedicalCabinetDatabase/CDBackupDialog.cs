@@ -68,8 +68,8 @@ namespace Brividor.MedicalCabinetDatabase
             {
                 try
                 {
-                    // A file that cannot be opened adds nothing to the total and also stops the
-                    // burn loop in backupButton_Click.
+                    // A file that cannot be opened adds nothing to the total and is also left
+                    // out of the burn in backupButton_Click.
                     System.IO.FileStream fs = System.IO.File.OpenRead(file);
                     neededMedia += fs.Length;
                     fs.Close();
@@ -229,8 +229,10 @@ namespace Brividor.MedicalCabinetDatabase
                 }
                 catch
                 {
-                    // if we can't open this file, then just exit the loop and stop adding media.
-                    break;
+                    // if we can't open this file, then leave it out, as the space needed does, and
+                    // go on adding the next ones.
+                    filesCopiedSoFar++;
+                    continue;
                 }
 
                 // A file that would leave exactly 0 KB free is also held back, so each disc keeps
