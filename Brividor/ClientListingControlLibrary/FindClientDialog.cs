@@ -146,7 +146,8 @@ namespace Brividor.ClientListingControlLibrary
 
 		/// <summary>
 		/// Loads a stored search into the controls and ticks each group that has a value; the
-		/// instance passed in becomes the live data object and is changed by later edits.
+		/// instance passed in becomes the live data object until a search or save reads the
+		/// controls into new data.
 		/// </summary>
 		private void SetData(FindClientData data)
 		{
@@ -324,6 +325,9 @@ namespace Brividor.ClientListingControlLibrary
 		private bool UpdateFromControls()
 		{
 			dataEntered = false;
+			// Criteria are read into new data, so a group unticked or set back to "any" no longer
+			// filters; only the creation range preset is kept from the live data.
+			m_data = new FindClientData() { CreationRangePreset = m_data.CreationRangePreset };
 			// profilo cliente
 			if (nameCheckBox.Checked)
 			{
