@@ -61,7 +61,7 @@ namespace Brividor.Tests
         {
             MainDatabase mainDB;
             ClientListingControl listing = OpenListing(out mainDB);
-            string surname = "Verdi" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string surname = "D'Verdi" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
             Patient first = AddThroughDialog(listing, surname, "Giulia", new DateTime(1970, 1, 2));
             Patient second = AddThroughDialog(listing, surname, "Paolo", new DateTime(1972, 3, 4));
@@ -73,6 +73,8 @@ namespace Brividor.Tests
             // As the billing import looks a patient up by the name it read, name first; and surname first.
             Assert.Equal(first.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = "Giulia " + surname }).Single().ID);
             Assert.Equal(first.ID, mainDB.ClientDB.FindBaseClients(new FindClientData { FullName = surname + " Giulia" }).Single().ID);
+            // As the listing's search box lists the patients whose surname starts with what is typed.
+            Assert.Equal(2, mainDB.ClientDB.GetAllBaseClientsThatStartWith(surname.Substring(0, 4), false).Count(c => c.ID == first.ID || c.ID == second.ID));
             // As the appointment dialog looks its patient up by name and birth date, under a day-first culture.
             System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");

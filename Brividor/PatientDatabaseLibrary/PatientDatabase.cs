@@ -1269,11 +1269,11 @@ namespace PatientDatabaseLibrary
 			DataRow[] foundRows = null;
 			try
 			{
-				foundRows = clientsTable.Select(string.Format("surname LIKE '{0}*'", surname));
+				foundRows = clientsTable.Select(string.Format("surname LIKE '{0}*'", surname.Replace("'", "''")));
 			}
 			catch
 			{
-				// if the letter is a quote will throw an exception
+				// if the text holds a character the filter cannot read will throw an exception
 				foundRows = new DataRow[0];
 			}
 
