@@ -106,5 +106,33 @@ namespace Brividor.Tests
                 Assert.False(dropped("numericaTextBox", '7'));
             }
         }
+
+        [Fact]
+        public void LabTestListImportTakesShortRowsBlankLinesAndAMaterialWithoutQuantity()
+        {
+            LabDatabase labDB = new LabDatabase(MainDatabaseTests.OpenMainDatabase());
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int code = labDB.GetNextLabTestNumericCode();
+            int materialCode = 900000 + new Random().Next(90000);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "allegato" + suffix + ".csv");
+            // A header, a test with its material and no quantity, a row of only code and description, a blank line.
+            System.IO.File.WriteAllText(path, "Codice;Descrizione;;;;;;;Giorni;Regionale;Materiale;Descrizione;Quantita\n" +
+                "P" + code + ";Glicemia " + suffix + ";;;;;;;2;R" + suffix + ";" + materialCode + ";Provetta " + suffix + ";\n" +
+                (code + 1) + ";Ferritina " + suffix + "\n\n");
+
+            using (LabTestManagementDialog dialog = new LabTestManagementDialog(labDB))
+            {
+                dialog.Show();
+                JobDialogs.AnswerFileDialog(path);
+                ToolStrip toolbar = (ToolStrip)dialog.Controls.Find("toolStrip1", true)[0];
+                ((ToolStripDropDownItem)toolbar.Items["gestioneToolStripDropDownButton"]).DropDownItems["importaListinoToolStripMenuItem1"].PerformClick();
+            }
+
+            List<LabTest> tests = labDB.LoadLabTests(new FindLabTestData());
+            LabTest glucose = tests.Find(t => t.Description == "Glicemia " + suffix);
+            Assert.Equal(materialCode, glucose.LabMaterial.NumericCode);
+            Assert.Equal(1, glucose.LabMaterialQuantity);
+            Assert.Equal(1, tests.FindAll(t => t.Description == "Ferritina " + suffix).Count);
+        }
     }
 }

@@ -378,7 +378,7 @@ namespace Brividor.LabInterfaceLibrary
 				{ // gratis o palesemente vuoto
 					string matDescription = (string)values[i,j++];
 					int matQty = 1;
-					int.TryParse((string)values[i,j++], out matQty );
+					if( !int.TryParse((string)values[i,j++], out matQty ) ) matQty = 1;
 					// vediamo se esiste già
 					LabMaterial labMaterial = this.labDB_.GetLabMaterialByNumericCode( matCode );
 					if( labMaterial == null )

@@ -303,8 +303,8 @@ namespace Brividor.VelriTra.Office
 
         /// <summary>
         /// The column count comes from the first line. A line with more fields is cut to that
-        /// count, and a line with fewer fields throws. Skipped empty lines leave null rows at the
-        /// end, because the matrix height is the full line count.
+        /// count, and a line with fewer fields gets empty fields for the missing ones. Empty
+        /// lines are skipped and give no row.
         /// </summary>
         static string[,] GetMatrixFromTextLines(string[] textLines, char separator)
         {
@@ -312,7 +312,7 @@ namespace Brividor.VelriTra.Office
             // The array must hold at least one line.
             string[] firstLine = textLines[0].Split(separators);
             int columnCount = firstLine.Length;
-            string[,] matrix = new string[textLines.Length, columnCount];
+            string[,] matrix = new string[Array.FindAll(textLines, line => !string.IsNullOrEmpty(line)).Length, columnCount];
             int row = 0;
 
             foreach (string line in textLines)
@@ -322,7 +322,7 @@ namespace Brividor.VelriTra.Office
 
                 string[] fields = line.Split(separators);
                 for (int column = 0; column < columnCount; column++)
-                    matrix[row, column] = fields[column];
+                    matrix[row, column] = column < fields.Length ? fields[column] : "";
                 row++;
             }
 
