@@ -236,9 +236,12 @@ namespace Brividor.VelriTra.Office
             else 
             { 
                 // On this path a UTF8 result is replaced by the system default code page before
-                // the lines are read.
+                // the lines are read, unless the file's bytes are valid UTF-8.
                 if(enc == Encoding.UTF8) //it wasn't the BOM, it is really this encoding
-                    enc = Encoding.Default;
+                {
+                    try { new UTF8Encoding(false, true).GetString(File.ReadAllBytes(fileName)); }
+                    catch (DecoderFallbackException) { enc = Encoding.Default; }
+                }
                 string[] fileLines = File.ReadAllLines(fileName, enc);
                 importedData = GetMatrixFromTextLines(fileLines, separator);
             }
