@@ -235,14 +235,13 @@ namespace Brividor.VelriTra.Office
             }
             else 
             { 
-                // On this path a UTF8 result is replaced by the system default code page before
-                // the lines are read, unless the file's bytes are valid UTF-8.
+                // On this path a UTF8 result is read strictly; a file whose bytes are not valid
+                // UTF-8 is read again in the system default code page.
                 if(enc == Encoding.UTF8) //it wasn't the BOM, it is really this encoding
-                {
-                    try { new UTF8Encoding(false, true).GetString(File.ReadAllBytes(fileName)); }
-                    catch (DecoderFallbackException) { enc = Encoding.Default; }
-                }
-                string[] fileLines = File.ReadAllLines(fileName, enc);
+                    enc = new UTF8Encoding(false, true);
+                string[] fileLines;
+                try { fileLines = File.ReadAllLines(fileName, enc); }
+                catch (DecoderFallbackException) { enc = Encoding.Default; fileLines = File.ReadAllLines(fileName, enc); }
                 importedData = GetMatrixFromTextLines(fileLines, separator);
             }
 
